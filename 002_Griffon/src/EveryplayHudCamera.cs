@@ -1,0 +1,10 @@
+using UnityEngine;
+
+public class EveryplayHudCamera : MonoBehaviour {
+	/// <summary>
+	/// Runs before this camera renders, so the snapshot excludes what it draws.
+	/// </summary>
+	void OnPreRender() {
+		Everyplay.SnapshotRenderbuffer();
+	}
+}

@@ -1,0 +1,69 @@
+using UnityEngine;
+
+/// <summary>
+/// All in oneモデルとマルチ後方とプレーヤー用モーションパターンを使用する
+/// </summary>
+public class AllInOneCharacter : CharacterBase {
+
+	protected int modelType { get; set; }
+	protected int modelCategory { get; set; }
+	protected int modelVariation { get; set; }
+
+	//Sample:AllInOneCharacter (1001001001)
+	public AllInOneCharacter(int _modelID){
+		// Splits the ID from the low digits up: 2 for variation, 3 for category, 2 for type.
+		// 1001001001 gives variation 1, category 10, type 0, so the sample is really split that
+		// way.
+		int tmpID = _modelID;
+		this.modelVariation = tmpID%100;
+		tmpID /= 100;
+		this.modelCategory = tmpID%1000;
+		tmpID /= 1000;
+		// Digits above the type's two are dropped.
+		this.modelType = tmpID%100;
+	}
+	
+	//Sample:AllInOneCharacter( 100,1001,01 )
+	public AllInOneCharacter(int _type,int _category,int _variation){
+		this.modelType = _type;
+		this.modelCategory = _category;
+		this.modelVariation = _variation;
+	}
+	
+	protected override ModelBase CreateCharacterModel (){
+		return new AllInOneModel( this.modelType, this.modelCategory, this.modelVariation );
+	}
+	
+	protected override ActionBase CreateCharacterAction (){
+		return new AllInOneAction( this.modelType, this.modelCategory, this.modelVariation );
+	}
+	
+	public override GameObject MakeCharacter (){
+		GameObject root = base.MakeCharacter ();
+		
+		if (root == null) {
+			return null;
+		}
+		
+		root.AddComponent< MotionController >();
+		// The motion loader is set before the action loads, using the same three values as the
+		// model.
+		SetMotionLoader( root, ( uint )modelType, ( uint )modelCategory, ( uint )modelVariation );
+
+		//アクションロード
+		m_action = CreateCharacterAction();
+		// The action must be attached before LoadAction, since the loaded files go to the attached
+		// controller.
+		AttachAction( root );
+		m_action.LoadAction();
+		
+		return root;
+	}
+	
+	/// <summary>
+	/// Left empty so no battle components are added to all-in-one parts.
+	/// </summary>
+	protected override void SetupBattleObjectComponent(GameObject battleObject){
+		//AllInOneの為、何もしない
+    }
+}

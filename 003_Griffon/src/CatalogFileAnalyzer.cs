@@ -1,0 +1,36 @@
+using UnityEngine;
+using System.Collections;
+using Griffon.FileManage;
+
+
+/// <summary>
+/// Reports the first column of every non-comment line with ".asset" removed, e.g. "a.asset,x"
+/// reports "a".
+/// </summary>
+public class CatalogFileAnalyzer : IFileAnalyzer
+{
+    System.Action<string> OnLoad;
+
+	public CatalogFileAnalyzer( System.Action<string> _onLoad )
+    {
+        OnLoad = _onLoad;
+    }
+    public IEnumerator AnalysisFile( string text )
+    {
+        string[] lineCode = text.Replace( "\r\n" , "\n" ).Split( '\n' );
+
+        foreach( string line in lineCode )
+        {
+            // コメントはスキップ.
+            if( line.IndexOf("#") == 0 )
+            {
+                continue;
+            }
+            // Empty lines are not skipped, so a trailing newline reports an empty name.
+            string[] codes = line.Split(',');
+            string assetName = codes[0].Replace( ".asset" , string.Empty );
+            OnLoad( assetName );
+        }
+        yield break;
+    }
+}

@@ -1,0 +1,14 @@
+using UnityEngine;
+using Game.Manager;
+using Game;
+using Manager;
+
+/// <summary>
+/// 破壊オブジェクト.
+/// </summary>
+[AddComponentMenu("Griffon/DestructionObjectController")]
+public class DestructionObjectController : MonoBehaviour
+{
+	/// <summary>破壊のエフェクトデータID.</summary>
+	public int destructionEffectId;
+}

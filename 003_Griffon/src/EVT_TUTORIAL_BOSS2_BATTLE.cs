@@ -1,0 +1,15 @@
+using GriffonController;
+using Griffon;
+using Griffon.UI;
+using prirovo;
+using prirovo.Popup;
+using Griffon.Models;
+using Solleren.Griffon.Network;
+
+
+/// <summary>
+/// チュートリアル戦闘処理(ボス２)
+/// </summary>
+public class EVT_TUTORIAL_BOSS2_BATTLE : EVT_STORY_BATTLE
+{
+}

@@ -1,0 +1,15 @@
+using UnityEngine;
+
+namespace Griffon.AssetBundleControl
+{
+    /// <summary>
+    /// Converts an id to "ui/ui_stack_itemicon_tex_N", without padding.
+    /// </summary>
+    public class UIStackItemIconAssetBundleControl : MultiAssetBundleControl
+    {
+        protected override string GetAssetName(int id)
+        {
+            return (string.Format("ui/ui_stack_itemicon_tex_{0:d}", id));
+        }
+    }
+}

@@ -1,0 +1,14 @@
+using Solleren.Griffon.Quest;
+using Griffon;
+using Griffon.UI;
+using GriffonData;
+using UnityEngine;
+
+public class HuntingFieldQuestList : QuestListBase
+{
+    protected override QuestScene.FadeWaitFunc GetQuitFunction()
+    {
+        // Leaving this list always returns to the area map.
+        return QuestScene.MoveScene_HuntingFieldQuestListMapToAreaMap;
+    }
+}

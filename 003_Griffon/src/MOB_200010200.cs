@@ -1,0 +1,74 @@
+using System.Collections.Generic;
+using Game.Manager;
+using Griffon;
+using UnityEngine;
+
+public class MOB_200010200 : AIBase
+{
+  #region unmanaged
+  private bool m_waitRequest;
+  private bool m_attacked;
+  #endregion
+
+  // MonoBehavior Event Function List
+  public override void Start()
+  {
+    base.Start();
+
+    ChoiceTargetFunction = IsHatePeak;
+    AddUpdateHateForRange(1f,8);
+  }
+
+  // AI Event Function List (override)
+  protected override void EnemyAttack()
+  {
+    if(m_waitRequest || m_attacked)
+    {
+      // After an attack the pause is 0.6 to 1.1 seconds; after a requested wait it is 0.4 to 0.9.
+      float min = 0.4f;
+      if(m_attacked)
+        min += 0.2f;
+
+      ActivateWaitAI(Random.Range(min,min + 0.5f));
+      m_waitRequest = false;
+      m_attacked = false;
+    }
+    else
+    {
+      Vector3 relTargetVec = GetAbsTargetVector();
+      if(TargetDistance < 1.5f)
+      {
+        ActivateSkillAttackAI(AISKILL.SLOT_01);
+        m_attacked = true;
+      }
+      else if(TargetDistance < 6.5f)
+      {
+        // Between 1.5 and 6.5 the ranged skill fires only when the target is within 1.5 in z;
+        // otherwise the unit keeps range to line up.
+        if(relTargetVec.z < 1.5f)
+        {
+          ActivateSkillAttackAI(AISKILL.SLOT_02);
+          m_attacked = true;
+        }
+        else
+        {
+          ActivateKeepRangeAI(6f,1f,false,Random.Range(0.1f,0.5f));
+        }
+      }
+      else
+      {
+        ActivateWaitAI(Random.Range(0.8f,1f));
+      }
+    }
+  }
+
+  protected override void EnemyStandby()
+  {
+    ActivateWaitAI(Random.Range(0.8f,1f));
+  }
+
+  protected override void OnDamage(uint attackerUID, uint damage)
+  {
+    AddHate(attackerUID, (int)damage);
+  }
+}

@@ -1,0 +1,11 @@
+/// <summary>
+/// ボルーク野戦「ファイア展開」(スノーフルフュント)
+/// </summary>
+public class MOB_212090001 : MOB_212090000
+{
+    public MOB_212090001()
+    {
+        // Same summon and wait cycle as the base, but with this type.
+        summonMobId = 209010401;
+    }
+}

@@ -1,0 +1,11 @@
+/// <summary>
+/// ボルーク野戦「ファイア展開」（乙）
+/// </summary>
+public class MOB_212090023 : MOB_212090000
+{
+    public MOB_212090023()
+    {
+        // Same summon and wait cycle as the base, but with this type.
+        summonMobId = 201027000;
+    }
+}

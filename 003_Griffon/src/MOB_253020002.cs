@@ -1,0 +1,15 @@
+using Gfx;
+using GriffonData;
+using UnityEngine;
+
+/// <summary>
+/// 【海神の祠・試練】レヴィアの泡　AI
+/// </summary>
+public class MOB_253020002 : MOB_253020000
+{
+	public MOB_253020002()
+	{
+		// Bursts into a different monster than the base bubble.
+		summonMobId = 210040002;
+	}
+}

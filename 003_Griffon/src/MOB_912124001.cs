@@ -1,0 +1,26 @@
+using UnityEngine;
+
+public class MOB_912124001 : CreepAIBase
+{
+	protected override void EnemyAttack()
+	{
+		Vector3 absTargetVector = GetAbsTargetVector();
+		// Strike band is 5.5 plus the target radius, keeping range at 2.5 and 1.5 when off z.
+		if (TargetDistance < 5.5f + TargetObject.BodyRadius)
+		{
+			if (absTargetVector.z < 1f)
+			{
+				ActivateSkillAttackAI(AISKILL.SLOT_01);
+			}
+			else
+			{
+				ActivateKeepRangeAI(2.5f, 1.5f, false, UnityEngine.Random.Range(1.5f, 2f));
+			}
+			RequestCooldown();
+		}
+		else
+		{
+			ActivateApproachAI(1f, UnityEngine.Random.Range(0.5f, 0.6f));
+		}
+	}
+}

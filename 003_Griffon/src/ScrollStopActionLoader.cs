@@ -1,0 +1,37 @@
+using UnityEngine;
+using System.Collections.Generic;
+
+/// <summary>
+/// Lists motion IDs from a local action list instead of an ActionController.
+/// </summary>
+public class ScrollStopActionLoader : ScrollStopAction
+{
+    List<ActionData> m_actionList = new List<ActionData>();
+
+	public ScrollStopActionLoader( int type, int category, int _variation )
+        :base( type, category, _variation )
+    {
+    }
+    
+    /// <summary>
+    /// One entry per loaded action, in load order; duplicates are kept.
+    /// </summary>
+    public List<uint> GetMotions()
+    {
+        List<uint> motions = new List<uint>();
+        foreach ( ActionData data in m_actionList )
+        {
+            motions.Add( (uint)data.motionID );
+        }
+        return motions;
+    }
+
+    /// <summary>
+    /// Each call appends to the list, so repeated loads add their actions again.
+    /// </summary>
+    public override void LoadActionFile( string actionPath )
+    {
+        ActionDataLoader loader = new ActionDataLoader();
+        loader.LoadCSVActionObject( actionPath, m_actionList );
+    }
+}

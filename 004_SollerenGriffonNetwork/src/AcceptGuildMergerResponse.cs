@@ -1,0 +1,7 @@
+namespace Solleren.Griffon.Network {
+	/// <summary>
+	/// Has no fields, so nothing from the reply body is kept.
+	/// </summary>
+	public class AcceptGuildMergerResponse {
+	}
+}

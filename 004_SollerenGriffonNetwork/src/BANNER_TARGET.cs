@@ -1,0 +1,12 @@
+namespace Solleren.Griffon.Network
+{
+	public enum BANNER_TARGET
+	{
+		/// <summary>
+		/// ALL is 0, so an unset field targets everyone.
+		/// </summary>
+		ALL,
+		FIRST_JOB,
+		NON_FIRST_JOB
+	}
+}

@@ -1,0 +1,14 @@
+namespace Solleren.Griffon.Network
+{
+	/// <summary>
+	/// Values are level-like thresholds with gaps, not sequential ranks.
+	/// </summary>
+	public enum BATTLE_RANK
+	{
+		BEGINNER = 10,
+		MIDDLE = 19,
+		ADVANCED = 26,
+		EXPERT = 33,
+		SUPER_EXPERT = 50
+	}
+}

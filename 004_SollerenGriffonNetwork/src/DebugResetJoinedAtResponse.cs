@@ -1,0 +1,11 @@
+using UnityEngine;
+namespace Solleren.Griffon.Network
+{
+    /// <summary>
+    /// Reply of a debug reset carrying the updated user.
+    /// </summary>
+    public class DebugResetJoinedAtResponse
+    {
+		public UserInfo UserInfo;
+	}
+}

@@ -1,0 +1,16 @@
+namespace Solleren.Griffon.Network
+{
+	public enum EXCHANGE_TYPE
+	{
+		/// <summary>
+		/// CLOSED is 0, the default.
+		/// </summary>
+		CLOSED,
+		GRIFFON_COIN,
+		DIAMOND,
+		EVENT_CURRENT,
+		EVENT_PREVIOUS,
+		GUILD_BATTLE,
+		BEGINNER_SHOP
+	}
+}

@@ -1,0 +1,13 @@
+namespace Solleren.Griffon.Network
+{
+	/// <summary>
+	/// GetTicketResponse
+	/// </summary>
+	public class GetTicketResponse
+	{
+        /// <summary>
+        /// チケット
+        /// </summary>
+		public string Ticket;
+	}
+}

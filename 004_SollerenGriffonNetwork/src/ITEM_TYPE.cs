@@ -1,0 +1,18 @@
+namespace Solleren.Griffon.Network
+{
+    /// <summary>
+    /// Wire codes shared with the server; existing numbers must stay fixed.
+    /// </summary>
+    public enum ITEM_TYPE
+    {
+        EQUIPMENT = 1,  // 装備アイテム
+        STACKED = 2,    // 個数で数えるアイテム
+        GOLD = 3,       // ゴールド
+        /// <summary>
+        /// Paid currency, kept apart from FREE_CP so the two balances stay separate.
+        /// </summary>
+        CP = 4,         // 課金アイテム
+        FREE_CP = 5,    // フリーコイン
+        GUILD_STACKED = 6, //ギルド個数で数えるアイテム
+    }
+}

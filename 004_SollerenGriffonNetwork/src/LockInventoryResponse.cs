@@ -1,0 +1,9 @@
+namespace Solleren.Griffon.Network
+{
+    /// <summary>
+    /// Has no fields; success is signalled by the response alone.
+    /// </summary>
+    public class LockInventoryResponse
+    {
+    }
+}

@@ -1,0 +1,9 @@
+namespace Solleren.Griffon.Network
+{
+	/// <summary>
+	/// LoginUserPostAPI のレスポンスクラス
+	/// </summary>
+	public class LoginUserResponse
+	{
+	}
+}

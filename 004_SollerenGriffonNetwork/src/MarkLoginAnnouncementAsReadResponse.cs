@@ -1,0 +1,9 @@
+namespace Solleren.Griffon.Network
+{
+	/// <summary>
+	/// MarkLoginAnnouncementAsReadAPI のレスポンスクラス
+	/// </summary>
+	public class MarkLoginAnnouncementAsReadResponse
+	{
+	}
+}

@@ -1,0 +1,80 @@
+namespace Solleren.Griffon.Network
+{
+    /// <summary>
+    /// Each tutorial runs once; the number is the key the server stores, so codes must never be
+    /// reused or renumbered.
+    /// </summary>
+    public enum ONLY_ONCE_TUTORIAL
+    {
+        /// ガチャ抽選
+        LOTTERY = 1,
+        /// キャラクター強化
+        ENHANCE = 2,
+        /// 称号付与
+        GRANT_PREFIX = 3,
+        /// 覚醒
+        CRYSTAL = 4,
+        /// PVP
+        PVP = 5,
+        /// サブクエスト
+        SUB_QUEST = 6,
+        /// クエストルーム
+        QUEST_ROOM = 7,
+        // TEMPORARY 仮機能
+        TEMPORARY = 8,
+        /// ギルドクエスト
+        GUILD_QUEST = 9,
+        /// ギルドバトル
+        GUILD_BATTLE = 10,
+        /// イベントクエスト
+        EVENT_QUEST = 11,
+        /// NPCバトル
+        NPC_BATTLE = 12,
+
+        /// <summary>
+        /// Has no comment of its own; it sits between NPC_BATTLE and DAY_OF_THE_WEEK_QUEST.
+        /// </summary>
+        UPDATE_DESCRIPTION = 13,
+
+        /// 曜日クエスト
+        DAY_OF_THE_WEEK_QUEST = 14,
+        // EVOLUTION 進化
+        EVOLUTION = 15,
+        // HELP_QUEST_INITIAL ヘルプクエスト 自分で作る
+        HELP_QUEST_INITIAL = 16,
+        // HELP_QUEST_RECRUITMENT ヘルプクエスト 他人が立てた
+        HELP_QUEST_RECRUITMENT = 17,
+        // HELP_QUEST_JOIN ヘルプクエスト 参加
+        HELP_QUEST_JOIN = 18,
+        // GUILD_COMMENT_BOARD 掲示板
+        GUILD_COMMENTBOARD = 19,
+        // EXSKILL 強化スキル
+        EXSKILL = 20,
+        // EVENT_MONSTER イベントモンスター
+        EVENT_MONSTER = 21,
+        // SKILL スキル強化解放チュートリアル
+        SKILL = 22,
+        // SUB_EQUIPMENT サブ装備
+        SUB_EQUIPMENT = 23,
+        // CHANGE_JOB 転職
+        JOB_CHANGE = 24,
+        // CHANGE_JOB 転職
+        JOB_SWITCH = 25,
+
+        // PVE_QUEST クエスト選択画面
+        PVE_QUEST_MENU = 26,
+
+        // ショップ交換所チュートリアル
+        SHOP_GRIFFON_COIN = 27,
+        /// <summary>
+        /// Follows SHOP_GRIFFON_COIN under the same shop exchange tutorial heading.
+        /// </summary>
+        SHOP_DIAMOND = 28,
+
+        /// <summary>
+        /// SP1 and SP2 take the next free codes, 29 and 30.
+        /// </summary>
+        SP1_QUEST = 29,
+        SP2_QUEST = 30,
+    }
+}

@@ -1,0 +1,12 @@
+namespace Solleren.Griffon.Network
+{
+	using SmartPhone.Androidnative.Http;
+
+	#pragma warning disable 414
+
+	/// <summary>
+	/// Reply to recruiting a member, which carries no fields, so success is all it reports.
+	/// </summary>
+	public class RecruitMemberResponse {
+	}
+}

@@ -1,0 +1,12 @@
+namespace Solleren.Griffon.Network
+{
+	using SmartPhone.Androidnative.Http;
+
+	#pragma warning disable 414
+
+	/// <summary>
+	/// Reply to rejecting a transfer, which carries no fields at all.
+	/// </summary>
+	public class RejectTransferResponse {
+	}
+}

@@ -1,0 +1,16 @@
+using LitJson;
+
+namespace Solleren.Griffon.Network
+{
+	using System.Collections.Generic;
+	using SmartPhone.Androidnative.Http;
+
+	#pragma warning disable 414
+
+	/// <summary>
+	/// Reply listing the received mails that remain after the removal.
+	/// </summary>
+	public class RemoveReceivedMailsResponse {
+		public List<ReceivedMailInfo> ReceivedMailInfos;
+	}
+}

@@ -1,0 +1,15 @@
+namespace Solleren.Griffon.Network
+{
+	using System.Collections.Generic;
+	using LitJson;
+	using SmartPhone.Androidnative.Http;
+
+	#pragma warning disable 414
+
+	/// <summary>
+	/// Reply listing the friends whose characters can currently be rented.
+	/// </summary>
+	public class RentableFriendsResponse {
+		public List<FriendInfo> FriendInfos;
+	}
+}

@@ -1,0 +1,55 @@
+namespace Solleren.Griffon.Network
+{
+    /// <summary>
+    /// Numbers run from 0 in order, so every new action must go at the end.
+    /// </summary>
+    public enum SKILL_ACTION_TYPE
+    {
+        DIRECT,
+        BULLET,
+        OGG,
+        THREEWAY_BULLET,
+        CLUTCH,
+        POSE,					// 発動と同時に効果確定
+        DOT,
+        PUTIN,
+        BACKSTAB,
+        RAPID, // 連打
+        TRAP, // ミエナイワナ
+        SUMMON, // お助け
+        SWALLOW, //丸飲み
+        BULLET_FROMTARGET,		// 対象から発射
+        THREEWAY_BULLET_L,		// 3Wayレーザー
+        THREEWAY_BULLET_R,		// 3Wayレーザー
+        LOOP,					// ループ
+        CAPTURE_START,
+        LASH_START,
+        PRESSED,
+        COUNTER,
+        RAMPART,
+        HEAVY,                     // のしかかり
+        SWITCHBACK_BULLET,	// 往復弾
+        /// <summary>
+        /// UNUSED still takes a number; removing it would shift every later code.
+        /// </summary>
+        UNUSED,                     // 未使用
+        /// <summary>
+        /// Its int value is the one given to this action.
+        /// </summary>
+        LINK_SUMMON,                // リンクしたユニットを対象にしてスキル発動(intでこのアクション指定)
+        STAY_BULLET,                //設置弾
+        SUMMONED_MOB_ATTACK,        // 召喚モブ攻撃
+        MOVABLE,                    // 召喚モブアクション中移動可能
+        TIMERESTRICTION_SECONDARY,  // 副効果時間制限ありスキル
+        SUMMON_FIXED_DIRECTION_MOVABLE, // 召喚モブアクション中移動可能向き固定
+        /// <summary>
+        /// Used only by AI.
+        /// </summary>
+        PUTIN_BOX,                  // AI用
+        BULLET_PINGPONG,//  乱反射弾スキル：オブジェクトに当たってもアニメーションが継続する弾スキル
+        /// <summary>
+        /// The user stays still until the action ends.
+        /// </summary>
+        CHARGE_PRESSED, //  チャージパーコレ：発動者がアクション終了まで移動しないスキル
+    }
+}

@@ -1,0 +1,17 @@
+namespace Solleren.Griffon.Network
+{
+    /// <summary>
+    /// Codes shared with the server, running 1 to 8.
+    /// </summary>
+    public enum SKILL_TYPE
+    {
+        ONESHOT = 1,  //一種
+        COMBINATION = 2,  //コンビネーション
+        OGG = 3,  //おうが
+        CLUTCH = 4,  //くらっち
+        TRAP = 5,  //罠
+        SWALLOW = 6,  //丸飲み
+        TWOSTEP = 7,  //二段構え
+        PRESS_AND_HOLD = 8,  //背後固定
+    }
+}

@@ -1,0 +1,29 @@
+using ProtoBuf;
+using Griffon.Database;
+
+namespace GriffonData
+{
+#if UNITY_EDITOR
+    /// <summary>
+    /// 説明表示テクスチャID
+    /// </summary>
+#endif
+    public enum DescriptionDisplayTexType
+    {
+        /// <summary>
+		/// [None]
+		/// なし
+		/// </summary>
+    	None = 0,
+        /// <summary>
+		/// [Vip]
+		/// Vip表示
+		/// </summary>
+    	Vip = 1,
+        /// <summary>
+		/// [Placer]
+		/// Placer表示
+		/// </summary>
+    	Placer = 2,
+    }
+}

@@ -1,0 +1,730 @@
+using System;
+using GriffonData;
+
+#region
+public sealed partial class GriffonDataSerializer : ProtoBuf.Meta.TypeModel
+{
+    /// <summary>
+    /// Encodes an ACTION_ID as field 1 with an explicit wire number per member, so the wire value
+    /// does not depend on the enum's underlying integers. Every wire number here must match the one
+    /// used in the ACTION_ID Read below, or a value written by one side decodes as a different
+    /// action on the other.
+    /// </summary>
+    private static void Write(ACTION_ID a, ProtoBuf.ProtoWriter b)
+    {
+        // The field header is written before the value is checked, so an unmapped value throws
+        // after the header is already in the writer's output.
+        ProtoBuf.ProtoWriter.WriteFieldHeader(1, ProtoBuf.WireType.Variant, b);
+        if (a == ACTION_ID.LOGIN) {
+            ProtoBuf.ProtoWriter.WriteInt32(0, b);
+            return;
+        }
+        if (a == ACTION_ID.REQ_CYBERCAFE_LOGIN) {
+            ProtoBuf.ProtoWriter.WriteInt32(2, b);
+            return;
+        }
+        if (a == ACTION_ID.LOGOUT) {
+            ProtoBuf.ProtoWriter.WriteInt32(5, b);
+            return;
+        }
+        if (a == ACTION_ID.REQ_GAME_SERVER) {
+            ProtoBuf.ProtoWriter.WriteInt32(7, b);
+            return;
+        }
+        if (a == ACTION_ID.REQ_GAME_SERVER_PK) {
+            ProtoBuf.ProtoWriter.WriteInt32(8, b);
+            return;
+        }
+        if (a == ACTION_ID.REQ_GACHA) {
+            ProtoBuf.ProtoWriter.WriteInt32(9, b);
+            return;
+        }
+        if (a == ACTION_ID.REQ_CHAR_CHANGE_JOB) {
+            ProtoBuf.ProtoWriter.WriteInt32(10, b);
+            return;
+        }
+        if (a == ACTION_ID.REQ_TOW_BOT) {
+            ProtoBuf.ProtoWriter.WriteInt32(15, b);
+            return;
+        }
+        if (a == ACTION_ID.REQ_TOW_LAYER_UP_BET) {
+            ProtoBuf.ProtoWriter.WriteInt32(17, b);
+            return;
+        }
+        if (a == ACTION_ID.REQ_TOW_PLAY) {
+            ProtoBuf.ProtoWriter.WriteInt32(19, b);
+            return;
+        }
+        if (a == ACTION_ID.REQ_TOW_ACCUMULATED_REWARD) {
+            ProtoBuf.ProtoWriter.WriteInt32(20, b);
+            return;
+        }
+        if (a == ACTION_ID.MASTER_ENDDATE_BATCH_REQ) {
+            ProtoBuf.ProtoWriter.WriteInt32(30, b);
+            return;
+        }
+        if (a == ACTION_ID.REQ_GET_ARMORY_POINT) {
+            ProtoBuf.ProtoWriter.WriteInt32(40, b);
+            return;
+        }
+        if (a == ACTION_ID.REQ_LETTERBOX_OPEN) {
+            ProtoBuf.ProtoWriter.WriteInt32(50, b);
+            return;
+        }
+        if (a == ACTION_ID.REQ_UPDATE_HQ_DAILY_QUEST) {
+            ProtoBuf.ProtoWriter.WriteInt32(57, b);
+            return;
+        }
+        if (a == ACTION_ID.RAID_CHARCHANGE) {
+            ProtoBuf.ProtoWriter.WriteInt32(60, b);
+            return;
+        }
+        if (a == ACTION_ID.RAID_ITEM_INVETORY_CHANGE) {
+            ProtoBuf.ProtoWriter.WriteInt32(61, b);
+            return;
+        }
+        if (a == ACTION_ID.RAID_ITEM_SHOP) {
+            ProtoBuf.ProtoWriter.WriteInt32(62, b);
+            return;
+        }
+        if (a == ACTION_ID.SNS_GET_LIST) {
+            ProtoBuf.ProtoWriter.WriteInt32(70, b);
+            return;
+        }
+        if (a == ACTION_ID.SNS_UPDATE) {
+            ProtoBuf.ProtoWriter.WriteInt32(71, b);
+            return;
+        }
+        if (a == ACTION_ID.SNS_VIEW) {
+            ProtoBuf.ProtoWriter.WriteInt32(72, b);
+            return;
+        }
+        if (a == ACTION_ID.SNS_DELETE) {
+            ProtoBuf.ProtoWriter.WriteInt32(73, b);
+            return;
+        }
+        if (a == ACTION_ID.OPEN_CHARACTER_DRAMA) {
+            ProtoBuf.ProtoWriter.WriteInt32(80, b);
+            return;
+        }
+        if (a == ACTION_ID.OPEN_CHARACTER_DRAMA_RANDOM) {
+            ProtoBuf.ProtoWriter.WriteInt32(81, b);
+            return;
+        }
+        if (a == ACTION_ID.OPEN_CHARACTER_DRAMA_SELECTIVE) {
+            ProtoBuf.ProtoWriter.WriteInt32(82, b);
+            return;
+        }
+        if (a == ACTION_ID.EVENT_06_HPL_MY) {
+            ProtoBuf.ProtoWriter.WriteInt32(90, b);
+            return;
+        }
+        if (a == ACTION_ID.EVENT_06_HPL_CLAN) {
+            ProtoBuf.ProtoWriter.WriteInt32(91, b);
+            return;
+        }
+        // GET_DUNGEON_RANK maps to 790 and sits between 91 and 100, so the wire numbers are not in
+        // ascending order. Adding a member means picking a number not already used in this list
+        // and adding the same pair to Read.
+        if (a == ACTION_ID.GET_DUNGEON_RANK) {
+            ProtoBuf.ProtoWriter.WriteInt32(790, b);
+            return;
+        }
+        if (a == ACTION_ID.PURIFY) {
+            ProtoBuf.ProtoWriter.WriteInt32(100, b);
+            return;
+        }
+        if (a == ACTION_ID.UPDATE_CHAR_DELEGATION) {
+            ProtoBuf.ProtoWriter.WriteInt32(110, b);
+            return;
+        }
+        if (a == ACTION_ID.CYBER_REWARD_ACCEPT) {
+            ProtoBuf.ProtoWriter.WriteInt32(111, b);
+            return;
+        }
+        if (a == ACTION_ID.POINT_USE_REQ) {
+            ProtoBuf.ProtoWriter.WriteInt32(112, b);
+            return;
+        }
+        if (a == ACTION_ID.REQ_UPDATE_POST_PACKAGE) {
+            ProtoBuf.ProtoWriter.WriteInt32(120, b);
+            return;
+        }
+        // The 16_9 members use the 200 range, apart from the older members of the same names at 70
+        // to 73; each name keeps its own wire number.
+        if (a == ACTION_ID.CHARACTER_CREATE_16_9) {
+            ProtoBuf.ProtoWriter.WriteInt32(200, b);
+            return;
+        }
+        if (a == ACTION_ID.CHARACTER_SELECT_16_9) {
+            ProtoBuf.ProtoWriter.WriteInt32(201, b);
+            return;
+        }
+        if (a == ACTION_ID.CHARACTER_DELETE_16_9) {
+            ProtoBuf.ProtoWriter.WriteInt32(202, b);
+            return;
+        }
+        if (a == ACTION_ID.SNS_GET_LIST_16_9) {
+            ProtoBuf.ProtoWriter.WriteInt32(210, b);
+            return;
+        }
+        if (a == ACTION_ID.SNS_UPDATE_16_9) {
+            ProtoBuf.ProtoWriter.WriteInt32(211, b);
+            return;
+        }
+        if (a == ACTION_ID.SNS_VIEW_16_9) {
+            ProtoBuf.ProtoWriter.WriteInt32(212, b);
+            return;
+        }
+        // Any ACTION_ID value with no branch above ends here and throws instead of being written
+        // as a raw number, so adding an enum member without a matching branch makes it impossible
+        // to serialize.
+        ProtoBuf.ProtoWriter.ThrowEnumException(b, a);
+    }
+    /// <summary>
+    /// Decodes a wire number back to an ACTION_ID; the incoming value a is ignored because an enum
+    /// is replaced outright rather than merged.
+    /// </summary>
+    private static ACTION_ID Read(ACTION_ID a, ProtoBuf.ProtoReader b)
+    {
+        // Only returned when ThrowEnumException returns instead of throwing; every known number
+        // returns earlier.
+        ACTION_ID result = default(ACTION_ID);
+        // The number is read as a 32-bit varint, matching WriteInt32 on the write side.
+        int num = b.ReadInt32();
+        if (num == 0) {
+            result = ACTION_ID.LOGIN;
+            return result;
+        }
+        if (num == 2) {
+            result = ACTION_ID.REQ_CYBERCAFE_LOGIN;
+            return result;
+        }
+        if (num == 5) {
+            result = ACTION_ID.LOGOUT;
+            return result;
+        }
+        if (num == 7) {
+            result = ACTION_ID.REQ_GAME_SERVER;
+            return result;
+        }
+        if (num == 8) {
+            result = ACTION_ID.REQ_GAME_SERVER_PK;
+            return result;
+        }
+        if (num == 9) {
+            result = ACTION_ID.REQ_GACHA;
+            return result;
+        }
+        if (num == 10) {
+            result = ACTION_ID.REQ_CHAR_CHANGE_JOB;
+            return result;
+        }
+        if (num == 15) {
+            result = ACTION_ID.REQ_TOW_BOT;
+            return result;
+        }
+        if (num == 17) {
+            result = ACTION_ID.REQ_TOW_LAYER_UP_BET;
+            return result;
+        }
+        if (num == 19) {
+            result = ACTION_ID.REQ_TOW_PLAY;
+            return result;
+        }
+        if (num == 20) {
+            result = ACTION_ID.REQ_TOW_ACCUMULATED_REWARD;
+            return result;
+        }
+        if (num == 30) {
+            result = ACTION_ID.MASTER_ENDDATE_BATCH_REQ;
+            return result;
+        }
+        if (num == 40) {
+            result = ACTION_ID.REQ_GET_ARMORY_POINT;
+            return result;
+        }
+        if (num == 50) {
+            result = ACTION_ID.REQ_LETTERBOX_OPEN;
+            return result;
+        }
+        if (num == 57) {
+            result = ACTION_ID.REQ_UPDATE_HQ_DAILY_QUEST;
+            return result;
+        }
+        if (num == 60) {
+            result = ACTION_ID.RAID_CHARCHANGE;
+            return result;
+        }
+        if (num == 61) {
+            result = ACTION_ID.RAID_ITEM_INVETORY_CHANGE;
+            return result;
+        }
+        if (num == 62) {
+            result = ACTION_ID.RAID_ITEM_SHOP;
+            return result;
+        }
+        if (num == 70) {
+            result = ACTION_ID.SNS_GET_LIST;
+            return result;
+        }
+        if (num == 71) {
+            result = ACTION_ID.SNS_UPDATE;
+            return result;
+        }
+        if (num == 72) {
+            result = ACTION_ID.SNS_VIEW;
+            return result;
+        }
+        if (num == 73) {
+            result = ACTION_ID.SNS_DELETE;
+            return result;
+        }
+        if (num == 80) {
+            result = ACTION_ID.OPEN_CHARACTER_DRAMA;
+            return result;
+        }
+        if (num == 81) {
+            result = ACTION_ID.OPEN_CHARACTER_DRAMA_RANDOM;
+            return result;
+        }
+        if (num == 82) {
+            result = ACTION_ID.OPEN_CHARACTER_DRAMA_SELECTIVE;
+            return result;
+        }
+        if (num == 90) {
+            result = ACTION_ID.EVENT_06_HPL_MY;
+            return result;
+        }
+        if (num == 91) {
+            result = ACTION_ID.EVENT_06_HPL_CLAN;
+            return result;
+        }
+        // 790 is checked in the same spot as in Write; the order of checks does not matter because
+        // every number appears once.
+        if (num == 790) {
+            result = ACTION_ID.GET_DUNGEON_RANK;
+            return result;
+        }
+        if (num == 100) {
+            result = ACTION_ID.PURIFY;
+            return result;
+        }
+        if (num == 110) {
+            result = ACTION_ID.UPDATE_CHAR_DELEGATION;
+            return result;
+        }
+        if (num == 111) {
+            result = ACTION_ID.CYBER_REWARD_ACCEPT;
+            return result;
+        }
+        if (num == 112) {
+            result = ACTION_ID.POINT_USE_REQ;
+            return result;
+        }
+        if (num == 120) {
+            result = ACTION_ID.REQ_UPDATE_POST_PACKAGE;
+            return result;
+        }
+        if (num == 200) {
+            result = ACTION_ID.CHARACTER_CREATE_16_9;
+            return result;
+        }
+        if (num == 201) {
+            result = ACTION_ID.CHARACTER_SELECT_16_9;
+            return result;
+        }
+        if (num == 202) {
+            result = ACTION_ID.CHARACTER_DELETE_16_9;
+            return result;
+        }
+        if (num == 210) {
+            result = ACTION_ID.SNS_GET_LIST_16_9;
+            return result;
+        }
+        if (num == 211) {
+            result = ACTION_ID.SNS_UPDATE_16_9;
+            return result;
+        }
+        if (num == 212) {
+            result = ACTION_ID.SNS_VIEW_16_9;
+            return result;
+        }
+        // An unknown number, such as one from a newer server build, is rejected with an exception
+        // instead of being cast to an unnamed ACTION_ID.
+        b.ThrowEnumException(typeof(ACTION_ID), num);
+        return result;
+    }
+
+    /// <summary>
+    /// Same pattern as ACTION_ID, for the six CharacterDramaTarget members with wire numbers 0 to
+    /// 5. The same table is repeated inline in the CharacterDramaData writer for field 3, so any
+    /// change has to be made in both places.
+    /// </summary>
+    private static void Write(CharacterDramaTarget a, ProtoBuf.ProtoWriter b)
+    {
+        ProtoBuf.ProtoWriter.WriteFieldHeader(1, ProtoBuf.WireType.Variant, b);
+        if (a == CharacterDramaTarget.feverTime) {
+            ProtoBuf.ProtoWriter.WriteInt32(0, b);
+            return;
+        }
+        if (a == CharacterDramaTarget.greentea) {
+            ProtoBuf.ProtoWriter.WriteInt32(1, b);
+            return;
+        }
+        if (a == CharacterDramaTarget.butler) {
+            ProtoBuf.ProtoWriter.WriteInt32(2, b);
+            return;
+        }
+        if (a == CharacterDramaTarget.greenteaJourney) {
+            ProtoBuf.ProtoWriter.WriteInt32(3, b);
+            return;
+        }
+        if (a == CharacterDramaTarget.logout) {
+            ProtoBuf.ProtoWriter.WriteInt32(4, b);
+            return;
+        }
+        if (a == CharacterDramaTarget.deleteCharacter) {
+            ProtoBuf.ProtoWriter.WriteInt32(5, b);
+            return;
+        }
+        ProtoBuf.ProtoWriter.ThrowEnumException(b, a);
+    }
+    /// <summary>
+    /// Decodes 0 to 5 back to CharacterDramaTarget; any other number throws.
+    /// </summary>
+    private static CharacterDramaTarget Read(CharacterDramaTarget a, ProtoBuf.ProtoReader b)
+    {
+        CharacterDramaTarget result = default(CharacterDramaTarget);
+        int num = b.ReadInt32();
+        if (num == 0) {
+            result = CharacterDramaTarget.feverTime;
+            return result;
+        }
+        if (num == 1) {
+            result = CharacterDramaTarget.greentea;
+            return result;
+        }
+        if (num == 2) {
+            result = CharacterDramaTarget.butler;
+            return result;
+        }
+        if (num == 3) {
+            result = CharacterDramaTarget.greenteaJourney;
+            return result;
+        }
+        if (num == 4) {
+            result = CharacterDramaTarget.logout;
+            return result;
+        }
+        if (num == 5) {
+            result = CharacterDramaTarget.deleteCharacter;
+            return result;
+        }
+        b.ThrowEnumException(typeof(CharacterDramaTarget), num);
+        return result;
+    }
+
+    /// <summary>
+    /// CharacterDramaPopType has two wire values, 0 and 1. The same mapping is repeated inline for
+    /// field 4 of CharacterDramaData.
+    /// </summary>
+    private static void Write(CharacterDramaPopType a, ProtoBuf.ProtoWriter b)
+    {
+        ProtoBuf.ProtoWriter.WriteFieldHeader(1, ProtoBuf.WireType.Variant, b);
+        if (a == CharacterDramaPopType.normal) {
+            ProtoBuf.ProtoWriter.WriteInt32(0, b);
+            return;
+        }
+        if (a == CharacterDramaPopType.eventGuide) {
+            ProtoBuf.ProtoWriter.WriteInt32(1, b);
+            return;
+        }
+        ProtoBuf.ProtoWriter.ThrowEnumException(b, a);
+    }
+    /// <summary>
+    /// Numbers other than 0 and 1 throw rather than producing an unnamed enum value.
+    /// </summary>
+    private static CharacterDramaPopType Read(CharacterDramaPopType a, ProtoBuf.ProtoReader b)
+    {
+        CharacterDramaPopType result = default(CharacterDramaPopType);
+        int num = b.ReadInt32();
+        if (num == 0) {
+            result = CharacterDramaPopType.normal;
+            return result;
+        }
+        if (num == 1) {
+            result = CharacterDramaPopType.eventGuide;
+            return result;
+        }
+        b.ThrowEnumException(typeof(CharacterDramaPopType), num);
+        return result;
+    }
+
+    /// <summary>
+    /// CharacterDramaEvent wire numbers 0 to 3. The same mapping is used twice in
+    /// CharacterDramaData, for fields 5 and 6.
+    /// </summary>
+    private static void Write(CharacterDramaEvent a, ProtoBuf.ProtoWriter b)
+    {
+        ProtoBuf.ProtoWriter.WriteFieldHeader(1, ProtoBuf.WireType.Variant, b);
+        if (a == CharacterDramaEvent.none) {
+            ProtoBuf.ProtoWriter.WriteInt32(0, b);
+            return;
+        }
+        if (a == CharacterDramaEvent.yesNoPopUp) {
+            ProtoBuf.ProtoWriter.WriteInt32(1, b);
+            return;
+        }
+        if (a == CharacterDramaEvent.luckyBoard) {
+            ProtoBuf.ProtoWriter.WriteInt32(2, b);
+            return;
+        }
+        if (a == CharacterDramaEvent.changeEventLuckyBoard) {
+            ProtoBuf.ProtoWriter.WriteInt32(3, b);
+            return;
+        }
+        ProtoBuf.ProtoWriter.ThrowEnumException(b, a);
+    }
+    /// <summary>
+    /// Decodes 0 to 3; anything else throws.
+    /// </summary>
+    private static CharacterDramaEvent Read(CharacterDramaEvent a, ProtoBuf.ProtoReader b)
+    {
+        CharacterDramaEvent result = default(CharacterDramaEvent);
+        int num = b.ReadInt32();
+        if (num == 0) {
+            result = CharacterDramaEvent.none;
+            return result;
+        }
+        if (num == 1) {
+            result = CharacterDramaEvent.yesNoPopUp;
+            return result;
+        }
+        if (num == 2) {
+            result = CharacterDramaEvent.luckyBoard;
+            return result;
+        }
+        if (num == 3) {
+            result = CharacterDramaEvent.changeEventLuckyBoard;
+            return result;
+        }
+        b.ThrowEnumException(typeof(CharacterDramaEvent), num);
+        return result;
+    }
+
+    /// <summary>
+    /// CharacterDramaDescriptionEvent has two wire values, 0 and 1, also repeated inline for field
+    /// 7 of CharacterDramaData.
+    /// </summary>
+    private static void Write(CharacterDramaDescriptionEvent a, ProtoBuf.ProtoWriter b)
+    {
+        ProtoBuf.ProtoWriter.WriteFieldHeader(1, ProtoBuf.WireType.Variant, b);
+        if (a == CharacterDramaDescriptionEvent.none) {
+            ProtoBuf.ProtoWriter.WriteInt32(0, b);
+            return;
+        }
+        if (a == CharacterDramaDescriptionEvent.landingButton) {
+            ProtoBuf.ProtoWriter.WriteInt32(1, b);
+            return;
+        }
+        ProtoBuf.ProtoWriter.ThrowEnumException(b, a);
+    }
+    private static CharacterDramaDescriptionEvent Read(CharacterDramaDescriptionEvent a, ProtoBuf.ProtoReader b)
+    {
+        CharacterDramaDescriptionEvent result = default(CharacterDramaDescriptionEvent);
+        int num = b.ReadInt32();
+        if (num == 0) {
+            result = CharacterDramaDescriptionEvent.none;
+            return result;
+        }
+        if (num == 1) {
+            result = CharacterDramaDescriptionEvent.landingButton;
+            return result;
+        }
+        b.ThrowEnumException(typeof(CharacterDramaDescriptionEvent), num);
+        return result;
+    }
+
+    /// <summary>
+    /// CharacterDramaQuestionParam has no serialized members, so apart from the exact-type check it
+    /// writes nothing. A subclass instance is rejected instead of being silently written as its
+    /// base type.
+    /// </summary>
+    private static void Write(CharacterDramaQuestionParam a, ProtoBuf.ProtoWriter b)
+    {
+        if (a.GetType() != typeof(CharacterDramaQuestionParam)) {
+            ProtoBuf.Meta.TypeModel.ThrowUnexpectedSubtype(typeof(CharacterDramaQuestionParam), a.GetType());
+        }
+    }
+    /// <summary>
+    /// Every field found is skipped, so the result is always an empty instance. An existing
+    /// instance is reused; otherwise one is created on the first field header or after the loop, so
+    /// an empty message still yields a non-null object.
+    /// </summary>
+    private static CharacterDramaQuestionParam Read(CharacterDramaQuestionParam a, ProtoBuf.ProtoReader b)
+    {
+        int num;
+        while ((num = b.ReadFieldHeader()) > 0) {
+            if (a == null) {
+                CharacterDramaQuestionParam characterDramaQuestionParam = new CharacterDramaQuestionParam();
+                // NoteObject registers the new instance with the reader before any further
+                // reading, as the reader requires for object tracking.
+                ProtoBuf.ProtoReader.NoteObject(characterDramaQuestionParam, b);
+                a = characterDramaQuestionParam;
+            }
+            b.SkipField();
+        }
+        // Covers a message with no fields at all, where the loop body never ran.
+        if (a == null) {
+            CharacterDramaQuestionParam characterDramaQuestionParam2 = new CharacterDramaQuestionParam();
+            ProtoBuf.ProtoReader.NoteObject(characterDramaQuestionParam2, b);
+            a = characterDramaQuestionParam2;
+        }
+        return a;
+    }
+
+    /// <summary>
+    /// Writes CharacterDramaData fields 1 to 12 in ascending field-number order. Value-type fields
+    /// equal to 0 or 0f, and null text or enums, are omitted entirely, so a reader sees them as
+    /// absent and gets the type's defaults.
+    /// </summary>
+    private static void Write(CharacterDramaData a, ProtoBuf.ProtoWriter b)
+    {
+        if (a.GetType() != typeof(CharacterDramaData)) {
+            ProtoBuf.Meta.TypeModel.ThrowUnexpectedSubtype(typeof(CharacterDramaData), a.GetType());
+        }
+        // An id of 0 is not written, so it cannot be told apart from a missing id on the wire.
+        int num = a.id;
+        if (num != 0) {
+            ProtoBuf.ProtoWriter.WriteFieldHeader(1, ProtoBuf.WireType.Variant, b);
+            ProtoBuf.ProtoWriter.WriteInt32(num, b);
+        }
+        int num2 = a.characterId;
+        if (num2 != 0) {
+            ProtoBuf.ProtoWriter.WriteFieldHeader(2, ProtoBuf.WireType.Variant, b);
+            ProtoBuf.ProtoWriter.WriteInt32(num2, b);
+        }
+        // The nullable enums are written only when they have a value. A value of 0, such as
+        // feverTime, is still written, because only null is omitted, so null and the zero member
+        // stay distinct on the wire.
+        CharacterDramaTarget? characterDramaTarget = a.target;
+        if (characterDramaTarget != null) {
+            // GetValueOrDefault is safe here because the null check above has already passed.
+            CharacterDramaTarget targetValue = characterDramaTarget.GetValueOrDefault();
+            ProtoBuf.ProtoWriter.WriteFieldHeader(3, ProtoBuf.WireType.Variant, b);
+            CharacterDramaTarget characterDramaTarget2 = targetValue;
+            if (characterDramaTarget2 == CharacterDramaTarget.feverTime) {
+                ProtoBuf.ProtoWriter.WriteInt32(0, b);
+            } else if (characterDramaTarget2 == CharacterDramaTarget.greentea) {
+                ProtoBuf.ProtoWriter.WriteInt32(1, b);
+            } else if (characterDramaTarget2 == CharacterDramaTarget.butler) {
+                ProtoBuf.ProtoWriter.WriteInt32(2, b);
+            } else if (characterDramaTarget2 == CharacterDramaTarget.greenteaJourney) {
+                ProtoBuf.ProtoWriter.WriteInt32(3, b);
+            } else if (characterDramaTarget2 == CharacterDramaTarget.logout) {
+                ProtoBuf.ProtoWriter.WriteInt32(4, b);
+            } else if (characterDramaTarget2 == CharacterDramaTarget.deleteCharacter) {
+                ProtoBuf.ProtoWriter.WriteInt32(5, b);
+            } else {
+                // An undefined target value throws in the middle of the message, after field 3's
+                // header has been written.
+                ProtoBuf.ProtoWriter.ThrowEnumException(b, characterDramaTarget2);
+            }
+        }
+        CharacterDramaPopType? characterDramaPopType = a.popType;
+        if (characterDramaPopType != null) {
+            CharacterDramaPopType popTypeValue = characterDramaPopType.GetValueOrDefault();
+            ProtoBuf.ProtoWriter.WriteFieldHeader(4, ProtoBuf.WireType.Variant, b);
+            CharacterDramaPopType characterDramaPopType2 = popTypeValue;
+            if (characterDramaPopType2 == CharacterDramaPopType.normal) {
+                ProtoBuf.ProtoWriter.WriteInt32(0, b);
+            } else if (characterDramaPopType2 == CharacterDramaPopType.eventGuide) {
+                ProtoBuf.ProtoWriter.WriteInt32(1, b);
+            } else {
+                ProtoBuf.ProtoWriter.ThrowEnumException(b, characterDramaPopType2);
+            }
+        }
+        CharacterDramaEvent? characterDramaEvent = a.eventLeft;
+        if (characterDramaEvent != null) {
+            CharacterDramaEvent eventLeftValue = characterDramaEvent.GetValueOrDefault();
+            ProtoBuf.ProtoWriter.WriteFieldHeader(5, ProtoBuf.WireType.Variant, b);
+            CharacterDramaEvent characterDramaEvent2 = eventLeftValue;
+            if (characterDramaEvent2 == CharacterDramaEvent.none) {
+                ProtoBuf.ProtoWriter.WriteInt32(0, b);
+            } else if (characterDramaEvent2 == CharacterDramaEvent.yesNoPopUp) {
+                ProtoBuf.ProtoWriter.WriteInt32(1, b);
+            } else if (characterDramaEvent2 == CharacterDramaEvent.luckyBoard) {
+                ProtoBuf.ProtoWriter.WriteInt32(2, b);
+            } else if (characterDramaEvent2 == CharacterDramaEvent.changeEventLuckyBoard) {
+                ProtoBuf.ProtoWriter.WriteInt32(3, b);
+            } else {
+                ProtoBuf.ProtoWriter.ThrowEnumException(b, characterDramaEvent2);
+            }
+        }
+        // eventRight reuses the same local and the CharacterDramaEvent mapping as eventLeft, but
+        // it goes under field 6 instead of field 5.
+        characterDramaEvent = a.eventRight;
+        if (characterDramaEvent != null) {
+            CharacterDramaEvent eventRightValue = characterDramaEvent.GetValueOrDefault();
+            ProtoBuf.ProtoWriter.WriteFieldHeader(6, ProtoBuf.WireType.Variant, b);
+            CharacterDramaEvent characterDramaEvent2 = eventRightValue;
+            if (characterDramaEvent2 == CharacterDramaEvent.none) {
+                ProtoBuf.ProtoWriter.WriteInt32(0, b);
+            } else if (characterDramaEvent2 == CharacterDramaEvent.yesNoPopUp) {
+                ProtoBuf.ProtoWriter.WriteInt32(1, b);
+            } else if (characterDramaEvent2 == CharacterDramaEvent.luckyBoard) {
+                ProtoBuf.ProtoWriter.WriteInt32(2, b);
+            } else if (characterDramaEvent2 == CharacterDramaEvent.changeEventLuckyBoard) {
+                ProtoBuf.ProtoWriter.WriteInt32(3, b);
+            } else {
+                ProtoBuf.ProtoWriter.ThrowEnumException(b, characterDramaEvent2);
+            }
+        }
+        CharacterDramaDescriptionEvent? characterDramaDescriptionEvent = a.eventDescription;
+        if (characterDramaDescriptionEvent != null) {
+            CharacterDramaDescriptionEvent descriptionEventValue = characterDramaDescriptionEvent.GetValueOrDefault();
+            ProtoBuf.ProtoWriter.WriteFieldHeader(7, ProtoBuf.WireType.Variant, b);
+            CharacterDramaDescriptionEvent characterDramaDescriptionEvent2 = descriptionEventValue;
+            if (characterDramaDescriptionEvent2 == CharacterDramaDescriptionEvent.none) {
+                ProtoBuf.ProtoWriter.WriteInt32(0, b);
+            } else if (characterDramaDescriptionEvent2 == CharacterDramaDescriptionEvent.landingButton) {
+                ProtoBuf.ProtoWriter.WriteInt32(1, b);
+            } else {
+                ProtoBuf.ProtoWriter.ThrowEnumException(b, characterDramaDescriptionEvent2);
+            }
+        }
+        int num3 = a.descriptionID;
+        if (num3 != 0) {
+            ProtoBuf.ProtoWriter.WriteFieldHeader(8, ProtoBuf.WireType.Variant, b);
+            ProtoBuf.ProtoWriter.WriteInt32(num3, b);
+        }
+        // tapDelay is a float and goes out as Fixed32, always 4 bytes, rather than a varint. Only
+        // exactly 0f is skipped; for example, 0.5f is written as its IEEE-754 single-precision
+        // bits.
+        float num4 = a.tapDelay;
+        if (num4 != 0f) {
+            ProtoBuf.ProtoWriter.WriteFieldHeader(9, ProtoBuf.WireType.Fixed32, b);
+            ProtoBuf.ProtoWriter.WriteSingle(num4, b);
+        }
+        // Null text is omitted, but an empty string is not null, so it is still written as a
+        // length-0 string field.
+        string text = a.text;
+        if (text != null) {
+            ProtoBuf.ProtoWriter.WriteFieldHeader(10, ProtoBuf.WireType.String, b);
+            ProtoBuf.ProtoWriter.WriteString(text, b);
+        }
+        int num5 = a.index;
+        if (num5 != 0) {
+            ProtoBuf.ProtoWriter.WriteFieldHeader(11, ProtoBuf.WireType.Variant, b);
+            ProtoBuf.ProtoWriter.WriteInt32(num5, b);
+        }
+        // voiceID 0 is treated as "no voice" and omitted, like the other integer fields.
+        int num6 = a.voiceID;
+        if (num6 != 0) {
+            ProtoBuf.ProtoWriter.WriteFieldHeader(12, ProtoBuf.WireType.Variant, b);
+            ProtoBuf.ProtoWriter.WriteInt32(num6, b);
+        }
+    }
+}
+#endregion
