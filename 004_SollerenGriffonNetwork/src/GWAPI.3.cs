@@ -3,7 +3,6 @@ using System.Collections.Generic;
 using System;
 using Solleren.Griffon;
 using Solleren.Griffon.Network;
-using Solleren.Griffon.Model;
 using LitJson;
 #region prefix
 #pragma warning disable 0108

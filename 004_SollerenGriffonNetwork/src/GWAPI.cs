@@ -638,5 +638,37 @@ namespace Solleren.Griffon.Network
         public const string RETENTION = "RETENTION";
         public const string TRANSITION = "TRANSITION";
         public const string RELOAD = "RELOAD";
+
+        /// <summary>
+        /// The transport of every request: POSTs args as a JSON body to url through the engine's
+        /// WWW, yielding once a frame until the answer is in, checking for cancellation and
+        /// reporting progress on each step. With authorization the session token goes in the
+        /// Authorization header and the common parameters as headers of their own. Ends by calling
+        /// success with the reply text, or error with the transport's message (no answer, or an
+        /// HTTP error status).
+        /// </summary>
+        private IEnumerable PostTextFromWww(string url, bool authorization, JsonData args, Action throwIfCancelRequested, Action<float> reportProgress, Action<string> success, Action<string> error)
+        {
+            if (throwIfCancelRequested != null) throwIfCancelRequested();
+            var headers = new Dictionary<string, string> { { "Content-Type", "application/json" } };
+            if (authorization)
+            {
+                foreach (var parameter in commonParameterList) headers[parameter.Key] = parameter.Value;
+                if (!string.IsNullOrEmpty(SessionToken)) headers["Authorization"] = "Bearer " + SessionToken;
+            }
+            var body = System.Text.Encoding.UTF8.GetBytes(args.IsObject ? args.ToJson() : "{}");
+            using (var www = new WWW(url, body, headers))
+            {
+                while (!www.isDone)
+                {
+                    if (reportProgress != null) reportProgress(www.progress);
+                    yield return null;
+                    if (throwIfCancelRequested != null) throwIfCancelRequested();
+                }
+                if (reportProgress != null) reportProgress(1f);
+                if (www.error != null) error(www.error);
+                else success(www.text);
+            }
+        }
     }
 }

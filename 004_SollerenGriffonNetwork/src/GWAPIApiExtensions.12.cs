@@ -30,7 +30,7 @@ namespace Solleren.Griffon.Network
 			// The cancellation delegate and report are passed by name and position after
 			// ThrowOnError; keep that order if the inner signature gains parameters, or report may
 			// bind to the wrong slot.
-			return api.GetGuildRecruitments(sortKey, success, ThrowOnError, throwIfCancellationRequested: delegate
+			return api.GetGuildRecruitments(sortKey, success, ThrowOnError, throwIfCancelRequested: delegate
 			{
 				// This throws only when the request invokes the delegate, so cancellation is
 				// noticed at whatever points the inner request chooses to check, not immediately.
@@ -45,7 +45,7 @@ namespace Solleren.Griffon.Network
 		/// </summary>
 		public static IEnumerator GetHelpableRoomExistence(this GWAPIInterface api, IteratorTasks.CancellationTokenSource cts, Action<GetHelpableRoomExistenceResponse> success, Action<float> report = null)
 		{
-			return api.GetHelpableRoomExistence(success, ThrowOnError, throwIfCancellationRequested: delegate
+			return api.GetHelpableRoomExistence(success, ThrowOnError, throwIfCancelRequested: delegate
 			{
 				cts.Token.ThrowIfCancellationRequested();
 			}, report);
@@ -53,7 +53,7 @@ namespace Solleren.Griffon.Network
 
 		public static IEnumerator GetIncomingFriendRequests(this GWAPIInterface api, IteratorTasks.CancellationTokenSource cts, Action<GetIncomingFriendRequestsResponse> success, Action<float> report = null)
 		{
-			return api.GetIncomingFriendRequests(success, ThrowOnError, throwIfCancellationRequested: delegate
+			return api.GetIncomingFriendRequests(success, ThrowOnError, throwIfCancelRequested: delegate
 			{
 				cts.Token.ThrowIfCancellationRequested();
 			}, report);
@@ -65,7 +65,7 @@ namespace Solleren.Griffon.Network
 		/// </summary>
 		public static IEnumerator GetInventory(this GWAPIInterface api, IteratorTasks.CancellationTokenSource cts, Action<GetInventoryResponse> success, Action<float> report = null)
 		{
-			return api.GetInventory(success, ThrowOnError, throwIfCancellationRequested: delegate
+			return api.GetInventory(success, ThrowOnError, throwIfCancelRequested: delegate
 			{
 				cts.Token.ThrowIfCancellationRequested();
 			}, report);
@@ -73,7 +73,7 @@ namespace Solleren.Griffon.Network
 
 		public static IEnumerator GetInvitationStatus(this GWAPIInterface api, IteratorTasks.CancellationTokenSource cts, Action<GetInvitationStatusResponse> success, Action<float> report = null)
 		{
-			return api.GetInvitationStatus(success, ThrowOnError, throwIfCancellationRequested: delegate
+			return api.GetInvitationStatus(success, ThrowOnError, throwIfCancelRequested: delegate
 			{
 				cts.Token.ThrowIfCancellationRequested();
 			}, report);
@@ -81,7 +81,7 @@ namespace Solleren.Griffon.Network
 
 		public static IEnumerator GetLoginAnnouncementInfos(this GWAPIInterface api, IteratorTasks.CancellationTokenSource cts, Action<GetLoginAnnouncementInfosResponse> success, Action<float> report = null)
 		{
-			return api.GetLoginAnnouncementInfos(success, ThrowOnError, throwIfCancellationRequested: delegate
+			return api.GetLoginAnnouncementInfos(success, ThrowOnError, throwIfCancelRequested: delegate
 			{
 				cts.Token.ThrowIfCancellationRequested();
 			}, report);
@@ -89,7 +89,7 @@ namespace Solleren.Griffon.Network
 
 		public static IEnumerator GetLotHistory(this GWAPIInterface api, IteratorTasks.CancellationTokenSource cts, Action<GetLotHistoryResponse> success, Action<float> report = null)
 		{
-			return api.GetLotHistory(success, ThrowOnError, throwIfCancellationRequested: delegate
+			return api.GetLotHistory(success, ThrowOnError, throwIfCancelRequested: delegate
 			{
 				cts.Token.ThrowIfCancellationRequested();
 			}, report);
@@ -101,7 +101,7 @@ namespace Solleren.Griffon.Network
 		/// </summary>
 		public static IEnumerator GetLotteryInfo(this GWAPIInterface api, int lotteryCode1, int lotteryCode2, IteratorTasks.CancellationTokenSource cts, Action<GetLotteryInfoResponse> success, Action<float> report = null)
 		{
-			return api.GetLotteryInfo(lotteryCode1, lotteryCode2, success, ThrowOnError, throwIfCancellationRequested: delegate
+			return api.GetLotteryInfo(lotteryCode1, lotteryCode2, success, ThrowOnError, throwIfCancelRequested: delegate
 			{
 				cts.Token.ThrowIfCancellationRequested();
 			}, report);
@@ -113,7 +113,7 @@ namespace Solleren.Griffon.Network
 		/// </summary>
 		public static IEnumerator GetMemberInfos(this GWAPIInterface api, List<int> userIds, IteratorTasks.CancellationTokenSource cts, Action<GetMemberInfosResponse> success, Action<float> report = null)
 		{
-			return api.GetMemberInfos(userIds, success, ThrowOnError, throwIfCancellationRequested: delegate
+			return api.GetMemberInfos(userIds, success, ThrowOnError, throwIfCancelRequested: delegate
 			{
 				cts.Token.ThrowIfCancellationRequested();
 			}, report);
@@ -121,7 +121,7 @@ namespace Solleren.Griffon.Network
 
 		public static IEnumerator GetMockBattleInfos(this GWAPIInterface api, IteratorTasks.CancellationTokenSource cts, Action<GetMockBattleInfosResponse> success, Action<float> report = null)
 		{
-			return api.GetMockBattleInfos(success, ThrowOnError, throwIfCancellationRequested: delegate
+			return api.GetMockBattleInfos(success, ThrowOnError, throwIfCancelRequested: delegate
 			{
 				cts.Token.ThrowIfCancellationRequested();
 			}, report);
@@ -129,7 +129,7 @@ namespace Solleren.Griffon.Network
 
 		public static IEnumerator GetMockBattleRoomInfos(this GWAPIInterface api, IteratorTasks.CancellationTokenSource cts, Action<GetMockBattleRoomInfosResponse> success, Action<float> report = null)
 		{
-			return api.GetMockBattleRoomInfos(success, ThrowOnError, throwIfCancellationRequested: delegate
+			return api.GetMockBattleRoomInfos(success, ThrowOnError, throwIfCancelRequested: delegate
 			{
 				cts.Token.ThrowIfCancellationRequested();
 			}, report);
@@ -141,7 +141,7 @@ namespace Solleren.Griffon.Network
 		/// </summary>
 		public static IEnumerator GetNewGuildFeedInfos(this GWAPIInterface api, IteratorTasks.CancellationTokenSource cts, int? lastGotAt, Action<GetNewGuildFeedInfosResponse> success, Action<float> report = null)
 		{
-			return api.GetNewGuildFeedInfos(lastGotAt, success, ThrowOnError, throwIfCancellationRequested: delegate
+			return api.GetNewGuildFeedInfos(lastGotAt, success, ThrowOnError, throwIfCancelRequested: delegate
 			{
 				cts.Token.ThrowIfCancellationRequested();
 			}, report);
@@ -149,7 +149,7 @@ namespace Solleren.Griffon.Network
 
 		public static IEnumerator GetNewLobbyFeedInfos(this GWAPIInterface api, IteratorTasks.CancellationTokenSource cts, int? lastGotAt, Action<GetNewLobbyFeedInfosResponse> success, Action<float> report = null)
 		{
-			return api.GetNewLobbyFeedInfos(lastGotAt, success, ThrowOnError, throwIfCancellationRequested: delegate
+			return api.GetNewLobbyFeedInfos(lastGotAt, success, ThrowOnError, throwIfCancelRequested: delegate
 			{
 				cts.Token.ThrowIfCancellationRequested();
 			}, report);
@@ -161,7 +161,7 @@ namespace Solleren.Griffon.Network
 		/// </summary>
 		public static IEnumerator GetNotFriendList(this GWAPIInterface api, IteratorTasks.CancellationTokenSource cts, List<int> userIds, Action<GetNotFriendListResponse> success, Action<float> report = null)
 		{
-			return api.GetNotFriendList(userIds, success, ThrowOnError, throwIfCancellationRequested: delegate
+			return api.GetNotFriendList(userIds, success, ThrowOnError, throwIfCancelRequested: delegate
 			{
 				cts.Token.ThrowIfCancellationRequested();
 			}, report);
@@ -169,7 +169,7 @@ namespace Solleren.Griffon.Network
 
 		public static IEnumerator GetNotificationInfos(this GWAPIInterface api, IteratorTasks.CancellationTokenSource cts, Action<GetNotificationInfosResponse> success, Action<float> report = null)
 		{
-			return api.GetNotificationInfos(success, ThrowOnError, throwIfCancellationRequested: delegate
+			return api.GetNotificationInfos(success, ThrowOnError, throwIfCancelRequested: delegate
 			{
 				cts.Token.ThrowIfCancellationRequested();
 			}, report);
@@ -177,7 +177,7 @@ namespace Solleren.Griffon.Network
 
 		public static IEnumerator GetNpcBattleRoomInfos(this GWAPIInterface api, IteratorTasks.CancellationTokenSource cts, Action<GetNpcBattleRoomInfosResponse> success, Action<float> report = null)
 		{
-			return api.GetNpcBattleRoomInfos(success, ThrowOnError, throwIfCancellationRequested: delegate
+			return api.GetNpcBattleRoomInfos(success, ThrowOnError, throwIfCancelRequested: delegate
 			{
 				cts.Token.ThrowIfCancellationRequested();
 			}, report);
@@ -189,7 +189,7 @@ namespace Solleren.Griffon.Network
 		/// </summary>
 		public static IEnumerator GetOtherUserInfo(this GWAPIInterface api, IteratorTasks.CancellationTokenSource cts, int userId, Action<GetOtherUserInfoResponse> success, Action<float> report = null)
 		{
-			return api.GetOtherUserInfo(userId, success, ThrowOnError, throwIfCancellationRequested: delegate
+			return api.GetOtherUserInfo(userId, success, ThrowOnError, throwIfCancelRequested: delegate
 			{
 				cts.Token.ThrowIfCancellationRequested();
 			}, report);
@@ -197,7 +197,7 @@ namespace Solleren.Griffon.Network
 
 		public static IEnumerator GetOutgoingFriendRequests(this GWAPIInterface api, IteratorTasks.CancellationTokenSource cts, Action<GetOutgoingFriendRequestsResponse> success, Action<float> report = null)
 		{
-			return api.GetOutgoingFriendRequests(success, ThrowOnError, throwIfCancellationRequested: delegate
+			return api.GetOutgoingFriendRequests(success, ThrowOnError, throwIfCancelRequested: delegate
 			{
 				cts.Token.ThrowIfCancellationRequested();
 			}, report);
@@ -205,7 +205,7 @@ namespace Solleren.Griffon.Network
 
 		public static IEnumerator GetPassiveSkillList(this GWAPIInterface api, IteratorTasks.CancellationTokenSource cts, Action<GetPassiveSkillListResponse> success, Action<float> report = null)
 		{
-			return api.GetPassiveSkillList(success, ThrowOnError, throwIfCancellationRequested: delegate
+			return api.GetPassiveSkillList(success, ThrowOnError, throwIfCancelRequested: delegate
 			{
 				cts.Token.ThrowIfCancellationRequested();
 			}, report);
@@ -213,7 +213,7 @@ namespace Solleren.Griffon.Network
 
 		public static IEnumerator GetPushNotificationStatuses(this GWAPIInterface api, IteratorTasks.CancellationTokenSource cts, Action<GetPushNotificationStatusesResponse> success, Action<float> report = null)
 		{
-			return api.GetPushNotificationStatuses(success, ThrowOnError, throwIfCancellationRequested: delegate
+			return api.GetPushNotificationStatuses(success, ThrowOnError, throwIfCancelRequested: delegate
 			{
 				cts.Token.ThrowIfCancellationRequested();
 			}, report);
@@ -221,7 +221,7 @@ namespace Solleren.Griffon.Network
 
 		public static IEnumerator GetPvpGuildTermRecordInfos(this GWAPIInterface api, IteratorTasks.CancellationTokenSource cts, Action<GetPvpGuildTermRecordInfosResponse> success, Action<float> report = null)
 		{
-			return api.GetPvpGuildTermRecordInfos(success, ThrowOnError, throwIfCancellationRequested: delegate
+			return api.GetPvpGuildTermRecordInfos(success, ThrowOnError, throwIfCancelRequested: delegate
 			{
 				cts.Token.ThrowIfCancellationRequested();
 			}, report);
@@ -229,7 +229,7 @@ namespace Solleren.Griffon.Network
 
 		public static IEnumerator GetPvPRoomCountByRank(this GWAPIInterface api, IteratorTasks.CancellationTokenSource cts, Action<GetPvPRoomCountByRankResponse> success, Action<float> report = null)
 		{
-			return api.GetPvPRoomCountByRank(success, ThrowOnError, throwIfCancellationRequested: delegate
+			return api.GetPvPRoomCountByRank(success, ThrowOnError, throwIfCancelRequested: delegate
 			{
 				cts.Token.ThrowIfCancellationRequested();
 			}, report);
@@ -237,7 +237,7 @@ namespace Solleren.Griffon.Network
 
 		public static IEnumerator GetPvPRoomInfos(this GWAPIInterface api, IteratorTasks.CancellationTokenSource cts, int rank, Action<GetPvPRoomInfosResponse> success, Action<float> report = null)
 		{
-			return api.GetPvPRoomInfos(rank, success, ThrowOnError, throwIfCancellationRequested: delegate
+			return api.GetPvPRoomInfos(rank, success, ThrowOnError, throwIfCancelRequested: delegate
 			{
 				cts.Token.ThrowIfCancellationRequested();
 			}, report);
@@ -245,7 +245,7 @@ namespace Solleren.Griffon.Network
 
 		public static IEnumerator GetPvpRoomRecordInfos(this GWAPIInterface api, IteratorTasks.CancellationTokenSource cts, int sessionHour, Action<GetPvpRoomRecordInfosResponse> success, Action<float> report = null)
 		{
-			return api.GetPvpRoomRecordInfos(sessionHour, success, ThrowOnError, throwIfCancellationRequested: delegate
+			return api.GetPvpRoomRecordInfos(sessionHour, success, ThrowOnError, throwIfCancelRequested: delegate
 			{
 				cts.Token.ThrowIfCancellationRequested();
 			}, report);
@@ -257,7 +257,7 @@ namespace Solleren.Griffon.Network
 		/// </summary>
 		public static IEnumerator GetQuests(this GWAPIInterface api, IteratorTasks.CancellationTokenSource cts, int? areaId, int? kind, List<int?> questCodes, List<int?> difficulties, Action<GetQuestsResponse> success, Action<float> report = null)
 		{
-			return api.GetQuests(areaId, kind, questCodes, difficulties, success, ThrowOnError, throwIfCancellationRequested: delegate
+			return api.GetQuests(areaId, kind, questCodes, difficulties, success, ThrowOnError, throwIfCancelRequested: delegate
 			{
 				cts.Token.ThrowIfCancellationRequested();
 			}, report);
@@ -265,7 +265,7 @@ namespace Solleren.Griffon.Network
 
 		public static IEnumerator GetReceivedMailInfos(this GWAPIInterface api, IteratorTasks.CancellationTokenSource cts, int mailCategory, Action<GetReceivedMailInfosResponse> success, Action<float> report = null)
 		{
-			return api.GetReceivedMailInfos(mailCategory, success, ThrowOnError, throwIfCancellationRequested: delegate
+			return api.GetReceivedMailInfos(mailCategory, success, ThrowOnError, throwIfCancelRequested: delegate
 			{
 				cts.Token.ThrowIfCancellationRequested();
 			}, report);
@@ -273,7 +273,7 @@ namespace Solleren.Griffon.Network
 
 		public static IEnumerator GetSchedules(this GWAPIInterface api, IteratorTasks.CancellationTokenSource cts, Action<GetSchedulesResponse> success, Action<float> report = null)
 		{
-			return api.GetSchedules(success, ThrowOnError, throwIfCancellationRequested: delegate
+			return api.GetSchedules(success, ThrowOnError, throwIfCancelRequested: delegate
 			{
 				cts.Token.ThrowIfCancellationRequested();
 			}, report);
@@ -281,7 +281,7 @@ namespace Solleren.Griffon.Network
 
 		public static IEnumerator GetSentMailInfos(this GWAPIInterface api, IteratorTasks.CancellationTokenSource cts, Action<GetSentMailInfosResponse> success, Action<float> report = null)
 		{
-			return api.GetSentMailInfos(success, ThrowOnError, throwIfCancellationRequested: delegate
+			return api.GetSentMailInfos(success, ThrowOnError, throwIfCancelRequested: delegate
 			{
 				cts.Token.ThrowIfCancellationRequested();
 			}, report);
@@ -289,7 +289,7 @@ namespace Solleren.Griffon.Network
 
 		public static IEnumerator GetSharedLotHistory(this GWAPIInterface api, IteratorTasks.CancellationTokenSource cts, Action<GetSharedLotHistoryResponse> success, Action<float> report = null)
 		{
-			return api.GetSharedLotHistory(success, ThrowOnError, throwIfCancellationRequested: delegate
+			return api.GetSharedLotHistory(success, ThrowOnError, throwIfCancelRequested: delegate
 			{
 				cts.Token.ThrowIfCancellationRequested();
 			}, report);
@@ -301,7 +301,7 @@ namespace Solleren.Griffon.Network
 		/// </summary>
 		public static IEnumerator GetSharedMonsterBossHp(this GWAPIInterface api, IteratorTasks.CancellationTokenSource cts, int questCode, int difficulty, Action<GetSharedMonsterBossHpResponse> success, Action<float> report = null)
 		{
-			return api.GetSharedMonsterBossHp(questCode, difficulty, success, ThrowOnError, throwIfCancellationRequested: delegate
+			return api.GetSharedMonsterBossHp(questCode, difficulty, success, ThrowOnError, throwIfCancelRequested: delegate
 			{
 				cts.Token.ThrowIfCancellationRequested();
 			}, report);
@@ -309,7 +309,7 @@ namespace Solleren.Griffon.Network
 
 		public static IEnumerator GetSharedMonsterCampaignTime(this GWAPIInterface api, IteratorTasks.CancellationTokenSource cts, Action<GetSharedMonsterCampaignTimeResponse> success, Action<float> report = null)
 		{
-			return api.GetSharedMonsterCampaignTime(success, ThrowOnError, throwIfCancellationRequested: delegate
+			return api.GetSharedMonsterCampaignTime(success, ThrowOnError, throwIfCancelRequested: delegate
 			{
 				cts.Token.ThrowIfCancellationRequested();
 			}, report);
@@ -317,7 +317,7 @@ namespace Solleren.Griffon.Network
 
 		public static IEnumerator GetSharedMonsterQuestListInfo(this GWAPIInterface api, IteratorTasks.CancellationTokenSource cts, Action<GetSharedMonsterQuestListInfoResponse> success, Action<float> report = null)
 		{
-			return api.GetSharedMonsterQuestListInfo(success, ThrowOnError, throwIfCancellationRequested: delegate
+			return api.GetSharedMonsterQuestListInfo(success, ThrowOnError, throwIfCancelRequested: delegate
 			{
 				cts.Token.ThrowIfCancellationRequested();
 			}, report);
@@ -325,7 +325,7 @@ namespace Solleren.Griffon.Network
 
 		public static IEnumerator GetShopHistory(this GWAPIInterface api, IteratorTasks.CancellationTokenSource cts, Action<GetShopHistoryResponse> success, Action<float> report = null)
 		{
-			return api.GetShopHistory(success, ThrowOnError, throwIfCancellationRequested: delegate
+			return api.GetShopHistory(success, ThrowOnError, throwIfCancelRequested: delegate
 			{
 				cts.Token.ThrowIfCancellationRequested();
 			}, report);
@@ -333,7 +333,7 @@ namespace Solleren.Griffon.Network
 
 		public static IEnumerator GetSkillsInfo(this GWAPIInterface api, IteratorTasks.CancellationTokenSource cts, int? characterId, int? jobCode, Action<GetSkillsInfoResponse> success, Action<float> report = null)
 		{
-			return api.GetSkillsInfo(characterId, jobCode, success, ThrowOnError, throwIfCancellationRequested: delegate
+			return api.GetSkillsInfo(characterId, jobCode, success, ThrowOnError, throwIfCancelRequested: delegate
 			{
 				cts.Token.ThrowIfCancellationRequested();
 			}, report);
@@ -341,7 +341,7 @@ namespace Solleren.Griffon.Network
 
 		public static IEnumerator GetStockInfos(this GWAPIInterface api, IteratorTasks.CancellationTokenSource cts, Action<GetStockInfosResponse> success, Action<float> report = null)
 		{
-			return api.GetStockInfos(success, ThrowOnError, throwIfCancellationRequested: delegate
+			return api.GetStockInfos(success, ThrowOnError, throwIfCancelRequested: delegate
 			{
 				cts.Token.ThrowIfCancellationRequested();
 			}, report);
@@ -349,7 +349,7 @@ namespace Solleren.Griffon.Network
 
 		public static IEnumerator GetStoneDetail(this GWAPIInterface api, IteratorTasks.CancellationTokenSource cts, Action<GetStoneDetailResponse> success, Action<float> report = null)
 		{
-			return api.GetStoneDetail(success, ThrowOnError, throwIfCancellationRequested: delegate
+			return api.GetStoneDetail(success, ThrowOnError, throwIfCancelRequested: delegate
 			{
 				cts.Token.ThrowIfCancellationRequested();
 			}, report);
@@ -357,7 +357,7 @@ namespace Solleren.Griffon.Network
 
 		public static IEnumerator GetSwitchableCharacterInfos(this GWAPIInterface api, IteratorTasks.CancellationTokenSource cts, Action<GetSwitchableCharacterInfosResponse> success, Action<float> report = null)
 		{
-			return api.GetSwitchableCharacterInfos(success, ThrowOnError, throwIfCancellationRequested: delegate
+			return api.GetSwitchableCharacterInfos(success, ThrowOnError, throwIfCancelRequested: delegate
 			{
 				cts.Token.ThrowIfCancellationRequested();
 			}, report);
@@ -365,7 +365,7 @@ namespace Solleren.Griffon.Network
 
 		public static IEnumerator GetTicket(this GWAPIInterface api, IteratorTasks.CancellationTokenSource cts, Action<GetTicketResponse> success, Action<float> report = null)
 		{
-			return api.GetTicket(success, ThrowOnError, throwIfCancellationRequested: delegate
+			return api.GetTicket(success, ThrowOnError, throwIfCancelRequested: delegate
 			{
 				cts.Token.ThrowIfCancellationRequested();
 			}, report);
@@ -373,7 +373,7 @@ namespace Solleren.Griffon.Network
 
 		public static IEnumerator GetTodayPvpRanking(this GWAPIInterface api, IteratorTasks.CancellationTokenSource cts, Action<GetTodayPvpRankingResponse> success, Action<float> report = null)
 		{
-			return api.GetTodayPvpRanking(success, ThrowOnError, throwIfCancellationRequested: delegate
+			return api.GetTodayPvpRanking(success, ThrowOnError, throwIfCancelRequested: delegate
 			{
 				cts.Token.ThrowIfCancellationRequested();
 			}, report);
@@ -386,7 +386,7 @@ namespace Solleren.Griffon.Network
 		/// </summary>
 		public static IEnumerator GetToken(this GWAPIInterface api, IteratorTasks.CancellationTokenSource cts, string accountToken, string deviceSystem, string deviceModel, string contractHash, int? platform, Action<GetTokenResponse> success, Action<float> report = null)
 		{
-			return api.GetToken(accountToken, deviceSystem, deviceModel, contractHash, platform, success, ThrowOnError, throwIfCancellationRequested: delegate
+			return api.GetToken(accountToken, deviceSystem, deviceModel, contractHash, platform, success, ThrowOnError, throwIfCancelRequested: delegate
 			{
 				cts.Token.ThrowIfCancellationRequested();
 			}, report);
@@ -394,7 +394,7 @@ namespace Solleren.Griffon.Network
 
 		public static IEnumerator GetUncheckedMailCount(this GWAPIInterface api, IteratorTasks.CancellationTokenSource cts, Action<GetUncheckedMailCountResponse> success, Action<float> report = null)
 		{
-			return api.GetUncheckedMailCount(success, ThrowOnError, throwIfCancellationRequested: delegate
+			return api.GetUncheckedMailCount(success, ThrowOnError, throwIfCancelRequested: delegate
 			{
 				cts.Token.ThrowIfCancellationRequested();
 			}, report);
@@ -402,7 +402,7 @@ namespace Solleren.Griffon.Network
 
 		public static IEnumerator GetUserInfo(this GWAPIInterface api, IteratorTasks.CancellationTokenSource cts, Action<GetUserInfoResponse> success, Action<float> report = null)
 		{
-			return api.GetUserInfo(success, ThrowOnError, throwIfCancellationRequested: delegate
+			return api.GetUserInfo(success, ThrowOnError, throwIfCancelRequested: delegate
 			{
 				cts.Token.ThrowIfCancellationRequested();
 			}, report);
@@ -410,7 +410,7 @@ namespace Solleren.Griffon.Network
 
 		public static IEnumerator GetUserPvpRanking(this GWAPIInterface api, IteratorTasks.CancellationTokenSource cts, int rankingTerm, int focus, Action<GetUserPvpRankingResponse> success, Action<float> report = null)
 		{
-			return api.GetUserPvpRanking(rankingTerm, focus, success, ThrowOnError, throwIfCancellationRequested: delegate
+			return api.GetUserPvpRanking(rankingTerm, focus, success, ThrowOnError, throwIfCancelRequested: delegate
 			{
 				cts.Token.ThrowIfCancellationRequested();
 			}, report);
@@ -422,7 +422,7 @@ namespace Solleren.Griffon.Network
 		/// </summary>
 		public static IEnumerator GetUserRanking(this GWAPIInterface api, IteratorTasks.CancellationTokenSource cts, int rankingType, int rankingTerm, int target, int page, int focus, Action<GetUserRankingResponse> success, Action<float> report = null)
 		{
-			return api.GetUserRanking(rankingType, rankingTerm, target, page, focus, success, ThrowOnError, throwIfCancellationRequested: delegate
+			return api.GetUserRanking(rankingType, rankingTerm, target, page, focus, success, ThrowOnError, throwIfCancelRequested: delegate
 			{
 				cts.Token.ThrowIfCancellationRequested();
 			}, report);
@@ -434,7 +434,7 @@ namespace Solleren.Griffon.Network
 		/// </summary>
 		public static IEnumerator GetWaitingRoomQuests(this GWAPIInterface api, IteratorTasks.CancellationTokenSource cts, int? areaId, int? kind, List<int?> questCodes, List<int?> difficulties, Action<GetWaitingRoomQuestsResponse> success, Action<float> report = null)
 		{
-			return api.GetWaitingRoomQuests(areaId, kind, questCodes, difficulties, success, ThrowOnError, throwIfCancellationRequested: delegate
+			return api.GetWaitingRoomQuests(areaId, kind, questCodes, difficulties, success, ThrowOnError, throwIfCancelRequested: delegate
 			{
 				cts.Token.ThrowIfCancellationRequested();
 			}, report);

@@ -1,6 +1,6 @@
+using System;
 namespace Solleren.Griffon.Network
 {
-    using System;
     using Solleren.IteratorTasks;
 
     public static partial class GWAPIApiExtensions

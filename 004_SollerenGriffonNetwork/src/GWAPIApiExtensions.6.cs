@@ -1,9 +1,10 @@
-using Solleren.IteratorTasks;
 using System;
 using System.Collections.Generic;
 
 namespace Solleren.Griffon.Network
 {
+    using Solleren.IteratorTasks;
+
     public static partial class GWAPIApiExtensions
     {
         /// <summary>

@@ -1,11 +1,11 @@
 using UnityEngine;
 using System;
 using System.Collections.Generic;
-using MicroJson;
-using Solleren.IteratorTasks;
 
 namespace Solleren.Griffon.Network
 {
+	using Solleren.IteratorTasks;
+
 	public static partial class GWAPIApiExtensions {
 		/// <summary>
 		/// Wraps JoinToChannel as a cancellable task. kind and number pass through unchanged. This

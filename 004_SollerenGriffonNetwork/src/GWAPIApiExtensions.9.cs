@@ -1,9 +1,10 @@
 using System;
 using System.Collections.Generic;
-using Solleren.IteratorTasks;
 
 namespace Solleren.Griffon.Network
 {
+    using Solleren.IteratorTasks;
+
     public static partial class GWAPIApiExtensions
     {
         /// <summary>

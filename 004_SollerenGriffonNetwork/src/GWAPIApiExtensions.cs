@@ -1,12 +1,10 @@
 using System;
 using System.Diagnostics.CodeAnalysis;
-using Solleren.DataSerializer;
-using Solleren.GWAPIPlugins.LoginAuthPlugin;
-using Solleren.GWAPIPlugins.Plugins;
-using Solleren.IteratorTasks;
 
 namespace Solleren.Griffon.Network
 {
+    using Solleren.IteratorTasks;
+
     public static partial class GWAPIApiExtensions
     {
         public static Task<BannersResponse> BannersAsync (

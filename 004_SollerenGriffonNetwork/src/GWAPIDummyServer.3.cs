@@ -1,8 +1,6 @@
 using System;
 using System.Collections;
 using System.Collections.Generic;
-using Solleren.Griffon.Network.Json;
-using Solleren.UnityUtils;
 
 namespace Solleren.Griffon.Network
 {

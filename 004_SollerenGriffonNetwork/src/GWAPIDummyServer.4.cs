@@ -1,10 +1,7 @@
 using System;
 using System.Collections;
 using System.Collections.Generic;
-using GriffonResponseSystem;
 using LitJson;
-using MiniJSON;
-using Training.Data;
 
 namespace Solleren.Griffon.Network
 {

@@ -1,12 +1,6 @@
 using System;
 using System.Collections;
-using Solleren.GriffonSerializer;
 using UnityEngine;
-using Solleren.Griffon.APIs.Common;
-using Solleren.Griffon.APIs.FanpiaSchema;
-using Solleren.Griffon.APIs.GWAPI;
-using Solleren.Griffon.APIs.GWDummy;
-using GriffonView;
 
 namespace Solleren.Griffon.Network
 {
@@ -25,91 +19,91 @@ namespace Solleren.Griffon.Network
 		/// the calling frame. Like every delegate field here, it stays null until something assigns
 		/// it, so code that invokes it has to check for null first.
 		/// </summary>
-		Func<GWAPIDummyServer.BannersRequest, IEnumerator> _bannersHandler;
-		Func<GWAPIDummyServer.ChangePushNotificationStatusRequest, IEnumerator> _changePushNotificationStatusHandler;
-		Func<GWAPIDummyServer.ChangeTrainsRequest, IEnumerator> _changeTrainsHandler;
-		Func<GWAPIDummyServer.EnterAtomRequest, IEnumerator> _enterAtomHandler;
-		Func<GWAPIDummyServer.FlashnewsRequest, IEnumerator> _flashnewsHandler;
+		Func<GWAPIDummyServer.BannersRequest, IEnumerator> Invoke_Banners;
+		Func<GWAPIDummyServer.ChangePushNotificationStatusRequest, IEnumerator> Invoke_ChangePushNotificationStatus;
+		Func<GWAPIDummyServer.ChangeTrainsRequest, IEnumerator> Invoke_ChangeTrains;
+		Func<GWAPIDummyServer.EnterAtomRequest, IEnumerator> Invoke_EnterAtom;
+		Func<GWAPIDummyServer.FlashnewsRequest, IEnumerator> Invoke_Flashnews;
 		/// <summary>
 		/// The Android, iOS and Naver variants of billing, provision and device-token calls each
 		/// have their own handler. Replacing the handler for one platform leaves the other two
 		/// unchanged, so a test that covers all three has to set each one.
 		/// </summary>
-		Func<GWAPIDummyServer.GetAvailableBillingsForAndroidRequest, IEnumerator> _getAvailableBillingsForAndroidHandler;
+		Func<GWAPIDummyServer.GetAvailableBillingsForAndroidRequest, IEnumerator> Invoke_GetAvailableBillingsForAndroid;
 		Func<GWAPIDummyServer.GetAvailableBillingsForIosRequest, IEnumerator> _getAvailableBillingsForIosHandler;
 		Func<GWAPIDummyServer.GetAvailableBillingsForNaverRequest, IEnumerator> _getAvailableBillingsForNaverHandler;
-		Func<GWAPIDummyServer.GetGuildRecruitmentsRequest, IEnumerator> _getGuildRecruitmentsHandler;
-		Func<GWAPIDummyServer.GetPushNotificationStatusesRequest, IEnumerator> _getPushNotificationStatusesHandler;
-		Func<GWAPIDummyServer.GetSchedulesRequest, IEnumerator> _getSchedulesHandler;
-		Func<GWAPIDummyServer.GetTicketRequest, IEnumerator> _getTicketHandler;
-		Func<GWAPIDummyServer.InformationRequest, IEnumerator> _informationHandler;
+		Func<GWAPIDummyServer.GetGuildRecruitmentsRequest, IEnumerator> Invoke_GetGuildRecruitments;
+		Func<GWAPIDummyServer.GetPushNotificationStatusesRequest, IEnumerator> Invoke_GetPushNotificationStatuses;
+		Func<GWAPIDummyServer.GetSchedulesRequest, IEnumerator> Invoke_GetSchedules;
+		Func<GWAPIDummyServer.GetTicketRequest, IEnumerator> Invoke_GetTicket;
+		Func<GWAPIDummyServer.InformationRequest, IEnumerator> Invoke_Information;
 		/// <summary>
 		/// The provision handlers come in the same three-platform set as the billing handlers above
 		/// and are kept separately in the same way.
 		/// </summary>
-		Func<GWAPIDummyServer.ProvisionForAndroidRequest, IEnumerator> _provisionForAndroidHandler;
+		Func<GWAPIDummyServer.ProvisionForAndroidRequest, IEnumerator> Invoke_ProvisionForAndroid;
 		Func<GWAPIDummyServer.ProvisionForIosRequest, IEnumerator> _provisionForIosHandler;
 		Func<GWAPIDummyServer.ProvisionForNaverRequest, IEnumerator> _provisionForNaverHandler;
-		Func<GWAPIDummyServer.RecruitMemberRequest, IEnumerator> _recruitMemberHandler;
+		Func<GWAPIDummyServer.RecruitMemberRequest, IEnumerator> Invoke_RecruitMember;
 		Func<GWAPIDummyServer.RemoveTicketRequest, IEnumerator> _removeTicketHandler;
-		Func<GWAPIDummyServer.ReviewRequest, IEnumerator> _reviewHandler;
-		Func<GWAPIDummyServer.SettingsRequest, IEnumerator> _settingsHandler;
-		Func<GWAPIDummyServer.StopRecruitingMemberRequest, IEnumerator> _stopRecruitingMemberHandler;
+		Func<GWAPIDummyServer.ReviewRequest, IEnumerator> Invoke_Review;
+		Func<GWAPIDummyServer.SettingsRequest, IEnumerator> Invoke_Settings;
+		Func<GWAPIDummyServer.StopRecruitingMemberRequest, IEnumerator> Invoke_StopRecruitingMember;
 		/// <summary>
 		/// The Android registration id and the iOS device token are separate calls with separate
 		/// request types. They are not one handler that branches on platform.
 		/// </summary>
-		Func<GWAPIDummyServer.UpdateAndroidRegistrationIdRequest, IEnumerator> _updateAndroidRegistrationIdHandler;
-		Func<GWAPIDummyServer.UpdateCaRewardUUIDRequest, IEnumerator> _updateCaRewardUUIDHandler;
-		Func<GWAPIDummyServer.UpdateTicketTokenRequest, IEnumerator> _updateTicketTokenHandler;
+		Func<GWAPIDummyServer.UpdateAndroidRegistrationIdRequest, IEnumerator> Invoke_UpdateAndroidRegistrationId;
+		Func<GWAPIDummyServer.UpdateCaRewardUUIDRequest, IEnumerator> Invoke_UpdateCaRewardUUID;
+		Func<GWAPIDummyServer.UpdateTicketTokenRequest, IEnumerator> Invoke_UpdateTicketToken;
 		Func<GWAPIDummyServer.UpdateiOSDeviceTokenRequest, IEnumerator> _updateiOSDeviceTokenHandler;
-		Func<GWAPIDummyServer.VersionRequest, IEnumerator> _versionHandler;
+		Func<GWAPIDummyServer.VersionRequest, IEnumerator> Invoke_Version;
 		/// <summary>
 		/// A second alphabetical run starts here; the fields above form their own alphabetical run.
 		/// A new handler belongs in whichever run holds its request group, so the two lists stay
 		/// easy to scan against the request types.
 		/// </summary>
-		Func<GWAPIDummyServer.AcceptGuildMergerRequest, IEnumerator> _acceptGuildMergerHandler;
+		Func<GWAPIDummyServer.AcceptGuildMergerRequest, IEnumerator> Invoke_AcceptGuildMerger;
 		/// <summary>
 		/// The doubled "RequestRequest" suffix is correct as written. The call is named after a
 		/// friend request, and every request type gets a "Request" suffix.
 		/// </summary>
-		Func<GWAPIDummyServer.AcceptIncomingFriendRequestRequest, IEnumerator> _acceptIncomingFriendRequestHandler;
-		Func<GWAPIDummyServer.AcceptInvitationRequest, IEnumerator> _acceptInvitationHandler;
-		Func<GWAPIDummyServer.AcceptOfferRequest, IEnumerator> _acceptOfferHandler;
-		Func<GWAPIDummyServer.AcceptQuestRequest, IEnumerator> _acceptQuestHandler;
-		Func<GWAPIDummyServer.AcceptTransferRequest, IEnumerator> _acceptTransferHandler;
-		Func<GWAPIDummyServer.AnswerEnqueteRequest, IEnumerator> _answerEnqueteHandler;
-		Func<GWAPIDummyServer.ApplyGuildMergerRequest, IEnumerator> _applyGuildMergerHandler;
-		Func<GWAPIDummyServer.ApplyTransferRequest, IEnumerator> _applyTransferHandler;
-		Func<GWAPIDummyServer.AppointSuccessorRequest, IEnumerator> _appointSuccessorHandler;
-		Func<GWAPIDummyServer.BanishMemberRequest, IEnumerator> _banishMemberHandler;
-		Func<GWAPIDummyServer.BuyItemRequest, IEnumerator> _buyItemHandler;
+		Func<GWAPIDummyServer.AcceptIncomingFriendRequestRequest, IEnumerator> Invoke_AcceptIncomingFriendRequest;
+		Func<GWAPIDummyServer.AcceptInvitationRequest, IEnumerator> Invoke_AcceptInvitation;
+		Func<GWAPIDummyServer.AcceptOfferRequest, IEnumerator> Invoke_AcceptOffer;
+		Func<GWAPIDummyServer.AcceptQuestRequest, IEnumerator> Invoke_AcceptQuest;
+		Func<GWAPIDummyServer.AcceptTransferRequest, IEnumerator> Invoke_AcceptTransfer;
+		Func<GWAPIDummyServer.AnswerEnqueteRequest, IEnumerator> Invoke_AnswerEnquete;
+		Func<GWAPIDummyServer.ApplyGuildMergerRequest, IEnumerator> Invoke_ApplyGuildMerger;
+		Func<GWAPIDummyServer.ApplyTransferRequest, IEnumerator> Invoke_ApplyTransfer;
+		Func<GWAPIDummyServer.AppointSuccessorRequest, IEnumerator> Invoke_AppointSuccessor;
+		Func<GWAPIDummyServer.BanishMemberRequest, IEnumerator> Invoke_BanishMember;
+		Func<GWAPIDummyServer.BuyItemRequest, IEnumerator> Invoke_BuyItem;
 		Func<GWAPIDummyServer.BuySlotRequest, IEnumerator> _buySlotHandler;
-		Func<GWAPIDummyServer.CancelApplicationGuildMergerRequest, IEnumerator> _cancelApplicationGuildMergerHandler;
-		Func<GWAPIDummyServer.CancelGuildMergerRequest, IEnumerator> _cancelGuildMergerHandler;
+		Func<GWAPIDummyServer.CancelApplicationGuildMergerRequest, IEnumerator> Invoke_CancelApplicationGuildMerger;
+		Func<GWAPIDummyServer.CancelGuildMergerRequest, IEnumerator> Invoke_CancelGuildMerger;
 		/// <summary>
 		/// A match-make cancel has its own handler, separate from MatchMake and QuickMatch. A test
 		/// that starts matchmaking through a dummy must also answer the cancel to avoid a null
 		/// handler.
 		/// </summary>
-		Func<GWAPIDummyServer.CancelMatchMakeRequest, IEnumerator> _cancelMatchMakeHandler;
-		Func<GWAPIDummyServer.CancelTransferRequest, IEnumerator> _cancelTransferHandler;
-		Func<GWAPIDummyServer.ChangeCharacterNameRequest, IEnumerator> _changeCharacterNameHandler;
-		Func<GWAPIDummyServer.ChangeJobRequest, IEnumerator> _changeJobHandler;
+		Func<GWAPIDummyServer.CancelMatchMakeRequest, IEnumerator> Invoke_CancelMatchMake;
+		Func<GWAPIDummyServer.CancelTransferRequest, IEnumerator> Invoke_CancelTransfer;
+		Func<GWAPIDummyServer.ChangeCharacterNameRequest, IEnumerator> Invoke_ChangeCharacterName;
+		Func<GWAPIDummyServer.ChangeJobRequest, IEnumerator> Invoke_ChangeJob;
 		Func<GWAPIDummyServer.CheckNameRequest, IEnumerator> _checkNameHandler;
-		Func<GWAPIDummyServer.ClearStoryQuestRequest, IEnumerator> _clearStoryQuestHandler;
-		Func<GWAPIDummyServer.ComebackRequest, IEnumerator> _comebackHandler;
-		Func<GWAPIDummyServer.CreateBoardRequest, IEnumerator> _createBoardHandler;
-		Func<GWAPIDummyServer.CreateCharacterRequest, IEnumerator> _createCharacterHandler;
-		Func<GWAPIDummyServer.CreateGuildRequest, IEnumerator> _createGuildHandler;
-		Func<GWAPIDummyServer.CreateGuildBattleRoomRequest, IEnumerator> _createGuildBattleRoomHandler;
-		Func<GWAPIDummyServer.CreateMockBattleRoomRequest, IEnumerator> _createMockBattleRoomHandler;
-		Func<GWAPIDummyServer.CreateNpcBattleRoomRequest, IEnumerator> _createNpcBattleRoomHandler;
-		Func<GWAPIDummyServer.CreateNpcBattleTutorialRoomRequest, IEnumerator> _createNpcBattleTutorialRoomHandler;
-		Func<GWAPIDummyServer.CreatePvPRoomRequest, IEnumerator> _createPvPRoomHandler;
-		Func<GWAPIDummyServer.CreateRoomRequest, IEnumerator> _createRoomHandler;
-		Func<GWAPIDummyServer.CreateRoomFromChannelRequest, IEnumerator> _createRoomFromChannelHandler;
+		Func<GWAPIDummyServer.ClearStoryQuestRequest, IEnumerator> Invoke_ClearStoryQuest;
+		Func<GWAPIDummyServer.ComebackRequest, IEnumerator> Invoke_Comeback;
+		Func<GWAPIDummyServer.CreateBoardRequest, IEnumerator> Invoke_CreateBoard;
+		Func<GWAPIDummyServer.CreateCharacterRequest, IEnumerator> Invoke_CreateCharacter;
+		Func<GWAPIDummyServer.CreateGuildRequest, IEnumerator> Invoke_CreateGuild;
+		Func<GWAPIDummyServer.CreateGuildBattleRoomRequest, IEnumerator> Invoke_CreateGuildBattleRoom;
+		Func<GWAPIDummyServer.CreateMockBattleRoomRequest, IEnumerator> Invoke_CreateMockBattleRoom;
+		Func<GWAPIDummyServer.CreateNpcBattleRoomRequest, IEnumerator> Invoke_CreateNpcBattleRoom;
+		Func<GWAPIDummyServer.CreateNpcBattleTutorialRoomRequest, IEnumerator> Invoke_CreateNpcBattleTutorialRoom;
+		Func<GWAPIDummyServer.CreatePvPRoomRequest, IEnumerator> Invoke_CreatePvPRoom;
+		Func<GWAPIDummyServer.CreateRoomRequest, IEnumerator> Invoke_CreateRoom;
+		Func<GWAPIDummyServer.CreateRoomFromChannelRequest, IEnumerator> Invoke_CreateRoomFromChannel;
 		/// <summary>
 		/// These Debug handlers share the request-per-call shape of the gameplay handlers. Each one
 		/// is replaced on its own, so a debug tool answered locally does not affect the gameplay
@@ -121,19 +115,19 @@ namespace Solleren.Griffon.Network
 		Func<GWAPIDummyServer.DebugDistributePointRequest, IEnumerator> _debugDistributePointHandler;
 		Func<GWAPIDummyServer.DebugDistributePresentRequest, IEnumerator> _debugDistributePresentHandler;
 		Func<GWAPIDummyServer.DebugDistributeSkillPointRequest, IEnumerator> _debugDistributeSkillPointHandler;
-		Func<GWAPIDummyServer.DebugDistributeStackedItemRequest, IEnumerator> _debugDistributeStackedItemHandler;
+		Func<GWAPIDummyServer.DebugDistributeStackedItemRequest, IEnumerator> Invoke_DebugDistributeStackedItem;
 		Func<GWAPIDummyServer.DebugDistributeSuiteRequest, IEnumerator> _debugDistributeSuiteHandler;
 		Func<GWAPIDummyServer.DebugDummyFeedRequest, IEnumerator> _debugDummyFeedHandler;
 		Func<GWAPIDummyServer.DebugDummyGuildNotificationRequest, IEnumerator> _debugDummyGuildNotificationHandler;
 		Func<GWAPIDummyServer.DebugGuildRankExpRequest, IEnumerator> _debugGuildRankExpHandler;
-		Func<GWAPIDummyServer.DebugJoinGuildBattleRoomRequest, IEnumerator> _debugJoinGuildBattleRoomHandler;
-		Func<GWAPIDummyServer.DebugJoinPvPRoomRequest, IEnumerator> _debugJoinPvPRoomHandler;
+		Func<GWAPIDummyServer.DebugJoinGuildBattleRoomRequest, IEnumerator> Invoke_DebugJoinGuildBattleRoom;
+		Func<GWAPIDummyServer.DebugJoinPvPRoomRequest, IEnumerator> Invoke_DebugJoinPvPRoom;
 		Func<GWAPIDummyServer.DebugLevelupRequest, IEnumerator> _debugLevelupHandler;
 		/// <summary>
 		/// DebugLogin and DebugRegisterUser are separate from LoginUser and RegisterUser further
 		/// down. Setting one of a pair does not cover the other.
 		/// </summary>
-		Func<GWAPIDummyServer.DebugLoginRequest, IEnumerator> _debugLoginHandler;
+		Func<GWAPIDummyServer.DebugLoginRequest, IEnumerator> Invoke_DebugLogin;
 		Func<GWAPIDummyServer.DebugPvPFeedRequest, IEnumerator> _debugPvPFeedHandler;
 		Func<GWAPIDummyServer.DebugRegisterUserRequest, IEnumerator> _debugRegisterUserHandler;
 		Func<GWAPIDummyServer.DebugResetJoinedAtRequest, IEnumerator> _debugResetJoinedAtHandler;
@@ -141,74 +135,74 @@ namespace Solleren.Griffon.Network
 		Func<GWAPIDummyServer.DebugResetSkillsRequest, IEnumerator> _debugResetSkillsHandler;
 		Func<GWAPIDummyServer.DebugTransferGuildRequest, IEnumerator> _debugTransferGuildHandler;
 		Func<GWAPIDummyServer.DebugUpdateQuestStepRequest, IEnumerator> _debugUpdateQuestStepHandler;
-		Func<GWAPIDummyServer.DebugUpdateUserRequest, IEnumerator> _debugUpdateUserHandler;
+		Func<GWAPIDummyServer.DebugUpdateUserRequest, IEnumerator> Invoke_DebugUpdateUser;
 		Func<GWAPIDummyServer.DebugUserRankExpRequest, IEnumerator> _debugUserRankExpHandler;
-		Func<GWAPIDummyServer.DeleteBoardRequest, IEnumerator> _deleteBoardHandler;
-		Func<GWAPIDummyServer.DeleteOutgoingFriendRequestRequest, IEnumerator> _deleteOutgoingFriendRequestHandler;
-		Func<GWAPIDummyServer.DeletePrefixRequest, IEnumerator> _deletePrefixHandler;
-		Func<GWAPIDummyServer.DrawLotRequest, IEnumerator> _drawLotHandler;
-		Func<GWAPIDummyServer.EnhanceRequest, IEnumerator> _enhanceHandler;
-		Func<GWAPIDummyServer.EquipCostumeItemRequest, IEnumerator> _equipCostumeItemHandler;
-		Func<GWAPIDummyServer.EquipItemRequest, IEnumerator> _equipItemHandler;
+		Func<GWAPIDummyServer.DeleteBoardRequest, IEnumerator> Invoke_DeleteBoard;
+		Func<GWAPIDummyServer.DeleteOutgoingFriendRequestRequest, IEnumerator> Invoke_DeleteOutgoingFriendRequest;
+		Func<GWAPIDummyServer.DeletePrefixRequest, IEnumerator> Invoke_DeletePrefix;
+		Func<GWAPIDummyServer.DrawLotRequest, IEnumerator> Invoke_DrawLot;
+		Func<GWAPIDummyServer.EnhanceRequest, IEnumerator> Invoke_Enhance;
+		Func<GWAPIDummyServer.EquipCostumeItemRequest, IEnumerator> Invoke_EquipCostumeItem;
+		Func<GWAPIDummyServer.EquipItemRequest, IEnumerator> Invoke_EquipItem;
 		Func<GWAPIDummyServer.EquipRecommendedItemsRequest, IEnumerator> _equipRecommendedItemsHandler;
-		Func<GWAPIDummyServer.EventRequest, IEnumerator> _eventHandler;
-		Func<GWAPIDummyServer.EvolutionRequest, IEnumerator> _evolutionHandler;
-		Func<GWAPIDummyServer.ExchangeItemRequest, IEnumerator> _exchangeItemHandler;
-		Func<GWAPIDummyServer.ExecuteCrystalRequest, IEnumerator> _executeCrystalHandler;
-		Func<GWAPIDummyServer.ExitRoomRequest, IEnumerator> _exitRoomHandler;
-		Func<GWAPIDummyServer.GetAcceptableQuestsRequest, IEnumerator> _getAcceptableQuestsHandler;
-		Func<GWAPIDummyServer.GetAchievementsRequest, IEnumerator> _getAchievementsHandler;
-		Func<GWAPIDummyServer.GetAvatarItemsRequest, IEnumerator> _getAvatarItemsHandler;
-		Func<GWAPIDummyServer.GetBoardListRequest, IEnumerator> _getBoardListHandler;
-		Func<GWAPIDummyServer.GetCampaignRankingRequest, IEnumerator> _getCampaignRankingHandler;
-		Func<GWAPIDummyServer.GetChannelListRequest, IEnumerator> _getChannelListHandler;
-		Func<GWAPIDummyServer.GetCharacterInfosRequest, IEnumerator> _getCharacterInfosHandler;
-		Func<GWAPIDummyServer.GetCommentListRequest, IEnumerator> _getCommentListHandler;
-		Func<GWAPIDummyServer.GetEventMonsterInfoRequest, IEnumerator> _getEventMonsterInfoHandler;
-		Func<GWAPIDummyServer.GetEventQuestStatusRequest, IEnumerator> _getEventQuestStatusHandler;
-		Func<GWAPIDummyServer.GetExchangeHistoryRequest, IEnumerator> _getExchangeHistoryHandler;
-		Func<GWAPIDummyServer.GetExchangeStockInfosRequest, IEnumerator> _getExchangeStockInfosHandler;
-		Func<GWAPIDummyServer.GetFeedInfosRequest, IEnumerator> _getFeedInfosHandler;
-		Func<GWAPIDummyServer.GetFriendListRequest, IEnumerator> _getFriendListHandler;
-		Func<GWAPIDummyServer.GetGuildBattleRoomInfosRequest, IEnumerator> _getGuildBattleRoomInfosHandler;
-		Func<GWAPIDummyServer.GetGuildBattleStatusRequest, IEnumerator> _getGuildBattleStatusHandler;
-		Func<GWAPIDummyServer.GetGuildInfoRequest, IEnumerator> _getGuildInfoHandler;
-		Func<GWAPIDummyServer.GetGuildInfoToMergeRequest, IEnumerator> _getGuildInfoToMergeHandler;
-		Func<GWAPIDummyServer.GetGuildMembersRequest, IEnumerator> _getGuildMembersHandler;
-		Func<GWAPIDummyServer.GetGuildRankingRequest, IEnumerator> _getGuildRankingHandler;
-		Func<GWAPIDummyServer.GetHelpableRoomExistenceRequest, IEnumerator> _getHelpableRoomExistenceHandler;
-		Func<GWAPIDummyServer.GetIncomingFriendRequestsRequest, IEnumerator> _getIncomingFriendRequestsHandler;
-		Func<GWAPIDummyServer.GetInventoryRequest, IEnumerator> _getInventoryHandler;
-		Func<GWAPIDummyServer.GetInvitationStatusRequest, IEnumerator> _getInvitationStatusHandler;
-		Func<GWAPIDummyServer.GetLoginAnnouncementInfosRequest, IEnumerator> _getLoginAnnouncementInfosHandler;
-		Func<GWAPIDummyServer.GetLotHistoryRequest, IEnumerator> _getLotHistoryHandler;
-		Func<GWAPIDummyServer.GetLotteryInfoRequest, IEnumerator> _getLotteryInfoHandler;
-		Func<GWAPIDummyServer.GetMemberInfosRequest, IEnumerator> _getMemberInfosHandler;
-		Func<GWAPIDummyServer.GetMockBattleInfosRequest, IEnumerator> _getMockBattleInfosHandler;
-		Func<GWAPIDummyServer.GetMockBattleRoomInfosRequest, IEnumerator> _getMockBattleRoomInfosHandler;
-		Func<GWAPIDummyServer.GetNewGuildFeedInfosRequest, IEnumerator> _getNewGuildFeedInfosHandler;
-		Func<GWAPIDummyServer.GetNewLobbyFeedInfosRequest, IEnumerator> _getNewLobbyFeedInfosHandler;
-		Func<GWAPIDummyServer.GetNotFriendListRequest, IEnumerator> _getNotFriendListHandler;
+		Func<GWAPIDummyServer.EventRequest, IEnumerator> Invoke_Event;
+		Func<GWAPIDummyServer.EvolutionRequest, IEnumerator> Invoke_Evolution;
+		Func<GWAPIDummyServer.ExchangeItemRequest, IEnumerator> Invoke_ExchangeItem;
+		Func<GWAPIDummyServer.ExecuteCrystalRequest, IEnumerator> Invoke_ExecuteCrystal;
+		Func<GWAPIDummyServer.ExitRoomRequest, IEnumerator> Invoke_ExitRoom;
+		Func<GWAPIDummyServer.GetAcceptableQuestsRequest, IEnumerator> Invoke_GetAcceptableQuests;
+		Func<GWAPIDummyServer.GetAchievementsRequest, IEnumerator> Invoke_GetAchievements;
+		Func<GWAPIDummyServer.GetAvatarItemsRequest, IEnumerator> Invoke_GetAvatarItems;
+		Func<GWAPIDummyServer.GetBoardListRequest, IEnumerator> Invoke_GetBoardList;
+		Func<GWAPIDummyServer.GetCampaignRankingRequest, IEnumerator> Invoke_GetCampaignRanking;
+		Func<GWAPIDummyServer.GetChannelListRequest, IEnumerator> Invoke_GetChannelList;
+		Func<GWAPIDummyServer.GetCharacterInfosRequest, IEnumerator> Invoke_GetCharacterInfos;
+		Func<GWAPIDummyServer.GetCommentListRequest, IEnumerator> Invoke_GetCommentList;
+		Func<GWAPIDummyServer.GetEventMonsterInfoRequest, IEnumerator> Invoke_GetEventMonsterInfo;
+		Func<GWAPIDummyServer.GetEventQuestStatusRequest, IEnumerator> Invoke_GetEventQuestStatus;
+		Func<GWAPIDummyServer.GetExchangeHistoryRequest, IEnumerator> Invoke_GetExchangeHistory;
+		Func<GWAPIDummyServer.GetExchangeStockInfosRequest, IEnumerator> Invoke_GetExchangeStockInfos;
+		Func<GWAPIDummyServer.GetFeedInfosRequest, IEnumerator> Invoke_GetFeedInfos;
+		Func<GWAPIDummyServer.GetFriendListRequest, IEnumerator> Invoke_GetFriendList;
+		Func<GWAPIDummyServer.GetGuildBattleRoomInfosRequest, IEnumerator> Invoke_GetGuildBattleRoomInfos;
+		Func<GWAPIDummyServer.GetGuildBattleStatusRequest, IEnumerator> Invoke_GetGuildBattleStatus;
+		Func<GWAPIDummyServer.GetGuildInfoRequest, IEnumerator> Invoke_GetGuildInfo;
+		Func<GWAPIDummyServer.GetGuildInfoToMergeRequest, IEnumerator> Invoke_GetGuildInfoToMerge;
+		Func<GWAPIDummyServer.GetGuildMembersRequest, IEnumerator> Invoke_GetGuildMembers;
+		Func<GWAPIDummyServer.GetGuildRankingRequest, IEnumerator> Invoke_GetGuildRanking;
+		Func<GWAPIDummyServer.GetHelpableRoomExistenceRequest, IEnumerator> Invoke_GetHelpableRoomExistence;
+		Func<GWAPIDummyServer.GetIncomingFriendRequestsRequest, IEnumerator> Invoke_GetIncomingFriendRequests;
+		Func<GWAPIDummyServer.GetInventoryRequest, IEnumerator> Invoke_GetInventory;
+		Func<GWAPIDummyServer.GetInvitationStatusRequest, IEnumerator> Invoke_GetInvitationStatus;
+		Func<GWAPIDummyServer.GetLoginAnnouncementInfosRequest, IEnumerator> Invoke_GetLoginAnnouncementInfos;
+		Func<GWAPIDummyServer.GetLotHistoryRequest, IEnumerator> Invoke_GetLotHistory;
+		Func<GWAPIDummyServer.GetLotteryInfoRequest, IEnumerator> Invoke_GetLotteryInfo;
+		Func<GWAPIDummyServer.GetMemberInfosRequest, IEnumerator> Invoke_GetMemberInfos;
+		Func<GWAPIDummyServer.GetMockBattleInfosRequest, IEnumerator> Invoke_GetMockBattleInfos;
+		Func<GWAPIDummyServer.GetMockBattleRoomInfosRequest, IEnumerator> Invoke_GetMockBattleRoomInfos;
+		Func<GWAPIDummyServer.GetNewGuildFeedInfosRequest, IEnumerator> Invoke_GetNewGuildFeedInfos;
+		Func<GWAPIDummyServer.GetNewLobbyFeedInfosRequest, IEnumerator> Invoke_GetNewLobbyFeedInfos;
+		Func<GWAPIDummyServer.GetNotFriendListRequest, IEnumerator> Invoke_GetNotFriendList;
 		Func<GWAPIDummyServer.GetNotificationBadgesRequest, IEnumerator> _getNotificationBadgesHandler;
-		Func<GWAPIDummyServer.GetNotificationInfosRequest, IEnumerator> _getNotificationInfosHandler;
-		Func<GWAPIDummyServer.GetNpcBattleRoomInfosRequest, IEnumerator> _getNpcBattleRoomInfosHandler;
-		Func<GWAPIDummyServer.GetOtherUserInfoRequest, IEnumerator> _getOtherUserInfoHandler;
-		Func<GWAPIDummyServer.GetOutgoingFriendRequestsRequest, IEnumerator> _getOutgoingFriendRequestsHandler;
-		Func<GWAPIDummyServer.GetPassiveSkillListRequest, IEnumerator> _getPassiveSkillListHandler;
-		Func<GWAPIDummyServer.GetPvPRoomCountByRankRequest, IEnumerator> _getPvPRoomCountByRankHandler;
-		Func<GWAPIDummyServer.GetPvPRoomInfosRequest, IEnumerator> _getPvPRoomInfosHandler;
-		Func<GWAPIDummyServer.GetPvpGuildTermRecordInfosRequest, IEnumerator> _getPvpGuildTermRecordInfosHandler;
-		Func<GWAPIDummyServer.GetPvpRoomRecordInfosRequest, IEnumerator> _getPvpRoomRecordInfosHandler;
-		Func<GWAPIDummyServer.GetQuestsRequest, IEnumerator> _getQuestsHandler;
-		Func<GWAPIDummyServer.GetReceivedMailInfosRequest, IEnumerator> _getReceivedMailInfosHandler;
+		Func<GWAPIDummyServer.GetNotificationInfosRequest, IEnumerator> Invoke_GetNotificationInfos;
+		Func<GWAPIDummyServer.GetNpcBattleRoomInfosRequest, IEnumerator> Invoke_GetNpcBattleRoomInfos;
+		Func<GWAPIDummyServer.GetOtherUserInfoRequest, IEnumerator> Invoke_GetOtherUserInfo;
+		Func<GWAPIDummyServer.GetOutgoingFriendRequestsRequest, IEnumerator> Invoke_GetOutgoingFriendRequests;
+		Func<GWAPIDummyServer.GetPassiveSkillListRequest, IEnumerator> Invoke_GetPassiveSkillList;
+		Func<GWAPIDummyServer.GetPvPRoomCountByRankRequest, IEnumerator> Invoke_GetPvPRoomCountByRank;
+		Func<GWAPIDummyServer.GetPvPRoomInfosRequest, IEnumerator> Invoke_GetPvPRoomInfos;
+		Func<GWAPIDummyServer.GetPvpGuildTermRecordInfosRequest, IEnumerator> Invoke_GetPvpGuildTermRecordInfos;
+		Func<GWAPIDummyServer.GetPvpRoomRecordInfosRequest, IEnumerator> Invoke_GetPvpRoomRecordInfos;
+		Func<GWAPIDummyServer.GetQuestsRequest, IEnumerator> Invoke_GetQuests;
+		Func<GWAPIDummyServer.GetReceivedMailInfosRequest, IEnumerator> Invoke_GetReceivedMailInfos;
 		Func<GWAPIDummyServer.GetRoomRequest, IEnumerator> _getRoomHandler;
-		Func<GWAPIDummyServer.GetSentMailInfosRequest, IEnumerator> _getSentMailInfosHandler;
-		Func<GWAPIDummyServer.GetSharedLotHistoryRequest, IEnumerator> _getSharedLotHistoryHandler;
-		Func<GWAPIDummyServer.GetSharedMonsterBossHpRequest, IEnumerator> _getSharedMonsterBossHpHandler;
-		Func<GWAPIDummyServer.GetSharedMonsterCampaignTimeRequest, IEnumerator> _getSharedMonsterCampaignTimeHandler;
-		Func<GWAPIDummyServer.GetSharedMonsterQuestListInfoRequest, IEnumerator> _getSharedMonsterQuestListInfoHandler;
-		Func<GWAPIDummyServer.GetShopHistoryRequest, IEnumerator> _getShopHistoryHandler;
-		Func<GWAPIDummyServer.GetSkillsInfoRequest, IEnumerator> _getSkillsInfoHandler;
+		Func<GWAPIDummyServer.GetSentMailInfosRequest, IEnumerator> Invoke_GetSentMailInfos;
+		Func<GWAPIDummyServer.GetSharedLotHistoryRequest, IEnumerator> Invoke_GetSharedLotHistory;
+		Func<GWAPIDummyServer.GetSharedMonsterBossHpRequest, IEnumerator> Invoke_GetSharedMonsterBossHp;
+		Func<GWAPIDummyServer.GetSharedMonsterCampaignTimeRequest, IEnumerator> Invoke_GetSharedMonsterCampaignTime;
+		Func<GWAPIDummyServer.GetSharedMonsterQuestListInfoRequest, IEnumerator> Invoke_GetSharedMonsterQuestListInfo;
+		Func<GWAPIDummyServer.GetShopHistoryRequest, IEnumerator> Invoke_GetShopHistory;
+		Func<GWAPIDummyServer.GetSkillsInfoRequest, IEnumerator> Invoke_GetSkillsInfo;
 		Func<GWAPIDummyServer.GetStockInfosRequest, IEnumerator> _getStockInfosHandler;
 		Func<GWAPIDummyServer.GetStoneDetailRequest, IEnumerator> _getStoneDetailHandler;
 		Func<GWAPIDummyServer.GetSwitchableCharacterInfosRequest, IEnumerator> _getSwitchableCharacterInfosHandler;

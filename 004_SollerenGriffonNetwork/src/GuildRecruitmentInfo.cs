@@ -1,7 +1,6 @@
 using System.Collections.Generic;
 using LitJson;
 using System.Linq;
-using MsgPack.Serialization;
 
 namespace Solleren.Griffon.Network
 {

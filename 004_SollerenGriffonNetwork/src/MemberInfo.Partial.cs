@@ -3,7 +3,6 @@ using System.Collections.Generic;
 using System.Linq;
 
 using LitJson;
-using Solleren.Griffon.Common;
 
 namespace Solleren.Griffon.Network
 {

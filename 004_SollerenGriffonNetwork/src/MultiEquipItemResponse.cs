@@ -1,5 +1,4 @@
 using LitJson;
-using Solleren.Griffon.Common;
 using UnityEngine;
 
 namespace Solleren.Griffon.Network {

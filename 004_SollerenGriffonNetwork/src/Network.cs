@@ -1,10 +1,8 @@
 using UnityEngine;
-using Solleren.GriffonPlugins;
 using System;
 using System.Collections.Generic;
 using System.Linq;
 using LitJson;
-using Solleren.GriffonPlugins.Utils;
 
 namespace Solleren.Griffon.Network
 {

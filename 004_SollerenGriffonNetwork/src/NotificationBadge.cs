@@ -1,6 +1,5 @@
 using System;
 using LitJson;
-using Solleren.Griffon.Common;
 
 namespace Solleren.Griffon.Network
 {

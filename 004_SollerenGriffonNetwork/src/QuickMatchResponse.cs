@@ -1,6 +1,5 @@
 namespace Solleren.Griffon.Network
 {
-	using SmartPhone.Androidnative.Http;
 
 	#pragma warning disable 414
 

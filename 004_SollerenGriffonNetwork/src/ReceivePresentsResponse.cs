@@ -3,7 +3,6 @@ using LitJson;
 namespace Solleren.Griffon.Network
 {
 	using System.Collections.Generic;
-	using SmartPhone.Androidnative.Http;
 
 	#pragma warning disable 414
 

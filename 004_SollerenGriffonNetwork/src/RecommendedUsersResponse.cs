@@ -2,7 +2,6 @@ namespace Solleren.Griffon.Network
 {
 	using System.Collections.Generic;
 	using LitJson;
-	using SmartPhone.Androidnative.Http;
 
 	#pragma warning disable 414
 

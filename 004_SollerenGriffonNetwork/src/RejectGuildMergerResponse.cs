@@ -1,7 +1,6 @@
 namespace Solleren.Griffon.Network
 {
 	using LitJson;
-	using SmartPhone.Androidnative.Http;
 
 	#pragma warning disable 414
 

@@ -5,7 +5,6 @@ using LitJson;
 
 namespace Solleren.Griffon.Network
 {
-	using SmartPhone.Androidnative.Http;
 
 	#pragma warning disable 414
 

@@ -1,0 +1,54 @@
+// Stand-in for UnityEngine.WWW (Unity engine): an HTTP request sent with System.Net.Http when it is
+// made (a POST when it has a body, else a GET), whose isDone, error and text can be read each
+// frame; a coroutine that yields it waits until it is done. Not Unity's code.
+using System;
+using System.Collections.Generic;
+using System.Net.Http;
+using System.Threading;
+
+namespace UnityEngine
+{
+	public class WWW : CustomYieldInstruction, IDisposable
+	{
+		static readonly HttpClient s_client = new HttpClient();
+		readonly CancellationTokenSource m_cancel = new CancellationTokenSource();
+		readonly System.Threading.Tasks.Task<(string text, string error)> m_request;
+
+		public WWW(string url, byte[] postData, Dictionary<string, string> headers)
+		{
+			var message = new HttpRequestMessage(postData == null ? HttpMethod.Get : HttpMethod.Post, url);
+			if (postData != null) message.Content = new ByteArrayContent(postData);
+			if (headers != null)
+				foreach (var h in headers)
+					if (!message.Headers.TryAddWithoutValidation(h.Key, h.Value) && message.Content != null)
+						message.Content.Headers.TryAddWithoutValidation(h.Key, h.Value);
+			m_request = Send(message);
+		}
+
+		async System.Threading.Tasks.Task<(string, string)> Send(HttpRequestMessage message)
+		{
+			try
+			{
+				using (HttpResponseMessage response = await s_client.SendAsync(message, m_cancel.Token).ConfigureAwait(false))
+				{
+					string body = await response.Content.ReadAsStringAsync().ConfigureAwait(false);
+					return response.IsSuccessStatusCode ? (body, null) : (body, (int)response.StatusCode + " " + response.ReasonPhrase);
+				}
+			}
+			catch (Exception e)
+			{
+				return ("", e.Message);
+			}
+		}
+
+		public bool isDone { get { return m_request.IsCompleted; } }
+		public float progress { get { return isDone ? 1f : 0f; } }
+		/// <summary>Null unless the request failed (no answer, or an HTTP error status).</summary>
+		public string error { get { return isDone ? m_request.Result.error : null; } }
+		public string text { get { return isDone ? m_request.Result.text : ""; } }
+		public override bool keepWaiting { get { return !isDone; } }
+
+		/// <summary>Stops a request still under way.</summary>
+		public void Dispose() { if (!isDone) m_cancel.Cancel(); }
+	}
+}
