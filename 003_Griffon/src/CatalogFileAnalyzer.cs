@@ -1,6 +1,5 @@
 using UnityEngine;
 using System.Collections;
-using Griffon.FileManage;
 
 
 /// <summary>

@@ -1,6 +1,5 @@
 using UnityEngine;
 using System.Collections;
-using Griffon.FileManage;
 
 /// <summary>
 /// Reports table and raw file name pairs from a comma-separated catalog.

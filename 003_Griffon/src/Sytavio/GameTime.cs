@@ -1,5 +1,5 @@
 using System;
-using CommonProject.UTIL;
+using Griffon;
 using Game.Manager;
 using UnityEngine;
 namespace Sytavio

@@ -1,7 +1,6 @@
 using UnityEngine;
 using System.Linq; /* for popular method */
 using System.Collections.Generic;
-using Griffon.Data.MasterData;
 using Griffon.Models;
 using MultipleAssetBundleDownloadTask = System.Collections.Generic.List<Griffon.AssetBundleControl.MultiAssetBundleControl>;
 using MultipleAssetBundleDownloadList = System.Collections.Generic.List<System.Collections.Generic.List<Griffon.AssetBundleControl.MultiAssetBundleControl>>;

@@ -1,5 +1,4 @@
 using UnityEngine;
-using GriffonAPI;
 
 namespace Griffon.AssetBundleControl {
     /// <summary>

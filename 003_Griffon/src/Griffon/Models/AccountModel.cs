@@ -304,9 +304,8 @@ namespace Griffon.Models {
 
 		private void SetToken(string token) {
 			SessionToken = token;
-			// The token is pushed into the API object only when it is a GWAPI; other interface
-			// types keep their own state.
-			var api = Game.Manager.ManagerBase<NetworkManager>.GetInstance().Web.Interface as Solleren.Griffon.Network.GWAPI;
+			// The token goes to the client that talks to the server, also when dummy logic wraps it.
+			var api = Game.Manager.ManagerBase<NetworkManager>.GetInstance().Web.Client;
 			if ( api != null ) {
 				api.SessionToken = token;
 			}
@@ -709,7 +708,7 @@ namespace Griffon.Models {
 
 		public void OnRestart() {
 			SessionToken = string.Empty;
-			var api = Game.Manager.ManagerBase<NetworkManager>.GetInstance().Web.Interface as Solleren.Griffon.Network.GWAPI;
+			var api = Game.Manager.ManagerBase<NetworkManager>.GetInstance().Web.Client;
 			if ( api != null ) {
 				api.SessionToken = string.Empty;
 			}

@@ -2,8 +2,6 @@ using System;
 using System.Collections.Generic;
 using Game;
 using Game.Manager;
-using Solleren.Utility.iOS;
-using GriffonData.Hash;
 using GriffonData.Database.Model;
 using Solleren.Griffon.Network;
 

@@ -4,7 +4,6 @@ using System.Text;
 using System.Collections;
 using System.Collections.Generic;
 using Solleren.Griffon.Network;
-using ModelConstants = ModelConstants;
 
 namespace Griffon.Models
 {

@@ -1,6 +1,4 @@
 using System;
-using GLOBAL = GLOBAL;
-using ModelConstants = ModelConstants;
 
 using Solleren.Griffon.Network;
 

@@ -1,5 +1,3 @@
-using GriffonAPI;
-using Meta = GriffonData.Meta.Manager;
 
 namespace Griffon.Models
 {
