@@ -3,20 +3,9 @@ using System.Collections;
 using System.Collections.Generic;
 using System.Linq;
 using Griffon;
-using Griffon.Game.Audio;
 using Griffon.ObjectState;
-using Griffon.ObjectState.SkyboardIK;
 using GriffonData;
-using Griffon.XMap;
-using Game.Cooperation;
-using Griffon.Data;
-using Griffon.UI;
-using Buffalo.Collections;
-using Buffalo.Animation;
-using App.Battle;
 using Game.Manager;
-using Game.Character.NeckSettings;
-using Buffalo.AssetBlob;
 
 /// <summary>
 /// Shelters characters inside its trigger from one enemy skill (targetSkillId). While that skill's

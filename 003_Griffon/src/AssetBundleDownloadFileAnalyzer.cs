@@ -1,6 +1,5 @@
 using UnityEngine;
 using System.Collections;
-using Griffon.FileManage;
 
 /// <summary>
 /// Parses a download list line by line, reporting each asset bundle name, version and CRC through

@@ -1,7 +1,6 @@
 using System;
 using Griffon;
 using Griffon.Condition;
-using Griffon.Data;
 using GriffonData;
 using Game.Manager;
 using UnityEngine;

@@ -2,7 +2,6 @@ using UnityEngine;
 using Solleren.Griffon.Network;                       // STACKED_ITEM_CODE
 using GriffonData;
 using Griffon.Models;
-using Solleren.Griffon.Protocol;
 
 /// <summary>
 /// コンティニュー

@@ -1,5 +1,4 @@
 using UnityEngine;
-using Solleren.Griffon.Protocol;
 
 public class BtlGuardStatus : GriffonBehaviour {
 

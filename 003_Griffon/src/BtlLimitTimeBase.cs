@@ -1,5 +1,4 @@
 using UnityEngine;
-using Solleren.Griffon.Protocol;
 using Griffon.Models;
 using Griffon.mission_protocol;
 

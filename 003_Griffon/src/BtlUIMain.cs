@@ -9,10 +9,8 @@ using Solleren.Griffon.Network;
 using Griffon;
 using Griffon.mission_protocol;
 using Griffon.Models;
-using SceneManagement;
 using Window;
 using Game.NewResources;
-using NotificationSystem;
 
 using DamageAttributeType = Solleren.Griffon.Network.DAMAGE_ATTRIBUTE_TYPE;
 using nmsp_Entity = Solleren.Griffon.Network.DATA_ENTITY_ARRAY;

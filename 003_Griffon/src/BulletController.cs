@@ -1,12 +1,10 @@
 using Solleren.Griffon.Network;
 using Griffon.mission_protocol;
 using GriffonData;
-using Reni;
 using System;
 using System.Collections.Generic;
 using UnityEngine;
 using Game.Manager;
-using Game.Map;
 
 
 

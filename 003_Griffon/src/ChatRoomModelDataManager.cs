@@ -2,7 +2,6 @@ using System;
 using UnityEngine;
 using System.Collections;
 using System.Collections.Generic;
-using AssetBundles;
 
 /// <summary>
 /// The loader for simple models is taken from this same object in Start.

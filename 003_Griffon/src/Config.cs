@@ -6,8 +6,6 @@ using System.Text;
 using System.IO;
 using Solleren.Griffon.Network;
 using Griffon.Models;
-using Griffon.Scripts.Sophie.Common;
-using Sophie.Common;
 
 /// <summary>
 /// Holds the two local settings files; Write and Read handle the network file first, then the game

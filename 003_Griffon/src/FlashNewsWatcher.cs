@@ -4,18 +4,12 @@ using System.Collections.Generic;
 using Solleren.IteratorTasks;
 using Solleren.Griffon.Network;
 using Griffon.Models;
-using Griffon.Data;
 using Game.Manager;
 using Game;
 using Game.NewResources;
-using Game.Data;
 using System.Linq.Expressions;
-using Griffon.Data.Model;
 using Griffon;
-using Griffon.Tasks;
-using Griffon.Network;
 #if ENABLE_CRIWARE_SOFDEC
-using Criware;
 #endif
 
 /// <summary>

@@ -1,10 +1,7 @@
 using System.Collections;
 using System.Collections.Generic;
 using UnityEngine;
-using Solleren.UIControl;
 using Griffon.Models;
-using Solleren.Platform;
-using Solleren.Network;
 using Solleren.Griffon.Network;
 using mission_protocol = Griffon.mission_protocol;
 

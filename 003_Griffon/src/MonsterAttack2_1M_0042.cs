@@ -1,6 +1,4 @@
-using Global;
 using GriffonData;
-using GUI;
 using Game.Manager;
 using UnityEngine;
 

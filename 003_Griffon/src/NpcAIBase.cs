@@ -5,10 +5,7 @@ using GriffonData;
 using Griffon;
 using Griffon.mission_protocol;
 using Solleren.Griffon.Network;
-using Game.Scene;
-using Banner;
 using Game.Manager;
-using TownMap.Character;
 
 
 public class NpcAIBase : AIBase

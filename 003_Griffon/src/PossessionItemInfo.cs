@@ -4,7 +4,6 @@ using System.Linq;
 using Solleren.Griffon.Network;
 
 using GriffonData;
-using Config;
 
 using Griffon.Models;
 

@@ -5,7 +5,6 @@ using Solleren.Griffon.Network;
 using Solleren.Griffon.Quest;
 using GriffonData;
 using Griffon.Models;
-using Griffon.Models.Tables;
 
 /// <summary>
 /// Singleton that keeps the list of areas the player already knows, the area to show (AreaId), and

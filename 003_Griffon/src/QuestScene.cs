@@ -3,9 +3,6 @@ using System;
 using System.Collections.Generic;
 using UnityEngine;
 using Griffon.Models;
-using Griffon.GameSystem;
-using Griffon.AssetBundleManager;
-using Griffon.Models.AssetBundleModel;
 
 /// <summary>
 /// クエスト確認/選択シーン

@@ -2,8 +2,6 @@ using UnityEngine;
 using Griffon.Models;
 using GriffonData;
 using Solleren.Griffon.Network;
-using Game.Sound;
-using Game.Audio;
 
 public class StaminaCharge : WindowBase
 {

@@ -1,8 +1,5 @@
 using System.Collections;
 using UnityEngine;
-using Solleren.UIControl;
-using Solleren.Platform;
-using Solleren.Network;
 using Griffon.Models;
 
 public class TitleScene : MonoInstance<TitleScene>

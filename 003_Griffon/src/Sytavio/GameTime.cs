@@ -1,5 +1,4 @@
 using System;
-using Griffon;
 using Game.Manager;
 using UnityEngine;
 namespace Sytavio

@@ -2,7 +2,6 @@ using System;
 using System.Collections.Generic;
 using Game;
 using Game.Manager;
-using GriffonData.Database.Model;
 using Solleren.Griffon.Network;
 
 namespace Griffon.Models

@@ -1,5 +1,4 @@
 using System;
-using GriffonData.Master;
 using Game;
 using Game.Manager;
 using Solleren.Griffon.Network;

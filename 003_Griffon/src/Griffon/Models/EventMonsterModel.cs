@@ -1,8 +1,4 @@
 using System;
-using GriffonData.Database.Model;
-using GriffonData.Hash;
-using GriffonData.Master;
-using GriffonData.Logic;
 using Game;
 using Game.Manager;
 using Solleren.IteratorTasks;

@@ -2,7 +2,6 @@ using System;
 using System.Collections.Generic;
 using Game.Manager;
 using Solleren.Griffon.Network;
-using Griffon.Databases;
 using UnityEngine;
 
 namespace Griffon.Models

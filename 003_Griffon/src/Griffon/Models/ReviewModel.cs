@@ -1,6 +1,5 @@
 using System;
 using System.Collections;
-using Solleren.UrlSchemeIOS;
 using Game.Manager;
 
 namespace Griffon.Models

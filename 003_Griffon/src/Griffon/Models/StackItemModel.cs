@@ -1,6 +1,5 @@
 using UnityEngine;
 using GriffonData;
-using GriffonAPIPlugins;
 using Solleren.IteratorTasks;
 using Solleren.Griffon.Network;
 using l = System.Linq.Enumerable;
