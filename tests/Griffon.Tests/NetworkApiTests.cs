@@ -20,7 +20,7 @@ namespace Griffon.Tests
 		sealed class Runner : MonoBehaviour { }
 
 		// Stand-in of the game's API server: answers each path with a fixed status and JSON text, and keeps what it was sent.
-		sealed class ApiServer : IDisposable
+		internal sealed class ApiServer : IDisposable
 		{
 			readonly HttpListener _listener = new HttpListener();
 			public readonly Dictionary<string, (int status, string json)> Answers = new Dictionary<string, (int, string)>();
