@@ -1,0 +1,183 @@
+using System;
+using System.Collections.Generic;
+using Solleren.Griffon.Network;
+using Solleren.IteratorTasks;
+
+namespace Griffon.Models
+{
+	/// <summary>
+	/// The player's own state as the API server last sent it: the user info and the characters.
+	/// OnChange is raised after each update.
+	/// </summary>
+	public class UserInfoModel
+	{
+		/// <summary>Raised after the user info or a character changed.</summary>
+		public event Action<UserInfoModel> OnChange;
+
+		public int Id { get; private set; }
+		public string Name { get; private set; }
+		public int Gold { get; set; }
+		public int Cp { get; private set; }
+		public int Crystal { get; private set; }
+		public int Rank { get; private set; }
+		public int GuildId { get; private set; }
+		public GUILD_POST_TYPE GuildPost { get; private set; }
+		public int GuildJoinedState { get; private set; }
+		public int InventorySize { get; private set; }
+		public int SelectedCharacterId { get; private set; }
+		public int RemainingRookieBonuses { get; private set; }
+		public bool IsReviewed { get; private set; }
+		public bool IsLokAppInstalled { get; private set; }
+		public bool PvPBuffable { get; private set; }
+		/// <summary>The price of the first multi-draw, while the server offers one.</summary>
+		public int? FirstMixLotteryPrice { get; private set; }
+		public string FriendComment { get; set; }
+
+		/// <summary>The player's characters; null until they were requested.</summary>
+		public List<CharacterInfo> CharacterList { get; private set; }
+
+		public static UserInfoModel Get()
+		{
+			return Database.GetInstance().GetModel<UserInfoModel>("UserInfoModel");
+		}
+
+		/// <summary>Takes user info that another call's response carried.</summary>
+		public static void UpdateFromOutside(UserInfo info)
+		{
+			Get().UpdateUserInfo(info);
+		}
+
+		public void UpdateUserInfo(UserInfo info)
+		{
+			Id = info.Id;
+			Name = info.Name;
+			Gold = info.Gold;
+			Cp = info.Cp;
+			Crystal = info.Crystal;
+			Rank = info.Rank;
+			GuildId = info.GuildId;
+			GuildPost = (GUILD_POST_TYPE)info.GuildPost;
+			GuildJoinedState = info.GuildJoinedState;
+			InventorySize = info.InventorySize;
+			SelectedCharacterId = info.SelectedCharacterId;
+			RemainingRookieBonuses = info.RemainingRookieBonuses;
+			IsReviewed = info.Reviewed;
+			IsLokAppInstalled = info.LokAppInstalled;
+			PvPBuffable = info.PvpBuffable;
+			FirstMixLotteryPrice = info.FirstLottery;
+			FriendComment = info.Comment;
+			Changed();
+		}
+
+		/// <summary>Replaces the character with the same id, or adds it.</summary>
+		public void UpdateCharacterInfo(CharacterInfo info)
+		{
+			if (CharacterList == null)
+			{
+				CharacterList = new List<CharacterInfo>();
+			}
+			int index = CharacterList.FindIndex(c => c.Id == info.Id);
+			if (index < 0)
+			{
+				CharacterList.Add(info);
+			}
+			else
+			{
+				CharacterList[index] = info;
+			}
+			Changed();
+		}
+
+		/// <summary>The character the player plays; null while the characters are unknown.</summary>
+		public CharacterInfo GetSelectedCharacter()
+		{
+			if (CharacterList == null)
+			{
+				return null;
+			}
+			return CharacterList.Find(c => c.Id == SelectedCharacterId);
+		}
+
+		public bool IsJoinedGuild()
+		{
+			return (GUILD_JOINED_STATE)GuildJoinedState == GUILD_JOINED_STATE.JOINED;
+		}
+
+		public bool IsMaster()
+		{
+			return IsJoinedGuild() && GuildPost == GUILD_POST_TYPE.MASTER;
+		}
+
+		/// <summary>Requests the user info and then the characters (all of them for characterId 0, else that one).</summary>
+		public void RequestUserInfo(int characterId, Action<UserInfoModel> onComplete, Action onError)
+		{
+			WebAPI web = NetworkManager.GetInstance().Web;
+			Task task = web.Interface.GetUserInfoAsync()
+				.OnComplete(t =>
+				{
+					if (!t.IsCompleted)
+					{
+						return;
+					}
+					UpdateUserInfo(t.Result.UserInfo);
+					RequestCharacterInfos(characterId, onComplete, onError);
+				})
+				.OnErrorAsOne(errors =>
+				{
+					if (onError != null)
+					{
+						onError();
+					}
+				});
+			web.StartTask(task);
+		}
+
+		/// <summary>Refreshes the user info and all characters.</summary>
+		public void Request(Action<UserInfoModel> onComplete)
+		{
+			RequestUserInfo(0, onComplete, null);
+		}
+
+		private void RequestCharacterInfos(int characterId, Action<UserInfoModel> onComplete, Action onError)
+		{
+			WebAPI web = NetworkManager.GetInstance().Web;
+			Task task = web.Interface.GetCharacterInfosAsync(characterId == 0 ? (int?)null : characterId, null)
+				.OnComplete(t =>
+				{
+					if (!t.IsCompleted)
+					{
+						return;
+					}
+					if (characterId == 0)
+					{
+						CharacterList = new List<CharacterInfo>(t.Result.CharacterInfos);
+						Changed();
+					}
+					else
+					{
+						t.Result.CharacterInfos.ForEach(UpdateCharacterInfo);
+					}
+					if (onComplete != null)
+					{
+						onComplete(this);
+					}
+				})
+				.OnErrorAsOne(errors =>
+				{
+					if (onError != null)
+					{
+						onError();
+					}
+				});
+			web.StartTask(task);
+		}
+
+		private void Changed()
+		{
+			if (OnChange != null)
+			{
+				OnChange(this);
+			}
+		}
+	}
+}
