@@ -67,6 +67,9 @@ namespace MsgPack
         return;
       }
 
+      var str = o as string;
+      if (str != null) { writer.Write(str); return; }
+
       var dict = o as IDictionary;
       if (dict != null)
       {

@@ -1,12 +1,12 @@
 using System;
 
 using UnityEngine;
-using Sytavio;
-using Sytavio.Lorlavik;
+using Griffon;
+using Griffon.Lorlavik;
 
-using GenericSender = Sytavio.Lorlavik.SenderBase;
+using GenericSender = Griffon.Lorlavik.SenderBase;
 
-namespace Sytavio { namespace mission_protocol
+namespace Griffon { namespace mission_protocol
 {
 
 /// <summary>

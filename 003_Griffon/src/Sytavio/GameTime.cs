@@ -2,7 +2,7 @@ using System;
 using CommonProject.UTIL;
 using Game.Manager;
 using UnityEngine;
-namespace Sytavio
+namespace Griffon
 {
     public sealed class GameTime : IComparable, IComparable<GameTime>, IEquatable<GameTime>
     {

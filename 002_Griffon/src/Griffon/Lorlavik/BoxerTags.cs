@@ -42,7 +42,7 @@ namespace Griffon.Lorlavik
         /// Lifts an element converter to an array converter: f runs on each element of UnboxArray
         /// in order, and an empty array gives an empty T[].
         /// </summary>
-        public static Func<IDecoded, T[]> Extend<T>(Func<IDecoded, T> f) { return o => o.UnboxArray().Select(f).ToArray(); }
+        public static Func<IDecoded, T[]> Extend<T>(this Func<IDecoded, T> f) { return o => o.UnboxArray().Select(f).ToArray(); }
 
         /// <summary>
         /// Each Box returns the value as an object, boxing value types; string is passed through as
@@ -65,7 +65,7 @@ namespace Griffon.Lorlavik
         /// Lifts an element boxer to an array boxer: the result is an object[] of the same length,
         /// holding one boxed element per input, in order.
         /// </summary>
-        public static Func<T[], object> Extend<T>(Func<T, object> f)
+        public static Func<T[], object> Extend<T>(this Func<T, object> f)
         {
             return xs =>
             {

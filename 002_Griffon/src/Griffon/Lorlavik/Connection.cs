@@ -25,6 +25,9 @@ namespace Griffon.Lorlavik
 		internal Connection(TcpClient peer) {
 			tcp = peer;
 			ns = tcp.GetStream();
+			queuestream = new List<byte>();
+			SentBytes = new ThroughputValue();
+			ReceivedBytes = new ThroughputValue();
 		}
 		public Connection(string host, int port, Action<IAsyncResult, Exception> onReadError, Action onConnectComplete, Action onDisconnected, Action<byte[]> onReadComplete) {
 			OnDisconnected = onDisconnected;

@@ -18,17 +18,32 @@ namespace Griffon.Lorlavik
 		/// Eight bytes in total: a four-byte payload size followed by a four-byte encoding type.
 		/// </summary>
 		public const int HeaderSize = PayloadSizeSize + EncodingTypeSize;
+
+		/// <summary>
+		/// The whole frame: the payload length big-endian, the codec header padded to four bytes,
+		/// then the payload.
+		/// </summary>
+		internal static byte[] Build(CodecTag codec, byte[] payload)
+		{
+			var frame = new byte[HeaderSize + payload.Length];
+			var size = BitConverter.GetBytes(payload.Length);
+			if (BitConverter.IsLittleEndian)
+				Array.Reverse(size);
+			size.CopyTo(frame, 0);
+			new CommandHeader { Codec = codec }.ToBytes().CopyTo(frame, PayloadSizeSize);
+			payload.CopyTo(frame, HeaderSize);
+			return frame;
+		}
 	}
 
 	public struct CommandHeader
 	{
 		/// <summary>
-		/// Both bytes are ignored, so every header read from bytes reports MsgPack whatever its
-		/// first byte says.
+		/// The first byte is the codec, as ToBytes writes it; the second is not read.
 		/// </summary>
 		public CommandHeader(byte b1, byte b2) : this()
 		{
-			this.Codec = CodecTag.MsgPack;
+			this.Codec = (CodecTag)b1;
 		}
 		public CommandHeader(byte[] bs) : this(bs[0], bs[1])
 		{

@@ -109,5 +109,10 @@ namespace Griffon.Lorlavik {
         f(x); return Maybe<Unit>.Just(Unit._);
       });
     }
+
+    // x.Just() は Maybe.Just(x) と同じ
+    public static Maybe<T> Just<T>(this T val) {
+      return Maybe<T>.Just(val);
+    }
   }
 }

@@ -1,5 +1,3 @@
-using Griffon.Xml;
-using Griffon.Data;
 
 namespace Griffon.mission_protocol
 {

@@ -6,13 +6,13 @@ public partial class SenderServer : global::Griffon.Lorlavik.SenderBase
     /// Sends the PvP death notice for a player character. The respawn parameters are boxed by the
     /// struct's own Box method, and the killer id is boxed as a uint.
     /// </summary>
-    public void pvp_dead_playercharacter(global::respawn_param_struct a_respwan_param, uint a_killingobjectid, global::System.Action<global::respawn_param_struct, uint, global::System.IAsyncResult, global::System.Exception> f)
+    public void pvp_dead_playercharacter(global::Griffon.mission_protocol.respawn_param_struct a_respwan_param, uint a_killingobjectid, global::System.Action<global::Griffon.mission_protocol.respawn_param_struct, uint, global::System.IAsyncResult, global::System.Exception> f)
     {
         // The position of each boxed value in args follows the parameter order. Reordering these
         // entries changes which value lands in which slot of the message.
         object[] args = new object[]
         {
-            new global::System.Func<global::respawn_param_struct, object>(x => x.Box(Griffon.Lorlavik.BoxerTag<global::respawn_param_struct>.Tag)).Invoke(a_respwan_param),
+            new global::System.Func<global::Griffon.mission_protocol.respawn_param_struct, object>(x => Griffon.Lorlavik.BoxerTag<global::Griffon.mission_protocol.respawn_param_struct>.Tag.Box(x)).Invoke(a_respwan_param),
             new global::System.Func<uint, object>(x => Griffon.Lorlavik.BoxerTags.Box(Griffon.Lorlavik.BoxerTag<uint>.Tag, x)).Invoke(a_killingobjectid)
         };
         // The callback hands f the arguments captured at call time, not anything read back from
@@ -21,12 +21,12 @@ public partial class SenderServer : global::Griffon.Lorlavik.SenderBase
         Send(args, 285969420273548320UL, 210UL, 1UL, (global::System.IAsyncResult a, global::System.Exception e) => { f(a_respwan_param, a_killingobjectid, a, e); });
     }
 
-    public void Sendpvp_dead_playercharacter(global::respawn_param_struct a_respwan_param, uint a_killingobjectid)
+    public void Sendpvp_dead_playercharacter(global::Griffon.mission_protocol.respawn_param_struct a_respwan_param, uint a_killingobjectid)
     {
         pvp_dead_playercharacter(a_respwan_param, a_killingobjectid);
     }
 
-    public void Sendpvp_dead_playercharacter(global::respawn_param_struct a_respwan_param, uint a_killingobjectid, global::System.Action<global::respawn_param_struct, uint, global::System.IAsyncResult, global::System.Exception> f)
+    public void Sendpvp_dead_playercharacter(global::Griffon.mission_protocol.respawn_param_struct a_respwan_param, uint a_killingobjectid, global::System.Action<global::Griffon.mission_protocol.respawn_param_struct, uint, global::System.IAsyncResult, global::System.Exception> f)
     {
         pvp_dead_playercharacter(a_respwan_param, a_killingobjectid, f);
     }
@@ -213,9 +213,9 @@ public partial class SenderServer : global::Griffon.Lorlavik.SenderBase
     /// Fire-and-forget form of the monster death notice. The drop arrays are passed through
     /// unchanged.
     /// </summary>
-    public void dead_npc(uint a_deadtype, uint a_playerobjectid, uint a_npcobjectid, global::private_drop_struct[] a_privatedrops, global::public_drop_struct[] a_publicdrops)
+    public void dead_npc(uint a_deadtype, uint a_playerobjectid, uint a_npcobjectid, global::Griffon.mission_protocol.private_drop_struct[] a_privatedrops, global::Griffon.mission_protocol.public_drop_struct[] a_publicdrops)
     {
-        dead_npc(a_deadtype, a_playerobjectid, a_npcobjectid, a_privatedrops, a_publicdrops, (uint b_deadtype, uint b_playerobjectid, uint b_npcobjectid, global::private_drop_struct[] b_privatedrops, global::public_drop_struct[] b_publicdrops, global::System.IAsyncResult ar, global::System.Exception e) => { return; });
+        dead_npc(a_deadtype, a_playerobjectid, a_npcobjectid, a_privatedrops, a_publicdrops, (uint b_deadtype, uint b_playerobjectid, uint b_npcobjectid, global::Griffon.mission_protocol.private_drop_struct[] b_privatedrops, global::Griffon.mission_protocol.public_drop_struct[] b_publicdrops, global::System.IAsyncResult ar, global::System.Exception e) => { return; });
     }
 
     /// <summary>
@@ -223,27 +223,27 @@ public partial class SenderServer : global::Griffon.Lorlavik.SenderBase
     /// arrays are boxed element by element through BoxerTags.Extend, using each struct's Box with
     /// its own tag.
     /// </summary>
-    public void dead_npc(uint a_deadtype, uint a_playerobjectid, uint a_npcobjectid, global::private_drop_struct[] a_privatedrops, global::public_drop_struct[] a_publicdrops, global::System.Action<uint, uint, uint, global::private_drop_struct[], global::public_drop_struct[], global::System.IAsyncResult, global::System.Exception> f)
+    public void dead_npc(uint a_deadtype, uint a_playerobjectid, uint a_npcobjectid, global::Griffon.mission_protocol.private_drop_struct[] a_privatedrops, global::Griffon.mission_protocol.public_drop_struct[] a_publicdrops, global::System.Action<uint, uint, uint, global::Griffon.mission_protocol.private_drop_struct[], global::Griffon.mission_protocol.public_drop_struct[], global::System.IAsyncResult, global::System.Exception> f)
     {
         object[] args = new object[]
         {
             new global::System.Func<uint, object>(x => Griffon.Lorlavik.BoxerTags.Box(Griffon.Lorlavik.BoxerTag<uint>.Tag, x)).Invoke(a_deadtype),
             new global::System.Func<uint, object>(x => Griffon.Lorlavik.BoxerTags.Box(Griffon.Lorlavik.BoxerTag<uint>.Tag, x)).Invoke(a_playerobjectid),
             new global::System.Func<uint, object>(x => Griffon.Lorlavik.BoxerTags.Box(Griffon.Lorlavik.BoxerTag<uint>.Tag, x)).Invoke(a_npcobjectid),
-            new global::System.Func<global::private_drop_struct[], object>(global::Griffon.Lorlavik.BoxerTags.Extend<global::private_drop_struct>(x => x.Box(Griffon.Lorlavik.BoxerTag<global::private_drop_struct>.Tag)).Invoke).Invoke(a_privatedrops),
-            new global::System.Func<global::public_drop_struct[], object>(global::Griffon.Lorlavik.BoxerTags.Extend<global::public_drop_struct>(x => x.Box(Griffon.Lorlavik.BoxerTag<global::public_drop_struct>.Tag)).Invoke).Invoke(a_publicdrops)
+            new global::System.Func<global::Griffon.mission_protocol.private_drop_struct[], object>(global::Griffon.Lorlavik.BoxerTags.Extend<global::Griffon.mission_protocol.private_drop_struct>(x => Griffon.Lorlavik.BoxerTag<global::Griffon.mission_protocol.private_drop_struct>.Tag.Box(x)).Invoke).Invoke(a_privatedrops),
+            new global::System.Func<global::Griffon.mission_protocol.public_drop_struct[], object>(global::Griffon.Lorlavik.BoxerTags.Extend<global::Griffon.mission_protocol.public_drop_struct>(x => Griffon.Lorlavik.BoxerTag<global::Griffon.mission_protocol.public_drop_struct>.Tag.Box(x)).Invoke).Invoke(a_publicdrops)
         };
         // The callback closes over the caller's drop arrays themselves. Changes made to them
         // before the completion runs are what f sees.
         Send(args, 530594377539320658UL, 210UL, 1UL, (global::System.IAsyncResult a, global::System.Exception e) => { f(a_deadtype, a_playerobjectid, a_npcobjectid, a_privatedrops, a_publicdrops, a, e); });
     }
 
-    public void Senddead_npc(uint a_deadtype, uint a_playerobjectid, uint a_npcobjectid, global::private_drop_struct[] a_privatedrops, global::public_drop_struct[] a_publicdrops)
+    public void Senddead_npc(uint a_deadtype, uint a_playerobjectid, uint a_npcobjectid, global::Griffon.mission_protocol.private_drop_struct[] a_privatedrops, global::Griffon.mission_protocol.public_drop_struct[] a_publicdrops)
     {
         dead_npc(a_deadtype, a_playerobjectid, a_npcobjectid, a_privatedrops, a_publicdrops);
     }
 
-    public void Senddead_npc(uint a_deadtype, uint a_playerobjectid, uint a_npcobjectid, global::private_drop_struct[] a_privatedrops, global::public_drop_struct[] a_publicdrops, global::System.Action<uint, uint, uint, global::private_drop_struct[], global::public_drop_struct[], global::System.IAsyncResult, global::System.Exception> f)
+    public void Senddead_npc(uint a_deadtype, uint a_playerobjectid, uint a_npcobjectid, global::Griffon.mission_protocol.private_drop_struct[] a_privatedrops, global::Griffon.mission_protocol.public_drop_struct[] a_publicdrops, global::System.Action<uint, uint, uint, global::Griffon.mission_protocol.private_drop_struct[], global::Griffon.mission_protocol.public_drop_struct[], global::System.IAsyncResult, global::System.Exception> f)
     {
         dead_npc(a_deadtype, a_playerobjectid, a_npcobjectid, a_privatedrops, a_publicdrops, f);
     }
@@ -370,9 +370,9 @@ public partial class SenderServer : global::Griffon.Lorlavik.SenderBase
     /// <summary>
     /// Fire-and-forget form of the PvP standby round setup.
     /// </summary>
-    public void pvp_standbyround_initialize(uint a_grade, uint a_selfobjectid, global::teaminformation a_leftteam, global::roomslotdetail_struct[] a_leftteamslot, global::teaminformation a_rightteam, global::roomslotdetail_struct[] a_rightteamslot, global::playerinformation[] a_players)
+    public void pvp_standbyround_initialize(uint a_grade, uint a_selfobjectid, global::Griffon.mission_protocol.teaminformation a_leftteam, global::Griffon.mission_protocol.roomslotdetail_struct[] a_leftteamslot, global::Griffon.mission_protocol.teaminformation a_rightteam, global::Griffon.mission_protocol.roomslotdetail_struct[] a_rightteamslot, global::Griffon.mission_protocol.playerinformation[] a_players)
     {
-        pvp_standbyround_initialize(a_grade, a_selfobjectid, a_leftteam, a_leftteamslot, a_rightteam, a_rightteamslot, a_players, (uint b_grade, uint b_selfobjectid, global::teaminformation b_leftteam, global::roomslotdetail_struct[] b_leftteamslot, global::teaminformation b_rightteam, global::roomslotdetail_struct[] b_rightteamslot, global::playerinformation[] b_players, global::System.IAsyncResult ar, global::System.Exception e) => { return; });
+        pvp_standbyround_initialize(a_grade, a_selfobjectid, a_leftteam, a_leftteamslot, a_rightteam, a_rightteamslot, a_players, (uint b_grade, uint b_selfobjectid, global::Griffon.mission_protocol.teaminformation b_leftteam, global::Griffon.mission_protocol.roomslotdetail_struct[] b_leftteamslot, global::Griffon.mission_protocol.teaminformation b_rightteam, global::Griffon.mission_protocol.roomslotdetail_struct[] b_rightteamslot, global::Griffon.mission_protocol.playerinformation[] b_players, global::System.IAsyncResult ar, global::System.Exception e) => { return; });
     }
 
     /// <summary>
@@ -380,28 +380,28 @@ public partial class SenderServer : global::Griffon.Lorlavik.SenderBase
     /// list. The left team comes before the right in args, so swapping these entries swaps the
     /// sides.
     /// </summary>
-    public void pvp_standbyround_initialize(uint a_grade, uint a_selfobjectid, global::teaminformation a_leftteam, global::roomslotdetail_struct[] a_leftteamslot, global::teaminformation a_rightteam, global::roomslotdetail_struct[] a_rightteamslot, global::playerinformation[] a_players, global::System.Action<uint, uint, global::teaminformation, global::roomslotdetail_struct[], global::teaminformation, global::roomslotdetail_struct[], global::playerinformation[], global::System.IAsyncResult, global::System.Exception> f)
+    public void pvp_standbyround_initialize(uint a_grade, uint a_selfobjectid, global::Griffon.mission_protocol.teaminformation a_leftteam, global::Griffon.mission_protocol.roomslotdetail_struct[] a_leftteamslot, global::Griffon.mission_protocol.teaminformation a_rightteam, global::Griffon.mission_protocol.roomslotdetail_struct[] a_rightteamslot, global::Griffon.mission_protocol.playerinformation[] a_players, global::System.Action<uint, uint, global::Griffon.mission_protocol.teaminformation, global::Griffon.mission_protocol.roomslotdetail_struct[], global::Griffon.mission_protocol.teaminformation, global::Griffon.mission_protocol.roomslotdetail_struct[], global::Griffon.mission_protocol.playerinformation[], global::System.IAsyncResult, global::System.Exception> f)
     {
         object[] args = new object[]
         {
             new global::System.Func<uint, object>(x => Griffon.Lorlavik.BoxerTags.Box(Griffon.Lorlavik.BoxerTag<uint>.Tag, x)).Invoke(a_grade),
             new global::System.Func<uint, object>(x => Griffon.Lorlavik.BoxerTags.Box(Griffon.Lorlavik.BoxerTag<uint>.Tag, x)).Invoke(a_selfobjectid),
-            new global::System.Func<global::teaminformation, object>(x => x.Box(Griffon.Lorlavik.BoxerTag<global::teaminformation>.Tag)).Invoke(a_leftteam),
-            new global::System.Func<global::roomslotdetail_struct[], object>(global::Griffon.Lorlavik.BoxerTags.Extend<global::roomslotdetail_struct>(x => x.Box(Griffon.Lorlavik.BoxerTag<global::roomslotdetail_struct>.Tag)).Invoke).Invoke(a_leftteamslot),
-            new global::System.Func<global::teaminformation, object>(x => x.Box(Griffon.Lorlavik.BoxerTag<global::teaminformation>.Tag)).Invoke(a_rightteam),
-            new global::System.Func<global::roomslotdetail_struct[], object>(global::Griffon.Lorlavik.BoxerTags.Extend<global::roomslotdetail_struct>(x => x.Box(Griffon.Lorlavik.BoxerTag<global::roomslotdetail_struct>.Tag)).Invoke).Invoke(a_rightteamslot),
-            new global::System.Func<global::playerinformation[], object>(global::Griffon.Lorlavik.BoxerTags.Extend<global::playerinformation>(x => x.Box(Griffon.Lorlavik.BoxerTag<global::playerinformation>.Tag)).Invoke).Invoke(a_players)
+            new global::System.Func<global::Griffon.mission_protocol.teaminformation, object>(x => Griffon.Lorlavik.BoxerTag<global::Griffon.mission_protocol.teaminformation>.Tag.Box(x)).Invoke(a_leftteam),
+            new global::System.Func<global::Griffon.mission_protocol.roomslotdetail_struct[], object>(global::Griffon.Lorlavik.BoxerTags.Extend<global::Griffon.mission_protocol.roomslotdetail_struct>(x => Griffon.Lorlavik.BoxerTag<global::Griffon.mission_protocol.roomslotdetail_struct>.Tag.Box(x)).Invoke).Invoke(a_leftteamslot),
+            new global::System.Func<global::Griffon.mission_protocol.teaminformation, object>(x => Griffon.Lorlavik.BoxerTag<global::Griffon.mission_protocol.teaminformation>.Tag.Box(x)).Invoke(a_rightteam),
+            new global::System.Func<global::Griffon.mission_protocol.roomslotdetail_struct[], object>(global::Griffon.Lorlavik.BoxerTags.Extend<global::Griffon.mission_protocol.roomslotdetail_struct>(x => Griffon.Lorlavik.BoxerTag<global::Griffon.mission_protocol.roomslotdetail_struct>.Tag.Box(x)).Invoke).Invoke(a_rightteamslot),
+            new global::System.Func<global::Griffon.mission_protocol.playerinformation[], object>(global::Griffon.Lorlavik.BoxerTags.Extend<global::Griffon.mission_protocol.playerinformation>(x => Griffon.Lorlavik.BoxerTag<global::Griffon.mission_protocol.playerinformation>.Tag.Box(x)).Invoke).Invoke(a_players)
         };
         // f receives all seven original arguments, including the array references as passed.
         Send(args, 101738431162971705UL, 210UL, 1UL, (global::System.IAsyncResult a, global::System.Exception e) => { f(a_grade, a_selfobjectid, a_leftteam, a_leftteamslot, a_rightteam, a_rightteamslot, a_players, a, e); });
     }
 
-    public void Sendpvp_standbyround_initialize(uint a_grade, uint a_selfobjectid, global::teaminformation a_leftteam, global::roomslotdetail_struct[] a_leftteamslot, global::teaminformation a_rightteam, global::roomslotdetail_struct[] a_rightteamslot, global::playerinformation[] a_players)
+    public void Sendpvp_standbyround_initialize(uint a_grade, uint a_selfobjectid, global::Griffon.mission_protocol.teaminformation a_leftteam, global::Griffon.mission_protocol.roomslotdetail_struct[] a_leftteamslot, global::Griffon.mission_protocol.teaminformation a_rightteam, global::Griffon.mission_protocol.roomslotdetail_struct[] a_rightteamslot, global::Griffon.mission_protocol.playerinformation[] a_players)
     {
         pvp_standbyround_initialize(a_grade, a_selfobjectid, a_leftteam, a_leftteamslot, a_rightteam, a_rightteamslot, a_players);
     }
 
-    public void Sendpvp_standbyround_initialize(uint a_grade, uint a_selfobjectid, global::teaminformation a_leftteam, global::roomslotdetail_struct[] a_leftteamslot, global::teaminformation a_rightteam, global::roomslotdetail_struct[] a_rightteamslot, global::playerinformation[] a_players, global::System.Action<uint, uint, global::teaminformation, global::roomslotdetail_struct[], global::teaminformation, global::roomslotdetail_struct[], global::playerinformation[], global::System.IAsyncResult, global::System.Exception> f)
+    public void Sendpvp_standbyround_initialize(uint a_grade, uint a_selfobjectid, global::Griffon.mission_protocol.teaminformation a_leftteam, global::Griffon.mission_protocol.roomslotdetail_struct[] a_leftteamslot, global::Griffon.mission_protocol.teaminformation a_rightteam, global::Griffon.mission_protocol.roomslotdetail_struct[] a_rightteamslot, global::Griffon.mission_protocol.playerinformation[] a_players, global::System.Action<uint, uint, global::Griffon.mission_protocol.teaminformation, global::Griffon.mission_protocol.roomslotdetail_struct[], global::Griffon.mission_protocol.teaminformation, global::Griffon.mission_protocol.roomslotdetail_struct[], global::Griffon.mission_protocol.playerinformation[], global::System.IAsyncResult, global::System.Exception> f)
     {
         pvp_standbyround_initialize(a_grade, a_selfobjectid, a_leftteam, a_leftteamslot, a_rightteam, a_rightteamslot, a_players, f);
     }
@@ -475,35 +475,35 @@ public partial class SenderServer : global::Griffon.Lorlavik.SenderBase
     /// <summary>
     /// Fire-and-forget form of the quest success result.
     /// </summary>
-    public void quest_result_success(uint a_resultrank, global::questresultbase_struct a_questresultdata, uint a_partyquest, global::inspiration_skill_struct a_inspiration)
+    public void quest_result_success(uint a_resultrank, global::Griffon.mission_protocol.questresultbase_struct a_questresultdata, uint a_partyquest, global::Griffon.mission_protocol.inspiration_skill_struct a_inspiration)
     {
-        quest_result_success(a_resultrank, a_questresultdata, a_partyquest, a_inspiration, (uint b_resultrank, global::questresultbase_struct b_questresultdata, uint b_partyquest, global::inspiration_skill_struct b_inspiration, global::System.IAsyncResult ar, global::System.Exception e) => { return; });
+        quest_result_success(a_resultrank, a_questresultdata, a_partyquest, a_inspiration, (uint b_resultrank, global::Griffon.mission_protocol.questresultbase_struct b_questresultdata, uint b_partyquest, global::Griffon.mission_protocol.inspiration_skill_struct b_inspiration, global::System.IAsyncResult ar, global::System.Exception e) => { return; });
     }
 
     /// <summary>
     /// a_partyquest is a uint that is sent unchanged. The result data and the inspiration skill are
     /// boxed through their own struct Box methods.
     /// </summary>
-    public void quest_result_success(uint a_resultrank, global::questresultbase_struct a_questresultdata, uint a_partyquest, global::inspiration_skill_struct a_inspiration, global::System.Action<uint, global::questresultbase_struct, uint, global::inspiration_skill_struct, global::System.IAsyncResult, global::System.Exception> f)
+    public void quest_result_success(uint a_resultrank, global::Griffon.mission_protocol.questresultbase_struct a_questresultdata, uint a_partyquest, global::Griffon.mission_protocol.inspiration_skill_struct a_inspiration, global::System.Action<uint, global::Griffon.mission_protocol.questresultbase_struct, uint, global::Griffon.mission_protocol.inspiration_skill_struct, global::System.IAsyncResult, global::System.Exception> f)
     {
         object[] args = new object[]
         {
             new global::System.Func<uint, object>(x => Griffon.Lorlavik.BoxerTags.Box(Griffon.Lorlavik.BoxerTag<uint>.Tag, x)).Invoke(a_resultrank),
-            new global::System.Func<global::questresultbase_struct, object>(x => x.Box(Griffon.Lorlavik.BoxerTag<global::questresultbase_struct>.Tag)).Invoke(a_questresultdata),
+            new global::System.Func<global::Griffon.mission_protocol.questresultbase_struct, object>(x => Griffon.Lorlavik.BoxerTag<global::Griffon.mission_protocol.questresultbase_struct>.Tag.Box(x)).Invoke(a_questresultdata),
             new global::System.Func<uint, object>(x => Griffon.Lorlavik.BoxerTags.Box(Griffon.Lorlavik.BoxerTag<uint>.Tag, x)).Invoke(a_partyquest),
-            new global::System.Func<global::inspiration_skill_struct, object>(x => x.Box(Griffon.Lorlavik.BoxerTag<global::inspiration_skill_struct>.Tag)).Invoke(a_inspiration)
+            new global::System.Func<global::Griffon.mission_protocol.inspiration_skill_struct, object>(x => Griffon.Lorlavik.BoxerTag<global::Griffon.mission_protocol.inspiration_skill_struct>.Tag.Box(x)).Invoke(a_inspiration)
         };
         // The completion forwards the four original arguments plus the async result and the
         // exception.
         Send(args, 380529650158421534UL, 210UL, 1UL, (global::System.IAsyncResult a, global::System.Exception e) => { f(a_resultrank, a_questresultdata, a_partyquest, a_inspiration, a, e); });
     }
 
-    public void Sendquest_result_success(uint a_resultrank, global::questresultbase_struct a_questresultdata, uint a_partyquest, global::inspiration_skill_struct a_inspiration)
+    public void Sendquest_result_success(uint a_resultrank, global::Griffon.mission_protocol.questresultbase_struct a_questresultdata, uint a_partyquest, global::Griffon.mission_protocol.inspiration_skill_struct a_inspiration)
     {
         quest_result_success(a_resultrank, a_questresultdata, a_partyquest, a_inspiration);
     }
 
-    public void Sendquest_result_success(uint a_resultrank, global::questresultbase_struct a_questresultdata, uint a_partyquest, global::inspiration_skill_struct a_inspiration, global::System.Action<uint, global::questresultbase_struct, uint, global::inspiration_skill_struct, global::System.IAsyncResult, global::System.Exception> f)
+    public void Sendquest_result_success(uint a_resultrank, global::Griffon.mission_protocol.questresultbase_struct a_questresultdata, uint a_partyquest, global::Griffon.mission_protocol.inspiration_skill_struct a_inspiration, global::System.Action<uint, global::Griffon.mission_protocol.questresultbase_struct, uint, global::Griffon.mission_protocol.inspiration_skill_struct, global::System.IAsyncResult, global::System.Exception> f)
     {
         quest_result_success(a_resultrank, a_questresultdata, a_partyquest, a_inspiration, f);
     }
@@ -553,9 +553,9 @@ public partial class SenderServer : global::Griffon.Lorlavik.SenderBase
     /// Fire-and-forget form of the PvP match start. Every argument goes to the full overload
     /// together with a no-op completion.
     /// </summary>
-    public void pvp_join_action_game_start(ulong a_invitetime, ulong a_questend_time, uint a_targetstageid, global::playerinformation[] a_equivalence_stage_partymembers, global::npcinformation[] a_npcmember, global::objectinformation[] a_objects, global::eventlocation[] a_eventloc, global::respawn_param_struct a_respawanpram)
+    public void pvp_join_action_game_start(ulong a_invitetime, ulong a_questend_time, uint a_targetstageid, global::Griffon.mission_protocol.playerinformation[] a_equivalence_stage_partymembers, global::Griffon.mission_protocol.npcinformation[] a_npcmember, global::Griffon.mission_protocol.objectinformation[] a_objects, global::Griffon.mission_protocol.eventlocation[] a_eventloc, global::Griffon.mission_protocol.respawn_param_struct a_respawanpram)
     {
-        pvp_join_action_game_start(a_invitetime, a_questend_time, a_targetstageid, a_equivalence_stage_partymembers, a_npcmember, a_objects, a_eventloc, a_respawanpram, (ulong b_invitetime, ulong b_questend_time, uint b_targetstageid, global::playerinformation[] b_equivalence_stage_partymembers, global::npcinformation[] b_npcmember, global::objectinformation[] b_objects, global::eventlocation[] b_eventloc, global::respawn_param_struct b_respawanpram, global::System.IAsyncResult ar, global::System.Exception e) => { return; });
+        pvp_join_action_game_start(a_invitetime, a_questend_time, a_targetstageid, a_equivalence_stage_partymembers, a_npcmember, a_objects, a_eventloc, a_respawanpram, (ulong b_invitetime, ulong b_questend_time, uint b_targetstageid, global::Griffon.mission_protocol.playerinformation[] b_equivalence_stage_partymembers, global::Griffon.mission_protocol.npcinformation[] b_npcmember, global::Griffon.mission_protocol.objectinformation[] b_objects, global::Griffon.mission_protocol.eventlocation[] b_eventloc, global::Griffon.mission_protocol.respawn_param_struct b_respawanpram, global::System.IAsyncResult ar, global::System.Exception e) => { return; });
     }
 
 }

@@ -9,7 +9,7 @@ using Griffon.Lorlavik;
 namespace Griffon.mission_protocol
 {
 	//! sender.
-	public class SenderServer : Griffon.Lorlavik.SenderBase
+	public partial class SenderServer : Griffon.Lorlavik.SenderBase
 	{
 		#region send.
 		//! プレイヤーの移動を通知する.

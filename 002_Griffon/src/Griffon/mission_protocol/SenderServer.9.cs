@@ -22,10 +22,10 @@ namespace Griffon.mission_protocol
             uint a_selfteamid,
             uint a_onstageid,
             uint a_grade,
-            global::teaminformation a_leftteam,
-            global::teaminformation a_rightteam,
-            global::eventlocation[] a_eventlocs,
-            global::stage_information[] a_stageid,
+            global::Griffon.mission_protocol.teaminformation a_leftteam,
+            global::Griffon.mission_protocol.teaminformation a_rightteam,
+            global::Griffon.mission_protocol.eventlocation[] a_eventlocs,
+            global::Griffon.mission_protocol.stage_information[] a_stageid,
             uint[] a_npcmasterids)
         {
             // This overload passes a callback that does nothing, so the IAsyncResult and any
@@ -62,12 +62,12 @@ namespace Griffon.mission_protocol
             uint a_selfteamid,
             uint a_onstageid,
             uint a_grade,
-            global::teaminformation a_leftteam,
-            global::teaminformation a_rightteam,
-            global::eventlocation[] a_eventlocs,
-            global::stage_information[] a_stageid,
+            global::Griffon.mission_protocol.teaminformation a_leftteam,
+            global::Griffon.mission_protocol.teaminformation a_rightteam,
+            global::Griffon.mission_protocol.eventlocation[] a_eventlocs,
+            global::Griffon.mission_protocol.stage_information[] a_stageid,
             uint[] a_npcmasterids,
-            global::System.Action<uint, uint, uint, uint, global::teaminformation, global::teaminformation, global::eventlocation[], global::stage_information[], uint[], global::System.IAsyncResult, global::System.Exception> f)
+            global::System.Action<uint, uint, uint, uint, global::Griffon.mission_protocol.teaminformation, global::Griffon.mission_protocol.teaminformation, global::Griffon.mission_protocol.eventlocation[], global::Griffon.mission_protocol.stage_information[], uint[], global::System.IAsyncResult, global::System.Exception> f)
         {
             // The boxed values go into b in parameter order, one entry per argument. Reordering
             // entries changes which value sits at each position of the outgoing message, so keep
@@ -77,10 +77,10 @@ namespace Griffon.mission_protocol
                 new global::System.Func<uint, object>(x => GriffonBoxerTags.Box(global::Griffon.Lorlavik.BoxerTag<uint>.Tag, x))(a_selfteamid),
                 new global::System.Func<uint, object>(x => GriffonBoxerTags.Box(global::Griffon.Lorlavik.BoxerTag<uint>.Tag, x))(a_onstageid),
                 new global::System.Func<uint, object>(x => GriffonBoxerTags.Box(global::Griffon.Lorlavik.BoxerTag<uint>.Tag, x))(a_grade),
-                new global::System.Func<global::teaminformation, object>(x => global::teaminformationExtensions.Box(global::Griffon.Lorlavik.BoxerTag<global::teaminformation>.Tag, x))(a_leftteam),
-                new global::System.Func<global::teaminformation, object>(x => global::teaminformationExtensions.Box(global::Griffon.Lorlavik.BoxerTag<global::teaminformation>.Tag, x))(a_rightteam),
-                new global::System.Func<global::eventlocation[], object>((GriffonBoxerTags.Extend<global::eventlocation>(x => global::eventlocationExtensions.Box(global::Griffon.Lorlavik.BoxerTag<global::eventlocation>.Tag, x))))(a_eventlocs),
-                new global::System.Func<global::stage_information[], object>((GriffonBoxerTags.Extend<global::stage_information>(x => global::stage_informationExtensions.Box(global::Griffon.Lorlavik.BoxerTag<global::stage_information>.Tag, x))))(a_stageid),
+                new global::System.Func<global::Griffon.mission_protocol.teaminformation, object>(x => global::Griffon.mission_protocol.teaminformationExtensions.Box(global::Griffon.Lorlavik.BoxerTag<global::Griffon.mission_protocol.teaminformation>.Tag, x))(a_leftteam),
+                new global::System.Func<global::Griffon.mission_protocol.teaminformation, object>(x => global::Griffon.mission_protocol.teaminformationExtensions.Box(global::Griffon.Lorlavik.BoxerTag<global::Griffon.mission_protocol.teaminformation>.Tag, x))(a_rightteam),
+                new global::System.Func<global::Griffon.mission_protocol.eventlocation[], object>((GriffonBoxerTags.Extend<global::Griffon.mission_protocol.eventlocation>(x => global::Griffon.mission_protocol.eventlocationExtensions.Box(global::Griffon.Lorlavik.BoxerTag<global::Griffon.mission_protocol.eventlocation>.Tag, x))))(a_eventlocs),
+                new global::System.Func<global::Griffon.mission_protocol.stage_information[], object>((GriffonBoxerTags.Extend<global::Griffon.mission_protocol.stage_information>(x => global::Griffon.mission_protocol.stage_informationExtensions.Box(global::Griffon.Lorlavik.BoxerTag<global::Griffon.mission_protocol.stage_information>.Tag, x))))(a_stageid),
                 new global::System.Func<uint[], object>((GriffonBoxerTags.Extend<uint>(x => GriffonBoxerTags.Box(global::Griffon.Lorlavik.BoxerTag<uint>.Tag, x))))(a_npcmasterids)
             };
             // Every overload of this message uses the same 64-bit identifier with 210u and 1u,
@@ -124,10 +124,10 @@ namespace Griffon.mission_protocol
             uint a_selfteamid,
             uint a_onstageid,
             uint a_grade,
-            global::teaminformation a_leftteam,
-            global::teaminformation a_rightteam,
-            global::eventlocation[] a_eventlocs,
-            global::stage_information[] a_stageid,
+            global::Griffon.mission_protocol.teaminformation a_leftteam,
+            global::Griffon.mission_protocol.teaminformation a_rightteam,
+            global::Griffon.mission_protocol.eventlocation[] a_eventlocs,
+            global::Griffon.mission_protocol.stage_information[] a_stageid,
             uint[] a_npcmasterids)
         {
             // This is a Send-prefixed alias that forwards to the fire-and-forget overload without
@@ -154,12 +154,12 @@ namespace Griffon.mission_protocol
             uint a_selfteamid,
             uint a_onstageid,
             uint a_grade,
-            global::teaminformation a_leftteam,
-            global::teaminformation a_rightteam,
-            global::eventlocation[] a_eventlocs,
-            global::stage_information[] a_stageid,
+            global::Griffon.mission_protocol.teaminformation a_leftteam,
+            global::Griffon.mission_protocol.teaminformation a_rightteam,
+            global::Griffon.mission_protocol.eventlocation[] a_eventlocs,
+            global::Griffon.mission_protocol.stage_information[] a_stageid,
             uint[] a_npcmasterids,
-            global::System.Action<uint, uint, uint, uint, global::teaminformation, global::teaminformation, global::eventlocation[], global::stage_information[], uint[], global::System.IAsyncResult, global::System.Exception> f)
+            global::System.Action<uint, uint, uint, uint, global::Griffon.mission_protocol.teaminformation, global::Griffon.mission_protocol.teaminformation, global::Griffon.mission_protocol.eventlocation[], global::Griffon.mission_protocol.stage_information[], uint[], global::System.IAsyncResult, global::System.Exception> f)
         {
             // Forwards unchanged to the callback overload. f receives the caller's original
             // arguments rather than the boxed copies.
@@ -323,7 +323,7 @@ namespace Griffon.mission_protocol
         /// <param name="a_joinstageid">uint32</param>
         /// <param name="a_newmember">playerinformation</param>
         /// <exception cref="global::System.Exception">メソッド 処理中に発生した例外</exception>
-        public void invite_newmember(ulong a_invitetime, uint a_joinstageid, global::playerinformation a_newmember)
+        public void invite_newmember(ulong a_invitetime, uint a_joinstageid, global::Griffon.mission_protocol.playerinformation a_newmember)
         {
             this.invite_newmember(a_invitetime, a_joinstageid, a_newmember, (b_invitetime, b_joinstageid, b_newmember, ar, e) => { });
         }
@@ -333,14 +333,14 @@ namespace Griffon.mission_protocol
         /// <param name="a_newmember">playerinformation</param>
         /// <param name="f">ロジック後実行関数</param>
         /// <exception cref="global::System.Exception">メソッド 処理中に発生した例外</exception>
-        public void invite_newmember(ulong a_invitetime, uint a_joinstageid, global::playerinformation a_newmember, global::System.Action<ulong, uint, global::playerinformation, global::System.IAsyncResult, global::System.Exception> f)
+        public void invite_newmember(ulong a_invitetime, uint a_joinstageid, global::Griffon.mission_protocol.playerinformation a_newmember, global::System.Action<ulong, uint, global::Griffon.mission_protocol.playerinformation, global::System.IAsyncResult, global::System.Exception> f)
         {
             // a_invitetime is boxed with the ulong tag, and a_joinstageid with the uint tag.
             // Swapping either type changes the tag written for that position.
             var b = new object[] {
                 new global::System.Func<ulong, object>(x => GriffonBoxerTags.Box(global::Griffon.Lorlavik.BoxerTag<ulong>.Tag, x))(a_invitetime),
                 new global::System.Func<uint, object>(x => GriffonBoxerTags.Box(global::Griffon.Lorlavik.BoxerTag<uint>.Tag, x))(a_joinstageid),
-                new global::System.Func<global::playerinformation, object>(x => global::playerinformationExtensions.Box(global::Griffon.Lorlavik.BoxerTag<global::playerinformation>.Tag, x))(a_newmember)
+                new global::System.Func<global::Griffon.mission_protocol.playerinformation, object>(x => global::Griffon.mission_protocol.playerinformationExtensions.Box(global::Griffon.Lorlavik.BoxerTag<global::Griffon.mission_protocol.playerinformation>.Tag, x))(a_newmember)
             };
             this.Send(
                 b,
@@ -363,7 +363,7 @@ namespace Griffon.mission_protocol
         /// <param name="a_joinstageid">uint32</param>
         /// <param name="a_newmember">playerinformation</param>
         /// <exception cref="global::System.Exception">メソッド 処理中に発生した例外</exception>
-        public void Sendinvite_newmember(ulong a_invitetime, uint a_joinstageid, global::playerinformation a_newmember)
+        public void Sendinvite_newmember(ulong a_invitetime, uint a_joinstageid, global::Griffon.mission_protocol.playerinformation a_newmember)
         {
             this.invite_newmember(a_invitetime, a_joinstageid, a_newmember);
         }
@@ -376,7 +376,7 @@ namespace Griffon.mission_protocol
         /// <param name="a_newmember">playerinformation</param>
         /// <param name="f">ロジック後実行関数</param>
         /// <exception cref="global::System.Exception">メソッド 処理中に発生した例外</exception>
-        public void Sendinvite_newmember(ulong a_invitetime, uint a_joinstageid, global::playerinformation a_newmember, global::System.Action<ulong, uint, global::playerinformation, global::System.IAsyncResult, global::System.Exception> f)
+        public void Sendinvite_newmember(ulong a_invitetime, uint a_joinstageid, global::Griffon.mission_protocol.playerinformation a_newmember, global::System.Action<ulong, uint, global::Griffon.mission_protocol.playerinformation, global::System.IAsyncResult, global::System.Exception> f)
         {
             this.invite_newmember(a_invitetime, a_joinstageid, a_newmember, f);
         }
@@ -551,7 +551,7 @@ namespace Griffon.mission_protocol
 
         /// <param name="a_information">mockbattle_information_struct</param>
         /// <exception cref="global::System.Exception">メソッド 処理中に発生した例外</exception>
-        public void update_mockbattleinformation(global::mockbattle_information_struct a_information)
+        public void update_mockbattleinformation(global::Griffon.mission_protocol.mockbattle_information_struct a_information)
         {
             this.update_mockbattleinformation(a_information, (b_information, ar, e) => { });
         }
@@ -559,12 +559,12 @@ namespace Griffon.mission_protocol
         /// <param name="a_information">mockbattle_information_struct</param>
         /// <param name="f">ロジック後実行関数</param>
         /// <exception cref="global::System.Exception">メソッド 処理中に発生した例外</exception>
-        public void update_mockbattleinformation(global::mockbattle_information_struct a_information, global::System.Action<global::mockbattle_information_struct, global::System.IAsyncResult, global::System.Exception> f)
+        public void update_mockbattleinformation(global::Griffon.mission_protocol.mockbattle_information_struct a_information, global::System.Action<global::Griffon.mission_protocol.mockbattle_information_struct, global::System.IAsyncResult, global::System.Exception> f)
         {
             // The struct is boxed through its own extension Box method rather than through the
             // generic boxer used for uint values.
             var b = new object[] {
-                new global::System.Func<global::mockbattle_information_struct, object>(x => global::mockbattle_information_structExtensions.Box(global::Griffon.Lorlavik.BoxerTag<global::mockbattle_information_struct>.Tag, x))(a_information)
+                new global::System.Func<global::Griffon.mission_protocol.mockbattle_information_struct, object>(x => global::Griffon.mission_protocol.mockbattle_information_structExtensions.Box(global::Griffon.Lorlavik.BoxerTag<global::Griffon.mission_protocol.mockbattle_information_struct>.Tag, x))(a_information)
             };
             this.Send(
                 b,
@@ -583,7 +583,7 @@ namespace Griffon.mission_protocol
         /// </summary>
         /// <param name="a_information">mockbattle_information_struct</param>
         /// <exception cref="global::System.Exception">メソッド 処理中に発生した例外</exception>
-        public void Sendupdate_mockbattleinformation(global::mockbattle_information_struct a_information)
+        public void Sendupdate_mockbattleinformation(global::Griffon.mission_protocol.mockbattle_information_struct a_information)
         {
             this.update_mockbattleinformation(a_information);
         }
@@ -594,7 +594,7 @@ namespace Griffon.mission_protocol
         /// <param name="a_information">mockbattle_information_struct</param>
         /// <param name="f">ロジック後実行関数</param>
         /// <exception cref="global::System.Exception">メソッド 処理中に発生した例外</exception>
-        public void Sendupdate_mockbattleinformation(global::mockbattle_information_struct a_information, global::System.Action<global::mockbattle_information_struct, global::System.IAsyncResult, global::System.Exception> f)
+        public void Sendupdate_mockbattleinformation(global::Griffon.mission_protocol.mockbattle_information_struct a_information, global::System.Action<global::Griffon.mission_protocol.mockbattle_information_struct, global::System.IAsyncResult, global::System.Exception> f)
         {
             this.update_mockbattleinformation(a_information, f);
         }
@@ -620,7 +620,7 @@ namespace Griffon.mission_protocol
 
         /// <param name="a_stackitems">update_stack_item_struct[]</param>
         /// <exception cref="global::System.Exception">メソッド 処理中に発生した例外</exception>
-        public void response_update_stackeditem(global::update_stack_item_struct[] a_stackitems)
+        public void response_update_stackeditem(global::Griffon.mission_protocol.update_stack_item_struct[] a_stackitems)
         {
             this.response_update_stackeditem(a_stackitems, (b_stackitems, ar, e) => { });
         }
@@ -628,12 +628,12 @@ namespace Griffon.mission_protocol
         /// <param name="a_stackitems">update_stack_item_struct[]</param>
         /// <param name="f">ロジック後実行関数</param>
         /// <exception cref="global::System.Exception">メソッド 処理中に発生した例外</exception>
-        public void response_update_stackeditem(global::update_stack_item_struct[] a_stackitems, global::System.Action<global::update_stack_item_struct[], global::System.IAsyncResult, global::System.Exception> f)
+        public void response_update_stackeditem(global::Griffon.mission_protocol.update_stack_item_struct[] a_stackitems, global::System.Action<global::Griffon.mission_protocol.update_stack_item_struct[], global::System.IAsyncResult, global::System.Exception> f)
         {
             // Extend turns the per-element boxer into one that handles the whole array, so each
             // update_stack_item_struct is boxed with its own tag.
             var b = new object[] {
-                new global::System.Func<global::update_stack_item_struct[], object>((GriffonBoxerTags.Extend<global::update_stack_item_struct>(x => global::update_stack_item_structExtensions.Box(global::Griffon.Lorlavik.BoxerTag<global::update_stack_item_struct>.Tag, x))))(a_stackitems)
+                new global::System.Func<global::Griffon.mission_protocol.update_stack_item_struct[], object>((GriffonBoxerTags.Extend<global::Griffon.mission_protocol.update_stack_item_struct>(x => global::Griffon.mission_protocol.update_stack_item_structExtensions.Box(global::Griffon.Lorlavik.BoxerTag<global::Griffon.mission_protocol.update_stack_item_struct>.Tag, x))))(a_stackitems)
             };
             this.Send(
                 b,
@@ -652,7 +652,7 @@ namespace Griffon.mission_protocol
         /// </summary>
         /// <param name="a_stackitems">update_stack_item_struct[]</param>
         /// <exception cref="global::System.Exception">メソッド 処理中に発生した例外</exception>
-        public void Sendresponse_update_stackeditem(global::update_stack_item_struct[] a_stackitems)
+        public void Sendresponse_update_stackeditem(global::Griffon.mission_protocol.update_stack_item_struct[] a_stackitems)
         {
             this.response_update_stackeditem(a_stackitems);
         }
@@ -663,7 +663,7 @@ namespace Griffon.mission_protocol
         /// <param name="a_stackitems">update_stack_item_struct[]</param>
         /// <param name="f">ロジック後実行関数</param>
         /// <exception cref="global::System.Exception">メソッド 処理中に発生した例外</exception>
-        public void Sendresponse_update_stackeditem(global::update_stack_item_struct[] a_stackitems, global::System.Action<global::update_stack_item_struct[], global::System.IAsyncResult, global::System.Exception> f)
+        public void Sendresponse_update_stackeditem(global::Griffon.mission_protocol.update_stack_item_struct[] a_stackitems, global::System.Action<global::Griffon.mission_protocol.update_stack_item_struct[], global::System.IAsyncResult, global::System.Exception> f)
         {
             this.response_update_stackeditem(a_stackitems, f);
         }
@@ -690,7 +690,7 @@ namespace Griffon.mission_protocol
         /// <param name="a_stageid">uint32</param>
         /// <param name="a_npcmember">npcinformation[]</param>
         /// <exception cref="global::System.Exception">メソッド 処理中に発生した例外</exception>
-        public void response_npc_param(uint a_stageid, global::npcinformation[] a_npcmember)
+        public void response_npc_param(uint a_stageid, global::Griffon.mission_protocol.npcinformation[] a_npcmember)
         {
             this.response_npc_param(a_stageid, a_npcmember, (b_stageid, b_npcmember, ar, e) => { });
         }
@@ -699,13 +699,13 @@ namespace Griffon.mission_protocol
         /// <param name="a_npcmember">npcinformation[]</param>
         /// <param name="f">ロジック後実行関数</param>
         /// <exception cref="global::System.Exception">メソッド 処理中に発生した例外</exception>
-        public void response_npc_param(uint a_stageid, global::npcinformation[] a_npcmember, global::System.Action<uint, global::npcinformation[], global::System.IAsyncResult, global::System.Exception> f)
+        public void response_npc_param(uint a_stageid, global::Griffon.mission_protocol.npcinformation[] a_npcmember, global::System.Action<uint, global::Griffon.mission_protocol.npcinformation[], global::System.IAsyncResult, global::System.Exception> f)
         {
             // The stage id is boxed as a plain uint, while the NPC array is boxed element by
             // element through Extend.
             var b = new object[] {
                 new global::System.Func<uint, object>(x => GriffonBoxerTags.Box(global::Griffon.Lorlavik.BoxerTag<uint>.Tag, x))(a_stageid),
-                new global::System.Func<global::npcinformation[], object>((GriffonBoxerTags.Extend<global::npcinformation>(x => global::npcinformationExtensions.Box(global::Griffon.Lorlavik.BoxerTag<global::npcinformation>.Tag, x))))(a_npcmember)
+                new global::System.Func<global::Griffon.mission_protocol.npcinformation[], object>((GriffonBoxerTags.Extend<global::Griffon.mission_protocol.npcinformation>(x => global::Griffon.mission_protocol.npcinformationExtensions.Box(global::Griffon.Lorlavik.BoxerTag<global::Griffon.mission_protocol.npcinformation>.Tag, x))))(a_npcmember)
             };
             this.Send(
                 b,
@@ -726,7 +726,7 @@ namespace Griffon.mission_protocol
         /// <param name="a_stageid">uint32</param>
         /// <param name="a_npcmember">npcinformation[]</param>
         /// <exception cref="global::System.Exception">メソッド 処理中に発生した例外</exception>
-        public void Sendresponse_npc_param(uint a_stageid, global::npcinformation[] a_npcmember)
+        public void Sendresponse_npc_param(uint a_stageid, global::Griffon.mission_protocol.npcinformation[] a_npcmember)
         {
             this.response_npc_param(a_stageid, a_npcmember);
         }
@@ -738,7 +738,7 @@ namespace Griffon.mission_protocol
         /// <param name="a_npcmember">npcinformation[]</param>
         /// <param name="f">ロジック後実行関数</param>
         /// <exception cref="global::System.Exception">メソッド 処理中に発生した例外</exception>
-        public void Sendresponse_npc_param(uint a_stageid, global::npcinformation[] a_npcmember, global::System.Action<uint, global::npcinformation[], global::System.IAsyncResult, global::System.Exception> f)
+        public void Sendresponse_npc_param(uint a_stageid, global::Griffon.mission_protocol.npcinformation[] a_npcmember, global::System.Action<uint, global::Griffon.mission_protocol.npcinformation[], global::System.IAsyncResult, global::System.Exception> f)
         {
             this.response_npc_param(a_stageid, a_npcmember, f);
         }
@@ -837,7 +837,7 @@ namespace Griffon.mission_protocol
 
         /// <param name="a_status">condition_status_struct[]</param>
         /// <exception cref="global::System.Exception">メソッド 処理中に発生した例外</exception>
-        public void update_condition_notify(global::condition_status_struct[] a_status)
+        public void update_condition_notify(global::Griffon.mission_protocol.condition_status_struct[] a_status)
         {
             this.update_condition_notify(a_status, (b_status, ar, e) => { });
         }
@@ -845,11 +845,11 @@ namespace Griffon.mission_protocol
         /// <param name="a_status">condition_status_struct[]</param>
         /// <param name="f">ロジック後実行関数</param>
         /// <exception cref="global::System.Exception">メソッド 処理中に発生した例外</exception>
-        public void update_condition_notify(global::condition_status_struct[] a_status, global::System.Action<global::condition_status_struct[], global::System.IAsyncResult, global::System.Exception> f)
+        public void update_condition_notify(global::Griffon.mission_protocol.condition_status_struct[] a_status, global::System.Action<global::Griffon.mission_protocol.condition_status_struct[], global::System.IAsyncResult, global::System.Exception> f)
         {
             // Each condition_status_struct in the array is boxed individually through Extend.
             var b = new object[] {
-                new global::System.Func<global::condition_status_struct[], object>((GriffonBoxerTags.Extend<global::condition_status_struct>(x => global::condition_status_structExtensions.Box(global::Griffon.Lorlavik.BoxerTag<global::condition_status_struct>.Tag, x))))(a_status)
+                new global::System.Func<global::Griffon.mission_protocol.condition_status_struct[], object>((GriffonBoxerTags.Extend<global::Griffon.mission_protocol.condition_status_struct>(x => global::Griffon.mission_protocol.condition_status_structExtensions.Box(global::Griffon.Lorlavik.BoxerTag<global::Griffon.mission_protocol.condition_status_struct>.Tag, x))))(a_status)
             };
             this.Send(
                 b,
@@ -868,7 +868,7 @@ namespace Griffon.mission_protocol
         /// </summary>
         /// <param name="a_status">condition_status_struct[]</param>
         /// <exception cref="global::System.Exception">メソッド 処理中に発生した例外</exception>
-        public void Sendupdate_condition_notify(global::condition_status_struct[] a_status)
+        public void Sendupdate_condition_notify(global::Griffon.mission_protocol.condition_status_struct[] a_status)
         {
             this.update_condition_notify(a_status);
         }
@@ -879,7 +879,7 @@ namespace Griffon.mission_protocol
         /// <param name="a_status">condition_status_struct[]</param>
         /// <param name="f">ロジック後実行関数</param>
         /// <exception cref="global::System.Exception">メソッド 処理中に発生した例外</exception>
-        public void Sendupdate_condition_notify(global::condition_status_struct[] a_status, global::System.Action<global::condition_status_struct[], global::System.IAsyncResult, global::System.Exception> f)
+        public void Sendupdate_condition_notify(global::Griffon.mission_protocol.condition_status_struct[] a_status, global::System.Action<global::Griffon.mission_protocol.condition_status_struct[], global::System.IAsyncResult, global::System.Exception> f)
         {
             this.update_condition_notify(a_status, f);
         }
@@ -1067,7 +1067,7 @@ namespace Griffon.mission_protocol
         /// <param name="a_respwan_param">respawn_param_struct</param>
         /// <param name="a_killingobjectid">uint32</param>
         /// <exception cref="global::System.Exception">メソッド 処理中に発生した例外</exception>
-        public void pvp_dead_playercharacter(global::respawn_param_struct a_respwan_param, uint a_killingobjectid)
+        public void pvp_dead_playercharacter(global::Griffon.mission_protocol.respawn_param_struct a_respwan_param, uint a_killingobjectid)
         {
             // This overload drops completion and errors by passing an empty callback. The
             // parameter name a_respwan_param is used exactly as it is declared.

@@ -1,4 +1,3 @@
-using pbd = global::ProtoBuf.DataContractAttribute;
 using pb = global::ProtoBuf;
 using pbr = global::ProtoBuf.ProtoReader;
 using pbw = global::ProtoBuf.ProtoWriter;

@@ -2,9 +2,9 @@ using System;
 using System.Net;
 using System.Net.Sockets;
 using System.Security.Cryptography;
-using Sytavio.Lorlavik;
+using Griffon.Lorlavik;
 
-namespace Sytavio.Lorlavik
+namespace Griffon.Lorlavik
 {
     public class Listener : IDisposable
     {

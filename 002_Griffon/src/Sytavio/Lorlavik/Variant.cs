@@ -1,4 +1,4 @@
-namespace Sytavio.Lorlavik
+namespace Griffon.Lorlavik
 {
   /// <summary>
   /// A tagged union of nine alternatives. Exactly one is held at a time, with Which naming the slot

@@ -1,5 +1,5 @@
-namespace Sytavio.mission_protocol {
-	using Sytavio.Lorlavik;
+namespace Griffon.mission_protocol {
+	using Griffon.Lorlavik;
 	/// <summary>
 	/// Routes incoming messages to typed events. Each message id maps to a handler that unboxes its
 	/// arguments in order and calls one private Indirect method, which raises the event of the same

@@ -1,7 +1,7 @@
-using Sytavio.Lorlavik;
+using Griffon.Lorlavik;
 using System;
 
-namespace Sytavio.mission_protocol {
+namespace Griffon.mission_protocol {
 /// <summary>
 /// Boxes generate_npcdata_struct as three slots: monster_masterid, the UInt32 array privateflag,
 /// and a nested vector2_xz_direction position.

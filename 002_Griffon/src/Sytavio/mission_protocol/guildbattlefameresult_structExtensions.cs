@@ -1,7 +1,7 @@
-using Sytavio.Lorlavik;
+using Griffon.Lorlavik;
 using System;
 
-namespace Sytavio.mission_protocol {
+namespace Griffon.mission_protocol {
 /// <summary>
 /// Boxes guildbattlefameresult_struct as four slots; the Int32 array fames is last at index 3.
 /// </summary>

@@ -1,7 +1,7 @@
-using Sytavio.Lorlavik;
+using Griffon.Lorlavik;
 using System;
 
-namespace Sytavio.mission_protocol {
+namespace Griffon.mission_protocol {
 /// <summary>
 /// Boxes hate_struct as objectid plus an array of hatevalue_struct, each boxed through
 /// hatevalue_structExtensions.

@@ -1,7 +1,7 @@
-using Sytavio.Lorlavik;
+using Griffon.Lorlavik;
 using System;
 
-namespace Sytavio.mission_protocol {
+namespace Griffon.mission_protocol {
 /// <summary>
 /// Boxes mockbattle_information_struct as two UInt32 slots: battlemapid at 0, joinnpc at 1.
 /// </summary>

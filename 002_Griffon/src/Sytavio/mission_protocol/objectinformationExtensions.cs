@@ -1,7 +1,7 @@
-using Sytavio.Lorlavik;
+using Griffon.Lorlavik;
 using System;
 
-namespace Sytavio.mission_protocol {
+namespace Griffon.mission_protocol {
 /// <summary>
 /// Boxes objectinformation as three slots, with baseinfo nested as its own boxed value at index 2.
 /// </summary>

@@ -1,6 +1,6 @@
 #pragma warning disable 1591, 0612
 
-namespace Sytavio.mission_protocol {
+namespace Griffon.mission_protocol { using Sytavio = global::Griffon; // the names below still say Sytavio.Lorlavik
 
   #region Messages
   /// <summary>
