@@ -1,0 +1,4 @@
+public class IntentFilterAction
+{
+  public string Name { get; set; }
+}

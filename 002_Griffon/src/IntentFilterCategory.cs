@@ -1,0 +1,4 @@
+public class IntentFilterCategory
+{
+  public string Name { get; set; }
+}

@@ -1,0 +1,12 @@
+// Stand-in for the SimpleAI planning library's IPlanningWorld and Node (an outside path-planning
+// asset): the types the game's navigation interfaces name.
+namespace SimpleAI.Planning
+{
+	public interface IPlanningWorld
+	{
+	}
+
+	public class Node
+	{
+	}
+}
