@@ -1,7 +1,6 @@
 using System;
 
 using UnityEngine;
-using Griffon;
 using Griffon.Lorlavik;
 
 using GenericSender = Griffon.Lorlavik.SenderBase;

@@ -2,7 +2,6 @@ using System;
 using System.Net;
 using System.Net.Sockets;
 using System.Security.Cryptography;
-using Griffon.Lorlavik;
 
 namespace Griffon.Lorlavik
 {
