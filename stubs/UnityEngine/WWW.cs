@@ -50,5 +50,8 @@ namespace UnityEngine
 
 		/// <summary>Stops a request still under way.</summary>
 		public void Dispose() { if (!isDone) m_cancel.Cancel(); }
+
+		/// <summary>Decodes %xx escapes (and + as a space) in a URL part.</summary>
+		public static string UnEscapeURL(string s) { return Uri.UnescapeDataString(s.Replace('+', ' ')); }
 	}
 }
