@@ -32,6 +32,9 @@ namespace UnityEngine
 		public void SendMessage(string methodName, object value, SendMessageOptions options) { m_gameObject.SendMessage(methodName, value, options); }
 		public void SendMessageUpwards(string methodName, object value = null, SendMessageOptions options = SendMessageOptions.RequireReceiver) { m_gameObject.SendMessageUpwards(methodName, value, options); }
 		public void BroadcastMessage(string methodName, object value = null, SendMessageOptions options = SendMessageOptions.RequireReceiver) { m_gameObject.BroadcastMessage(methodName, value, options); }
+		public Animation animation { get { return m_gameObject.animation; } }
+		public Collider collider { get { return m_gameObject.collider; } }
+		public Rigidbody rigidbody { get { return m_gameObject.rigidbody; } }
 	}
 
 	public class Behaviour : Component

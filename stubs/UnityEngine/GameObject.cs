@@ -123,6 +123,11 @@ namespace UnityEngine
 		public static GameObject[] FindGameObjectsWithTag(string tag) { return EngineLoop.Objects.Where(g => g.tag == tag && g.activeInHierarchy).ToArray(); }
 
 		public static GameObject CreatePrimitive(PrimitiveType type) { return new GameObject(type.ToString()); }
+		public Animation animation { get { return GetComponent<Animation>(); } }
+		public AudioSource audio { get { return GetComponent<AudioSource>(); } }
+		public Collider collider { get { return GetComponent<Collider>(); } }
+		public Renderer renderer { get { return GetComponent<Renderer>(); } }
+		public Rigidbody rigidbody { get { return GetComponent<Rigidbody>(); } }
 	}
 
 	public enum SendMessageOptions { RequireReceiver, DontRequireReceiver }

@@ -42,6 +42,8 @@ namespace UnityEngine
 		public static T[] LoadAll<T>(string path) where T : Object { return LoadAll(path, typeof(T)).Cast<T>().ToArray(); }
 		public static void UnloadAsset(Object assetToUnload) { }
 		public static AsyncOperation UnloadUnusedAssets() { return new AsyncOperation { isDone = true }; }
+		/// <summary>The editor's asset database: there is none here, so nothing is found.</summary>
+		public static Object LoadAssetAtPath(string assetPath, Type type) { return null; }
 	}
 
 	public class ResourceRequest : AsyncOperation

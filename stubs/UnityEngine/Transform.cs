@@ -141,6 +141,7 @@ namespace UnityEngine
 			}
 			return default(T);
 		}
+		public Matrix4x4 localToWorldMatrix { get { return Matrix4x4.TRS(position, rotation, lossyScale); } }
 	}
 
 	public enum Space { World, Self }
