@@ -10,7 +10,6 @@ public class UIAtlas : MonoBehaviour
 	{
 		public string name = "Unity Bug";
 		public Rect outer = new Rect(0f, 0f, 1f, 1f);
-		public Rect inner = new Rect(0f, 0f, 1f, 1f);
 	}
 
 	public List<Sprite> spriteList { get; set; } = new List<Sprite>();

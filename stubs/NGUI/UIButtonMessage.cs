@@ -5,7 +5,7 @@ using UnityEngine;
 
 public class UIButtonMessage : MonoBehaviour
 {
-	public enum Trigger { OnClick, OnMouseOver, OnMouseOut, OnPress, OnRelease, OnDoubleClick }
+	public enum Trigger { OnClick, OnPress = 3, OnRelease }
 
 	public GameObject target;
 	public string functionName;

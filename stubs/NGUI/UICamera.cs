@@ -5,12 +5,10 @@ using UnityEngine;
 
 public class UICamera : MonoBehaviour
 {
-	public enum ClickNotification { None, Always, BasedOnDelta }
+	public enum ClickNotification { Always = 1, BasedOnDelta }
 
 	public class MouseOrTouch
 	{
-		public Vector2 pos;
-		public Vector2 delta;
 		public ClickNotification clickNotification = ClickNotification.Always;
 	}
 

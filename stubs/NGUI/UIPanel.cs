@@ -13,5 +13,5 @@ public class UIPanel : MonoBehaviour
 
 public class UIDrawCall : MonoBehaviour
 {
-	public enum Clipping { None, HardClip, AlphaClip, SoftClip }
+	public enum Clipping { None, SoftClip = 3 }
 }

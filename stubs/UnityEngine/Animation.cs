@@ -12,21 +12,18 @@ namespace UnityEngine
 		List<AnimationState> m_states = new List<AnimationState>();
 
 		public AnimationClip clip { get; set; }
-		public bool playAutomatically { get; set; } = true;
 		public WrapMode wrapMode { get; set; }
 		public AnimationCullingType cullingType { get; set; }
 
 		public AnimationState this[string name] { get { return m_states.FirstOrDefault(s => s.name == name); } }
-		public int GetClipCount() { return m_states.Count; }
 		public IEnumerator GetEnumerator() { return m_states.ToList().GetEnumerator(); }
 		public AnimationClip GetClip(string name) { return this[name]?.clip; }
 
 		public void AddClip(AnimationClip clip, string newName)
 		{
-			RemoveClip(newName);
+			m_states.RemoveAll(s => s.name == newName);
 			m_states.Add(new AnimationState { clip = clip, name = newName });
 		}
-		public void RemoveClip(string clipName) { m_states.RemoveAll(s => s.name == clipName); }
 		public void RemoveClip(AnimationClip clip) { m_states.RemoveAll(s => s.clip == clip); }
 
 		public bool isPlaying { get { return false; } }
@@ -48,11 +45,9 @@ namespace UnityEngine
 		public AnimationClip clip { get; internal set; }
 		public string name { get; set; }
 		public float time { get; set; }
-		public float normalizedTime { get; set; }
 		public float speed { get; set; } = 1f;
 		public float length { get { return clip != null ? clip.length : 0f; } }
 		public bool enabled { get; set; }
-		public float weight { get; set; }
 		public WrapMode wrapMode { get; set; }
 	}
 
@@ -62,6 +57,6 @@ namespace UnityEngine
 		public WrapMode wrapMode { get; set; }
 	}
 
-	public enum WrapMode { Once = 1, Loop = 2, PingPong = 4, Default = 0, ClampForever = 8, Clamp = 1 }
-	public enum AnimationCullingType { AlwaysAnimate, BasedOnRenderers }
+	public enum WrapMode { Default = 0, Loop = 2, PingPong = 4, ClampForever = 8 }
+	public enum AnimationCullingType { BasedOnRenderers = 1 }
 }

@@ -1,22 +1,11 @@
-// Stand-in for UnityEngine.AssetBundle and Caching (Unity engine): a bundle holds the assets a
-// run puts in it, by name (none unless given); the download cache is always ready and holds
-// nothing. Not Unity's code.
-using System.Collections.Generic;
-
+// Stand-in for UnityEngine.AssetBundle and Caching (Unity engine): a bundle holds no assets; the
+// download cache is always ready and holds nothing. Not Unity's code.
 namespace UnityEngine
 {
 	public sealed class AssetBundle : Object
 	{
-		Dictionary<string, Object> m_assets = new Dictionary<string, Object>();
-
-		/// <summary>Puts an asset in the bundle under a name, as building the bundle would.</summary>
-		public void Add(string name, Object asset) { m_assets[name] = asset; }
-		public Object Load(string name) { return m_assets.TryGetValue(name, out Object o) ? o : null; }
-		public void Unload(bool unloadAllLoadedObjects)
-		{
-			if (unloadAllLoadedObjects) foreach (Object o in m_assets.Values) Destroy(o);
-			m_assets.Clear();
-		}
+		public Object Load(string name) { return null; }
+		public void Unload(bool unloadAllLoadedObjects) { }
 	}
 
 	public static class Caching

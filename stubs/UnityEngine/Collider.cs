@@ -51,37 +51,23 @@ namespace UnityEngine
 		public Vector3 center { get; set; }
 		public float radius { get; set; } = 0.5f;
 		public float height { get; set; } = 2f;
-		public bool isGrounded { get; set; }
-		public Vector3 velocity { get; private set; }
-		public CollisionFlags Move(Vector3 motion)
-		{
-			transform.position += motion;
-			velocity = Time.deltaTime > 0f ? motion / Time.deltaTime : Vector3.zero;
-			return CollisionFlags.None;
-		}
+		/// <summary>Moves by the motion at once: there is nothing to collide with.</summary>
+		public void Move(Vector3 motion) { transform.position += motion; }
 	}
-
-	public enum CollisionFlags { None = 0, Sides = 1, Above = 2, Below = 4 }
 
 	public class ControllerColliderHit
 	{
-		public CharacterController controller { get; internal set; }
-		public Collider collider { get; internal set; }
-		public GameObject gameObject { get { return collider != null ? collider.gameObject : null; } }
-		public Vector3 point { get; internal set; }
-		public Vector3 normal { get; internal set; }
+		public GameObject gameObject { get; internal set; }
 	}
 
 	public class Collision
 	{
-		public Collider collider { get; internal set; }
+		public GameObject gameObject { get; internal set; }
 		public ContactPoint[] contacts { get; internal set; } = new ContactPoint[0];
-		public GameObject gameObject { get { return collider != null ? collider.gameObject : null; } }
 	}
 
 	public struct ContactPoint
 	{
 		public Vector3 point { get; internal set; }
-		public Vector3 normal { get; internal set; }
 	}
 }

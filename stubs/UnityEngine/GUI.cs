@@ -25,7 +25,7 @@ namespace UnityEngine
 	public static class Gizmos
 	{
 		public static Color color { get; set; } = Color.white;
-		public static Matrix4x4 matrix { get; set; } = Matrix4x4.identity;
+		public static Matrix4x4 matrix { get; set; }
 		public static void DrawLine(Vector3 from, Vector3 to) { }
 		public static void DrawWireCube(Vector3 center, Vector3 size) { }
 		public static void DrawWireSphere(Vector3 center, float radius) { }

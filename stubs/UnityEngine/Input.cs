@@ -25,7 +25,7 @@ namespace UnityEngine
 		public TouchPhase phase { get; set; }
 	}
 
-	public enum TouchPhase { Began, Moved, Stationary, Ended, Canceled }
+	public enum TouchPhase { Began }
 
-	public enum KeyCode { None = 0, Escape = 27, Space = 32, A = 97, D = 100, S = 115, W = 119, LeftControl = 306 }
+	public enum KeyCode { Escape = 27, Space = 32, A = 97, D = 100, S = 115, W = 119, LeftControl = 306 }
 }

@@ -11,7 +11,6 @@ namespace UnityEngine
 		public Renderer renderer { get { return GetComponent<Renderer>(); } }
 		public void Play() { isPlaying = true; }
 		public void Pause() { isPlaying = false; }
-		public void Stop() { isPlaying = false; }
 		public void Clear() { time = 0f; }
 	}
 }

@@ -1,24 +1,11 @@
 // Stand-in for UnityEngine.Renderer, SkinnedMeshRenderer and LineRenderer (Unity engine): they
-// keep their materials and settings; nothing is drawn. Reading `material` gives the renderer its
-// own copy of the shared material, as Unity does. Not Unity's code.
+// keep their material and settings; nothing is drawn. Not Unity's code.
 namespace UnityEngine
 {
 	public class Renderer : Component
 	{
-		Material m_material;
-		bool m_ownMaterial;
-
 		public bool enabled { get; set; } = true;
-		public Material sharedMaterial { get { return m_material; } set { m_material = value; m_ownMaterial = false; } }
-		public Material material
-		{
-			get
-			{
-				if (m_material != null && !m_ownMaterial) { m_material = new Material(m_material); m_ownMaterial = true; }
-				return m_material;
-			}
-			set { m_material = value; m_ownMaterial = true; }
-		}
+		public Material material { get; set; }
 		public bool castShadows { get; set; }
 		public bool receiveShadows { get; set; }
 		public bool useLightProbes { get; set; }
@@ -27,7 +14,6 @@ namespace UnityEngine
 
 	public class SkinnedMeshRenderer : Renderer
 	{
-		public Mesh sharedMesh { get; set; }
 		public Transform[] bones { get; set; } = new Transform[0];
 	}
 

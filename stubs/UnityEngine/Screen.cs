@@ -13,7 +13,7 @@ namespace UnityEngine
 		public static int sleepTimeout { get; set; } = SleepTimeout.SystemSetting;
 	}
 
-	public enum ScreenOrientation { Unknown = 0, Portrait = 1, PortraitUpsideDown = 2, LandscapeLeft = 3, LandscapeRight = 4, AutoRotation = 5 }
+	public enum ScreenOrientation { Portrait = 1, LandscapeLeft = 3, AutoRotation = 5 }
 
 	public static class SleepTimeout
 	{
@@ -32,6 +32,6 @@ namespace UnityEngine
 		public static void PlayMovie(string path, Color bgColor, iPhoneMovieControlMode controlMode, iPhoneMovieScalingMode scalingMode) { Debug.Log("PlayMovie " + path); }
 	}
 
-	public enum iPhoneMovieControlMode { Full, Minimal, CancelOnInput, Hidden }
-	public enum iPhoneMovieScalingMode { None, AspectFit, AspectFill, Fill }
+	public enum iPhoneMovieControlMode { CancelOnInput = 2 }
+	public enum iPhoneMovieScalingMode { AspectFit = 1 }
 }

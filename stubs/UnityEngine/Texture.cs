@@ -17,10 +17,8 @@ namespace UnityEngine
 		{
 			this.width = width;
 			this.height = height;
-			this.format = format;
 		}
 
-		public TextureFormat format { get; private set; }
 		public void SetPixel(int x, int y, Color color) { }
 		public void ReadPixels(Rect source, int destX, int destY) { }
 		public void Apply() { }
@@ -30,23 +28,13 @@ namespace UnityEngine
 
 	public class RenderTexture : Texture
 	{
-		public RenderTexture(int width, int height, int depth, RenderTextureFormat format)
-		{
-			this.width = width;
-			this.height = height;
-			this.depth = depth;
-			this.format = format;
-		}
-
 		public static RenderTexture active { get; set; }
-		public int depth { get; set; }
-		public RenderTextureFormat format { get; set; }
 
-		public static RenderTexture GetTemporary(int width, int height, int depthBuffer, RenderTextureFormat format) { return new RenderTexture(width, height, depthBuffer, format); }
+		public static RenderTexture GetTemporary(int width, int height, int depthBuffer, RenderTextureFormat format) { return new RenderTexture { width = width, height = height }; }
 		public static void ReleaseTemporary(RenderTexture temp) { }
 	}
 
 	public enum TextureFormat { ARGB32 = 5, RGB24 = 3, RGBA32 = 4 }
-	public enum TextureWrapMode { Repeat, Clamp }
+	public enum TextureWrapMode { Clamp = 1 }
 	public enum RenderTextureFormat { ARGB32 = 0 }
 }

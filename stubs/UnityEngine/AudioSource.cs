@@ -1,0 +1,12 @@
+// Stand-in for UnityEngine.AudioSource (Unity engine): a source keeps its volume and pitch; nothing sounds, so a source is never left playing. Not Unity's code.
+namespace UnityEngine
+{
+	public class AudioSource : Behaviour
+	{
+		public float volume { get; set; } = 1f;
+		public float pitch { get; set; } = 1f;
+		public bool isPlaying { get { return false; } }
+		public void Play() { }
+		public void Stop() { }
+	}
+}
