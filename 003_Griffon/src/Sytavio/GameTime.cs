@@ -1,7 +1,7 @@
 using System;
 using Game.Manager;
 using UnityEngine;
-namespace Sytavio
+namespace Griffon
 {
     public sealed class GameTime : IComparable, IComparable<GameTime>, IEquatable<GameTime>
     {

@@ -2,9 +2,8 @@ using System;
 using System.Net;
 using System.Net.Sockets;
 using System.Security.Cryptography;
-using Sytavio.Lorlavik;
 
-namespace Sytavio.Lorlavik
+namespace Griffon.Lorlavik
 {
     public class Listener : IDisposable
     {
