@@ -33,6 +33,17 @@ namespace Griffon.Models
 		public int? FirstMixLotteryPrice { get; private set; }
 		public string FriendComment { get; set; }
 
+		/// <summary>The room the player is in or joining.</summary>
+		public int RoomID { get; set; }
+		/// <summary>True while the room is only provisional (the server sent id -1).</summary>
+		public bool ProvisionalRoom { get; set; }
+
+		/// <summary>The room the API server told of, under RoomID.</summary>
+		public RoomInfoModel WebRoomInfo
+		{
+			get { return RoomInfoModel.Get(RoomID); }
+		}
+
 		/// <summary>The player's characters; null until they were requested.</summary>
 		public List<CharacterInfo> CharacterList { get; private set; }
 
@@ -106,6 +117,40 @@ namespace Griffon.Models
 		public bool IsMaster()
 		{
 			return IsJoinedGuild() && GuildPost == GUILD_POST_TYPE.MASTER;
+		}
+
+		/// <summary>True while the selected character holds a room token.</summary>
+		public bool IsValidRoomToken()
+		{
+			CharacterInfo character = GetSelectedCharacter();
+			return character != null && !string.IsNullOrEmpty(character.RoomToken);
+		}
+
+		/// <summary>Leaves the room on the API server, then forgets it and the character's room token.</summary>
+		public void RequestExitRoom(Action onComplete)
+		{
+			WebAPI web = NetworkManager.GetInstance().Web;
+			Task task = web.Interface.ExitRoomAsync()
+				.OnComplete(t =>
+				{
+					if (!t.IsCompleted)
+					{
+						return;
+					}
+					RoomInfoModel.Remove(RoomID);
+					RoomID = 0;
+					ProvisionalRoom = false;
+					CharacterInfo character = GetSelectedCharacter();
+					if (character != null)
+					{
+						character.RoomToken = string.Empty;
+					}
+					if (onComplete != null)
+					{
+						onComplete();
+					}
+				});
+			web.StartTask(task);
 		}
 
 		/// <summary>Requests the user info and then the characters (all of them for characterId 0, else that one).</summary>
