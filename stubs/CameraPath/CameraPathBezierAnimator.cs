@@ -10,4 +10,10 @@ public class CameraPathBezierAnimator : MonoBehaviour
 	public void Play() { isPlaying = true; }
 	public void Pause() { isPlaying = false; }
 	public void Seek(float value) { position = Mathf.Clamp01(value); }
+
+	/// <summary>How the animation runs; Only plays the path once.</summary>
+	public enum modes { Only }
+	public modes mode;
+	/// <summary>How far along the path the animation is, from 0 to 1 (the same as position).</summary>
+	public float percentage { get { return position; } }
 }

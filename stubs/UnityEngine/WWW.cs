@@ -1,6 +1,7 @@
 // Stand-in for UnityEngine.WWW (Unity engine): an HTTP request sent with System.Net.Http when it is
 // made (a POST when it has a body, else a GET), whose isDone, error and text can be read each
-// frame; a coroutine that yields it waits until it is done. Not Unity's code.
+// frame; a coroutine that yields it waits until it is done. An asset bundle request downloads
+// nothing and gives an empty bundle. Not Unity's code.
 using System;
 using System.Collections.Generic;
 using System.Net.Http;
@@ -53,5 +54,18 @@ namespace UnityEngine
 
 		/// <summary>Decodes %xx escapes (and + as a space) in a URL part.</summary>
 		public static string UnEscapeURL(string s) { return Uri.UnescapeDataString(s.Replace('+', ' ')); }
+
+		WWW(AssetBundle bundle)
+		{
+			m_request = System.Threading.Tasks.Task.FromResult(("", (string)null));
+			assetBundle = bundle;
+		}
+
+		/// <summary>Asset bundles are not downloaded: the request is done at once and holds an empty bundle.</summary>
+		public static WWW LoadFromCacheOrDownload(string url, int version, uint crc) { return new WWW(new AssetBundle()); }
+
+		public AssetBundle assetBundle { get; private set; }
+
+		public ThreadPriority threadPriority { get; set; }
 	}
 }
