@@ -1,4 +1,4 @@
-// Stand-in for UnityEngine.AudioSource (Unity engine): a source keeps its volume and pitch; nothing sounds, so a source is never left playing. Not Unity's code.
+// Stand-in for UnityEngine.AudioSource (Unity engine): a source keeps its volume, pitch and loop flag; nothing sounds, so a source is never left playing. Not Unity's code.
 namespace UnityEngine
 {
 	public class AudioSource : Behaviour
@@ -8,5 +8,6 @@ namespace UnityEngine
 		public bool isPlaying { get { return false; } }
 		public void Play() { }
 		public void Stop() { }
+		public bool loop { get; set; }
 	}
 }
