@@ -469,11 +469,11 @@ public class HomeScene : MonoInstance<HomeScene>
         IsFinishedStartup = true;
 
         WindowManager.PerformedToCreateAndWindow<PermanentWindow>(
-            optional: (window) =>
+            action: (window) =>
             {
                 WindowBase.OpenWnd(window);
                 SoundManager.CrossFadeBGM(Sound.BGM.Home);
-            }, windowIndex: Window.WindowIndex.Permanent);
+            }, index: Window.WindowIndex.Permanent);
     }
     #endregion ToTop
 

@@ -138,34 +138,34 @@ public class TitleScene : MonoInstance<TitleScene>
         AccountModel.Get ().OnRestart();
 
         WindowManager.PerformedToCreateAndWindow<LoginWindow>(
-            optional:(window) => 
+            action: (window) => 
         {
             WindowManager.Close ( GetCloseList ( Window.WindowIndex.Login ) );
             window.Open();
         },
-        windowIndex: Window.WindowIndex.Login);
+        index: Window.WindowIndex.Login);
     }
 
     public static void GoToCharaSelect()
     {
         WindowManager.PerformedToCreateAndWindow<CharacterSelectWindow>(
-            optional:(window) => 
+            action: (window) => 
         {
             WindowManager.Close ( GetCloseList ( Window.WindowIndex.CharacterSelect ) );
             window.Open();
         },
-        windowIndex: Window.WindowIndex.CharacterSelect);
+        index: Window.WindowIndex.CharacterSelect);
     }
 
     public static void GoToCharacterMake()
     {
         WindowManager.PerformedToCreateAndWindow<CharacterMakeControl>(
-            optional: (window) =>
+            action: (window) =>
         {
             WindowManager.Close ( GetCloseList ( Window.WindowIndex.SimpleCharacterMake ) );
             window.Open();
         },
-        windowIndex: Window.WindowIndex.SimpleCharacterMake);
+        index: Window.WindowIndex.SimpleCharacterMake);
     }
 
     /// <summary>

@@ -1,3 +1,4 @@
+using Solleren.Griffon.Network;
 namespace Griffon.Models
 {
 	public class QuestRoomModel : System.IDisposable, IModel

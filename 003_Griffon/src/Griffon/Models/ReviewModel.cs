@@ -1,6 +1,7 @@
 using System;
 using System.Collections;
 using Game.Manager;
+using Solleren.Griffon.Network;
 
 namespace Griffon.Models
 {
