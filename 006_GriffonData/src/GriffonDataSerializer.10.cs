@@ -52,16 +52,16 @@ public sealed partial class GriffonDataSerializer : global::ProtoBuf.Meta.TypeMo
                     // falling back to a default.
                     value = source.ReadInt32();
                     switch(value) {
-                        case 1: instance.effectType = global::Solleren.Griffon.Network.ITEM_EFFECT_TYPE.Recovery_Hp; break;
-                        case 2: instance.effectType = global::Solleren.Griffon.Network.ITEM_EFFECT_TYPE.Recovery_Res; break;
-                        case 3: instance.effectType = global::Solleren.Griffon.Network.ITEM_EFFECT_TYPE.Recovery_Hp_RT; break;
-                        case 4: instance.effectType = global::Solleren.Griffon.Network.ITEM_EFFECT_TYPE.Recovery_Res_RT; break;
-                        case 5: instance.effectType = global::Solleren.Griffon.Network.ITEM_EFFECT_TYPE.Up_Hp; break;
-                        case 6: instance.effectType = global::Solleren.Griffon.Network.ITEM_EFFECT_TYPE.Up_Res; break;
-                        case 7: instance.effectType = global::Solleren.Griffon.Network.ITEM_EFFECT_TYPE.High_Jump; break;
-                        case 8: instance.effectType = global::Solleren.Griffon.Network.ITEM_EFFECT_TYPE.Reflection_Thick; break;
-                        case 9: instance.effectType = global::Solleren.Griffon.Network.ITEM_EFFECT_TYPE.Pot_Reaction; break;
-                        case 10: instance.effectType = global::Solleren.Griffon.Network.ITEM_EFFECT_TYPE.Pot_Checkpoint; break;
+                        case 1: instance.effectType = global::Solleren.Griffon.Network.ITEM_EFFECT_TYPE.AUXILIARY; break;
+                        case 2: instance.effectType = global::Solleren.Griffon.Network.ITEM_EFFECT_TYPE.STAMINA; break;
+                        case 3: instance.effectType = global::Solleren.Griffon.Network.ITEM_EFFECT_TYPE.CONDITION; break;
+                        case 4: instance.effectType = global::Solleren.Griffon.Network.ITEM_EFFECT_TYPE.SKILL_RESET; break;
+                        case 5: instance.effectType = global::Solleren.Griffon.Network.ITEM_EFFECT_TYPE.EVOLUTION_MATERIAL; break;
+                        case 6: instance.effectType = global::Solleren.Griffon.Network.ITEM_EFFECT_TYPE.STONE; break;
+                        case 7: instance.effectType = global::Solleren.Griffon.Network.ITEM_EFFECT_TYPE.GOLD; break;
+                        case 8: instance.effectType = global::Solleren.Griffon.Network.ITEM_EFFECT_TYPE.COIN; break;
+                        case 9: instance.effectType = global::Solleren.Griffon.Network.ITEM_EFFECT_TYPE.CRYSTAL; break;
+                        case 10: instance.effectType = global::Solleren.Griffon.Network.ITEM_EFFECT_TYPE.RAREPOINT; break;
                         // Any number outside 1 to 10 aborts the whole read with an enum exception;
                         // unknown effect types are not skipped.
                         default: source.ThrowEnumException(typeof(global::Solleren.Griffon.Network.ITEM_EFFECT_TYPE), value); break;
@@ -80,9 +80,9 @@ public sealed partial class GriffonDataSerializer : global::ProtoBuf.Meta.TypeMo
                     // CONTINUANCE_TYPE accepts 0 to 2; any other number throws.
                     value = source.ReadInt32();
                     switch(value) {
-                        case 0: instance.continuanceType = global::Solleren.Griffon.Network.CONTINUANCE_TYPE.None; break;
-                        case 1: instance.continuanceType = global::Solleren.Griffon.Network.CONTINUANCE_TYPE.Limited_RT; break;
-                        case 2: instance.continuanceType = global::Solleren.Griffon.Network.CONTINUANCE_TYPE.Limited_Times; break;
+                        case 0: instance.continuanceType = global::Solleren.Griffon.Network.CONTINUANCE_TYPE.ONE_TIME; break;
+                        case 1: instance.continuanceType = global::Solleren.Griffon.Network.CONTINUANCE_TYPE.TIME_RESTRICTION; break;
+                        case 2: instance.continuanceType = global::Solleren.Griffon.Network.CONTINUANCE_TYPE.PVP_COUNT; break;
                         default: source.ThrowEnumException(typeof(global::Solleren.Griffon.Network.CONTINUANCE_TYPE), value); break;
                     }
                     continue;
@@ -106,10 +106,10 @@ public sealed partial class GriffonDataSerializer : global::ProtoBuf.Meta.TypeMo
                     // STACKED_ITEM_TYPE accepts 0 to 3; any other number throws.
                     value = source.ReadInt32();
                     switch(value) {
-                        case 0: instance.itemType = global::GriffonData.STACKED_ITEM_TYPE.None; break;
-                        case 1: instance.itemType = global::GriffonData.STACKED_ITEM_TYPE.Item; break;
-                        case 2: instance.itemType = global::GriffonData.STACKED_ITEM_TYPE.Potion; break;
-                        case 3: instance.itemType = global::GriffonData.STACKED_ITEM_TYPE.KeyItem; break;
+                        case 0: instance.itemType = global::GriffonData.STACKED_ITEM_TYPE.GENERAL; break;
+                        case 1: instance.itemType = global::GriffonData.STACKED_ITEM_TYPE.EVENT_TICKETS; break;
+                        case 2: instance.itemType = global::GriffonData.STACKED_ITEM_TYPE.EVOLUTION_ITEM; break;
+                        case 3: instance.itemType = global::GriffonData.STACKED_ITEM_TYPE.MEDAL; break;
                         default: source.ThrowEnumException(typeof(global::GriffonData.STACKED_ITEM_TYPE), value); break;
                     }
                     continue;
@@ -239,8 +239,8 @@ public sealed partial class GriffonDataSerializer : global::ProtoBuf.Meta.TypeMo
     private static void Write(global::GriffonData.QuestItemType instance, global::ProtoBuf.ProtoWriter dest) {
         ProtoBuf.ProtoWriter.WriteFieldHeader(1, ProtoBuf.WireType.Variant, dest);
         switch(instance) {
-            case global::GriffonData.QuestItemType.Normal: ProtoBuf.ProtoWriter.WriteInt32((int)0, dest); break;
-            case global::GriffonData.QuestItemType.Stock: ProtoBuf.ProtoWriter.WriteInt32((int)1, dest); break;
+            case global::GriffonData.QuestItemType.MasterItem: ProtoBuf.ProtoWriter.WriteInt32((int)0, dest); break;
+            case global::GriffonData.QuestItemType.MasterStackedItem: ProtoBuf.ProtoWriter.WriteInt32((int)1, dest); break;
             default: ProtoBuf.ProtoWriter.ThrowEnumException(dest, instance); break;
         }
     }
@@ -251,8 +251,8 @@ public sealed partial class GriffonDataSerializer : global::ProtoBuf.Meta.TypeMo
     private static global::GriffonData.QuestItemType Read(global::GriffonData.QuestItemType instance, global::ProtoBuf.ProtoReader source) {
         global::GriffonData.QuestItemType result = default(global::GriffonData.QuestItemType);int value = source.ReadInt32();
         switch(value) {
-            case 0: result = global::GriffonData.QuestItemType.Normal; break;
-            case 1: result = global::GriffonData.QuestItemType.Stock; break;
+            case 0: result = global::GriffonData.QuestItemType.MasterItem; break;
+            case 1: result = global::GriffonData.QuestItemType.MasterStackedItem; break;
             default: source.ThrowEnumException(typeof(global::GriffonData.QuestItemType), value); break;
         }
         return result;
@@ -293,33 +293,33 @@ public sealed partial class GriffonDataSerializer : global::ProtoBuf.Meta.TypeMo
         // The check against NONE skips the header, so the NONE case inside the switch is never
         // reached here. It is kept so that every member maps to a fixed wire number: FIART writes
         // 1, TEO writes 7.
-        if (attribute != global::Solleren.Griffon.Network.ATTRIBUTE.NONE) {
+        if (attribute != global::Solleren.Griffon.Network.ATTRIBUTE.NORMAL) {
             ProtoBuf.ProtoWriter.WriteFieldHeader(5, ProtoBuf.WireType.Variant, dest);
             switch(attribute) {
-                case global::Solleren.Griffon.Network.ATTRIBUTE.NONE: ProtoBuf.ProtoWriter.WriteInt32((int)0, dest); break;
-                case global::Solleren.Griffon.Network.ATTRIBUTE.FIART: ProtoBuf.ProtoWriter.WriteInt32((int)1, dest); break;
-                case global::Solleren.Griffon.Network.ATTRIBUTE.AQURE: ProtoBuf.ProtoWriter.WriteInt32((int)2, dest); break;
-                case global::Solleren.Griffon.Network.ATTRIBUTE.AER: ProtoBuf.ProtoWriter.WriteInt32((int)3, dest); break;
-                case global::Solleren.Griffon.Network.ATTRIBUTE.ARC: ProtoBuf.ProtoWriter.WriteInt32((int)4, dest); break;
-                case global::Solleren.Griffon.Network.ATTRIBUTE.ARSH: ProtoBuf.ProtoWriter.WriteInt32((int)5, dest); break;
-                case global::Solleren.Griffon.Network.ATTRIBUTE.STOIA: ProtoBuf.ProtoWriter.WriteInt32((int)6, dest); break;
-                case global::Solleren.Griffon.Network.ATTRIBUTE.TEO: ProtoBuf.ProtoWriter.WriteInt32((int)7, dest); break;
+                case global::Solleren.Griffon.Network.ATTRIBUTE.NORMAL: ProtoBuf.ProtoWriter.WriteInt32((int)0, dest); break;
+                case global::Solleren.Griffon.Network.ATTRIBUTE.EARTH: ProtoBuf.ProtoWriter.WriteInt32((int)1, dest); break;
+                case global::Solleren.Griffon.Network.ATTRIBUTE.WATER: ProtoBuf.ProtoWriter.WriteInt32((int)2, dest); break;
+                case global::Solleren.Griffon.Network.ATTRIBUTE.FIRE: ProtoBuf.ProtoWriter.WriteInt32((int)3, dest); break;
+                case global::Solleren.Griffon.Network.ATTRIBUTE.WIND: ProtoBuf.ProtoWriter.WriteInt32((int)4, dest); break;
+                case global::Solleren.Griffon.Network.ATTRIBUTE.LIGHT: ProtoBuf.ProtoWriter.WriteInt32((int)5, dest); break;
+                case global::Solleren.Griffon.Network.ATTRIBUTE.DARK: ProtoBuf.ProtoWriter.WriteInt32((int)6, dest); break;
+                case global::Solleren.Griffon.Network.ATTRIBUTE.ATTRIBUTE_MAX: ProtoBuf.ProtoWriter.WriteInt32((int)7, dest); break;
                 default: ProtoBuf.ProtoWriter.ThrowEnumException(dest, attribute); break;
             }
         }
         global::Solleren.Griffon.Network.ATTRIBUTE bossAttribute = instance.bossAttribute;
-        if (bossAttribute != global::Solleren.Griffon.Network.ATTRIBUTE.NONE) {
+        if (bossAttribute != global::Solleren.Griffon.Network.ATTRIBUTE.NORMAL) {
             // bossAttribute uses the same mapping as attribute, but under field 7.
             ProtoBuf.ProtoWriter.WriteFieldHeader(7, ProtoBuf.WireType.Variant, dest);
             switch(bossAttribute) {
-                case global::Solleren.Griffon.Network.ATTRIBUTE.NONE: ProtoBuf.ProtoWriter.WriteInt32((int)0, dest); break;
-                case global::Solleren.Griffon.Network.ATTRIBUTE.FIART: ProtoBuf.ProtoWriter.WriteInt32((int)1, dest); break;
-                case global::Solleren.Griffon.Network.ATTRIBUTE.AQURE: ProtoBuf.ProtoWriter.WriteInt32((int)2, dest); break;
-                case global::Solleren.Griffon.Network.ATTRIBUTE.AER: ProtoBuf.ProtoWriter.WriteInt32((int)3, dest); break;
-                case global::Solleren.Griffon.Network.ATTRIBUTE.ARC: ProtoBuf.ProtoWriter.WriteInt32((int)4, dest); break;
-                case global::Solleren.Griffon.Network.ATTRIBUTE.ARSH: ProtoBuf.ProtoWriter.WriteInt32((int)5, dest); break;
-                case global::Solleren.Griffon.Network.ATTRIBUTE.STOIA: ProtoBuf.ProtoWriter.WriteInt32((int)6, dest); break;
-                case global::Solleren.Griffon.Network.ATTRIBUTE.TEO: ProtoBuf.ProtoWriter.WriteInt32((int)7, dest); break;
+                case global::Solleren.Griffon.Network.ATTRIBUTE.NORMAL: ProtoBuf.ProtoWriter.WriteInt32((int)0, dest); break;
+                case global::Solleren.Griffon.Network.ATTRIBUTE.EARTH: ProtoBuf.ProtoWriter.WriteInt32((int)1, dest); break;
+                case global::Solleren.Griffon.Network.ATTRIBUTE.WATER: ProtoBuf.ProtoWriter.WriteInt32((int)2, dest); break;
+                case global::Solleren.Griffon.Network.ATTRIBUTE.FIRE: ProtoBuf.ProtoWriter.WriteInt32((int)3, dest); break;
+                case global::Solleren.Griffon.Network.ATTRIBUTE.WIND: ProtoBuf.ProtoWriter.WriteInt32((int)4, dest); break;
+                case global::Solleren.Griffon.Network.ATTRIBUTE.LIGHT: ProtoBuf.ProtoWriter.WriteInt32((int)5, dest); break;
+                case global::Solleren.Griffon.Network.ATTRIBUTE.DARK: ProtoBuf.ProtoWriter.WriteInt32((int)6, dest); break;
+                case global::Solleren.Griffon.Network.ATTRIBUTE.ATTRIBUTE_MAX: ProtoBuf.ProtoWriter.WriteInt32((int)7, dest); break;
                 default: ProtoBuf.ProtoWriter.ThrowEnumException(dest, bossAttribute); break;
             }
         }
@@ -350,8 +350,8 @@ public sealed partial class GriffonDataSerializer : global::ProtoBuf.Meta.TypeMo
                 // partial message in dest.
                 ProtoBuf.ProtoWriter.WriteFieldHeader(11, ProtoBuf.WireType.Variant, dest);
                 switch(item) {
-                    case global::GriffonData.QuestItemType.Normal: ProtoBuf.ProtoWriter.WriteInt32((int)0, dest); break;
-                    case global::GriffonData.QuestItemType.Stock: ProtoBuf.ProtoWriter.WriteInt32((int)1, dest); break;
+                    case global::GriffonData.QuestItemType.MasterItem: ProtoBuf.ProtoWriter.WriteInt32((int)0, dest); break;
+                    case global::GriffonData.QuestItemType.MasterStackedItem: ProtoBuf.ProtoWriter.WriteInt32((int)1, dest); break;
                     default: ProtoBuf.ProtoWriter.ThrowEnumException(dest, item); break;
                 }
             }
@@ -373,18 +373,18 @@ public sealed partial class GriffonDataSerializer : global::ProtoBuf.Meta.TypeMo
         }
         global::Solleren.Griffon.Network.CAMPAIGN_TYPE campaignType = instance.campaignType;
         // CAMPAIGN_TYPE maps members to wire numbers 0 to 8. NONE is omitted as the default.
-        if (campaignType != global::Solleren.Griffon.Network.CAMPAIGN_TYPE.NONE) {
+        if (campaignType != global::Solleren.Griffon.Network.CAMPAIGN_TYPE.NORMAL) {
             ProtoBuf.ProtoWriter.WriteFieldHeader(14, ProtoBuf.WireType.Variant, dest);
             switch(campaignType) {
-                case global::Solleren.Griffon.Network.CAMPAIGN_TYPE.NONE: ProtoBuf.ProtoWriter.WriteInt32((int)0, dest); break;
-                case global::Solleren.Griffon.Network.CAMPAIGN_TYPE.RESCUE: ProtoBuf.ProtoWriter.WriteInt32((int)1, dest); break;
-                case global::Solleren.Griffon.Network.CAMPAIGN_TYPE.HUNT: ProtoBuf.ProtoWriter.WriteInt32((int)2, dest); break;
-                case global::Solleren.Griffon.Network.CAMPAIGN_TYPE.EVENT_ATTACK: ProtoBuf.ProtoWriter.WriteInt32((int)3, dest); break;
-                case global::Solleren.Griffon.Network.CAMPAIGN_TYPE.GATE_ATTACK: ProtoBuf.ProtoWriter.WriteInt32((int)4, dest); break;
-                case global::Solleren.Griffon.Network.CAMPAIGN_TYPE.CLOCK: ProtoBuf.ProtoWriter.WriteInt32((int)5, dest); break;
-                case global::Solleren.Griffon.Network.CAMPAIGN_TYPE.BOSS_NULL: ProtoBuf.ProtoWriter.WriteInt32((int)6, dest); break;
-                case global::Solleren.Griffon.Network.CAMPAIGN_TYPE.BOSS_BLOSS: ProtoBuf.ProtoWriter.WriteInt32((int)7, dest); break;
-                case global::Solleren.Griffon.Network.CAMPAIGN_TYPE.BOSS_LAVA: ProtoBuf.ProtoWriter.WriteInt32((int)8, dest); break;
+                case global::Solleren.Griffon.Network.CAMPAIGN_TYPE.NORMAL: ProtoBuf.ProtoWriter.WriteInt32((int)0, dest); break;
+                case global::Solleren.Griffon.Network.CAMPAIGN_TYPE.GUILD_QUEST: ProtoBuf.ProtoWriter.WriteInt32((int)1, dest); break;
+                case global::Solleren.Griffon.Network.CAMPAIGN_TYPE.EVENT_QUEST: ProtoBuf.ProtoWriter.WriteInt32((int)2, dest); break;
+                case global::Solleren.Griffon.Network.CAMPAIGN_TYPE.DAILY_QUEST: ProtoBuf.ProtoWriter.WriteInt32((int)3, dest); break;
+                case global::Solleren.Griffon.Network.CAMPAIGN_TYPE.DAY_OF_WEEK_QUEST: ProtoBuf.ProtoWriter.WriteInt32((int)4, dest); break;
+                case global::Solleren.Griffon.Network.CAMPAIGN_TYPE.SHARED_MONSTER_QUEST: ProtoBuf.ProtoWriter.WriteInt32((int)5, dest); break;
+                case global::Solleren.Griffon.Network.CAMPAIGN_TYPE.SPECIAL_QUEST: ProtoBuf.ProtoWriter.WriteInt32((int)6, dest); break;
+                case global::Solleren.Griffon.Network.CAMPAIGN_TYPE.SPECIAL2_QUEST: ProtoBuf.ProtoWriter.WriteInt32((int)7, dest); break;
+                case global::Solleren.Griffon.Network.CAMPAIGN_TYPE.TIME_LIMITED_QUEST: ProtoBuf.ProtoWriter.WriteInt32((int)8, dest); break;
                 default: ProtoBuf.ProtoWriter.ThrowEnumException(dest, campaignType); break;
             }
         }
@@ -399,10 +399,10 @@ public sealed partial class GriffonDataSerializer : global::ProtoBuf.Meta.TypeMo
         if (difficulty != global::Solleren.Griffon.Network.DIFFICULTY.NORMAL) {
             ProtoBuf.ProtoWriter.WriteFieldHeader(16, ProtoBuf.WireType.Variant, dest);
             switch(difficulty) {
-                case global::Solleren.Griffon.Network.DIFFICULTY.NORMAL: ProtoBuf.ProtoWriter.WriteInt32((int)0, dest); break;
-                case global::Solleren.Griffon.Network.DIFFICULTY.HARD: ProtoBuf.ProtoWriter.WriteInt32((int)1, dest); break;
-                case global::Solleren.Griffon.Network.DIFFICULTY.HARDLESS_777: ProtoBuf.ProtoWriter.WriteInt32((int)2, dest); break;
-                case global::Solleren.Griffon.Network.DIFFICULTY.HARDLESS_999: ProtoBuf.ProtoWriter.WriteInt32((int)3, dest); break;
+                case global::Solleren.Griffon.Network.DIFFICULTY.NONE: ProtoBuf.ProtoWriter.WriteInt32((int)0, dest); break;
+                case global::Solleren.Griffon.Network.DIFFICULTY.EASY: ProtoBuf.ProtoWriter.WriteInt32((int)1, dest); break;
+                case global::Solleren.Griffon.Network.DIFFICULTY.NORMAL: ProtoBuf.ProtoWriter.WriteInt32((int)2, dest); break;
+                case global::Solleren.Griffon.Network.DIFFICULTY.HARD: ProtoBuf.ProtoWriter.WriteInt32((int)3, dest); break;
                 default: ProtoBuf.ProtoWriter.ThrowEnumException(dest, difficulty); break;
             }
         }
@@ -430,8 +430,8 @@ public sealed partial class GriffonDataSerializer : global::ProtoBuf.Meta.TypeMo
                 item = campaignBountyItemTypes[i];
                 ProtoBuf.ProtoWriter.WriteFieldHeader(20, ProtoBuf.WireType.Variant, dest);
                 switch(item) {
-                    case global::GriffonData.QuestItemType.Normal: ProtoBuf.ProtoWriter.WriteInt32((int)0, dest); break;
-                    case global::GriffonData.QuestItemType.Stock: ProtoBuf.ProtoWriter.WriteInt32((int)1, dest); break;
+                    case global::GriffonData.QuestItemType.MasterItem: ProtoBuf.ProtoWriter.WriteInt32((int)0, dest); break;
+                    case global::GriffonData.QuestItemType.MasterStackedItem: ProtoBuf.ProtoWriter.WriteInt32((int)1, dest); break;
                     default: ProtoBuf.ProtoWriter.ThrowEnumException(dest, item); break;
                 }
             }

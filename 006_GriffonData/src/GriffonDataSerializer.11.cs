@@ -93,19 +93,19 @@ public sealed partial class GriffonDataSerializer : TypeModel
 				switch (value)
 				{
 				case 0:
-					attribute = global::Solleren.Griffon.Network.ATTRIBUTE.NONE;
+					attribute = global::Solleren.Griffon.Network.ATTRIBUTE.NORMAL;
 					break;
 				case 1:
-					attribute = global::Solleren.Griffon.Network.ATTRIBUTE.FIRE;
+					attribute = global::Solleren.Griffon.Network.ATTRIBUTE.EARTH;
 					break;
 				case 2:
 					attribute = global::Solleren.Griffon.Network.ATTRIBUTE.WATER;
 					break;
 				case 3:
-					attribute = global::Solleren.Griffon.Network.ATTRIBUTE.TREE;
+					attribute = global::Solleren.Griffon.Network.ATTRIBUTE.FIRE;
 					break;
 				case 4:
-					attribute = global::Solleren.Griffon.Network.ATTRIBUTE.EARTH;
+					attribute = global::Solleren.Griffon.Network.ATTRIBUTE.WIND;
 					break;
 				case 5:
 					attribute = global::Solleren.Griffon.Network.ATTRIBUTE.LIGHT;
@@ -114,7 +114,7 @@ public sealed partial class GriffonDataSerializer : TypeModel
 					attribute = global::Solleren.Griffon.Network.ATTRIBUTE.DARK;
 					break;
 				case 7:
-					attribute = global::Solleren.Griffon.Network.ATTRIBUTE.END;
+					attribute = global::Solleren.Griffon.Network.ATTRIBUTE.ATTRIBUTE_MAX;
 					break;
 				default:
 					reader.ThrowEnumException(typeof(global::Solleren.Griffon.Network.ATTRIBUTE), value);
@@ -136,19 +136,19 @@ public sealed partial class GriffonDataSerializer : TypeModel
 				switch (value)
 				{
 				case 0:
-					attribute = global::Solleren.Griffon.Network.ATTRIBUTE.NONE;
+					attribute = global::Solleren.Griffon.Network.ATTRIBUTE.NORMAL;
 					break;
 				case 1:
-					attribute = global::Solleren.Griffon.Network.ATTRIBUTE.FIRE;
+					attribute = global::Solleren.Griffon.Network.ATTRIBUTE.EARTH;
 					break;
 				case 2:
 					attribute = global::Solleren.Griffon.Network.ATTRIBUTE.WATER;
 					break;
 				case 3:
-					attribute = global::Solleren.Griffon.Network.ATTRIBUTE.TREE;
+					attribute = global::Solleren.Griffon.Network.ATTRIBUTE.FIRE;
 					break;
 				case 4:
-					attribute = global::Solleren.Griffon.Network.ATTRIBUTE.EARTH;
+					attribute = global::Solleren.Griffon.Network.ATTRIBUTE.WIND;
 					break;
 				case 5:
 					attribute = global::Solleren.Griffon.Network.ATTRIBUTE.LIGHT;
@@ -157,7 +157,7 @@ public sealed partial class GriffonDataSerializer : TypeModel
 					attribute = global::Solleren.Griffon.Network.ATTRIBUTE.DARK;
 					break;
 				case 7:
-					attribute = global::Solleren.Griffon.Network.ATTRIBUTE.END;
+					attribute = global::Solleren.Griffon.Network.ATTRIBUTE.ATTRIBUTE_MAX;
 					break;
 				default:
 					reader.ThrowEnumException(typeof(global::Solleren.Griffon.Network.ATTRIBUTE), value);
@@ -221,10 +221,10 @@ public sealed partial class GriffonDataSerializer : TypeModel
 						switch (value)
 						{
 						case 0:
-							questItemType = QuestItemType.NONE;
+							questItemType = QuestItemType.MasterItem;
 							break;
 						case 1:
-							questItemType = QuestItemType.WEAPON;
+							questItemType = QuestItemType.MasterStackedItem;
 							break;
 						default:
 							reader.ThrowEnumException(typeof(QuestItemType), value);
@@ -246,10 +246,10 @@ public sealed partial class GriffonDataSerializer : TypeModel
 						switch (value)
 						{
 						case 0:
-							questItemType = QuestItemType.NONE;
+							questItemType = QuestItemType.MasterItem;
 							break;
 						case 1:
-							questItemType = QuestItemType.WEAPON;
+							questItemType = QuestItemType.MasterStackedItem;
 							break;
 						default:
 							reader.ThrowEnumException(typeof(QuestItemType), value);
@@ -329,31 +329,31 @@ public sealed partial class GriffonDataSerializer : TypeModel
 				switch (value)
 				{
 				case 0:
-					campaignType = global::Solleren.Griffon.Network.CAMPAIGN_TYPE.NONE;
+					campaignType = global::Solleren.Griffon.Network.CAMPAIGN_TYPE.NORMAL;
 					break;
 				case 1:
-					campaignType = global::Solleren.Griffon.Network.CAMPAIGN_TYPE.NASOD;
+					campaignType = global::Solleren.Griffon.Network.CAMPAIGN_TYPE.GUILD_QUEST;
 					break;
 				case 2:
-					campaignType = global::Solleren.Griffon.Network.CAMPAIGN_TYPE.METEOR;
+					campaignType = global::Solleren.Griffon.Network.CAMPAIGN_TYPE.EVENT_QUEST;
 					break;
 				case 3:
-					campaignType = global::Solleren.Griffon.Network.CAMPAIGN_TYPE.DRAGON;
+					campaignType = global::Solleren.Griffon.Network.CAMPAIGN_TYPE.DAILY_QUEST;
 					break;
 				case 4:
-					campaignType = global::Solleren.Griffon.Network.CAMPAIGN_TYPE.BAAL;
+					campaignType = global::Solleren.Griffon.Network.CAMPAIGN_TYPE.DAY_OF_WEEK_QUEST;
 					break;
 				case 5:
-					campaignType = global::Solleren.Griffon.Network.CAMPAIGN_TYPE.EVENT;
+					campaignType = global::Solleren.Griffon.Network.CAMPAIGN_TYPE.SHARED_MONSTER_QUEST;
 					break;
 				case 6:
-					campaignType = global::Solleren.Griffon.Network.CAMPAIGN_TYPE.TUTORIAL;
+					campaignType = global::Solleren.Griffon.Network.CAMPAIGN_TYPE.SPECIAL_QUEST;
 					break;
 				case 7:
-					campaignType = global::Solleren.Griffon.Network.CAMPAIGN_TYPE.PVP;
+					campaignType = global::Solleren.Griffon.Network.CAMPAIGN_TYPE.SPECIAL2_QUEST;
 					break;
 				case 8:
-					campaignType = global::Solleren.Griffon.Network.CAMPAIGN_TYPE.DAILY_OPERATION;
+					campaignType = global::Solleren.Griffon.Network.CAMPAIGN_TYPE.TIME_LIMITED_QUEST;
 					break;
 				default:
 					reader.ThrowEnumException(typeof(global::Solleren.Griffon.Network.CAMPAIGN_TYPE), value);
@@ -381,16 +381,16 @@ public sealed partial class GriffonDataSerializer : TypeModel
 				switch (value)
 				{
 				case 0:
-					difficulty = global::Solleren.Griffon.Network.DIFFICULTY.EASY;
+					difficulty = global::Solleren.Griffon.Network.DIFFICULTY.NONE;
 					break;
 				case 1:
-					difficulty = global::Solleren.Griffon.Network.DIFFICULTY.NORMAL;
+					difficulty = global::Solleren.Griffon.Network.DIFFICULTY.EASY;
 					break;
 				case 2:
-					difficulty = global::Solleren.Griffon.Network.DIFFICULTY.HARD;
+					difficulty = global::Solleren.Griffon.Network.DIFFICULTY.NORMAL;
 					break;
 				case 3:
-					difficulty = global::Solleren.Griffon.Network.DIFFICULTY.HARD_MODE;
+					difficulty = global::Solleren.Griffon.Network.DIFFICULTY.HARD;
 					break;
 				default:
 					reader.ThrowEnumException(typeof(global::Solleren.Griffon.Network.DIFFICULTY), value);
@@ -439,10 +439,10 @@ public sealed partial class GriffonDataSerializer : TypeModel
 						switch (value)
 						{
 						case 0:
-							questItemType = QuestItemType.NONE;
+							questItemType = QuestItemType.MasterItem;
 							break;
 						case 1:
-							questItemType = QuestItemType.WEAPON;
+							questItemType = QuestItemType.MasterStackedItem;
 							break;
 						default:
 							reader.ThrowEnumException(typeof(QuestItemType), value);
@@ -461,10 +461,10 @@ public sealed partial class GriffonDataSerializer : TypeModel
 						switch (value)
 						{
 						case 0:
-							questItemType = QuestItemType.NONE;
+							questItemType = QuestItemType.MasterItem;
 							break;
 						case 1:
-							questItemType = QuestItemType.WEAPON;
+							questItemType = QuestItemType.MasterStackedItem;
 							break;
 						default:
 							reader.ThrowEnumException(typeof(QuestItemType), value);

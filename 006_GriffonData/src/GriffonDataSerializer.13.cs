@@ -15,164 +15,164 @@ public sealed partial class GriffonDataSerializer : ProtoBuf.Meta.TypeModel
         // The field header is written before the value is checked, so an unmapped value throws
         // after the header is already in the writer's output.
         ProtoBuf.ProtoWriter.WriteFieldHeader(1, ProtoBuf.WireType.Variant, b);
-        if (a == ACTION_ID.LOGIN) {
+        if (a == ACTION_ID.IDLE) {
             ProtoBuf.ProtoWriter.WriteInt32(0, b);
             return;
         }
-        if (a == ACTION_ID.REQ_CYBERCAFE_LOGIN) {
+        if (a == ACTION_ID.FREE) {
             ProtoBuf.ProtoWriter.WriteInt32(2, b);
             return;
         }
-        if (a == ACTION_ID.LOGOUT) {
+        if (a == ACTION_ID.CHARGE) {
             ProtoBuf.ProtoWriter.WriteInt32(5, b);
             return;
         }
-        if (a == ACTION_ID.REQ_GAME_SERVER) {
+        if (a == ACTION_ID.FLY) {
             ProtoBuf.ProtoWriter.WriteInt32(7, b);
             return;
         }
-        if (a == ACTION_ID.REQ_GAME_SERVER_PK) {
+        if (a == ACTION_ID.FLY2) {
             ProtoBuf.ProtoWriter.WriteInt32(8, b);
             return;
         }
-        if (a == ACTION_ID.REQ_GACHA) {
+        if (a == ACTION_ID.CHAT_IDLE) {
             ProtoBuf.ProtoWriter.WriteInt32(9, b);
             return;
         }
-        if (a == ACTION_ID.REQ_CHAR_CHANGE_JOB) {
+        if (a == ACTION_ID.MOVE) {
             ProtoBuf.ProtoWriter.WriteInt32(10, b);
             return;
         }
-        if (a == ACTION_ID.REQ_TOW_BOT) {
+        if (a == ACTION_ID.CHARGE_MOVE) {
             ProtoBuf.ProtoWriter.WriteInt32(15, b);
             return;
         }
-        if (a == ACTION_ID.REQ_TOW_LAYER_UP_BET) {
+        if (a == ACTION_ID.FLY_MOVE) {
             ProtoBuf.ProtoWriter.WriteInt32(17, b);
             return;
         }
-        if (a == ACTION_ID.REQ_TOW_PLAY) {
+        if (a == ACTION_ID.CHAT_MOVE) {
             ProtoBuf.ProtoWriter.WriteInt32(19, b);
             return;
         }
-        if (a == ACTION_ID.REQ_TOW_ACCUMULATED_REWARD) {
+        if (a == ACTION_ID.MOVE_L) {
             ProtoBuf.ProtoWriter.WriteInt32(20, b);
             return;
         }
-        if (a == ACTION_ID.MASTER_ENDDATE_BATCH_REQ) {
+        if (a == ACTION_ID.MOVE_R) {
             ProtoBuf.ProtoWriter.WriteInt32(30, b);
             return;
         }
-        if (a == ACTION_ID.REQ_GET_ARMORY_POINT) {
+        if (a == ACTION_ID.MOVE_B) {
             ProtoBuf.ProtoWriter.WriteInt32(40, b);
             return;
         }
-        if (a == ACTION_ID.REQ_LETTERBOX_OPEN) {
+        if (a == ACTION_ID.DASH) {
             ProtoBuf.ProtoWriter.WriteInt32(50, b);
             return;
         }
-        if (a == ACTION_ID.REQ_UPDATE_HQ_DAILY_QUEST) {
+        if (a == ACTION_ID.FLY_DASH) {
             ProtoBuf.ProtoWriter.WriteInt32(57, b);
             return;
         }
-        if (a == ACTION_ID.RAID_CHARCHANGE) {
+        if (a == ACTION_ID.DMG_F) {
             ProtoBuf.ProtoWriter.WriteInt32(60, b);
             return;
         }
-        if (a == ACTION_ID.RAID_ITEM_INVETORY_CHANGE) {
+        if (a == ACTION_ID.DMG_B) {
             ProtoBuf.ProtoWriter.WriteInt32(61, b);
             return;
         }
-        if (a == ACTION_ID.RAID_ITEM_SHOP) {
+        if (a == ACTION_ID.HOLD_LOOP) {
             ProtoBuf.ProtoWriter.WriteInt32(62, b);
             return;
         }
-        if (a == ACTION_ID.SNS_GET_LIST) {
+        if (a == ACTION_ID.DOWN_ST) {
             ProtoBuf.ProtoWriter.WriteInt32(70, b);
             return;
         }
-        if (a == ACTION_ID.SNS_UPDATE) {
+        if (a == ACTION_ID.DOWN_LP) {
             ProtoBuf.ProtoWriter.WriteInt32(71, b);
             return;
         }
-        if (a == ACTION_ID.SNS_VIEW) {
+        if (a == ACTION_ID.DOWN_ED) {
             ProtoBuf.ProtoWriter.WriteInt32(72, b);
             return;
         }
-        if (a == ACTION_ID.SNS_DELETE) {
+        if (a == ACTION_ID.DOWN_ST_LP) {
             ProtoBuf.ProtoWriter.WriteInt32(73, b);
             return;
         }
-        if (a == ACTION_ID.OPEN_CHARACTER_DRAMA) {
+        if (a == ACTION_ID.KNOCK_ST) {
             ProtoBuf.ProtoWriter.WriteInt32(80, b);
             return;
         }
-        if (a == ACTION_ID.OPEN_CHARACTER_DRAMA_RANDOM) {
+        if (a == ACTION_ID.KNOCK_LP) {
             ProtoBuf.ProtoWriter.WriteInt32(81, b);
             return;
         }
-        if (a == ACTION_ID.OPEN_CHARACTER_DRAMA_SELECTIVE) {
+        if (a == ACTION_ID.KNOCK_ED) {
             ProtoBuf.ProtoWriter.WriteInt32(82, b);
             return;
         }
-        if (a == ACTION_ID.EVENT_06_HPL_MY) {
+        if (a == ACTION_ID.DEATH_ST) {
             ProtoBuf.ProtoWriter.WriteInt32(90, b);
             return;
         }
-        if (a == ACTION_ID.EVENT_06_HPL_CLAN) {
+        if (a == ACTION_ID.DEATH_LP) {
             ProtoBuf.ProtoWriter.WriteInt32(91, b);
             return;
         }
         // GET_DUNGEON_RANK maps to 790 and sits between 91 and 100, so the wire numbers are not in
         // ascending order. Adding a member means picking a number not already used in this list
         // and adding the same pair to Read.
-        if (a == ACTION_ID.GET_DUNGEON_RANK) {
+        if (a == ACTION_ID.DEATH_SP) {
             ProtoBuf.ProtoWriter.WriteInt32(790, b);
             return;
         }
-        if (a == ACTION_ID.PURIFY) {
+        if (a == ACTION_ID.TIRED01) {
             ProtoBuf.ProtoWriter.WriteInt32(100, b);
             return;
         }
-        if (a == ACTION_ID.UPDATE_CHAR_DELEGATION) {
+        if (a == ACTION_ID.TIRED02_ST) {
             ProtoBuf.ProtoWriter.WriteInt32(110, b);
             return;
         }
-        if (a == ACTION_ID.CYBER_REWARD_ACCEPT) {
+        if (a == ACTION_ID.TIRED02_LP) {
             ProtoBuf.ProtoWriter.WriteInt32(111, b);
             return;
         }
-        if (a == ACTION_ID.POINT_USE_REQ) {
+        if (a == ACTION_ID.TIRED02_ED) {
             ProtoBuf.ProtoWriter.WriteInt32(112, b);
             return;
         }
-        if (a == ACTION_ID.REQ_UPDATE_POST_PACKAGE) {
+        if (a == ACTION_ID.ADVENT) {
             ProtoBuf.ProtoWriter.WriteInt32(120, b);
             return;
         }
         // The 16_9 members use the 200 range, apart from the older members of the same names at 70
         // to 73; each name keeps its own wire number.
-        if (a == ACTION_ID.CHARACTER_CREATE_16_9) {
+        if (a == ACTION_ID.AT01) {
             ProtoBuf.ProtoWriter.WriteInt32(200, b);
             return;
         }
-        if (a == ACTION_ID.CHARACTER_SELECT_16_9) {
+        if (a == ACTION_ID.AT02) {
             ProtoBuf.ProtoWriter.WriteInt32(201, b);
             return;
         }
-        if (a == ACTION_ID.CHARACTER_DELETE_16_9) {
+        if (a == ACTION_ID.AT03) {
             ProtoBuf.ProtoWriter.WriteInt32(202, b);
             return;
         }
-        if (a == ACTION_ID.SNS_GET_LIST_16_9) {
+        if (a == ACTION_ID.SP01) {
             ProtoBuf.ProtoWriter.WriteInt32(210, b);
             return;
         }
-        if (a == ACTION_ID.SNS_UPDATE_16_9) {
+        if (a == ACTION_ID.SP02) {
             ProtoBuf.ProtoWriter.WriteInt32(211, b);
             return;
         }
-        if (a == ACTION_ID.SNS_VIEW_16_9) {
+        if (a == ACTION_ID.SP03) {
             ProtoBuf.ProtoWriter.WriteInt32(212, b);
             return;
         }
@@ -193,161 +193,161 @@ public sealed partial class GriffonDataSerializer : ProtoBuf.Meta.TypeModel
         // The number is read as a 32-bit varint, matching WriteInt32 on the write side.
         int num = b.ReadInt32();
         if (num == 0) {
-            result = ACTION_ID.LOGIN;
+            result = ACTION_ID.IDLE;
             return result;
         }
         if (num == 2) {
-            result = ACTION_ID.REQ_CYBERCAFE_LOGIN;
+            result = ACTION_ID.FREE;
             return result;
         }
         if (num == 5) {
-            result = ACTION_ID.LOGOUT;
+            result = ACTION_ID.CHARGE;
             return result;
         }
         if (num == 7) {
-            result = ACTION_ID.REQ_GAME_SERVER;
+            result = ACTION_ID.FLY;
             return result;
         }
         if (num == 8) {
-            result = ACTION_ID.REQ_GAME_SERVER_PK;
+            result = ACTION_ID.FLY2;
             return result;
         }
         if (num == 9) {
-            result = ACTION_ID.REQ_GACHA;
+            result = ACTION_ID.CHAT_IDLE;
             return result;
         }
         if (num == 10) {
-            result = ACTION_ID.REQ_CHAR_CHANGE_JOB;
+            result = ACTION_ID.MOVE;
             return result;
         }
         if (num == 15) {
-            result = ACTION_ID.REQ_TOW_BOT;
+            result = ACTION_ID.CHARGE_MOVE;
             return result;
         }
         if (num == 17) {
-            result = ACTION_ID.REQ_TOW_LAYER_UP_BET;
+            result = ACTION_ID.FLY_MOVE;
             return result;
         }
         if (num == 19) {
-            result = ACTION_ID.REQ_TOW_PLAY;
+            result = ACTION_ID.CHAT_MOVE;
             return result;
         }
         if (num == 20) {
-            result = ACTION_ID.REQ_TOW_ACCUMULATED_REWARD;
+            result = ACTION_ID.MOVE_L;
             return result;
         }
         if (num == 30) {
-            result = ACTION_ID.MASTER_ENDDATE_BATCH_REQ;
+            result = ACTION_ID.MOVE_R;
             return result;
         }
         if (num == 40) {
-            result = ACTION_ID.REQ_GET_ARMORY_POINT;
+            result = ACTION_ID.MOVE_B;
             return result;
         }
         if (num == 50) {
-            result = ACTION_ID.REQ_LETTERBOX_OPEN;
+            result = ACTION_ID.DASH;
             return result;
         }
         if (num == 57) {
-            result = ACTION_ID.REQ_UPDATE_HQ_DAILY_QUEST;
+            result = ACTION_ID.FLY_DASH;
             return result;
         }
         if (num == 60) {
-            result = ACTION_ID.RAID_CHARCHANGE;
+            result = ACTION_ID.DMG_F;
             return result;
         }
         if (num == 61) {
-            result = ACTION_ID.RAID_ITEM_INVETORY_CHANGE;
+            result = ACTION_ID.DMG_B;
             return result;
         }
         if (num == 62) {
-            result = ACTION_ID.RAID_ITEM_SHOP;
+            result = ACTION_ID.HOLD_LOOP;
             return result;
         }
         if (num == 70) {
-            result = ACTION_ID.SNS_GET_LIST;
+            result = ACTION_ID.DOWN_ST;
             return result;
         }
         if (num == 71) {
-            result = ACTION_ID.SNS_UPDATE;
+            result = ACTION_ID.DOWN_LP;
             return result;
         }
         if (num == 72) {
-            result = ACTION_ID.SNS_VIEW;
+            result = ACTION_ID.DOWN_ED;
             return result;
         }
         if (num == 73) {
-            result = ACTION_ID.SNS_DELETE;
+            result = ACTION_ID.DOWN_ST_LP;
             return result;
         }
         if (num == 80) {
-            result = ACTION_ID.OPEN_CHARACTER_DRAMA;
+            result = ACTION_ID.KNOCK_ST;
             return result;
         }
         if (num == 81) {
-            result = ACTION_ID.OPEN_CHARACTER_DRAMA_RANDOM;
+            result = ACTION_ID.KNOCK_LP;
             return result;
         }
         if (num == 82) {
-            result = ACTION_ID.OPEN_CHARACTER_DRAMA_SELECTIVE;
+            result = ACTION_ID.KNOCK_ED;
             return result;
         }
         if (num == 90) {
-            result = ACTION_ID.EVENT_06_HPL_MY;
+            result = ACTION_ID.DEATH_ST;
             return result;
         }
         if (num == 91) {
-            result = ACTION_ID.EVENT_06_HPL_CLAN;
+            result = ACTION_ID.DEATH_LP;
             return result;
         }
         // 790 is checked in the same spot as in Write; the order of checks does not matter because
         // every number appears once.
         if (num == 790) {
-            result = ACTION_ID.GET_DUNGEON_RANK;
+            result = ACTION_ID.DEATH_SP;
             return result;
         }
         if (num == 100) {
-            result = ACTION_ID.PURIFY;
+            result = ACTION_ID.TIRED01;
             return result;
         }
         if (num == 110) {
-            result = ACTION_ID.UPDATE_CHAR_DELEGATION;
+            result = ACTION_ID.TIRED02_ST;
             return result;
         }
         if (num == 111) {
-            result = ACTION_ID.CYBER_REWARD_ACCEPT;
+            result = ACTION_ID.TIRED02_LP;
             return result;
         }
         if (num == 112) {
-            result = ACTION_ID.POINT_USE_REQ;
+            result = ACTION_ID.TIRED02_ED;
             return result;
         }
         if (num == 120) {
-            result = ACTION_ID.REQ_UPDATE_POST_PACKAGE;
+            result = ACTION_ID.ADVENT;
             return result;
         }
         if (num == 200) {
-            result = ACTION_ID.CHARACTER_CREATE_16_9;
+            result = ACTION_ID.AT01;
             return result;
         }
         if (num == 201) {
-            result = ACTION_ID.CHARACTER_SELECT_16_9;
+            result = ACTION_ID.AT02;
             return result;
         }
         if (num == 202) {
-            result = ACTION_ID.CHARACTER_DELETE_16_9;
+            result = ACTION_ID.AT03;
             return result;
         }
         if (num == 210) {
-            result = ACTION_ID.SNS_GET_LIST_16_9;
+            result = ACTION_ID.SP01;
             return result;
         }
         if (num == 211) {
-            result = ACTION_ID.SNS_UPDATE_16_9;
+            result = ACTION_ID.SP02;
             return result;
         }
         if (num == 212) {
-            result = ACTION_ID.SNS_VIEW_16_9;
+            result = ACTION_ID.SP03;
             return result;
         }
         // An unknown number, such as one from a newer server build, is rejected with an exception
@@ -364,27 +364,27 @@ public sealed partial class GriffonDataSerializer : ProtoBuf.Meta.TypeModel
     private static void Write(CharacterDramaTarget a, ProtoBuf.ProtoWriter b)
     {
         ProtoBuf.ProtoWriter.WriteFieldHeader(1, ProtoBuf.WireType.Variant, b);
-        if (a == CharacterDramaTarget.feverTime) {
+        if (a == CharacterDramaTarget.LeftChara) {
             ProtoBuf.ProtoWriter.WriteInt32(0, b);
             return;
         }
-        if (a == CharacterDramaTarget.greentea) {
+        if (a == CharacterDramaTarget.RightChara) {
             ProtoBuf.ProtoWriter.WriteInt32(1, b);
             return;
         }
-        if (a == CharacterDramaTarget.butler) {
+        if (a == CharacterDramaTarget.Question) {
             ProtoBuf.ProtoWriter.WriteInt32(2, b);
             return;
         }
-        if (a == CharacterDramaTarget.greenteaJourney) {
+        if (a == CharacterDramaTarget.AnalysisOnly) {
             ProtoBuf.ProtoWriter.WriteInt32(3, b);
             return;
         }
-        if (a == CharacterDramaTarget.logout) {
+        if (a == CharacterDramaTarget.WaitToTap) {
             ProtoBuf.ProtoWriter.WriteInt32(4, b);
             return;
         }
-        if (a == CharacterDramaTarget.deleteCharacter) {
+        if (a == CharacterDramaTarget.EventOnly) {
             ProtoBuf.ProtoWriter.WriteInt32(5, b);
             return;
         }
@@ -398,27 +398,27 @@ public sealed partial class GriffonDataSerializer : ProtoBuf.Meta.TypeModel
         CharacterDramaTarget result = default(CharacterDramaTarget);
         int num = b.ReadInt32();
         if (num == 0) {
-            result = CharacterDramaTarget.feverTime;
+            result = CharacterDramaTarget.LeftChara;
             return result;
         }
         if (num == 1) {
-            result = CharacterDramaTarget.greentea;
+            result = CharacterDramaTarget.RightChara;
             return result;
         }
         if (num == 2) {
-            result = CharacterDramaTarget.butler;
+            result = CharacterDramaTarget.Question;
             return result;
         }
         if (num == 3) {
-            result = CharacterDramaTarget.greenteaJourney;
+            result = CharacterDramaTarget.AnalysisOnly;
             return result;
         }
         if (num == 4) {
-            result = CharacterDramaTarget.logout;
+            result = CharacterDramaTarget.WaitToTap;
             return result;
         }
         if (num == 5) {
-            result = CharacterDramaTarget.deleteCharacter;
+            result = CharacterDramaTarget.EventOnly;
             return result;
         }
         b.ThrowEnumException(typeof(CharacterDramaTarget), num);
@@ -432,11 +432,11 @@ public sealed partial class GriffonDataSerializer : ProtoBuf.Meta.TypeModel
     private static void Write(CharacterDramaPopType a, ProtoBuf.ProtoWriter b)
     {
         ProtoBuf.ProtoWriter.WriteFieldHeader(1, ProtoBuf.WireType.Variant, b);
-        if (a == CharacterDramaPopType.normal) {
+        if (a == CharacterDramaPopType.Front) {
             ProtoBuf.ProtoWriter.WriteInt32(0, b);
             return;
         }
-        if (a == CharacterDramaPopType.eventGuide) {
+        if (a == CharacterDramaPopType.Back) {
             ProtoBuf.ProtoWriter.WriteInt32(1, b);
             return;
         }
@@ -450,11 +450,11 @@ public sealed partial class GriffonDataSerializer : ProtoBuf.Meta.TypeModel
         CharacterDramaPopType result = default(CharacterDramaPopType);
         int num = b.ReadInt32();
         if (num == 0) {
-            result = CharacterDramaPopType.normal;
+            result = CharacterDramaPopType.Front;
             return result;
         }
         if (num == 1) {
-            result = CharacterDramaPopType.eventGuide;
+            result = CharacterDramaPopType.Back;
             return result;
         }
         b.ThrowEnumException(typeof(CharacterDramaPopType), num);
@@ -468,19 +468,19 @@ public sealed partial class GriffonDataSerializer : ProtoBuf.Meta.TypeModel
     private static void Write(CharacterDramaEvent a, ProtoBuf.ProtoWriter b)
     {
         ProtoBuf.ProtoWriter.WriteFieldHeader(1, ProtoBuf.WireType.Variant, b);
-        if (a == CharacterDramaEvent.none) {
+        if (a == CharacterDramaEvent.OutBack) {
             ProtoBuf.ProtoWriter.WriteInt32(0, b);
             return;
         }
-        if (a == CharacterDramaEvent.yesNoPopUp) {
+        if (a == CharacterDramaEvent.OutFront) {
             ProtoBuf.ProtoWriter.WriteInt32(1, b);
             return;
         }
-        if (a == CharacterDramaEvent.luckyBoard) {
+        if (a == CharacterDramaEvent.hShake) {
             ProtoBuf.ProtoWriter.WriteInt32(2, b);
             return;
         }
-        if (a == CharacterDramaEvent.changeEventLuckyBoard) {
+        if (a == CharacterDramaEvent.wShake) {
             ProtoBuf.ProtoWriter.WriteInt32(3, b);
             return;
         }
@@ -494,19 +494,19 @@ public sealed partial class GriffonDataSerializer : ProtoBuf.Meta.TypeModel
         CharacterDramaEvent result = default(CharacterDramaEvent);
         int num = b.ReadInt32();
         if (num == 0) {
-            result = CharacterDramaEvent.none;
+            result = CharacterDramaEvent.OutBack;
             return result;
         }
         if (num == 1) {
-            result = CharacterDramaEvent.yesNoPopUp;
+            result = CharacterDramaEvent.OutFront;
             return result;
         }
         if (num == 2) {
-            result = CharacterDramaEvent.luckyBoard;
+            result = CharacterDramaEvent.hShake;
             return result;
         }
         if (num == 3) {
-            result = CharacterDramaEvent.changeEventLuckyBoard;
+            result = CharacterDramaEvent.wShake;
             return result;
         }
         b.ThrowEnumException(typeof(CharacterDramaEvent), num);
@@ -520,11 +520,11 @@ public sealed partial class GriffonDataSerializer : ProtoBuf.Meta.TypeModel
     private static void Write(CharacterDramaDescriptionEvent a, ProtoBuf.ProtoWriter b)
     {
         ProtoBuf.ProtoWriter.WriteFieldHeader(1, ProtoBuf.WireType.Variant, b);
-        if (a == CharacterDramaDescriptionEvent.none) {
+        if (a == CharacterDramaDescriptionEvent.Open) {
             ProtoBuf.ProtoWriter.WriteInt32(0, b);
             return;
         }
-        if (a == CharacterDramaDescriptionEvent.landingButton) {
+        if (a == CharacterDramaDescriptionEvent.Close) {
             ProtoBuf.ProtoWriter.WriteInt32(1, b);
             return;
         }
@@ -535,11 +535,11 @@ public sealed partial class GriffonDataSerializer : ProtoBuf.Meta.TypeModel
         CharacterDramaDescriptionEvent result = default(CharacterDramaDescriptionEvent);
         int num = b.ReadInt32();
         if (num == 0) {
-            result = CharacterDramaDescriptionEvent.none;
+            result = CharacterDramaDescriptionEvent.Open;
             return result;
         }
         if (num == 1) {
-            result = CharacterDramaDescriptionEvent.landingButton;
+            result = CharacterDramaDescriptionEvent.Close;
             return result;
         }
         b.ThrowEnumException(typeof(CharacterDramaDescriptionEvent), num);
@@ -614,17 +614,17 @@ public sealed partial class GriffonDataSerializer : ProtoBuf.Meta.TypeModel
             CharacterDramaTarget targetValue = characterDramaTarget.GetValueOrDefault();
             ProtoBuf.ProtoWriter.WriteFieldHeader(3, ProtoBuf.WireType.Variant, b);
             CharacterDramaTarget characterDramaTarget2 = targetValue;
-            if (characterDramaTarget2 == CharacterDramaTarget.feverTime) {
+            if (characterDramaTarget2 == CharacterDramaTarget.LeftChara) {
                 ProtoBuf.ProtoWriter.WriteInt32(0, b);
-            } else if (characterDramaTarget2 == CharacterDramaTarget.greentea) {
+            } else if (characterDramaTarget2 == CharacterDramaTarget.RightChara) {
                 ProtoBuf.ProtoWriter.WriteInt32(1, b);
-            } else if (characterDramaTarget2 == CharacterDramaTarget.butler) {
+            } else if (characterDramaTarget2 == CharacterDramaTarget.Question) {
                 ProtoBuf.ProtoWriter.WriteInt32(2, b);
-            } else if (characterDramaTarget2 == CharacterDramaTarget.greenteaJourney) {
+            } else if (characterDramaTarget2 == CharacterDramaTarget.AnalysisOnly) {
                 ProtoBuf.ProtoWriter.WriteInt32(3, b);
-            } else if (characterDramaTarget2 == CharacterDramaTarget.logout) {
+            } else if (characterDramaTarget2 == CharacterDramaTarget.WaitToTap) {
                 ProtoBuf.ProtoWriter.WriteInt32(4, b);
-            } else if (characterDramaTarget2 == CharacterDramaTarget.deleteCharacter) {
+            } else if (characterDramaTarget2 == CharacterDramaTarget.EventOnly) {
                 ProtoBuf.ProtoWriter.WriteInt32(5, b);
             } else {
                 // An undefined target value throws in the middle of the message, after field 3's
@@ -637,9 +637,9 @@ public sealed partial class GriffonDataSerializer : ProtoBuf.Meta.TypeModel
             CharacterDramaPopType popTypeValue = characterDramaPopType.GetValueOrDefault();
             ProtoBuf.ProtoWriter.WriteFieldHeader(4, ProtoBuf.WireType.Variant, b);
             CharacterDramaPopType characterDramaPopType2 = popTypeValue;
-            if (characterDramaPopType2 == CharacterDramaPopType.normal) {
+            if (characterDramaPopType2 == CharacterDramaPopType.Front) {
                 ProtoBuf.ProtoWriter.WriteInt32(0, b);
-            } else if (characterDramaPopType2 == CharacterDramaPopType.eventGuide) {
+            } else if (characterDramaPopType2 == CharacterDramaPopType.Back) {
                 ProtoBuf.ProtoWriter.WriteInt32(1, b);
             } else {
                 ProtoBuf.ProtoWriter.ThrowEnumException(b, characterDramaPopType2);
@@ -650,13 +650,13 @@ public sealed partial class GriffonDataSerializer : ProtoBuf.Meta.TypeModel
             CharacterDramaEvent eventLeftValue = characterDramaEvent.GetValueOrDefault();
             ProtoBuf.ProtoWriter.WriteFieldHeader(5, ProtoBuf.WireType.Variant, b);
             CharacterDramaEvent characterDramaEvent2 = eventLeftValue;
-            if (characterDramaEvent2 == CharacterDramaEvent.none) {
+            if (characterDramaEvent2 == CharacterDramaEvent.OutBack) {
                 ProtoBuf.ProtoWriter.WriteInt32(0, b);
-            } else if (characterDramaEvent2 == CharacterDramaEvent.yesNoPopUp) {
+            } else if (characterDramaEvent2 == CharacterDramaEvent.OutFront) {
                 ProtoBuf.ProtoWriter.WriteInt32(1, b);
-            } else if (characterDramaEvent2 == CharacterDramaEvent.luckyBoard) {
+            } else if (characterDramaEvent2 == CharacterDramaEvent.hShake) {
                 ProtoBuf.ProtoWriter.WriteInt32(2, b);
-            } else if (characterDramaEvent2 == CharacterDramaEvent.changeEventLuckyBoard) {
+            } else if (characterDramaEvent2 == CharacterDramaEvent.wShake) {
                 ProtoBuf.ProtoWriter.WriteInt32(3, b);
             } else {
                 ProtoBuf.ProtoWriter.ThrowEnumException(b, characterDramaEvent2);
@@ -669,13 +669,13 @@ public sealed partial class GriffonDataSerializer : ProtoBuf.Meta.TypeModel
             CharacterDramaEvent eventRightValue = characterDramaEvent.GetValueOrDefault();
             ProtoBuf.ProtoWriter.WriteFieldHeader(6, ProtoBuf.WireType.Variant, b);
             CharacterDramaEvent characterDramaEvent2 = eventRightValue;
-            if (characterDramaEvent2 == CharacterDramaEvent.none) {
+            if (characterDramaEvent2 == CharacterDramaEvent.OutBack) {
                 ProtoBuf.ProtoWriter.WriteInt32(0, b);
-            } else if (characterDramaEvent2 == CharacterDramaEvent.yesNoPopUp) {
+            } else if (characterDramaEvent2 == CharacterDramaEvent.OutFront) {
                 ProtoBuf.ProtoWriter.WriteInt32(1, b);
-            } else if (characterDramaEvent2 == CharacterDramaEvent.luckyBoard) {
+            } else if (characterDramaEvent2 == CharacterDramaEvent.hShake) {
                 ProtoBuf.ProtoWriter.WriteInt32(2, b);
-            } else if (characterDramaEvent2 == CharacterDramaEvent.changeEventLuckyBoard) {
+            } else if (characterDramaEvent2 == CharacterDramaEvent.wShake) {
                 ProtoBuf.ProtoWriter.WriteInt32(3, b);
             } else {
                 ProtoBuf.ProtoWriter.ThrowEnumException(b, characterDramaEvent2);
@@ -686,9 +686,9 @@ public sealed partial class GriffonDataSerializer : ProtoBuf.Meta.TypeModel
             CharacterDramaDescriptionEvent descriptionEventValue = characterDramaDescriptionEvent.GetValueOrDefault();
             ProtoBuf.ProtoWriter.WriteFieldHeader(7, ProtoBuf.WireType.Variant, b);
             CharacterDramaDescriptionEvent characterDramaDescriptionEvent2 = descriptionEventValue;
-            if (characterDramaDescriptionEvent2 == CharacterDramaDescriptionEvent.none) {
+            if (characterDramaDescriptionEvent2 == CharacterDramaDescriptionEvent.Open) {
                 ProtoBuf.ProtoWriter.WriteInt32(0, b);
-            } else if (characterDramaDescriptionEvent2 == CharacterDramaDescriptionEvent.landingButton) {
+            } else if (characterDramaDescriptionEvent2 == CharacterDramaDescriptionEvent.Close) {
                 ProtoBuf.ProtoWriter.WriteInt32(1, b);
             } else {
                 ProtoBuf.ProtoWriter.ThrowEnumException(b, characterDramaDescriptionEvent2);

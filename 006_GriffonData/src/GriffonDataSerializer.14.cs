@@ -65,27 +65,27 @@ public sealed partial class GriffonDataSerializer : TypeModel
                       b.ThrowEnumException(typeof(global::GriffonData.CharacterDramaTarget), num);
                     }
                     else{
-                      nullable = new global::GriffonData.CharacterDramaTarget?(GriffonData.CharacterDramaTarget.NONE);
+                      nullable = new global::GriffonData.CharacterDramaTarget?(GriffonData.CharacterDramaTarget.EventOnly);
                     }
                   }
                   else{
-                    nullable = new global::GriffonData.CharacterDramaTarget?(GriffonData.CharacterDramaTarget.OLD_MAN);
+                    nullable = new global::GriffonData.CharacterDramaTarget?(GriffonData.CharacterDramaTarget.WaitToTap);
                   }
                 }
                 else{
-                  nullable = new global::GriffonData.CharacterDramaTarget?(GriffonData.CharacterDramaTarget.KID);
+                  nullable = new global::GriffonData.CharacterDramaTarget?(GriffonData.CharacterDramaTarget.AnalysisOnly);
                 }
               }
               else{
-                nullable = new global::GriffonData.CharacterDramaTarget?(GriffonData.CharacterDramaTarget.MAIN_CHARA);
+                nullable = new global::GriffonData.CharacterDramaTarget?(GriffonData.CharacterDramaTarget.Question);
               }
             }
             else{
-              nullable = new global::GriffonData.CharacterDramaTarget?(GriffonData.CharacterDramaTarget.MAIN_SUB_CHARA);
+              nullable = new global::GriffonData.CharacterDramaTarget?(GriffonData.CharacterDramaTarget.RightChara);
             }
           }
           else{
-            nullable = new global::GriffonData.CharacterDramaTarget?(GriffonData.CharacterDramaTarget.SUB_CHARA);
+            nullable = new global::GriffonData.CharacterDramaTarget?(GriffonData.CharacterDramaTarget.LeftChara);
           }
           a.target = nullable;
         }
@@ -103,11 +103,11 @@ public sealed partial class GriffonDataSerializer : TypeModel
               b.ThrowEnumException(typeof(global::GriffonData.CharacterDramaPopType), num);
             }
             else{
-              nullable2 = new global::GriffonData.CharacterDramaPopType?(GriffonData.CharacterDramaPopType.FLOATING);
+              nullable2 = new global::GriffonData.CharacterDramaPopType?(GriffonData.CharacterDramaPopType.Back);
             }
           }
           else{
-            nullable2 = new global::GriffonData.CharacterDramaPopType?(GriffonData.CharacterDramaPopType.FIXED);
+            nullable2 = new global::GriffonData.CharacterDramaPopType?(GriffonData.CharacterDramaPopType.Front);
           }
           a.popType = nullable2;
         }
@@ -128,19 +128,19 @@ public sealed partial class GriffonDataSerializer : TypeModel
                   b.ThrowEnumException(typeof(global::GriffonData.CharacterDramaEvent), num);
                 }
                 else{
-                  nullable3 = new global::GriffonData.CharacterDramaEvent?(GriffonData.CharacterDramaEvent.CONVERSATION_SKIP);
+                  nullable3 = new global::GriffonData.CharacterDramaEvent?(GriffonData.CharacterDramaEvent.wShake);
                 }
               }
               else{
-                nullable3 = new global::GriffonData.CharacterDramaEvent?(GriffonData.CharacterDramaEvent.NEXT_PAGE);
+                nullable3 = new global::GriffonData.CharacterDramaEvent?(GriffonData.CharacterDramaEvent.hShake);
               }
             }
             else{
-              nullable3 = new global::GriffonData.CharacterDramaEvent?(GriffonData.CharacterDramaEvent.TO_ENEMY_PARAM);
+              nullable3 = new global::GriffonData.CharacterDramaEvent?(GriffonData.CharacterDramaEvent.OutFront);
             }
           }
           else{
-            nullable3 = new global::GriffonData.CharacterDramaEvent?(GriffonData.CharacterDramaEvent.MAIN_PARAM);
+            nullable3 = new global::GriffonData.CharacterDramaEvent?(GriffonData.CharacterDramaEvent.OutBack);
           }
           a.eventLeft = nullable3;
         }
@@ -158,19 +158,19 @@ public sealed partial class GriffonDataSerializer : TypeModel
                   b.ThrowEnumException(typeof(global::GriffonData.CharacterDramaEvent), num);
                 }
                 else{
-                  nullable3 = new global::GriffonData.CharacterDramaEvent?(GriffonData.CharacterDramaEvent.CONVERSATION_SKIP);
+                  nullable3 = new global::GriffonData.CharacterDramaEvent?(GriffonData.CharacterDramaEvent.wShake);
                 }
               }
               else{
-                nullable3 = new global::GriffonData.CharacterDramaEvent?(GriffonData.CharacterDramaEvent.NEXT_PAGE);
+                nullable3 = new global::GriffonData.CharacterDramaEvent?(GriffonData.CharacterDramaEvent.hShake);
               }
             }
             else{
-              nullable3 = new global::GriffonData.CharacterDramaEvent?(GriffonData.CharacterDramaEvent.TO_ENEMY_PARAM);
+              nullable3 = new global::GriffonData.CharacterDramaEvent?(GriffonData.CharacterDramaEvent.OutFront);
             }
           }
           else{
-            nullable3 = new global::GriffonData.CharacterDramaEvent?(GriffonData.CharacterDramaEvent.MAIN_PARAM);
+            nullable3 = new global::GriffonData.CharacterDramaEvent?(GriffonData.CharacterDramaEvent.OutBack);
           }
           a.eventRight = nullable3;
         }
@@ -187,11 +187,11 @@ public sealed partial class GriffonDataSerializer : TypeModel
               b.ThrowEnumException(typeof(global::GriffonData.CharacterDramaDescriptionEvent), num);
             }
             else{
-              nullable4 = new global::GriffonData.CharacterDramaDescriptionEvent?(GriffonData.CharacterDramaDescriptionEvent.SKIP);
+              nullable4 = new global::GriffonData.CharacterDramaDescriptionEvent?(GriffonData.CharacterDramaDescriptionEvent.Close);
             }
           }
           else{
-            nullable4 = new global::GriffonData.CharacterDramaDescriptionEvent?(GriffonData.CharacterDramaDescriptionEvent.CONVERSATION);
+            nullable4 = new global::GriffonData.CharacterDramaDescriptionEvent?(GriffonData.CharacterDramaDescriptionEvent.Open);
           }
           a.eventDescription = nullable4;
         }
@@ -510,18 +510,18 @@ public sealed partial class GriffonDataSerializer : TypeModel
       // These codes must stay in step with the table in the Read below.
       if (jOB != Solleren.Griffon.Network.JOB.JOB_NONE){
         ProtoWriter.WriteFieldHeader(1, WireType.Varint, b);
-        if (jOB != Solleren.Griffon.Network.JOB.JOB_FIGHTER){
-          if (jOB != Solleren.Griffon.Network.JOB.JOB_SPEL_CASTER){
-            if (jOB != Solleren.Griffon.Network.JOB.JOB_DRAGON_NIGHT){
-              if (jOB != Solleren.Griffon.Network.JOB.JOB_DRUID){
-                if (jOB != Solleren.Griffon.Network.JOB.JOB_PALADIN){
-                  if (jOB != Solleren.Griffon.Network.JOB.JOB_BARD){
-                    if (jOB != Solleren.Griffon.Network.JOB.JOB_CLERIC){
-                      if (jOB != Solleren.Griffon.Network.JOB.JOB_WIZARD){
-                        if (jOB != Solleren.Griffon.Network.JOB.JOB_SORCERER){
-                          if (jOB != Solleren.Griffon.Network.JOB.JOB_REQUIEM_SINGER){
-                            if (jOB != Solleren.Griffon.Network.JOB.JOB_INCANTATOR){
-                              if (jOB != Solleren.Griffon.Network.JOB.JOB_MYSTIC_ARCHER){
+        if (jOB != Solleren.Griffon.Network.JOB.WARRIOR){
+          if (jOB != Solleren.Griffon.Network.JOB.SWORDMASTER){
+            if (jOB != Solleren.Griffon.Network.JOB.PALADIN){
+              if (jOB != Solleren.Griffon.Network.JOB.BERSERKER){
+                if (jOB != Solleren.Griffon.Network.JOB.FIGHTER){
+                  if (jOB != Solleren.Griffon.Network.JOB.MONK){
+                    if (jOB != Solleren.Griffon.Network.JOB.ASSASSIN){
+                      if (jOB != Solleren.Griffon.Network.JOB.NINJA){
+                        if (jOB != Solleren.Griffon.Network.JOB.MAGICIAN){
+                          if (jOB != Solleren.Griffon.Network.JOB.WARLOCK){
+                            if (jOB != Solleren.Griffon.Network.JOB.WIZARD){
+                              if (jOB != Solleren.Griffon.Network.JOB.ALCHEMIST){
                                 ProtoWriter.ThrowEnumException(b, jOB);
                               }else{
                                 ProtoWriter.WriteInt32(303, b);
@@ -656,40 +656,40 @@ public sealed partial class GriffonDataSerializer : TypeModel
                                 if (num != 303){
                                   b.ThrowEnumException(typeof(Solleren.Griffon.Network.JOB), num);
                                 }else{
-                                  jOB = Solleren.Griffon.Network.JOB.JOB_MYSTIC_ARCHER;
+                                  jOB = Solleren.Griffon.Network.JOB.ALCHEMIST;
                                 }
                               }else{
-                                jOB = Solleren.Griffon.Network.JOB.JOB_INCANTATOR;
+                                jOB = Solleren.Griffon.Network.JOB.WIZARD;
                               }
                             }else{
-                              jOB = Solleren.Griffon.Network.JOB.JOB_REQUIEM_SINGER;
+                              jOB = Solleren.Griffon.Network.JOB.WARLOCK;
                             }
                           }else{
-                            jOB = Solleren.Griffon.Network.JOB.JOB_SORCERER;
+                            jOB = Solleren.Griffon.Network.JOB.MAGICIAN;
                           }
                         }else{
-                          jOB = Solleren.Griffon.Network.JOB.JOB_WIZARD;
+                          jOB = Solleren.Griffon.Network.JOB.NINJA;
                         }
                       }else{
-                        jOB = Solleren.Griffon.Network.JOB.JOB_CLERIC;
+                        jOB = Solleren.Griffon.Network.JOB.ASSASSIN;
                       }
                     }else{
-                      jOB = Solleren.Griffon.Network.JOB.JOB_BARD;
+                      jOB = Solleren.Griffon.Network.JOB.MONK;
                     }
                   }else{
-                    jOB = Solleren.Griffon.Network.JOB.JOB_PALADIN;
+                    jOB = Solleren.Griffon.Network.JOB.FIGHTER;
                   }
                 }else{
-                  jOB = Solleren.Griffon.Network.JOB.JOB_DRUID;
+                  jOB = Solleren.Griffon.Network.JOB.BERSERKER;
                 }
               }else{
-                jOB = Solleren.Griffon.Network.JOB.JOB_DRAGON_NIGHT;
+                jOB = Solleren.Griffon.Network.JOB.PALADIN;
               }
             }else{
-              jOB = Solleren.Griffon.Network.JOB.JOB_SPEL_CASTER;
+              jOB = Solleren.Griffon.Network.JOB.SWORDMASTER;
             }
           }else{
-            jOB = Solleren.Griffon.Network.JOB.JOB_FIGHTER;
+            jOB = Solleren.Griffon.Network.JOB.WARRIOR;
           }
           jOB = jOB;
           a.Job = jOB;

@@ -82,16 +82,16 @@ public sealed partial class GriffonDataSerializer : TypeModel
 			// here and in the reader.
 			switch(category)
 			{
-				case global::Solleren.Griffon.Network.SHOP_CATEGORY.PACKAGE:
+				case global::Solleren.Griffon.Network.SHOP_CATEGORY.QUEST:
 					ProtoBuf.ProtoWriter.WriteInt32((int)1, dest);
 					break;
-				case global::Solleren.Griffon.Network.SHOP_CATEGORY.PART:
+				case global::Solleren.Griffon.Network.SHOP_CATEGORY.PVP:
 					ProtoBuf.ProtoWriter.WriteInt32((int)2, dest);
 					break;
-				case global::Solleren.Griffon.Network.SHOP_CATEGORY.ITEM:
+				case global::Solleren.Griffon.Network.SHOP_CATEGORY.SKILL:
 					ProtoBuf.ProtoWriter.WriteInt32((int)3, dest);
 					break;
-				case global::Solleren.Griffon.Network.SHOP_CATEGORY.COIN:
+				case global::Solleren.Griffon.Network.SHOP_CATEGORY.SPECIAL_PRICE:
 					ProtoBuf.ProtoWriter.WriteInt32((int)4, dest);
 					break;
 
@@ -194,16 +194,16 @@ public sealed partial class GriffonDataSerializer : TypeModel
 						switch (fieldValue)
 						{
 							case 1:
-								tmpCategory = global::Solleren.Griffon.Network.SHOP_CATEGORY.PACKAGE;
+								tmpCategory = global::Solleren.Griffon.Network.SHOP_CATEGORY.QUEST;
 								break;
 							case 2:
-								tmpCategory = global::Solleren.Griffon.Network.SHOP_CATEGORY.PART;
+								tmpCategory = global::Solleren.Griffon.Network.SHOP_CATEGORY.PVP;
 								break;
 							case 3:
-								tmpCategory = global::Solleren.Griffon.Network.SHOP_CATEGORY.ITEM;
+								tmpCategory = global::Solleren.Griffon.Network.SHOP_CATEGORY.SKILL;
 								break;
 							case 4:
-								tmpCategory = global::Solleren.Griffon.Network.SHOP_CATEGORY.COIN;
+								tmpCategory = global::Solleren.Griffon.Network.SHOP_CATEGORY.SPECIAL_PRICE;
 								break;
 							default:
 								// An unknown number on the wire aborts the read instead of storing

@@ -84,274 +84,274 @@ public sealed partial class GriffonDataSerializer : ProtoBuf.Meta.TypeModel
 			// read back as one.
 			switch (o)
 			{
-			case Solleren.Griffon.Network.BATTLE_CONDITION_KIND.DAMAGE:
+			case Solleren.Griffon.Network.BATTLE_CONDITION_KIND.PARALYSIS:
 				ProtoBuf.ProtoWriter.WriteInt32(1, b);
 				break;
-			case Solleren.Griffon.Network.BATTLE_CONDITION_KIND.DAMAGE_PERCENT:
+			case Solleren.Griffon.Network.BATTLE_CONDITION_KIND.ELECTRIC_SHOCK:
 				ProtoBuf.ProtoWriter.WriteInt32(2, b);
 				break;
-			case Solleren.Griffon.Network.BATTLE_CONDITION_KIND.ATK:
+			case Solleren.Griffon.Network.BATTLE_CONDITION_KIND.FREEZE:
 				ProtoBuf.ProtoWriter.WriteInt32(3, b);
 				break;
-			case Solleren.Griffon.Network.BATTLE_CONDITION_KIND.ATK_PERCENT:
+			case Solleren.Griffon.Network.BATTLE_CONDITION_KIND.SLEEP:
 				ProtoBuf.ProtoWriter.WriteInt32(4, b);
 				break;
-			case Solleren.Griffon.Network.BATTLE_CONDITION_KIND.DEF:
+			case Solleren.Griffon.Network.BATTLE_CONDITION_KIND.FAINTING:
 				ProtoBuf.ProtoWriter.WriteInt32(5, b);
 				break;
-			case Solleren.Griffon.Network.BATTLE_CONDITION_KIND.DEF_PERCENT:
+			case Solleren.Griffon.Network.BATTLE_CONDITION_KIND.SLOW:
 				ProtoBuf.ProtoWriter.WriteInt32(6, b);
 				break;
-			case Solleren.Griffon.Network.BATTLE_CONDITION_KIND.MAG:
+			case Solleren.Griffon.Network.BATTLE_CONDITION_KIND.BLIND:
 				ProtoBuf.ProtoWriter.WriteInt32(7, b);
 				break;
-			case Solleren.Griffon.Network.BATTLE_CONDITION_KIND.MAG_PERCENT:
+			case Solleren.Griffon.Network.BATTLE_CONDITION_KIND.CONFUSION:
 				ProtoBuf.ProtoWriter.WriteInt32(8, b);
 				break;
-			case Solleren.Griffon.Network.BATTLE_CONDITION_KIND.RES:
+			case Solleren.Griffon.Network.BATTLE_CONDITION_KIND.SILENCE:
 				ProtoBuf.ProtoWriter.WriteInt32(9, b);
 				break;
-			case Solleren.Griffon.Network.BATTLE_CONDITION_KIND.RES_PERCENT:
+			case Solleren.Griffon.Network.BATTLE_CONDITION_KIND.POISON:
 				ProtoBuf.ProtoWriter.WriteInt32(10, b);
 				break;
-			case Solleren.Griffon.Network.BATTLE_CONDITION_KIND.CON:
+			case Solleren.Griffon.Network.BATTLE_CONDITION_KIND.HIDE:
 				ProtoBuf.ProtoWriter.WriteInt32(11, b);
 				break;
-			case Solleren.Griffon.Network.BATTLE_CONDITION_KIND.CON_PERCENT:
+			case Solleren.Griffon.Network.BATTLE_CONDITION_KIND.BIND:
 				ProtoBuf.ProtoWriter.WriteInt32(12, b);
 				break;
-			case Solleren.Griffon.Network.BATTLE_CONDITION_KIND.PRI_RANGE:
+			case Solleren.Griffon.Network.BATTLE_CONDITION_KIND.CANT_TOUCH:
 				ProtoBuf.ProtoWriter.WriteInt32(13, b);
 				break;
-			case Solleren.Griffon.Network.BATTLE_CONDITION_KIND.PRI_RANGE_PERCENT:
+			case Solleren.Griffon.Network.BATTLE_CONDITION_KIND.SUPER_ARMOR:
 				ProtoBuf.ProtoWriter.WriteInt32(14, b);
 				break;
-			case Solleren.Griffon.Network.BATTLE_CONDITION_KIND.ATK_SPD:
+			case Solleren.Griffon.Network.BATTLE_CONDITION_KIND.RECOVER:
 				ProtoBuf.ProtoWriter.WriteInt32(15, b);
 				break;
-			case Solleren.Griffon.Network.BATTLE_CONDITION_KIND.ATK_SPD_PERCENT:
+			case Solleren.Griffon.Network.BATTLE_CONDITION_KIND.PHYSICS_ATTACK:
 				ProtoBuf.ProtoWriter.WriteInt32(16, b);
 				break;
-			case Solleren.Griffon.Network.BATTLE_CONDITION_KIND.ATK_SPD_RECOVER:
+			case Solleren.Griffon.Network.BATTLE_CONDITION_KIND.PHYSICS_DEFENCE:
 				ProtoBuf.ProtoWriter.WriteInt32(17, b);
 				break;
-			case Solleren.Griffon.Network.BATTLE_CONDITION_KIND.ATK_SPD_RECOVER_PERCENT:
+			case Solleren.Griffon.Network.BATTLE_CONDITION_KIND.MAGICAL_ATTACK:
 				ProtoBuf.ProtoWriter.WriteInt32(18, b);
 				break;
-			case Solleren.Griffon.Network.BATTLE_CONDITION_KIND.MOVE_SPD:
+			case Solleren.Griffon.Network.BATTLE_CONDITION_KIND.MAGICAL_DEFENCE:
 				ProtoBuf.ProtoWriter.WriteInt32(19, b);
 				break;
-			case Solleren.Griffon.Network.BATTLE_CONDITION_KIND.MOVE_SPD_PERCENT:
+			case Solleren.Griffon.Network.BATTLE_CONDITION_KIND.MOVE_SPEED:
 				ProtoBuf.ProtoWriter.WriteInt32(20, b);
 				break;
-			case Solleren.Griffon.Network.BATTLE_CONDITION_KIND.BEAD_COST:
+			case Solleren.Griffon.Network.BATTLE_CONDITION_KIND.FIRE_DEFENCE:
 				ProtoBuf.ProtoWriter.WriteInt32(21, b);
 				break;
-			case Solleren.Griffon.Network.BATTLE_CONDITION_KIND.BEAD_COST_PERCENT:
+			case Solleren.Griffon.Network.BATTLE_CONDITION_KIND.WATER_DEFENCE:
 				ProtoBuf.ProtoWriter.WriteInt32(22, b);
 				break;
-			case Solleren.Griffon.Network.BATTLE_CONDITION_KIND.DRAIN:
+			case Solleren.Griffon.Network.BATTLE_CONDITION_KIND.WIND_DEFENCE:
 				ProtoBuf.ProtoWriter.WriteInt32(23, b);
 				break;
-			case Solleren.Griffon.Network.BATTLE_CONDITION_KIND.DRAIN_PERCENT:
+			case Solleren.Griffon.Network.BATTLE_CONDITION_KIND.EARTH_DEFENCE:
 				ProtoBuf.ProtoWriter.WriteInt32(24, b);
 				break;
-			case Solleren.Griffon.Network.BATTLE_CONDITION_KIND.EARTH:
+			case Solleren.Griffon.Network.BATTLE_CONDITION_KIND.MAGIC_INVALID:
 				ProtoBuf.ProtoWriter.WriteInt32(25, b);
 				break;
-			case Solleren.Griffon.Network.BATTLE_CONDITION_KIND.WATER:
+			case Solleren.Griffon.Network.BATTLE_CONDITION_KIND.RECOVERY_HP:
 				ProtoBuf.ProtoWriter.WriteInt32(26, b);
 				break;
-			case Solleren.Griffon.Network.BATTLE_CONDITION_KIND.FIRE:
+			case Solleren.Griffon.Network.BATTLE_CONDITION_KIND.BONUS_EXPERIENCE:
 				ProtoBuf.ProtoWriter.WriteInt32(27, b);
 				break;
-			case Solleren.Griffon.Network.BATTLE_CONDITION_KIND.WIND:
+			case Solleren.Griffon.Network.BATTLE_CONDITION_KIND.BONUS_MONEY:
 				ProtoBuf.ProtoWriter.WriteInt32(28, b);
 				break;
-			case Solleren.Griffon.Network.BATTLE_CONDITION_KIND.VOID:
+			case Solleren.Griffon.Network.BATTLE_CONDITION_KIND.KNOCKBACK:
 				ProtoBuf.ProtoWriter.WriteInt32(29, b);
 				break;
-			case Solleren.Griffon.Network.BATTLE_CONDITION_KIND.LIGHT:
+			case Solleren.Griffon.Network.BATTLE_CONDITION_KIND.BLOW_OFF:
 				ProtoBuf.ProtoWriter.WriteInt32(30, b);
 				break;
-			case Solleren.Griffon.Network.BATTLE_CONDITION_KIND.DAMAGE_CORRECT:
+			case Solleren.Griffon.Network.BATTLE_CONDITION_KIND.GUARD:
 				ProtoBuf.ProtoWriter.WriteInt32(31, b);
 				break;
-			case Solleren.Griffon.Network.BATTLE_CONDITION_KIND.DAMAGE_CORRECT_PERCENT:
+			case Solleren.Griffon.Network.BATTLE_CONDITION_KIND.RATE_HIT:
 				ProtoBuf.ProtoWriter.WriteInt32(32, b);
 				break;
-			case Solleren.Griffon.Network.BATTLE_CONDITION_KIND.EXCEKEEP_RATIO:
+			case Solleren.Griffon.Network.BATTLE_CONDITION_KIND.RATE_EVASION:
 				ProtoBuf.ProtoWriter.WriteInt32(33, b);
 				break;
-			case Solleren.Griffon.Network.BATTLE_CONDITION_KIND.EXCEKEEP_RATIO_PERCENT:
+			case Solleren.Griffon.Network.BATTLE_CONDITION_KIND.FIRE_ATTACK:
 				ProtoBuf.ProtoWriter.WriteInt32(34, b);
 				break;
-			case Solleren.Griffon.Network.BATTLE_CONDITION_KIND.EXCEDMG_RATIO:
+			case Solleren.Griffon.Network.BATTLE_CONDITION_KIND.WATER_ATTACK:
 				ProtoBuf.ProtoWriter.WriteInt32(35, b);
 				break;
-			case Solleren.Griffon.Network.BATTLE_CONDITION_KIND.EXCEDMG_RATIO_PERCENT:
+			case Solleren.Griffon.Network.BATTLE_CONDITION_KIND.WIND_ATTACK:
 				ProtoBuf.ProtoWriter.WriteInt32(36, b);
 				break;
-			case Solleren.Griffon.Network.BATTLE_CONDITION_KIND.FOCUS:
+			case Solleren.Griffon.Network.BATTLE_CONDITION_KIND.EARTH_ATTACK:
 				ProtoBuf.ProtoWriter.WriteInt32(37, b);
 				break;
-			case Solleren.Griffon.Network.BATTLE_CONDITION_KIND.MISS:
+			case Solleren.Griffon.Network.BATTLE_CONDITION_KIND.FORTRESS:
 				ProtoBuf.ProtoWriter.WriteInt32(38, b);
 				break;
-			case Solleren.Griffon.Network.BATTLE_CONDITION_KIND.LOCK:
+			case Solleren.Griffon.Network.BATTLE_CONDITION_KIND.INDEPENDENCE:
 				ProtoBuf.ProtoWriter.WriteInt32(39, b);
 				break;
-			case Solleren.Griffon.Network.BATTLE_CONDITION_KIND.ENCHANT_DAMAGE:
+			case Solleren.Griffon.Network.BATTLE_CONDITION_KIND.JEWEL_UP:
 				ProtoBuf.ProtoWriter.WriteInt32(40, b);
 				break;
-			case Solleren.Griffon.Network.BATTLE_CONDITION_KIND.ENCHANT_ABSORB:
+			case Solleren.Griffon.Network.BATTLE_CONDITION_KIND.RAREPOINT_UP:
 				ProtoBuf.ProtoWriter.WriteInt32(41, b);
 				break;
-			case Solleren.Griffon.Network.BATTLE_CONDITION_KIND.ENCHANT_DRAIN:
+			case Solleren.Griffon.Network.BATTLE_CONDITION_KIND.STAMINA_CONSUMPTION_DOWN:
 				ProtoBuf.ProtoWriter.WriteInt32(42, b);
 				break;
-			case Solleren.Griffon.Network.BATTLE_CONDITION_KIND.ATK_REVISE:
+			case Solleren.Griffon.Network.BATTLE_CONDITION_KIND.RAREDROP_UP:
 				ProtoBuf.ProtoWriter.WriteInt32(43, b);
 				break;
-			case Solleren.Griffon.Network.BATTLE_CONDITION_KIND.MAG_REVISE:
+			case Solleren.Griffon.Network.BATTLE_CONDITION_KIND.DROPRATE_UP:
 				ProtoBuf.ProtoWriter.WriteInt32(44, b);
 				break;
-			case Solleren.Griffon.Network.BATTLE_CONDITION_KIND.ENCHANT_EARTH:
+			case Solleren.Griffon.Network.BATTLE_CONDITION_KIND.GUILDQUEST_BONUSRATE:
 				ProtoBuf.ProtoWriter.WriteInt32(45, b);
 				break;
-			case Solleren.Griffon.Network.BATTLE_CONDITION_KIND.ENCHANT_WATER:
+			case Solleren.Griffon.Network.BATTLE_CONDITION_KIND.BOSS_MONSTER_WEAKENING:
 				ProtoBuf.ProtoWriter.WriteInt32(46, b);
 				break;
-			case Solleren.Griffon.Network.BATTLE_CONDITION_KIND.ENCHANT_FIRE:
+			case Solleren.Griffon.Network.BATTLE_CONDITION_KIND.RARE_MONSTER_ENCOUNTER:
 				ProtoBuf.ProtoWriter.WriteInt32(47, b);
 				break;
-			case Solleren.Griffon.Network.BATTLE_CONDITION_KIND.ENCHANT_WIND:
+			case Solleren.Griffon.Network.BATTLE_CONDITION_KIND.RATE_STRENGTH:
 				ProtoBuf.ProtoWriter.WriteInt32(48, b);
 				break;
-			case Solleren.Griffon.Network.BATTLE_CONDITION_KIND.ENCHANT_VOID:
+			case Solleren.Griffon.Network.BATTLE_CONDITION_KIND.RATE_M_ATTACK:
 				ProtoBuf.ProtoWriter.WriteInt32(49, b);
 				break;
-			case Solleren.Griffon.Network.BATTLE_CONDITION_KIND.ENCHANT_LIGHT:
+			case Solleren.Griffon.Network.BATTLE_CONDITION_KIND.RATE_VITALITY:
 				ProtoBuf.ProtoWriter.WriteInt32(50, b);
 				break;
-			case Solleren.Griffon.Network.BATTLE_CONDITION_KIND.ENCHANT_ATK_MAX:
+			case Solleren.Griffon.Network.BATTLE_CONDITION_KIND.RATE_M_DEFENCE:
 				ProtoBuf.ProtoWriter.WriteInt32(51, b);
 				break;
-			case Solleren.Griffon.Network.BATTLE_CONDITION_KIND.ENCHANT_MAG_MAX:
+			case Solleren.Griffon.Network.BATTLE_CONDITION_KIND.RATE_DEXTERITY:
 				ProtoBuf.ProtoWriter.WriteInt32(52, b);
 				break;
-			case Solleren.Griffon.Network.BATTLE_CONDITION_KIND.MP_BREAK:
+			case Solleren.Griffon.Network.BATTLE_CONDITION_KIND.RATE_AGILITY:
 				ProtoBuf.ProtoWriter.WriteInt32(53, b);
 				break;
-			case Solleren.Griffon.Network.BATTLE_CONDITION_KIND.DARKDIVIDE_RATIO:
+			case Solleren.Griffon.Network.BATTLE_CONDITION_KIND.PHYSICAL_DAMAGE_REDUCE:
 				ProtoBuf.ProtoWriter.WriteInt32(54, b);
 				break;
-			case Solleren.Griffon.Network.BATTLE_CONDITION_KIND.TREASURE_VALUE:
+			case Solleren.Griffon.Network.BATTLE_CONDITION_KIND.MAGICAL_DAMAGE_REDUCE:
 				ProtoBuf.ProtoWriter.WriteInt32(55, b);
 				break;
-			case Solleren.Griffon.Network.BATTLE_CONDITION_KIND.MOD_DAMAGER:
+			case Solleren.Griffon.Network.BATTLE_CONDITION_KIND.ABLAZE:
 				ProtoBuf.ProtoWriter.WriteInt32(56, b);
 				break;
-			case Solleren.Griffon.Network.BATTLE_CONDITION_KIND.MOD_TANKER:
+			case Solleren.Griffon.Network.BATTLE_CONDITION_KIND.WEAK_ATTRIBUTE_PROBABILITY_REDUCE:
 				ProtoBuf.ProtoWriter.WriteInt32(57, b);
 				break;
-			case Solleren.Griffon.Network.BATTLE_CONDITION_KIND.MOD_HEALER:
+			case Solleren.Griffon.Network.BATTLE_CONDITION_KIND.DAILY_BONUS:
 				ProtoBuf.ProtoWriter.WriteInt32(58, b);
 				break;
-			case Solleren.Griffon.Network.BATTLE_CONDITION_KIND.MOD_SUPPORTER:
+			case Solleren.Griffon.Network.BATTLE_CONDITION_KIND.RESPAWN_CONDITION:
 				ProtoBuf.ProtoWriter.WriteInt32(59, b);
 				break;
-			case Solleren.Griffon.Network.BATTLE_CONDITION_KIND.DMG_BY_DAMAGER:
+			case Solleren.Griffon.Network.BATTLE_CONDITION_KIND.BUILDING_DAMAGE_REDUCE:
 				ProtoBuf.ProtoWriter.WriteInt32(60, b);
 				break;
-			case Solleren.Griffon.Network.BATTLE_CONDITION_KIND.DMG_BY_TANKER:
+			case Solleren.Griffon.Network.BATTLE_CONDITION_KIND.BREAK_STACK:
 				ProtoBuf.ProtoWriter.WriteInt32(61, b);
 				break;
-			case Solleren.Griffon.Network.BATTLE_CONDITION_KIND.DMG_BY_HEALER:
+			case Solleren.Griffon.Network.BATTLE_CONDITION_KIND.RAGE_STACK:
 				ProtoBuf.ProtoWriter.WriteInt32(62, b);
 				break;
-			case Solleren.Griffon.Network.BATTLE_CONDITION_KIND.DMG_BY_SUPPORTER:
+			case Solleren.Griffon.Network.BATTLE_CONDITION_KIND.SENTENCE_OF_DEATH:
 				ProtoBuf.ProtoWriter.WriteInt32(63, b);
 				break;
-			case Solleren.Griffon.Network.BATTLE_CONDITION_KIND.CASTEF_BY_DAMAGER:
+			case Solleren.Griffon.Network.BATTLE_CONDITION_KIND.STONE:
 				ProtoBuf.ProtoWriter.WriteInt32(64, b);
 				break;
-			case Solleren.Griffon.Network.BATTLE_CONDITION_KIND.CASTEF_BY_TANKER:
+			case Solleren.Griffon.Network.BATTLE_CONDITION_KIND.FEAR:
 				ProtoBuf.ProtoWriter.WriteInt32(65, b);
 				break;
-			case Solleren.Griffon.Network.BATTLE_CONDITION_KIND.CASTEF_BY_HEALER:
+			case Solleren.Griffon.Network.BATTLE_CONDITION_KIND.LIGHT_ATTACK:
 				ProtoBuf.ProtoWriter.WriteInt32(66, b);
 				break;
-			case Solleren.Griffon.Network.BATTLE_CONDITION_KIND.CASTEF_BY_SUPPORTER:
+			case Solleren.Griffon.Network.BATTLE_CONDITION_KIND.DARK_ATTACK:
 				ProtoBuf.ProtoWriter.WriteInt32(67, b);
 				break;
-			case Solleren.Griffon.Network.BATTLE_CONDITION_KIND.DEAD_DROP:
+			case Solleren.Griffon.Network.BATTLE_CONDITION_KIND.LIGHT_DEFENCE:
 				ProtoBuf.ProtoWriter.WriteInt32(68, b);
 				break;
-			case Solleren.Griffon.Network.BATTLE_CONDITION_KIND.ATK_IGNORE:
+			case Solleren.Griffon.Network.BATTLE_CONDITION_KIND.DARK_DEFENCE:
 				ProtoBuf.ProtoWriter.WriteInt32(69, b);
 				break;
-			case Solleren.Griffon.Network.BATTLE_CONDITION_KIND.RES_IGNORE:
+			case Solleren.Griffon.Network.BATTLE_CONDITION_KIND.PASSIVE_SKLL_INSPIRATION_RATE_UP:
 				ProtoBuf.ProtoWriter.WriteInt32(70, b);
 				break;
-			case Solleren.Griffon.Network.BATTLE_CONDITION_KIND.MAGICProt:
+			case Solleren.Griffon.Network.BATTLE_CONDITION_KIND.SHORTENING_COOL_TIME:
 				ProtoBuf.ProtoWriter.WriteInt32(71, b);
 				break;
-			case Solleren.Griffon.Network.BATTLE_CONDITION_KIND.PHYSICProt:
+			case Solleren.Griffon.Network.BATTLE_CONDITION_KIND.PHYSICAL_ABSORPTION:
 				ProtoBuf.ProtoWriter.WriteInt32(72, b);
 				break;
-			case Solleren.Griffon.Network.BATTLE_CONDITION_KIND.DAMAGE_CORRECT_HP:
+			case Solleren.Griffon.Network.BATTLE_CONDITION_KIND.REGENERATION_HP:
 				ProtoBuf.ProtoWriter.WriteInt32(73, b);
 				break;
-			case Solleren.Griffon.Network.BATTLE_CONDITION_KIND.DAMAGE_CORRECT_HP_PERCENT:
+			case Solleren.Griffon.Network.BATTLE_CONDITION_KIND.RECOVERY_FIX_HP:
 				ProtoBuf.ProtoWriter.WriteInt32(74, b);
 				break;
-			case Solleren.Griffon.Network.BATTLE_CONDITION_KIND.EARTH_RETURN:
+			case Solleren.Griffon.Network.BATTLE_CONDITION_KIND.GRAVITATE:
 				ProtoBuf.ProtoWriter.WriteInt32(75, b);
 				break;
-			case Solleren.Griffon.Network.BATTLE_CONDITION_KIND.WATER_RETURN:
+			case Solleren.Griffon.Network.BATTLE_CONDITION_KIND.INVINCIBLE:
 				ProtoBuf.ProtoWriter.WriteInt32(76, b);
 				break;
-			case Solleren.Griffon.Network.BATTLE_CONDITION_KIND.FIRE_RETURN:
+			case Solleren.Griffon.Network.BATTLE_CONDITION_KIND.EXTERNAL_HORIZONTAL_FORCE:
 				ProtoBuf.ProtoWriter.WriteInt32(77, b);
 				break;
-			case Solleren.Griffon.Network.BATTLE_CONDITION_KIND.WIND_RETURN:
+			case Solleren.Griffon.Network.BATTLE_CONDITION_KIND.EXTERNAL_VERTICAL_FORCE:
 				ProtoBuf.ProtoWriter.WriteInt32(78, b);
 				break;
-			case Solleren.Griffon.Network.BATTLE_CONDITION_KIND.VOID_RETURN:
+			case Solleren.Griffon.Network.BATTLE_CONDITION_KIND.PHYSICS_ATTACK_TO_MOB:
 				ProtoBuf.ProtoWriter.WriteInt32(79, b);
 				break;
-			case Solleren.Griffon.Network.BATTLE_CONDITION_KIND.LIGHT_RETURN:
+			case Solleren.Griffon.Network.BATTLE_CONDITION_KIND.MAX_HP:
 				ProtoBuf.ProtoWriter.WriteInt32(80, b);
 				break;
-			case Solleren.Griffon.Network.BATTLE_CONDITION_KIND.ENCHANT_NODAMAGE:
+			case Solleren.Griffon.Network.BATTLE_CONDITION_KIND.QUEST_BEGINNER_BUFFER:
 				ProtoBuf.ProtoWriter.WriteInt32(81, b);
 				break;
-			case Solleren.Griffon.Network.BATTLE_CONDITION_KIND.ENCHANT_NOMISS:
+			case Solleren.Griffon.Network.BATTLE_CONDITION_KIND.PVP_BEGINNER_BUFFER:
 				ProtoBuf.ProtoWriter.WriteInt32(82, b);
 				break;
-			case Solleren.Griffon.Network.BATTLE_CONDITION_KIND.MOVE_NOSPD:
+			case Solleren.Griffon.Network.BATTLE_CONDITION_KIND.PHYSICAL_INVALID:
 				ProtoBuf.ProtoWriter.WriteInt32(83, b);
 				break;
-			case Solleren.Griffon.Network.BATTLE_CONDITION_KIND.ATK_IGNORE_PERCENT:
+			case Solleren.Griffon.Network.BATTLE_CONDITION_KIND.STANDBY_ENDURANCE:
 				ProtoBuf.ProtoWriter.WriteInt32(84, b);
 				break;
-			case Solleren.Griffon.Network.BATTLE_CONDITION_KIND.RES_IGNORE_PERCENT:
+			case Solleren.Griffon.Network.BATTLE_CONDITION_KIND.FIRE_RESISTANCE:
 				ProtoBuf.ProtoWriter.WriteInt32(85, b);
 				break;
-			case Solleren.Griffon.Network.BATTLE_CONDITION_KIND.MOVE_TOWN:
+			case Solleren.Griffon.Network.BATTLE_CONDITION_KIND.EARTH_RESISTANCE:
 				ProtoBuf.ProtoWriter.WriteInt32(86, b);
 				break;
-			case Solleren.Griffon.Network.BATTLE_CONDITION_KIND.MOVE_AVAIL:
+			case Solleren.Griffon.Network.BATTLE_CONDITION_KIND.WATER_RESISTANCE:
 				ProtoBuf.ProtoWriter.WriteInt32(87, b);
 				break;
-			case Solleren.Griffon.Network.BATTLE_CONDITION_KIND.MOVE_MANACOST:
+			case Solleren.Griffon.Network.BATTLE_CONDITION_KIND.WIND_RESISTANCE:
 				ProtoBuf.ProtoWriter.WriteInt32(88, b);
 				break;
-			case Solleren.Griffon.Network.BATTLE_CONDITION_KIND.SCALE:
+			case Solleren.Griffon.Network.BATTLE_CONDITION_KIND.LIGHT_RESISTANCE:
 				ProtoBuf.ProtoWriter.WriteInt32(89, b);
 				break;
-			case Solleren.Griffon.Network.BATTLE_CONDITION_KIND.SCALE_PREENCHANT:
+			case Solleren.Griffon.Network.BATTLE_CONDITION_KIND.DARK_RESISTANCE:
 				ProtoBuf.ProtoWriter.WriteInt32(90, b);
 				break;
 			// Any value without a case, such as a newly added member or a cast from an

@@ -121,274 +121,274 @@ public sealed partial class GriffonDataSerializer : global::ProtoBuf.Meta.TypeMo
                     switch (enumValue9)
                     {
                         case 1:
-                            fieldtmp9 = global::Solleren.Griffon.Network.BATTLE_CONDITION_KIND.NONE;
+                            fieldtmp9 = global::Solleren.Griffon.Network.BATTLE_CONDITION_KIND.PARALYSIS;
                             break;
                         case 2:
-                            fieldtmp9 = global::Solleren.Griffon.Network.BATTLE_CONDITION_KIND.ATTACK;
+                            fieldtmp9 = global::Solleren.Griffon.Network.BATTLE_CONDITION_KIND.ELECTRIC_SHOCK;
                             break;
                         case 3:
-                            fieldtmp9 = global::Solleren.Griffon.Network.BATTLE_CONDITION_KIND.ATTACK_SUB;
+                            fieldtmp9 = global::Solleren.Griffon.Network.BATTLE_CONDITION_KIND.FREEZE;
                             break;
                         case 4:
-                            fieldtmp9 = global::Solleren.Griffon.Network.BATTLE_CONDITION_KIND.HP;
+                            fieldtmp9 = global::Solleren.Griffon.Network.BATTLE_CONDITION_KIND.SLEEP;
                             break;
                         case 5:
-                            fieldtmp9 = global::Solleren.Griffon.Network.BATTLE_CONDITION_KIND.HP_RECOVER;
+                            fieldtmp9 = global::Solleren.Griffon.Network.BATTLE_CONDITION_KIND.FAINTING;
                             break;
                         case 6:
-                            fieldtmp9 = global::Solleren.Griffon.Network.BATTLE_CONDITION_KIND.HP_DOT;
+                            fieldtmp9 = global::Solleren.Griffon.Network.BATTLE_CONDITION_KIND.SLOW;
                             break;
                         case 7:
-                            fieldtmp9 = global::Solleren.Griffon.Network.BATTLE_CONDITION_KIND.DEFENSE;
+                            fieldtmp9 = global::Solleren.Griffon.Network.BATTLE_CONDITION_KIND.BLIND;
                             break;
                         case 8:
-                            fieldtmp9 = global::Solleren.Griffon.Network.BATTLE_CONDITION_KIND.AVOID;
+                            fieldtmp9 = global::Solleren.Griffon.Network.BATTLE_CONDITION_KIND.CONFUSION;
                             break;
                         case 9:
-                            fieldtmp9 = global::Solleren.Griffon.Network.BATTLE_CONDITION_KIND.DAMAGE_MIN;
+                            fieldtmp9 = global::Solleren.Griffon.Network.BATTLE_CONDITION_KIND.SILENCE;
                             break;
                         case 10:
-                            fieldtmp9 = global::Solleren.Griffon.Network.BATTLE_CONDITION_KIND.DAMAGE_MAX;
+                            fieldtmp9 = global::Solleren.Griffon.Network.BATTLE_CONDITION_KIND.POISON;
                             break;
                         case 11:
-                            fieldtmp9 = global::Solleren.Griffon.Network.BATTLE_CONDITION_KIND.ADVANTAGE;
+                            fieldtmp9 = global::Solleren.Griffon.Network.BATTLE_CONDITION_KIND.HIDE;
                             break;
                         case 12:
-                            fieldtmp9 = global::Solleren.Griffon.Network.BATTLE_CONDITION_KIND.DISADVANTAGE;
+                            fieldtmp9 = global::Solleren.Griffon.Network.BATTLE_CONDITION_KIND.BIND;
                             break;
                         case 13:
-                            fieldtmp9 = global::Solleren.Griffon.Network.BATTLE_CONDITION_KIND.CASTING_SPEED;
+                            fieldtmp9 = global::Solleren.Griffon.Network.BATTLE_CONDITION_KIND.CANT_TOUCH;
                             break;
                         case 14:
-                            fieldtmp9 = global::Solleren.Griffon.Network.BATTLE_CONDITION_KIND.CASTING_GAF;
+                            fieldtmp9 = global::Solleren.Griffon.Network.BATTLE_CONDITION_KIND.SUPER_ARMOR;
                             break;
                         case 15:
-                            fieldtmp9 = global::Solleren.Griffon.Network.BATTLE_CONDITION_KIND.PAYOUT;
+                            fieldtmp9 = global::Solleren.Griffon.Network.BATTLE_CONDITION_KIND.RECOVER;
                             break;
                         case 16:
-                            fieldtmp9 = global::Solleren.Griffon.Network.BATTLE_CONDITION_KIND.CASTING_INTERVAL;
+                            fieldtmp9 = global::Solleren.Griffon.Network.BATTLE_CONDITION_KIND.PHYSICS_ATTACK;
                             break;
                         case 17:
-                            fieldtmp9 = global::Solleren.Griffon.Network.BATTLE_CONDITION_KIND.ACTION_SPEED;
+                            fieldtmp9 = global::Solleren.Griffon.Network.BATTLE_CONDITION_KIND.PHYSICS_DEFENCE;
                             break;
                         case 18:
-                            fieldtmp9 = global::Solleren.Griffon.Network.BATTLE_CONDITION_KIND.ARTS_ATTACK;
+                            fieldtmp9 = global::Solleren.Griffon.Network.BATTLE_CONDITION_KIND.MAGICAL_ATTACK;
                             break;
                         case 19:
-                            fieldtmp9 = global::Solleren.Griffon.Network.BATTLE_CONDITION_KIND.ARTS_DEFENSE;
+                            fieldtmp9 = global::Solleren.Griffon.Network.BATTLE_CONDITION_KIND.MAGICAL_DEFENCE;
                             break;
                         case 20:
-                            fieldtmp9 = global::Solleren.Griffon.Network.BATTLE_CONDITION_KIND.ARTS_DAMAGE;
+                            fieldtmp9 = global::Solleren.Griffon.Network.BATTLE_CONDITION_KIND.MOVE_SPEED;
                             break;
                         case 21:
-                            fieldtmp9 = global::Solleren.Griffon.Network.BATTLE_CONDITION_KIND.HIT_MIN;
+                            fieldtmp9 = global::Solleren.Griffon.Network.BATTLE_CONDITION_KIND.FIRE_DEFENCE;
                             break;
                         case 22:
-                            fieldtmp9 = global::Solleren.Griffon.Network.BATTLE_CONDITION_KIND.HIT_MAX;
+                            fieldtmp9 = global::Solleren.Griffon.Network.BATTLE_CONDITION_KIND.WATER_DEFENCE;
                             break;
                         case 23:
-                            fieldtmp9 = global::Solleren.Griffon.Network.BATTLE_CONDITION_KIND.AVOID_RATE;
+                            fieldtmp9 = global::Solleren.Griffon.Network.BATTLE_CONDITION_KIND.WIND_DEFENCE;
                             break;
                         case 24:
-                            fieldtmp9 = global::Solleren.Griffon.Network.BATTLE_CONDITION_KIND.CHARGE_MENTIONED_TIME;
+                            fieldtmp9 = global::Solleren.Griffon.Network.BATTLE_CONDITION_KIND.EARTH_DEFENCE;
                             break;
                         case 25:
-                            fieldtmp9 = global::Solleren.Griffon.Network.BATTLE_CONDITION_KIND.KNOCKBACK;
+                            fieldtmp9 = global::Solleren.Griffon.Network.BATTLE_CONDITION_KIND.MAGIC_INVALID;
                             break;
                         case 26:
-                            fieldtmp9 = global::Solleren.Griffon.Network.BATTLE_CONDITION_KIND.HIT_RATE;
+                            fieldtmp9 = global::Solleren.Griffon.Network.BATTLE_CONDITION_KIND.RECOVERY_HP;
                             break;
                         case 27:
-                            fieldtmp9 = global::Solleren.Griffon.Network.BATTLE_CONDITION_KIND.HEAL_INTERVAL;
+                            fieldtmp9 = global::Solleren.Griffon.Network.BATTLE_CONDITION_KIND.BONUS_EXPERIENCE;
                             break;
                         case 28:
-                            fieldtmp9 = global::Solleren.Griffon.Network.BATTLE_CONDITION_KIND.HEAL_VAL;
+                            fieldtmp9 = global::Solleren.Griffon.Network.BATTLE_CONDITION_KIND.BONUS_MONEY;
                             break;
                         case 29:
-                            fieldtmp9 = global::Solleren.Griffon.Network.BATTLE_CONDITION_KIND.HEAL_RATE;
+                            fieldtmp9 = global::Solleren.Griffon.Network.BATTLE_CONDITION_KIND.KNOCKBACK;
                             break;
                         case 30:
-                            fieldtmp9 = global::Solleren.Griffon.Network.BATTLE_CONDITION_KIND.CONTROL_ABILITY;
+                            fieldtmp9 = global::Solleren.Griffon.Network.BATTLE_CONDITION_KIND.BLOW_OFF;
                             break;
                         case 31:
-                            fieldtmp9 = global::Solleren.Griffon.Network.BATTLE_CONDITION_KIND.CONTROL_RATE;
+                            fieldtmp9 = global::Solleren.Griffon.Network.BATTLE_CONDITION_KIND.GUARD;
                             break;
                         case 32:
-                            fieldtmp9 = global::Solleren.Griffon.Network.BATTLE_CONDITION_KIND.VANISH;
+                            fieldtmp9 = global::Solleren.Griffon.Network.BATTLE_CONDITION_KIND.RATE_HIT;
                             break;
                         case 33:
-                            fieldtmp9 = global::Solleren.Griffon.Network.BATTLE_CONDITION_KIND.SKILL_OPPORTUNITY;
+                            fieldtmp9 = global::Solleren.Griffon.Network.BATTLE_CONDITION_KIND.RATE_EVASION;
                             break;
                         case 34:
-                            fieldtmp9 = global::Solleren.Griffon.Network.BATTLE_CONDITION_KIND.SKILL_CHARGE;
+                            fieldtmp9 = global::Solleren.Griffon.Network.BATTLE_CONDITION_KIND.FIRE_ATTACK;
                             break;
                         case 35:
-                            fieldtmp9 = global::Solleren.Griffon.Network.BATTLE_CONDITION_KIND.SKILL_INSTANT;
+                            fieldtmp9 = global::Solleren.Griffon.Network.BATTLE_CONDITION_KIND.WATER_ATTACK;
                             break;
                         case 36:
-                            fieldtmp9 = global::Solleren.Griffon.Network.BATTLE_CONDITION_KIND.SKILL_CHANT;
+                            fieldtmp9 = global::Solleren.Griffon.Network.BATTLE_CONDITION_KIND.WIND_ATTACK;
                             break;
                         case 37:
-                            fieldtmp9 = global::Solleren.Griffon.Network.BATTLE_CONDITION_KIND.SKILL_IDLE;
+                            fieldtmp9 = global::Solleren.Griffon.Network.BATTLE_CONDITION_KIND.EARTH_ATTACK;
                             break;
                         case 38:
-                            fieldtmp9 = global::Solleren.Griffon.Network.BATTLE_CONDITION_KIND.SKILL_DEAD;
+                            fieldtmp9 = global::Solleren.Griffon.Network.BATTLE_CONDITION_KIND.FORTRESS;
                             break;
                         case 39:
-                            fieldtmp9 = global::Solleren.Griffon.Network.BATTLE_CONDITION_KIND.SKILL_HAND;
+                            fieldtmp9 = global::Solleren.Griffon.Network.BATTLE_CONDITION_KIND.INDEPENDENCE;
                             break;
                         case 40:
-                            fieldtmp9 = global::Solleren.Griffon.Network.BATTLE_CONDITION_KIND.SKILL_HAPPY;
+                            fieldtmp9 = global::Solleren.Griffon.Network.BATTLE_CONDITION_KIND.JEWEL_UP;
                             break;
                         case 41:
-                            fieldtmp9 = global::Solleren.Griffon.Network.BATTLE_CONDITION_KIND.SKILL_HAPPY_PIN;
+                            fieldtmp9 = global::Solleren.Griffon.Network.BATTLE_CONDITION_KIND.RAREPOINT_UP;
                             break;
                         case 42:
-                            fieldtmp9 = global::Solleren.Griffon.Network.BATTLE_CONDITION_KIND.SKILL_DANTH;
+                            fieldtmp9 = global::Solleren.Griffon.Network.BATTLE_CONDITION_KIND.STAMINA_CONSUMPTION_DOWN;
                             break;
                         case 43:
-                            fieldtmp9 = global::Solleren.Griffon.Network.BATTLE_CONDITION_KIND.SKILL_COLOR;
+                            fieldtmp9 = global::Solleren.Griffon.Network.BATTLE_CONDITION_KIND.RAREDROP_UP;
                             break;
                         case 44:
-                            fieldtmp9 = global::Solleren.Griffon.Network.BATTLE_CONDITION_KIND.SKILL_TP;
+                            fieldtmp9 = global::Solleren.Griffon.Network.BATTLE_CONDITION_KIND.DROPRATE_UP;
                             break;
                         case 45:
-                            fieldtmp9 = global::Solleren.Griffon.Network.BATTLE_CONDITION_KIND.SKILL_CORRECT;
+                            fieldtmp9 = global::Solleren.Griffon.Network.BATTLE_CONDITION_KIND.GUILDQUEST_BONUSRATE;
                             break;
                         case 46:
-                            fieldtmp9 = global::Solleren.Griffon.Network.BATTLE_CONDITION_KIND.SKILL_RANGE;
+                            fieldtmp9 = global::Solleren.Griffon.Network.BATTLE_CONDITION_KIND.BOSS_MONSTER_WEAKENING;
                             break;
                         case 47:
-                            fieldtmp9 = global::Solleren.Griffon.Network.BATTLE_CONDITION_KIND.SKILL_PAYOUT;
+                            fieldtmp9 = global::Solleren.Griffon.Network.BATTLE_CONDITION_KIND.RARE_MONSTER_ENCOUNTER;
                             break;
                         case 48:
-                            fieldtmp9 = global::Solleren.Griffon.Network.BATTLE_CONDITION_KIND.SKILL_FAIREYPOINT;
+                            fieldtmp9 = global::Solleren.Griffon.Network.BATTLE_CONDITION_KIND.RATE_STRENGTH;
                             break;
                         case 49:
-                            fieldtmp9 = global::Solleren.Griffon.Network.BATTLE_CONDITION_KIND.SKILL_ENERGYPOINT;
+                            fieldtmp9 = global::Solleren.Griffon.Network.BATTLE_CONDITION_KIND.RATE_M_ATTACK;
                             break;
                         case 50:
-                            fieldtmp9 = global::Solleren.Griffon.Network.BATTLE_CONDITION_KIND.SKILL_TARGET_ONE;
+                            fieldtmp9 = global::Solleren.Griffon.Network.BATTLE_CONDITION_KIND.RATE_VITALITY;
                             break;
                         case 51:
-                            fieldtmp9 = global::Solleren.Griffon.Network.BATTLE_CONDITION_KIND.SKILL_TARGET_ALL;
+                            fieldtmp9 = global::Solleren.Griffon.Network.BATTLE_CONDITION_KIND.RATE_M_DEFENCE;
                             break;
                         case 52:
-                            fieldtmp9 = global::Solleren.Griffon.Network.BATTLE_CONDITION_KIND.SKILL_REACTION;
+                            fieldtmp9 = global::Solleren.Griffon.Network.BATTLE_CONDITION_KIND.RATE_DEXTERITY;
                             break;
                         case 53:
-                            fieldtmp9 = global::Solleren.Griffon.Network.BATTLE_CONDITION_KIND.SKILL_REGION;
+                            fieldtmp9 = global::Solleren.Griffon.Network.BATTLE_CONDITION_KIND.RATE_AGILITY;
                             break;
                         case 54:
-                            fieldtmp9 = global::Solleren.Griffon.Network.BATTLE_CONDITION_KIND.SKILL_EFFECT;
+                            fieldtmp9 = global::Solleren.Griffon.Network.BATTLE_CONDITION_KIND.PHYSICAL_DAMAGE_REDUCE;
                             break;
                         case 55:
-                            fieldtmp9 = global::Solleren.Griffon.Network.BATTLE_CONDITION_KIND.SKILL_PAYOUT_USE_COND;
+                            fieldtmp9 = global::Solleren.Griffon.Network.BATTLE_CONDITION_KIND.MAGICAL_DAMAGE_REDUCE;
                             break;
                         case 56:
-                            fieldtmp9 = global::Solleren.Griffon.Network.BATTLE_CONDITION_KIND.MP;
+                            fieldtmp9 = global::Solleren.Griffon.Network.BATTLE_CONDITION_KIND.ABLAZE;
                             break;
                         case 57:
-                            fieldtmp9 = global::Solleren.Griffon.Network.BATTLE_CONDITION_KIND.MP_RECOVER;
+                            fieldtmp9 = global::Solleren.Griffon.Network.BATTLE_CONDITION_KIND.WEAK_ATTRIBUTE_PROBABILITY_REDUCE;
                             break;
                         case 58:
-                            fieldtmp9 = global::Solleren.Griffon.Network.BATTLE_CONDITION_KIND.REGEN_MP_INTERVAL;
+                            fieldtmp9 = global::Solleren.Griffon.Network.BATTLE_CONDITION_KIND.DAILY_BONUS;
                             break;
                         case 59:
-                            fieldtmp9 = global::Solleren.Griffon.Network.BATTLE_CONDITION_KIND.REGEN_MP_RATE;
+                            fieldtmp9 = global::Solleren.Griffon.Network.BATTLE_CONDITION_KIND.RESPAWN_CONDITION;
                             break;
                         case 60:
-                            fieldtmp9 = global::Solleren.Griffon.Network.BATTLE_CONDITION_KIND.CHANGE_FIGHT_SUCCEED;
+                            fieldtmp9 = global::Solleren.Griffon.Network.BATTLE_CONDITION_KIND.BUILDING_DAMAGE_REDUCE;
                             break;
                         case 61:
-                            fieldtmp9 = global::Solleren.Griffon.Network.BATTLE_CONDITION_KIND.CHANGE_FIGHT_FAILURE;
+                            fieldtmp9 = global::Solleren.Griffon.Network.BATTLE_CONDITION_KIND.BREAK_STACK;
                             break;
                         case 62:
-                            fieldtmp9 = global::Solleren.Griffon.Network.BATTLE_CONDITION_KIND.CHANGE_PROFIT;
+                            fieldtmp9 = global::Solleren.Griffon.Network.BATTLE_CONDITION_KIND.RAGE_STACK;
                             break;
                         case 63:
-                            fieldtmp9 = global::Solleren.Griffon.Network.BATTLE_CONDITION_KIND.CHANGE_HUMAN;
+                            fieldtmp9 = global::Solleren.Griffon.Network.BATTLE_CONDITION_KIND.SENTENCE_OF_DEATH;
                             break;
                         case 64:
-                            fieldtmp9 = global::Solleren.Griffon.Network.BATTLE_CONDITION_KIND.CHANGE_BUG;
+                            fieldtmp9 = global::Solleren.Griffon.Network.BATTLE_CONDITION_KIND.STONE;
                             break;
                         case 65:
-                            fieldtmp9 = global::Solleren.Griffon.Network.BATTLE_CONDITION_KIND.CHANGE_FAIRY;
+                            fieldtmp9 = global::Solleren.Griffon.Network.BATTLE_CONDITION_KIND.FEAR;
                             break;
                         case 66:
-                            fieldtmp9 = global::Solleren.Griffon.Network.BATTLE_CONDITION_KIND.CHANGE_FIRE;
+                            fieldtmp9 = global::Solleren.Griffon.Network.BATTLE_CONDITION_KIND.LIGHT_ATTACK;
                             break;
                         case 67:
-                            fieldtmp9 = global::Solleren.Griffon.Network.BATTLE_CONDITION_KIND.CHANGE_WATER;
+                            fieldtmp9 = global::Solleren.Griffon.Network.BATTLE_CONDITION_KIND.DARK_ATTACK;
                             break;
                         case 68:
-                            fieldtmp9 = global::Solleren.Griffon.Network.BATTLE_CONDITION_KIND.CHANGE_GRASS;
+                            fieldtmp9 = global::Solleren.Griffon.Network.BATTLE_CONDITION_KIND.LIGHT_DEFENCE;
                             break;
                         case 69:
-                            fieldtmp9 = global::Solleren.Griffon.Network.BATTLE_CONDITION_KIND.CHANGE_EARTH;
+                            fieldtmp9 = global::Solleren.Griffon.Network.BATTLE_CONDITION_KIND.DARK_DEFENCE;
                             break;
                         case 70:
-                            fieldtmp9 = global::Solleren.Griffon.Network.BATTLE_CONDITION_KIND.CHANGE_THUNDER;
+                            fieldtmp9 = global::Solleren.Griffon.Network.BATTLE_CONDITION_KIND.PASSIVE_SKLL_INSPIRATION_RATE_UP;
                             break;
                         case 71:
-                            fieldtmp9 = global::Solleren.Griffon.Network.BATTLE_CONDITION_KIND.CHANGE_DRAGON;
+                            fieldtmp9 = global::Solleren.Griffon.Network.BATTLE_CONDITION_KIND.SHORTENING_COOL_TIME;
                             break;
                         case 72:
-                            fieldtmp9 = global::Solleren.Griffon.Network.BATTLE_CONDITION_KIND.CHANGE_WIND;
+                            fieldtmp9 = global::Solleren.Griffon.Network.BATTLE_CONDITION_KIND.PHYSICAL_ABSORPTION;
                             break;
                         case 73:
-                            fieldtmp9 = global::Solleren.Griffon.Network.BATTLE_CONDITION_KIND.CHANGE_GOURD;
+                            fieldtmp9 = global::Solleren.Griffon.Network.BATTLE_CONDITION_KIND.REGENERATION_HP;
                             break;
                         case 74:
-                            fieldtmp9 = global::Solleren.Griffon.Network.BATTLE_CONDITION_KIND.CHANGE_MATERIAL;
+                            fieldtmp9 = global::Solleren.Griffon.Network.BATTLE_CONDITION_KIND.RECOVERY_FIX_HP;
                             break;
                         case 75:
-                            fieldtmp9 = global::Solleren.Griffon.Network.BATTLE_CONDITION_KIND.CHANGE_NORMAL;
+                            fieldtmp9 = global::Solleren.Griffon.Network.BATTLE_CONDITION_KIND.GRAVITATE;
                             break;
                         case 76:
-                            fieldtmp9 = global::Solleren.Griffon.Network.BATTLE_CONDITION_KIND.CHANGE_VACANT;
+                            fieldtmp9 = global::Solleren.Griffon.Network.BATTLE_CONDITION_KIND.INVINCIBLE;
                             break;
                         case 77:
-                            fieldtmp9 = global::Solleren.Griffon.Network.BATTLE_CONDITION_KIND.CHANGE_LEG;
+                            fieldtmp9 = global::Solleren.Griffon.Network.BATTLE_CONDITION_KIND.EXTERNAL_HORIZONTAL_FORCE;
                             break;
                         case 78:
-                            fieldtmp9 = global::Solleren.Griffon.Network.BATTLE_CONDITION_KIND.CHANGE_WING;
+                            fieldtmp9 = global::Solleren.Griffon.Network.BATTLE_CONDITION_KIND.EXTERNAL_VERTICAL_FORCE;
                             break;
                         case 79:
-                            fieldtmp9 = global::Solleren.Griffon.Network.BATTLE_CONDITION_KIND.CHANGE_FOLIAGE;
+                            fieldtmp9 = global::Solleren.Griffon.Network.BATTLE_CONDITION_KIND.PHYSICS_ATTACK_TO_MOB;
                             break;
                         case 80:
-                            fieldtmp9 = global::Solleren.Griffon.Network.BATTLE_CONDITION_KIND.CHANGE_NONE1;
+                            fieldtmp9 = global::Solleren.Griffon.Network.BATTLE_CONDITION_KIND.MAX_HP;
                             break;
                         case 81:
-                            fieldtmp9 = global::Solleren.Griffon.Network.BATTLE_CONDITION_KIND.CHANGE_NONE2;
+                            fieldtmp9 = global::Solleren.Griffon.Network.BATTLE_CONDITION_KIND.QUEST_BEGINNER_BUFFER;
                             break;
                         case 82:
-                            fieldtmp9 = global::Solleren.Griffon.Network.BATTLE_CONDITION_KIND.CHANGE_FRONT;
+                            fieldtmp9 = global::Solleren.Griffon.Network.BATTLE_CONDITION_KIND.PVP_BEGINNER_BUFFER;
                             break;
                         case 83:
-                            fieldtmp9 = global::Solleren.Griffon.Network.BATTLE_CONDITION_KIND.CHANGE_REAR;
+                            fieldtmp9 = global::Solleren.Griffon.Network.BATTLE_CONDITION_KIND.PHYSICAL_INVALID;
                             break;
                         case 84:
-                            fieldtmp9 = global::Solleren.Griffon.Network.BATTLE_CONDITION_KIND.CHANGE_WALK;
+                            fieldtmp9 = global::Solleren.Griffon.Network.BATTLE_CONDITION_KIND.STANDBY_ENDURANCE;
                             break;
                         case 85:
-                            fieldtmp9 = global::Solleren.Griffon.Network.BATTLE_CONDITION_KIND.CHANGE_RUN;
+                            fieldtmp9 = global::Solleren.Griffon.Network.BATTLE_CONDITION_KIND.FIRE_RESISTANCE;
                             break;
                         case 86:
-                            fieldtmp9 = global::Solleren.Griffon.Network.BATTLE_CONDITION_KIND.CHANGE_FLY;
+                            fieldtmp9 = global::Solleren.Griffon.Network.BATTLE_CONDITION_KIND.EARTH_RESISTANCE;
                             break;
                         case 87:
-                            fieldtmp9 = global::Solleren.Griffon.Network.BATTLE_CONDITION_KIND.CHANGE_EXPLOSION;
+                            fieldtmp9 = global::Solleren.Griffon.Network.BATTLE_CONDITION_KIND.WATER_RESISTANCE;
                             break;
                         case 88:
-                            fieldtmp9 = global::Solleren.Griffon.Network.BATTLE_CONDITION_KIND.CHANGE_LOCAL_ELEMENT;
+                            fieldtmp9 = global::Solleren.Griffon.Network.BATTLE_CONDITION_KIND.WIND_RESISTANCE;
                             break;
                         case 89:
-                            fieldtmp9 = global::Solleren.Griffon.Network.BATTLE_CONDITION_KIND.CHANGE_TECH;
+                            fieldtmp9 = global::Solleren.Griffon.Network.BATTLE_CONDITION_KIND.LIGHT_RESISTANCE;
                             break;
                         case 90:
-                            fieldtmp9 = global::Solleren.Griffon.Network.BATTLE_CONDITION_KIND.CHANGE_FALL;
+                            fieldtmp9 = global::Solleren.Griffon.Network.BATTLE_CONDITION_KIND.DARK_RESISTANCE;
                             break;
                         default:
                             // ThrowEnumException throws, so the assignment after the switch is

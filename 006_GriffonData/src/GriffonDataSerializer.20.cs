@@ -35,7 +35,7 @@ public sealed partial class GriffonDataSerializer : TypeModel
 		}
 		global::Solleren.Griffon.Network.SKILL_ACTION_TYPE val = a.skillType;
 		// SKILL_ACTION_TYPE_NONE is wire value 0 and is treated as the default, so it is omitted.
-		if(val != global::Solleren.Griffon.Network.SKILL_ACTION_TYPE.SKILL_ACTION_TYPE_NONE)
+		if(val != global::Solleren.Griffon.Network.SKILL_ACTION_TYPE.DIRECT)
 		{
 			global::ProtoBuf.ProtoWriter.WriteFieldHeader(3, global::ProtoBuf.WireType.Variant, b);
 			// Each member maps to an explicit wire number, so reordering or renumbering the C#
@@ -45,172 +45,172 @@ public sealed partial class GriffonDataSerializer : TypeModel
 			{
 				// This case is never taken, because the guard above already skips NONE. It only
 				// keeps the mapping table complete.
-				case global::Solleren.Griffon.Network.SKILL_ACTION_TYPE.SKILL_ACTION_TYPE_NONE:
+				case global::Solleren.Griffon.Network.SKILL_ACTION_TYPE.DIRECT:
 				{
 					global::ProtoBuf.ProtoWriter.WriteInt32(0, b);
 					break;
 				}
-				case global::Solleren.Griffon.Network.SKILL_ACTION_TYPE.SKILL_ACTION_TYPE_DAMAGE:
+				case global::Solleren.Griffon.Network.SKILL_ACTION_TYPE.BULLET:
 				{
 					global::ProtoBuf.ProtoWriter.WriteInt32(1, b);
 					break;
 				}
-				case global::Solleren.Griffon.Network.SKILL_ACTION_TYPE.SKILL_ACTION_TYPE_DOWN:
+				case global::Solleren.Griffon.Network.SKILL_ACTION_TYPE.OGG:
 				{
 					global::ProtoBuf.ProtoWriter.WriteInt32(2, b);
 					break;
 				}
-				case global::Solleren.Griffon.Network.SKILL_ACTION_TYPE.SKILL_ACTION_TYPE_ATTACH:
+				case global::Solleren.Griffon.Network.SKILL_ACTION_TYPE.THREEWAY_BULLET:
 				{
 					global::ProtoBuf.ProtoWriter.WriteInt32(3, b);
 					break;
 				}
-				case global::Solleren.Griffon.Network.SKILL_ACTION_TYPE.SKILL_ACTION_TYPE_BLOCK:
+				case global::Solleren.Griffon.Network.SKILL_ACTION_TYPE.CLUTCH:
 				{
 					global::ProtoBuf.ProtoWriter.WriteInt32(4, b);
 					break;
 				}
-				case global::Solleren.Griffon.Network.SKILL_ACTION_TYPE.SKILL_ACTION_TYPE_HEAL:
+				case global::Solleren.Griffon.Network.SKILL_ACTION_TYPE.POSE:
 				{
 					global::ProtoBuf.ProtoWriter.WriteInt32(5, b);
 					break;
 				}
-				case global::Solleren.Griffon.Network.SKILL_ACTION_TYPE.SKILL_ACTION_TYPE_INVALID:
+				case global::Solleren.Griffon.Network.SKILL_ACTION_TYPE.DOT:
 				{
 					global::ProtoBuf.ProtoWriter.WriteInt32(6, b);
 					break;
 				}
-				case global::Solleren.Griffon.Network.SKILL_ACTION_TYPE.SKILL_ACTION_TYPE_INVALID_POINT:
+				case global::Solleren.Griffon.Network.SKILL_ACTION_TYPE.PUTIN:
 				{
 					global::ProtoBuf.ProtoWriter.WriteInt32(7, b);
 					break;
 				}
-				case global::Solleren.Griffon.Network.SKILL_ACTION_TYPE.SKILL_ACTION_TYPE_INVALID_DAMAGE:
+				case global::Solleren.Griffon.Network.SKILL_ACTION_TYPE.BACKSTAB:
 				{
 					global::ProtoBuf.ProtoWriter.WriteInt32(8, b);
 					break;
 				}
-				case global::Solleren.Griffon.Network.SKILL_ACTION_TYPE.SKILL_ACTION_TYPE_INVALID_COLOR:
+				case global::Solleren.Griffon.Network.SKILL_ACTION_TYPE.RAPID:
 				{
 					global::ProtoBuf.ProtoWriter.WriteInt32(9, b);
 					break;
 				}
-				case global::Solleren.Griffon.Network.SKILL_ACTION_TYPE.SKILL_ACTION_TYPE_EXCEPT:
+				case global::Solleren.Griffon.Network.SKILL_ACTION_TYPE.TRAP:
 				{
 					global::ProtoBuf.ProtoWriter.WriteInt32(10, b);
 					break;
 				}
-				case global::Solleren.Griffon.Network.SKILL_ACTION_TYPE.SKILL_ACTION_TYPE_EXCEPT_DAMAGE:
+				case global::Solleren.Griffon.Network.SKILL_ACTION_TYPE.SUMMON:
 				{
 					global::ProtoBuf.ProtoWriter.WriteInt32(11, b);
 					break;
 				}
-				case global::Solleren.Griffon.Network.SKILL_ACTION_TYPE.SKILL_ACTION_TYPE_DELAY:
+				case global::Solleren.Griffon.Network.SKILL_ACTION_TYPE.SWALLOW:
 				{
 					global::ProtoBuf.ProtoWriter.WriteInt32(12, b);
 					break;
 				}
-				case global::Solleren.Griffon.Network.SKILL_ACTION_TYPE.SKILL_ACTION_TYPE_CLOSE:
+				case global::Solleren.Griffon.Network.SKILL_ACTION_TYPE.BULLET_FROMTARGET:
 				{
 					global::ProtoBuf.ProtoWriter.WriteInt32(13, b);
 					break;
 				}
-				case global::Solleren.Griffon.Network.SKILL_ACTION_TYPE.SKILL_ACTION_TYPE_REPULSIVE:
+				case global::Solleren.Griffon.Network.SKILL_ACTION_TYPE.THREEWAY_BULLET_L:
 				{
 					global::ProtoBuf.ProtoWriter.WriteInt32(14, b);
 					break;
 				}
-				case global::Solleren.Griffon.Network.SKILL_ACTION_TYPE.SKILL_ACTION_TYPE_SUMMON:
+				case global::Solleren.Griffon.Network.SKILL_ACTION_TYPE.THREEWAY_BULLET_R:
 				{
 					global::ProtoBuf.ProtoWriter.WriteInt32(15, b);
 					break;
 				}
-				case global::Solleren.Griffon.Network.SKILL_ACTION_TYPE.SKILL_ACTION_TYPE_SKILLUP:
+				case global::Solleren.Griffon.Network.SKILL_ACTION_TYPE.LOOP:
 				{
 					global::ProtoBuf.ProtoWriter.WriteInt32(16, b);
 					break;
 				}
-				case global::Solleren.Griffon.Network.SKILL_ACTION_TYPE.SKILL_ACTION_TYPE_MOVE_SELF_POINT:
+				case global::Solleren.Griffon.Network.SKILL_ACTION_TYPE.CAPTURE_START:
 				{
 					global::ProtoBuf.ProtoWriter.WriteInt32(17, b);
 					break;
 				}
-				case global::Solleren.Griffon.Network.SKILL_ACTION_TYPE.SKILL_ACTION_TYPE_RUSH_SELF_POINT:
+				case global::Solleren.Griffon.Network.SKILL_ACTION_TYPE.LASH_START:
 				{
 					global::ProtoBuf.ProtoWriter.WriteInt32(18, b);
 					break;
 				}
-				case global::Solleren.Griffon.Network.SKILL_ACTION_TYPE.SKILL_ACTION_TYPE_WARP_SELF_POINT:
+				case global::Solleren.Griffon.Network.SKILL_ACTION_TYPE.PRESSED:
 				{
 					global::ProtoBuf.ProtoWriter.WriteInt32(19, b);
 					break;
 				}
-				case global::Solleren.Griffon.Network.SKILL_ACTION_TYPE.SKILL_ACTION_TYPE_WARP_SELF_BACK:
+				case global::Solleren.Griffon.Network.SKILL_ACTION_TYPE.COUNTER:
 				{
 					global::ProtoBuf.ProtoWriter.WriteInt32(20, b);
 					break;
 				}
-				case global::Solleren.Griffon.Network.SKILL_ACTION_TYPE.SKILL_ACTION_TYPE_ACCELERATION:
+				case global::Solleren.Griffon.Network.SKILL_ACTION_TYPE.RAMPART:
 				{
 					global::ProtoBuf.ProtoWriter.WriteInt32(21, b);
 					break;
 				}
-				case global::Solleren.Griffon.Network.SKILL_ACTION_TYPE.SKILL_ACTION_TYPE_ANIMATION_CONTINUE:
+				case global::Solleren.Griffon.Network.SKILL_ACTION_TYPE.HEAVY:
 				{
 					global::ProtoBuf.ProtoWriter.WriteInt32(22, b);
 					break;
 				}
-				case global::Solleren.Griffon.Network.SKILL_ACTION_TYPE.SKILL_ACTION_TYPE_ANIMATION_CHANGE:
+				case global::Solleren.Griffon.Network.SKILL_ACTION_TYPE.SWITCHBACK_BULLET:
 				{
 					global::ProtoBuf.ProtoWriter.WriteInt32(23, b);
 					break;
 				}
-				case global::Solleren.Griffon.Network.SKILL_ACTION_TYPE.SKILL_ACTION_TYPE_BURROW:
+				case global::Solleren.Griffon.Network.SKILL_ACTION_TYPE.UNUSED:
 				{
 					global::ProtoBuf.ProtoWriter.WriteInt32(24, b);
 					break;
 				}
-				case global::Solleren.Griffon.Network.SKILL_ACTION_TYPE.SKILL_ACTION_TYPE_RECOVERY:
+				case global::Solleren.Griffon.Network.SKILL_ACTION_TYPE.LINK_SUMMON:
 				{
 					global::ProtoBuf.ProtoWriter.WriteInt32(25, b);
 					break;
 				}
-				case global::Solleren.Griffon.Network.SKILL_ACTION_TYPE.SKILL_ACTION_TYPE_ADD_HATE:
+				case global::Solleren.Griffon.Network.SKILL_ACTION_TYPE.STAY_BULLET:
 				{
 					global::ProtoBuf.ProtoWriter.WriteInt32(26, b);
 					break;
 				}
-				case global::Solleren.Griffon.Network.SKILL_ACTION_TYPE.SKILL_ACTION_TYPE_DARKSIGHT:
+				case global::Solleren.Griffon.Network.SKILL_ACTION_TYPE.SUMMONED_MOB_ATTACK:
 				{
 					global::ProtoBuf.ProtoWriter.WriteInt32(27, b);
 					break;
 				}
-				case global::Solleren.Griffon.Network.SKILL_ACTION_TYPE.SKILL_ACTION_TYPE_REEL_ON_ENEMY:
+				case global::Solleren.Griffon.Network.SKILL_ACTION_TYPE.MOVABLE:
 				{
 					global::ProtoBuf.ProtoWriter.WriteInt32(28, b);
 					break;
 				}
-				case global::Solleren.Griffon.Network.SKILL_ACTION_TYPE.SKILL_ACTION_TYPE_REEL_ON_ENEMY_FRONT:
+				case global::Solleren.Griffon.Network.SKILL_ACTION_TYPE.TIMERESTRICTION_SECONDARY:
 				{
 					global::ProtoBuf.ProtoWriter.WriteInt32(29, b);
 					break;
 				}
-				case global::Solleren.Griffon.Network.SKILL_ACTION_TYPE.SKILL_ACTION_TYPE_REEL_ON_ENEMY_FROM:
+				case global::Solleren.Griffon.Network.SKILL_ACTION_TYPE.SUMMON_FIXED_DIRECTION_MOVABLE:
 				{
 					global::ProtoBuf.ProtoWriter.WriteInt32(30, b);
 					break;
 				}
-				case global::Solleren.Griffon.Network.SKILL_ACTION_TYPE.SKILL_ACTION_TYPE_FORECAST_ENABLE_SET:
+				case global::Solleren.Griffon.Network.SKILL_ACTION_TYPE.PUTIN_BOX:
 				{
 					global::ProtoBuf.ProtoWriter.WriteInt32(31, b);
 					break;
 				}
-				case global::Solleren.Griffon.Network.SKILL_ACTION_TYPE.SKILL_ACTION_TYPE_CONDITION_EFFECT_OFF:
+				case global::Solleren.Griffon.Network.SKILL_ACTION_TYPE.BULLET_PINGPONG:
 				{
 					global::ProtoBuf.ProtoWriter.WriteInt32(32, b);
 					break;
 				}
-				case global::Solleren.Griffon.Network.SKILL_ACTION_TYPE.SKILL_ACTION_TYPE_DUMMY:
+				case global::Solleren.Griffon.Network.SKILL_ACTION_TYPE.CHARGE_PRESSED:
 				{
 					global::ProtoBuf.ProtoWriter.WriteInt32(33, b);
 					break;
@@ -237,37 +237,37 @@ public sealed partial class GriffonDataSerializer : TypeModel
 			global::ProtoBuf.ProtoWriter.WriteFieldHeader(4, global::ProtoBuf.WireType.Variant, b);
 			switch(val1)
 			{
-				case global::Solleren.Griffon.Network.TARGET_TYPE.TARGET_TYPE_SELF:
+				case global::Solleren.Griffon.Network.TARGET_TYPE.ALL:
 				{
 					global::ProtoBuf.ProtoWriter.WriteInt32(0, b);
 					break;
 				}
-				case global::Solleren.Griffon.Network.TARGET_TYPE.TARGET_TYPE_PARTY:
+				case global::Solleren.Griffon.Network.TARGET_TYPE.SELF:
 				{
 					global::ProtoBuf.ProtoWriter.WriteInt32(1, b);
 					break;
 				}
-				case global::Solleren.Griffon.Network.TARGET_TYPE.TARGET_TYPE_ENEMY:
+				case global::Solleren.Griffon.Network.TARGET_TYPE.ALLY:
 				{
 					global::ProtoBuf.ProtoWriter.WriteInt32(2, b);
 					break;
 				}
-				case global::Solleren.Griffon.Network.TARGET_TYPE.TARGET_TYPE_ALL:
+				case global::Solleren.Griffon.Network.TARGET_TYPE.ENEMY:
 				{
 					global::ProtoBuf.ProtoWriter.WriteInt32(3, b);
 					break;
 				}
-				case global::Solleren.Griffon.Network.TARGET_TYPE.TARGET_TYPE_OTHER:
+				case global::Solleren.Griffon.Network.TARGET_TYPE.ENEMY_NOT_OBJECT:
 				{
 					global::ProtoBuf.ProtoWriter.WriteInt32(4, b);
 					break;
 				}
-				case global::Solleren.Griffon.Network.TARGET_TYPE.TARGET_TYPE_BUILDING:
+				case global::Solleren.Griffon.Network.TARGET_TYPE.ONLY:
 				{
 					global::ProtoBuf.ProtoWriter.WriteInt32(5, b);
 					break;
 				}
-				case global::Solleren.Griffon.Network.TARGET_TYPE.TARGET_TYPE_BULLET:
+				case global::Solleren.Griffon.Network.TARGET_TYPE.ALLY_AND_CREEP:
 				{
 					global::ProtoBuf.ProtoWriter.WriteInt32(6, b);
 					break;
@@ -283,18 +283,18 @@ public sealed partial class GriffonDataSerializer : TypeModel
 		global::Solleren.Griffon.Network.DAMAGE_TYPE val2 = a.damageType;
 		// DAMAGE_TYPE_NORMAL is wire value 0 and is omitted. Only DAMAGE_TYPE_NONE (1) ever
 		// reaches the stream.
-		if(val2 != global::Solleren.Griffon.Network.DAMAGE_TYPE.DAMAGE_TYPE_NORMAL)
+		if(val2 != global::Solleren.Griffon.Network.DAMAGE_TYPE.INSTANT)
 		{
 			global::ProtoBuf.ProtoWriter.WriteFieldHeader(5, global::ProtoBuf.WireType.Variant, b);
 			switch(val2)
 			{
 				// Never taken, because NORMAL is filtered out by the guard above.
-				case global::Solleren.Griffon.Network.DAMAGE_TYPE.DAMAGE_TYPE_NORMAL:
+				case global::Solleren.Griffon.Network.DAMAGE_TYPE.INSTANT:
 				{
 					global::ProtoBuf.ProtoWriter.WriteInt32(0, b);
 					break;
 				}
-				case global::Solleren.Griffon.Network.DAMAGE_TYPE.DAMAGE_TYPE_NONE:
+				case global::Solleren.Griffon.Network.DAMAGE_TYPE.CYCLE:
 				{
 					global::ProtoBuf.ProtoWriter.WriteInt32(1, b);
 					break;
@@ -344,87 +344,87 @@ public sealed partial class GriffonDataSerializer : TypeModel
 			global::ProtoBuf.ProtoWriter.WriteFieldHeader(9, global::ProtoBuf.WireType.Variant, b);
 			switch(val4)
 			{
-				case global::Solleren.Griffon.Network.EX_ATTACK_TYPE.EX_ATTACK_TYPE_NONE:
+				case global::Solleren.Griffon.Network.EX_ATTACK_TYPE.UNUSED:
 				{
 					global::ProtoBuf.ProtoWriter.WriteInt32(0, b);
 					break;
 				}
-				case global::Solleren.Griffon.Network.EX_ATTACK_TYPE.EX_ATTACK_TYPE_POWER_ATTACK_ON:
+				case global::Solleren.Griffon.Network.EX_ATTACK_TYPE.BASE_WARRIOR:
 				{
 					global::ProtoBuf.ProtoWriter.WriteInt32(1, b);
 					break;
 				}
-				case global::Solleren.Griffon.Network.EX_ATTACK_TYPE.EX_ATTACK_TYPE_POWER_MAGIC_ON:
+				case global::Solleren.Griffon.Network.EX_ATTACK_TYPE.WARRIOR:
 				{
 					global::ProtoBuf.ProtoWriter.WriteInt32(2, b);
 					break;
 				}
-				case global::Solleren.Griffon.Network.EX_ATTACK_TYPE.EX_ATTACK_TYPE_POWER_ON:
+				case global::Solleren.Griffon.Network.EX_ATTACK_TYPE.SWORDMASTER:
 				{
 					global::ProtoBuf.ProtoWriter.WriteInt32(3, b);
 					break;
 				}
-				case global::Solleren.Griffon.Network.EX_ATTACK_TYPE.EX_ATTACK_TYPE_DECREASE_DEFENCE_ON:
+				case global::Solleren.Griffon.Network.EX_ATTACK_TYPE.PALADIN:
 				{
 					global::ProtoBuf.ProtoWriter.WriteInt32(4, b);
 					break;
 				}
-				case global::Solleren.Griffon.Network.EX_ATTACK_TYPE.EX_ATTACK_TYPE_PROPERTY_ATTACK_ON:
+				case global::Solleren.Griffon.Network.EX_ATTACK_TYPE.BASE_FIGHTER:
 				{
 					global::ProtoBuf.ProtoWriter.WriteInt32(5, b);
 					break;
 				}
-				case global::Solleren.Griffon.Network.EX_ATTACK_TYPE.EX_ATTACK_TYPE_NUMBER_OF_HIT:
+				case global::Solleren.Griffon.Network.EX_ATTACK_TYPE.FIGHTER:
 				{
 					global::ProtoBuf.ProtoWriter.WriteInt32(6, b);
 					break;
 				}
-				case global::Solleren.Griffon.Network.EX_ATTACK_TYPE.EX_ATTACK_TYPE_SLIP_ON:
+				case global::Solleren.Griffon.Network.EX_ATTACK_TYPE.MONK:
 				{
 					global::ProtoBuf.ProtoWriter.WriteInt32(7, b);
 					break;
 				}
-				case global::Solleren.Griffon.Network.EX_ATTACK_TYPE.EX_ATTACK_TYPE_DEFENSE_IGNORE:
+				case global::Solleren.Griffon.Network.EX_ATTACK_TYPE.ASSASSIN:
 				{
 					global::ProtoBuf.ProtoWriter.WriteInt32(8, b);
 					break;
 				}
-				case global::Solleren.Griffon.Network.EX_ATTACK_TYPE.EX_ATTACK_TYPE_AVOID_NON_EFFECT_RANGE:
+				case global::Solleren.Griffon.Network.EX_ATTACK_TYPE.BASE_MAGICIAN:
 				{
 					global::ProtoBuf.ProtoWriter.WriteInt32(9, b);
 					break;
 				}
-				case global::Solleren.Griffon.Network.EX_ATTACK_TYPE.EX_ATTACK_TYPE_BUILDING_BREAK_UP_ON:
+				case global::Solleren.Griffon.Network.EX_ATTACK_TYPE.MAGICIAN:
 				{
 					global::ProtoBuf.ProtoWriter.WriteInt32(10, b);
 					break;
 				}
-				case global::Solleren.Griffon.Network.EX_ATTACK_TYPE.EX_ATTACK_TYPE_AGI_DEX_ATTACK_ON:
+				case global::Solleren.Griffon.Network.EX_ATTACK_TYPE.WARLOCK:
 				{
 					global::ProtoBuf.ProtoWriter.WriteInt32(11, b);
 					break;
 				}
-				case global::Solleren.Griffon.Network.EX_ATTACK_TYPE.EX_ATTACK_TYPE_DAMAGE_CYCLE:
+				case global::Solleren.Griffon.Network.EX_ATTACK_TYPE.WIZARD:
 				{
 					global::ProtoBuf.ProtoWriter.WriteInt32(12, b);
 					break;
 				}
-				case global::Solleren.Griffon.Network.EX_ATTACK_TYPE.EX_ATTACK_TYPE_HP_END_WEAK_DAMAGE:
+				case global::Solleren.Griffon.Network.EX_ATTACK_TYPE.BUILDING:
 				{
 					global::ProtoBuf.ProtoWriter.WriteInt32(13, b);
 					break;
 				}
-				case global::Solleren.Griffon.Network.EX_ATTACK_TYPE.EX_ATTACK_TYPE_CLEAR_HATE:
+				case global::Solleren.Griffon.Network.EX_ATTACK_TYPE.BERSERKER:
 				{
 					global::ProtoBuf.ProtoWriter.WriteInt32(14, b);
 					break;
 				}
-				case global::Solleren.Griffon.Network.EX_ATTACK_TYPE.EX_ATTACK_TYPE_MUTE:
+				case global::Solleren.Griffon.Network.EX_ATTACK_TYPE.NINJA:
 				{
 					global::ProtoBuf.ProtoWriter.WriteInt32(15, b);
 					break;
 				}
-				case global::Solleren.Griffon.Network.EX_ATTACK_TYPE.EX_ATTACK_TYPE_BACKSTAB:
+				case global::Solleren.Griffon.Network.EX_ATTACK_TYPE.ALCHEMIST:
 				{
 					global::ProtoBuf.ProtoWriter.WriteInt32(16, b);
 					break;
@@ -554,167 +554,167 @@ public sealed partial class GriffonDataSerializer : TypeModel
 		global::Solleren.Griffon.Network.EFFECT_TYPE val5 = a.conditionEffectType;
 		// EFFECT_TYPE_NONE is omitted as the default. Every other listed effect is written with
 		// its own wire number, 1 to 31.
-		if(val5 != global::Solleren.Griffon.Network.EFFECT_TYPE.EFFECT_TYPE_NONE)
+		if(val5 != global::Solleren.Griffon.Network.EFFECT_TYPE.UNUSED)
 		{
 			global::ProtoBuf.ProtoWriter.WriteFieldHeader(26, global::ProtoBuf.WireType.Variant, b);
 			switch(val5)
 			{
-				case global::Solleren.Griffon.Network.EFFECT_TYPE.EFFECT_TYPE_NONE:
+				case global::Solleren.Griffon.Network.EFFECT_TYPE.UNUSED:
 				{
 					global::ProtoBuf.ProtoWriter.WriteInt32(0, b);
 					break;
 				}
-				case global::Solleren.Griffon.Network.EFFECT_TYPE.EFFECT_TYPE_FIRE:
+				case global::Solleren.Griffon.Network.EFFECT_TYPE.RECOVERY_HP:
 				{
 					global::ProtoBuf.ProtoWriter.WriteInt32(1, b);
 					break;
 				}
-				case global::Solleren.Griffon.Network.EFFECT_TYPE.EFFECT_TYPE_ICE:
+				case global::Solleren.Griffon.Network.EFFECT_TYPE.KNOCKBACK:
 				{
 					global::ProtoBuf.ProtoWriter.WriteInt32(2, b);
 					break;
 				}
-				case global::Solleren.Griffon.Network.EFFECT_TYPE.EFFECT_TYPE_EARTH:
+				case global::Solleren.Griffon.Network.EFFECT_TYPE.BLOW_OFF_0:
 				{
 					global::ProtoBuf.ProtoWriter.WriteInt32(3, b);
 					break;
 				}
-				case global::Solleren.Griffon.Network.EFFECT_TYPE.EFFECT_TYPE_POISON:
+				case global::Solleren.Griffon.Network.EFFECT_TYPE.BLOW_OFF_30:
 				{
 					global::ProtoBuf.ProtoWriter.WriteInt32(4, b);
 					break;
 				}
-				case global::Solleren.Griffon.Network.EFFECT_TYPE.EFFECT_TYPE_CRASH:
+				case global::Solleren.Griffon.Network.EFFECT_TYPE.BLOW_OFF_60:
 				{
 					global::ProtoBuf.ProtoWriter.WriteInt32(5, b);
 					break;
 				}
-				case global::Solleren.Griffon.Network.EFFECT_TYPE.EFFECT_TYPE_BLIZZARD:
+				case global::Solleren.Griffon.Network.EFFECT_TYPE.BLOW_OFF_90:
 				{
 					global::ProtoBuf.ProtoWriter.WriteInt32(6, b);
 					break;
 				}
-				case global::Solleren.Griffon.Network.EFFECT_TYPE.EFFECT_TYPE_DARKNESS:
+				case global::Solleren.Griffon.Network.EFFECT_TYPE.KNOCKBACK_FAINT_LV1:
 				{
 					global::ProtoBuf.ProtoWriter.WriteInt32(7, b);
 					break;
 				}
-				case global::Solleren.Griffon.Network.EFFECT_TYPE.EFFECT_TYPE_SLOW:
+				case global::Solleren.Griffon.Network.EFFECT_TYPE.KNOCKBACK_FAINT_LV2:
 				{
 					global::ProtoBuf.ProtoWriter.WriteInt32(8, b);
 					break;
 				}
-				case global::Solleren.Griffon.Network.EFFECT_TYPE.EFFECT_TYPE_CHAOS:
+				case global::Solleren.Griffon.Network.EFFECT_TYPE.KNOCKBACK_FAINT_LV3:
 				{
 					global::ProtoBuf.ProtoWriter.WriteInt32(9, b);
 					break;
 				}
-				case global::Solleren.Griffon.Network.EFFECT_TYPE.EFFECT_TYPE_GRAVITY:
+				case global::Solleren.Griffon.Network.EFFECT_TYPE.ADDHATE:
 				{
 					global::ProtoBuf.ProtoWriter.WriteInt32(10, b);
 					break;
 				}
-				case global::Solleren.Griffon.Network.EFFECT_TYPE.EFFECT_TYPE_ARMOR_DOWN:
+				case global::Solleren.Griffon.Network.EFFECT_TYPE.RECOVERY_CONDITION:
 				{
 					global::ProtoBuf.ProtoWriter.WriteInt32(11, b);
 					break;
 				}
-				case global::Solleren.Griffon.Network.EFFECT_TYPE.EFFECT_TYPE_ATTACK_DOWN:
+				case global::Solleren.Griffon.Network.EFFECT_TYPE.RECOVERY_COOL_TIME:
 				{
 					global::ProtoBuf.ProtoWriter.WriteInt32(12, b);
 					break;
 				}
-				case global::Solleren.Griffon.Network.EFFECT_TYPE.EFFECT_TYPE_ATTACK_SPEED_UP:
+				case global::Solleren.Griffon.Network.EFFECT_TYPE.PULL_IN:
 				{
 					global::ProtoBuf.ProtoWriter.WriteInt32(13, b);
 					break;
 				}
-				case global::Solleren.Griffon.Network.EFFECT_TYPE.EFFECT_TYPE_DEFENSE_UP:
+				case global::Solleren.Griffon.Network.EFFECT_TYPE.FORCE_KNOCKBACK:
 				{
 					global::ProtoBuf.ProtoWriter.WriteInt32(14, b);
 					break;
 				}
-				case global::Solleren.Griffon.Network.EFFECT_TYPE.EFFECT_TYPE_REGENE_UP:
+				case global::Solleren.Griffon.Network.EFFECT_TYPE.FORCE_BLOW_OFF_0:
 				{
 					global::ProtoBuf.ProtoWriter.WriteInt32(15, b);
 					break;
 				}
-				case global::Solleren.Griffon.Network.EFFECT_TYPE.EFFECT_TYPE_ATTACK_UP:
+				case global::Solleren.Griffon.Network.EFFECT_TYPE.FORCE_BLOW_OFF_30:
 				{
 					global::ProtoBuf.ProtoWriter.WriteInt32(16, b);
 					break;
 				}
-				case global::Solleren.Griffon.Network.EFFECT_TYPE.EFFECT_TYPE_HEIGHT_UP:
+				case global::Solleren.Griffon.Network.EFFECT_TYPE.FORCE_BLOW_OFF_60:
 				{
 					global::ProtoBuf.ProtoWriter.WriteInt32(17, b);
 					break;
 				}
-				case global::Solleren.Griffon.Network.EFFECT_TYPE.EFFECT_TYPE_MORE_POWER:
+				case global::Solleren.Griffon.Network.EFFECT_TYPE.FORCE_BLOW_OFF_90:
 				{
 					global::ProtoBuf.ProtoWriter.WriteInt32(18, b);
 					break;
 				}
-				case global::Solleren.Griffon.Network.EFFECT_TYPE.EFFECT_TYPE_NUMBNESS:
+				case global::Solleren.Griffon.Network.EFFECT_TYPE.FORCE_KNOCKBACK_FAINT_LV1:
 				{
 					global::ProtoBuf.ProtoWriter.WriteInt32(19, b);
 					break;
 				}
-				case global::Solleren.Griffon.Network.EFFECT_TYPE.EFFECT_TYPE_VEINS_BURST:
+				case global::Solleren.Griffon.Network.EFFECT_TYPE.FORCE_KNOCKBACK_FAINT_LV2:
 				{
 					global::ProtoBuf.ProtoWriter.WriteInt32(20, b);
 					break;
 				}
-				case global::Solleren.Griffon.Network.EFFECT_TYPE.EFFECT_TYPE_WEAKNESS:
+				case global::Solleren.Griffon.Network.EFFECT_TYPE.FORCE_KNOCKBACK_FAINT_LV3:
 				{
 					global::ProtoBuf.ProtoWriter.WriteInt32(21, b);
 					break;
 				}
-				case global::Solleren.Griffon.Network.EFFECT_TYPE.EFFECT_TYPE_FEAR:
+				case global::Solleren.Griffon.Network.EFFECT_TYPE.FORCE_BLOW_OFF_BACK:
 				{
 					global::ProtoBuf.ProtoWriter.WriteInt32(22, b);
 					break;
 				}
-				case global::Solleren.Griffon.Network.EFFECT_TYPE.EFFECT_TYPE_SPEED_UP:
+				case global::Solleren.Griffon.Network.EFFECT_TYPE.ADD_CONDITION:
 				{
 					global::ProtoBuf.ProtoWriter.WriteInt32(23, b);
 					break;
 				}
-				case global::Solleren.Griffon.Network.EFFECT_TYPE.EFFECT_TYPE_HP_UP:
+				case global::Solleren.Griffon.Network.EFFECT_TYPE.BLOW_OFF_WEAK_0:
 				{
 					global::ProtoBuf.ProtoWriter.WriteInt32(24, b);
 					break;
 				}
-				case global::Solleren.Griffon.Network.EFFECT_TYPE.EFFECT_TYPE_BLOODSUCKING:
+				case global::Solleren.Griffon.Network.EFFECT_TYPE.BLOW_OFF_WEAK_30:
 				{
 					global::ProtoBuf.ProtoWriter.WriteInt32(25, b);
 					break;
 				}
-				case global::Solleren.Griffon.Network.EFFECT_TYPE.EFFECT_TYPE_STEALTH_CANCEL:
+				case global::Solleren.Griffon.Network.EFFECT_TYPE.BLOW_OFF_WEAK_60:
 				{
 					global::ProtoBuf.ProtoWriter.WriteInt32(26, b);
 					break;
 				}
-				case global::Solleren.Griffon.Network.EFFECT_TYPE.EFFECT_TYPE_DECOY1:
+				case global::Solleren.Griffon.Network.EFFECT_TYPE.BLOW_OFF_WEAK_90:
 				{
 					global::ProtoBuf.ProtoWriter.WriteInt32(27, b);
 					break;
 				}
-				case global::Solleren.Griffon.Network.EFFECT_TYPE.EFFECT_TYPE_DECOY2:
+				case global::Solleren.Griffon.Network.EFFECT_TYPE.FORCE_BLOW_OFF_WEAK_0:
 				{
 					global::ProtoBuf.ProtoWriter.WriteInt32(28, b);
 					break;
 				}
-				case global::Solleren.Griffon.Network.EFFECT_TYPE.EFFECT_TYPE_NINJA_MARK:
+				case global::Solleren.Griffon.Network.EFFECT_TYPE.FORCE_BLOW_OFF_WEAK_30:
 				{
 					global::ProtoBuf.ProtoWriter.WriteInt32(29, b);
 					break;
 				}
-				case global::Solleren.Griffon.Network.EFFECT_TYPE.EFFECT_TYPE_NINJA_RIPPER:
+				case global::Solleren.Griffon.Network.EFFECT_TYPE.FORCE_BLOW_OFF_WEAK_60:
 				{
 					global::ProtoBuf.ProtoWriter.WriteInt32(30, b);
 					break;
 				}
-				case global::Solleren.Griffon.Network.EFFECT_TYPE.EFFECT_TYPE_STEALTH_STATE:
+				case global::Solleren.Griffon.Network.EFFECT_TYPE.FORCE_BLOW_OFF_WEAK_90:
 				{
 					global::ProtoBuf.ProtoWriter.WriteInt32(31, b);
 					break;
@@ -765,49 +765,49 @@ public sealed partial class GriffonDataSerializer : TypeModel
 		global::Solleren.Griffon.Network.ATTRIBUTE val9 = a.attributeType;
 		// ATTRIBUTE_NONE is omitted. ATTRIBUTE_NUM still has a wire number (7), so it is written
 		// like any other member.
-		if(val9 != global::Solleren.Griffon.Network.ATTRIBUTE.ATTRIBUTE_NONE)
+		if(val9 != global::Solleren.Griffon.Network.ATTRIBUTE.NORMAL)
 		{
 			// The field number jumps from 29 to 32. A reader matches on field numbers, not on
 			// position.
 			global::ProtoBuf.ProtoWriter.WriteFieldHeader( 32, global::ProtoBuf.WireType.Variant, b);
 			switch(val9)
 			{
-				case global::Solleren.Griffon.Network.ATTRIBUTE.ATTRIBUTE_NONE:
+				case global::Solleren.Griffon.Network.ATTRIBUTE.NORMAL:
 				{
 					global::ProtoBuf.ProtoWriter.WriteInt32(0, b);
 					break;
 				}
-				case global::Solleren.Griffon.Network.ATTRIBUTE.ATTRIBUTE_STR:
+				case global::Solleren.Griffon.Network.ATTRIBUTE.EARTH:
 				{
 					global::ProtoBuf.ProtoWriter.WriteInt32(1, b);
 					break;
 				}
-				case global::Solleren.Griffon.Network.ATTRIBUTE.ATTRIBUTE_VIT:
+				case global::Solleren.Griffon.Network.ATTRIBUTE.WATER:
 				{
 					global::ProtoBuf.ProtoWriter.WriteInt32(2, b);
 					break;
 				}
-				case global::Solleren.Griffon.Network.ATTRIBUTE.ATTRIBUTE_INT:
+				case global::Solleren.Griffon.Network.ATTRIBUTE.FIRE:
 				{
 					global::ProtoBuf.ProtoWriter.WriteInt32(3, b);
 					break;
 				}
-				case global::Solleren.Griffon.Network.ATTRIBUTE.ATTRIBUTE_MND:
+				case global::Solleren.Griffon.Network.ATTRIBUTE.WIND:
 				{
 					global::ProtoBuf.ProtoWriter.WriteInt32(4, b);
 					break;
 				}
-				case global::Solleren.Griffon.Network.ATTRIBUTE.ATTRIBUTE_AGI:
+				case global::Solleren.Griffon.Network.ATTRIBUTE.LIGHT:
 				{
 					global::ProtoBuf.ProtoWriter.WriteInt32(5, b);
 					break;
 				}
-				case global::Solleren.Griffon.Network.ATTRIBUTE.ATTRIBUTE_DEX:
+				case global::Solleren.Griffon.Network.ATTRIBUTE.DARK:
 				{
 					global::ProtoBuf.ProtoWriter.WriteInt32(6, b);
 					break;
 				}
-				case global::Solleren.Griffon.Network.ATTRIBUTE.ATTRIBUTE_NUM:
+				case global::Solleren.Griffon.Network.ATTRIBUTE.ATTRIBUTE_MAX:
 				{
 					global::ProtoBuf.ProtoWriter.WriteInt32(7, b);
 					break;
@@ -874,22 +874,22 @@ public sealed partial class GriffonDataSerializer : TypeModel
 			global::ProtoBuf.ProtoWriter.WriteFieldHeader(39, global::ProtoBuf.WireType.Variant, b);
 			switch(val11)
 			{
-				case global::Solleren.Griffon.Network.SKILL_HATECTRL_TYPE.SKILL_HATECTRL_TYPE_NONE:
+				case global::Solleren.Griffon.Network.SKILL_HATECTRL_TYPE.STATIC_HPRATE:
 				{
 					global::ProtoBuf.ProtoWriter.WriteInt32(0, b);
 					break;
 				}
-				case global::Solleren.Griffon.Network.SKILL_HATECTRL_TYPE.SKILL_HATECTRL_TYPE_INC:
+				case global::Solleren.Griffon.Network.SKILL_HATECTRL_TYPE.VOLATILIZE_HPRATE:
 				{
 					global::ProtoBuf.ProtoWriter.WriteInt32(1, b);
 					break;
 				}
-				case global::Solleren.Griffon.Network.SKILL_HATECTRL_TYPE.SKILL_HATECTRL_TYPE_DEC:
+				case global::Solleren.Griffon.Network.SKILL_HATECTRL_TYPE.STATIC_ADD:
 				{
 					global::ProtoBuf.ProtoWriter.WriteInt32(2, b);
 					break;
 				}
-				case global::Solleren.Griffon.Network.SKILL_HATECTRL_TYPE.SKILL_HATECTRL_TYPE_SET:
+				case global::Solleren.Griffon.Network.SKILL_HATECTRL_TYPE.VOLATILIZE_ADD:
 				{
 					global::ProtoBuf.ProtoWriter.WriteInt32(3, b);
 					break;
@@ -933,62 +933,62 @@ public sealed partial class GriffonDataSerializer : TypeModel
 			global::ProtoBuf.ProtoWriter.WriteFieldHeader(43, global::ProtoBuf.WireType.Variant, b);
 			switch(val13)
 			{
-				case global::Solleren.Griffon.Network.BULLET_TRAJECTORY_TYPE.BULLET_TRAJECTORY_STRAIGHT:
+				case global::Solleren.Griffon.Network.BULLET_TRAJECTORY_TYPE.STRAIGHT:
 				{
 					global::ProtoBuf.ProtoWriter.WriteInt32(0, b);
 					break;
 				}
-				case global::Solleren.Griffon.Network.BULLET_TRAJECTORY_TYPE.BULLET_TRAJECTORY_PARABOLA:
+				case global::Solleren.Griffon.Network.BULLET_TRAJECTORY_TYPE.PARABOLA:
 				{
 					global::ProtoBuf.ProtoWriter.WriteInt32(1, b);
 					break;
 				}
-				case global::Solleren.Griffon.Network.BULLET_TRAJECTORY_TYPE.BULLET_TRAJECTORY_HOMING:
+				case global::Solleren.Griffon.Network.BULLET_TRAJECTORY_TYPE.FALLDOWN_1:
 				{
 					global::ProtoBuf.ProtoWriter.WriteInt32(2, b);
 					break;
 				}
-				case global::Solleren.Griffon.Network.BULLET_TRAJECTORY_TYPE.BULLET_TRAJECTORY_3WAY:
+				case global::Solleren.Griffon.Network.BULLET_TRAJECTORY_TYPE.FALLDOWN_2:
 				{
 					global::ProtoBuf.ProtoWriter.WriteInt32(3, b);
 					break;
 				}
-				case global::Solleren.Griffon.Network.BULLET_TRAJECTORY_TYPE.BULLET_TRAJECTORY_SPIRAL:
+				case global::Solleren.Griffon.Network.BULLET_TRAJECTORY_TYPE.FALLDOWN_3:
 				{
 					global::ProtoBuf.ProtoWriter.WriteInt32(4, b);
 					break;
 				}
-				case global::Solleren.Griffon.Network.BULLET_TRAJECTORY_TYPE.BULLET_TRAJECTORY_IMPACT:
+				case global::Solleren.Griffon.Network.BULLET_TRAJECTORY_TYPE.FALLDOWN_4:
 				{
 					global::ProtoBuf.ProtoWriter.WriteInt32(5, b);
 					break;
 				}
-				case global::Solleren.Griffon.Network.BULLET_TRAJECTORY_TYPE.BULLET_TRAJECTORY_CIRCUIT:
+				case global::Solleren.Griffon.Network.BULLET_TRAJECTORY_TYPE.FALLDOWN_5:
 				{
 					global::ProtoBuf.ProtoWriter.WriteInt32(6, b);
 					break;
 				}
-				case global::Solleren.Griffon.Network.BULLET_TRAJECTORY_TYPE.BULLET_TRAJECTORY_MEERKAT_RIGHT:
+				case global::Solleren.Griffon.Network.BULLET_TRAJECTORY_TYPE.FALLDOWN_6:
 				{
 					global::ProtoBuf.ProtoWriter.WriteInt32(7, b);
 					break;
 				}
-				case global::Solleren.Griffon.Network.BULLET_TRAJECTORY_TYPE.BULLET_TRAJECTORY_MEERKAT_LEFT:
+				case global::Solleren.Griffon.Network.BULLET_TRAJECTORY_TYPE.BELCH:
 				{
 					global::ProtoBuf.ProtoWriter.WriteInt32(8, b);
 					break;
 				}
-				case global::Solleren.Griffon.Network.BULLET_TRAJECTORY_TYPE.BULLET_TRAJECTORY_SPEAR:
+				case global::Solleren.Griffon.Network.BULLET_TRAJECTORY_TYPE.DIRECTED_PARABOLA:
 				{
 					global::ProtoBuf.ProtoWriter.WriteInt32(9, b);
 					break;
 				}
-				case global::Solleren.Griffon.Network.BULLET_TRAJECTORY_TYPE.BULLET_TRAJECTORY_RANDOM_FALL:
+				case global::Solleren.Griffon.Network.BULLET_TRAJECTORY_TYPE.ROCKET:
 				{
 					global::ProtoBuf.ProtoWriter.WriteInt32(10, b);
 					break;
 				}
-				case global::Solleren.Griffon.Network.BULLET_TRAJECTORY_TYPE.BULLET_TRAJECTORY_IMPACT_ASSIST:
+				case global::Solleren.Griffon.Network.BULLET_TRAJECTORY_TYPE.FREEFALL:
 				{
 					global::ProtoBuf.ProtoWriter.WriteInt32(11, b);
 					break;
@@ -1070,19 +1070,19 @@ public sealed partial class GriffonDataSerializer : TypeModel
 			global::Solleren.Griffon.Network.PUTIN_LINK_TYPE val16 = val15;
 			// The mapping uses an Equals chain instead of a switch, but it matches the other
 			// enums: NONE→0, FIX→1, ENEMYFIX→2, and anything else throws.
-			if( val16.Equals(global::Solleren.Griffon.Network.PUTIN_LINK_TYPE.PUTIN_LINK_NONE))
+			if( val16.Equals(global::Solleren.Griffon.Network.PUTIN_LINK_TYPE.WORLD))
 			{
 				global::ProtoBuf.ProtoWriter.WriteInt32(0, b);
 			}
 			else
 			{
-				if( val16.Equals(global::Solleren.Griffon.Network.PUTIN_LINK_TYPE.PUTIN_LINK_FIX)) 
+				if( val16.Equals(global::Solleren.Griffon.Network.PUTIN_LINK_TYPE.OWNER)) 
 				{
 					global::ProtoBuf.ProtoWriter.WriteInt32(1, b);
 				}
 				else
 				{
-					if( val16.Equals(global::Solleren.Griffon.Network.PUTIN_LINK_TYPE.PUTIN_LINK_ENEMYFIX)) 
+					if( val16.Equals(global::Solleren.Griffon.Network.PUTIN_LINK_TYPE.STATIONARY)) 
 					{
 						global::ProtoBuf.ProtoWriter.WriteInt32(2, b);
 					}

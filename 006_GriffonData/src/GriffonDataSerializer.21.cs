@@ -72,135 +72,135 @@ public sealed partial class GriffonDataSerializer : TypeModel
                     enumValue = source.ReadInt32();
                     if (enumValue == 0)
                     {
-                        skillActionType = Solleren.Griffon.Network.SKILL_ACTION_TYPE.SKILL_NORMAL_ATTACK;
+                        skillActionType = Solleren.Griffon.Network.SKILL_ACTION_TYPE.DIRECT;
                     }
                     else if (enumValue == 1)
                     {
-                        skillActionType = Solleren.Griffon.Network.SKILL_ACTION_TYPE.SKILL_CONDITION;
+                        skillActionType = Solleren.Griffon.Network.SKILL_ACTION_TYPE.BULLET;
                     }
                     else if (enumValue == 2)
                     {
-                        skillActionType = Solleren.Griffon.Network.SKILL_ACTION_TYPE.SKILL_EFFECT;
+                        skillActionType = Solleren.Griffon.Network.SKILL_ACTION_TYPE.OGG;
                     }
                     else if (enumValue == 3)
                     {
-                        skillActionType = Solleren.Griffon.Network.SKILL_ACTION_TYPE.SKILL_BULLET_MUTILPULE;
+                        skillActionType = Solleren.Griffon.Network.SKILL_ACTION_TYPE.THREEWAY_BULLET;
                     }
                     else if (enumValue == 4)
                     {
-                        skillActionType = Solleren.Griffon.Network.SKILL_ACTION_TYPE.SKILL_BULLET_BACKSTAB;
+                        skillActionType = Solleren.Griffon.Network.SKILL_ACTION_TYPE.CLUTCH;
                     }
                     else if (enumValue == 5)
                     {
-                        skillActionType = Solleren.Griffon.Network.SKILL_ACTION_TYPE.SKILL_BULLET;
+                        skillActionType = Solleren.Griffon.Network.SKILL_ACTION_TYPE.POSE;
                     }
                     else if (enumValue == 6)
                     {
-                        skillActionType = Solleren.Griffon.Network.SKILL_ACTION_TYPE.SKILL_BULLET_3WAY;
+                        skillActionType = Solleren.Griffon.Network.SKILL_ACTION_TYPE.DOT;
                     }
                     else if (enumValue == 7)
                     {
-                        skillActionType = Solleren.Griffon.Network.SKILL_ACTION_TYPE.SKILL_PENETRATING_BULLET;
+                        skillActionType = Solleren.Griffon.Network.SKILL_ACTION_TYPE.PUTIN;
                     }
                     else if (enumValue == 8)
                     {
-                        skillActionType = Solleren.Griffon.Network.SKILL_ACTION_TYPE.SKILL_BULLET_CIRCLE;
+                        skillActionType = Solleren.Griffon.Network.SKILL_ACTION_TYPE.BACKSTAB;
                     }
                     else if (enumValue == 9)
                     {
-                        skillActionType = Solleren.Griffon.Network.SKILL_ACTION_TYPE.SKILL_BULLET_RANDAM;
+                        skillActionType = Solleren.Griffon.Network.SKILL_ACTION_TYPE.RAPID;
                     }
                     else if (enumValue == 10)
                     {
-                        skillActionType = Solleren.Griffon.Network.SKILL_ACTION_TYPE.SKILL_BULLET_VERTICAL;
+                        skillActionType = Solleren.Griffon.Network.SKILL_ACTION_TYPE.TRAP;
                     }
                     else if (enumValue == 11)
                     {
-                        skillActionType = Solleren.Griffon.Network.SKILL_ACTION_TYPE.SKILL_BULLET_RAPID;
+                        skillActionType = Solleren.Griffon.Network.SKILL_ACTION_TYPE.SUMMON;
                     }
                     else if (enumValue == 12)
                     {
-                        skillActionType = Solleren.Griffon.Network.SKILL_ACTION_TYPE.SKILL_BULLET_VERTICAL_MULTIPLE;
+                        skillActionType = Solleren.Griffon.Network.SKILL_ACTION_TYPE.SWALLOW;
                     }
                     else if (enumValue == 13)
                     {
-                        skillActionType = Solleren.Griffon.Network.SKILL_ACTION_TYPE.SKILL_PUTIN;
+                        skillActionType = Solleren.Griffon.Network.SKILL_ACTION_TYPE.BULLET_FROMTARGET;
                     }
                     else if (enumValue == 14)
                     {
-                        skillActionType = Solleren.Griffon.Network.SKILL_ACTION_TYPE.SKILL_SUMMON;
+                        skillActionType = Solleren.Griffon.Network.SKILL_ACTION_TYPE.THREEWAY_BULLET_L;
                     }
                     else if (enumValue == 15)
                     {
-                        skillActionType = Solleren.Griffon.Network.SKILL_ACTION_TYPE.SKILL_AUTO_ATTACK_ENABLED;
+                        skillActionType = Solleren.Griffon.Network.SKILL_ACTION_TYPE.THREEWAY_BULLET_R;
                     }
                     else if (enumValue == 16)
                     {
-                        skillActionType = Solleren.Griffon.Network.SKILL_ACTION_TYPE.SKILL_SYNCHRO;
+                        skillActionType = Solleren.Griffon.Network.SKILL_ACTION_TYPE.LOOP;
                     }
                     else if (enumValue == 17)
                     {
-                        skillActionType = Solleren.Griffon.Network.SKILL_ACTION_TYPE.SKILL_WIDE_BULLET_NOCONDITION;
+                        skillActionType = Solleren.Griffon.Network.SKILL_ACTION_TYPE.CAPTURE_START;
                     }
                     else if (enumValue == 18)
                     {
-                        skillActionType = Solleren.Griffon.Network.SKILL_ACTION_TYPE.SKILL_COMMON_ATTACK_PINPOINT;
+                        skillActionType = Solleren.Griffon.Network.SKILL_ACTION_TYPE.LASH_START;
                     }
                     else if (enumValue == 19)
                     {
-                        skillActionType = Solleren.Griffon.Network.SKILL_ACTION_TYPE.SKILL_COMMON_ATTACK_CONCENTRICCIRCLE;
+                        skillActionType = Solleren.Griffon.Network.SKILL_ACTION_TYPE.PRESSED;
                     }
                     else if (enumValue == 20)
                     {
-                        skillActionType = Solleren.Griffon.Network.SKILL_ACTION_TYPE.SKILL_COMMON_ATTACK_CROSS;
+                        skillActionType = Solleren.Griffon.Network.SKILL_ACTION_TYPE.COUNTER;
                     }
                     else if (enumValue == 21)
                     {
-                        skillActionType = Solleren.Griffon.Network.SKILL_ACTION_TYPE.SKILL_COMMON_ATTACK_RING;
+                        skillActionType = Solleren.Griffon.Network.SKILL_ACTION_TYPE.RAMPART;
                     }
                     else if (enumValue == 22)
                     {
-                        skillActionType = Solleren.Griffon.Network.SKILL_ACTION_TYPE.SKILL_COMMON_ATTACK_STAR;
+                        skillActionType = Solleren.Griffon.Network.SKILL_ACTION_TYPE.HEAVY;
                     }
                     else if (enumValue == 23)
                     {
-                        skillActionType = Solleren.Griffon.Network.SKILL_ACTION_TYPE.SKILL_COMMON_ATTACK_FAN;
+                        skillActionType = Solleren.Griffon.Network.SKILL_ACTION_TYPE.SWITCHBACK_BULLET;
                     }
                     else if (enumValue == 24)
                     {
-                        skillActionType = Solleren.Griffon.Network.SKILL_ACTION_TYPE.SKILL_COMMON_ATTACK_W;
+                        skillActionType = Solleren.Griffon.Network.SKILL_ACTION_TYPE.UNUSED;
                     }
                     else if (enumValue == 25)
                     {
-                        skillActionType = Solleren.Griffon.Network.SKILL_ACTION_TYPE.SKILL_COMMON_ATTACK_WIND_W;
+                        skillActionType = Solleren.Griffon.Network.SKILL_ACTION_TYPE.LINK_SUMMON;
                     }
                     else if (enumValue == 26)
                     {
-                        skillActionType = Solleren.Griffon.Network.SKILL_ACTION_TYPE.SKILL_COMMON_ATTACK_RANDOM;
+                        skillActionType = Solleren.Griffon.Network.SKILL_ACTION_TYPE.STAY_BULLET;
                     }
                     else if (enumValue == 27)
                     {
-                        skillActionType = Solleren.Griffon.Network.SKILL_ACTION_TYPE.SKILL_COMMON_ATTACK_CROSS_EAST_WEST;
+                        skillActionType = Solleren.Griffon.Network.SKILL_ACTION_TYPE.SUMMONED_MOB_ATTACK;
                     }
                     else if (enumValue == 28)
                     {
-                        skillActionType = Solleren.Griffon.Network.SKILL_ACTION_TYPE.SKILL_COMMON_ATTACK_WAVE;
+                        skillActionType = Solleren.Griffon.Network.SKILL_ACTION_TYPE.MOVABLE;
                     }
                     else if (enumValue == 29)
                     {
-                        skillActionType = Solleren.Griffon.Network.SKILL_ACTION_TYPE.SKILL_COMMON_ATTACK_MULTI_CIRCLE;
+                        skillActionType = Solleren.Griffon.Network.SKILL_ACTION_TYPE.TIMERESTRICTION_SECONDARY;
                     }
                     else if (enumValue == 30)
                     {
-                        skillActionType = Solleren.Griffon.Network.SKILL_ACTION_TYPE.SKILL_COMMON_ATTACK_THUNDER_DOWN;
+                        skillActionType = Solleren.Griffon.Network.SKILL_ACTION_TYPE.SUMMON_FIXED_DIRECTION_MOVABLE;
                     }
                     else if (enumValue == 31)
                     {
-                        skillActionType = Solleren.Griffon.Network.SKILL_ACTION_TYPE.SKILL_COMMON_ATTACK_CYLINDER;
+                        skillActionType = Solleren.Griffon.Network.SKILL_ACTION_TYPE.PUTIN_BOX;
                     }
                     else if (enumValue == 32)
                     {
-                        skillActionType = Solleren.Griffon.Network.SKILL_ACTION_TYPE.SKILL_SELF_CONDITION;
+                        skillActionType = Solleren.Griffon.Network.SKILL_ACTION_TYPE.BULLET_PINGPONG;
                     }
                     else
                     {
@@ -213,7 +213,7 @@ public sealed partial class GriffonDataSerializer : TypeModel
                         }
                         else
                         {
-                            skillActionType = Solleren.Griffon.Network.SKILL_ACTION_TYPE.SKILL_COMMON_ATTACK_CYLINDER_WAVE;
+                            skillActionType = Solleren.Griffon.Network.SKILL_ACTION_TYPE.CHARGE_PRESSED;
                         }
                     }
                     // Assigned directly, not wrapped as Nullable, unlike targetType. Reaching this
@@ -233,27 +233,27 @@ public sealed partial class GriffonDataSerializer : TypeModel
                     enumValue = source.ReadInt32();
                     if (enumValue == 0)
                     {
-                        targetType = Solleren.Griffon.Network.TARGET_TYPE.TARGET_ENIMY;
+                        targetType = Solleren.Griffon.Network.TARGET_TYPE.ALL;
                     }
                     else if (enumValue == 1)
                     {
-                        targetType = Solleren.Griffon.Network.TARGET_TYPE.TARGET_FRIEND;
+                        targetType = Solleren.Griffon.Network.TARGET_TYPE.SELF;
                     }
                     else if (enumValue == 2)
                     {
-                        targetType = Solleren.Griffon.Network.TARGET_TYPE.TARGET_ALL;
+                        targetType = Solleren.Griffon.Network.TARGET_TYPE.ALLY;
                     }
                     else if (enumValue == 3)
                     {
-                        targetType = Solleren.Griffon.Network.TARGET_TYPE.TARGET_SELF;
+                        targetType = Solleren.Griffon.Network.TARGET_TYPE.ENEMY;
                     }
                     else if (enumValue == 4)
                     {
-                        targetType = Solleren.Griffon.Network.TARGET_TYPE.TARGET_SELF_ENIMY;
+                        targetType = Solleren.Griffon.Network.TARGET_TYPE.ENEMY_NOT_OBJECT;
                     }
                     else if (enumValue == 5)
                     {
-                        targetType = Solleren.Griffon.Network.TARGET_TYPE.TARGET_MONSTER;
+                        targetType = Solleren.Griffon.Network.TARGET_TYPE.ONLY;
                     }
                     else
                     {
@@ -263,7 +263,7 @@ public sealed partial class GriffonDataSerializer : TypeModel
                         }
                         else
                         {
-                            targetType = Solleren.Griffon.Network.TARGET_TYPE.TARGET_FRIEND_NOT_SELF;
+                            targetType = Solleren.Griffon.Network.TARGET_TYPE.ALLY_AND_CREEP;
                         }
                     }
                     // targetType is stored as Nullable, so "field absent" (null, or the value obj
@@ -287,11 +287,11 @@ public sealed partial class GriffonDataSerializer : TypeModel
                     enumValue = source.ReadInt32();
                     if (enumValue == 0)
                     {
-                        damageType = Solleren.Griffon.Network.DAMAGE_TYPE.DAMAGE_TYPE_AMOUNT;
+                        damageType = Solleren.Griffon.Network.DAMAGE_TYPE.INSTANT;
                     }
                     else if (enumValue == 1)
                     {
-                        damageType = Solleren.Griffon.Network.DAMAGE_TYPE.DAMAGE_TYPE_RATE;
+                        damageType = Solleren.Griffon.Network.DAMAGE_TYPE.CYCLE;
                     }
                     else
                     {
@@ -348,67 +348,67 @@ public sealed partial class GriffonDataSerializer : TypeModel
                     enumValue = source.ReadInt32();
                     if (enumValue == 0)
                     {
-                        exAttackType = Solleren.Griffon.Network.EX_ATTACK_TYPE.RATE_ATTACK;
+                        exAttackType = Solleren.Griffon.Network.EX_ATTACK_TYPE.UNUSED;
                     }
                     else if (enumValue == 1)
                     {
-                        exAttackType = Solleren.Griffon.Network.EX_ATTACK_TYPE.HP_ATTACK;
+                        exAttackType = Solleren.Griffon.Network.EX_ATTACK_TYPE.BASE_WARRIOR;
                     }
                     else if (enumValue == 2)
                     {
-                        exAttackType = Solleren.Griffon.Network.EX_ATTACK_TYPE.HP_RATE_ATTACK;
+                        exAttackType = Solleren.Griffon.Network.EX_ATTACK_TYPE.WARRIOR;
                     }
                     else if (enumValue == 3)
                     {
-                        exAttackType = Solleren.Griffon.Network.EX_ATTACK_TYPE.WARRIOR_HP_RATE_ATTACK;
+                        exAttackType = Solleren.Griffon.Network.EX_ATTACK_TYPE.SWORDMASTER;
                     }
                     else if (enumValue == 4)
                     {
-                        exAttackType = Solleren.Griffon.Network.EX_ATTACK_TYPE.SWORDMASTER_HP_RATE_ATTACK;
+                        exAttackType = Solleren.Griffon.Network.EX_ATTACK_TYPE.PALADIN;
                     }
                     else if (enumValue == 5)
                     {
-                        exAttackType = Solleren.Griffon.Network.EX_ATTACK_TYPE.PALADIN_HP_RATE_ATTACK;
+                        exAttackType = Solleren.Griffon.Network.EX_ATTACK_TYPE.BASE_FIGHTER;
                     }
                     else if (enumValue == 6)
                     {
-                        exAttackType = Solleren.Griffon.Network.EX_ATTACK_TYPE.FIGHTER_HP_RATE_ATTACK;
+                        exAttackType = Solleren.Griffon.Network.EX_ATTACK_TYPE.FIGHTER;
                     }
                     else if (enumValue == 7)
                     {
-                        exAttackType = Solleren.Griffon.Network.EX_ATTACK_TYPE.MONK_HP_RATE_ATTACK;
+                        exAttackType = Solleren.Griffon.Network.EX_ATTACK_TYPE.MONK;
                     }
                     else if (enumValue == 8)
                     {
-                        exAttackType = Solleren.Griffon.Network.EX_ATTACK_TYPE.ASSASIN_HP_RATE_ATTACK;
+                        exAttackType = Solleren.Griffon.Network.EX_ATTACK_TYPE.ASSASSIN;
                     }
                     else if (enumValue == 9)
                     {
-                        exAttackType = Solleren.Griffon.Network.EX_ATTACK_TYPE.MAGICIAN_HP_RATE_ATTACK;
+                        exAttackType = Solleren.Griffon.Network.EX_ATTACK_TYPE.BASE_MAGICIAN;
                     }
                     else if (enumValue == 10)
                     {
-                        exAttackType = Solleren.Griffon.Network.EX_ATTACK_TYPE.WARLOCK_HP_RATE_ATTACK;
+                        exAttackType = Solleren.Griffon.Network.EX_ATTACK_TYPE.MAGICIAN;
                     }
                     else if (enumValue == 11)
                     {
-                        exAttackType = Solleren.Griffon.Network.EX_ATTACK_TYPE.WIZARD_HP_RATE_ATTACK;
+                        exAttackType = Solleren.Griffon.Network.EX_ATTACK_TYPE.WARLOCK;
                     }
                     else if (enumValue == 12)
                     {
-                        exAttackType = Solleren.Griffon.Network.EX_ATTACK_TYPE.MELEE_CREEP_HP_RATE_ATTACK;
+                        exAttackType = Solleren.Griffon.Network.EX_ATTACK_TYPE.WIZARD;
                     }
                     else if (enumValue == 13)
                     {
-                        exAttackType = Solleren.Griffon.Network.EX_ATTACK_TYPE.CASTER_CREEP_HP_RATE_ATTACK;
+                        exAttackType = Solleren.Griffon.Network.EX_ATTACK_TYPE.BUILDING;
                     }
                     else if (enumValue == 14)
                     {
-                        exAttackType = Solleren.Griffon.Network.EX_ATTACK_TYPE.SUPER_CREEP_HP_RATE_ATTACK;
+                        exAttackType = Solleren.Griffon.Network.EX_ATTACK_TYPE.BERSERKER;
                     }
                     else if (enumValue == 15)
                     {
-                        exAttackType = Solleren.Griffon.Network.EX_ATTACK_TYPE.ATTRIBUTE_CREEP_HP_RATE_ATTACK;
+                        exAttackType = Solleren.Griffon.Network.EX_ATTACK_TYPE.NINJA;
                     }
                     else
                     {
@@ -418,7 +418,7 @@ public sealed partial class GriffonDataSerializer : TypeModel
                         }
                         else
                         {
-                            exAttackType = Solleren.Griffon.Network.EX_ATTACK_TYPE.OTHER_HP_RATE_ATTACK;
+                            exAttackType = Solleren.Griffon.Network.EX_ATTACK_TYPE.ALCHEMIST;
                         }
                     }
                     // Wrapped as Nullable for the same presence reason given at targetType.
@@ -618,127 +618,127 @@ public sealed partial class GriffonDataSerializer : TypeModel
                     enumValue = source.ReadInt32();
                     if (enumValue == 0)
                     {
-                        effectType = Solleren.Griffon.Network.EFFECT_TYPE.EFFECT_DAMAGE;
+                        effectType = Solleren.Griffon.Network.EFFECT_TYPE.UNUSED;
                     }
                     else if (enumValue == 1)
                     {
-                        effectType = Solleren.Griffon.Network.EFFECT_TYPE.EFFECT_ATTACKVALUE_UP;
+                        effectType = Solleren.Griffon.Network.EFFECT_TYPE.RECOVERY_HP;
                     }
                     else if (enumValue == 2)
                     {
-                        effectType = Solleren.Griffon.Network.EFFECT_TYPE.EFFECT_ATTACKVALUE_DOWN;
+                        effectType = Solleren.Griffon.Network.EFFECT_TYPE.KNOCKBACK;
                     }
                     else if (enumValue == 3)
                     {
-                        effectType = Solleren.Griffon.Network.EFFECT_TYPE.EFFECT_DEFENSEVALUE_UP;
+                        effectType = Solleren.Griffon.Network.EFFECT_TYPE.BLOW_OFF_0;
                     }
                     else if (enumValue == 4)
                     {
-                        effectType = Solleren.Griffon.Network.EFFECT_TYPE.EFFECT_DEFENSEVALUE_DOWN;
+                        effectType = Solleren.Griffon.Network.EFFECT_TYPE.BLOW_OFF_30;
                     }
                     else if (enumValue == 5)
                     {
-                        effectType = Solleren.Griffon.Network.EFFECT_TYPE.EFFECT_MOVESPEED_UP;
+                        effectType = Solleren.Griffon.Network.EFFECT_TYPE.BLOW_OFF_60;
                     }
                     else if (enumValue == 6)
                     {
-                        effectType = Solleren.Griffon.Network.EFFECT_TYPE.EFFECT_MOVESPEED_DOWN;
+                        effectType = Solleren.Griffon.Network.EFFECT_TYPE.BLOW_OFF_90;
                     }
                     else if (enumValue == 7)
                     {
-                        effectType = Solleren.Griffon.Network.EFFECT_TYPE.EFFECT_HP_RECOVERY;
+                        effectType = Solleren.Griffon.Network.EFFECT_TYPE.KNOCKBACK_FAINT_LV1;
                     }
                     else if (enumValue == 8)
                     {
-                        effectType = Solleren.Griffon.Network.EFFECT_TYPE.EFFECT_SP_RECOVERY;
+                        effectType = Solleren.Griffon.Network.EFFECT_TYPE.KNOCKBACK_FAINT_LV2;
                     }
                     else if (enumValue == 9)
                     {
-                        effectType = Solleren.Griffon.Network.EFFECT_TYPE.EFFECT_INVINCIBLE;
+                        effectType = Solleren.Griffon.Network.EFFECT_TYPE.KNOCKBACK_FAINT_LV3;
                     }
                     else if (enumValue == 10)
                     {
-                        effectType = Solleren.Griffon.Network.EFFECT_TYPE.EFFECT_STUN;
+                        effectType = Solleren.Griffon.Network.EFFECT_TYPE.ADDHATE;
                     }
                     else if (enumValue == 11)
                     {
-                        effectType = Solleren.Griffon.Network.EFFECT_TYPE.EFFECT_DOWN;
+                        effectType = Solleren.Griffon.Network.EFFECT_TYPE.RECOVERY_CONDITION;
                     }
                     else if (enumValue == 12)
                     {
-                        effectType = Solleren.Griffon.Network.EFFECT_TYPE.EFFECT_MORTAL;
+                        effectType = Solleren.Griffon.Network.EFFECT_TYPE.RECOVERY_COOL_TIME;
                     }
                     else if (enumValue == 13)
                     {
-                        effectType = Solleren.Griffon.Network.EFFECT_TYPE.EFFECT_FROZEN;
+                        effectType = Solleren.Griffon.Network.EFFECT_TYPE.PULL_IN;
                     }
                     else if (enumValue == 14)
                     {
-                        effectType = Solleren.Griffon.Network.EFFECT_TYPE.EFFECT_SILENCE;
+                        effectType = Solleren.Griffon.Network.EFFECT_TYPE.FORCE_KNOCKBACK;
                     }
                     else if (enumValue == 15)
                     {
-                        effectType = Solleren.Griffon.Network.EFFECT_TYPE.EFFECT_NO_DRAW;
+                        effectType = Solleren.Griffon.Network.EFFECT_TYPE.FORCE_BLOW_OFF_0;
                     }
                     else if (enumValue == 16)
                     {
-                        effectType = Solleren.Griffon.Network.EFFECT_TYPE.EFFECT_ATTACKVALUE_ADD;
+                        effectType = Solleren.Griffon.Network.EFFECT_TYPE.FORCE_BLOW_OFF_30;
                     }
                     else if (enumValue == 17)
                     {
-                        effectType = Solleren.Griffon.Network.EFFECT_TYPE.EFFECT_DEFENSEVALUE_ADD;
+                        effectType = Solleren.Griffon.Network.EFFECT_TYPE.FORCE_BLOW_OFF_60;
                     }
                     else if (enumValue == 18)
                     {
-                        effectType = Solleren.Griffon.Network.EFFECT_TYPE.EFFECT_HP_UP;
+                        effectType = Solleren.Griffon.Network.EFFECT_TYPE.FORCE_BLOW_OFF_90;
                     }
                     else if (enumValue == 19)
                     {
-                        effectType = Solleren.Griffon.Network.EFFECT_TYPE.EFFECT_SP_UP;
+                        effectType = Solleren.Griffon.Network.EFFECT_TYPE.FORCE_KNOCKBACK_FAINT_LV1;
                     }
                     else if (enumValue == 20)
                     {
-                        effectType = Solleren.Griffon.Network.EFFECT_TYPE.EFFECT_HP_RECOVERY_MAX;
+                        effectType = Solleren.Griffon.Network.EFFECT_TYPE.FORCE_KNOCKBACK_FAINT_LV2;
                     }
                     else if (enumValue == 21)
                     {
-                        effectType = Solleren.Griffon.Network.EFFECT_TYPE.EFFECT_SP_RECOVERY_MAX;
+                        effectType = Solleren.Griffon.Network.EFFECT_TYPE.FORCE_KNOCKBACK_FAINT_LV3;
                     }
                     else if (enumValue == 22)
                     {
-                        effectType = Solleren.Griffon.Network.EFFECT_TYPE.PHY_CRITICAL_PROBABILITY_UP;
+                        effectType = Solleren.Griffon.Network.EFFECT_TYPE.FORCE_BLOW_OFF_BACK;
                     }
                     else if (enumValue == 23)
                     {
-                        effectType = Solleren.Griffon.Network.EFFECT_TYPE.MAGIC_CRITICAL_PROBABILITY_UP;
+                        effectType = Solleren.Griffon.Network.EFFECT_TYPE.ADD_CONDITION;
                     }
                     else if (enumValue == 24)
                     {
-                        effectType = Solleren.Griffon.Network.EFFECT_TYPE.PHY_CRITICAL_PROBABILITY_DOWN;
+                        effectType = Solleren.Griffon.Network.EFFECT_TYPE.BLOW_OFF_WEAK_0;
                     }
                     else if (enumValue == 25)
                     {
-                        effectType = Solleren.Griffon.Network.EFFECT_TYPE.MAGIC_CRITICAL_PROBABILITY_DOWN;
+                        effectType = Solleren.Griffon.Network.EFFECT_TYPE.BLOW_OFF_WEAK_30;
                     }
                     else if (enumValue == 26)
                     {
-                        effectType = Solleren.Griffon.Network.EFFECT_TYPE.PHY_DAMAGE_CUT_UP;
+                        effectType = Solleren.Griffon.Network.EFFECT_TYPE.BLOW_OFF_WEAK_60;
                     }
                     else if (enumValue == 27)
                     {
-                        effectType = Solleren.Griffon.Network.EFFECT_TYPE.MAGIC_DAMAGE_CUT_UP;
+                        effectType = Solleren.Griffon.Network.EFFECT_TYPE.BLOW_OFF_WEAK_90;
                     }
                     else if (enumValue == 28)
                     {
-                        effectType = Solleren.Griffon.Network.EFFECT_TYPE.PHY_DAMAGE_CUT_DOWN;
+                        effectType = Solleren.Griffon.Network.EFFECT_TYPE.FORCE_BLOW_OFF_WEAK_0;
                     }
                     else if (enumValue == 29)
                     {
-                        effectType = Solleren.Griffon.Network.EFFECT_TYPE.MAGIC_DAMAGE_CUT_DOWN;
+                        effectType = Solleren.Griffon.Network.EFFECT_TYPE.FORCE_BLOW_OFF_WEAK_30;
                     }
                     else if (enumValue == 30)
                     {
-                        effectType = Solleren.Griffon.Network.EFFECT_TYPE.HP_RECOVERY_DOWN;
+                        effectType = Solleren.Griffon.Network.EFFECT_TYPE.FORCE_BLOW_OFF_WEAK_60;
                     }
                     else
                     {
@@ -748,7 +748,7 @@ public sealed partial class GriffonDataSerializer : TypeModel
                         }
                         else
                         {
-                            effectType = Solleren.Griffon.Network.EFFECT_TYPE.SP_RECOVERY_DOWN;
+                            effectType = Solleren.Griffon.Network.EFFECT_TYPE.FORCE_BLOW_OFF_WEAK_90;
                         }
                     }
                     obj.conditionEffectType = effectType;
@@ -822,31 +822,31 @@ public sealed partial class GriffonDataSerializer : TypeModel
                     enumValue = source.ReadInt32();
                     if (enumValue == 0)
                     {
-                        attribute = Solleren.Griffon.Network.ATTRIBUTE.ATTRIBUTE_LIFE_UP;
+                        attribute = Solleren.Griffon.Network.ATTRIBUTE.NORMAL;
                     }
                     else if (enumValue == 1)
                     {
-                        attribute = Solleren.Griffon.Network.ATTRIBUTE.ATTRIBUTE_LIFE_FIRE;
+                        attribute = Solleren.Griffon.Network.ATTRIBUTE.EARTH;
                     }
                     else if (enumValue == 2)
                     {
-                        attribute = Solleren.Griffon.Network.ATTRIBUTE.ATTRIBUTE_LIFE_WATER;
+                        attribute = Solleren.Griffon.Network.ATTRIBUTE.WATER;
                     }
                     else if (enumValue == 3)
                     {
-                        attribute = Solleren.Griffon.Network.ATTRIBUTE.ATTRIBUTE_LIFE_WOOD;
+                        attribute = Solleren.Griffon.Network.ATTRIBUTE.FIRE;
                     }
                     else if (enumValue == 4)
                     {
-                        attribute = Solleren.Griffon.Network.ATTRIBUTE.ATTRIBUTE_LIFE_EARTH;
+                        attribute = Solleren.Griffon.Network.ATTRIBUTE.WIND;
                     }
                     else if (enumValue == 5)
                     {
-                        attribute = Solleren.Griffon.Network.ATTRIBUTE.ATTRIBUTE_DEATH_MIGHT;
+                        attribute = Solleren.Griffon.Network.ATTRIBUTE.LIGHT;
                     }
                     else if (enumValue == 6)
                     {
-                        attribute = Solleren.Griffon.Network.ATTRIBUTE.ATTRIBUTE_DEATH_MIND;
+                        attribute = Solleren.Griffon.Network.ATTRIBUTE.DARK;
                     }
                     else
                     {
@@ -856,7 +856,7 @@ public sealed partial class GriffonDataSerializer : TypeModel
                         }
                         else
                         {
-                            attribute = Solleren.Griffon.Network.ATTRIBUTE.ATTRIBUTE_DEATH_BODY;
+                            attribute = Solleren.Griffon.Network.ATTRIBUTE.ATTRIBUTE_MAX;
                         }
                     }
                     obj.attributeType = attribute;
@@ -942,15 +942,15 @@ public sealed partial class GriffonDataSerializer : TypeModel
                     enumValue = source.ReadInt32();
                     if (enumValue == 0)
                     {
-                        hateCtrlType = Solleren.Griffon.Network.SKILL_HATECTRL_TYPE.HATECTRL_ADD;
+                        hateCtrlType = Solleren.Griffon.Network.SKILL_HATECTRL_TYPE.STATIC_HPRATE;
                     }
                     else if (enumValue == 1)
                     {
-                        hateCtrlType = Solleren.Griffon.Network.SKILL_HATECTRL_TYPE.HATECTRL_SUB;
+                        hateCtrlType = Solleren.Griffon.Network.SKILL_HATECTRL_TYPE.VOLATILIZE_HPRATE;
                     }
                     else if (enumValue == 2)
                     {
-                        hateCtrlType = Solleren.Griffon.Network.SKILL_HATECTRL_TYPE.HATECTRL_RATE;
+                        hateCtrlType = Solleren.Griffon.Network.SKILL_HATECTRL_TYPE.STATIC_ADD;
                     }
                     else
                     {
@@ -960,7 +960,7 @@ public sealed partial class GriffonDataSerializer : TypeModel
                         }
                         else
                         {
-                            hateCtrlType = Solleren.Griffon.Network.SKILL_HATECTRL_TYPE.HATECTRL_RESET;
+                            hateCtrlType = Solleren.Griffon.Network.SKILL_HATECTRL_TYPE.VOLATILIZE_ADD;
                         }
                     }
                     System.Nullable<Solleren.Griffon.Network.SKILL_HATECTRL_TYPE> nullableValue;
@@ -1013,47 +1013,47 @@ public sealed partial class GriffonDataSerializer : TypeModel
                     enumValue = source.ReadInt32();
                     if (enumValue == 0)
                     {
-                        trajectoryType = Solleren.Griffon.Network.BULLET_TRAJECTORY_TYPE.TRAJECTORY_STRAIGHT;
+                        trajectoryType = Solleren.Griffon.Network.BULLET_TRAJECTORY_TYPE.STRAIGHT;
                     }
                     else if (enumValue == 1)
                     {
-                        trajectoryType = Solleren.Griffon.Network.BULLET_TRAJECTORY_TYPE.TRAJECTORY_SPORE;
+                        trajectoryType = Solleren.Griffon.Network.BULLET_TRAJECTORY_TYPE.PARABOLA;
                     }
                     else if (enumValue == 2)
                     {
-                        trajectoryType = Solleren.Griffon.Network.BULLET_TRAJECTORY_TYPE.TRAJECTORY_WORMHOLE;
+                        trajectoryType = Solleren.Griffon.Network.BULLET_TRAJECTORY_TYPE.FALLDOWN_1;
                     }
                     else if (enumValue == 3)
                     {
-                        trajectoryType = Solleren.Griffon.Network.BULLET_TRAJECTORY_TYPE.TRAJECTORY_ARC;
+                        trajectoryType = Solleren.Griffon.Network.BULLET_TRAJECTORY_TYPE.FALLDOWN_2;
                     }
                     else if (enumValue == 4)
                     {
-                        trajectoryType = Solleren.Griffon.Network.BULLET_TRAJECTORY_TYPE.TRAJECTORY_U_TURN;
+                        trajectoryType = Solleren.Griffon.Network.BULLET_TRAJECTORY_TYPE.FALLDOWN_3;
                     }
                     else if (enumValue == 5)
                     {
-                        trajectoryType = Solleren.Griffon.Network.BULLET_TRAJECTORY_TYPE.TRAJECTORY_4WAY_UP;
+                        trajectoryType = Solleren.Griffon.Network.BULLET_TRAJECTORY_TYPE.FALLDOWN_4;
                     }
                     else if (enumValue == 6)
                     {
-                        trajectoryType = Solleren.Griffon.Network.BULLET_TRAJECTORY_TYPE.TRAJECTORY_4WAY_DOWN;
+                        trajectoryType = Solleren.Griffon.Network.BULLET_TRAJECTORY_TYPE.FALLDOWN_5;
                     }
                     else if (enumValue == 7)
                     {
-                        trajectoryType = Solleren.Griffon.Network.BULLET_TRAJECTORY_TYPE.TRAJECTORY_WORMHOLE_SHORT;
+                        trajectoryType = Solleren.Griffon.Network.BULLET_TRAJECTORY_TYPE.FALLDOWN_6;
                     }
                     else if (enumValue == 8)
                     {
-                        trajectoryType = Solleren.Griffon.Network.BULLET_TRAJECTORY_TYPE.TRAJECTORY_SHIELD;
+                        trajectoryType = Solleren.Griffon.Network.BULLET_TRAJECTORY_TYPE.BELCH;
                     }
                     else if (enumValue == 9)
                     {
-                        trajectoryType = Solleren.Griffon.Network.BULLET_TRAJECTORY_TYPE.TRAJECTORY_ROTATE;
+                        trajectoryType = Solleren.Griffon.Network.BULLET_TRAJECTORY_TYPE.DIRECTED_PARABOLA;
                     }
                     else if (enumValue == 10)
                     {
-                        trajectoryType = Solleren.Griffon.Network.BULLET_TRAJECTORY_TYPE.TRAJECTORY_ROTATE_INV;
+                        trajectoryType = Solleren.Griffon.Network.BULLET_TRAJECTORY_TYPE.ROCKET;
                     }
                     else
                     {
@@ -1063,7 +1063,7 @@ public sealed partial class GriffonDataSerializer : TypeModel
                         }
                         else
                         {
-                            trajectoryType = Solleren.Griffon.Network.BULLET_TRAJECTORY_TYPE.TRAJECTORY_QUICK_ATTACK;
+                            trajectoryType = Solleren.Griffon.Network.BULLET_TRAJECTORY_TYPE.FREEFALL;
                         }
                     }
                     System.Nullable<Solleren.Griffon.Network.BULLET_TRAJECTORY_TYPE> nullableValue;
@@ -1173,11 +1173,11 @@ public sealed partial class GriffonDataSerializer : TypeModel
                     enumValue = source.ReadInt32();
                     if (enumValue == 0)
                     {
-                        putinLinkType = Solleren.Griffon.Network.PUTIN_LINK_TYPE.PUTIN_NONE;
+                        putinLinkType = Solleren.Griffon.Network.PUTIN_LINK_TYPE.WORLD;
                     }
                     else if (enumValue == 1)
                     {
-                        putinLinkType = Solleren.Griffon.Network.PUTIN_LINK_TYPE.PUTIN_1_MANY;
+                        putinLinkType = Solleren.Griffon.Network.PUTIN_LINK_TYPE.OWNER;
                     }
                     else
                     {
@@ -1187,7 +1187,7 @@ public sealed partial class GriffonDataSerializer : TypeModel
                         }
                         else
                         {
-                            putinLinkType = Solleren.Griffon.Network.PUTIN_LINK_TYPE.PUTIN_1_1;
+                            putinLinkType = Solleren.Griffon.Network.PUTIN_LINK_TYPE.STATIONARY;
                         }
                     }
                     System.Nullable<Solleren.Griffon.Network.PUTIN_LINK_TYPE> nullableValue;

@@ -73,28 +73,28 @@ SKILL_TYPE sKILL_TYPE = a.skillType;
 if (sKILL_TYPE != default(SKILL_TYPE)) {
 ProtoWriter.WriteFieldHeader(11, WireType.Variant, b);
 switch (sKILL_TYPE) {
-case SKILL_TYPE.ACTIVE:
+case SKILL_TYPE.ONESHOT:
 ProtoWriter.WriteInt32((int) 1, b);
 break;
-case SKILL_TYPE.PASSIVE_LEVEL1:
+case SKILL_TYPE.COMBINATION:
 ProtoWriter.WriteInt32((int) 2, b);
 break;
-case SKILL_TYPE.PASSIVE_LEVEL2:
+case SKILL_TYPE.OGG:
 ProtoWriter.WriteInt32((int) 3, b);
 break;
-case SKILL_TYPE.PASSIVE_LEVEL3:
+case SKILL_TYPE.CLUTCH:
 ProtoWriter.WriteInt32((int) 4, b);
 break;
-case SKILL_TYPE.PASSIVE_MAX:
+case SKILL_TYPE.TRAP:
 ProtoWriter.WriteInt32((int) 5, b);
 break;
-case SKILL_TYPE.PASSIVE_INCREASE:
+case SKILL_TYPE.SWALLOW:
 ProtoWriter.WriteInt32((int) 6, b);
 break;
-case SKILL_TYPE.PASSIVE_IF_WEAPON_STORAGE:
+case SKILL_TYPE.TWOSTEP:
 ProtoWriter.WriteInt32((int) 7, b);
 break;
-case SKILL_TYPE.PASSIVE_KILL_HEAL:
+case SKILL_TYPE.PRESS_AND_HOLD:
 ProtoWriter.WriteInt32((int) 8, b);
 break;
 default:
@@ -223,28 +223,28 @@ case 11:
 num3 = b.ReadInt32();
 switch (num3) {
 case 1:
-a.skillType = SKILL_TYPE.ACTIVE;
+a.skillType = SKILL_TYPE.ONESHOT;
 break;
 case 2:
-a.skillType = SKILL_TYPE.PASSIVE_LEVEL1;
+a.skillType = SKILL_TYPE.COMBINATION;
 break;
 case 3:
-a.skillType = SKILL_TYPE.PASSIVE_LEVEL2;
+a.skillType = SKILL_TYPE.OGG;
 break;
 case 4:
-a.skillType = SKILL_TYPE.PASSIVE_LEVEL3;
+a.skillType = SKILL_TYPE.CLUTCH;
 break;
 case 5:
-a.skillType = SKILL_TYPE.PASSIVE_MAX;
+a.skillType = SKILL_TYPE.TRAP;
 break;
 case 6:
-a.skillType = SKILL_TYPE.PASSIVE_INCREASE;
+a.skillType = SKILL_TYPE.SWALLOW;
 break;
 case 7:
-a.skillType = SKILL_TYPE.PASSIVE_IF_WEAPON_STORAGE;
+a.skillType = SKILL_TYPE.TWOSTEP;
 break;
 case 8:
-a.skillType = SKILL_TYPE.PASSIVE_KILL_HEAL;
+a.skillType = SKILL_TYPE.PRESS_AND_HOLD;
 break;
 default:
 b.ThrowEnumException(typeof(SKILL_TYPE), num3);
@@ -336,40 +336,40 @@ JOB jOB = a.jobCode;
 if (jOB != default(JOB)) {
 ProtoWriter.WriteFieldHeader(4, WireType.Variant, b);
 switch (jOB) {
-case JOB.HAGHNER:
+case JOB.WARRIOR:
 ProtoWriter.WriteInt32((int) 100, b);
 break;
-case JOB.SEEKER:
+case JOB.SWORDMASTER:
 ProtoWriter.WriteInt32((int) 101, b);
 break;
-case JOB.MARAUDER:
+case JOB.PALADIN:
 ProtoWriter.WriteInt32((int) 102, b);
 break;
-case JOB.CECEMANICT:
+case JOB.BERSERKER:
 ProtoWriter.WriteInt32((int) 103, b);
 break;
-case JOB.UPPATHA:
+case JOB.FIGHTER:
 ProtoWriter.WriteInt32((int) 200, b);
 break;
-case JOB.ARCHEOS:
+case JOB.MONK:
 ProtoWriter.WriteInt32((int) 201, b);
 break;
-case JOB.HUNA:
+case JOB.ASSASSIN:
 ProtoWriter.WriteInt32((int) 202, b);
 break;
-case JOB.ONDIN:
+case JOB.NINJA:
 ProtoWriter.WriteInt32((int) 203, b);
 break;
-case JOB.SCOUT:
+case JOB.MAGICIAN:
 ProtoWriter.WriteInt32((int) 300, b);
 break;
-case JOB.MONK:
+case JOB.WARLOCK:
 ProtoWriter.WriteInt32((int) 301, b);
 break;
-case JOB.OBSERVER:
+case JOB.WIZARD:
 ProtoWriter.WriteInt32((int) 302, b);
 break;
-case JOB.TRAPPER:
+case JOB.ALCHEMIST:
 ProtoWriter.WriteInt32((int) 303, b);
 break;
 default:
@@ -385,16 +385,16 @@ GriffonData.SkillTreeNode.AncestryType ancestry = a.Ancestry;
 if (ancestry != default(GriffonData.SkillTreeNode.AncestryType)) {
 ProtoWriter.WriteFieldHeader(5, WireType.Variant, b);
 switch (ancestry) {
-case GriffonData.SkillTreeNode.AncestryType.NONE:
+case GriffonData.SkillTreeNode.AncestryType.Support:
 ProtoWriter.WriteInt32((int) 0, b);
 break;
-case GriffonData.SkillTreeNode.AncestryType.HAGHNER:
+case GriffonData.SkillTreeNode.AncestryType.Normal:
 ProtoWriter.WriteInt32((int) 1, b);
 break;
-case GriffonData.SkillTreeNode.AncestryType.MARAUDER:
+case GriffonData.SkillTreeNode.AncestryType.Special:
 ProtoWriter.WriteInt32((int) 2, b);
 break;
-case GriffonData.SkillTreeNode.AncestryType.CECEMANICT:
+case GriffonData.SkillTreeNode.AncestryType.Gaurd:
 ProtoWriter.WriteInt32((int) 3, b);
 break;
 default:
@@ -431,40 +431,40 @@ case 4:
 num3 = b.ReadInt32();
 switch (num3) {
 case 100:
-a.jobCode = JOB.HAGHNER;
+a.jobCode = JOB.WARRIOR;
 break;
 case 101:
-a.jobCode = JOB.SEEKER;
+a.jobCode = JOB.SWORDMASTER;
 break;
 case 102:
-a.jobCode = JOB.MARAUDER;
+a.jobCode = JOB.PALADIN;
 break;
 case 103:
-a.jobCode = JOB.CECEMANICT;
+a.jobCode = JOB.BERSERKER;
 break;
 case 200:
-a.jobCode = JOB.UPPATHA;
+a.jobCode = JOB.FIGHTER;
 break;
 case 201:
-a.jobCode = JOB.ARCHEOS;
-break;
-case 202:
-a.jobCode = JOB.HUNA;
-break;
-case 203:
-a.jobCode = JOB.ONDIN;
-break;
-case 300:
-a.jobCode = JOB.SCOUT;
-break;
-case 301:
 a.jobCode = JOB.MONK;
 break;
+case 202:
+a.jobCode = JOB.ASSASSIN;
+break;
+case 203:
+a.jobCode = JOB.NINJA;
+break;
+case 300:
+a.jobCode = JOB.MAGICIAN;
+break;
+case 301:
+a.jobCode = JOB.WARLOCK;
+break;
 case 302:
-a.jobCode = JOB.OBSERVER;
+a.jobCode = JOB.WIZARD;
 break;
 case 303:
-a.jobCode = JOB.TRAPPER;
+a.jobCode = JOB.ALCHEMIST;
 break;
 default:
 b.ThrowEnumException(typeof(JOB), num3);
@@ -475,16 +475,16 @@ case 5:
 num3 = b.ReadInt32();
 switch (num3) {
 case 0:
-a.Ancestry = GriffonData.SkillTreeNode.AncestryType.NONE;
+a.Ancestry = GriffonData.SkillTreeNode.AncestryType.Support;
 break;
 case 1:
-a.Ancestry = GriffonData.SkillTreeNode.AncestryType.HAGHNER;
+a.Ancestry = GriffonData.SkillTreeNode.AncestryType.Normal;
 break;
 case 2:
-a.Ancestry = GriffonData.SkillTreeNode.AncestryType.MARAUDER;
+a.Ancestry = GriffonData.SkillTreeNode.AncestryType.Special;
 break;
 case 3:
-a.Ancestry = GriffonData.SkillTreeNode.AncestryType.CECEMANICT;
+a.Ancestry = GriffonData.SkillTreeNode.AncestryType.Gaurd;
 break;
 default:
 b.ThrowEnumException(typeof(GriffonData.SkillTreeNode.AncestryType), num3);
@@ -512,16 +512,16 @@ return a;
 private static void Write(GriffonData.SkillTreeNode.AncestryType a, ProtoWriter b) {
 ProtoWriter.WriteFieldHeader(1, WireType.Variant, b);
 switch (a) {
-case GriffonData.SkillTreeNode.AncestryType.NONE:
+case GriffonData.SkillTreeNode.AncestryType.Support:
 ProtoWriter.WriteInt32((int) 0, b);
 break;
-case GriffonData.SkillTreeNode.AncestryType.HAGHNER:
+case GriffonData.SkillTreeNode.AncestryType.Normal:
 ProtoWriter.WriteInt32((int) 1, b);
 break;
-case GriffonData.SkillTreeNode.AncestryType.MARAUDER:
+case GriffonData.SkillTreeNode.AncestryType.Special:
 ProtoWriter.WriteInt32((int) 2, b);
 break;
-case GriffonData.SkillTreeNode.AncestryType.CECEMANICT:
+case GriffonData.SkillTreeNode.AncestryType.Gaurd:
 ProtoWriter.WriteInt32((int) 3, b);
 break;
 default:
@@ -539,16 +539,16 @@ GriffonData.SkillTreeNode.AncestryType ancestryType = default(GriffonData.SkillT
 int num = b.ReadInt32();
 switch (num) {
 case 0:
-ancestryType = GriffonData.SkillTreeNode.AncestryType.NONE;
+ancestryType = GriffonData.SkillTreeNode.AncestryType.Support;
 break;
 case 1:
-ancestryType = GriffonData.SkillTreeNode.AncestryType.HAGHNER;
+ancestryType = GriffonData.SkillTreeNode.AncestryType.Normal;
 break;
 case 2:
-ancestryType = GriffonData.SkillTreeNode.AncestryType.MARAUDER;
+ancestryType = GriffonData.SkillTreeNode.AncestryType.Special;
 break;
 case 3:
-ancestryType = GriffonData.SkillTreeNode.AncestryType.CECEMANICT;
+ancestryType = GriffonData.SkillTreeNode.AncestryType.Gaurd;
 break;
 default:
 b.ThrowEnumException(typeof(GriffonData.SkillTreeNode.AncestryType), num);

@@ -10,82 +10,82 @@ public sealed partial class GriffonDataSerializer : TypeModel {
     private static void Write(STORY_TYPE a, ProtoWriter b) {
         ProtoWriter.WriteFieldHeader(1, WireType.Variant, b);
         switch (a) {
-        case STORY_TYPE.iOSAppStoreERROR:
+        case STORY_TYPE.NONE:
         {
             ProtoWriter.WriteInt32(0, b);
             break;
         }
-        case STORY_TYPE.SandboxERROR:
+        case STORY_TYPE.TUTORIAL_GRIFFON:
         {
             ProtoWriter.WriteInt32(1, b);
             break;
         }
-        case STORY_TYPE.InvalidReceipt:
+        case STORY_TYPE.TUTORIAL_BATTLE:
         {
             ProtoWriter.WriteInt32(2, b);
             break;
         }
-        case STORY_TYPE.ReceiptError:
+        case STORY_TYPE.TUTORIAL_MENU1:
         {
             ProtoWriter.WriteInt32(3, b);
             break;
         }
-        case STORY_TYPE.InvalidTransaction:
+        case STORY_TYPE.TUTORIAL_MENU2:
         {
             ProtoWriter.WriteInt32(4, b);
             break;
         }
-        case STORY_TYPE.SystemError:
+        case STORY_TYPE.TUTORIAL_BOSS_POP:
         {
             ProtoWriter.WriteInt32(5, b);
             break;
         }
-        case STORY_TYPE.AuthError:
+        case STORY_TYPE.TUTORIAL_BOSS_BATTLE:
         {
             ProtoWriter.WriteInt32(6, b);
             break;
         }
-        case STORY_TYPE.AndroidStoreERROR:
+        case STORY_TYPE.TUTORIAL_BOSS2_POP:
         {
             ProtoWriter.WriteInt32(7, b);
             break;
         }
-        case STORY_TYPE.YahooStoreERROR:
+        case STORY_TYPE.TUTORIAL_BOSS2_BATTLE:
         {
             ProtoWriter.WriteInt32(8, b);
             break;
         }
-        case STORY_TYPE.GoogleApplicationFraud:
+        case STORY_TYPE.TUTORIAL_AREA_OPEN:
         {
             ProtoWriter.WriteInt32(9, b);
             break;
         }
-        case STORY_TYPE.OfflineMode:
+        case STORY_TYPE.TUTORIAL_MENU3:
         {
             ProtoWriter.WriteInt32(10, b);
             break;
         }
-        case STORY_TYPE.CafeBazaarERROR:
+        case STORY_TYPE.STORY_HOME:
         {
             ProtoWriter.WriteInt32(10000, b);
             break;
         }
-        case STORY_TYPE.NaverStoreERROR:
+        case STORY_TYPE.STORY_BATTLE:
         {
             ProtoWriter.WriteInt32(10001, b);
             break;
         }
-        case STORY_TYPE.SBGameStoreERROR:
+        case STORY_TYPE.STORY_AREA_OPEN:
         {
             ProtoWriter.WriteInt32(10002, b);
             break;
         }
-        case STORY_TYPE.AmazonStoreERROR:
+        case STORY_TYPE.STORY_JOB_CHANGE:
         {
             ProtoWriter.WriteInt32(10003, b);
             break;
         }
-        case STORY_TYPE.SignalCompletedFailders:
+        case STORY_TYPE.STORY_JOB_SWITCH:
         {
             ProtoWriter.WriteInt32(10004, b);
             break;
@@ -110,82 +110,82 @@ public sealed partial class GriffonDataSerializer : TypeModel {
         switch (num) {
         case 0:
         {
-            result = STORY_TYPE.iOSAppStoreERROR;
+            result = STORY_TYPE.NONE;
             break;
         }
         case 1:
         {
-            result = STORY_TYPE.SandboxERROR;
+            result = STORY_TYPE.TUTORIAL_GRIFFON;
             break;
         }
         case 2:
         {
-            result = STORY_TYPE.InvalidReceipt;
+            result = STORY_TYPE.TUTORIAL_BATTLE;
             break;
         }
         case 3:
         {
-            result = STORY_TYPE.ReceiptError;
+            result = STORY_TYPE.TUTORIAL_MENU1;
             break;
         }
         case 4:
         {
-            result = STORY_TYPE.InvalidTransaction;
+            result = STORY_TYPE.TUTORIAL_MENU2;
             break;
         }
         case 5:
         {
-            result = STORY_TYPE.SystemError;
+            result = STORY_TYPE.TUTORIAL_BOSS_POP;
             break;
         }
         case 6:
         {
-            result = STORY_TYPE.AuthError;
+            result = STORY_TYPE.TUTORIAL_BOSS_BATTLE;
             break;
         }
         case 7:
         {
-            result = STORY_TYPE.AndroidStoreERROR;
+            result = STORY_TYPE.TUTORIAL_BOSS2_POP;
             break;
         }
         case 8:
         {
-            result = STORY_TYPE.YahooStoreERROR;
+            result = STORY_TYPE.TUTORIAL_BOSS2_BATTLE;
             break;
         }
         case 9:
         {
-            result = STORY_TYPE.GoogleApplicationFraud;
+            result = STORY_TYPE.TUTORIAL_AREA_OPEN;
             break;
         }
         case 10:
         {
-            result = STORY_TYPE.OfflineMode;
+            result = STORY_TYPE.TUTORIAL_MENU3;
             break;
         }
         case 10000:
         {
-            result = STORY_TYPE.CafeBazaarERROR;
+            result = STORY_TYPE.STORY_HOME;
             break;
         }
         case 10001:
         {
-            result = STORY_TYPE.NaverStoreERROR;
+            result = STORY_TYPE.STORY_BATTLE;
             break;
         }
         case 10002:
         {
-            result = STORY_TYPE.SBGameStoreERROR;
+            result = STORY_TYPE.STORY_AREA_OPEN;
             break;
         }
         case 10003:
         {
-            result = STORY_TYPE.AmazonStoreERROR;
+            result = STORY_TYPE.STORY_JOB_CHANGE;
             break;
         }
         case 10004:
         {
-            result = STORY_TYPE.SignalCompletedFailders;
+            result = STORY_TYPE.STORY_JOB_SWITCH;
             break;
         }
         default:

@@ -28,7 +28,7 @@ public sealed partial class GriffonDataSerializer : TypeModel
 		ProtoWriter.EndSubItem(token, dest);
 		// Leaving out UNRESTRICTED keeps the output minimal because a reader defaults to 0. That
 		// makes the UNRESTRICTED case in the switch below unreachable.
-		if (instance.difficulty != DIFFICULTY.UNRESTRICTED)
+		if (instance.difficulty != DIFFICULTY.NONE)
 		{
 			ProtoWriter.WriteFieldHeader(2, WireType.Variant, dest);
 			// Each wire number is set explicitly rather than cast from the enum. The wire values
@@ -37,16 +37,16 @@ public sealed partial class GriffonDataSerializer : TypeModel
 			// happens.
 			switch (instance.difficulty)
 			{
-			case DIFFICULTY.UNRESTRICTED:
+			case DIFFICULTY.NONE:
 				ProtoWriter.WriteInt32(0, dest);
 				break;
-			case DIFFICULTY.ONLY_BEGINNER:
+			case DIFFICULTY.EASY:
 				ProtoWriter.WriteInt32(1, dest);
 				break;
-			case DIFFICULTY.ONLY_INTERMEDIATE:
+			case DIFFICULTY.NORMAL:
 				ProtoWriter.WriteInt32(2, dest);
 				break;
-			case DIFFICULTY.FREEQUEST:
+			case DIFFICULTY.HARD:
 				ProtoWriter.WriteInt32(3, dest);
 				break;
 			default:
@@ -384,54 +384,54 @@ public sealed partial class GriffonDataSerializer : TypeModel
 			ProtoWriter.WriteFieldHeader(59, WireType.Variant, dest);
 			switch (instance.storyType.Value)
 			{
-			case STORY_TYPE.EVENT:
+			case STORY_TYPE.NONE:
 				ProtoWriter.WriteInt32(0, dest);
 				break;
-			case STORY_TYPE.MAIN:
+			case STORY_TYPE.TUTORIAL_GRIFFON:
 				ProtoWriter.WriteInt32(1, dest);
 				break;
-			case STORY_TYPE.SIDE:
+			case STORY_TYPE.TUTORIAL_BATTLE:
 				ProtoWriter.WriteInt32(2, dest);
 				break;
-			case STORY_TYPE.URGENT:
+			case STORY_TYPE.TUTORIAL_MENU1:
 				ProtoWriter.WriteInt32(3, dest);
 				break;
-			case STORY_TYPE.BOSS:
+			case STORY_TYPE.TUTORIAL_MENU2:
 				ProtoWriter.WriteInt32(4, dest);
 				break;
-			case STORY_TYPE.NEXT_CHAPTER:
+			case STORY_TYPE.TUTORIAL_BOSS_POP:
 				ProtoWriter.WriteInt32(5, dest);
 				break;
-			case STORY_TYPE.FIRST_BATTLE:
+			case STORY_TYPE.TUTORIAL_BOSS_BATTLE:
 				ProtoWriter.WriteInt32(6, dest);
 				break;
-			case STORY_TYPE.FIRST_BATTLE_EX:
+			case STORY_TYPE.TUTORIAL_BOSS2_POP:
 				ProtoWriter.WriteInt32(7, dest);
 				break;
-			case STORY_TYPE.FIRST_BATTLE_EX2:
+			case STORY_TYPE.TUTORIAL_BOSS2_BATTLE:
 				ProtoWriter.WriteInt32(8, dest);
 				break;
-			case STORY_TYPE.RIDDLE:
+			case STORY_TYPE.TUTORIAL_AREA_OPEN:
 				ProtoWriter.WriteInt32(9, dest);
 				break;
-			case STORY_TYPE.RIDDLE_EASY:
+			case STORY_TYPE.TUTORIAL_MENU3:
 				ProtoWriter.WriteInt32(10, dest);
 				break;
 			// The hunting types use a separate range starting at 10000. A reader needs an enum
 			// mapping that includes these sparse values.
-			case STORY_TYPE.HUNTING_KILL:
+			case STORY_TYPE.STORY_HOME:
 				ProtoWriter.WriteInt32(10000, dest);
 				break;
-			case STORY_TYPE.HUNTING_INDUCE:
+			case STORY_TYPE.STORY_BATTLE:
 				ProtoWriter.WriteInt32(10001, dest);
 				break;
-			case STORY_TYPE.HUNTING_SUPPORT:
+			case STORY_TYPE.STORY_AREA_OPEN:
 				ProtoWriter.WriteInt32(10002, dest);
 				break;
-			case STORY_TYPE.HUNTING_DRAGON:
+			case STORY_TYPE.STORY_JOB_CHANGE:
 				ProtoWriter.WriteInt32(10003, dest);
 				break;
-			case STORY_TYPE.HUNTING_BATTLE:
+			case STORY_TYPE.STORY_JOB_SWITCH:
 				ProtoWriter.WriteInt32(10004, dest);
 				break;
 			default:
@@ -477,19 +477,19 @@ public sealed partial class GriffonDataSerializer : TypeModel
 			ProtoWriter.WriteFieldHeader(66, WireType.Variant, dest);
 			switch (instance.battleRank.Value)
 			{
-			case BATTLE_RANK.EASY:
+			case BATTLE_RANK.BEGINNER:
 				ProtoWriter.WriteInt32(10, dest);
 				break;
-			case BATTLE_RANK.NORMAL:
+			case BATTLE_RANK.MIDDLE:
 				ProtoWriter.WriteInt32(19, dest);
 				break;
-			case BATTLE_RANK.DIFFICULTY:
+			case BATTLE_RANK.ADVANCED:
 				ProtoWriter.WriteInt32(26, dest);
 				break;
-			case BATTLE_RANK.VERY_DIFFICURT:
+			case BATTLE_RANK.EXPERT:
 				ProtoWriter.WriteInt32(33, dest);
 				break;
-			case BATTLE_RANK.HELL:
+			case BATTLE_RANK.SUPER_EXPERT:
 				ProtoWriter.WriteInt32(50, dest);
 				break;
 			default:

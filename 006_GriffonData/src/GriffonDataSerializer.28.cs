@@ -37,43 +37,43 @@ public sealed partial class GriffonDataSerializer : TypeModel
             ProtoWriter.WriteFieldHeader(4, WireType.Varint, writer);
             switch (value)
             {
-            case MOB_TYPE.PLAYER:
+            case MOB_TYPE.UNUSED:
                 ProtoWriter.WriteInt32(0, writer);
                 break;
-            case MOB_TYPE.NPC:
+            case MOB_TYPE.MOB:
                 ProtoWriter.WriteInt32(1, writer);
                 break;
-            case MOB_TYPE.MONSTER:
+            case MOB_TYPE.OBJECT:
                 ProtoWriter.WriteInt32(2, writer);
                 break;
-            case MOB_TYPE.SERVANT:
+            case MOB_TYPE.TOWER:
                 ProtoWriter.WriteInt32(3, writer);
                 break;
-            case MOB_TYPE.ITEM:
+            case MOB_TYPE.CORE:
                 ProtoWriter.WriteInt32(4, writer);
                 break;
-            case MOB_TYPE.EFFECT:
+            case MOB_TYPE.PART:
                 ProtoWriter.WriteInt32(5, writer);
                 break;
-            case MOB_TYPE.AERIAL_TRAP:
+            case MOB_TYPE.MELEE_CREEP:
                 ProtoWriter.WriteInt32(6, writer);
                 break;
-            case MOB_TYPE.TARGETER:
+            case MOB_TYPE.CASTER_CREEP:
                 ProtoWriter.WriteInt32(7, writer);
                 break;
-            case MOB_TYPE.RESIDENT:
+            case MOB_TYPE.SUPER_CREEP:
                 ProtoWriter.WriteInt32(8, writer);
                 break;
-            case MOB_TYPE.BUILD_UP:
+            case MOB_TYPE.SKILL_OBJECT:
                 ProtoWriter.WriteInt32(9, writer);
                 break;
-            case MOB_TYPE.BUILD_UP_EFFECT:
+            case MOB_TYPE.UNBREAKABLE_OBJECT:
                 ProtoWriter.WriteInt32(10, writer);
                 break;
-            case MOB_TYPE.GAME_EVENT:
+            case MOB_TYPE.CLUSTER_BOMB:
                 ProtoWriter.WriteInt32(11, writer);
                 break;
-            case MOB_TYPE.EMPTY:
+            case MOB_TYPE.ATTRIBUTE_CREEP:
                 ProtoWriter.WriteInt32(12, writer);
                 break;
             default:
@@ -154,28 +154,28 @@ public sealed partial class GriffonDataSerializer : TypeModel
             ProtoWriter.WriteFieldHeader(15, WireType.Varint, writer);
             switch (resistanceAttributeType)
             {
-            case ATTRIBUTE.N:
+            case ATTRIBUTE.NORMAL:
                 ProtoWriter.WriteInt32(0, writer);
                 break;
-            case ATTRIBUTE.H:
+            case ATTRIBUTE.EARTH:
                 ProtoWriter.WriteInt32(1, writer);
                 break;
-            case ATTRIBUTE.M:
+            case ATTRIBUTE.WATER:
                 ProtoWriter.WriteInt32(2, writer);
                 break;
-            case ATTRIBUTE.E:
+            case ATTRIBUTE.FIRE:
                 ProtoWriter.WriteInt32(3, writer);
                 break;
-            case ATTRIBUTE.ALL:
+            case ATTRIBUTE.WIND:
                 ProtoWriter.WriteInt32(4, writer);
                 break;
-            case ATTRIBUTE.A:
+            case ATTRIBUTE.LIGHT:
                 ProtoWriter.WriteInt32(5, writer);
                 break;
-            case ATTRIBUTE.L:
+            case ATTRIBUTE.DARK:
                 ProtoWriter.WriteInt32(6, writer);
                 break;
-            case ATTRIBUTE.F:
+            case ATTRIBUTE.ATTRIBUTE_MAX:
                 ProtoWriter.WriteInt32(7, writer);
                 break;
             default:
@@ -265,13 +265,13 @@ public sealed partial class GriffonDataSerializer : TypeModel
             ProtoWriter.WriteFieldHeader(32, WireType.Varint, writer);
             switch (superArmorType)
             {
-            case SUPER_ARMOR_TYPE.NONE:
+            case SUPER_ARMOR_TYPE.OFF:
                 ProtoWriter.WriteInt32(0, writer);
                 break;
-            case SUPER_ARMOR_TYPE.NORMAL:
+            case SUPER_ARMOR_TYPE.FORCE:
                 ProtoWriter.WriteInt32(1, writer);
                 break;
-            case SUPER_ARMOR_TYPE.IGNORE_FLOATING:
+            case SUPER_ARMOR_TYPE.ON:
                 ProtoWriter.WriteInt32(2, writer);
                 break;
             default:
@@ -321,7 +321,7 @@ public sealed partial class GriffonDataSerializer : TypeModel
             ProtoWriter.WriteFieldHeader(38, WireType.Varint, writer);
             switch (advent)
             {
-            case ADVENT_TYPE.FLYING:
+            case ADVENT_TYPE.FROM_UNDERGROUND:
                 ProtoWriter.WriteInt32(0, writer);
                 break;
             default:
@@ -383,85 +383,85 @@ public sealed partial class GriffonDataSerializer : TypeModel
             ProtoWriter.WriteFieldHeader(47, WireType.Varint, writer);
             switch (category)
             {
-            case EX_ATTACK_MOB_CATEGORY.NONE:
+            case EX_ATTACK_MOB_CATEGORY.UNUSED:
                 ProtoWriter.WriteInt32(0, writer);
                 break;
-            case EX_ATTACK_MOB_CATEGORY.A:
+            case EX_ATTACK_MOB_CATEGORY.RARE:
                 ProtoWriter.WriteInt32(1, writer);
                 break;
-            case EX_ATTACK_MOB_CATEGORY.B:
+            case EX_ATTACK_MOB_CATEGORY.FIRE_DRAGON:
                 ProtoWriter.WriteInt32(2, writer);
                 break;
-            case EX_ATTACK_MOB_CATEGORY.C:
+            case EX_ATTACK_MOB_CATEGORY.EARTH_TROLL:
                 ProtoWriter.WriteInt32(3, writer);
                 break;
-            case EX_ATTACK_MOB_CATEGORY.D:
+            case EX_ATTACK_MOB_CATEGORY.ANNIV_1_ST:
                 ProtoWriter.WriteInt32(4, writer);
                 break;
-            case EX_ATTACK_MOB_CATEGORY.E:
+            case EX_ATTACK_MOB_CATEGORY.WATER_KRAKEN:
                 ProtoWriter.WriteInt32(5, writer);
                 break;
-            case EX_ATTACK_MOB_CATEGORY.F:
+            case EX_ATTACK_MOB_CATEGORY.XMAS_2014:
                 ProtoWriter.WriteInt32(6, writer);
                 break;
-            case EX_ATTACK_MOB_CATEGORY.A_P:
+            case EX_ATTACK_MOB_CATEGORY.CATEGORY_1:
                 ProtoWriter.WriteInt32(101, writer);
                 break;
-            case EX_ATTACK_MOB_CATEGORY.B_P:
+            case EX_ATTACK_MOB_CATEGORY.CATEGORY_2:
                 ProtoWriter.WriteInt32(102, writer);
                 break;
-            case EX_ATTACK_MOB_CATEGORY.C_P:
+            case EX_ATTACK_MOB_CATEGORY.CATEGORY_3:
                 ProtoWriter.WriteInt32(103, writer);
                 break;
-            case EX_ATTACK_MOB_CATEGORY.D_P:
+            case EX_ATTACK_MOB_CATEGORY.CATEGORY_4:
                 ProtoWriter.WriteInt32(104, writer);
                 break;
-            case EX_ATTACK_MOB_CATEGORY.E_P:
+            case EX_ATTACK_MOB_CATEGORY.CATEGORY_5:
                 ProtoWriter.WriteInt32(105, writer);
                 break;
-            case EX_ATTACK_MOB_CATEGORY.F_P:
+            case EX_ATTACK_MOB_CATEGORY.CATEGORY_6:
                 ProtoWriter.WriteInt32(106, writer);
                 break;
-            case EX_ATTACK_MOB_CATEGORY.G_P:
+            case EX_ATTACK_MOB_CATEGORY.CATEGORY_7:
                 ProtoWriter.WriteInt32(107, writer);
                 break;
-            case EX_ATTACK_MOB_CATEGORY.H_P:
+            case EX_ATTACK_MOB_CATEGORY.CATEGORY_8:
                 ProtoWriter.WriteInt32(108, writer);
                 break;
-            case EX_ATTACK_MOB_CATEGORY.I_P:
+            case EX_ATTACK_MOB_CATEGORY.CATEGORY_9:
                 ProtoWriter.WriteInt32(109, writer);
                 break;
-            case EX_ATTACK_MOB_CATEGORY.J_P:
+            case EX_ATTACK_MOB_CATEGORY.CATEGORY_10:
                 ProtoWriter.WriteInt32(110, writer);
                 break;
-            case EX_ATTACK_MOB_CATEGORY.K_P:
+            case EX_ATTACK_MOB_CATEGORY.CATEGORY_11:
                 ProtoWriter.WriteInt32(111, writer);
                 break;
-            case EX_ATTACK_MOB_CATEGORY.L_P:
+            case EX_ATTACK_MOB_CATEGORY.CATEGORY_12:
                 ProtoWriter.WriteInt32(112, writer);
                 break;
-            case EX_ATTACK_MOB_CATEGORY.M_P:
+            case EX_ATTACK_MOB_CATEGORY.CATEGORY_13:
                 ProtoWriter.WriteInt32(113, writer);
                 break;
-            case EX_ATTACK_MOB_CATEGORY.B_HD_E:
+            case EX_ATTACK_MOB_CATEGORY.CATEGORY_14:
                 ProtoWriter.WriteInt32(114, writer);
                 break;
-            case EX_ATTACK_MOB_CATEGORY.C_HD_E:
+            case EX_ATTACK_MOB_CATEGORY.CATEGORY_15:
                 ProtoWriter.WriteInt32(115, writer);
                 break;
-            case EX_ATTACK_MOB_CATEGORY.E_LD_D:
+            case EX_ATTACK_MOB_CATEGORY.CATEGORY_16:
                 ProtoWriter.WriteInt32(116, writer);
                 break;
-            case EX_ATTACK_MOB_CATEGORY.E_LD_E:
+            case EX_ATTACK_MOB_CATEGORY.CATEGORY_17:
                 ProtoWriter.WriteInt32(117, writer);
                 break;
-            case EX_ATTACK_MOB_CATEGORY.E_E_R:
+            case EX_ATTACK_MOB_CATEGORY.CATEGORY_18:
                 ProtoWriter.WriteInt32(118, writer);
                 break;
-            case EX_ATTACK_MOB_CATEGORY.F_E_G:
+            case EX_ATTACK_MOB_CATEGORY.CATEGORY_19:
                 ProtoWriter.WriteInt32(119, writer);
                 break;
-            case EX_ATTACK_MOB_CATEGORY.SHIELD_S:
+            case EX_ATTACK_MOB_CATEGORY.CATEGORY_20:
                 ProtoWriter.WriteInt32(120, writer);
                 break;
             default:

@@ -67,43 +67,43 @@ public sealed partial class GriffonDataSerializer : TypeModel
                     switch (intValue)
                     {
                         case 0:
-                            mobType = Solleren.Griffon.Network.MOB_TYPE.PALADIN;
+                            mobType = Solleren.Griffon.Network.MOB_TYPE.UNUSED;
                             break;
                         case 1:
-                            mobType = Solleren.Griffon.Network.MOB_TYPE.WARRIOR;
+                            mobType = Solleren.Griffon.Network.MOB_TYPE.MOB;
                             break;
                         case 2:
-                            mobType = Solleren.Griffon.Network.MOB_TYPE.TANKER;
-                            break;
-                        case 3:
-                            mobType = Solleren.Griffon.Network.MOB_TYPE.THEIF;
-                            break;
-                        case 4:
-                            mobType = Solleren.Griffon.Network.MOB_TYPE.RANGER;
-                            break;
-                        case 5:
-                            mobType = Solleren.Griffon.Network.MOB_TYPE.MAGE;
-                            break;
-                        case 6:
-                            mobType = Solleren.Griffon.Network.MOB_TYPE.ACUPUNCTURE;
-                            break;
-                        case 7:
-                            mobType = Solleren.Griffon.Network.MOB_TYPE.SERVANT;
-                            break;
-                        case 8:
-                            mobType = Solleren.Griffon.Network.MOB_TYPE.BOSS;
-                            break;
-                        case 9:
-                            mobType = Solleren.Griffon.Network.MOB_TYPE.TOWER;
-                            break;
-                        case 10:
                             mobType = Solleren.Griffon.Network.MOB_TYPE.OBJECT;
                             break;
+                        case 3:
+                            mobType = Solleren.Griffon.Network.MOB_TYPE.TOWER;
+                            break;
+                        case 4:
+                            mobType = Solleren.Griffon.Network.MOB_TYPE.CORE;
+                            break;
+                        case 5:
+                            mobType = Solleren.Griffon.Network.MOB_TYPE.PART;
+                            break;
+                        case 6:
+                            mobType = Solleren.Griffon.Network.MOB_TYPE.MELEE_CREEP;
+                            break;
+                        case 7:
+                            mobType = Solleren.Griffon.Network.MOB_TYPE.CASTER_CREEP;
+                            break;
+                        case 8:
+                            mobType = Solleren.Griffon.Network.MOB_TYPE.SUPER_CREEP;
+                            break;
+                        case 9:
+                            mobType = Solleren.Griffon.Network.MOB_TYPE.SKILL_OBJECT;
+                            break;
+                        case 10:
+                            mobType = Solleren.Griffon.Network.MOB_TYPE.UNBREAKABLE_OBJECT;
+                            break;
                         case 11:
-                            mobType = Solleren.Griffon.Network.MOB_TYPE.ANIMAL;
+                            mobType = Solleren.Griffon.Network.MOB_TYPE.CLUSTER_BOMB;
                             break;
                         case 12:
-                            mobType = Solleren.Griffon.Network.MOB_TYPE.RIDE_PET;
+                            mobType = Solleren.Griffon.Network.MOB_TYPE.ATTRIBUTE_CREEP;
                             break;
                         default:
                             // An unknown number raises an exception from the reader and aborts the
@@ -243,28 +243,28 @@ public sealed partial class GriffonDataSerializer : TypeModel
                     switch (intValue)
                     {
                         case 0:
-                            resistanceAttributeType = Solleren.Griffon.Network.ATTRIBUTE.NONE;
+                            resistanceAttributeType = Solleren.Griffon.Network.ATTRIBUTE.NORMAL;
                             break;
                         case 1:
-                            resistanceAttributeType = Solleren.Griffon.Network.ATTRIBUTE.FIRE;
+                            resistanceAttributeType = Solleren.Griffon.Network.ATTRIBUTE.EARTH;
                             break;
                         case 2:
                             resistanceAttributeType = Solleren.Griffon.Network.ATTRIBUTE.WATER;
                             break;
                         case 3:
-                            resistanceAttributeType = Solleren.Griffon.Network.ATTRIBUTE.THUNDER;
+                            resistanceAttributeType = Solleren.Griffon.Network.ATTRIBUTE.FIRE;
                             break;
                         case 4:
-                            resistanceAttributeType = Solleren.Griffon.Network.ATTRIBUTE.EARTH;
-                            break;
-                        case 5:
                             resistanceAttributeType = Solleren.Griffon.Network.ATTRIBUTE.WIND;
                             break;
-                        case 6:
+                        case 5:
                             resistanceAttributeType = Solleren.Griffon.Network.ATTRIBUTE.LIGHT;
                             break;
+                        case 6:
+                            resistanceAttributeType = Solleren.Griffon.Network.ATTRIBUTE.DARK;
+                            break;
                         case 7:
-                            resistanceAttributeType = Solleren.Griffon.Network.ATTRIBUTE.DARKNESS;
+                            resistanceAttributeType = Solleren.Griffon.Network.ATTRIBUTE.ATTRIBUTE_MAX;
                             break;
                         default:
                             reader.ThrowEnumException(typeof(Solleren.Griffon.Network.ATTRIBUTE), intValue);
@@ -376,13 +376,13 @@ public sealed partial class GriffonDataSerializer : TypeModel
                     switch (intValue)
                     {
                         case 0:
-                            superArmorType = Solleren.Griffon.Network.SUPER_ARMOR_TYPE.AUTO;
+                            superArmorType = Solleren.Griffon.Network.SUPER_ARMOR_TYPE.OFF;
                             break;
                         case 1:
-                            superArmorType = Solleren.Griffon.Network.SUPER_ARMOR_TYPE.ENABLE;
+                            superArmorType = Solleren.Griffon.Network.SUPER_ARMOR_TYPE.FORCE;
                             break;
                         case 2:
-                            superArmorType = Solleren.Griffon.Network.SUPER_ARMOR_TYPE.DISENABLE;
+                            superArmorType = Solleren.Griffon.Network.SUPER_ARMOR_TYPE.ON;
                             break;
                         default:
                             reader.ThrowEnumException(typeof(Solleren.Griffon.Network.SUPER_ARMOR_TYPE), intValue);
@@ -446,7 +446,7 @@ public sealed partial class GriffonDataSerializer : TypeModel
                     switch (intValue)
                     {
                         case 0:
-                            adventType = Solleren.Griffon.Network.ADVENT_TYPE.NONE;
+                            adventType = Solleren.Griffon.Network.ADVENT_TYPE.FROM_UNDERGROUND;
                             break;
                         default:
                             reader.ThrowEnumException(typeof(Solleren.Griffon.Network.ADVENT_TYPE), intValue);
@@ -513,85 +513,85 @@ public sealed partial class GriffonDataSerializer : TypeModel
                     switch (intValue)
                     {
                         case 0:
-                            exAttackMobCategory = Solleren.Griffon.Network.EX_ATTACK_MOB_CATEGORY.NONE;
+                            exAttackMobCategory = Solleren.Griffon.Network.EX_ATTACK_MOB_CATEGORY.UNUSED;
                             break;
                         case 1:
-                            exAttackMobCategory = Solleren.Griffon.Network.EX_ATTACK_MOB_CATEGORY.EX_513;
+                            exAttackMobCategory = Solleren.Griffon.Network.EX_ATTACK_MOB_CATEGORY.RARE;
                             break;
                         case 2:
-                            exAttackMobCategory = Solleren.Griffon.Network.EX_ATTACK_MOB_CATEGORY.EX_4001001;
+                            exAttackMobCategory = Solleren.Griffon.Network.EX_ATTACK_MOB_CATEGORY.FIRE_DRAGON;
                             break;
                         case 3:
-                            exAttackMobCategory = Solleren.Griffon.Network.EX_ATTACK_MOB_CATEGORY.EX_4001002;
+                            exAttackMobCategory = Solleren.Griffon.Network.EX_ATTACK_MOB_CATEGORY.EARTH_TROLL;
                             break;
                         case 4:
-                            exAttackMobCategory = Solleren.Griffon.Network.EX_ATTACK_MOB_CATEGORY.EX_4001003;
+                            exAttackMobCategory = Solleren.Griffon.Network.EX_ATTACK_MOB_CATEGORY.ANNIV_1_ST;
                             break;
                         case 5:
-                            exAttackMobCategory = Solleren.Griffon.Network.EX_ATTACK_MOB_CATEGORY.EX_4001004;
+                            exAttackMobCategory = Solleren.Griffon.Network.EX_ATTACK_MOB_CATEGORY.WATER_KRAKEN;
                             break;
                         case 6:
-                            exAttackMobCategory = Solleren.Griffon.Network.EX_ATTACK_MOB_CATEGORY.EX_4001005;
+                            exAttackMobCategory = Solleren.Griffon.Network.EX_ATTACK_MOB_CATEGORY.XMAS_2014;
                             break;
                         case 101:
-                            exAttackMobCategory = Solleren.Griffon.Network.EX_ATTACK_MOB_CATEGORY.EX_1016;
+                            exAttackMobCategory = Solleren.Griffon.Network.EX_ATTACK_MOB_CATEGORY.CATEGORY_1;
                             break;
                         case 102:
-                            exAttackMobCategory = Solleren.Griffon.Network.EX_ATTACK_MOB_CATEGORY.EX_1017;
+                            exAttackMobCategory = Solleren.Griffon.Network.EX_ATTACK_MOB_CATEGORY.CATEGORY_2;
                             break;
                         case 103:
-                            exAttackMobCategory = Solleren.Griffon.Network.EX_ATTACK_MOB_CATEGORY.EX_1018;
+                            exAttackMobCategory = Solleren.Griffon.Network.EX_ATTACK_MOB_CATEGORY.CATEGORY_3;
                             break;
                         case 104:
-                            exAttackMobCategory = Solleren.Griffon.Network.EX_ATTACK_MOB_CATEGORY.EX_7401001;
+                            exAttackMobCategory = Solleren.Griffon.Network.EX_ATTACK_MOB_CATEGORY.CATEGORY_4;
                             break;
                         case 105:
-                            exAttackMobCategory = Solleren.Griffon.Network.EX_ATTACK_MOB_CATEGORY.EX_7401002;
+                            exAttackMobCategory = Solleren.Griffon.Network.EX_ATTACK_MOB_CATEGORY.CATEGORY_5;
                             break;
                         case 106:
-                            exAttackMobCategory = Solleren.Griffon.Network.EX_ATTACK_MOB_CATEGORY.EX_7401003;
+                            exAttackMobCategory = Solleren.Griffon.Network.EX_ATTACK_MOB_CATEGORY.CATEGORY_6;
                             break;
                         case 107:
-                            exAttackMobCategory = Solleren.Griffon.Network.EX_ATTACK_MOB_CATEGORY.EX_1058;
+                            exAttackMobCategory = Solleren.Griffon.Network.EX_ATTACK_MOB_CATEGORY.CATEGORY_7;
                             break;
                         case 108:
-                            exAttackMobCategory = Solleren.Griffon.Network.EX_ATTACK_MOB_CATEGORY.EX_1059;
+                            exAttackMobCategory = Solleren.Griffon.Network.EX_ATTACK_MOB_CATEGORY.CATEGORY_8;
                             break;
                         case 109:
-                            exAttackMobCategory = Solleren.Griffon.Network.EX_ATTACK_MOB_CATEGORY.EX_1060;
+                            exAttackMobCategory = Solleren.Griffon.Network.EX_ATTACK_MOB_CATEGORY.CATEGORY_9;
                             break;
                         case 110:
-                            exAttackMobCategory = Solleren.Griffon.Network.EX_ATTACK_MOB_CATEGORY.EX_1061;
+                            exAttackMobCategory = Solleren.Griffon.Network.EX_ATTACK_MOB_CATEGORY.CATEGORY_10;
                             break;
                         case 111:
-                            exAttackMobCategory = Solleren.Griffon.Network.EX_ATTACK_MOB_CATEGORY.EX_1062;
+                            exAttackMobCategory = Solleren.Griffon.Network.EX_ATTACK_MOB_CATEGORY.CATEGORY_11;
                             break;
                         case 112:
-                            exAttackMobCategory = Solleren.Griffon.Network.EX_ATTACK_MOB_CATEGORY.EX_1026;
+                            exAttackMobCategory = Solleren.Griffon.Network.EX_ATTACK_MOB_CATEGORY.CATEGORY_12;
                             break;
                         case 113:
-                            exAttackMobCategory = Solleren.Griffon.Network.EX_ATTACK_MOB_CATEGORY.EX_1027;
+                            exAttackMobCategory = Solleren.Griffon.Network.EX_ATTACK_MOB_CATEGORY.CATEGORY_13;
                             break;
                         case 114:
-                            exAttackMobCategory = Solleren.Griffon.Network.EX_ATTACK_MOB_CATEGORY.EX_1028;
+                            exAttackMobCategory = Solleren.Griffon.Network.EX_ATTACK_MOB_CATEGORY.CATEGORY_14;
                             break;
                         case 115:
-                            exAttackMobCategory = Solleren.Griffon.Network.EX_ATTACK_MOB_CATEGORY.EX_1029;
+                            exAttackMobCategory = Solleren.Griffon.Network.EX_ATTACK_MOB_CATEGORY.CATEGORY_15;
                             break;
                         case 116:
-                            exAttackMobCategory = Solleren.Griffon.Network.EX_ATTACK_MOB_CATEGORY.EX_1030;
+                            exAttackMobCategory = Solleren.Griffon.Network.EX_ATTACK_MOB_CATEGORY.CATEGORY_16;
                             break;
                         case 117:
-                            exAttackMobCategory = Solleren.Griffon.Network.EX_ATTACK_MOB_CATEGORY.EX_1031;
+                            exAttackMobCategory = Solleren.Griffon.Network.EX_ATTACK_MOB_CATEGORY.CATEGORY_17;
                             break;
                         case 118:
-                            exAttackMobCategory = Solleren.Griffon.Network.EX_ATTACK_MOB_CATEGORY.EX_1032;
+                            exAttackMobCategory = Solleren.Griffon.Network.EX_ATTACK_MOB_CATEGORY.CATEGORY_18;
                             break;
                         case 119:
-                            exAttackMobCategory = Solleren.Griffon.Network.EX_ATTACK_MOB_CATEGORY.EX_1033;
+                            exAttackMobCategory = Solleren.Griffon.Network.EX_ATTACK_MOB_CATEGORY.CATEGORY_19;
                             break;
                         case 120:
-                            exAttackMobCategory = Solleren.Griffon.Network.EX_ATTACK_MOB_CATEGORY.EX_1034;
+                            exAttackMobCategory = Solleren.Griffon.Network.EX_ATTACK_MOB_CATEGORY.CATEGORY_20;
                             break;
                         default:
                             reader.ThrowEnumException(typeof(Solleren.Griffon.Network.EX_ATTACK_MOB_CATEGORY), intValue);

@@ -295,39 +295,39 @@ using ProtoBuf.Meta;
       if(DataprefixGroup != default(Solleren.Griffon.Network.PREFIX_GROUP)) {
         global::ProtoBuf.ProtoWriter.WriteFieldHeader(4, global::ProtoBuf.WireType.Varint, writer);
         switch(DataprefixGroup) {
-          case Solleren.Griffon.Network.PREFIX_GROUP.NONE: global::ProtoBuf.ProtoWriter.WriteInt32((int)0, writer); break;
-          case Solleren.Griffon.Network.PREFIX_GROUP.SWORD: global::ProtoBuf.ProtoWriter.WriteInt32((int)1, writer); break;
-          case Solleren.Griffon.Network.PREFIX_GROUP.AXE: global::ProtoBuf.ProtoWriter.WriteInt32((int)2, writer); break;
-          case Solleren.Griffon.Network.PREFIX_GROUP.LANCE: global::ProtoBuf.ProtoWriter.WriteInt32((int)3, writer); break;
-          case Solleren.Griffon.Network.PREFIX_GROUP.ROD: global::ProtoBuf.ProtoWriter.WriteInt32((int)4, writer); break;
-          case Solleren.Griffon.Network.PREFIX_GROUP.BOW: global::ProtoBuf.ProtoWriter.WriteInt32((int)5, writer); break;
-          case Solleren.Griffon.Network.PREFIX_GROUP.KNUCKLE: global::ProtoBuf.ProtoWriter.WriteInt32((int)6, writer); break;
-          case Solleren.Griffon.Network.PREFIX_GROUP.INSTRUMENT: global::ProtoBuf.ProtoWriter.WriteInt32((int)7, writer); break;
-          case Solleren.Griffon.Network.PREFIX_GROUP.SMALLAXE: global::ProtoBuf.ProtoWriter.WriteInt32((int)8, writer); break;
-          case Solleren.Griffon.Network.PREFIX_GROUP.HEAVYAXE: global::ProtoBuf.ProtoWriter.WriteInt32((int)9, writer); break;
-          case Solleren.Griffon.Network.PREFIX_GROUP.SPECIALHAMMER: global::ProtoBuf.ProtoWriter.WriteInt32((int)10, writer); break;
-          case Solleren.Griffon.Network.PREFIX_GROUP.PHANTOMSWORD: global::ProtoBuf.ProtoWriter.WriteInt32((int)11, writer); break;
-          case Solleren.Griffon.Network.PREFIX_GROUP.SPEARSWORD: global::ProtoBuf.ProtoWriter.WriteInt32((int)12, writer); break;
-          case Solleren.Griffon.Network.PREFIX_GROUP.GLANCEDSWORD: global::ProtoBuf.ProtoWriter.WriteInt32((int)13, writer); break;
-          case Solleren.Griffon.Network.PREFIX_GROUP.SWORDAXE: global::ProtoBuf.ProtoWriter.WriteInt32((int)14, writer); break;
-          case Solleren.Griffon.Network.PREFIX_GROUP.TWINSPEAR: global::ProtoBuf.ProtoWriter.WriteInt32((int)15, writer); break;
-          case Solleren.Griffon.Network.PREFIX_GROUP.SACREDLANCE: global::ProtoBuf.ProtoWriter.WriteInt32((int)16, writer); break;
-          case Solleren.Griffon.Network.PREFIX_GROUP.SPINNINGPOLE: global::ProtoBuf.ProtoWriter.WriteInt32((int)17, writer); break;
-          case Solleren.Griffon.Network.PREFIX_GROUP.MADSPEAR: global::ProtoBuf.ProtoWriter.WriteInt32((int)18, writer); break;
-          case Solleren.Griffon.Network.PREFIX_GROUP.TWINROD: global::ProtoBuf.ProtoWriter.WriteInt32((int)19, writer); break;
-          case Solleren.Griffon.Network.PREFIX_GROUP.HOLYROD: global::ProtoBuf.ProtoWriter.WriteInt32((int)20, writer); break;
-          case Solleren.Griffon.Network.PREFIX_GROUP.MAGICROD: global::ProtoBuf.ProtoWriter.WriteInt32((int)21, writer); break;
-          case Solleren.Griffon.Network.PREFIX_GROUP.CROSSBOW: global::ProtoBuf.ProtoWriter.WriteInt32((int)22, writer); break;
-          case Solleren.Griffon.Network.PREFIX_GROUP.SUPERHEAVYARMS: global::ProtoBuf.ProtoWriter.WriteInt32((int)23, writer); break;
-          case Solleren.Griffon.Network.PREFIX_GROUP.CHAKRA: global::ProtoBuf.ProtoWriter.WriteInt32((int)24, writer); break;
-          case Solleren.Griffon.Network.PREFIX_GROUP.CURSEDGLOVES: global::ProtoBuf.ProtoWriter.WriteInt32((int)25, writer); break;
-          case Solleren.Griffon.Network.PREFIX_GROUP.SNIPER: global::ProtoBuf.ProtoWriter.WriteInt32((int)26, writer); break;
-          case Solleren.Griffon.Network.PREFIX_GROUP.IRONFIST: global::ProtoBuf.ProtoWriter.WriteInt32((int)27, writer); break;
-          case Solleren.Griffon.Network.PREFIX_GROUP.HOLYBLADE: global::ProtoBuf.ProtoWriter.WriteInt32((int)28, writer); break;
-          case Solleren.Griffon.Network.PREFIX_GROUP.MANIPULATOR: global::ProtoBuf.ProtoWriter.WriteInt32((int)29, writer); break;
-          case Solleren.Griffon.Network.PREFIX_GROUP.LAYCARD: global::ProtoBuf.ProtoWriter.WriteInt32((int)30, writer); break;
-          case Solleren.Griffon.Network.PREFIX_GROUP.ANTIMAGE: global::ProtoBuf.ProtoWriter.WriteInt32((int)31, writer); break;
-          case Solleren.Griffon.Network.PREFIX_GROUP.SHIELD: global::ProtoBuf.ProtoWriter.WriteInt32((int)99, writer); break;
+          case Solleren.Griffon.Network.PREFIX_GROUP.STATUS_UP: global::ProtoBuf.ProtoWriter.WriteInt32((int)0, writer); break;
+          case Solleren.Griffon.Network.PREFIX_GROUP.ATTRIBUTE_DAMAGE: global::ProtoBuf.ProtoWriter.WriteInt32((int)1, writer); break;
+          case Solleren.Griffon.Network.PREFIX_GROUP.ATTRIBUTE_RESISTANCE: global::ProtoBuf.ProtoWriter.WriteInt32((int)2, writer); break;
+          case Solleren.Griffon.Network.PREFIX_GROUP.ADD_CONDITION_TYPE: global::ProtoBuf.ProtoWriter.WriteInt32((int)3, writer); break;
+          case Solleren.Griffon.Network.PREFIX_GROUP.CRITICAL: global::ProtoBuf.ProtoWriter.WriteInt32((int)4, writer); break;
+          case Solleren.Griffon.Network.PREFIX_GROUP.STATUS: global::ProtoBuf.ProtoWriter.WriteInt32((int)5, writer); break;
+          case Solleren.Griffon.Network.PREFIX_GROUP.ATTRIBUTE_PROBABILITY: global::ProtoBuf.ProtoWriter.WriteInt32((int)6, writer); break;
+          case Solleren.Griffon.Network.PREFIX_GROUP.RESISTANCE_CONDITION_TYPE: global::ProtoBuf.ProtoWriter.WriteInt32((int)7, writer); break;
+          case Solleren.Griffon.Network.PREFIX_GROUP.DAMAGE_REDUCE: global::ProtoBuf.ProtoWriter.WriteInt32((int)8, writer); break;
+          case Solleren.Griffon.Network.PREFIX_GROUP.ATTRIBUTE_DAMAGE_EX_MOB: global::ProtoBuf.ProtoWriter.WriteInt32((int)9, writer); break;
+          case Solleren.Griffon.Network.PREFIX_GROUP.EX_ATTACK_MOB: global::ProtoBuf.ProtoWriter.WriteInt32((int)10, writer); break;
+          case Solleren.Griffon.Network.PREFIX_GROUP.ATTRIBUTE_PROBABILITY_EX: global::ProtoBuf.ProtoWriter.WriteInt32((int)11, writer); break;
+          case Solleren.Griffon.Network.PREFIX_GROUP.COOLTIME_REDUCE: global::ProtoBuf.ProtoWriter.WriteInt32((int)12, writer); break;
+          case Solleren.Griffon.Network.PREFIX_GROUP.EX_ABILITY: global::ProtoBuf.ProtoWriter.WriteInt32((int)13, writer); break;
+          case Solleren.Griffon.Network.PREFIX_GROUP.QUEST_RESPAWAN_ADDITIONAL_CONDITION: global::ProtoBuf.ProtoWriter.WriteInt32((int)14, writer); break;
+          case Solleren.Griffon.Network.PREFIX_GROUP.PVP_RESPAWAN_ADDITIONAL_CONDITION: global::ProtoBuf.ProtoWriter.WriteInt32((int)15, writer); break;
+          case Solleren.Griffon.Network.PREFIX_GROUP.ENVERVATION: global::ProtoBuf.ProtoWriter.WriteInt32((int)16, writer); break;
+          case Solleren.Griffon.Network.PREFIX_GROUP.CREEP_DAMAGE_REDUCE: global::ProtoBuf.ProtoWriter.WriteInt32((int)17, writer); break;
+          case Solleren.Griffon.Network.PREFIX_GROUP.ENDURANCE: global::ProtoBuf.ProtoWriter.WriteInt32((int)18, writer); break;
+          case Solleren.Griffon.Network.PREFIX_GROUP.ATTRIBUTE_RESISTANCE_EX: global::ProtoBuf.ProtoWriter.WriteInt32((int)19, writer); break;
+          case Solleren.Griffon.Network.PREFIX_GROUP.PASSIVE_CONDITION: global::ProtoBuf.ProtoWriter.WriteInt32((int)20, writer); break;
+          case Solleren.Griffon.Network.PREFIX_GROUP.SKILL_LEVEL_UP: global::ProtoBuf.ProtoWriter.WriteInt32((int)21, writer); break;
+          case Solleren.Griffon.Network.PREFIX_GROUP.BOUNTY_EXPERIENCE_UP: global::ProtoBuf.ProtoWriter.WriteInt32((int)22, writer); break;
+          case Solleren.Griffon.Network.PREFIX_GROUP.BOUNTY_GOLD_UP: global::ProtoBuf.ProtoWriter.WriteInt32((int)23, writer); break;
+          case Solleren.Griffon.Network.PREFIX_GROUP.BOUNTY_CRYSTAL_UP: global::ProtoBuf.ProtoWriter.WriteInt32((int)24, writer); break;
+          case Solleren.Griffon.Network.PREFIX_GROUP.RECOVERY_POTION_BONUS_RECOVERY: global::ProtoBuf.ProtoWriter.WriteInt32((int)25, writer); break;
+          case Solleren.Griffon.Network.PREFIX_GROUP.RECOVERY_POTION_BONUS_CONDITION: global::ProtoBuf.ProtoWriter.WriteInt32((int)26, writer); break;
+          case Solleren.Griffon.Network.PREFIX_GROUP.RECOVERY_POTION_DISCOVERY_RATE_UP: global::ProtoBuf.ProtoWriter.WriteInt32((int)27, writer); break;
+          case Solleren.Griffon.Network.PREFIX_GROUP.EX_NORMAL_ABILITY: global::ProtoBuf.ProtoWriter.WriteInt32((int)28, writer); break;
+          case Solleren.Griffon.Network.PREFIX_GROUP.EX_NORMAL_ABILITY_HPRATE: global::ProtoBuf.ProtoWriter.WriteInt32((int)29, writer); break;
+          case Solleren.Griffon.Network.PREFIX_GROUP.EX_GUARD_ABILITY: global::ProtoBuf.ProtoWriter.WriteInt32((int)30, writer); break;
+          case Solleren.Griffon.Network.PREFIX_GROUP.EX_REPLACE_GUARD_ABILITY: global::ProtoBuf.ProtoWriter.WriteInt32((int)31, writer); break;
+          case Solleren.Griffon.Network.PREFIX_GROUP.OTHER: global::ProtoBuf.ProtoWriter.WriteInt32((int)99, writer); break;
           // Any value outside the listed members throws after field header 4 has already been
           // written. The writer is then left part-way through a field, so the stream must be
           // discarded.
@@ -359,18 +359,18 @@ using ProtoBuf.Meta;
         // Job numbers are grouped by hundreds, 100 to 103, 200 to 203 and 300 to 303. Each listed
         // member maps to exactly one of these numbers, and any other value throws.
         switch(Datajob.Value) {
-          case Solleren.Griffon.Network.JOB.FIGHTER: global::ProtoBuf.ProtoWriter.WriteInt32((int)100, writer); break;
-          case Solleren.Griffon.Network.JOB.MERCENARY: global::ProtoBuf.ProtoWriter.WriteInt32((int)101, writer); break;
-          case Solleren.Griffon.Network.JOB.WIZ: global::ProtoBuf.ProtoWriter.WriteInt32((int)102, writer); break;
-          case Solleren.Griffon.Network.JOB.PRIEST: global::ProtoBuf.ProtoWriter.WriteInt32((int)103, writer); break;
-          case Solleren.Griffon.Network.JOB.BLACKSMITH: global::ProtoBuf.ProtoWriter.WriteInt32((int)200, writer); break;
-          case Solleren.Griffon.Network.JOB.BOWMAN: global::ProtoBuf.ProtoWriter.WriteInt32((int)201, writer); break;
-          case Solleren.Griffon.Network.JOB.ROGUE: global::ProtoBuf.ProtoWriter.WriteInt32((int)202, writer); break;
-          case Solleren.Griffon.Network.JOB.ALCHEMIST: global::ProtoBuf.ProtoWriter.WriteInt32((int)203, writer); break;
-          case Solleren.Griffon.Network.JOB.KNIGHT: global::ProtoBuf.ProtoWriter.WriteInt32((int)300, writer); break;
-          case Solleren.Griffon.Network.JOB.RUNESTONE: global::ProtoBuf.ProtoWriter.WriteInt32((int)301, writer); break;
-          case Solleren.Griffon.Network.JOB.SORCERY: global::ProtoBuf.ProtoWriter.WriteInt32((int)302, writer); break;
-          case Solleren.Griffon.Network.JOB.BOUKEN: global::ProtoBuf.ProtoWriter.WriteInt32((int)303, writer); break;
+          case Solleren.Griffon.Network.JOB.WARRIOR: global::ProtoBuf.ProtoWriter.WriteInt32((int)100, writer); break;
+          case Solleren.Griffon.Network.JOB.SWORDMASTER: global::ProtoBuf.ProtoWriter.WriteInt32((int)101, writer); break;
+          case Solleren.Griffon.Network.JOB.PALADIN: global::ProtoBuf.ProtoWriter.WriteInt32((int)102, writer); break;
+          case Solleren.Griffon.Network.JOB.BERSERKER: global::ProtoBuf.ProtoWriter.WriteInt32((int)103, writer); break;
+          case Solleren.Griffon.Network.JOB.FIGHTER: global::ProtoBuf.ProtoWriter.WriteInt32((int)200, writer); break;
+          case Solleren.Griffon.Network.JOB.MONK: global::ProtoBuf.ProtoWriter.WriteInt32((int)201, writer); break;
+          case Solleren.Griffon.Network.JOB.ASSASSIN: global::ProtoBuf.ProtoWriter.WriteInt32((int)202, writer); break;
+          case Solleren.Griffon.Network.JOB.NINJA: global::ProtoBuf.ProtoWriter.WriteInt32((int)203, writer); break;
+          case Solleren.Griffon.Network.JOB.MAGICIAN: global::ProtoBuf.ProtoWriter.WriteInt32((int)300, writer); break;
+          case Solleren.Griffon.Network.JOB.WARLOCK: global::ProtoBuf.ProtoWriter.WriteInt32((int)301, writer); break;
+          case Solleren.Griffon.Network.JOB.WIZARD: global::ProtoBuf.ProtoWriter.WriteInt32((int)302, writer); break;
+          case Solleren.Griffon.Network.JOB.ALCHEMIST: global::ProtoBuf.ProtoWriter.WriteInt32((int)303, writer); break;
           default: global::ProtoBuf.ProtoWriter.ThrowEnumException(writer, Datajob.Value); break;
         }
       }

@@ -166,12 +166,12 @@ public sealed partial class GriffonDataSerializer : ProtoBuf.Meta.TypeModel
             // this range, so both switches must change together.
             switch (itemType)
             {
-                case Solleren.Griffon.Network.ITEM_TYPE.UNKNOWN: ProtoBuf.ProtoWriter.WriteInt32(1, writer); break;
-                case Solleren.Griffon.Network.ITEM_TYPE.RECIPE: ProtoBuf.ProtoWriter.WriteInt32(2, writer); break;
-                case Solleren.Griffon.Network.ITEM_TYPE.ARMOR: ProtoBuf.ProtoWriter.WriteInt32(3, writer); break;
-                case Solleren.Griffon.Network.ITEM_TYPE.WEAPON: ProtoBuf.ProtoWriter.WriteInt32(4, writer); break;
-                case Solleren.Griffon.Network.ITEM_TYPE.SCRAP: ProtoBuf.ProtoWriter.WriteInt32(5, writer); break;
-                case Solleren.Griffon.Network.ITEM_TYPE.LACQUERING_MATERIAL: ProtoBuf.ProtoWriter.WriteInt32(6, writer); break;
+                case Solleren.Griffon.Network.ITEM_TYPE.EQUIPMENT: ProtoBuf.ProtoWriter.WriteInt32(1, writer); break;
+                case Solleren.Griffon.Network.ITEM_TYPE.STACKED: ProtoBuf.ProtoWriter.WriteInt32(2, writer); break;
+                case Solleren.Griffon.Network.ITEM_TYPE.GOLD: ProtoBuf.ProtoWriter.WriteInt32(3, writer); break;
+                case Solleren.Griffon.Network.ITEM_TYPE.CP: ProtoBuf.ProtoWriter.WriteInt32(4, writer); break;
+                case Solleren.Griffon.Network.ITEM_TYPE.FREE_CP: ProtoBuf.ProtoWriter.WriteInt32(5, writer); break;
+                case Solleren.Griffon.Network.ITEM_TYPE.GUILD_STACKED: ProtoBuf.ProtoWriter.WriteInt32(6, writer); break;
                 // An enum value outside the mapped cases throws rather than writing an unreadable
                 // number.
                 default: ProtoBuf.ProtoWriter.ThrowEnumException(writer, itemType); break;
@@ -227,14 +227,14 @@ public sealed partial class GriffonDataSerializer : ProtoBuf.Meta.TypeModel
         ProtoBuf.ProtoWriter.WriteFieldHeader(1, ProtoBuf.WireType.Varint, writer);
         switch (obj)
         {
-            case WEAPON_MOTION_TYPE.OneHandSword: ProtoBuf.ProtoWriter.WriteInt32(0, writer); break;
-            case WEAPON_MOTION_TYPE.DualClaws: ProtoBuf.ProtoWriter.WriteInt32(10, writer); break;
-            case WEAPON_MOTION_TYPE.LightSword: ProtoBuf.ProtoWriter.WriteInt32(11, writer); break;
-            case WEAPON_MOTION_TYPE.RotarySaw: ProtoBuf.ProtoWriter.WriteInt32(12, writer); break;
-            case WEAPON_MOTION_TYPE.Hammer: ProtoBuf.ProtoWriter.WriteInt32(20, writer); break;
-            case WEAPON_MOTION_TYPE.LongSword: ProtoBuf.ProtoWriter.WriteInt32(21, writer); break;
-            case WEAPON_MOTION_TYPE.Trick: ProtoBuf.ProtoWriter.WriteInt32(30, writer); break;
-            case WEAPON_MOTION_TYPE.TwoHandSword: ProtoBuf.ProtoWriter.WriteInt32(31, writer); break;
+            case WEAPON_MOTION_TYPE.BASE: ProtoBuf.ProtoWriter.WriteInt32(0, writer); break;
+            case WEAPON_MOTION_TYPE.DH_BLADE: ProtoBuf.ProtoWriter.WriteInt32(10, writer); break;
+            case WEAPON_MOTION_TYPE.SH_SWORD: ProtoBuf.ProtoWriter.WriteInt32(11, writer); break;
+            case WEAPON_MOTION_TYPE.TS_HATCHET: ProtoBuf.ProtoWriter.WriteInt32(12, writer); break;
+            case WEAPON_MOTION_TYPE.CANE: ProtoBuf.ProtoWriter.WriteInt32(20, writer); break;
+            case WEAPON_MOTION_TYPE.BOOK: ProtoBuf.ProtoWriter.WriteInt32(21, writer); break;
+            case WEAPON_MOTION_TYPE.KNUCKLE: ProtoBuf.ProtoWriter.WriteInt32(30, writer); break;
+            case WEAPON_MOTION_TYPE.DAGGER: ProtoBuf.ProtoWriter.WriteInt32(31, writer); break;
             default: ProtoBuf.ProtoWriter.ThrowEnumException(writer, obj); break;
         }
     }

@@ -27,40 +27,40 @@ public sealed partial class GriffonDataSerializer : ProtoBuf.Meta.TypeModel
 				// written as 201. These numbers must match the case list in Read exactly.
 				switch (obj.Code)
 				{
-					case global::Solleren.Griffon.Network.JOB.JOB_SOLDIER:
+					case global::Solleren.Griffon.Network.JOB.WARRIOR:
 						ProtoWriter.WriteInt32(100, writer);
 						break;
-					case global::Solleren.Griffon.Network.JOB.JOB_FENCER:
+					case global::Solleren.Griffon.Network.JOB.SWORDMASTER:
 						ProtoWriter.WriteInt32(101, writer);
 						break;
-					case global::Solleren.Griffon.Network.JOB.JOB_ARCHER:
+					case global::Solleren.Griffon.Network.JOB.PALADIN:
 						ProtoWriter.WriteInt32(102, writer);
 						break;
-					case global::Solleren.Griffon.Network.JOB.JOB_WISEMAN:
+					case global::Solleren.Griffon.Network.JOB.BERSERKER:
 						ProtoWriter.WriteInt32(103, writer);
 						break;
-					case global::Solleren.Griffon.Network.JOB.JOB_COMMANDER:
+					case global::Solleren.Griffon.Network.JOB.FIGHTER:
 						ProtoWriter.WriteInt32(200, writer);
 						break;
-					case global::Solleren.Griffon.Network.JOB.JOB_MONK:
+					case global::Solleren.Griffon.Network.JOB.MONK:
 						ProtoWriter.WriteInt32(201, writer);
 						break;
-					case global::Solleren.Griffon.Network.JOB.JOB_SHOOTER:
+					case global::Solleren.Griffon.Network.JOB.ASSASSIN:
 						ProtoWriter.WriteInt32(202, writer);
 						break;
-					case global::Solleren.Griffon.Network.JOB.JOB_SCHOLAR:
+					case global::Solleren.Griffon.Network.JOB.NINJA:
 						ProtoWriter.WriteInt32(203, writer);
 						break;
-					case global::Solleren.Griffon.Network.JOB.JOB_RUNER:
+					case global::Solleren.Griffon.Network.JOB.MAGICIAN:
 						ProtoWriter.WriteInt32(300, writer);
 						break;
-					case global::Solleren.Griffon.Network.JOB.JOB_FROSTER:
+					case global::Solleren.Griffon.Network.JOB.WARLOCK:
 						ProtoWriter.WriteInt32(301, writer);
 						break;
-					case global::Solleren.Griffon.Network.JOB.JOB_FIRMAGE:
+					case global::Solleren.Griffon.Network.JOB.WIZARD:
 						ProtoWriter.WriteInt32(302, writer);
 						break;
-					case global::Solleren.Griffon.Network.JOB.JOB_BASE_BLACKSMITH:
+					case global::Solleren.Griffon.Network.JOB.ALCHEMIST:
 						ProtoWriter.WriteInt32(303, writer);
 						break;
 					default:
@@ -85,13 +85,13 @@ public sealed partial class GriffonDataSerializer : ProtoBuf.Meta.TypeModel
 				ProtoWriter.WriteFieldHeader(4, WireType.Varint, writer);
 				switch (obj.Category)
 				{
-					case global::Solleren.Griffon.Network.JOB_CATEGORY.JOB_CATEGORY_NORMAL:
+					case global::Solleren.Griffon.Network.JOB_CATEGORY.WARRIOR_CATEGORY:
 						ProtoWriter.WriteInt32(1, writer);
 						break;
-					case global::Solleren.Griffon.Network.JOB_CATEGORY.JOB_CATEGORY_ADVANCED:
+					case global::Solleren.Griffon.Network.JOB_CATEGORY.FIGHTER_CATEGORY:
 						ProtoWriter.WriteInt32(2, writer);
 						break;
-					case global::Solleren.Griffon.Network.JOB_CATEGORY.JOB_CATEGORY_HIGH:
+					case global::Solleren.Griffon.Network.JOB_CATEGORY.MAGICIAN_CATEGORY:
 						ProtoWriter.WriteInt32(3, writer);
 						break;
 					default:
@@ -112,28 +112,28 @@ public sealed partial class GriffonDataSerializer : ProtoBuf.Meta.TypeModel
 				ProtoWriter.WriteFieldHeader(6, WireType.Varint, writer);
 				switch (obj.WeaponMotionType)
 				{
-					case WEAPON_MOTION_TYPE.WEAPON_MOTION_TYPE_NORMAL:
+					case WEAPON_MOTION_TYPE.BASE:
 						ProtoWriter.WriteInt32(0, writer);
 						break;
-					case WEAPON_MOTION_TYPE.WEAPON_MOTION_TYPE_ONE_HANDED_SWORD:
+					case WEAPON_MOTION_TYPE.DH_BLADE:
 						ProtoWriter.WriteInt32(10, writer);
 						break;
-					case WEAPON_MOTION_TYPE.WEAPON_MOTION_TYPE_BOW:
+					case WEAPON_MOTION_TYPE.SH_SWORD:
 						ProtoWriter.WriteInt32(11, writer);
 						break;
-					case WEAPON_MOTION_TYPE.WEAPON_MOTION_TYPE_SHIELD:
+					case WEAPON_MOTION_TYPE.TS_HATCHET:
 						ProtoWriter.WriteInt32(12, writer);
 						break;
-					case WEAPON_MOTION_TYPE.WEAPON_MOTION_TYPE_M_STAFF_ONE_HANDLE:
+					case WEAPON_MOTION_TYPE.CANE:
 						ProtoWriter.WriteInt32(20, writer);
 						break;
-					case WEAPON_MOTION_TYPE.WEAPON_MOTION_TYPE_M_STAFF_TWO_HANDLE:
+					case WEAPON_MOTION_TYPE.BOOK:
 						ProtoWriter.WriteInt32(21, writer);
 						break;
-					case WEAPON_MOTION_TYPE.WEAPON_MOTION_TYPE_KODACHI:
+					case WEAPON_MOTION_TYPE.KNUCKLE:
 						ProtoWriter.WriteInt32(30, writer);
 						break;
-					case WEAPON_MOTION_TYPE.WEAPON_MOTION_TYPE_BIG_HITTER:
+					case WEAPON_MOTION_TYPE.DAGGER:
 						ProtoWriter.WriteInt32(31, writer);
 						break;
 					default:
@@ -232,40 +232,40 @@ public sealed partial class GriffonDataSerializer : ProtoBuf.Meta.TypeModel
 						switch (codeValue)
 						{
 							case 100:
-								obj.Code = global::Solleren.Griffon.Network.JOB.JOB_SOLDIER;
+								obj.Code = global::Solleren.Griffon.Network.JOB.WARRIOR;
 								break;
 							case 101:
-								obj.Code = global::Solleren.Griffon.Network.JOB.JOB_FENCER;
+								obj.Code = global::Solleren.Griffon.Network.JOB.SWORDMASTER;
 								break;
 							case 102:
-								obj.Code = global::Solleren.Griffon.Network.JOB.JOB_ARCHER;
+								obj.Code = global::Solleren.Griffon.Network.JOB.PALADIN;
 								break;
 							case 103:
-								obj.Code = global::Solleren.Griffon.Network.JOB.JOB_WISEMAN;
+								obj.Code = global::Solleren.Griffon.Network.JOB.BERSERKER;
 								break;
 							case 200:
-								obj.Code = global::Solleren.Griffon.Network.JOB.JOB_COMMANDER;
+								obj.Code = global::Solleren.Griffon.Network.JOB.FIGHTER;
 								break;
 							case 201:
-								obj.Code = global::Solleren.Griffon.Network.JOB.JOB_MONK;
+								obj.Code = global::Solleren.Griffon.Network.JOB.MONK;
 								break;
 							case 202:
-								obj.Code = global::Solleren.Griffon.Network.JOB.JOB_SHOOTER;
+								obj.Code = global::Solleren.Griffon.Network.JOB.ASSASSIN;
 								break;
 							case 203:
-								obj.Code = global::Solleren.Griffon.Network.JOB.JOB_SCHOLAR;
+								obj.Code = global::Solleren.Griffon.Network.JOB.NINJA;
 								break;
 							case 300:
-								obj.Code = global::Solleren.Griffon.Network.JOB.JOB_RUNER;
+								obj.Code = global::Solleren.Griffon.Network.JOB.MAGICIAN;
 								break;
 							case 301:
-								obj.Code = global::Solleren.Griffon.Network.JOB.JOB_FROSTER;
+								obj.Code = global::Solleren.Griffon.Network.JOB.WARLOCK;
 								break;
 							case 302:
-								obj.Code = global::Solleren.Griffon.Network.JOB.JOB_FIRMAGE;
+								obj.Code = global::Solleren.Griffon.Network.JOB.WIZARD;
 								break;
 							case 303:
-								obj.Code = global::Solleren.Griffon.Network.JOB.JOB_BASE_BLACKSMITH;
+								obj.Code = global::Solleren.Griffon.Network.JOB.ALCHEMIST;
 								break;
 							default:
 								// Unknown job numbers throw instead of being skipped; input
@@ -294,13 +294,13 @@ public sealed partial class GriffonDataSerializer : ProtoBuf.Meta.TypeModel
 						switch (categoryValue)
 						{
 							case 1:
-								obj.Category = global::Solleren.Griffon.Network.JOB_CATEGORY.JOB_CATEGORY_NORMAL;
+								obj.Category = global::Solleren.Griffon.Network.JOB_CATEGORY.WARRIOR_CATEGORY;
 								break;
 							case 2:
-								obj.Category = global::Solleren.Griffon.Network.JOB_CATEGORY.JOB_CATEGORY_ADVANCED;
+								obj.Category = global::Solleren.Griffon.Network.JOB_CATEGORY.FIGHTER_CATEGORY;
 								break;
 							case 3:
-								obj.Category = global::Solleren.Griffon.Network.JOB_CATEGORY.JOB_CATEGORY_HIGH;
+								obj.Category = global::Solleren.Griffon.Network.JOB_CATEGORY.MAGICIAN_CATEGORY;
 								break;
 							default:
 								reader.ThrowEnumException(typeof(global::Solleren.Griffon.Network.JOB_CATEGORY), categoryValue);
@@ -321,28 +321,28 @@ public sealed partial class GriffonDataSerializer : ProtoBuf.Meta.TypeModel
 							// NORMAL is the default, but the reader still accepts it when other
 							// encoders send it.
 							case 0:
-								obj.WeaponMotionType = WEAPON_MOTION_TYPE.WEAPON_MOTION_TYPE_NORMAL;
+								obj.WeaponMotionType = WEAPON_MOTION_TYPE.BASE;
 								break;
 							case 10:
-								obj.WeaponMotionType = WEAPON_MOTION_TYPE.WEAPON_MOTION_TYPE_ONE_HANDED_SWORD;
+								obj.WeaponMotionType = WEAPON_MOTION_TYPE.DH_BLADE;
 								break;
 							case 11:
-								obj.WeaponMotionType = WEAPON_MOTION_TYPE.WEAPON_MOTION_TYPE_BOW;
+								obj.WeaponMotionType = WEAPON_MOTION_TYPE.SH_SWORD;
 								break;
 							case 12:
-								obj.WeaponMotionType = WEAPON_MOTION_TYPE.WEAPON_MOTION_TYPE_SHIELD;
+								obj.WeaponMotionType = WEAPON_MOTION_TYPE.TS_HATCHET;
 								break;
 							case 20:
-								obj.WeaponMotionType = WEAPON_MOTION_TYPE.WEAPON_MOTION_TYPE_M_STAFF_ONE_HANDLE;
+								obj.WeaponMotionType = WEAPON_MOTION_TYPE.CANE;
 								break;
 							case 21:
-								obj.WeaponMotionType = WEAPON_MOTION_TYPE.WEAPON_MOTION_TYPE_M_STAFF_TWO_HANDLE;
+								obj.WeaponMotionType = WEAPON_MOTION_TYPE.BOOK;
 								break;
 							case 30:
-								obj.WeaponMotionType = WEAPON_MOTION_TYPE.WEAPON_MOTION_TYPE_KODACHI;
+								obj.WeaponMotionType = WEAPON_MOTION_TYPE.KNUCKLE;
 								break;
 							case 31:
-								obj.WeaponMotionType = WEAPON_MOTION_TYPE.WEAPON_MOTION_TYPE_BIG_HITTER;
+								obj.WeaponMotionType = WEAPON_MOTION_TYPE.DAGGER;
 								break;
 							default:
 								reader.ThrowEnumException(typeof(WEAPON_MOTION_TYPE), motionValue);

@@ -24,19 +24,19 @@ public sealed partial class GriffonDataSerializer : global::ProtoBuf.Meta.TypeMo
 			// 26, 33 and 50. The reader has the inverse table, and both must change together.
 			switch (rank)
 			{
-			case BATTLE_RANK.C:
+			case BATTLE_RANK.BEGINNER:
 				global::ProtoBuf.ProtoWriter.WriteInt32(10, dest);
 				break;
-			case BATTLE_RANK.B:
+			case BATTLE_RANK.MIDDLE:
 				global::ProtoBuf.ProtoWriter.WriteInt32(19, dest);
 				break;
-			case BATTLE_RANK.A:
+			case BATTLE_RANK.ADVANCED:
 				global::ProtoBuf.ProtoWriter.WriteInt32(26, dest);
 				break;
-			case BATTLE_RANK.S:
+			case BATTLE_RANK.EXPERT:
 				global::ProtoBuf.ProtoWriter.WriteInt32(33, dest);
 				break;
-			case BATTLE_RANK.EX:
+			case BATTLE_RANK.SUPER_EXPERT:
 				global::ProtoBuf.ProtoWriter.WriteInt32(50, dest);
 				break;
 			default:
@@ -93,19 +93,19 @@ public sealed partial class GriffonDataSerializer : global::ProtoBuf.Meta.TypeMo
 					source.ThrowEnumException(typeof(BATTLE_RANK), value);
 					break;
 				case 10:
-					battleRank = BATTLE_RANK.C;
+					battleRank = BATTLE_RANK.BEGINNER;
 					break;
 				case 19:
-					battleRank = BATTLE_RANK.B;
+					battleRank = BATTLE_RANK.MIDDLE;
 					break;
 				case 26:
-					battleRank = BATTLE_RANK.A;
+					battleRank = BATTLE_RANK.ADVANCED;
 					break;
 				case 33:
-					battleRank = BATTLE_RANK.S;
+					battleRank = BATTLE_RANK.EXPERT;
 					break;
 				case 50:
-					battleRank = BATTLE_RANK.EX;
+					battleRank = BATTLE_RANK.SUPER_EXPERT;
 					break;
 				}
 				obj.rank = battleRank;
@@ -207,13 +207,13 @@ public sealed partial class GriffonDataSerializer : global::ProtoBuf.Meta.TypeMo
 			// must use the same table.
 			switch (part)
 			{
-			case AVATAR_PART.WEAPON:
+			case AVATAR_PART.HAIRSTYLE:
 				global::ProtoBuf.ProtoWriter.WriteInt32(0, dest);
 				break;
-			case AVATAR_PART.BODY:
+			case AVATAR_PART.HAIRCOLOR:
 				global::ProtoBuf.ProtoWriter.WriteInt32(1, dest);
 				break;
-			case AVATAR_PART.HEAD:
+			case AVATAR_PART.FACE:
 				global::ProtoBuf.ProtoWriter.WriteInt32(2, dest);
 				break;
 			default:
@@ -339,13 +339,13 @@ public sealed partial class GriffonDataSerializer : global::ProtoBuf.Meta.TypeMo
 					source.ThrowEnumException(typeof(AVATAR_PART), value);
 					break;
 				case 0:
-					avatarPart = AVATAR_PART.WEAPON;
+					avatarPart = AVATAR_PART.HAIRSTYLE;
 					break;
 				case 1:
-					avatarPart = AVATAR_PART.BODY;
+					avatarPart = AVATAR_PART.HAIRCOLOR;
 					break;
 				case 2:
-					avatarPart = AVATAR_PART.HEAD;
+					avatarPart = AVATAR_PART.FACE;
 					break;
 				}
 				obj.part = avatarPart;

@@ -14,42 +14,42 @@ public sealed partial class GriffonDataSerializer : TypeModel
     private static void Write(Solleren.Griffon.Network.EQUIPPED_POSITION value, ProtoWriter dest)
     {
         ProtoWriter.WriteFieldHeader(1, WireType.Varint, dest);
-        if (value == Solleren.Griffon.Network.EQUIPPED_POSITION.EP_Layer1) { ProtoWriter.WriteInt32(((int)1), dest); }
-        else if (value == Solleren.Griffon.Network.EQUIPPED_POSITION.EP_Layer2) { ProtoWriter.WriteInt32(((int)2), dest); }
-        else if (value == Solleren.Griffon.Network.EQUIPPED_POSITION.EP_Layer3) { ProtoWriter.WriteInt32(((int)3), dest); }
-        else if (value == Solleren.Griffon.Network.EQUIPPED_POSITION.EP_Layer4) { ProtoWriter.WriteInt32(((int)4), dest); }
-        else if (value == Solleren.Griffon.Network.EQUIPPED_POSITION.EP_Layer5) { ProtoWriter.WriteInt32(((int)5), dest); }
-        else if (value == Solleren.Griffon.Network.EQUIPPED_POSITION.EP_Layer6) { ProtoWriter.WriteInt32(((int)6), dest); }
-        else if (value == Solleren.Griffon.Network.EQUIPPED_POSITION.EP_Layer7) { ProtoWriter.WriteInt32(((int)7), dest); }
-        else if (value == Solleren.Griffon.Network.EQUIPPED_POSITION.EP_Layer8) { ProtoWriter.WriteInt32(((int)8), dest); }
-        else if (value == Solleren.Griffon.Network.EQUIPPED_POSITION.EP_Layer9) { ProtoWriter.WriteInt32(((int)9), dest); }
-        else if (value == Solleren.Griffon.Network.EQUIPPED_POSITION.EP_Layer10) { ProtoWriter.WriteInt32(((int)10), dest); }
-        else if (value == Solleren.Griffon.Network.EQUIPPED_POSITION.EP_Layer11) { ProtoWriter.WriteInt32(((int)11), dest); }
-        else if (value == Solleren.Griffon.Network.EQUIPPED_POSITION.EP_Layer12) { ProtoWriter.WriteInt32(((int)12), dest); }
-        else if (value == Solleren.Griffon.Network.EQUIPPED_POSITION.EP_Layer13) { ProtoWriter.WriteInt32(((int)13), dest); }
-        else if (value == Solleren.Griffon.Network.EQUIPPED_POSITION.EP_Layer14) { ProtoWriter.WriteInt32(((int)14), dest); }
-        else if (value == Solleren.Griffon.Network.EQUIPPED_POSITION.EP_Layer15) { ProtoWriter.WriteInt32(((int)15), dest); }
-        else if (value == Solleren.Griffon.Network.EQUIPPED_POSITION.EP_Layer16) { ProtoWriter.WriteInt32(((int)16), dest); }
-        else if (value == Solleren.Griffon.Network.EQUIPPED_POSITION.EP_Layer17) { ProtoWriter.WriteInt32(((int)17), dest); }
-        else if (value == Solleren.Griffon.Network.EQUIPPED_POSITION.EP_Layer18) { ProtoWriter.WriteInt32(((int)18), dest); }
-        else if (value == Solleren.Griffon.Network.EQUIPPED_POSITION.EP_Layer19) { ProtoWriter.WriteInt32(((int)19), dest); }
-        else if (value == Solleren.Griffon.Network.EQUIPPED_POSITION.EP_Layer20) { ProtoWriter.WriteInt32(((int)20), dest); }
-        else if (value == Solleren.Griffon.Network.EQUIPPED_POSITION.EP_Layer21) { ProtoWriter.WriteInt32(((int)21), dest); }
-        else if (value == Solleren.Griffon.Network.EQUIPPED_POSITION.EP_Layer22) { ProtoWriter.WriteInt32(((int)22), dest); }
-        else if (value == Solleren.Griffon.Network.EQUIPPED_POSITION.EP_Layer23) { ProtoWriter.WriteInt32(((int)23), dest); }
-        else if (value == Solleren.Griffon.Network.EQUIPPED_POSITION.EP_Layer24) { ProtoWriter.WriteInt32(((int)24), dest); }
-        else if (value == Solleren.Griffon.Network.EQUIPPED_POSITION.EP_Layer25) { ProtoWriter.WriteInt32(((int)25), dest); }
-        else if (value == Solleren.Griffon.Network.EQUIPPED_POSITION.EP_Layer26) { ProtoWriter.WriteInt32(((int)26), dest); }
-        else if (value == Solleren.Griffon.Network.EQUIPPED_POSITION.EP_Layer27) { ProtoWriter.WriteInt32(((int)27), dest); }
-        else if (value == Solleren.Griffon.Network.EQUIPPED_POSITION.EP_Layer28) { ProtoWriter.WriteInt32(((int)28), dest); }
-        else if (value == Solleren.Griffon.Network.EQUIPPED_POSITION.EP_Layer29) { ProtoWriter.WriteInt32(((int)29), dest); }
-        else if (value == Solleren.Griffon.Network.EQUIPPED_POSITION.EP_Layer30) { ProtoWriter.WriteInt32(((int)30), dest); }
-        else if (value == Solleren.Griffon.Network.EQUIPPED_POSITION.EP_Layer31) { ProtoWriter.WriteInt32(((int)31), dest); }
-        else if (value == Solleren.Griffon.Network.EQUIPPED_POSITION.EP_Layer32) { ProtoWriter.WriteInt32(((int)32), dest); }
-        else if (value == Solleren.Griffon.Network.EQUIPPED_POSITION.EP_Layer33) { ProtoWriter.WriteInt32(((int)33), dest); }
-        else if (value == Solleren.Griffon.Network.EQUIPPED_POSITION.EP_Layer34) { ProtoWriter.WriteInt32(((int)34), dest); }
-        else if (value == Solleren.Griffon.Network.EQUIPPED_POSITION.EP_Layer35) { ProtoWriter.WriteInt32(((int)35), dest); }
-        else if (value == Solleren.Griffon.Network.EQUIPPED_POSITION.EQUIPPED_POSITION_MAX) { ProtoWriter.WriteInt32(((int)100), dest); }
+        if (value == Solleren.Griffon.Network.EQUIPPED_POSITION.WEAPON_LEFT) { ProtoWriter.WriteInt32(((int)1), dest); }
+        else if (value == Solleren.Griffon.Network.EQUIPPED_POSITION.WEAPON_RIGHT) { ProtoWriter.WriteInt32(((int)2), dest); }
+        else if (value == Solleren.Griffon.Network.EQUIPPED_POSITION.HEAD) { ProtoWriter.WriteInt32(((int)3), dest); }
+        else if (value == Solleren.Griffon.Network.EQUIPPED_POSITION.BODY) { ProtoWriter.WriteInt32(((int)4), dest); }
+        else if (value == Solleren.Griffon.Network.EQUIPPED_POSITION.LEG) { ProtoWriter.WriteInt32(((int)5), dest); }
+        else if (value == Solleren.Griffon.Network.EQUIPPED_POSITION.ACCESSORY_1) { ProtoWriter.WriteInt32(((int)6), dest); }
+        else if (value == Solleren.Griffon.Network.EQUIPPED_POSITION.ACCESSORY_2) { ProtoWriter.WriteInt32(((int)7), dest); }
+        else if (value == Solleren.Griffon.Network.EQUIPPED_POSITION.WEAPON_LEFT_1) { ProtoWriter.WriteInt32(((int)8), dest); }
+        else if (value == Solleren.Griffon.Network.EQUIPPED_POSITION.WEAPON_LEFT_2) { ProtoWriter.WriteInt32(((int)9), dest); }
+        else if (value == Solleren.Griffon.Network.EQUIPPED_POSITION.WEAPON_LEFT_3) { ProtoWriter.WriteInt32(((int)10), dest); }
+        else if (value == Solleren.Griffon.Network.EQUIPPED_POSITION.WEAPON_RIGHT_1) { ProtoWriter.WriteInt32(((int)11), dest); }
+        else if (value == Solleren.Griffon.Network.EQUIPPED_POSITION.WEAPON_RIGHT_2) { ProtoWriter.WriteInt32(((int)12), dest); }
+        else if (value == Solleren.Griffon.Network.EQUIPPED_POSITION.WEAPON_RIGHT_3) { ProtoWriter.WriteInt32(((int)13), dest); }
+        else if (value == Solleren.Griffon.Network.EQUIPPED_POSITION.HEAD_1) { ProtoWriter.WriteInt32(((int)14), dest); }
+        else if (value == Solleren.Griffon.Network.EQUIPPED_POSITION.HEAD_2) { ProtoWriter.WriteInt32(((int)15), dest); }
+        else if (value == Solleren.Griffon.Network.EQUIPPED_POSITION.HEAD_3) { ProtoWriter.WriteInt32(((int)16), dest); }
+        else if (value == Solleren.Griffon.Network.EQUIPPED_POSITION.BODY_1) { ProtoWriter.WriteInt32(((int)17), dest); }
+        else if (value == Solleren.Griffon.Network.EQUIPPED_POSITION.BODY_2) { ProtoWriter.WriteInt32(((int)18), dest); }
+        else if (value == Solleren.Griffon.Network.EQUIPPED_POSITION.BODY_3) { ProtoWriter.WriteInt32(((int)19), dest); }
+        else if (value == Solleren.Griffon.Network.EQUIPPED_POSITION.LEG_1) { ProtoWriter.WriteInt32(((int)20), dest); }
+        else if (value == Solleren.Griffon.Network.EQUIPPED_POSITION.LEG_2) { ProtoWriter.WriteInt32(((int)21), dest); }
+        else if (value == Solleren.Griffon.Network.EQUIPPED_POSITION.LEG_3) { ProtoWriter.WriteInt32(((int)22), dest); }
+        else if (value == Solleren.Griffon.Network.EQUIPPED_POSITION.SUPPORT_1) { ProtoWriter.WriteInt32(((int)23), dest); }
+        else if (value == Solleren.Griffon.Network.EQUIPPED_POSITION.SUPPORT_2) { ProtoWriter.WriteInt32(((int)24), dest); }
+        else if (value == Solleren.Griffon.Network.EQUIPPED_POSITION.SUPPORT_3) { ProtoWriter.WriteInt32(((int)25), dest); }
+        else if (value == Solleren.Griffon.Network.EQUIPPED_POSITION.SUPPORT_4) { ProtoWriter.WriteInt32(((int)26), dest); }
+        else if (value == Solleren.Griffon.Network.EQUIPPED_POSITION.SUPPORT_5) { ProtoWriter.WriteInt32(((int)27), dest); }
+        else if (value == Solleren.Griffon.Network.EQUIPPED_POSITION.SUPPORT_6) { ProtoWriter.WriteInt32(((int)28), dest); }
+        else if (value == Solleren.Griffon.Network.EQUIPPED_POSITION.SUPPORT_7) { ProtoWriter.WriteInt32(((int)29), dest); }
+        else if (value == Solleren.Griffon.Network.EQUIPPED_POSITION.SUPPORT_8) { ProtoWriter.WriteInt32(((int)30), dest); }
+        else if (value == Solleren.Griffon.Network.EQUIPPED_POSITION.SUPPORT_9) { ProtoWriter.WriteInt32(((int)31), dest); }
+        else if (value == Solleren.Griffon.Network.EQUIPPED_POSITION.SUPPORT_10) { ProtoWriter.WriteInt32(((int)32), dest); }
+        else if (value == Solleren.Griffon.Network.EQUIPPED_POSITION.SUPPORT_11) { ProtoWriter.WriteInt32(((int)33), dest); }
+        else if (value == Solleren.Griffon.Network.EQUIPPED_POSITION.SUPPORT_12) { ProtoWriter.WriteInt32(((int)34), dest); }
+        else if (value == Solleren.Griffon.Network.EQUIPPED_POSITION.END) { ProtoWriter.WriteInt32(((int)35), dest); }
+        else if (value == Solleren.Griffon.Network.EQUIPPED_POSITION.NONE) { ProtoWriter.WriteInt32(((int)100), dest); }
         else { ProtoWriter.ThrowEnumException(dest, value); }
 ;
     }
@@ -63,42 +63,42 @@ public sealed partial class GriffonDataSerializer : TypeModel
         // The key is read as a 32-bit int. A negative or very large number on the wire reaches the
         // else branch and is rejected, not clamped.
         int key = source.ReadInt32();
-        if (key == 1) { result = Solleren.Griffon.Network.EQUIPPED_POSITION.EP_Layer1; }
-        else if (key == 2) { result = Solleren.Griffon.Network.EQUIPPED_POSITION.EP_Layer2; }
-        else if (key == 3) { result = Solleren.Griffon.Network.EQUIPPED_POSITION.EP_Layer3; }
-        else if (key == 4) { result = Solleren.Griffon.Network.EQUIPPED_POSITION.EP_Layer4; }
-        else if (key == 5) { result = Solleren.Griffon.Network.EQUIPPED_POSITION.EP_Layer5; }
-        else if (key == 6) { result = Solleren.Griffon.Network.EQUIPPED_POSITION.EP_Layer6; }
-        else if (key == 7) { result = Solleren.Griffon.Network.EQUIPPED_POSITION.EP_Layer7; }
-        else if (key == 8) { result = Solleren.Griffon.Network.EQUIPPED_POSITION.EP_Layer8; }
-        else if (key == 9) { result = Solleren.Griffon.Network.EQUIPPED_POSITION.EP_Layer9; }
-        else if (key == 10) { result = Solleren.Griffon.Network.EQUIPPED_POSITION.EP_Layer10; }
-        else if (key == 11) { result = Solleren.Griffon.Network.EQUIPPED_POSITION.EP_Layer11; }
-        else if (key == 12) { result = Solleren.Griffon.Network.EQUIPPED_POSITION.EP_Layer12; }
-        else if (key == 13) { result = Solleren.Griffon.Network.EQUIPPED_POSITION.EP_Layer13; }
-        else if (key == 14) { result = Solleren.Griffon.Network.EQUIPPED_POSITION.EP_Layer14; }
-        else if (key == 15) { result = Solleren.Griffon.Network.EQUIPPED_POSITION.EP_Layer15; }
-        else if (key == 16) { result = Solleren.Griffon.Network.EQUIPPED_POSITION.EP_Layer16; }
-        else if (key == 17) { result = Solleren.Griffon.Network.EQUIPPED_POSITION.EP_Layer17; }
-        else if (key == 18) { result = Solleren.Griffon.Network.EQUIPPED_POSITION.EP_Layer18; }
-        else if (key == 19) { result = Solleren.Griffon.Network.EQUIPPED_POSITION.EP_Layer19; }
-        else if (key == 20) { result = Solleren.Griffon.Network.EQUIPPED_POSITION.EP_Layer20; }
-        else if (key == 21) { result = Solleren.Griffon.Network.EQUIPPED_POSITION.EP_Layer21; }
-        else if (key == 22) { result = Solleren.Griffon.Network.EQUIPPED_POSITION.EP_Layer22; }
-        else if (key == 23) { result = Solleren.Griffon.Network.EQUIPPED_POSITION.EP_Layer23; }
-        else if (key == 24) { result = Solleren.Griffon.Network.EQUIPPED_POSITION.EP_Layer24; }
-        else if (key == 25) { result = Solleren.Griffon.Network.EQUIPPED_POSITION.EP_Layer25; }
-        else if (key == 26) { result = Solleren.Griffon.Network.EQUIPPED_POSITION.EP_Layer26; }
-        else if (key == 27) { result = Solleren.Griffon.Network.EQUIPPED_POSITION.EP_Layer27; }
-        else if (key == 28) { result = Solleren.Griffon.Network.EQUIPPED_POSITION.EP_Layer28; }
-        else if (key == 29) { result = Solleren.Griffon.Network.EQUIPPED_POSITION.EP_Layer29; }
-        else if (key == 30) { result = Solleren.Griffon.Network.EQUIPPED_POSITION.EP_Layer30; }
-        else if (key == 31) { result = Solleren.Griffon.Network.EQUIPPED_POSITION.EP_Layer31; }
-        else if (key == 32) { result = Solleren.Griffon.Network.EQUIPPED_POSITION.EP_Layer32; }
-        else if (key == 33) { result = Solleren.Griffon.Network.EQUIPPED_POSITION.EP_Layer33; }
-        else if (key == 34) { result = Solleren.Griffon.Network.EQUIPPED_POSITION.EP_Layer34; }
-        else if (key == 35) { result = Solleren.Griffon.Network.EQUIPPED_POSITION.EP_Layer35; }
-        else if (key == 100) { result = Solleren.Griffon.Network.EQUIPPED_POSITION.EQUIPPED_POSITION_MAX; }
+        if (key == 1) { result = Solleren.Griffon.Network.EQUIPPED_POSITION.WEAPON_LEFT; }
+        else if (key == 2) { result = Solleren.Griffon.Network.EQUIPPED_POSITION.WEAPON_RIGHT; }
+        else if (key == 3) { result = Solleren.Griffon.Network.EQUIPPED_POSITION.HEAD; }
+        else if (key == 4) { result = Solleren.Griffon.Network.EQUIPPED_POSITION.BODY; }
+        else if (key == 5) { result = Solleren.Griffon.Network.EQUIPPED_POSITION.LEG; }
+        else if (key == 6) { result = Solleren.Griffon.Network.EQUIPPED_POSITION.ACCESSORY_1; }
+        else if (key == 7) { result = Solleren.Griffon.Network.EQUIPPED_POSITION.ACCESSORY_2; }
+        else if (key == 8) { result = Solleren.Griffon.Network.EQUIPPED_POSITION.WEAPON_LEFT_1; }
+        else if (key == 9) { result = Solleren.Griffon.Network.EQUIPPED_POSITION.WEAPON_LEFT_2; }
+        else if (key == 10) { result = Solleren.Griffon.Network.EQUIPPED_POSITION.WEAPON_LEFT_3; }
+        else if (key == 11) { result = Solleren.Griffon.Network.EQUIPPED_POSITION.WEAPON_RIGHT_1; }
+        else if (key == 12) { result = Solleren.Griffon.Network.EQUIPPED_POSITION.WEAPON_RIGHT_2; }
+        else if (key == 13) { result = Solleren.Griffon.Network.EQUIPPED_POSITION.WEAPON_RIGHT_3; }
+        else if (key == 14) { result = Solleren.Griffon.Network.EQUIPPED_POSITION.HEAD_1; }
+        else if (key == 15) { result = Solleren.Griffon.Network.EQUIPPED_POSITION.HEAD_2; }
+        else if (key == 16) { result = Solleren.Griffon.Network.EQUIPPED_POSITION.HEAD_3; }
+        else if (key == 17) { result = Solleren.Griffon.Network.EQUIPPED_POSITION.BODY_1; }
+        else if (key == 18) { result = Solleren.Griffon.Network.EQUIPPED_POSITION.BODY_2; }
+        else if (key == 19) { result = Solleren.Griffon.Network.EQUIPPED_POSITION.BODY_3; }
+        else if (key == 20) { result = Solleren.Griffon.Network.EQUIPPED_POSITION.LEG_1; }
+        else if (key == 21) { result = Solleren.Griffon.Network.EQUIPPED_POSITION.LEG_2; }
+        else if (key == 22) { result = Solleren.Griffon.Network.EQUIPPED_POSITION.LEG_3; }
+        else if (key == 23) { result = Solleren.Griffon.Network.EQUIPPED_POSITION.SUPPORT_1; }
+        else if (key == 24) { result = Solleren.Griffon.Network.EQUIPPED_POSITION.SUPPORT_2; }
+        else if (key == 25) { result = Solleren.Griffon.Network.EQUIPPED_POSITION.SUPPORT_3; }
+        else if (key == 26) { result = Solleren.Griffon.Network.EQUIPPED_POSITION.SUPPORT_4; }
+        else if (key == 27) { result = Solleren.Griffon.Network.EQUIPPED_POSITION.SUPPORT_5; }
+        else if (key == 28) { result = Solleren.Griffon.Network.EQUIPPED_POSITION.SUPPORT_6; }
+        else if (key == 29) { result = Solleren.Griffon.Network.EQUIPPED_POSITION.SUPPORT_7; }
+        else if (key == 30) { result = Solleren.Griffon.Network.EQUIPPED_POSITION.SUPPORT_8; }
+        else if (key == 31) { result = Solleren.Griffon.Network.EQUIPPED_POSITION.SUPPORT_9; }
+        else if (key == 32) { result = Solleren.Griffon.Network.EQUIPPED_POSITION.SUPPORT_10; }
+        else if (key == 33) { result = Solleren.Griffon.Network.EQUIPPED_POSITION.SUPPORT_11; }
+        else if (key == 34) { result = Solleren.Griffon.Network.EQUIPPED_POSITION.SUPPORT_12; }
+        else if (key == 35) { result = Solleren.Griffon.Network.EQUIPPED_POSITION.END; }
+        else if (key == 100) { result = Solleren.Griffon.Network.EQUIPPED_POSITION.NONE; }
         else { source.ThrowEnumException(typeof(Solleren.Griffon.Network.EQUIPPED_POSITION), key); }
 ;
         return result;
@@ -111,25 +111,25 @@ public sealed partial class GriffonDataSerializer : TypeModel
     private static void Write(Solleren.Griffon.Network.EQUIPPED_CATEGORY value, ProtoWriter dest)
     {
         ProtoWriter.WriteFieldHeader(1, WireType.Varint, dest);
-        if (value == Solleren.Griffon.Network.EQUIPPED_CATEGORY.EC_Face) { ProtoWriter.WriteInt32(((int)1), dest); }
-        else if (value == Solleren.Griffon.Network.EQUIPPED_CATEGORY.EC_Hair) { ProtoWriter.WriteInt32(((int)2), dest); }
-        else if (value == Solleren.Griffon.Network.EQUIPPED_CATEGORY.EC_Head) { ProtoWriter.WriteInt32(((int)3), dest); }
-        else if (value == Solleren.Griffon.Network.EQUIPPED_CATEGORY.EC_Chest) { ProtoWriter.WriteInt32(((int)4), dest); }
-        else if (value == Solleren.Griffon.Network.EQUIPPED_CATEGORY.EC_Hips) { ProtoWriter.WriteInt32(((int)5), dest); }
-        else if (value == Solleren.Griffon.Network.EQUIPPED_CATEGORY.EC_Socks) { ProtoWriter.WriteInt32(((int)6), dest); }
-        else if (value == Solleren.Griffon.Network.EQUIPPED_CATEGORY.EC_Shoes) { ProtoWriter.WriteInt32(((int)7), dest); }
-        else if (value == Solleren.Griffon.Network.EQUIPPED_CATEGORY.EC_Hand) { ProtoWriter.WriteInt32(((int)8), dest); }
-        else if (value == Solleren.Griffon.Network.EQUIPPED_CATEGORY.EC_Back) { ProtoWriter.WriteInt32(((int)9), dest); }
-        else if (value == Solleren.Griffon.Network.EQUIPPED_CATEGORY.EC_Waist) { ProtoWriter.WriteInt32(((int)10), dest); }
-        else if (value == Solleren.Griffon.Network.EQUIPPED_CATEGORY.EC_Tie) { ProtoWriter.WriteInt32(((int)11), dest); }
-        else if (value == Solleren.Griffon.Network.EQUIPPED_CATEGORY.EC_Brush) { ProtoWriter.WriteInt32(((int)12), dest); }
-        else if (value == Solleren.Griffon.Network.EQUIPPED_CATEGORY.EC_Base) { ProtoWriter.WriteInt32(((int)13), dest); }
-        else if (value == Solleren.Griffon.Network.EQUIPPED_CATEGORY.EC_SubFace) { ProtoWriter.WriteInt32(((int)14), dest); }
-        else if (value == Solleren.Griffon.Network.EQUIPPED_CATEGORY.EC_SubChest) { ProtoWriter.WriteInt32(((int)15), dest); }
-        else if (value == Solleren.Griffon.Network.EQUIPPED_CATEGORY.EC_SubHips) { ProtoWriter.WriteInt32(((int)16), dest); }
-        else if (value == Solleren.Griffon.Network.EQUIPPED_CATEGORY.EC_SubHand) { ProtoWriter.WriteInt32(((int)17), dest); }
-        else if (value == Solleren.Griffon.Network.EQUIPPED_CATEGORY.EC_SubHead) { ProtoWriter.WriteInt32(((int)18), dest); }
-        else if (value == Solleren.Griffon.Network.EQUIPPED_CATEGORY.EC_SubBackP) { ProtoWriter.WriteInt32(((int)19), dest); }
+        if (value == Solleren.Griffon.Network.EQUIPPED_CATEGORY.WEAPON_BLADE) { ProtoWriter.WriteInt32(((int)1), dest); }
+        else if (value == Solleren.Griffon.Network.EQUIPPED_CATEGORY.WEAPON_STONE) { ProtoWriter.WriteInt32(((int)2), dest); }
+        else if (value == Solleren.Griffon.Network.EQUIPPED_CATEGORY.WEAPON_SWORD) { ProtoWriter.WriteInt32(((int)3), dest); }
+        else if (value == Solleren.Griffon.Network.EQUIPPED_CATEGORY.WEAPON_SHIELD) { ProtoWriter.WriteInt32(((int)4), dest); }
+        else if (value == Solleren.Griffon.Network.EQUIPPED_CATEGORY.WEAPON_CANE) { ProtoWriter.WriteInt32(((int)5), dest); }
+        else if (value == Solleren.Griffon.Network.EQUIPPED_CATEGORY.WEAPON_JEWEL) { ProtoWriter.WriteInt32(((int)6), dest); }
+        else if (value == Solleren.Griffon.Network.EQUIPPED_CATEGORY.WEAPON_BOOK) { ProtoWriter.WriteInt32(((int)7), dest); }
+        else if (value == Solleren.Griffon.Network.EQUIPPED_CATEGORY.WEAPON_AMBER) { ProtoWriter.WriteInt32(((int)8), dest); }
+        else if (value == Solleren.Griffon.Network.EQUIPPED_CATEGORY.WEAPON_KNUCKLE_R) { ProtoWriter.WriteInt32(((int)9), dest); }
+        else if (value == Solleren.Griffon.Network.EQUIPPED_CATEGORY.WEAPON_KNUCKLE_L) { ProtoWriter.WriteInt32(((int)10), dest); }
+        else if (value == Solleren.Griffon.Network.EQUIPPED_CATEGORY.WEAPON_DAGGER_R) { ProtoWriter.WriteInt32(((int)11), dest); }
+        else if (value == Solleren.Griffon.Network.EQUIPPED_CATEGORY.WEAPON_DAGGER_L) { ProtoWriter.WriteInt32(((int)12), dest); }
+        else if (value == Solleren.Griffon.Network.EQUIPPED_CATEGORY.GUARD_HEAD) { ProtoWriter.WriteInt32(((int)13), dest); }
+        else if (value == Solleren.Griffon.Network.EQUIPPED_CATEGORY.GUARD_BODY) { ProtoWriter.WriteInt32(((int)14), dest); }
+        else if (value == Solleren.Griffon.Network.EQUIPPED_CATEGORY.GUARD_LEG) { ProtoWriter.WriteInt32(((int)15), dest); }
+        else if (value == Solleren.Griffon.Network.EQUIPPED_CATEGORY.ORB) { ProtoWriter.WriteInt32(((int)16), dest); }
+        else if (value == Solleren.Griffon.Network.EQUIPPED_CATEGORY.ACCESSARY) { ProtoWriter.WriteInt32(((int)17), dest); }
+        else if (value == Solleren.Griffon.Network.EQUIPPED_CATEGORY.WEAPON_HATCHET_R) { ProtoWriter.WriteInt32(((int)18), dest); }
+        else if (value == Solleren.Griffon.Network.EQUIPPED_CATEGORY.WEAPON_HATCHET_L) { ProtoWriter.WriteInt32(((int)19), dest); }
         else { ProtoWriter.ThrowEnumException(dest, value); }
 ;
     }
@@ -140,25 +140,25 @@ public sealed partial class GriffonDataSerializer : TypeModel
     {
         Solleren.Griffon.Network.EQUIPPED_CATEGORY result = default(Solleren.Griffon.Network.EQUIPPED_CATEGORY);
         int key = source.ReadInt32();
-        if (key == 1) { result = Solleren.Griffon.Network.EQUIPPED_CATEGORY.EC_Face; }
-        else if (key == 2) { result = Solleren.Griffon.Network.EQUIPPED_CATEGORY.EC_Hair; }
-        else if (key == 3) { result = Solleren.Griffon.Network.EQUIPPED_CATEGORY.EC_Head; }
-        else if (key == 4) { result = Solleren.Griffon.Network.EQUIPPED_CATEGORY.EC_Chest; }
-        else if (key == 5) { result = Solleren.Griffon.Network.EQUIPPED_CATEGORY.EC_Hips; }
-        else if (key == 6) { result = Solleren.Griffon.Network.EQUIPPED_CATEGORY.EC_Socks; }
-        else if (key == 7) { result = Solleren.Griffon.Network.EQUIPPED_CATEGORY.EC_Shoes; }
-        else if (key == 8) { result = Solleren.Griffon.Network.EQUIPPED_CATEGORY.EC_Hand; }
-        else if (key == 9) { result = Solleren.Griffon.Network.EQUIPPED_CATEGORY.EC_Back; }
-        else if (key == 10) { result = Solleren.Griffon.Network.EQUIPPED_CATEGORY.EC_Waist; }
-        else if (key == 11) { result = Solleren.Griffon.Network.EQUIPPED_CATEGORY.EC_Tie; }
-        else if (key == 12) { result = Solleren.Griffon.Network.EQUIPPED_CATEGORY.EC_Brush; }
-        else if (key == 13) { result = Solleren.Griffon.Network.EQUIPPED_CATEGORY.EC_Base; }
-        else if (key == 14) { result = Solleren.Griffon.Network.EQUIPPED_CATEGORY.EC_SubFace; }
-        else if (key == 15) { result = Solleren.Griffon.Network.EQUIPPED_CATEGORY.EC_SubChest; }
-        else if (key == 16) { result = Solleren.Griffon.Network.EQUIPPED_CATEGORY.EC_SubHips; }
-        else if (key == 17) { result = Solleren.Griffon.Network.EQUIPPED_CATEGORY.EC_SubHand; }
-        else if (key == 18) { result = Solleren.Griffon.Network.EQUIPPED_CATEGORY.EC_SubHead; }
-        else if (key == 19) { result = Solleren.Griffon.Network.EQUIPPED_CATEGORY.EC_SubBackP; }
+        if (key == 1) { result = Solleren.Griffon.Network.EQUIPPED_CATEGORY.WEAPON_BLADE; }
+        else if (key == 2) { result = Solleren.Griffon.Network.EQUIPPED_CATEGORY.WEAPON_STONE; }
+        else if (key == 3) { result = Solleren.Griffon.Network.EQUIPPED_CATEGORY.WEAPON_SWORD; }
+        else if (key == 4) { result = Solleren.Griffon.Network.EQUIPPED_CATEGORY.WEAPON_SHIELD; }
+        else if (key == 5) { result = Solleren.Griffon.Network.EQUIPPED_CATEGORY.WEAPON_CANE; }
+        else if (key == 6) { result = Solleren.Griffon.Network.EQUIPPED_CATEGORY.WEAPON_JEWEL; }
+        else if (key == 7) { result = Solleren.Griffon.Network.EQUIPPED_CATEGORY.WEAPON_BOOK; }
+        else if (key == 8) { result = Solleren.Griffon.Network.EQUIPPED_CATEGORY.WEAPON_AMBER; }
+        else if (key == 9) { result = Solleren.Griffon.Network.EQUIPPED_CATEGORY.WEAPON_KNUCKLE_R; }
+        else if (key == 10) { result = Solleren.Griffon.Network.EQUIPPED_CATEGORY.WEAPON_KNUCKLE_L; }
+        else if (key == 11) { result = Solleren.Griffon.Network.EQUIPPED_CATEGORY.WEAPON_DAGGER_R; }
+        else if (key == 12) { result = Solleren.Griffon.Network.EQUIPPED_CATEGORY.WEAPON_DAGGER_L; }
+        else if (key == 13) { result = Solleren.Griffon.Network.EQUIPPED_CATEGORY.GUARD_HEAD; }
+        else if (key == 14) { result = Solleren.Griffon.Network.EQUIPPED_CATEGORY.GUARD_BODY; }
+        else if (key == 15) { result = Solleren.Griffon.Network.EQUIPPED_CATEGORY.GUARD_LEG; }
+        else if (key == 16) { result = Solleren.Griffon.Network.EQUIPPED_CATEGORY.ORB; }
+        else if (key == 17) { result = Solleren.Griffon.Network.EQUIPPED_CATEGORY.ACCESSARY; }
+        else if (key == 18) { result = Solleren.Griffon.Network.EQUIPPED_CATEGORY.WEAPON_HATCHET_R; }
+        else if (key == 19) { result = Solleren.Griffon.Network.EQUIPPED_CATEGORY.WEAPON_HATCHET_L; }
         else { source.ThrowEnumException(typeof(Solleren.Griffon.Network.EQUIPPED_CATEGORY), key); }
 ;
         return result;
@@ -171,7 +171,7 @@ public sealed partial class GriffonDataSerializer : TypeModel
     private static void Write(Solleren.Griffon.Network.CHARACTERISTIC value, ProtoWriter dest)
     {
         ProtoWriter.WriteFieldHeader(1, WireType.Varint, dest);
-        if (value == Solleren.Griffon.Network.CHARACTERISTIC.CHARACTERISTIC_CROSS)
+        if (value == Solleren.Griffon.Network.CHARACTERISTIC.NONE)
         {
             ProtoWriter.WriteInt32(((int)0), dest);
         }
@@ -186,7 +186,7 @@ public sealed partial class GriffonDataSerializer : TypeModel
         // listed here.
         if (key == 0)
         {
-            result = Solleren.Griffon.Network.CHARACTERISTIC.CHARACTERISTIC_CROSS;
+            result = Solleren.Griffon.Network.CHARACTERISTIC.NONE;
         }
         else { source.ThrowEnumException(typeof(Solleren.Griffon.Network.CHARACTERISTIC), key); }
 ;
@@ -203,20 +203,20 @@ public sealed partial class GriffonDataSerializer : TypeModel
         ProtoWriter.WriteFieldHeader(1, WireType.Varint, dest);
         // RARITY_INVALID is still written as 0 and not refused, so an unset rarity makes it onto
         // the wire and reads back as itself.
-        if (value == Solleren.Griffon.Network.RARITY.RARITY_INVALID) { ProtoWriter.WriteInt32(((int)0), dest); }
-        else if (value == Solleren.Griffon.Network.RARITY.RARITY_N) { ProtoWriter.WriteInt32(((int)10), dest); }
-        else if (value == Solleren.Griffon.Network.RARITY.RARITY_N_PLUS) { ProtoWriter.WriteInt32(((int)13), dest); }
-        else if (value == Solleren.Griffon.Network.RARITY.RARITY_I) { ProtoWriter.WriteInt32(((int)16), dest); }
-        else if (value == Solleren.Griffon.Network.RARITY.RARITY_I_PLUS) { ProtoWriter.WriteInt32(((int)20), dest); }
-        else if (value == Solleren.Griffon.Network.RARITY.RARITY_R) { ProtoWriter.WriteInt32(((int)23), dest); }
-        else if (value == Solleren.Griffon.Network.RARITY.RARITY_R_PLUS) { ProtoWriter.WriteInt32(((int)26), dest); }
-        else if (value == Solleren.Griffon.Network.RARITY.RARITY_SR) { ProtoWriter.WriteInt32(((int)30), dest); }
-        else if (value == Solleren.Griffon.Network.RARITY.RARITY_SR_PLUS) { ProtoWriter.WriteInt32(((int)33), dest); }
-        else if (value == Solleren.Griffon.Network.RARITY.RARITY_SSR) { ProtoWriter.WriteInt32(((int)36), dest); }
-        else if (value == Solleren.Griffon.Network.RARITY.RARITY_SSR_PLUS) { ProtoWriter.WriteInt32(((int)40), dest); }
-        else if (value == Solleren.Griffon.Network.RARITY.RARITY_UR) { ProtoWriter.WriteInt32(((int)43), dest); }
-        else if (value == Solleren.Griffon.Network.RARITY.RARITY_UR_PLUS) { ProtoWriter.WriteInt32(((int)46), dest); }
-        else if (value == Solleren.Griffon.Network.RARITY.RARITY_MAX) { ProtoWriter.WriteInt32(((int)50), dest); }
+        if (value == Solleren.Griffon.Network.RARITY.NORMAL) { ProtoWriter.WriteInt32(((int)0), dest); }
+        else if (value == Solleren.Griffon.Network.RARITY.RARE) { ProtoWriter.WriteInt32(((int)10), dest); }
+        else if (value == Solleren.Griffon.Network.RARITY.RARE_PLUS) { ProtoWriter.WriteInt32(((int)13), dest); }
+        else if (value == Solleren.Griffon.Network.RARITY.RARE_PLUS_PLUS) { ProtoWriter.WriteInt32(((int)16), dest); }
+        else if (value == Solleren.Griffon.Network.RARITY.SUPER_RARE) { ProtoWriter.WriteInt32(((int)20), dest); }
+        else if (value == Solleren.Griffon.Network.RARITY.SUPER_RARE_PLUS) { ProtoWriter.WriteInt32(((int)23), dest); }
+        else if (value == Solleren.Griffon.Network.RARITY.SUPER_RARE_PLUS_PLUS) { ProtoWriter.WriteInt32(((int)26), dest); }
+        else if (value == Solleren.Griffon.Network.RARITY.ULTRA_RARE) { ProtoWriter.WriteInt32(((int)30), dest); }
+        else if (value == Solleren.Griffon.Network.RARITY.ULTRA_RARE_PLUS) { ProtoWriter.WriteInt32(((int)33), dest); }
+        else if (value == Solleren.Griffon.Network.RARITY.ULTRA_RARE_PLUS_PLUS) { ProtoWriter.WriteInt32(((int)36), dest); }
+        else if (value == Solleren.Griffon.Network.RARITY.GREAT_RARE) { ProtoWriter.WriteInt32(((int)40), dest); }
+        else if (value == Solleren.Griffon.Network.RARITY.GREAT_RARE_PLUS) { ProtoWriter.WriteInt32(((int)43), dest); }
+        else if (value == Solleren.Griffon.Network.RARITY.GREAT_RARE_PLUS_PLUS) { ProtoWriter.WriteInt32(((int)46), dest); }
+        else if (value == Solleren.Griffon.Network.RARITY.LEGEND) { ProtoWriter.WriteInt32(((int)50), dest); }
         else { ProtoWriter.ThrowEnumException(dest, value); }
 ;
     }
@@ -230,20 +230,20 @@ public sealed partial class GriffonDataSerializer : TypeModel
         int key = source.ReadInt32();
         // Zero maps to RARITY_INVALID, so a missing or default field reads back as the invalid
         // tier and not as an error. Callers have to check for that tier themselves.
-        if (key == 0) { result = Solleren.Griffon.Network.RARITY.RARITY_INVALID; }
-        else if (key == 10) { result = Solleren.Griffon.Network.RARITY.RARITY_N; }
-        else if (key == 13) { result = Solleren.Griffon.Network.RARITY.RARITY_N_PLUS; }
-        else if (key == 16) { result = Solleren.Griffon.Network.RARITY.RARITY_I; }
-        else if (key == 20) { result = Solleren.Griffon.Network.RARITY.RARITY_I_PLUS; }
-        else if (key == 23) { result = Solleren.Griffon.Network.RARITY.RARITY_R; }
-        else if (key == 26) { result = Solleren.Griffon.Network.RARITY.RARITY_R_PLUS; }
-        else if (key == 30) { result = Solleren.Griffon.Network.RARITY.RARITY_SR; }
-        else if (key == 33) { result = Solleren.Griffon.Network.RARITY.RARITY_SR_PLUS; }
-        else if (key == 36) { result = Solleren.Griffon.Network.RARITY.RARITY_SSR; }
-        else if (key == 40) { result = Solleren.Griffon.Network.RARITY.RARITY_SSR_PLUS; }
-        else if (key == 43) { result = Solleren.Griffon.Network.RARITY.RARITY_UR; }
-        else if (key == 46) { result = Solleren.Griffon.Network.RARITY.RARITY_UR_PLUS; }
-        else if (key == 50) { result = Solleren.Griffon.Network.RARITY.RARITY_MAX; }
+        if (key == 0) { result = Solleren.Griffon.Network.RARITY.NORMAL; }
+        else if (key == 10) { result = Solleren.Griffon.Network.RARITY.RARE; }
+        else if (key == 13) { result = Solleren.Griffon.Network.RARITY.RARE_PLUS; }
+        else if (key == 16) { result = Solleren.Griffon.Network.RARITY.RARE_PLUS_PLUS; }
+        else if (key == 20) { result = Solleren.Griffon.Network.RARITY.SUPER_RARE; }
+        else if (key == 23) { result = Solleren.Griffon.Network.RARITY.SUPER_RARE_PLUS; }
+        else if (key == 26) { result = Solleren.Griffon.Network.RARITY.SUPER_RARE_PLUS_PLUS; }
+        else if (key == 30) { result = Solleren.Griffon.Network.RARITY.ULTRA_RARE; }
+        else if (key == 33) { result = Solleren.Griffon.Network.RARITY.ULTRA_RARE_PLUS; }
+        else if (key == 36) { result = Solleren.Griffon.Network.RARITY.ULTRA_RARE_PLUS_PLUS; }
+        else if (key == 40) { result = Solleren.Griffon.Network.RARITY.GREAT_RARE; }
+        else if (key == 43) { result = Solleren.Griffon.Network.RARITY.GREAT_RARE_PLUS; }
+        else if (key == 46) { result = Solleren.Griffon.Network.RARITY.GREAT_RARE_PLUS_PLUS; }
+        else if (key == 50) { result = Solleren.Griffon.Network.RARITY.LEGEND; }
         else { source.ThrowEnumException(typeof(Solleren.Griffon.Network.RARITY), key); }
 ;
         return result;
@@ -256,14 +256,14 @@ public sealed partial class GriffonDataSerializer : TypeModel
     private static void Write(Solleren.Griffon.Network.ATTRIBUTE value, ProtoWriter dest)
     {
         ProtoWriter.WriteFieldHeader(1, WireType.Varint, dest);
-        if (value == Solleren.Griffon.Network.ATTRIBUTE.ATTRIBUTE_NONE) { ProtoWriter.WriteInt32(((int)0), dest); }
-        else if (value == Solleren.Griffon.Network.ATTRIBUTE.ATTRIBUTE_FIRE) { ProtoWriter.WriteInt32(((int)1), dest); }
-        else if (value == Solleren.Griffon.Network.ATTRIBUTE.ATTRIBUTE_WATER) { ProtoWriter.WriteInt32(((int)2), dest); }
-        else if (value == Solleren.Griffon.Network.ATTRIBUTE.ATTRIBUTE_WOOD) { ProtoWriter.WriteInt32(((int)3), dest); }
-        else if (value == Solleren.Griffon.Network.ATTRIBUTE.ATTRIBUTE_SOIL) { ProtoWriter.WriteInt32(((int)4), dest); }
-        else if (value == Solleren.Griffon.Network.ATTRIBUTE.ATTRIBUTE_GOLD) { ProtoWriter.WriteInt32(((int)5), dest); }
-        else if (value == Solleren.Griffon.Network.ATTRIBUTE.ATTRIBUTE_LUNAR) { ProtoWriter.WriteInt32(((int)6), dest); }
-        else if (value == Solleren.Griffon.Network.ATTRIBUTE.ATTRIBUTE_SUN) { ProtoWriter.WriteInt32(((int)7), dest); }
+        if (value == Solleren.Griffon.Network.ATTRIBUTE.NORMAL) { ProtoWriter.WriteInt32(((int)0), dest); }
+        else if (value == Solleren.Griffon.Network.ATTRIBUTE.EARTH) { ProtoWriter.WriteInt32(((int)1), dest); }
+        else if (value == Solleren.Griffon.Network.ATTRIBUTE.WATER) { ProtoWriter.WriteInt32(((int)2), dest); }
+        else if (value == Solleren.Griffon.Network.ATTRIBUTE.FIRE) { ProtoWriter.WriteInt32(((int)3), dest); }
+        else if (value == Solleren.Griffon.Network.ATTRIBUTE.WIND) { ProtoWriter.WriteInt32(((int)4), dest); }
+        else if (value == Solleren.Griffon.Network.ATTRIBUTE.LIGHT) { ProtoWriter.WriteInt32(((int)5), dest); }
+        else if (value == Solleren.Griffon.Network.ATTRIBUTE.DARK) { ProtoWriter.WriteInt32(((int)6), dest); }
+        else if (value == Solleren.Griffon.Network.ATTRIBUTE.ATTRIBUTE_MAX) { ProtoWriter.WriteInt32(((int)7), dest); }
         else { ProtoWriter.ThrowEnumException(dest, value); }
 ;
     }
@@ -273,14 +273,14 @@ public sealed partial class GriffonDataSerializer : TypeModel
         int key = source.ReadInt32();
         // Keys outside 0 to 7 throw, so an attribute added only on the sending side breaks
         // decoding of the whole message and is not dropped.
-        if (key == 0) { result = Solleren.Griffon.Network.ATTRIBUTE.ATTRIBUTE_NONE; }
-        else if (key == 1) { result = Solleren.Griffon.Network.ATTRIBUTE.ATTRIBUTE_FIRE; }
-        else if (key == 2) { result = Solleren.Griffon.Network.ATTRIBUTE.ATTRIBUTE_WATER; }
-        else if (key == 3) { result = Solleren.Griffon.Network.ATTRIBUTE.ATTRIBUTE_WOOD; }
-        else if (key == 4) { result = Solleren.Griffon.Network.ATTRIBUTE.ATTRIBUTE_SOIL; }
-        else if (key == 5) { result = Solleren.Griffon.Network.ATTRIBUTE.ATTRIBUTE_GOLD; }
-        else if (key == 6) { result = Solleren.Griffon.Network.ATTRIBUTE.ATTRIBUTE_LUNAR; }
-        else if (key == 7) { result = Solleren.Griffon.Network.ATTRIBUTE.ATTRIBUTE_SUN; }
+        if (key == 0) { result = Solleren.Griffon.Network.ATTRIBUTE.NORMAL; }
+        else if (key == 1) { result = Solleren.Griffon.Network.ATTRIBUTE.EARTH; }
+        else if (key == 2) { result = Solleren.Griffon.Network.ATTRIBUTE.WATER; }
+        else if (key == 3) { result = Solleren.Griffon.Network.ATTRIBUTE.FIRE; }
+        else if (key == 4) { result = Solleren.Griffon.Network.ATTRIBUTE.WIND; }
+        else if (key == 5) { result = Solleren.Griffon.Network.ATTRIBUTE.LIGHT; }
+        else if (key == 6) { result = Solleren.Griffon.Network.ATTRIBUTE.DARK; }
+        else if (key == 7) { result = Solleren.Griffon.Network.ATTRIBUTE.ATTRIBUTE_MAX; }
         else { source.ThrowEnumException(typeof(Solleren.Griffon.Network.ATTRIBUTE), key); }
 ;
         return result;
@@ -293,9 +293,9 @@ public sealed partial class GriffonDataSerializer : TypeModel
     private static void Write(Solleren.Griffon.Network.DISP_PARAM_TYPE value, ProtoWriter dest)
     {
         ProtoWriter.WriteFieldHeader(1, WireType.Varint, dest);
-        if (value == Solleren.Griffon.Network.DISP_PARAM_TYPE.NO_ADD_PARAMS) { ProtoWriter.WriteInt32(((int)0), dest); }
-        else if (value == Solleren.Griffon.Network.DISP_PARAM_TYPE.HEAD_ROT) { ProtoWriter.WriteInt32(((int)1), dest); }
-        else if (value == Solleren.Griffon.Network.DISP_PARAM_TYPE.CHEST_ROT) { ProtoWriter.WriteInt32(((int)2), dest); }
+        if (value == Solleren.Griffon.Network.DISP_PARAM_TYPE.UNKNOWN) { ProtoWriter.WriteInt32(((int)0), dest); }
+        else if (value == Solleren.Griffon.Network.DISP_PARAM_TYPE.WEAPON) { ProtoWriter.WriteInt32(((int)1), dest); }
+        else if (value == Solleren.Griffon.Network.DISP_PARAM_TYPE.GUARD) { ProtoWriter.WriteInt32(((int)2), dest); }
         else { ProtoWriter.ThrowEnumException(dest, value); }
 ;
     }
@@ -304,9 +304,9 @@ public sealed partial class GriffonDataSerializer : TypeModel
         Solleren.Griffon.Network.DISP_PARAM_TYPE result = default(Solleren.Griffon.Network.DISP_PARAM_TYPE);
         int key = source.ReadInt32();
         // Only 0, 1 and 2 are accepted. A higher key throws.
-        if (key == 0) { result = Solleren.Griffon.Network.DISP_PARAM_TYPE.NO_ADD_PARAMS; }
-        else if (key == 1) { result = Solleren.Griffon.Network.DISP_PARAM_TYPE.HEAD_ROT; }
-        else if (key == 2) { result = Solleren.Griffon.Network.DISP_PARAM_TYPE.CHEST_ROT; }
+        if (key == 0) { result = Solleren.Griffon.Network.DISP_PARAM_TYPE.UNKNOWN; }
+        else if (key == 1) { result = Solleren.Griffon.Network.DISP_PARAM_TYPE.WEAPON; }
+        else if (key == 2) { result = Solleren.Griffon.Network.DISP_PARAM_TYPE.GUARD; }
         else { source.ThrowEnumException(typeof(Solleren.Griffon.Network.DISP_PARAM_TYPE), key); }
 ;
         return result;

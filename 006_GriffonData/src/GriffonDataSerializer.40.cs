@@ -27,278 +27,278 @@ public sealed class GriffonDataSerializer : TypeModel
 		// a block of ten codes, so BORDER_0 through BORDER_9 become 1 through 10, HP_0 through
 		// HP_9 become 11 through 20, and so on up to 80 for EVASIVE_SEALED_9. The single kinds
 		// after that take 81 through 90.
-		case global::Solleren.Griffon.Network.BATTLE_CONDITION_KIND.BATTLE_CONDITION_KIND_BORDER_0:
+		case global::Solleren.Griffon.Network.BATTLE_CONDITION_KIND.PARALYSIS:
 			global::ProtoBuf.ProtoWriter.WriteInt32(1, dest);
 			break;
-		case global::Solleren.Griffon.Network.BATTLE_CONDITION_KIND.BATTLE_CONDITION_KIND_BORDER_1:
+		case global::Solleren.Griffon.Network.BATTLE_CONDITION_KIND.ELECTRIC_SHOCK:
 			global::ProtoBuf.ProtoWriter.WriteInt32(2, dest);
 			break;
-		case global::Solleren.Griffon.Network.BATTLE_CONDITION_KIND.BATTLE_CONDITION_KIND_BORDER_2:
+		case global::Solleren.Griffon.Network.BATTLE_CONDITION_KIND.FREEZE:
 			global::ProtoBuf.ProtoWriter.WriteInt32(3, dest);
 			break;
-		case global::Solleren.Griffon.Network.BATTLE_CONDITION_KIND.BATTLE_CONDITION_KIND_BORDER_3:
+		case global::Solleren.Griffon.Network.BATTLE_CONDITION_KIND.SLEEP:
 			global::ProtoBuf.ProtoWriter.WriteInt32(4, dest);
 			break;
-		case global::Solleren.Griffon.Network.BATTLE_CONDITION_KIND.BATTLE_CONDITION_KIND_BORDER_4:
+		case global::Solleren.Griffon.Network.BATTLE_CONDITION_KIND.FAINTING:
 			global::ProtoBuf.ProtoWriter.WriteInt32(5, dest);
 			break;
-		case global::Solleren.Griffon.Network.BATTLE_CONDITION_KIND.BATTLE_CONDITION_KIND_BORDER_5:
+		case global::Solleren.Griffon.Network.BATTLE_CONDITION_KIND.SLOW:
 			global::ProtoBuf.ProtoWriter.WriteInt32(6, dest);
 			break;
-		case global::Solleren.Griffon.Network.BATTLE_CONDITION_KIND.BATTLE_CONDITION_KIND_BORDER_6:
+		case global::Solleren.Griffon.Network.BATTLE_CONDITION_KIND.BLIND:
 			global::ProtoBuf.ProtoWriter.WriteInt32(7, dest);
 			break;
-		case global::Solleren.Griffon.Network.BATTLE_CONDITION_KIND.BATTLE_CONDITION_KIND_BORDER_7:
+		case global::Solleren.Griffon.Network.BATTLE_CONDITION_KIND.CONFUSION:
 			global::ProtoBuf.ProtoWriter.WriteInt32(8, dest);
 			break;
-		case global::Solleren.Griffon.Network.BATTLE_CONDITION_KIND.BATTLE_CONDITION_KIND_BORDER_8:
+		case global::Solleren.Griffon.Network.BATTLE_CONDITION_KIND.SILENCE:
 			global::ProtoBuf.ProtoWriter.WriteInt32(9, dest);
 			break;
-		case global::Solleren.Griffon.Network.BATTLE_CONDITION_KIND.BATTLE_CONDITION_KIND_BORDER_9:
+		case global::Solleren.Griffon.Network.BATTLE_CONDITION_KIND.POISON:
 			global::ProtoBuf.ProtoWriter.WriteInt32(10, dest);
 			break;
-		case global::Solleren.Griffon.Network.BATTLE_CONDITION_KIND.BATTLE_CONDITION_KIND_HP_0:
+		case global::Solleren.Griffon.Network.BATTLE_CONDITION_KIND.HIDE:
 			global::ProtoBuf.ProtoWriter.WriteInt32(11, dest);
 			break;
-		case global::Solleren.Griffon.Network.BATTLE_CONDITION_KIND.BATTLE_CONDITION_KIND_HP_1:
+		case global::Solleren.Griffon.Network.BATTLE_CONDITION_KIND.BIND:
 			global::ProtoBuf.ProtoWriter.WriteInt32(12, dest);
 			break;
-		case global::Solleren.Griffon.Network.BATTLE_CONDITION_KIND.BATTLE_CONDITION_KIND_HP_2:
+		case global::Solleren.Griffon.Network.BATTLE_CONDITION_KIND.CANT_TOUCH:
 			global::ProtoBuf.ProtoWriter.WriteInt32(13, dest);
 			break;
-		case global::Solleren.Griffon.Network.BATTLE_CONDITION_KIND.BATTLE_CONDITION_KIND_HP_3:
+		case global::Solleren.Griffon.Network.BATTLE_CONDITION_KIND.SUPER_ARMOR:
 			global::ProtoBuf.ProtoWriter.WriteInt32(14, dest);
 			break;
-		case global::Solleren.Griffon.Network.BATTLE_CONDITION_KIND.BATTLE_CONDITION_KIND_HP_4:
+		case global::Solleren.Griffon.Network.BATTLE_CONDITION_KIND.RECOVER:
 			global::ProtoBuf.ProtoWriter.WriteInt32(15, dest);
 			break;
-		case global::Solleren.Griffon.Network.BATTLE_CONDITION_KIND.BATTLE_CONDITION_KIND_HP_5:
+		case global::Solleren.Griffon.Network.BATTLE_CONDITION_KIND.PHYSICS_ATTACK:
 			global::ProtoBuf.ProtoWriter.WriteInt32(16, dest);
 			break;
-		case global::Solleren.Griffon.Network.BATTLE_CONDITION_KIND.BATTLE_CONDITION_KIND_HP_6:
+		case global::Solleren.Griffon.Network.BATTLE_CONDITION_KIND.PHYSICS_DEFENCE:
 			global::ProtoBuf.ProtoWriter.WriteInt32(17, dest);
 			break;
-		case global::Solleren.Griffon.Network.BATTLE_CONDITION_KIND.BATTLE_CONDITION_KIND_HP_7:
+		case global::Solleren.Griffon.Network.BATTLE_CONDITION_KIND.MAGICAL_ATTACK:
 			global::ProtoBuf.ProtoWriter.WriteInt32(18, dest);
 			break;
-		case global::Solleren.Griffon.Network.BATTLE_CONDITION_KIND.BATTLE_CONDITION_KIND_HP_8:
+		case global::Solleren.Griffon.Network.BATTLE_CONDITION_KIND.MAGICAL_DEFENCE:
 			global::ProtoBuf.ProtoWriter.WriteInt32(19, dest);
 			break;
-		case global::Solleren.Griffon.Network.BATTLE_CONDITION_KIND.BATTLE_CONDITION_KIND_HP_9:
+		case global::Solleren.Griffon.Network.BATTLE_CONDITION_KIND.MOVE_SPEED:
 			global::ProtoBuf.ProtoWriter.WriteInt32(20, dest);
 			break;
-		case global::Solleren.Griffon.Network.BATTLE_CONDITION_KIND.BATTLE_CONDITION_KIND_SEALED_0:
+		case global::Solleren.Griffon.Network.BATTLE_CONDITION_KIND.FIRE_DEFENCE:
 			global::ProtoBuf.ProtoWriter.WriteInt32(21, dest);
 			break;
-		case global::Solleren.Griffon.Network.BATTLE_CONDITION_KIND.BATTLE_CONDITION_KIND_SEALED_1:
+		case global::Solleren.Griffon.Network.BATTLE_CONDITION_KIND.WATER_DEFENCE:
 			global::ProtoBuf.ProtoWriter.WriteInt32(22, dest);
 			break;
-		case global::Solleren.Griffon.Network.BATTLE_CONDITION_KIND.BATTLE_CONDITION_KIND_SEALED_2:
+		case global::Solleren.Griffon.Network.BATTLE_CONDITION_KIND.WIND_DEFENCE:
 			global::ProtoBuf.ProtoWriter.WriteInt32(23, dest);
 			break;
-		case global::Solleren.Griffon.Network.BATTLE_CONDITION_KIND.BATTLE_CONDITION_KIND_SEALED_3:
+		case global::Solleren.Griffon.Network.BATTLE_CONDITION_KIND.EARTH_DEFENCE:
 			global::ProtoBuf.ProtoWriter.WriteInt32(24, dest);
 			break;
-		case global::Solleren.Griffon.Network.BATTLE_CONDITION_KIND.BATTLE_CONDITION_KIND_SEALED_4:
+		case global::Solleren.Griffon.Network.BATTLE_CONDITION_KIND.MAGIC_INVALID:
 			global::ProtoBuf.ProtoWriter.WriteInt32(25, dest);
 			break;
-		case global::Solleren.Griffon.Network.BATTLE_CONDITION_KIND.BATTLE_CONDITION_KIND_SEALED_5:
+		case global::Solleren.Griffon.Network.BATTLE_CONDITION_KIND.RECOVERY_HP:
 			global::ProtoBuf.ProtoWriter.WriteInt32(26, dest);
 			break;
-		case global::Solleren.Griffon.Network.BATTLE_CONDITION_KIND.BATTLE_CONDITION_KIND_SEALED_6:
+		case global::Solleren.Griffon.Network.BATTLE_CONDITION_KIND.BONUS_EXPERIENCE:
 			global::ProtoBuf.ProtoWriter.WriteInt32(27, dest);
 			break;
-		case global::Solleren.Griffon.Network.BATTLE_CONDITION_KIND.BATTLE_CONDITION_KIND_SEALED_7:
+		case global::Solleren.Griffon.Network.BATTLE_CONDITION_KIND.BONUS_MONEY:
 			global::ProtoBuf.ProtoWriter.WriteInt32(28, dest);
 			break;
-		case global::Solleren.Griffon.Network.BATTLE_CONDITION_KIND.BATTLE_CONDITION_KIND_SEALED_8:
+		case global::Solleren.Griffon.Network.BATTLE_CONDITION_KIND.KNOCKBACK:
 			global::ProtoBuf.ProtoWriter.WriteInt32(29, dest);
 			break;
-		case global::Solleren.Griffon.Network.BATTLE_CONDITION_KIND.BATTLE_CONDITION_KIND_SEALED_9:
+		case global::Solleren.Griffon.Network.BATTLE_CONDITION_KIND.BLOW_OFF:
 			global::ProtoBuf.ProtoWriter.WriteInt32(30, dest);
 			break;
 		// Member names are spelled exactly as the enum declares them. Only the numeric code goes
 		// on the wire, so the spelling of a name has no effect on the bytes written.
-		case global::Solleren.Griffon.Network.BATTLE_CONDITION_KIND.BATTLE_CONDITION_KIND_SPEELD_SEALED_0:
+		case global::Solleren.Griffon.Network.BATTLE_CONDITION_KIND.GUARD:
 			global::ProtoBuf.ProtoWriter.WriteInt32(31, dest);
 			break;
-		case global::Solleren.Griffon.Network.BATTLE_CONDITION_KIND.BATTLE_CONDITION_KIND_SPEELD_SEALED_1:
+		case global::Solleren.Griffon.Network.BATTLE_CONDITION_KIND.RATE_HIT:
 			global::ProtoBuf.ProtoWriter.WriteInt32(32, dest);
 			break;
-		case global::Solleren.Griffon.Network.BATTLE_CONDITION_KIND.BATTLE_CONDITION_KIND_SPEELD_SEALED_2:
+		case global::Solleren.Griffon.Network.BATTLE_CONDITION_KIND.RATE_EVASION:
 			global::ProtoBuf.ProtoWriter.WriteInt32(33, dest);
 			break;
-		case global::Solleren.Griffon.Network.BATTLE_CONDITION_KIND.BATTLE_CONDITION_KIND_SPEELD_SEALED_3:
+		case global::Solleren.Griffon.Network.BATTLE_CONDITION_KIND.FIRE_ATTACK:
 			global::ProtoBuf.ProtoWriter.WriteInt32(34, dest);
 			break;
-		case global::Solleren.Griffon.Network.BATTLE_CONDITION_KIND.BATTLE_CONDITION_KIND_SPEELD_SEALED_4:
+		case global::Solleren.Griffon.Network.BATTLE_CONDITION_KIND.WATER_ATTACK:
 			global::ProtoBuf.ProtoWriter.WriteInt32(35, dest);
 			break;
-		case global::Solleren.Griffon.Network.BATTLE_CONDITION_KIND.BATTLE_CONDITION_KIND_SPEELD_SEALED_5:
+		case global::Solleren.Griffon.Network.BATTLE_CONDITION_KIND.WIND_ATTACK:
 			global::ProtoBuf.ProtoWriter.WriteInt32(36, dest);
 			break;
-		case global::Solleren.Griffon.Network.BATTLE_CONDITION_KIND.BATTLE_CONDITION_KIND_SPEELD_SEALED_6:
+		case global::Solleren.Griffon.Network.BATTLE_CONDITION_KIND.EARTH_ATTACK:
 			global::ProtoBuf.ProtoWriter.WriteInt32(37, dest);
 			break;
-		case global::Solleren.Griffon.Network.BATTLE_CONDITION_KIND.BATTLE_CONDITION_KIND_SPEELD_SEALED_7:
+		case global::Solleren.Griffon.Network.BATTLE_CONDITION_KIND.FORTRESS:
 			global::ProtoBuf.ProtoWriter.WriteInt32(38, dest);
 			break;
-		case global::Solleren.Griffon.Network.BATTLE_CONDITION_KIND.BATTLE_CONDITION_KIND_SPEELD_SEALED_8:
+		case global::Solleren.Griffon.Network.BATTLE_CONDITION_KIND.INDEPENDENCE:
 			global::ProtoBuf.ProtoWriter.WriteInt32(39, dest);
 			break;
-		case global::Solleren.Griffon.Network.BATTLE_CONDITION_KIND.BATTLE_CONDITION_KIND_SPEELD_SEALED_9:
+		case global::Solleren.Griffon.Network.BATTLE_CONDITION_KIND.JEWEL_UP:
 			global::ProtoBuf.ProtoWriter.WriteInt32(40, dest);
 			break;
-		case global::Solleren.Griffon.Network.BATTLE_CONDITION_KIND.BATTLE_CONDITION_KIND_STRENGTH_0:
+		case global::Solleren.Griffon.Network.BATTLE_CONDITION_KIND.RAREPOINT_UP:
 			global::ProtoBuf.ProtoWriter.WriteInt32(41, dest);
 			break;
-		case global::Solleren.Griffon.Network.BATTLE_CONDITION_KIND.BATTLE_CONDITION_KIND_STRENGTH_1:
+		case global::Solleren.Griffon.Network.BATTLE_CONDITION_KIND.STAMINA_CONSUMPTION_DOWN:
 			global::ProtoBuf.ProtoWriter.WriteInt32(42, dest);
 			break;
-		case global::Solleren.Griffon.Network.BATTLE_CONDITION_KIND.BATTLE_CONDITION_KIND_STRENGTH_2:
+		case global::Solleren.Griffon.Network.BATTLE_CONDITION_KIND.RAREDROP_UP:
 			global::ProtoBuf.ProtoWriter.WriteInt32(43, dest);
 			break;
-		case global::Solleren.Griffon.Network.BATTLE_CONDITION_KIND.BATTLE_CONDITION_KIND_STRENGTH_3:
+		case global::Solleren.Griffon.Network.BATTLE_CONDITION_KIND.DROPRATE_UP:
 			global::ProtoBuf.ProtoWriter.WriteInt32(44, dest);
 			break;
-		case global::Solleren.Griffon.Network.BATTLE_CONDITION_KIND.BATTLE_CONDITION_KIND_STRENGTH_4:
+		case global::Solleren.Griffon.Network.BATTLE_CONDITION_KIND.GUILDQUEST_BONUSRATE:
 			global::ProtoBuf.ProtoWriter.WriteInt32(45, dest);
 			break;
-		case global::Solleren.Griffon.Network.BATTLE_CONDITION_KIND.BATTLE_CONDITION_KIND_STRENGTH_5:
+		case global::Solleren.Griffon.Network.BATTLE_CONDITION_KIND.BOSS_MONSTER_WEAKENING:
 			global::ProtoBuf.ProtoWriter.WriteInt32(46, dest);
 			break;
-		case global::Solleren.Griffon.Network.BATTLE_CONDITION_KIND.BATTLE_CONDITION_KIND_STRENGTH_6:
+		case global::Solleren.Griffon.Network.BATTLE_CONDITION_KIND.RARE_MONSTER_ENCOUNTER:
 			global::ProtoBuf.ProtoWriter.WriteInt32(47, dest);
 			break;
-		case global::Solleren.Griffon.Network.BATTLE_CONDITION_KIND.BATTLE_CONDITION_KIND_STRENGTH_7:
+		case global::Solleren.Griffon.Network.BATTLE_CONDITION_KIND.RATE_STRENGTH:
 			global::ProtoBuf.ProtoWriter.WriteInt32(48, dest);
 			break;
-		case global::Solleren.Griffon.Network.BATTLE_CONDITION_KIND.BATTLE_CONDITION_KIND_STRENGTH_8:
+		case global::Solleren.Griffon.Network.BATTLE_CONDITION_KIND.RATE_M_ATTACK:
 			global::ProtoBuf.ProtoWriter.WriteInt32(49, dest);
 			break;
-		case global::Solleren.Griffon.Network.BATTLE_CONDITION_KIND.BATTLE_CONDITION_KIND_STRENGTH_9:
+		case global::Solleren.Griffon.Network.BATTLE_CONDITION_KIND.RATE_VITALITY:
 			global::ProtoBuf.ProtoWriter.WriteInt32(50, dest);
 			break;
-		case global::Solleren.Griffon.Network.BATTLE_CONDITION_KIND.BATTLE_CONDITION_KIND_MAGIC_0:
+		case global::Solleren.Griffon.Network.BATTLE_CONDITION_KIND.RATE_M_DEFENCE:
 			global::ProtoBuf.ProtoWriter.WriteInt32(51, dest);
 			break;
-		case global::Solleren.Griffon.Network.BATTLE_CONDITION_KIND.BATTLE_CONDITION_KIND_MAGIC_1:
+		case global::Solleren.Griffon.Network.BATTLE_CONDITION_KIND.RATE_DEXTERITY:
 			global::ProtoBuf.ProtoWriter.WriteInt32(52, dest);
 			break;
-		case global::Solleren.Griffon.Network.BATTLE_CONDITION_KIND.BATTLE_CONDITION_KIND_MAGIC_2:
+		case global::Solleren.Griffon.Network.BATTLE_CONDITION_KIND.RATE_AGILITY:
 			global::ProtoBuf.ProtoWriter.WriteInt32(53, dest);
 			break;
-		case global::Solleren.Griffon.Network.BATTLE_CONDITION_KIND.BATTLE_CONDITION_KIND_MAGIC_3:
+		case global::Solleren.Griffon.Network.BATTLE_CONDITION_KIND.PHYSICAL_DAMAGE_REDUCE:
 			global::ProtoBuf.ProtoWriter.WriteInt32(54, dest);
 			break;
-		case global::Solleren.Griffon.Network.BATTLE_CONDITION_KIND.BATTLE_CONDITION_KIND_MAGIC_4:
+		case global::Solleren.Griffon.Network.BATTLE_CONDITION_KIND.MAGICAL_DAMAGE_REDUCE:
 			global::ProtoBuf.ProtoWriter.WriteInt32(55, dest);
 			break;
-		case global::Solleren.Griffon.Network.BATTLE_CONDITION_KIND.BATTLE_CONDITION_KIND_MAGIC_5:
+		case global::Solleren.Griffon.Network.BATTLE_CONDITION_KIND.ABLAZE:
 			global::ProtoBuf.ProtoWriter.WriteInt32(56, dest);
 			break;
-		case global::Solleren.Griffon.Network.BATTLE_CONDITION_KIND.BATTLE_CONDITION_KIND_MAGIC_6:
+		case global::Solleren.Griffon.Network.BATTLE_CONDITION_KIND.WEAK_ATTRIBUTE_PROBABILITY_REDUCE:
 			global::ProtoBuf.ProtoWriter.WriteInt32(57, dest);
 			break;
-		case global::Solleren.Griffon.Network.BATTLE_CONDITION_KIND.BATTLE_CONDITION_KIND_MAGIC_7:
+		case global::Solleren.Griffon.Network.BATTLE_CONDITION_KIND.DAILY_BONUS:
 			global::ProtoBuf.ProtoWriter.WriteInt32(58, dest);
 			break;
-		case global::Solleren.Griffon.Network.BATTLE_CONDITION_KIND.BATTLE_CONDITION_KIND_MAGIC_8:
+		case global::Solleren.Griffon.Network.BATTLE_CONDITION_KIND.RESPAWN_CONDITION:
 			global::ProtoBuf.ProtoWriter.WriteInt32(59, dest);
 			break;
-		case global::Solleren.Griffon.Network.BATTLE_CONDITION_KIND.BATTLE_CONDITION_KIND_MAGIC_9:
+		case global::Solleren.Griffon.Network.BATTLE_CONDITION_KIND.BUILDING_DAMAGE_REDUCE:
 			global::ProtoBuf.ProtoWriter.WriteInt32(60, dest);
 			break;
-		case global::Solleren.Griffon.Network.BATTLE_CONDITION_KIND.BATTLE_CONDITION_KIND_DEFLECTION_SEALED_0:
+		case global::Solleren.Griffon.Network.BATTLE_CONDITION_KIND.BREAK_STACK:
 			global::ProtoBuf.ProtoWriter.WriteInt32(61, dest);
 			break;
-		case global::Solleren.Griffon.Network.BATTLE_CONDITION_KIND.BATTLE_CONDITION_KIND_DEFLECTION_SEALED_1:
+		case global::Solleren.Griffon.Network.BATTLE_CONDITION_KIND.RAGE_STACK:
 			global::ProtoBuf.ProtoWriter.WriteInt32(62, dest);
 			break;
-		case global::Solleren.Griffon.Network.BATTLE_CONDITION_KIND.BATTLE_CONDITION_KIND_DEFLECTION_SEALED_2:
+		case global::Solleren.Griffon.Network.BATTLE_CONDITION_KIND.SENTENCE_OF_DEATH:
 			global::ProtoBuf.ProtoWriter.WriteInt32(63, dest);
 			break;
-		case global::Solleren.Griffon.Network.BATTLE_CONDITION_KIND.BATTLE_CONDITION_KIND_DEFLECTION_SEALED_3:
+		case global::Solleren.Griffon.Network.BATTLE_CONDITION_KIND.STONE:
 			global::ProtoBuf.ProtoWriter.WriteInt32(64, dest);
 			break;
-		case global::Solleren.Griffon.Network.BATTLE_CONDITION_KIND.BATTLE_CONDITION_KIND_DEFLECTION_SEALED_4:
+		case global::Solleren.Griffon.Network.BATTLE_CONDITION_KIND.FEAR:
 			global::ProtoBuf.ProtoWriter.WriteInt32(65, dest);
 			break;
-		case global::Solleren.Griffon.Network.BATTLE_CONDITION_KIND.BATTLE_CONDITION_KIND_DEFLECTION_SEALED_5:
+		case global::Solleren.Griffon.Network.BATTLE_CONDITION_KIND.LIGHT_ATTACK:
 			global::ProtoBuf.ProtoWriter.WriteInt32(66, dest);
 			break;
-		case global::Solleren.Griffon.Network.BATTLE_CONDITION_KIND.BATTLE_CONDITION_KIND_DEFLECTION_SEALED_6:
+		case global::Solleren.Griffon.Network.BATTLE_CONDITION_KIND.DARK_ATTACK:
 			global::ProtoBuf.ProtoWriter.WriteInt32(67, dest);
 			break;
-		case global::Solleren.Griffon.Network.BATTLE_CONDITION_KIND.BATTLE_CONDITION_KIND_DEFLECTION_SEALED_7:
+		case global::Solleren.Griffon.Network.BATTLE_CONDITION_KIND.LIGHT_DEFENCE:
 			global::ProtoBuf.ProtoWriter.WriteInt32(68, dest);
 			break;
-		case global::Solleren.Griffon.Network.BATTLE_CONDITION_KIND.BATTLE_CONDITION_KIND_DEFLECTION_SEALED_8:
+		case global::Solleren.Griffon.Network.BATTLE_CONDITION_KIND.DARK_DEFENCE:
 			global::ProtoBuf.ProtoWriter.WriteInt32(69, dest);
 			break;
-		case global::Solleren.Griffon.Network.BATTLE_CONDITION_KIND.BATTLE_CONDITION_KIND_DEFLECTION_SEALED_9:
+		case global::Solleren.Griffon.Network.BATTLE_CONDITION_KIND.PASSIVE_SKLL_INSPIRATION_RATE_UP:
 			global::ProtoBuf.ProtoWriter.WriteInt32(70, dest);
 			break;
-		case global::Solleren.Griffon.Network.BATTLE_CONDITION_KIND.BATTLE_CONDITION_KIND_EVASIVE_SEALED_0:
+		case global::Solleren.Griffon.Network.BATTLE_CONDITION_KIND.SHORTENING_COOL_TIME:
 			global::ProtoBuf.ProtoWriter.WriteInt32(71, dest);
 			break;
-		case global::Solleren.Griffon.Network.BATTLE_CONDITION_KIND.BATTLE_CONDITION_KIND_EVASIVE_SEALED_1:
+		case global::Solleren.Griffon.Network.BATTLE_CONDITION_KIND.PHYSICAL_ABSORPTION:
 			global::ProtoBuf.ProtoWriter.WriteInt32(72, dest);
 			break;
-		case global::Solleren.Griffon.Network.BATTLE_CONDITION_KIND.BATTLE_CONDITION_KIND_EVASIVE_SEALED_2:
+		case global::Solleren.Griffon.Network.BATTLE_CONDITION_KIND.REGENERATION_HP:
 			global::ProtoBuf.ProtoWriter.WriteInt32(73, dest);
 			break;
-		case global::Solleren.Griffon.Network.BATTLE_CONDITION_KIND.BATTLE_CONDITION_KIND_EVASIVE_SEALED_3:
+		case global::Solleren.Griffon.Network.BATTLE_CONDITION_KIND.RECOVERY_FIX_HP:
 			global::ProtoBuf.ProtoWriter.WriteInt32(74, dest);
 			break;
-		case global::Solleren.Griffon.Network.BATTLE_CONDITION_KIND.BATTLE_CONDITION_KIND_EVASIVE_SEALED_4:
+		case global::Solleren.Griffon.Network.BATTLE_CONDITION_KIND.GRAVITATE:
 			global::ProtoBuf.ProtoWriter.WriteInt32(75, dest);
 			break;
-		case global::Solleren.Griffon.Network.BATTLE_CONDITION_KIND.BATTLE_CONDITION_KIND_EVASIVE_SEALED_5:
+		case global::Solleren.Griffon.Network.BATTLE_CONDITION_KIND.INVINCIBLE:
 			global::ProtoBuf.ProtoWriter.WriteInt32(76, dest);
 			break;
-		case global::Solleren.Griffon.Network.BATTLE_CONDITION_KIND.BATTLE_CONDITION_KIND_EVASIVE_SEALED_6:
+		case global::Solleren.Griffon.Network.BATTLE_CONDITION_KIND.EXTERNAL_HORIZONTAL_FORCE:
 			global::ProtoBuf.ProtoWriter.WriteInt32(77, dest);
 			break;
-		case global::Solleren.Griffon.Network.BATTLE_CONDITION_KIND.BATTLE_CONDITION_KIND_EVASIVE_SEALED_7:
+		case global::Solleren.Griffon.Network.BATTLE_CONDITION_KIND.EXTERNAL_VERTICAL_FORCE:
 			global::ProtoBuf.ProtoWriter.WriteInt32(78, dest);
 			break;
-		case global::Solleren.Griffon.Network.BATTLE_CONDITION_KIND.BATTLE_CONDITION_KIND_EVASIVE_SEALED_8:
+		case global::Solleren.Griffon.Network.BATTLE_CONDITION_KIND.PHYSICS_ATTACK_TO_MOB:
 			global::ProtoBuf.ProtoWriter.WriteInt32(79, dest);
 			break;
-		case global::Solleren.Griffon.Network.BATTLE_CONDITION_KIND.BATTLE_CONDITION_KIND_EVASIVE_SEALED_9:
+		case global::Solleren.Griffon.Network.BATTLE_CONDITION_KIND.MAX_HP:
 			global::ProtoBuf.ProtoWriter.WriteInt32(80, dest);
 			break;
 		// From here on each kind has a single code that is not part of a numbered group.
 		// BATTLE_START_ATTACK_UP takes 90, the highest code this method writes.
-		case global::Solleren.Griffon.Network.BATTLE_CONDITION_KIND.BATTLE_CONDITION_KIND_SKILL_MAGIC:
+		case global::Solleren.Griffon.Network.BATTLE_CONDITION_KIND.QUEST_BEGINNER_BUFFER:
 			global::ProtoBuf.ProtoWriter.WriteInt32(81, dest);
 			break;
-		case global::Solleren.Griffon.Network.BATTLE_CONDITION_KIND.BATTLE_CONDITION_KIND_STATUS_MAGIC:
+		case global::Solleren.Griffon.Network.BATTLE_CONDITION_KIND.PVP_BEGINNER_BUFFER:
 			global::ProtoBuf.ProtoWriter.WriteInt32(82, dest);
 			break;
-		case global::Solleren.Griffon.Network.BATTLE_CONDITION_KIND.BATTLE_CONDITION_KIND_STATUS_STOP:
+		case global::Solleren.Griffon.Network.BATTLE_CONDITION_KIND.PHYSICAL_INVALID:
 			global::ProtoBuf.ProtoWriter.WriteInt32(83, dest);
 			break;
-		case global::Solleren.Griffon.Network.BATTLE_CONDITION_KIND.BATTLE_CONDITION_KIND_CURE:
+		case global::Solleren.Griffon.Network.BATTLE_CONDITION_KIND.STANDBY_ENDURANCE:
 			global::ProtoBuf.ProtoWriter.WriteInt32(84, dest);
 			break;
-		case global::Solleren.Griffon.Network.BATTLE_CONDITION_KIND.BATTLE_CONDITION_KIND_CURE_GAUGE_HP:
+		case global::Solleren.Griffon.Network.BATTLE_CONDITION_KIND.FIRE_RESISTANCE:
 			global::ProtoBuf.ProtoWriter.WriteInt32(85, dest);
 			break;
-		case global::Solleren.Griffon.Network.BATTLE_CONDITION_KIND.BATTLE_CONDITION_KIND_CURE_GAUGE_ENABLE_VALUE:
+		case global::Solleren.Griffon.Network.BATTLE_CONDITION_KIND.EARTH_RESISTANCE:
 			global::ProtoBuf.ProtoWriter.WriteInt32(86, dest);
 			break;
-		case global::Solleren.Griffon.Network.BATTLE_CONDITION_KIND.BATTLE_CONDITION_KIND_CURE_GAUGE_COEFFICIENT_RATIO:
+		case global::Solleren.Griffon.Network.BATTLE_CONDITION_KIND.WATER_RESISTANCE:
 			global::ProtoBuf.ProtoWriter.WriteInt32(87, dest);
 			break;
-		case global::Solleren.Griffon.Network.BATTLE_CONDITION_KIND.BATTLE_CONDITION_KIND_SP_ATTACK_MAGIC:
+		case global::Solleren.Griffon.Network.BATTLE_CONDITION_KIND.WIND_RESISTANCE:
 			global::ProtoBuf.ProtoWriter.WriteInt32(88, dest);
 			break;
-		case global::Solleren.Griffon.Network.BATTLE_CONDITION_KIND.BATTLE_CONDITION_KIND_BATTLE_START_DOWN:
+		case global::Solleren.Griffon.Network.BATTLE_CONDITION_KIND.LIGHT_RESISTANCE:
 			global::ProtoBuf.ProtoWriter.WriteInt32(89, dest);
 			break;
-		case global::Solleren.Griffon.Network.BATTLE_CONDITION_KIND.BATTLE_CONDITION_KIND_BATTLE_START_ATTACK_UP:
+		case global::Solleren.Griffon.Network.BATTLE_CONDITION_KIND.DARK_RESISTANCE:
 			global::ProtoBuf.ProtoWriter.WriteInt32(90, dest);
 			break;
 		// Any value that has no case, including a number cast to the enum that names no member,

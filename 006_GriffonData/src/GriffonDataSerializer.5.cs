@@ -62,114 +62,114 @@ public sealed partial class GriffonDataSerializer : TypeModel
       ProtoWriter.WriteFieldHeader(6, WireType.Variant, dest);
       switch (equippedPosition)
       {
-        case EQUIPPED_POSITION.WEAPON_ATTACK:
+        case EQUIPPED_POSITION.WEAPON_LEFT:
           ProtoWriter.WriteInt32(1, dest);
           break;
-        case EQUIPPED_POSITION.WEAPON_BOW:
+        case EQUIPPED_POSITION.WEAPON_RIGHT:
           ProtoWriter.WriteInt32(2, dest);
           break;
-        case EQUIPPED_POSITION.WEAPON_DAGGER:
+        case EQUIPPED_POSITION.HEAD:
           ProtoWriter.WriteInt32(3, dest);
           break;
-        case EQUIPPED_POSITION.WEAPON_WAND:
+        case EQUIPPED_POSITION.BODY:
           ProtoWriter.WriteInt32(4, dest);
           break;
-        case EQUIPPED_POSITION.WEAPON_DAGGER_CHASER:
+        case EQUIPPED_POSITION.LEG:
           ProtoWriter.WriteInt32(5, dest);
           break;
-        case EQUIPPED_POSITION.WEAPON_CHARGER:
+        case EQUIPPED_POSITION.ACCESSORY_1:
           ProtoWriter.WriteInt32(6, dest);
           break;
-        case EQUIPPED_POSITION.WEAPON_CROSSBOW:
+        case EQUIPPED_POSITION.ACCESSORY_2:
           ProtoWriter.WriteInt32(7, dest);
           break;
-        case EQUIPPED_POSITION.WEAPON_KATANA:
+        case EQUIPPED_POSITION.WEAPON_LEFT_1:
           ProtoWriter.WriteInt32(8, dest);
           break;
-        case EQUIPPED_POSITION.WEAPON_ONE_HAND_SWORD:
+        case EQUIPPED_POSITION.WEAPON_LEFT_2:
           ProtoWriter.WriteInt32(9, dest);
           break;
-        case EQUIPPED_POSITION.WEAPON_POLE_ARM:
+        case EQUIPPED_POSITION.WEAPON_LEFT_3:
           ProtoWriter.WriteInt32(10, dest);
           break;
-        case EQUIPPED_POSITION.WEAPON_TWO_HAND_SWORD:
+        case EQUIPPED_POSITION.WEAPON_RIGHT_1:
           ProtoWriter.WriteInt32(11, dest);
           break;
-        case EQUIPPED_POSITION.WEAPON_SPEAR:
+        case EQUIPPED_POSITION.WEAPON_RIGHT_2:
           ProtoWriter.WriteInt32(12, dest);
           break;
-        case EQUIPPED_POSITION.WEAPON_SPEAR_CASTER:
+        case EQUIPPED_POSITION.WEAPON_RIGHT_3:
           ProtoWriter.WriteInt32(13, dest);
           break;
-        case EQUIPPED_POSITION.WEAPON_FIST:
+        case EQUIPPED_POSITION.HEAD_1:
           ProtoWriter.WriteInt32(14, dest);
           break;
-        case EQUIPPED_POSITION.WEAPON_BULLET:
+        case EQUIPPED_POSITION.HEAD_2:
           ProtoWriter.WriteInt32(15, dest);
           break;
-        case EQUIPPED_POSITION.WEAPON_HAMMER:
+        case EQUIPPED_POSITION.HEAD_3:
           ProtoWriter.WriteInt32(16, dest);
           break;
-        case EQUIPPED_POSITION.WEAPON_STAN:
+        case EQUIPPED_POSITION.BODY_1:
           ProtoWriter.WriteInt32(17, dest);
           break;
-        case EQUIPPED_POSITION.WEAPON_ONE_HAND_AXE:
+        case EQUIPPED_POSITION.BODY_2:
           ProtoWriter.WriteInt32(18, dest);
           break;
-        case EQUIPPED_POSITION.WEAPON_TWO_HAND_AXE:
+        case EQUIPPED_POSITION.BODY_3:
           ProtoWriter.WriteInt32(19, dest);
           break;
-        case EQUIPPED_POSITION.WEAPON_MAGIC_BOOK:
+        case EQUIPPED_POSITION.LEG_1:
           ProtoWriter.WriteInt32(20, dest);
           break;
-        case EQUIPPED_POSITION.WEAPON_FLAIL:
+        case EQUIPPED_POSITION.LEG_2:
           ProtoWriter.WriteInt32(21, dest);
           break;
-        case EQUIPPED_POSITION.WEAPON_AXE_BOMBER:
+        case EQUIPPED_POSITION.LEG_3:
           ProtoWriter.WriteInt32(22, dest);
           break;
-        case EQUIPPED_POSITION.WEAPON_MAUL:
+        case EQUIPPED_POSITION.SUPPORT_1:
           ProtoWriter.WriteInt32(23, dest);
           break;
-        case EQUIPPED_POSITION.WEAPON_CROP:
+        case EQUIPPED_POSITION.SUPPORT_2:
           ProtoWriter.WriteInt32(24, dest);
           break;
-        case EQUIPPED_POSITION.WEAPON_WAND_KINETIC:
+        case EQUIPPED_POSITION.SUPPORT_3:
           ProtoWriter.WriteInt32(25, dest);
           break;
-        case EQUIPPED_POSITION.WEAPON_BADAWAN:
+        case EQUIPPED_POSITION.SUPPORT_4:
           ProtoWriter.WriteInt32(26, dest);
           break;
-        case EQUIPPED_POSITION.WEAPON_CLAW:
+        case EQUIPPED_POSITION.SUPPORT_5:
           ProtoWriter.WriteInt32(27, dest);
           break;
-        case EQUIPPED_POSITION.WEAPON_HARP:
+        case EQUIPPED_POSITION.SUPPORT_6:
           ProtoWriter.WriteInt32(28, dest);
           break;
-        case EQUIPPED_POSITION.WEAPON_REEL_RECEIVER:
+        case EQUIPPED_POSITION.SUPPORT_7:
           ProtoWriter.WriteInt32(29, dest);
           break;
-        case EQUIPPED_POSITION.WEAPON_SHOTGUN:
+        case EQUIPPED_POSITION.SUPPORT_8:
           ProtoWriter.WriteInt32(30, dest);
           break;
-        case EQUIPPED_POSITION.WEAPON_MACHINE_GUN:
+        case EQUIPPED_POSITION.SUPPORT_9:
           ProtoWriter.WriteInt32(31, dest);
           break;
-        case EQUIPPED_POSITION.WEAPON_GATLING_GUN:
+        case EQUIPPED_POSITION.SUPPORT_10:
           ProtoWriter.WriteInt32(32, dest);
           break;
-        case EQUIPPED_POSITION.WEAPON_PILE_BUNKER:
+        case EQUIPPED_POSITION.SUPPORT_11:
           ProtoWriter.WriteInt32(33, dest);
           break;
-        case EQUIPPED_POSITION.WEAPON_SNIPER:
+        case EQUIPPED_POSITION.SUPPORT_12:
           ProtoWriter.WriteInt32(34, dest);
           break;
-        case EQUIPPED_POSITION.WEAPON_RAIL_GUN:
+        case EQUIPPED_POSITION.END:
           ProtoWriter.WriteInt32(35, dest);
           break;
         // Scythe goes out as 100, not as 36, which breaks the run of 1 to 35 above it. Any new
         // position has to keep the numbers the other end expects.
-        case EQUIPPED_POSITION.WEAPON_SCYTHE:
+        case EQUIPPED_POSITION.NONE:
           ProtoWriter.WriteInt32(100, dest);
           break;
         default:
@@ -184,61 +184,61 @@ public sealed partial class GriffonDataSerializer : TypeModel
       ProtoWriter.WriteFieldHeader(7, WireType.Variant, dest);
       switch (equippedCategory)
       {
-        case EQUIPPED_CATEGORY.WEAPON:
+        case EQUIPPED_CATEGORY.WEAPON_BLADE:
           ProtoWriter.WriteInt32(1, dest);
           break;
-        case EQUIPPED_CATEGORY.HEAD:
+        case EQUIPPED_CATEGORY.WEAPON_STONE:
           ProtoWriter.WriteInt32(2, dest);
           break;
-        case EQUIPPED_CATEGORY.ASSIST:
+        case EQUIPPED_CATEGORY.WEAPON_SWORD:
           ProtoWriter.WriteInt32(3, dest);
           break;
-        case EQUIPPED_CATEGORY.BODY:
+        case EQUIPPED_CATEGORY.WEAPON_SHIELD:
           ProtoWriter.WriteInt32(4, dest);
           break;
-        case EQUIPPED_CATEGORY.BOTH_HAND:
+        case EQUIPPED_CATEGORY.WEAPON_CANE:
           ProtoWriter.WriteInt32(5, dest);
           break;
-        case EQUIPPED_CATEGORY.ONE_HAND:
+        case EQUIPPED_CATEGORY.WEAPON_JEWEL:
           ProtoWriter.WriteInt32(6, dest);
           break;
-        case EQUIPPED_CATEGORY.ARTS:
+        case EQUIPPED_CATEGORY.WEAPON_BOOK:
           ProtoWriter.WriteInt32(7, dest);
           break;
-        case EQUIPPED_CATEGORY.ASSIST_RIGHT:
+        case EQUIPPED_CATEGORY.WEAPON_AMBER:
           ProtoWriter.WriteInt32(8, dest);
           break;
-        case EQUIPPED_CATEGORY.ASSIST_LEFT:
+        case EQUIPPED_CATEGORY.WEAPON_KNUCKLE_R:
           ProtoWriter.WriteInt32(9, dest);
           break;
-        case EQUIPPED_CATEGORY.WEAPON_FIRST_PISTOL:
+        case EQUIPPED_CATEGORY.WEAPON_KNUCKLE_L:
           ProtoWriter.WriteInt32(10, dest);
           break;
-        case EQUIPPED_CATEGORY.WEAPON_FIRST_RIFLE:
+        case EQUIPPED_CATEGORY.WEAPON_DAGGER_R:
           ProtoWriter.WriteInt32(11, dest);
           break;
-        case EQUIPPED_CATEGORY.WEAPON_FIRST_SNAP:
+        case EQUIPPED_CATEGORY.WEAPON_DAGGER_L:
           ProtoWriter.WriteInt32(12, dest);
           break;
-        case EQUIPPED_CATEGORY.WEAPON_FIRST_HEAVY:
+        case EQUIPPED_CATEGORY.GUARD_HEAD:
           ProtoWriter.WriteInt32(13, dest);
           break;
-        case EQUIPPED_CATEGORY.BULLET_PISTOL:
+        case EQUIPPED_CATEGORY.GUARD_BODY:
           ProtoWriter.WriteInt32(14, dest);
           break;
-        case EQUIPPED_CATEGORY.BULLET_RIFLE:
+        case EQUIPPED_CATEGORY.GUARD_LEG:
           ProtoWriter.WriteInt32(15, dest);
           break;
-        case EQUIPPED_CATEGORY.BULLET_SNAP:
+        case EQUIPPED_CATEGORY.ORB:
           ProtoWriter.WriteInt32(16, dest);
           break;
-        case EQUIPPED_CATEGORY.BULLET_HEAVY:
+        case EQUIPPED_CATEGORY.ACCESSARY:
           ProtoWriter.WriteInt32(17, dest);
           break;
-        case EQUIPPED_CATEGORY.WEAPON_ROD:
+        case EQUIPPED_CATEGORY.WEAPON_HATCHET_R:
           ProtoWriter.WriteInt32(18, dest);
           break;
-        case EQUIPPED_CATEGORY.WEAPON_SUPPORT:
+        case EQUIPPED_CATEGORY.WEAPON_HATCHET_L:
           ProtoWriter.WriteInt32(19, dest);
           break;
         // This is the unknown-category path named in the file summary. Any EQUIPPED_CATEGORY value
@@ -257,40 +257,40 @@ public sealed partial class GriffonDataSerializer : TypeModel
       {
         // Job wire values go in hundreds by tier, 100 to 103, then 200 to 203, then 300 to 303.
         // Field 8 and field 9 must use the same table.
-        case JOB.SWORDMAN:
+        case JOB.WARRIOR:
           ProtoWriter.WriteInt32(100, dest);
           break;
-        case JOB.FIGHTER:
+        case JOB.SWORDMASTER:
           ProtoWriter.WriteInt32(101, dest);
           break;
-        case JOB.WIZARD:
+        case JOB.PALADIN:
           ProtoWriter.WriteInt32(102, dest);
           break;
-        case JOB.SNIPER:
+        case JOB.BERSERKER:
           ProtoWriter.WriteInt32(103, dest);
           break;
-        case JOB.SWORDMASTER:
+        case JOB.FIGHTER:
           ProtoWriter.WriteInt32(200, dest);
           break;
-        case JOB.BRAWLER:
+        case JOB.MONK:
           ProtoWriter.WriteInt32(201, dest);
           break;
-        case JOB.BARD:
+        case JOB.ASSASSIN:
           ProtoWriter.WriteInt32(202, dest);
           break;
-        case JOB.RANGER:
+        case JOB.NINJA:
           ProtoWriter.WriteInt32(203, dest);
           break;
-        case JOB.SOLDIER:
+        case JOB.MAGICIAN:
           ProtoWriter.WriteInt32(300, dest);
           break;
-        case JOB.PALADIN:
+        case JOB.WARLOCK:
           ProtoWriter.WriteInt32(301, dest);
           break;
-        case JOB.ARTIST:
+        case JOB.WIZARD:
           ProtoWriter.WriteInt32(302, dest);
           break;
-        case JOB.GUNNERS:
+        case JOB.ALCHEMIST:
           ProtoWriter.WriteInt32(303, dest);
           break;
         default:
@@ -310,42 +310,42 @@ public sealed partial class GriffonDataSerializer : TypeModel
         ProtoWriter.WriteFieldHeader(9, WireType.Variant, dest);
         switch (job)
         {
-          case JOB.SWORDMAN:
+          case JOB.WARRIOR:
             ProtoWriter.WriteInt32(100, dest);
             // Inside the foreach, continue moves on to the next job in the list. It plays the same
             // part that break plays in the single-value switches.
             continue;
-          case JOB.FIGHTER:
+          case JOB.SWORDMASTER:
             ProtoWriter.WriteInt32(101, dest);
             continue;
-          case JOB.WIZARD:
+          case JOB.PALADIN:
             ProtoWriter.WriteInt32(102, dest);
             continue;
-          case JOB.SNIPER:
+          case JOB.BERSERKER:
             ProtoWriter.WriteInt32(103, dest);
             continue;
-          case JOB.SWORDMASTER:
+          case JOB.FIGHTER:
             ProtoWriter.WriteInt32(200, dest);
             continue;
-          case JOB.BRAWLER:
+          case JOB.MONK:
             ProtoWriter.WriteInt32(201, dest);
             continue;
-          case JOB.BARD:
+          case JOB.ASSASSIN:
             ProtoWriter.WriteInt32(202, dest);
             continue;
-          case JOB.RANGER:
+          case JOB.NINJA:
             ProtoWriter.WriteInt32(203, dest);
             continue;
-          case JOB.SOLDIER:
+          case JOB.MAGICIAN:
             ProtoWriter.WriteInt32(300, dest);
             continue;
-          case JOB.PALADIN:
+          case JOB.WARLOCK:
             ProtoWriter.WriteInt32(301, dest);
             continue;
-          case JOB.ARTIST:
+          case JOB.WIZARD:
             ProtoWriter.WriteInt32(302, dest);
             continue;
-          case JOB.GUNNERS:
+          case JOB.ALCHEMIST:
             ProtoWriter.WriteInt32(303, dest);
             continue;
           default:
@@ -365,7 +365,7 @@ public sealed partial class GriffonDataSerializer : TypeModel
       {
         // A nullable enum that is set is written even when its wire value is 0. Unlike rarity, a
         // NORMAL that has been set is sent as tag 10 with value 0.
-        case CHARACTERISTIC.NORMAL:
+        case CHARACTERISTIC.NONE:
           ProtoWriter.WriteInt32(0, dest);
           break;
         default:
@@ -383,7 +383,7 @@ public sealed partial class GriffonDataSerializer : TypeModel
     // Rarity is a plain enum, not a nullable one, so RARITY.N counts as unset and is never
     // written. The case for N below therefore cannot be reached from this branch, and a reader
     // that finds no tag 12 has to take N as the default.
-    if (rarity != RARITY.N)
+    if (rarity != RARITY.NORMAL)
     {
       ProtoWriter.WriteFieldHeader(12, WireType.Variant, dest);
       // The numbers sent for rarity are spaced in steps of 3 within a tier and 10 between tiers.
@@ -391,46 +391,46 @@ public sealed partial class GriffonDataSerializer : TypeModel
       // agreement with the other end even when the C# enum names stay the same.
       switch (rarity)
       {
-        case RARITY.N:
+        case RARITY.NORMAL:
           ProtoWriter.WriteInt32(0, dest);
           break;
-        case RARITY.R1:
+        case RARITY.RARE:
           ProtoWriter.WriteInt32(10, dest);
           break;
-        case RARITY.R2:
+        case RARITY.RARE_PLUS:
           ProtoWriter.WriteInt32(13, dest);
           break;
-        case RARITY.R3:
+        case RARITY.RARE_PLUS_PLUS:
           ProtoWriter.WriteInt32(16, dest);
           break;
-        case RARITY.SR1:
+        case RARITY.SUPER_RARE:
           ProtoWriter.WriteInt32(20, dest);
           break;
-        case RARITY.SR2:
+        case RARITY.SUPER_RARE_PLUS:
           ProtoWriter.WriteInt32(23, dest);
           break;
-        case RARITY.SR3:
+        case RARITY.SUPER_RARE_PLUS_PLUS:
           ProtoWriter.WriteInt32(26, dest);
           break;
-        case RARITY.SSR1:
+        case RARITY.ULTRA_RARE:
           ProtoWriter.WriteInt32(30, dest);
           break;
-        case RARITY.SSR2:
+        case RARITY.ULTRA_RARE_PLUS:
           ProtoWriter.WriteInt32(33, dest);
           break;
-        case RARITY.SSR3:
+        case RARITY.ULTRA_RARE_PLUS_PLUS:
           ProtoWriter.WriteInt32(36, dest);
           break;
-        case RARITY.UR1:
+        case RARITY.GREAT_RARE:
           ProtoWriter.WriteInt32(40, dest);
           break;
-        case RARITY.UR2:
+        case RARITY.GREAT_RARE_PLUS:
           ProtoWriter.WriteInt32(43, dest);
           break;
-        case RARITY.UR3:
+        case RARITY.GREAT_RARE_PLUS_PLUS:
           ProtoWriter.WriteInt32(46, dest);
           break;
-        case RARITY.MAX:
+        case RARITY.LEGEND:
           ProtoWriter.WriteInt32(50, dest);
           break;
         default:
@@ -457,16 +457,16 @@ public sealed partial class GriffonDataSerializer : TypeModel
       ProtoWriter.WriteFieldHeader(15, WireType.Variant, dest);
       switch (attributeValue)
       {
-        case ATTRIBUTE.NONE:
+        case ATTRIBUTE.NORMAL:
           ProtoWriter.WriteInt32(0, dest);
           break;
-        case ATTRIBUTE.FIRE:
+        case ATTRIBUTE.EARTH:
           ProtoWriter.WriteInt32(1, dest);
           break;
         case ATTRIBUTE.WATER:
           ProtoWriter.WriteInt32(2, dest);
           break;
-        case ATTRIBUTE.EARTH:
+        case ATTRIBUTE.FIRE:
           ProtoWriter.WriteInt32(3, dest);
           break;
         case ATTRIBUTE.WIND:
@@ -478,7 +478,7 @@ public sealed partial class GriffonDataSerializer : TypeModel
         case ATTRIBUTE.DARK:
           ProtoWriter.WriteInt32(6, dest);
           break;
-        case ATTRIBUTE.VENOM:
+        case ATTRIBUTE.ATTRIBUTE_MAX:
           ProtoWriter.WriteInt32(7, dest);
           break;
         default:
@@ -551,13 +551,13 @@ public sealed partial class GriffonDataSerializer : TypeModel
       ProtoWriter.WriteFieldHeader(23, WireType.Variant, dest);
       switch (dispParamType)
       {
-        case DISP_PARAM_TYPE.NORMAL:
+        case DISP_PARAM_TYPE.UNKNOWN:
           ProtoWriter.WriteInt32(0, dest);
           break;
-        case DISP_PARAM_TYPE.YEN:
+        case DISP_PARAM_TYPE.WEAPON:
           ProtoWriter.WriteInt32(1, dest);
           break;
-        case DISP_PARAM_TYPE.RELATIVE:
+        case DISP_PARAM_TYPE.GUARD:
           ProtoWriter.WriteInt32(2, dest);
           break;
         default:
@@ -580,40 +580,40 @@ public sealed partial class GriffonDataSerializer : TypeModel
       ProtoWriter.WriteFieldHeader(25, WireType.Variant, dest);
       switch (equipSocketIconType)
       {
-        case EquipSocketIconType.NORMAL:
+        case EquipSocketIconType.None:
           ProtoWriter.WriteInt32(0, dest);
           break;
-        case EquipSocketIconType.FIRE:
+        case EquipSocketIconType.Head:
           ProtoWriter.WriteInt32(1, dest);
           break;
-        case EquipSocketIconType.WATER:
+        case EquipSocketIconType.Necklace:
           ProtoWriter.WriteInt32(2, dest);
           break;
-        case EquipSocketIconType.EARTH:
+        case EquipSocketIconType.Body:
           ProtoWriter.WriteInt32(3, dest);
           break;
-        case EquipSocketIconType.WIND:
+        case EquipSocketIconType.Inner:
           ProtoWriter.WriteInt32(4, dest);
           break;
-        case EquipSocketIconType.LIGHT:
+        case EquipSocketIconType.Gloves:
           ProtoWriter.WriteInt32(5, dest);
           break;
-        case EquipSocketIconType.DARK:
+        case EquipSocketIconType.Bottom:
           ProtoWriter.WriteInt32(6, dest);
           break;
-        case EquipSocketIconType.VENOM:
+        case EquipSocketIconType.Belt:
           ProtoWriter.WriteInt32(7, dest);
           break;
-        case EquipSocketIconType.CROSS:
+        case EquipSocketIconType.Shoes:
           ProtoWriter.WriteInt32(8, dest);
           break;
-        case EquipSocketIconType.STAR:
+        case EquipSocketIconType.LeftHand:
           ProtoWriter.WriteInt32(9, dest);
           break;
-        case EquipSocketIconType.RAINBOW:
+        case EquipSocketIconType.RightHand:
           ProtoWriter.WriteInt32(10, dest);
           break;
-        case EquipSocketIconType.BLACK:
+        case EquipSocketIconType.Accessory:
           ProtoWriter.WriteInt32(11, dest);
           break;
         default:

@@ -101,112 +101,112 @@ public sealed partial class GriffonDataSerializer : ProtoBuf.Meta.TypeModel
                         break;
                     
                     case (int)4:
-                        equip_position_type = Solleren.Griffon.Network.EQUIPPED_POSITION.HAIR; break;
+                        equip_position_type = Solleren.Griffon.Network.EQUIPPED_POSITION.BODY; break;
                     
                     case (int)5:
-                        equip_position_type = Solleren.Griffon.Network.EQUIPPED_POSITION.EYE; break;
+                        equip_position_type = Solleren.Griffon.Network.EQUIPPED_POSITION.LEG; break;
                     
                     case (int)31:
-                        equip_position_type = Solleren.Griffon.Network.EQUIPPED_POSITION.ALT_MAGIC; break;
+                        equip_position_type = Solleren.Griffon.Network.EQUIPPED_POSITION.SUPPORT_9; break;
                     
                     case (int)1:
-                        equip_position_type = Solleren.Griffon.Network.EQUIPPED_POSITION.HEAD_ARMOR; break;
+                        equip_position_type = Solleren.Griffon.Network.EQUIPPED_POSITION.WEAPON_LEFT; break;
                     
                     case (int)35:
-                        equip_position_type = Solleren.Griffon.Network.EQUIPPED_POSITION.EX_NECKLACE_1; break;
+                        equip_position_type = Solleren.Griffon.Network.EQUIPPED_POSITION.END; break;
                     
                     case (int)100:
-                        equip_position_type = Solleren.Griffon.Network.EQUIPPED_POSITION.PLAYER_WEAPON_RIGHT; break;
+                        equip_position_type = Solleren.Griffon.Network.EQUIPPED_POSITION.NONE; break;
                     
                     case (int)14:
-                        equip_position_type = Solleren.Griffon.Network.EQUIPPED_POSITION.PLAYER_WEAPON_LEFT_10; break;
+                        equip_position_type = Solleren.Griffon.Network.EQUIPPED_POSITION.HEAD_1; break;
                     
                     case (int)20:
-                        equip_position_type = Solleren.Griffon.Network.EQUIPPED_POSITION.EX_NECKLACE_2; break;
+                        equip_position_type = Solleren.Griffon.Network.EQUIPPED_POSITION.LEG_1; break;
                     
                     case (int)19:
-                        equip_position_type = Solleren.Griffon.Network.EQUIPPED_POSITION.TOWN_NECKLACE; break;
+                        equip_position_type = Solleren.Griffon.Network.EQUIPPED_POSITION.BODY_3; break;
                     
                     case (int)7:
-                        equip_position_type = Solleren.Griffon.Network.EQUIPPED_POSITION.SKIN; break;
+                        equip_position_type = Solleren.Griffon.Network.EQUIPPED_POSITION.ACCESSORY_2; break;
                     
                     case (int)10:
-                        equip_position_type = Solleren.Griffon.Network.EQUIPPED_POSITION.HAIR_EAR_RIGHT; break;
+                        equip_position_type = Solleren.Griffon.Network.EQUIPPED_POSITION.WEAPON_LEFT_3; break;
                     
                     case (int)6:
-                        equip_position_type = Solleren.Griffon.Network.EQUIPPED_POSITION.MOUTH; break;
+                        equip_position_type = Solleren.Griffon.Network.EQUIPPED_POSITION.ACCESSORY_1; break;
                     
                     case (int)24:
-                        equip_position_type = Solleren.Griffon.Network.EQUIPPED_POSITION.ARMOR; break;
+                        equip_position_type = Solleren.Griffon.Network.EQUIPPED_POSITION.SUPPORT_2; break;
                     
                     case (int)21:
-                        equip_position_type = Solleren.Griffon.Network.EQUIPPED_POSITION.BACK; break;
+                        equip_position_type = Solleren.Griffon.Network.EQUIPPED_POSITION.LEG_2; break;
                     
                     case (int)33:
-                        equip_position_type = Solleren.Griffon.Network.EQUIPPED_POSITION.BUTTOCKS; break;
+                        equip_position_type = Solleren.Griffon.Network.EQUIPPED_POSITION.SUPPORT_11; break;
                     
                     case (int)25:
-                        equip_position_type = Solleren.Griffon.Network.EQUIPPED_POSITION.GLOVE; break;
+                        equip_position_type = Solleren.Griffon.Network.EQUIPPED_POSITION.SUPPORT_3; break;
                     
                     case (int)26:
-                        equip_position_type = Solleren.Griffon.Network.EQUIPPED_POSITION.TOWN_SHOES; break;
+                        equip_position_type = Solleren.Griffon.Network.EQUIPPED_POSITION.SUPPORT_4; break;
                     
                     case (int)22:
-                        equip_position_type = Solleren.Griffon.Network.EQUIPPED_POSITION.BEARD; break;
+                        equip_position_type = Solleren.Griffon.Network.EQUIPPED_POSITION.LEG_3; break;
                     
                     case (int)23:
-                        equip_position_type = Solleren.Griffon.Network.EQUIPPED_POSITION.BUTT_TAIL; break;
+                        equip_position_type = Solleren.Griffon.Network.EQUIPPED_POSITION.SUPPORT_1; break;
                     
                     case (int)2:
-                        equip_position_type = Solleren.Griffon.Network.EQUIPPED_POSITION.HEAD_MASK; break;
+                        equip_position_type = Solleren.Griffon.Network.EQUIPPED_POSITION.WEAPON_RIGHT; break;
                     
                     case (int)11:
-                        equip_position_type = Solleren.Griffon.Network.EQUIPPED_POSITION.ALT_SHIELD; break;
+                        equip_position_type = Solleren.Griffon.Network.EQUIPPED_POSITION.WEAPON_RIGHT_1; break;
                     
                     case (int)12:
-                        equip_position_type = Solleren.Griffon.Network.EQUIPPED_POSITION.RIDE_CHAIR; break;
+                        equip_position_type = Solleren.Griffon.Network.EQUIPPED_POSITION.WEAPON_RIGHT_2; break;
                     
                     case (int)32:
-                        equip_position_type = Solleren.Griffon.Network.EQUIPPED_POSITION.ALT_WEAPON; break;
+                        equip_position_type = Solleren.Griffon.Network.EQUIPPED_POSITION.SUPPORT_10; break;
                     
                     case (int)27:
-                        equip_position_type = Solleren.Griffon.Network.EQUIPPED_POSITION.TOWN_SEAT; break;
+                        equip_position_type = Solleren.Griffon.Network.EQUIPPED_POSITION.SUPPORT_5; break;
                     
                     case (int)17:
-                        equip_position_type = Solleren.Griffon.Network.EQUIPPED_POSITION.TOWN_BAG; break;
+                        equip_position_type = Solleren.Griffon.Network.EQUIPPED_POSITION.BODY_1; break;
                     
                     case (int)18:
-                        equip_position_type = Solleren.Griffon.Network.EQUIPPED_POSITION.TOWN_SIDEBAG; break;
+                        equip_position_type = Solleren.Griffon.Network.EQUIPPED_POSITION.BODY_2; break;
                     
                     case (int)8:
-                        equip_position_type = Solleren.Griffon.Network.EQUIPPED_POSITION.HAIR_EAR_LEFT; break;
+                        equip_position_type = Solleren.Griffon.Network.EQUIPPED_POSITION.WEAPON_LEFT_1; break;
                     
                     case (int)9:
-                        equip_position_type = Solleren.Griffon.Network.EQUIPPED_POSITION.HAIR_TAIL; break;
+                        equip_position_type = Solleren.Griffon.Network.EQUIPPED_POSITION.WEAPON_LEFT_2; break;
                     
                     case (int)13:
-                        equip_position_type = Solleren.Griffon.Network.EQUIPPED_POSITION.PLAYER_WEAPON_LEFT_11; break;
+                        equip_position_type = Solleren.Griffon.Network.EQUIPPED_POSITION.WEAPON_RIGHT_3; break;
                     
                     case (int)34:
-                        equip_position_type = Solleren.Griffon.Network.EQUIPPED_POSITION.EX_EAR_RING; break;
+                        equip_position_type = Solleren.Griffon.Network.EQUIPPED_POSITION.SUPPORT_12; break;
                     
                     case (int)3:
                         equip_position_type = Solleren.Griffon.Network.EQUIPPED_POSITION.HEAD; break;
                     
                     case (int)28:
-                        equip_position_type = Solleren.Griffon.Network.EQUIPPED_POSITION.HOLSTER; break;
+                        equip_position_type = Solleren.Griffon.Network.EQUIPPED_POSITION.SUPPORT_6; break;
                     
                     case (int)29:
-                        equip_position_type = Solleren.Griffon.Network.EQUIPPED_POSITION.EX_RING; break;
+                        equip_position_type = Solleren.Griffon.Network.EQUIPPED_POSITION.SUPPORT_7; break;
                     
                     case (int)30:
-                        equip_position_type = Solleren.Griffon.Network.EQUIPPED_POSITION.ALT_CLOAK; break;
+                        equip_position_type = Solleren.Griffon.Network.EQUIPPED_POSITION.SUPPORT_8; break;
                     
                     case (int)15:
-                        equip_position_type = Solleren.Griffon.Network.EQUIPPED_POSITION.PLAYER_WEAPON_LEFT_00; break;
+                        equip_position_type = Solleren.Griffon.Network.EQUIPPED_POSITION.HEAD_2; break;
                     
                     case (int)16:
-                        equip_position_type = Solleren.Griffon.Network.EQUIPPED_POSITION.PLAYER_WEAPON_LEFT_01; break;
+                        equip_position_type = Solleren.Griffon.Network.EQUIPPED_POSITION.HEAD_3; break;
                 }
                 
                 // Wrapping the value in a Nullable means a present field always gives HasValue
@@ -231,61 +231,61 @@ public sealed partial class GriffonDataSerializer : ProtoBuf.Meta.TypeModel
                         break;
                     
                     case (int)16:
-                        equip_category_type = Solleren.Griffon.Network.EQUIPPED_CATEGORY.ALT_WEAPON; break;
+                        equip_category_type = Solleren.Griffon.Network.EQUIPPED_CATEGORY.ORB; break;
                     
                     case (int)19:
-                        equip_category_type = Solleren.Griffon.Network.EQUIPPED_CATEGORY.HAIR; break;
+                        equip_category_type = Solleren.Griffon.Network.EQUIPPED_CATEGORY.WEAPON_HATCHET_L; break;
                     
                     case (int)18:
-                        equip_category_type = Solleren.Griffon.Network.EQUIPPED_CATEGORY.BEARD; break;
+                        equip_category_type = Solleren.Griffon.Network.EQUIPPED_CATEGORY.WEAPON_HATCHET_R; break;
                     
                     case (int)5:
-                        equip_category_type = Solleren.Griffon.Network.EQUIPPED_CATEGORY.WEAPON2; break;
+                        equip_category_type = Solleren.Griffon.Network.EQUIPPED_CATEGORY.WEAPON_CANE; break;
                     
                     case (int)17:
-                        equip_category_type = Solleren.Griffon.Network.EQUIPPED_CATEGORY.ALT_OFF_WEAPON; break;
+                        equip_category_type = Solleren.Griffon.Network.EQUIPPED_CATEGORY.ACCESSARY; break;
                     
                     case (int)7:
-                        equip_category_type = Solleren.Griffon.Network.EQUIPPED_CATEGORY.SHIELD; break;
+                        equip_category_type = Solleren.Griffon.Network.EQUIPPED_CATEGORY.WEAPON_BOOK; break;
                     
                     case (int)12:
-                        equip_category_type = Solleren.Griffon.Network.EQUIPPED_CATEGORY.ITEM; break;
+                        equip_category_type = Solleren.Griffon.Network.EQUIPPED_CATEGORY.WEAPON_DAGGER_L; break;
                     
                     case (int)13:
-                        equip_category_type = Solleren.Griffon.Network.EQUIPPED_CATEGORY.NORMALSUIT; break;
+                        equip_category_type = Solleren.Griffon.Network.EQUIPPED_CATEGORY.GUARD_HEAD; break;
                     
                     case (int)14:
-                        equip_category_type = Solleren.Griffon.Network.EQUIPPED_CATEGORY.SKIN; break;
+                        equip_category_type = Solleren.Griffon.Network.EQUIPPED_CATEGORY.GUARD_BODY; break;
                     
                     case (int)9:
-                        equip_category_type = Solleren.Griffon.Network.EQUIPPED_CATEGORY.HEAD_ARMOR; break;
+                        equip_category_type = Solleren.Griffon.Network.EQUIPPED_CATEGORY.WEAPON_KNUCKLE_R; break;
                     
                     case (int)2:
-                        equip_category_type = Solleren.Griffon.Network.EQUIPPED_CATEGORY.ARMOR; break;
+                        equip_category_type = Solleren.Griffon.Network.EQUIPPED_CATEGORY.WEAPON_STONE; break;
                     
                     case (int)15:
-                        equip_category_type = Solleren.Griffon.Network.EQUIPPED_CATEGORY.EAR_RING; break;
+                        equip_category_type = Solleren.Griffon.Network.EQUIPPED_CATEGORY.GUARD_LEG; break;
                     
                     case (int)3:
-                        equip_category_type = Solleren.Griffon.Network.EQUIPPED_CATEGORY.GLOVE; break;
+                        equip_category_type = Solleren.Griffon.Network.EQUIPPED_CATEGORY.WEAPON_SWORD; break;
                     
                     case (int)1:
-                        equip_category_type = Solleren.Griffon.Network.EQUIPPED_CATEGORY.MASQUE; break;
+                        equip_category_type = Solleren.Griffon.Network.EQUIPPED_CATEGORY.WEAPON_BLADE; break;
                     
                     case (int)10:
-                        equip_category_type = Solleren.Griffon.Network.EQUIPPED_CATEGORY.SHOES; break;
+                        equip_category_type = Solleren.Griffon.Network.EQUIPPED_CATEGORY.WEAPON_KNUCKLE_L; break;
                     
                     case (int)4:
-                        equip_category_type = Solleren.Griffon.Network.EQUIPPED_CATEGORY.WEAPON; break;
+                        equip_category_type = Solleren.Griffon.Network.EQUIPPED_CATEGORY.WEAPON_SHIELD; break;
                     
                     case (int)11:
-                        equip_category_type = Solleren.Griffon.Network.EQUIPPED_CATEGORY.OFF_WEAPON; break;
+                        equip_category_type = Solleren.Griffon.Network.EQUIPPED_CATEGORY.WEAPON_DAGGER_R; break;
                     
                     case (int)8:
-                        equip_category_type = Solleren.Griffon.Network.EQUIPPED_CATEGORY.DIADEM_HEAD; break;
+                        equip_category_type = Solleren.Griffon.Network.EQUIPPED_CATEGORY.WEAPON_AMBER; break;
                     
                     case (int)6:
-                        equip_category_type = Solleren.Griffon.Network.EQUIPPED_CATEGORY.CLOAK; break;
+                        equip_category_type = Solleren.Griffon.Network.EQUIPPED_CATEGORY.WEAPON_JEWEL; break;
                 }
                 
                 // The wire numbers here run 1 to 19 with no 0, so a default-valued category on the
@@ -311,40 +311,40 @@ public sealed partial class GriffonDataSerializer : ProtoBuf.Meta.TypeModel
                         break;
                     
                     case (int)303:
-                        optimalJob_type = Solleren.Griffon.Network.JOB.ZK; break;
+                        optimalJob_type = Solleren.Griffon.Network.JOB.ALCHEMIST; break;
                     
                     case (int)202:
-                        optimalJob_type = Solleren.Griffon.Network.JOB.YG; break;
+                        optimalJob_type = Solleren.Griffon.Network.JOB.ASSASSIN; break;
                     
                     case (int)203:
-                        optimalJob_type = Solleren.Griffon.Network.JOB.HG; break;
+                        optimalJob_type = Solleren.Griffon.Network.JOB.NINJA; break;
                     
                     case (int)301:
-                        optimalJob_type = Solleren.Griffon.Network.JOB.GK; break;
+                        optimalJob_type = Solleren.Griffon.Network.JOB.WARLOCK; break;
                     
                     case (int)302:
-                        optimalJob_type = Solleren.Griffon.Network.JOB.DG; break;
+                        optimalJob_type = Solleren.Griffon.Network.JOB.WIZARD; break;
                     
                     case (int)103:
-                        optimalJob_type = Solleren.Griffon.Network.JOB.SS; break;
+                        optimalJob_type = Solleren.Griffon.Network.JOB.BERSERKER; break;
                     
                     case (int)100:
-                        optimalJob_type = Solleren.Griffon.Network.JOB.DK; break;
+                        optimalJob_type = Solleren.Griffon.Network.JOB.WARRIOR; break;
                     
                     case (int)102:
-                        optimalJob_type = Solleren.Griffon.Network.JOB.DI; break;
+                        optimalJob_type = Solleren.Griffon.Network.JOB.PALADIN; break;
                     
                     case (int)201:
-                        optimalJob_type = Solleren.Griffon.Network.JOB.BK; break;
+                        optimalJob_type = Solleren.Griffon.Network.JOB.MONK; break;
                     
                     case (int)101:
-                        optimalJob_type = Solleren.Griffon.Network.JOB.DS; break;
+                        optimalJob_type = Solleren.Griffon.Network.JOB.SWORDMASTER; break;
                     
                     case (int)300:
-                        optimalJob_type = Solleren.Griffon.Network.JOB.HK; break;
+                        optimalJob_type = Solleren.Griffon.Network.JOB.MAGICIAN; break;
                     
                     case (int)200:
-                        optimalJob_type = Solleren.Griffon.Network.JOB.XG; break;
+                        optimalJob_type = Solleren.Griffon.Network.JOB.FIGHTER; break;
                 }
                 
                 System.Nullable<Solleren.Griffon.Network.JOB> nullable3 = new System.Nullable<Solleren.Griffon.Network.JOB>(optimalJob_type);
@@ -388,40 +388,40 @@ public sealed partial class GriffonDataSerializer : ProtoBuf.Meta.TypeModel
                                 break;
                             
                             case (int)303:
-                                optimalJob_type = Solleren.Griffon.Network.JOB.ZK; break;
+                                optimalJob_type = Solleren.Griffon.Network.JOB.ALCHEMIST; break;
                             
                             case (int)202:
-                                optimalJob_type = Solleren.Griffon.Network.JOB.YG; break;
+                                optimalJob_type = Solleren.Griffon.Network.JOB.ASSASSIN; break;
                             
                             case (int)203:
-                                optimalJob_type = Solleren.Griffon.Network.JOB.HG; break;
+                                optimalJob_type = Solleren.Griffon.Network.JOB.NINJA; break;
                             
                             case (int)301:
-                                optimalJob_type = Solleren.Griffon.Network.JOB.GK; break;
+                                optimalJob_type = Solleren.Griffon.Network.JOB.WARLOCK; break;
                             
                             case (int)302:
-                                optimalJob_type = Solleren.Griffon.Network.JOB.DG; break;
+                                optimalJob_type = Solleren.Griffon.Network.JOB.WIZARD; break;
                             
                             case (int)103:
-                                optimalJob_type = Solleren.Griffon.Network.JOB.SS; break;
+                                optimalJob_type = Solleren.Griffon.Network.JOB.BERSERKER; break;
                             
                             case (int)100:
-                                optimalJob_type = Solleren.Griffon.Network.JOB.DK; break;
+                                optimalJob_type = Solleren.Griffon.Network.JOB.WARRIOR; break;
                             
                             case (int)102:
-                                optimalJob_type = Solleren.Griffon.Network.JOB.DI; break;
+                                optimalJob_type = Solleren.Griffon.Network.JOB.PALADIN; break;
                             
                             case (int)201:
-                                optimalJob_type = Solleren.Griffon.Network.JOB.BK; break;
+                                optimalJob_type = Solleren.Griffon.Network.JOB.MONK; break;
                             
                             case (int)101:
-                                optimalJob_type = Solleren.Griffon.Network.JOB.DS; break;
+                                optimalJob_type = Solleren.Griffon.Network.JOB.SWORDMASTER; break;
                             
                             case (int)300:
-                                optimalJob_type = Solleren.Griffon.Network.JOB.HK; break;
+                                optimalJob_type = Solleren.Griffon.Network.JOB.MAGICIAN; break;
                             
                             case (int)200:
-                                optimalJob_type = Solleren.Griffon.Network.JOB.XG; break;
+                                optimalJob_type = Solleren.Griffon.Network.JOB.FIGHTER; break;
                         }
                         
                         list.Add(optimalJob_type);
@@ -447,40 +447,40 @@ public sealed partial class GriffonDataSerializer : ProtoBuf.Meta.TypeModel
                                 break;
                             
                             case (int)303:
-                                optimalJob_type = Solleren.Griffon.Network.JOB.ZK; break;
+                                optimalJob_type = Solleren.Griffon.Network.JOB.ALCHEMIST; break;
                             
                             case (int)202:
-                                optimalJob_type = Solleren.Griffon.Network.JOB.YG; break;
+                                optimalJob_type = Solleren.Griffon.Network.JOB.ASSASSIN; break;
                             
                             case (int)203:
-                                optimalJob_type = Solleren.Griffon.Network.JOB.HG; break;
+                                optimalJob_type = Solleren.Griffon.Network.JOB.NINJA; break;
                             
                             case (int)301:
-                                optimalJob_type = Solleren.Griffon.Network.JOB.GK; break;
+                                optimalJob_type = Solleren.Griffon.Network.JOB.WARLOCK; break;
                             
                             case (int)302:
-                                optimalJob_type = Solleren.Griffon.Network.JOB.DG; break;
+                                optimalJob_type = Solleren.Griffon.Network.JOB.WIZARD; break;
                             
                             case (int)103:
-                                optimalJob_type = Solleren.Griffon.Network.JOB.SS; break;
+                                optimalJob_type = Solleren.Griffon.Network.JOB.BERSERKER; break;
                             
                             case (int)100:
-                                optimalJob_type = Solleren.Griffon.Network.JOB.DK; break;
+                                optimalJob_type = Solleren.Griffon.Network.JOB.WARRIOR; break;
                             
                             case (int)102:
-                                optimalJob_type = Solleren.Griffon.Network.JOB.DI; break;
+                                optimalJob_type = Solleren.Griffon.Network.JOB.PALADIN; break;
                             
                             case (int)201:
-                                optimalJob_type = Solleren.Griffon.Network.JOB.BK; break;
+                                optimalJob_type = Solleren.Griffon.Network.JOB.MONK; break;
                             
                             case (int)101:
-                                optimalJob_type = Solleren.Griffon.Network.JOB.DS; break;
+                                optimalJob_type = Solleren.Griffon.Network.JOB.SWORDMASTER; break;
                             
                             case (int)300:
-                                optimalJob_type = Solleren.Griffon.Network.JOB.HK; break;
+                                optimalJob_type = Solleren.Griffon.Network.JOB.MAGICIAN; break;
                             
                             case (int)200:
-                                optimalJob_type = Solleren.Griffon.Network.JOB.XG; break;
+                                optimalJob_type = Solleren.Griffon.Network.JOB.FIGHTER; break;
                         }
                         
                         list.Add(optimalJob_type);
@@ -513,7 +513,7 @@ public sealed partial class GriffonDataSerializer : ProtoBuf.Meta.TypeModel
                     
                     // Only 0 is accepted here. Any other characteristic value throws.
                     case (int)0:
-                        characteristic_type = Solleren.Griffon.Network.CHARACTERISTIC.TYPE0; break;
+                        characteristic_type = Solleren.Griffon.Network.CHARACTERISTIC.NONE; break;
                 }
                 
                 System.Nullable<Solleren.Griffon.Network.CHARACTERISTIC> nullable4 = new System.Nullable<Solleren.Griffon.Network.CHARACTERISTIC>(characteristic_type);
@@ -547,46 +547,46 @@ public sealed partial class GriffonDataSerializer : ProtoBuf.Meta.TypeModel
                         break;
                     
                     case (int)33:
-                        rarity_type = Solleren.Griffon.Network.RARITY.LEVEL2; break;
+                        rarity_type = Solleren.Griffon.Network.RARITY.ULTRA_RARE_PLUS; break;
                     
                     case (int)30:
-                        rarity_type = Solleren.Griffon.Network.RARITY.LEVEL50; break;
+                        rarity_type = Solleren.Griffon.Network.RARITY.ULTRA_RARE; break;
                     
                     case (int)36:
-                        rarity_type = Solleren.Griffon.Network.RARITY.LEVEL1; break;
+                        rarity_type = Solleren.Griffon.Network.RARITY.ULTRA_RARE_PLUS_PLUS; break;
                     
                     case (int)20:
-                        rarity_type = Solleren.Griffon.Network.RARITY.LEVEL70; break;
+                        rarity_type = Solleren.Griffon.Network.RARITY.SUPER_RARE; break;
                     
                     case (int)10:
-                        rarity_type = Solleren.Griffon.Network.RARITY.LEVEL20; break;
+                        rarity_type = Solleren.Griffon.Network.RARITY.RARE; break;
                     
                     case (int)50:
-                        rarity_type = Solleren.Griffon.Network.RARITY.LEVEL5; break;
+                        rarity_type = Solleren.Griffon.Network.RARITY.LEGEND; break;
                     
                     case (int)0:
-                        rarity_type = Solleren.Griffon.Network.RARITY.LEVEL30; break;
+                        rarity_type = Solleren.Griffon.Network.RARITY.NORMAL; break;
                     
                     case (int)46:
-                        rarity_type = Solleren.Griffon.Network.RARITY.LEVEL4; break;
+                        rarity_type = Solleren.Griffon.Network.RARITY.GREAT_RARE_PLUS_PLUS; break;
                     
                     case (int)16:
-                        rarity_type = Solleren.Griffon.Network.RARITY.LEVEL35; break;
+                        rarity_type = Solleren.Griffon.Network.RARITY.RARE_PLUS_PLUS; break;
                     
                     case (int)13:
-                        rarity_type = Solleren.Griffon.Network.RARITY.LEVEL15; break;
+                        rarity_type = Solleren.Griffon.Network.RARITY.RARE_PLUS; break;
                     
                     case (int)40:
-                        rarity_type = Solleren.Griffon.Network.RARITY.LEVEL81; break;
+                        rarity_type = Solleren.Griffon.Network.RARITY.GREAT_RARE; break;
                     
                     case (int)43:
-                        rarity_type = Solleren.Griffon.Network.RARITY.LEVEL3; break;
+                        rarity_type = Solleren.Griffon.Network.RARITY.GREAT_RARE_PLUS; break;
                     
                     case (int)26:
-                        rarity_type = Solleren.Griffon.Network.RARITY.LEVEL77; break;
+                        rarity_type = Solleren.Griffon.Network.RARITY.SUPER_RARE_PLUS_PLUS; break;
                     
                     case (int)23:
-                        rarity_type = Solleren.Griffon.Network.RARITY.LEVEL71; break;
+                        rarity_type = Solleren.Griffon.Network.RARITY.SUPER_RARE_PLUS; break;
                 }
                 
                 // Unlike the other enum fields, rarity is stored without a Nullable wrapper.
@@ -641,13 +641,13 @@ public sealed partial class GriffonDataSerializer : ProtoBuf.Meta.TypeModel
                         attribute_type = Solleren.Griffon.Network.ATTRIBUTE.WIND; break;
                     
                     case (int)5:
-                        attribute_type = Solleren.Griffon.Network.ATTRIBUTE.HOLY; break;
+                        attribute_type = Solleren.Griffon.Network.ATTRIBUTE.LIGHT; break;
                     
                     case (int)6:
-                        attribute_type = Solleren.Griffon.Network.ATTRIBUTE.SHADOW; break;
+                        attribute_type = Solleren.Griffon.Network.ATTRIBUTE.DARK; break;
                     
                     case (int)7:
-                        attribute_type = Solleren.Griffon.Network.ATTRIBUTE.NORMALATK; break;
+                        attribute_type = Solleren.Griffon.Network.ATTRIBUTE.ATTRIBUTE_MAX; break;
                 }
                 
                 System.Nullable<Solleren.Griffon.Network.ATTRIBUTE> nullable6 = new System.Nullable<Solleren.Griffon.Network.ATTRIBUTE>(attribute_type);
@@ -778,13 +778,13 @@ public sealed partial class GriffonDataSerializer : ProtoBuf.Meta.TypeModel
                         break;
                     
                     case (int)0:
-                        disp_type_type = Solleren.Griffon.Network.DISP_PARAM_TYPE.NONE; break;
+                        disp_type_type = Solleren.Griffon.Network.DISP_PARAM_TYPE.UNKNOWN; break;
                     
                     case (int)1:
-                        disp_type_type = Solleren.Griffon.Network.DISP_PARAM_TYPE.MAIN; break;
+                        disp_type_type = Solleren.Griffon.Network.DISP_PARAM_TYPE.WEAPON; break;
                     
                     case (int)2:
-                        disp_type_type = Solleren.Griffon.Network.DISP_PARAM_TYPE.SUB; break;
+                        disp_type_type = Solleren.Griffon.Network.DISP_PARAM_TYPE.GUARD; break;
                 }
                 
                 System.Nullable<Solleren.Griffon.Network.DISP_PARAM_TYPE> nullable7 = new System.Nullable<Solleren.Griffon.Network.DISP_PARAM_TYPE>(disp_type_type);
@@ -822,37 +822,37 @@ public sealed partial class GriffonDataSerializer : ProtoBuf.Meta.TypeModel
                         socketIconType_type = GriffonData.EquipSocketIconType.None; break;
                     
                     case (int)1:
-                        socketIconType_type = GriffonData.EquipSocketIconType.ItemNormal; break;
+                        socketIconType_type = GriffonData.EquipSocketIconType.Head; break;
                     
                     case (int)2:
-                        socketIconType_type = GriffonData.EquipSocketIconType.ItemSpecial; break;
+                        socketIconType_type = GriffonData.EquipSocketIconType.Necklace; break;
                     
                     case (int)3:
-                        socketIconType_type = GriffonData.EquipSocketIconType.ItemEquip; break;
+                        socketIconType_type = GriffonData.EquipSocketIconType.Body; break;
                     
                     case (int)4:
-                        socketIconType_type = GriffonData.EquipSocketIconType.EquipJobSmith; break;
+                        socketIconType_type = GriffonData.EquipSocketIconType.Inner; break;
                     
                     case (int)5:
-                        socketIconType_type = GriffonData.EquipSocketIconType.EquipJobAlchemist; break;
+                        socketIconType_type = GriffonData.EquipSocketIconType.Gloves; break;
                     
                     case (int)6:
-                        socketIconType_type = GriffonData.EquipSocketIconType.EquipJobChef; break;
+                        socketIconType_type = GriffonData.EquipSocketIconType.Bottom; break;
                     
                     case (int)7:
-                        socketIconType_type = GriffonData.EquipSocketIconType.EquipJobArchitect; break;
+                        socketIconType_type = GriffonData.EquipSocketIconType.Belt; break;
                     
                     case (int)8:
-                        socketIconType_type = GriffonData.EquipSocketIconType.EquipBoard; break;
+                        socketIconType_type = GriffonData.EquipSocketIconType.Shoes; break;
                     
                     case (int)9:
-                        socketIconType_type = GriffonData.EquipSocketIconType.EquipDiadem; break;
+                        socketIconType_type = GriffonData.EquipSocketIconType.LeftHand; break;
                     
                     case (int)10:
-                        socketIconType_type = GriffonData.EquipSocketIconType.EquipSPCard; break;
+                        socketIconType_type = GriffonData.EquipSocketIconType.RightHand; break;
                     
                     case (int)11:
-                        socketIconType_type = GriffonData.EquipSocketIconType.EquipCards; break;
+                        socketIconType_type = GriffonData.EquipSocketIconType.Accessory; break;
                 }
                 
                 System.Nullable<GriffonData.EquipSocketIconType> nullable8 = new System.Nullable<GriffonData.EquipSocketIconType>(socketIconType_type);

@@ -347,40 +347,40 @@ public sealed partial class GriffonDataSerializer : TypeModel {
             }
             // RARITY_0 is treated as the default and left out. Read then leaves materialRarity at
             // whatever the class default is.
-            if (obj.materialRarity != global::Solleren.Griffon.Network.RARITY.RARITY_0) {
+            if (obj.materialRarity != global::Solleren.Griffon.Network.RARITY.NORMAL) {
                 ProtoWriter.WriteFieldHeader(2, global::ProtoBuf.WireType.Variant, writer);
 // Each enum member is mapped to an explicit wire number. Adding a RARITY member without a branch
 // here makes the write throw.
 global::Solleren.Griffon.Network.RARITY val = obj.materialRarity;
 // This branch cannot be reached from the check above, because RARITY_0 was already excluded. It
 // keeps the table symmetric with Read.
-if (val == global::Solleren.Griffon.Network.RARITY.RARITY_0) {
+if (val == global::Solleren.Griffon.Network.RARITY.NORMAL) {
  ProtoWriter.WriteInt32((global::System.Int32)0, writer);
-} else if (val == global::Solleren.Griffon.Network.RARITY.RARITY_10) {
+} else if (val == global::Solleren.Griffon.Network.RARITY.RARE) {
  ProtoWriter.WriteInt32((global::System.Int32)10, writer);
-} else if (val == global::Solleren.Griffon.Network.RARITY.RARITY_13) {
+} else if (val == global::Solleren.Griffon.Network.RARITY.RARE_PLUS) {
  ProtoWriter.WriteInt32((global::System.Int32)13, writer);
-} else if (val == global::Solleren.Griffon.Network.RARITY.RARITY_16) {
+} else if (val == global::Solleren.Griffon.Network.RARITY.RARE_PLUS_PLUS) {
  ProtoWriter.WriteInt32((global::System.Int32)16, writer);
-} else if (val == global::Solleren.Griffon.Network.RARITY.RARITY_20) {
+} else if (val == global::Solleren.Griffon.Network.RARITY.SUPER_RARE) {
  ProtoWriter.WriteInt32((global::System.Int32)20, writer);
-} else if (val == global::Solleren.Griffon.Network.RARITY.RARITY_23) {
+} else if (val == global::Solleren.Griffon.Network.RARITY.SUPER_RARE_PLUS) {
  ProtoWriter.WriteInt32((global::System.Int32)23, writer);
-} else if (val == global::Solleren.Griffon.Network.RARITY.RARITY_26) {
+} else if (val == global::Solleren.Griffon.Network.RARITY.SUPER_RARE_PLUS_PLUS) {
  ProtoWriter.WriteInt32((global::System.Int32)26, writer);
-} else if (val == global::Solleren.Griffon.Network.RARITY.RARITY_30) {
+} else if (val == global::Solleren.Griffon.Network.RARITY.ULTRA_RARE) {
  ProtoWriter.WriteInt32((global::System.Int32)30, writer);
-} else if (val == global::Solleren.Griffon.Network.RARITY.RARITY_33) {
+} else if (val == global::Solleren.Griffon.Network.RARITY.ULTRA_RARE_PLUS) {
  ProtoWriter.WriteInt32((global::System.Int32)33, writer);
-} else if (val == global::Solleren.Griffon.Network.RARITY.RARITY_36) {
+} else if (val == global::Solleren.Griffon.Network.RARITY.ULTRA_RARE_PLUS_PLUS) {
  ProtoWriter.WriteInt32((global::System.Int32)36, writer);
-} else if (val == global::Solleren.Griffon.Network.RARITY.RARITY_40) {
+} else if (val == global::Solleren.Griffon.Network.RARITY.GREAT_RARE) {
  ProtoWriter.WriteInt32((global::System.Int32)40, writer);
-} else if (val == global::Solleren.Griffon.Network.RARITY.RARITY_43) {
+} else if (val == global::Solleren.Griffon.Network.RARITY.GREAT_RARE_PLUS) {
  ProtoWriter.WriteInt32((global::System.Int32)43, writer);
-} else if (val == global::Solleren.Griffon.Network.RARITY.RARITY_46) {
+} else if (val == global::Solleren.Griffon.Network.RARITY.GREAT_RARE_PLUS_PLUS) {
  ProtoWriter.WriteInt32((global::System.Int32)46, writer);
-} else if (val == global::Solleren.Griffon.Network.RARITY.RARITY_50) {
+} else if (val == global::Solleren.Griffon.Network.RARITY.LEGEND) {
  ProtoWriter.WriteInt32((global::System.Int32)50, writer);
 } else {
  // A value outside the table, for example a cast integer, throws through ProtoWriter instead of
@@ -447,38 +447,38 @@ if (val == global::Solleren.Griffon.Network.RARITY.RARITY_0) {
                         // RARITY_13, while 11 throws.
                         num = ((global::System.Int32)source.ReadInt32());
 if (num == (int)(0)) {
- val = global::Solleren.Griffon.Network.RARITY.RARITY_0;
+ val = global::Solleren.Griffon.Network.RARITY.NORMAL;
 } else if (num == (int)(10)) {
- val = global::Solleren.Griffon.Network.RARITY.RARITY_10;
+ val = global::Solleren.Griffon.Network.RARITY.RARE;
 } else if (num == (int)(13)) {
- val = global::Solleren.Griffon.Network.RARITY.RARITY_13;
+ val = global::Solleren.Griffon.Network.RARITY.RARE_PLUS;
 } else if (num == (int)(16)) {
- val = global::Solleren.Griffon.Network.RARITY.RARITY_16;
+ val = global::Solleren.Griffon.Network.RARITY.RARE_PLUS_PLUS;
 } else if (num == (int)(20)) {
- val = global::Solleren.Griffon.Network.RARITY.RARITY_20;
+ val = global::Solleren.Griffon.Network.RARITY.SUPER_RARE;
 } else if (num == (int)(23)) {
- val = global::Solleren.Griffon.Network.RARITY.RARITY_23;
+ val = global::Solleren.Griffon.Network.RARITY.SUPER_RARE_PLUS;
 } else if (num == (int)(26)) {
- val = global::Solleren.Griffon.Network.RARITY.RARITY_26;
+ val = global::Solleren.Griffon.Network.RARITY.SUPER_RARE_PLUS_PLUS;
 } else if (num == (int)(30)) {
- val = global::Solleren.Griffon.Network.RARITY.RARITY_30;
+ val = global::Solleren.Griffon.Network.RARITY.ULTRA_RARE;
 } else if (num == (int)(33)) {
- val = global::Solleren.Griffon.Network.RARITY.RARITY_33;
+ val = global::Solleren.Griffon.Network.RARITY.ULTRA_RARE_PLUS;
 } else if (num == (int)(36)) {
- val = global::Solleren.Griffon.Network.RARITY.RARITY_36;
+ val = global::Solleren.Griffon.Network.RARITY.ULTRA_RARE_PLUS_PLUS;
 } else if (num == (int)(40)) {
- val = global::Solleren.Griffon.Network.RARITY.RARITY_40;
+ val = global::Solleren.Griffon.Network.RARITY.GREAT_RARE;
 } else if (num == (int)(43)) {
- val = global::Solleren.Griffon.Network.RARITY.RARITY_43;
+ val = global::Solleren.Griffon.Network.RARITY.GREAT_RARE_PLUS;
 } else if (num == (int)(46)) {
- val = global::Solleren.Griffon.Network.RARITY.RARITY_46;
+ val = global::Solleren.Griffon.Network.RARITY.GREAT_RARE_PLUS_PLUS;
 } else if (num == (int)(50)) {
- val = global::Solleren.Griffon.Network.RARITY.RARITY_50;
+ val = global::Solleren.Griffon.Network.RARITY.LEGEND;
 } else {
  // ThrowEnumException is expected to throw. The assignment after it only satisfies definite
  // assignment of val for the compiler.
  source.ThrowEnumException(typeof(global::Solleren.Griffon.Network.RARITY), num);
- val = global::Solleren.Griffon.Network.RARITY.RARITY_0;
+ val = global::Solleren.Griffon.Network.RARITY.NORMAL;
 }
                           __RARITY = val;
                         obj.materialRarity = __RARITY;

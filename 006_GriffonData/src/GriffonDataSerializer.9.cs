@@ -35,46 +35,46 @@ public sealed partial class GriffonDataSerializer : TypeModel
                 // a number here does.
                 switch(val)
                 {
-                    case global::Solleren.Griffon.Network.RARITY.NONE:
+                    case global::Solleren.Griffon.Network.RARITY.NORMAL:
                         ProtoWriter.WriteInt32(0, dest);
                         break;
-                    case global::Solleren.Griffon.Network.RARITY.N:
+                    case global::Solleren.Griffon.Network.RARITY.RARE:
                         ProtoWriter.WriteInt32(10, dest);
                         break;
-                    case global::Solleren.Griffon.Network.RARITY.R:
+                    case global::Solleren.Griffon.Network.RARITY.RARE_PLUS:
                         ProtoWriter.WriteInt32(13, dest);
                         break;
-                    case global::Solleren.Griffon.Network.RARITY.SR:
+                    case global::Solleren.Griffon.Network.RARITY.RARE_PLUS_PLUS:
                         ProtoWriter.WriteInt32(16, dest);
                         break;
-                    case global::Solleren.Griffon.Network.RARITY.SSR:
+                    case global::Solleren.Griffon.Network.RARITY.SUPER_RARE:
                         ProtoWriter.WriteInt32(20, dest);
                         break;
-                    case global::Solleren.Griffon.Network.RARITY.UR:
+                    case global::Solleren.Griffon.Network.RARITY.SUPER_RARE_PLUS:
                         ProtoWriter.WriteInt32(23, dest);
                         break;
-                    case global::Solleren.Griffon.Network.RARITY.LR:
+                    case global::Solleren.Griffon.Network.RARITY.SUPER_RARE_PLUS_PLUS:
                         ProtoWriter.WriteInt32(26, dest);
                         break;
-                    case global::Solleren.Griffon.Network.RARITY.TALLY:
+                    case global::Solleren.Griffon.Network.RARITY.ULTRA_RARE:
                         ProtoWriter.WriteInt32(30, dest);
                         break;
-                    case global::Solleren.Griffon.Network.RARITY.TUBAKI:
+                    case global::Solleren.Griffon.Network.RARITY.ULTRA_RARE_PLUS:
                         ProtoWriter.WriteInt32(33, dest);
                         break;
-                    case global::Solleren.Griffon.Network.RARITY.BOOST:
+                    case global::Solleren.Griffon.Network.RARITY.ULTRA_RARE_PLUS_PLUS:
                         ProtoWriter.WriteInt32(36, dest);
                         break;
-                    case global::Solleren.Griffon.Network.RARITY.FEVER:
+                    case global::Solleren.Griffon.Network.RARITY.GREAT_RARE:
                         ProtoWriter.WriteInt32(40, dest);
                         break;
-                    case global::Solleren.Griffon.Network.RARITY.FEVER2:
+                    case global::Solleren.Griffon.Network.RARITY.GREAT_RARE_PLUS:
                         ProtoWriter.WriteInt32(43, dest);
                         break;
-                    case global::Solleren.Griffon.Network.RARITY.RAINBOW:
+                    case global::Solleren.Griffon.Network.RARITY.GREAT_RARE_PLUS_PLUS:
                         ProtoWriter.WriteInt32(46, dest);
                         break;
-                    case global::Solleren.Griffon.Network.RARITY.ETC:
+                    case global::Solleren.Griffon.Network.RARITY.LEGEND:
                         ProtoWriter.WriteInt32(50, dest);
                         break;
                     // A rarity value not listed here, such as a cast integer, throws instead of
@@ -119,103 +119,103 @@ public sealed partial class GriffonDataSerializer : TypeModel
                 // group must get a number that is unused both here and in Read.
                 switch(tmp)
                 {
-                    case global::Solleren.Griffon.Network.PREFIX_GROUP.NON:
+                    case global::Solleren.Griffon.Network.PREFIX_GROUP.STATUS_UP:
                         ProtoWriter.WriteInt32(0, dest);
                         break;
-                    case global::Solleren.Griffon.Network.PREFIX_GROUP.HYPHEN:
+                    case global::Solleren.Griffon.Network.PREFIX_GROUP.ATTRIBUTE_DAMAGE:
                         ProtoWriter.WriteInt32(1, dest);
                         break;
-                    case global::Solleren.Griffon.Network.PREFIX_GROUP.TIME:
+                    case global::Solleren.Griffon.Network.PREFIX_GROUP.ATTRIBUTE_RESISTANCE:
                         ProtoWriter.WriteInt32(2, dest);
                         break;
-                    case global::Solleren.Griffon.Network.PREFIX_GROUP.SCORE:
+                    case global::Solleren.Griffon.Network.PREFIX_GROUP.ADD_CONDITION_TYPE:
                         ProtoWriter.WriteInt32(3, dest);
                         break;
-                    case global::Solleren.Griffon.Network.PREFIX_GROUP.ICEBLUE_GAME:
+                    case global::Solleren.Griffon.Network.PREFIX_GROUP.CRITICAL:
                         ProtoWriter.WriteInt32(4, dest);
                         break;
-                    case global::Solleren.Griffon.Network.PREFIX_GROUP.RECOVER:
+                    case global::Solleren.Griffon.Network.PREFIX_GROUP.STATUS:
                         ProtoWriter.WriteInt32(5, dest);
                         break;
-                    case global::Solleren.Griffon.Network.PREFIX_GROUP.CURSEBUSTERS:
+                    case global::Solleren.Griffon.Network.PREFIX_GROUP.ATTRIBUTE_PROBABILITY:
                         ProtoWriter.WriteInt32(6, dest);
                         break;
-                    case global::Solleren.Griffon.Network.PREFIX_GROUP.UP_SEVEN_SEAL:
+                    case global::Solleren.Griffon.Network.PREFIX_GROUP.RESISTANCE_CONDITION_TYPE:
                         ProtoWriter.WriteInt32(7, dest);
                         break;
-                    case global::Solleren.Griffon.Network.PREFIX_GROUP.MAGIC_ZIRCON:
+                    case global::Solleren.Griffon.Network.PREFIX_GROUP.DAMAGE_REDUCE:
                         ProtoWriter.WriteInt32(8, dest);
                         break;
-                    case global::Solleren.Griffon.Network.PREFIX_GROUP.ICEBLUE_SKILL:
+                    case global::Solleren.Griffon.Network.PREFIX_GROUP.ATTRIBUTE_DAMAGE_EX_MOB:
                         ProtoWriter.WriteInt32(9, dest);
                         break;
-                    case global::Solleren.Griffon.Network.PREFIX_GROUP.BOOST_SKILL:
+                    case global::Solleren.Griffon.Network.PREFIX_GROUP.EX_ATTACK_MOB:
                         ProtoWriter.WriteInt32(10, dest);
                         break;
-                    case global::Solleren.Griffon.Network.PREFIX_GROUP.GRAVITY_SKILL:
+                    case global::Solleren.Griffon.Network.PREFIX_GROUP.ATTRIBUTE_PROBABILITY_EX:
                         ProtoWriter.WriteInt32(11, dest);
                         break;
-                    case global::Solleren.Griffon.Network.PREFIX_GROUP.PSYCH_GAUGE_SKILL:
+                    case global::Solleren.Griffon.Network.PREFIX_GROUP.COOLTIME_REDUCE:
                         ProtoWriter.WriteInt32(12, dest);
                         break;
-                    case global::Solleren.Griffon.Network.PREFIX_GROUP.POWER_CHARGE_SKILL:
+                    case global::Solleren.Griffon.Network.PREFIX_GROUP.EX_ABILITY:
                         ProtoWriter.WriteInt32(13, dest);
                         break;
-                    case global::Solleren.Griffon.Network.PREFIX_GROUP.DENRYOU_SKILL:
+                    case global::Solleren.Griffon.Network.PREFIX_GROUP.QUEST_RESPAWAN_ADDITIONAL_CONDITION:
                         ProtoWriter.WriteInt32(14, dest);
                         break;
-                    case global::Solleren.Griffon.Network.PREFIX_GROUP.FULLPOWER_SKILL:
+                    case global::Solleren.Griffon.Network.PREFIX_GROUP.PVP_RESPAWAN_ADDITIONAL_CONDITION:
                         ProtoWriter.WriteInt32(15, dest);
                         break;
-                    case global::Solleren.Griffon.Network.PREFIX_GROUP.NAZOTAKAKU_SKILL:
+                    case global::Solleren.Griffon.Network.PREFIX_GROUP.ENVERVATION:
                         ProtoWriter.WriteInt32(16, dest);
                         break;
-                    case global::Solleren.Griffon.Network.PREFIX_GROUP.MAGIC_SKILL:
+                    case global::Solleren.Griffon.Network.PREFIX_GROUP.CREEP_DAMAGE_REDUCE:
                         ProtoWriter.WriteInt32(17, dest);
                         break;
-                    case global::Solleren.Griffon.Network.PREFIX_GROUP.FEVER_UP_SKILL:
+                    case global::Solleren.Griffon.Network.PREFIX_GROUP.ENDURANCE:
                         ProtoWriter.WriteInt32(18, dest);
                         break;
-                    case global::Solleren.Griffon.Network.PREFIX_GROUP.FEVER_TIME_EXTEND_SKILL:
+                    case global::Solleren.Griffon.Network.PREFIX_GROUP.ATTRIBUTE_RESISTANCE_EX:
                         ProtoWriter.WriteInt32(19, dest);
                         break;
-                    case global::Solleren.Griffon.Network.PREFIX_GROUP.FEVER2_SKILL:
+                    case global::Solleren.Griffon.Network.PREFIX_GROUP.PASSIVE_CONDITION:
                         ProtoWriter.WriteInt32(20, dest);
                         break;
-                    case global::Solleren.Griffon.Network.PREFIX_GROUP.FEVER2_INKARASU_SKILL:
+                    case global::Solleren.Griffon.Network.PREFIX_GROUP.SKILL_LEVEL_UP:
                         ProtoWriter.WriteInt32(21, dest);
                         break;
-                    case global::Solleren.Griffon.Network.PREFIX_GROUP.RAINBOW_SKILL:
+                    case global::Solleren.Griffon.Network.PREFIX_GROUP.BOUNTY_EXPERIENCE_UP:
                         ProtoWriter.WriteInt32(22, dest);
                         break;
-                    case global::Solleren.Griffon.Network.PREFIX_GROUP.TABRI_PULS_SKILL:
+                    case global::Solleren.Griffon.Network.PREFIX_GROUP.BOUNTY_GOLD_UP:
                         ProtoWriter.WriteInt32(23, dest);
                         break;
-                    case global::Solleren.Griffon.Network.PREFIX_GROUP.MUSEUM_SKILL:
+                    case global::Solleren.Griffon.Network.PREFIX_GROUP.BOUNTY_CRYSTAL_UP:
                         ProtoWriter.WriteInt32(24, dest);
                         break;
-                    case global::Solleren.Griffon.Network.PREFIX_GROUP.ITEM_TAKE_SKILL:
+                    case global::Solleren.Griffon.Network.PREFIX_GROUP.RECOVERY_POTION_BONUS_RECOVERY:
                         ProtoWriter.WriteInt32(25, dest);
                         break;
-                    case global::Solleren.Griffon.Network.PREFIX_GROUP.FEVER_POINT_DOUBLE_SKILL:
+                    case global::Solleren.Griffon.Network.PREFIX_GROUP.RECOVERY_POTION_BONUS_CONDITION:
                         ProtoWriter.WriteInt32(26, dest);
                         break;
-                    case global::Solleren.Griffon.Network.PREFIX_GROUP.BALANCER_SKILL:
+                    case global::Solleren.Griffon.Network.PREFIX_GROUP.RECOVERY_POTION_DISCOVERY_RATE_UP:
                         ProtoWriter.WriteInt32(27, dest);
                         break;
-                    case global::Solleren.Griffon.Network.PREFIX_GROUP.ALLMATCH_SKILL:
+                    case global::Solleren.Griffon.Network.PREFIX_GROUP.EX_NORMAL_ABILITY:
                         ProtoWriter.WriteInt32(28, dest);
                         break;
-                    case global::Solleren.Griffon.Network.PREFIX_GROUP.MANYPRISM_SKILL:
+                    case global::Solleren.Griffon.Network.PREFIX_GROUP.EX_NORMAL_ABILITY_HPRATE:
                         ProtoWriter.WriteInt32(29, dest);
                         break;
-                    case global::Solleren.Griffon.Network.PREFIX_GROUP.HI_SPEED_SKILL:
+                    case global::Solleren.Griffon.Network.PREFIX_GROUP.EX_GUARD_ABILITY:
                         ProtoWriter.WriteInt32(30, dest);
                         break;
-                    case global::Solleren.Griffon.Network.PREFIX_GROUP.COMPOUND_SKILL:
+                    case global::Solleren.Griffon.Network.PREFIX_GROUP.EX_REPLACE_GUARD_ABILITY:
                         ProtoWriter.WriteInt32(31, dest);
                         break;
-                    case global::Solleren.Griffon.Network.PREFIX_GROUP.SUPPORT_PREFIX:
+                    case global::Solleren.Griffon.Network.PREFIX_GROUP.OTHER:
                         ProtoWriter.WriteInt32(99, dest);
                         break;
                     // A value outside the listed groups throws here, after the field header has
@@ -362,13 +362,13 @@ public sealed partial class GriffonDataSerializer : TypeModel
                 ProtoWriter.WriteFieldHeader(19, WireType.Varint, dest);
                 switch(val)
                 {
-                    case global::Solleren.Griffon.Network.SUPPORT_PREFIX_EFFECTIVENESS.DISABLE:
+                    case global::Solleren.Griffon.Network.SUPPORT_PREFIX_EFFECTIVENESS.INEFFECTIVE:
                         ProtoWriter.WriteInt32(0, dest);
                         break;
-                    case global::Solleren.Griffon.Network.SUPPORT_PREFIX_EFFECTIVENESS.A:
+                    case global::Solleren.Griffon.Network.SUPPORT_PREFIX_EFFECTIVENESS.PARTIAL:
                         ProtoWriter.WriteInt32(1, dest);
                         break;
-                    case global::Solleren.Griffon.Network.SUPPORT_PREFIX_EFFECTIVENESS.B:
+                    case global::Solleren.Griffon.Network.SUPPORT_PREFIX_EFFECTIVENESS.FULL:
                         ProtoWriter.WriteInt32(2, dest);
                         break;
                     default:
@@ -427,20 +427,20 @@ public sealed partial class GriffonDataSerializer : TypeModel
                         // whole read instead of loading with a guessed value.
                         switch(val)
                         {
-                            case 0: obj.rarity = global::Solleren.Griffon.Network.RARITY.NONE; break;
-                            case 10: obj.rarity = global::Solleren.Griffon.Network.RARITY.N; break;
-                            case 13: obj.rarity = global::Solleren.Griffon.Network.RARITY.R; break;
-                            case 16: obj.rarity = global::Solleren.Griffon.Network.RARITY.SR; break;
-                            case 20: obj.rarity = global::Solleren.Griffon.Network.RARITY.SSR; break;
-                            case 23: obj.rarity = global::Solleren.Griffon.Network.RARITY.UR; break;
-                            case 26: obj.rarity = global::Solleren.Griffon.Network.RARITY.LR; break;
-                            case 30: obj.rarity = global::Solleren.Griffon.Network.RARITY.TALLY; break;
-                            case 33: obj.rarity = global::Solleren.Griffon.Network.RARITY.TUBAKI; break;
-                            case 36: obj.rarity = global::Solleren.Griffon.Network.RARITY.BOOST; break;
-                            case 40: obj.rarity = global::Solleren.Griffon.Network.RARITY.FEVER; break;
-                            case 43: obj.rarity = global::Solleren.Griffon.Network.RARITY.FEVER2; break;
-                            case 46: obj.rarity = global::Solleren.Griffon.Network.RARITY.RAINBOW; break;
-                            case 50: obj.rarity = global::Solleren.Griffon.Network.RARITY.ETC; break;
+                            case 0: obj.rarity = global::Solleren.Griffon.Network.RARITY.NORMAL; break;
+                            case 10: obj.rarity = global::Solleren.Griffon.Network.RARITY.RARE; break;
+                            case 13: obj.rarity = global::Solleren.Griffon.Network.RARITY.RARE_PLUS; break;
+                            case 16: obj.rarity = global::Solleren.Griffon.Network.RARITY.RARE_PLUS_PLUS; break;
+                            case 20: obj.rarity = global::Solleren.Griffon.Network.RARITY.SUPER_RARE; break;
+                            case 23: obj.rarity = global::Solleren.Griffon.Network.RARITY.SUPER_RARE_PLUS; break;
+                            case 26: obj.rarity = global::Solleren.Griffon.Network.RARITY.SUPER_RARE_PLUS_PLUS; break;
+                            case 30: obj.rarity = global::Solleren.Griffon.Network.RARITY.ULTRA_RARE; break;
+                            case 33: obj.rarity = global::Solleren.Griffon.Network.RARITY.ULTRA_RARE_PLUS; break;
+                            case 36: obj.rarity = global::Solleren.Griffon.Network.RARITY.ULTRA_RARE_PLUS_PLUS; break;
+                            case 40: obj.rarity = global::Solleren.Griffon.Network.RARITY.GREAT_RARE; break;
+                            case 43: obj.rarity = global::Solleren.Griffon.Network.RARITY.GREAT_RARE_PLUS; break;
+                            case 46: obj.rarity = global::Solleren.Griffon.Network.RARITY.GREAT_RARE_PLUS_PLUS; break;
+                            case 50: obj.rarity = global::Solleren.Griffon.Network.RARITY.LEGEND; break;
                             default:
                                 source.ThrowEnumException(typeof(global::Solleren.Griffon.Network.RARITY), val);
                                 break;
@@ -471,39 +471,39 @@ public sealed partial class GriffonDataSerializer : TypeModel
                         // stays null only when field 5 never appears.
                         switch(val)
                         {
-                            case 0: obj.prefixGroup = global::Solleren.Griffon.Network.PREFIX_GROUP.NON; break;
-                            case 1: obj.prefixGroup = global::Solleren.Griffon.Network.PREFIX_GROUP.HYPHEN; break;
-                            case 2: obj.prefixGroup = global::Solleren.Griffon.Network.PREFIX_GROUP.TIME; break;
-                            case 3: obj.prefixGroup = global::Solleren.Griffon.Network.PREFIX_GROUP.SCORE; break;
-                            case 4: obj.prefixGroup = global::Solleren.Griffon.Network.PREFIX_GROUP.ICEBLUE_GAME; break;
-                            case 5: obj.prefixGroup = global::Solleren.Griffon.Network.PREFIX_GROUP.RECOVER; break;
-                            case 6: obj.prefixGroup = global::Solleren.Griffon.Network.PREFIX_GROUP.CURSEBUSTERS; break;
-                            case 7: obj.prefixGroup = global::Solleren.Griffon.Network.PREFIX_GROUP.UP_SEVEN_SEAL; break;
-                            case 8: obj.prefixGroup = global::Solleren.Griffon.Network.PREFIX_GROUP.MAGIC_ZIRCON; break;
-                            case 9: obj.prefixGroup = global::Solleren.Griffon.Network.PREFIX_GROUP.ICEBLUE_SKILL; break;
-                            case 10: obj.prefixGroup = global::Solleren.Griffon.Network.PREFIX_GROUP.BOOST_SKILL; break;
-                            case 11: obj.prefixGroup = global::Solleren.Griffon.Network.PREFIX_GROUP.GRAVITY_SKILL; break;
-                            case 12: obj.prefixGroup = global::Solleren.Griffon.Network.PREFIX_GROUP.PSYCH_GAUGE_SKILL; break;
-                            case 13: obj.prefixGroup = global::Solleren.Griffon.Network.PREFIX_GROUP.POWER_CHARGE_SKILL; break;
-                            case 14: obj.prefixGroup = global::Solleren.Griffon.Network.PREFIX_GROUP.DENRYOU_SKILL; break;
-                            case 15: obj.prefixGroup = global::Solleren.Griffon.Network.PREFIX_GROUP.FULLPOWER_SKILL; break;
-                            case 16: obj.prefixGroup = global::Solleren.Griffon.Network.PREFIX_GROUP.NAZOTAKAKU_SKILL; break;
-                            case 17: obj.prefixGroup = global::Solleren.Griffon.Network.PREFIX_GROUP.MAGIC_SKILL; break;
-                            case 18: obj.prefixGroup = global::Solleren.Griffon.Network.PREFIX_GROUP.FEVER_UP_SKILL; break;
-                            case 19: obj.prefixGroup = global::Solleren.Griffon.Network.PREFIX_GROUP.FEVER_TIME_EXTEND_SKILL; break;
-                            case 20: obj.prefixGroup = global::Solleren.Griffon.Network.PREFIX_GROUP.FEVER2_SKILL; break;
-                            case 21: obj.prefixGroup = global::Solleren.Griffon.Network.PREFIX_GROUP.FEVER2_INKARASU_SKILL; break;
-                            case 22: obj.prefixGroup = global::Solleren.Griffon.Network.PREFIX_GROUP.RAINBOW_SKILL; break;
-                            case 23: obj.prefixGroup = global::Solleren.Griffon.Network.PREFIX_GROUP.TABRI_PULS_SKILL; break;
-                            case 24: obj.prefixGroup = global::Solleren.Griffon.Network.PREFIX_GROUP.MUSEUM_SKILL; break;
-                            case 25: obj.prefixGroup = global::Solleren.Griffon.Network.PREFIX_GROUP.ITEM_TAKE_SKILL; break;
-                            case 26: obj.prefixGroup = global::Solleren.Griffon.Network.PREFIX_GROUP.FEVER_POINT_DOUBLE_SKILL; break;
-                            case 27: obj.prefixGroup = global::Solleren.Griffon.Network.PREFIX_GROUP.BALANCER_SKILL; break;
-                            case 28: obj.prefixGroup = global::Solleren.Griffon.Network.PREFIX_GROUP.ALLMATCH_SKILL; break;
-                            case 29: obj.prefixGroup = global::Solleren.Griffon.Network.PREFIX_GROUP.MANYPRISM_SKILL; break;
-                            case 30: obj.prefixGroup = global::Solleren.Griffon.Network.PREFIX_GROUP.HI_SPEED_SKILL; break;
-                            case 31: obj.prefixGroup = global::Solleren.Griffon.Network.PREFIX_GROUP.COMPOUND_SKILL; break;
-                            case 99: obj.prefixGroup = global::Solleren.Griffon.Network.PREFIX_GROUP.SUPPORT_PREFIX; break;
+                            case 0: obj.prefixGroup = global::Solleren.Griffon.Network.PREFIX_GROUP.STATUS_UP; break;
+                            case 1: obj.prefixGroup = global::Solleren.Griffon.Network.PREFIX_GROUP.ATTRIBUTE_DAMAGE; break;
+                            case 2: obj.prefixGroup = global::Solleren.Griffon.Network.PREFIX_GROUP.ATTRIBUTE_RESISTANCE; break;
+                            case 3: obj.prefixGroup = global::Solleren.Griffon.Network.PREFIX_GROUP.ADD_CONDITION_TYPE; break;
+                            case 4: obj.prefixGroup = global::Solleren.Griffon.Network.PREFIX_GROUP.CRITICAL; break;
+                            case 5: obj.prefixGroup = global::Solleren.Griffon.Network.PREFIX_GROUP.STATUS; break;
+                            case 6: obj.prefixGroup = global::Solleren.Griffon.Network.PREFIX_GROUP.ATTRIBUTE_PROBABILITY; break;
+                            case 7: obj.prefixGroup = global::Solleren.Griffon.Network.PREFIX_GROUP.RESISTANCE_CONDITION_TYPE; break;
+                            case 8: obj.prefixGroup = global::Solleren.Griffon.Network.PREFIX_GROUP.DAMAGE_REDUCE; break;
+                            case 9: obj.prefixGroup = global::Solleren.Griffon.Network.PREFIX_GROUP.ATTRIBUTE_DAMAGE_EX_MOB; break;
+                            case 10: obj.prefixGroup = global::Solleren.Griffon.Network.PREFIX_GROUP.EX_ATTACK_MOB; break;
+                            case 11: obj.prefixGroup = global::Solleren.Griffon.Network.PREFIX_GROUP.ATTRIBUTE_PROBABILITY_EX; break;
+                            case 12: obj.prefixGroup = global::Solleren.Griffon.Network.PREFIX_GROUP.COOLTIME_REDUCE; break;
+                            case 13: obj.prefixGroup = global::Solleren.Griffon.Network.PREFIX_GROUP.EX_ABILITY; break;
+                            case 14: obj.prefixGroup = global::Solleren.Griffon.Network.PREFIX_GROUP.QUEST_RESPAWAN_ADDITIONAL_CONDITION; break;
+                            case 15: obj.prefixGroup = global::Solleren.Griffon.Network.PREFIX_GROUP.PVP_RESPAWAN_ADDITIONAL_CONDITION; break;
+                            case 16: obj.prefixGroup = global::Solleren.Griffon.Network.PREFIX_GROUP.ENVERVATION; break;
+                            case 17: obj.prefixGroup = global::Solleren.Griffon.Network.PREFIX_GROUP.CREEP_DAMAGE_REDUCE; break;
+                            case 18: obj.prefixGroup = global::Solleren.Griffon.Network.PREFIX_GROUP.ENDURANCE; break;
+                            case 19: obj.prefixGroup = global::Solleren.Griffon.Network.PREFIX_GROUP.ATTRIBUTE_RESISTANCE_EX; break;
+                            case 20: obj.prefixGroup = global::Solleren.Griffon.Network.PREFIX_GROUP.PASSIVE_CONDITION; break;
+                            case 21: obj.prefixGroup = global::Solleren.Griffon.Network.PREFIX_GROUP.SKILL_LEVEL_UP; break;
+                            case 22: obj.prefixGroup = global::Solleren.Griffon.Network.PREFIX_GROUP.BOUNTY_EXPERIENCE_UP; break;
+                            case 23: obj.prefixGroup = global::Solleren.Griffon.Network.PREFIX_GROUP.BOUNTY_GOLD_UP; break;
+                            case 24: obj.prefixGroup = global::Solleren.Griffon.Network.PREFIX_GROUP.BOUNTY_CRYSTAL_UP; break;
+                            case 25: obj.prefixGroup = global::Solleren.Griffon.Network.PREFIX_GROUP.RECOVERY_POTION_BONUS_RECOVERY; break;
+                            case 26: obj.prefixGroup = global::Solleren.Griffon.Network.PREFIX_GROUP.RECOVERY_POTION_BONUS_CONDITION; break;
+                            case 27: obj.prefixGroup = global::Solleren.Griffon.Network.PREFIX_GROUP.RECOVERY_POTION_DISCOVERY_RATE_UP; break;
+                            case 28: obj.prefixGroup = global::Solleren.Griffon.Network.PREFIX_GROUP.EX_NORMAL_ABILITY; break;
+                            case 29: obj.prefixGroup = global::Solleren.Griffon.Network.PREFIX_GROUP.EX_NORMAL_ABILITY_HPRATE; break;
+                            case 30: obj.prefixGroup = global::Solleren.Griffon.Network.PREFIX_GROUP.EX_GUARD_ABILITY; break;
+                            case 31: obj.prefixGroup = global::Solleren.Griffon.Network.PREFIX_GROUP.EX_REPLACE_GUARD_ABILITY; break;
+                            case 99: obj.prefixGroup = global::Solleren.Griffon.Network.PREFIX_GROUP.OTHER; break;
                             default:
                                 // An unknown group number throws, which aborts reading this
                                 // record.
@@ -587,9 +587,9 @@ public sealed partial class GriffonDataSerializer : TypeModel
                         var val = source.ReadInt32();
                         switch(val)
                         {
-                            case 0: obj.supportEffectiveness = global::Solleren.Griffon.Network.SUPPORT_PREFIX_EFFECTIVENESS.DISABLE; break;
-                            case 1: obj.supportEffectiveness = global::Solleren.Griffon.Network.SUPPORT_PREFIX_EFFECTIVENESS.A; break;
-                            case 2: obj.supportEffectiveness = global::Solleren.Griffon.Network.SUPPORT_PREFIX_EFFECTIVENESS.B; break;
+                            case 0: obj.supportEffectiveness = global::Solleren.Griffon.Network.SUPPORT_PREFIX_EFFECTIVENESS.INEFFECTIVE; break;
+                            case 1: obj.supportEffectiveness = global::Solleren.Griffon.Network.SUPPORT_PREFIX_EFFECTIVENESS.PARTIAL; break;
+                            case 2: obj.supportEffectiveness = global::Solleren.Griffon.Network.SUPPORT_PREFIX_EFFECTIVENESS.FULL; break;
                             default:
                                 // Only 0, 1 and 2 are accepted for supportEffectiveness. Anything
                                 // else throws.

@@ -218,31 +218,31 @@ public sealed class GriffonDataSerializer : ProtoBuf.Meta.TypeModel
 			// E is 10, D is 19, C is 26, B is 33 and A is 50, so a rank of B goes out as the
 			// varint 33. Read must use the same table, or the data written here cannot be read
 			// back.
-			if ((current == Solleren.Griffon.Network.BATTLE_RANK.BATTLE_RANK_E))
+			if ((current == Solleren.Griffon.Network.BATTLE_RANK.BEGINNER))
 			{
 				ProtoBuf.ProtoWriter.WriteInt32((int)10, dest);
 			}
 			else
 			{
-				if ((current == Solleren.Griffon.Network.BATTLE_RANK.BATTLE_RANK_D))
+				if ((current == Solleren.Griffon.Network.BATTLE_RANK.MIDDLE))
 				{
 					ProtoBuf.ProtoWriter.WriteInt32((int)19, dest);
 				}
 				else
 				{
-					if ((current == Solleren.Griffon.Network.BATTLE_RANK.BATTLE_RANK_C))
+					if ((current == Solleren.Griffon.Network.BATTLE_RANK.ADVANCED))
 					{
 						ProtoBuf.ProtoWriter.WriteInt32((int)26, dest);
 					}
 					else
 					{
-						if ((current == Solleren.Griffon.Network.BATTLE_RANK.BATTLE_RANK_B))
+						if ((current == Solleren.Griffon.Network.BATTLE_RANK.EXPERT))
 						{
 							ProtoBuf.ProtoWriter.WriteInt32((int)33, dest);
 						}
 						else
 						{
-							if ((current == Solleren.Griffon.Network.BATTLE_RANK.BATTLE_RANK_A))
+							if ((current == Solleren.Griffon.Network.BATTLE_RANK.SUPER_EXPERT))
 							{
 								ProtoBuf.ProtoWriter.WriteInt32((int)50, dest);
 							}
@@ -322,31 +322,31 @@ public sealed class GriffonDataSerializer : ProtoBuf.Meta.TypeModel
 				int rawRank = source.ReadInt32();
 				if ((rawRank == 10))
 				{
-					rank = Solleren.Griffon.Network.BATTLE_RANK.BATTLE_RANK_E;
+					rank = Solleren.Griffon.Network.BATTLE_RANK.BEGINNER;
 				}
 				else
 				{
 					if ((rawRank == 19))
 					{
-						rank = Solleren.Griffon.Network.BATTLE_RANK.BATTLE_RANK_D;
+						rank = Solleren.Griffon.Network.BATTLE_RANK.MIDDLE;
 					}
 					else
 					{
 						if ((rawRank == 26))
 						{
-							rank = Solleren.Griffon.Network.BATTLE_RANK.BATTLE_RANK_C;
+							rank = Solleren.Griffon.Network.BATTLE_RANK.ADVANCED;
 						}
 						else
 						{
 							if ((rawRank == 33))
 							{
-								rank = Solleren.Griffon.Network.BATTLE_RANK.BATTLE_RANK_B;
+								rank = Solleren.Griffon.Network.BATTLE_RANK.EXPERT;
 							}
 							else
 							{
 								if ((rawRank == 50))
 								{
-									rank = Solleren.Griffon.Network.BATTLE_RANK.BATTLE_RANK_A;
+									rank = Solleren.Griffon.Network.BATTLE_RANK.SUPER_EXPERT;
 								}
 								else
 								{
@@ -485,19 +485,19 @@ public sealed class GriffonDataSerializer : ProtoBuf.Meta.TypeModel
 		ProtoBuf.ProtoWriter.WriteFieldHeader((int)1, ProtoBuf.WireType.Variant, dest);
 		// HUMAN is written as 1, ELF as 2 and DWARF as 3. No member maps to 0, so the default of
 		// an unset enum raises rather than being written.
-		if ((obj == GriffonData.Alliance.HUMAN))
+		if ((obj == GriffonData.Alliance.SilverWolf))
 		{
 			ProtoBuf.ProtoWriter.WriteInt32((int)1, dest);
 		}
 		else
 		{
-			if ((obj == GriffonData.Alliance.ELF))
+			if ((obj == GriffonData.Alliance.BlackGanjira))
 			{
 				ProtoBuf.ProtoWriter.WriteInt32((int)2, dest);
 			}
 			else
 			{
-				if ((obj == GriffonData.Alliance.DWARF))
+				if ((obj == GriffonData.Alliance.Devi))
 				{
 					ProtoBuf.ProtoWriter.WriteInt32((int)3, dest);
 				}
@@ -520,19 +520,19 @@ public sealed class GriffonDataSerializer : ProtoBuf.Meta.TypeModel
 		int rawValue = source.ReadInt32();
 		if ((rawValue == 1))
 		{
-			alliance = GriffonData.Alliance.HUMAN;
+			alliance = GriffonData.Alliance.SilverWolf;
 		}
 		else
 		{
 			if ((rawValue == 2))
 			{
-				alliance = GriffonData.Alliance.ELF;
+				alliance = GriffonData.Alliance.BlackGanjira;
 			}
 			else
 			{
 				if ((rawValue == 3))
 				{
-					alliance = GriffonData.Alliance.DWARF;
+					alliance = GriffonData.Alliance.Devi;
 				}
 				else
 				{

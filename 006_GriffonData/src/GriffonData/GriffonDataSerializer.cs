@@ -39,53 +39,53 @@ namespace GriffonData
 			// written as 16 and IMMORTAL as 50. Read must use the same table, or stored data
 			// decodes to the wrong rarity or throws.
 			global::Solleren.Griffon.Network.RARITY RARITY = a.rarity;
-			if (RARITY != global::Solleren.Griffon.Network.RARITY.UNDEFINED)
+			if (RARITY != global::Solleren.Griffon.Network.RARITY.NORMAL)
 			{
 				ProtoWriter.WriteFieldHeader(4, WireType.Variant, b);
 				switch (RARITY)
 				{
 				// This case cannot be reached because UNDEFINED was filtered out above. It keeps
 				// the table the same as the one in Read.
-				case global::Solleren.Griffon.Network.RARITY.UNDEFINED:
+				case global::Solleren.Griffon.Network.RARITY.NORMAL:
 					ProtoWriter.WriteInt32(0, b);
 					break;
-				case global::Solleren.Griffon.Network.RARITY.NONCE:
+				case global::Solleren.Griffon.Network.RARITY.RARE:
 					ProtoWriter.WriteInt32(10, b);
 					break;
-				case global::Solleren.Griffon.Network.RARITY.NORMAL:
+				case global::Solleren.Griffon.Network.RARITY.RARE_PLUS:
 					ProtoWriter.WriteInt32(13, b);
 					break;
-				case global::Solleren.Griffon.Network.RARITY.RARE:
+				case global::Solleren.Griffon.Network.RARITY.RARE_PLUS_PLUS:
 					ProtoWriter.WriteInt32(16, b);
 					break;
-				case global::Solleren.Griffon.Network.RARITY.HARD:
+				case global::Solleren.Griffon.Network.RARITY.SUPER_RARE:
 					ProtoWriter.WriteInt32(20, b);
 					break;
-				case global::Solleren.Griffon.Network.RARITY.EPIC:
+				case global::Solleren.Griffon.Network.RARITY.SUPER_RARE_PLUS:
 					ProtoWriter.WriteInt32(23, b);
 					break;
-				case global::Solleren.Griffon.Network.RARITY.RANDOM:
+				case global::Solleren.Griffon.Network.RARITY.SUPER_RARE_PLUS_PLUS:
 					ProtoWriter.WriteInt32(26, b);
 					break;
-				case global::Solleren.Griffon.Network.RARITY.HERO:
+				case global::Solleren.Griffon.Network.RARITY.ULTRA_RARE:
 					ProtoWriter.WriteInt32(30, b);
 					break;
-				case global::Solleren.Griffon.Network.RARITY.LEGEND:
+				case global::Solleren.Griffon.Network.RARITY.ULTRA_RARE_PLUS:
 					ProtoWriter.WriteInt32(33, b);
 					break;
-				case global::Solleren.Griffon.Network.RARITY.MYTH:
+				case global::Solleren.Griffon.Network.RARITY.ULTRA_RARE_PLUS_PLUS:
 					ProtoWriter.WriteInt32(36, b);
 					break;
-				case global::Solleren.Griffon.Network.RARITY.UNIQUE:
+				case global::Solleren.Griffon.Network.RARITY.GREAT_RARE:
 					ProtoWriter.WriteInt32(40, b);
 					break;
-				case global::Solleren.Griffon.Network.RARITY.SPECIAL:
+				case global::Solleren.Griffon.Network.RARITY.GREAT_RARE_PLUS:
 					ProtoWriter.WriteInt32(43, b);
 					break;
-				case global::Solleren.Griffon.Network.RARITY.ABYSS:
+				case global::Solleren.Griffon.Network.RARITY.GREAT_RARE_PLUS_PLUS:
 					ProtoWriter.WriteInt32(46, b);
 					break;
-				case global::Solleren.Griffon.Network.RARITY.IMMORTAL:
+				case global::Solleren.Griffon.Network.RARITY.LEGEND:
 					ProtoWriter.WriteInt32(50, b);
 					break;
 				// A rarity value outside the table throws rather than writing a number that no
@@ -118,7 +118,7 @@ namespace GriffonData
 		{
 			// If field 4 is absent, rarity keeps whatever value the object already had, because
 			// this local is only assigned to it when the field is actually read.
-			global::Solleren.Griffon.Network.RARITY RARITY = global::Solleren.Griffon.Network.RARITY.UNDEFINED;
+			global::Solleren.Griffon.Network.RARITY RARITY = global::Solleren.Griffon.Network.RARITY.NORMAL;
 			int field;
 			while ((field = b.ReadFieldHeader()) > 0)
 			{
@@ -175,46 +175,46 @@ namespace GriffonData
 					switch (num)
 					{
 					case 0:
-						RARITY = global::Solleren.Griffon.Network.RARITY.UNDEFINED;
-						break;
-					case 10:
-						RARITY = global::Solleren.Griffon.Network.RARITY.NONCE;
-						break;
-					case 13:
 						RARITY = global::Solleren.Griffon.Network.RARITY.NORMAL;
 						break;
-					case 16:
+					case 10:
 						RARITY = global::Solleren.Griffon.Network.RARITY.RARE;
 						break;
+					case 13:
+						RARITY = global::Solleren.Griffon.Network.RARITY.RARE_PLUS;
+						break;
+					case 16:
+						RARITY = global::Solleren.Griffon.Network.RARITY.RARE_PLUS_PLUS;
+						break;
 					case 20:
-						RARITY = global::Solleren.Griffon.Network.RARITY.HARD;
+						RARITY = global::Solleren.Griffon.Network.RARITY.SUPER_RARE;
 						break;
 					case 23:
-						RARITY = global::Solleren.Griffon.Network.RARITY.EPIC;
+						RARITY = global::Solleren.Griffon.Network.RARITY.SUPER_RARE_PLUS;
 						break;
 					case 26:
-						RARITY = global::Solleren.Griffon.Network.RARITY.RANDOM;
+						RARITY = global::Solleren.Griffon.Network.RARITY.SUPER_RARE_PLUS_PLUS;
 						break;
 					case 30:
-						RARITY = global::Solleren.Griffon.Network.RARITY.HERO;
+						RARITY = global::Solleren.Griffon.Network.RARITY.ULTRA_RARE;
 						break;
 					case 33:
-						RARITY = global::Solleren.Griffon.Network.RARITY.LEGEND;
+						RARITY = global::Solleren.Griffon.Network.RARITY.ULTRA_RARE_PLUS;
 						break;
 					case 36:
-						RARITY = global::Solleren.Griffon.Network.RARITY.MYTH;
+						RARITY = global::Solleren.Griffon.Network.RARITY.ULTRA_RARE_PLUS_PLUS;
 						break;
 					case 40:
-						RARITY = global::Solleren.Griffon.Network.RARITY.UNIQUE;
+						RARITY = global::Solleren.Griffon.Network.RARITY.GREAT_RARE;
 						break;
 					case 43:
-						RARITY = global::Solleren.Griffon.Network.RARITY.SPECIAL;
+						RARITY = global::Solleren.Griffon.Network.RARITY.GREAT_RARE_PLUS;
 						break;
 					case 46:
-						RARITY = global::Solleren.Griffon.Network.RARITY.ABYSS;
+						RARITY = global::Solleren.Griffon.Network.RARITY.GREAT_RARE_PLUS_PLUS;
 						break;
 					case 50:
-						RARITY = global::Solleren.Griffon.Network.RARITY.IMMORTAL;
+						RARITY = global::Solleren.Griffon.Network.RARITY.LEGEND;
 						break;
 					default:
 						b.ThrowEnumException(typeof(global::Solleren.Griffon.Network.RARITY), num);
@@ -364,22 +364,22 @@ namespace GriffonData
 				// wire number stands for 0, because absence is shown by leaving the field out.
 				switch (num2)
 				{
-				case global::Solleren.Griffon.Network.ITEM_TYPE.HERO:
+				case global::Solleren.Griffon.Network.ITEM_TYPE.EQUIPMENT:
 					ProtoWriter.WriteInt32(1, b);
 					break;
-				case global::Solleren.Griffon.Network.ITEM_TYPE.PREFIX:
+				case global::Solleren.Griffon.Network.ITEM_TYPE.STACKED:
 					ProtoWriter.WriteInt32(2, b);
 					break;
-				case global::Solleren.Griffon.Network.ITEM_TYPE.EQUIP:
+				case global::Solleren.Griffon.Network.ITEM_TYPE.GOLD:
 					ProtoWriter.WriteInt32(3, b);
 					break;
-				case global::Solleren.Griffon.Network.ITEM_TYPE.MATERIAL:
+				case global::Solleren.Griffon.Network.ITEM_TYPE.CP:
 					ProtoWriter.WriteInt32(4, b);
 					break;
-				case global::Solleren.Griffon.Network.ITEM_TYPE.ITEM:
+				case global::Solleren.Griffon.Network.ITEM_TYPE.FREE_CP:
 					ProtoWriter.WriteInt32(5, b);
 					break;
-				case global::Solleren.Griffon.Network.ITEM_TYPE.GOLD:
+				case global::Solleren.Griffon.Network.ITEM_TYPE.GUILD_STACKED:
 					ProtoWriter.WriteInt32(6, b);
 					break;
 				default:
@@ -437,22 +437,22 @@ namespace GriffonData
 					switch (num)
 					{
 					case 1:
-						ITEM_TYPE = global::Solleren.Griffon.Network.ITEM_TYPE.HERO;
+						ITEM_TYPE = global::Solleren.Griffon.Network.ITEM_TYPE.EQUIPMENT;
 						break;
 					case 2:
-						ITEM_TYPE = global::Solleren.Griffon.Network.ITEM_TYPE.PREFIX;
+						ITEM_TYPE = global::Solleren.Griffon.Network.ITEM_TYPE.STACKED;
 						break;
 					case 3:
-						ITEM_TYPE = global::Solleren.Griffon.Network.ITEM_TYPE.EQUIP;
+						ITEM_TYPE = global::Solleren.Griffon.Network.ITEM_TYPE.GOLD;
 						break;
 					case 4:
-						ITEM_TYPE = global::Solleren.Griffon.Network.ITEM_TYPE.MATERIAL;
+						ITEM_TYPE = global::Solleren.Griffon.Network.ITEM_TYPE.CP;
 						break;
 					case 5:
-						ITEM_TYPE = global::Solleren.Griffon.Network.ITEM_TYPE.ITEM;
+						ITEM_TYPE = global::Solleren.Griffon.Network.ITEM_TYPE.FREE_CP;
 						break;
 					case 6:
-						ITEM_TYPE = global::Solleren.Griffon.Network.ITEM_TYPE.GOLD;
+						ITEM_TYPE = global::Solleren.Griffon.Network.ITEM_TYPE.GUILD_STACKED;
 						break;
 					default:
 						b.ThrowEnumException(typeof(global::Solleren.Griffon.Network.ITEM_TYPE), num);
@@ -514,16 +514,16 @@ namespace GriffonData
 			ProtoWriter.WriteFieldHeader(1, WireType.Variant, b);
 			switch (a)
 			{
-			case STACKED_ITEM_TYPE.NONE:
+			case STACKED_ITEM_TYPE.GENERAL:
 				ProtoWriter.WriteInt32(0, b);
 				return;
-			case STACKED_ITEM_TYPE.STACK:
+			case STACKED_ITEM_TYPE.EVENT_TICKETS:
 				ProtoWriter.WriteInt32(1, b);
 				return;
-			case STACKED_ITEM_TYPE.COUNT:
+			case STACKED_ITEM_TYPE.EVOLUTION_ITEM:
 				ProtoWriter.WriteInt32(2, b);
 				return;
-			case STACKED_ITEM_TYPE.CHARGE:
+			case STACKED_ITEM_TYPE.MEDAL:
 				ProtoWriter.WriteInt32(3, b);
 				return;
 			default:
@@ -538,21 +538,21 @@ namespace GriffonData
 		/// </summary>
 		private static STACKED_ITEM_TYPE Read(STACKED_ITEM_TYPE a, ProtoReader b)
 		{
-			STACKED_ITEM_TYPE stacked_ITEM_TYPE = STACKED_ITEM_TYPE.NONE;
+			STACKED_ITEM_TYPE stacked_ITEM_TYPE = STACKED_ITEM_TYPE.GENERAL;
 			int num = b.ReadInt32();
 			switch (num)
 			{
 			case 0:
-				stacked_ITEM_TYPE = STACKED_ITEM_TYPE.NONE;
+				stacked_ITEM_TYPE = STACKED_ITEM_TYPE.GENERAL;
 				break;
 			case 1:
-				stacked_ITEM_TYPE = STACKED_ITEM_TYPE.STACK;
+				stacked_ITEM_TYPE = STACKED_ITEM_TYPE.EVENT_TICKETS;
 				break;
 			case 2:
-				stacked_ITEM_TYPE = STACKED_ITEM_TYPE.COUNT;
+				stacked_ITEM_TYPE = STACKED_ITEM_TYPE.EVOLUTION_ITEM;
 				break;
 			case 3:
-				stacked_ITEM_TYPE = STACKED_ITEM_TYPE.CHARGE;
+				stacked_ITEM_TYPE = STACKED_ITEM_TYPE.MEDAL;
 				break;
 			default:
 				b.ThrowEnumException(typeof(STACKED_ITEM_TYPE), num);
@@ -602,34 +602,34 @@ namespace GriffonData
 				// reader's table for field 5.
 				switch (num2)
 				{
-				case global::Solleren.Griffon.Network.ITEM_EFFECT_TYPE.PLAYER_ATTACK_UP:
+				case global::Solleren.Griffon.Network.ITEM_EFFECT_TYPE.AUXILIARY:
 					ProtoWriter.WriteInt32(1, b);
 					break;
-				case global::Solleren.Griffon.Network.ITEM_EFFECT_TYPE.PLAYER_DEFENCE_UP:
+				case global::Solleren.Griffon.Network.ITEM_EFFECT_TYPE.STAMINA:
 					ProtoWriter.WriteInt32(2, b);
 					break;
-				case global::Solleren.Griffon.Network.ITEM_EFFECT_TYPE.PLAYER_LIFE_UP:
+				case global::Solleren.Griffon.Network.ITEM_EFFECT_TYPE.CONDITION:
 					ProtoWriter.WriteInt32(3, b);
 					break;
-				case global::Solleren.Griffon.Network.ITEM_EFFECT_TYPE.GNOME_ATTACK_UP:
+				case global::Solleren.Griffon.Network.ITEM_EFFECT_TYPE.SKILL_RESET:
 					ProtoWriter.WriteInt32(4, b);
 					break;
-				case global::Solleren.Griffon.Network.ITEM_EFFECT_TYPE.GNOME_DEFENCE_UP:
+				case global::Solleren.Griffon.Network.ITEM_EFFECT_TYPE.EVOLUTION_MATERIAL:
 					ProtoWriter.WriteInt32(5, b);
 					break;
-				case global::Solleren.Griffon.Network.ITEM_EFFECT_TYPE.GNOME_RECOVERY_UP:
+				case global::Solleren.Griffon.Network.ITEM_EFFECT_TYPE.STONE:
 					ProtoWriter.WriteInt32(6, b);
 					break;
-				case global::Solleren.Griffon.Network.ITEM_EFFECT_TYPE.COMMAND_UP:
+				case global::Solleren.Griffon.Network.ITEM_EFFECT_TYPE.GOLD:
 					ProtoWriter.WriteInt32(7, b);
 					break;
-				case global::Solleren.Griffon.Network.ITEM_EFFECT_TYPE.STATUS_START_UP:
+				case global::Solleren.Griffon.Network.ITEM_EFFECT_TYPE.COIN:
 					ProtoWriter.WriteInt32(8, b);
 					break;
-				case global::Solleren.Griffon.Network.ITEM_EFFECT_TYPE.GOLD_UP:
+				case global::Solleren.Griffon.Network.ITEM_EFFECT_TYPE.CRYSTAL:
 					ProtoWriter.WriteInt32(9, b);
 					break;
-				case global::Solleren.Griffon.Network.ITEM_EFFECT_TYPE.EXP_UP:
+				case global::Solleren.Griffon.Network.ITEM_EFFECT_TYPE.RAREPOINT:
 					ProtoWriter.WriteInt32(10, b);
 					break;
 				default:
@@ -654,13 +654,13 @@ namespace GriffonData
 				// value is zero.
 				switch (num3)
 				{
-				case global::Solleren.Griffon.Network.CONTINUANCE_TYPE.TEMPORARY:
+				case global::Solleren.Griffon.Network.CONTINUANCE_TYPE.ONE_TIME:
 					ProtoWriter.WriteInt32(0, b);
 					break;
-				case global::Solleren.Griffon.Network.CONTINUANCE_TYPE.BATTLE:
+				case global::Solleren.Griffon.Network.CONTINUANCE_TYPE.TIME_RESTRICTION:
 					ProtoWriter.WriteInt32(1, b);
 					break;
-				case global::Solleren.Griffon.Network.CONTINUANCE_TYPE.INF:
+				case global::Solleren.Griffon.Network.CONTINUANCE_TYPE.PVP_COUNT:
 					ProtoWriter.WriteInt32(2, b);
 					break;
 				default:
@@ -683,21 +683,21 @@ namespace GriffonData
 			STACKED_ITEM_TYPE itemType = a.itemType;
 			// NONE is omitted, so on read an absent field 10 leaves the object's own default in
 			// place.
-			if (itemType != STACKED_ITEM_TYPE.NONE)
+			if (itemType != STACKED_ITEM_TYPE.GENERAL)
 			{
 				ProtoWriter.WriteFieldHeader(10, WireType.Variant, b);
 				switch (itemType)
 				{
-				case STACKED_ITEM_TYPE.NONE:
+				case STACKED_ITEM_TYPE.GENERAL:
 					ProtoWriter.WriteInt32(0, b);
 					break;
-				case STACKED_ITEM_TYPE.STACK:
+				case STACKED_ITEM_TYPE.EVENT_TICKETS:
 					ProtoWriter.WriteInt32(1, b);
 					break;
-				case STACKED_ITEM_TYPE.COUNT:
+				case STACKED_ITEM_TYPE.EVOLUTION_ITEM:
 					ProtoWriter.WriteInt32(2, b);
 					break;
-				case STACKED_ITEM_TYPE.CHARGE:
+				case STACKED_ITEM_TYPE.MEDAL:
 					ProtoWriter.WriteInt32(3, b);
 					break;
 				default:
