@@ -25,7 +25,7 @@ public static class MobTableHelper
     /// </summary>
     public static bool IsPart(this MOB_DATA mobData)
     {
-        return mobData.mobType == MOB_TYPE.MOB_TYPE_PART;
+        return mobData.mobType == MOB_TYPE.PART;
     }
 
     /// <summary>

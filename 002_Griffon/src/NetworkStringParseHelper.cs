@@ -36,13 +36,13 @@ public static class NetworkStringParseHelper
     public static ATTRIBUTE Read_Attribute(string line) {
         if (string.IsNullOrEmpty(line))
         {
-            return ATTRIBUTE.ATTRIBUTE_NORMAL;
+            return ATTRIBUTE.NORMAL;
         }
         try{
             return (ATTRIBUTE)Enum.Parse(typeof(ATTRIBUTE), line);
         }catch{
             Logger.Error("Attribute parse error " + line);
-            return ATTRIBUTE.ATTRIBUTE_NORMAL;
+            return ATTRIBUTE.NORMAL;
         }
     }
 

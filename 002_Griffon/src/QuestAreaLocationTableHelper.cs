@@ -71,7 +71,7 @@ public static class QuestAreaLocationTableHelper
 
     public static bool IsDayOfTheWeekQuestArea(GriffonData.QuestAreaLocationData data)
     {
-        return (data.campaignType == CAMPAIGN_TYPE.CAMPAIGN_TYPE_DAY_OF_WEEK_QUEST);
+        return (data.campaignType == CAMPAIGN_TYPE.DAY_OF_WEEK_QUEST);
     }
 
     public static bool IsSharedMonsterQuestArea(GriffonData.QuestAreaLocationData data)
@@ -122,7 +122,7 @@ public static class QuestAreaLocationTableHelper
 
     public static bool IsDailyQuestArea(GriffonData.QuestAreaLocationData data)
     {
-        return (data.campaignType == CAMPAIGN_TYPE.CAMPAIGN_TYPE_DAILY_QUEST);
+        return (data.campaignType == CAMPAIGN_TYPE.DAILY_QUEST);
     }
 
     /// <summary>

@@ -27,12 +27,12 @@ public class ActionBehaviour : BehaviourTreeAI.ActionNode
 	{
 		// A running node keeps its setup so a tree reset does not restart the action in the
 		// middle.
-		if(m_lastStatus != BehaviourTreeStatus.Running) Init();
+		if(m_lastStatus != BehaviourTreeStatus.RUNNING) Init();
 	}
 
 	protected override BehaviourTreeStatus UpdateActionNodeBehaviour() 
 	{
-		if(m_lastStatus == BehaviourTreeStatus.Running && m_isSetup) 
+		if(m_lastStatus == BehaviourTreeStatus.RUNNING && m_isSetup) 
 		{
 			// Any other action replacing ours counts as completion, whether it ended or was
 			// displaced.
@@ -42,7 +42,7 @@ public class ActionBehaviour : BehaviourTreeAI.ActionNode
 			}
 			else 
 			{
-				return BehaviourTreeStatus.Running;
+				return BehaviourTreeStatus.RUNNING;
 			}
 		}
 		
@@ -50,6 +50,6 @@ public class ActionBehaviour : BehaviourTreeAI.ActionNode
 		m_objAI.StopAndSetActiveAction(m_action);
 		m_isSetup = true;
 		
-		return BehaviourTreeStatus.Running;
+		return BehaviourTreeStatus.RUNNING;
 	}
 }

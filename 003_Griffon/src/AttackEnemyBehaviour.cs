@@ -41,7 +41,7 @@ public abstract class AttackEnemyBehaviour : BehaviourTreeAI.ActionNode
 
 	public override void Reset() 
 	{
-		if(m_lastStatus != BehaviourTreeStatus.Running) 
+		if(m_lastStatus != BehaviourTreeStatus.RUNNING) 
 		{
 			m_lastStatus = BehaviourTreeStatus.Failed;
 			m_targetBattleData = null;
@@ -115,7 +115,7 @@ public abstract class AttackEnemyBehaviour : BehaviourTreeAI.ActionNode
 			ApproachTarget(target);
 		}
 			
-		return BehaviourTreeStatus.Running;
+		return BehaviourTreeStatus.RUNNING;
 	}
 	
 	protected void ActivateKeepRangeAI(float xDistance, bool isLeave, BattleData target)

@@ -177,7 +177,7 @@ public class BannerItem : GriffonBehaviour
         }
 
         switch ( (SCENE)Info.TransitionDest ) {
-        case SCENE.WEBVIEW:
+        case SCENE.WEB_VIEW:
             WebViewWindow.OpenWindow(Info.Option);
             break;
 

@@ -62,7 +62,7 @@ public class BattleCentipedeCharacter : MobCharacter {
 		if( MobTableHelper.IsForceSuperArmor( buildData.mobData ) )
 		{
 			ConditionController conditionCtrl = main_body.GetComponent<ConditionController>();
-			conditionCtrl.LocalRequestActivate( ConditionAction.SuperArmor );
+			conditionCtrl.LocalRequestActivate( ConditionAction.SUPER_ARMOR );
 		}
 
 		//状態登録

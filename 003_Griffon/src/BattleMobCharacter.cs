@@ -59,7 +59,7 @@ public class BattleMobCharacter : MobCharacter {
 		if( MobTableHelper.IsForceSuperArmor( buildData.mobData ) )
 		{
 			ConditionController ctrl = root.GetComponent<ConditionController>();
-			ctrl.LocalRequestActivate( ConditionAction.SuperArmor );
+			ctrl.LocalRequestActivate( ConditionAction.SUPER_ARMOR );
 		}
 
 		//状態登録

@@ -762,10 +762,10 @@ public partial class BattleScene : MonoInstance<BattleScene>
         // ChatRoomMemberListModel.
         switch ((enum_message_type)messageType)
         {
-            case enum_message_type.SYSTEM:
+            case enum_message_type.system:
                 ChatLogModel.GetStandbyRoomChat().AddChatRoomSystemMessage(message);
                 break;
-            case enum_message_type.NEWS:
+            case enum_message_type.news:
                 ChatLogModel.GetStandbyRoomChat().AddChatRoomNewsMessage(message);
                 break;
             case enum_message_type.CAUTION:

@@ -82,7 +82,7 @@ public partial class BattleScene : MonoInstance<BattleScene>
     {
         Logger.Debug(" <= recv_guildbattle_stage_initialize(" + limitgradegrade + "," + grade + ")");
         // Guild battles pass limitgradegrade as the grade, and the plain grade is only logged.
-        this.recv_vsbattle_stage_initialize(ROOM_TYPE.GUILDBATTLE, objectid, selfteamid, stageid, limitgradegrade, leftteam, rightteam, eventloc, stages, enemymodelid);
+        this.recv_vsbattle_stage_initialize(ROOM_TYPE.GUILD_BATTLE, objectid, selfteamid, stageid, limitgradegrade, leftteam, rightteam, eventloc, stages, enemymodelid);
     }
 
     ///----------------------------------------------------------
@@ -93,7 +93,7 @@ public partial class BattleScene : MonoInstance<BattleScene>
     public void recv_mockbattle_stage_initialize(uint objectid, uint selfteamid, uint stageid, uint grade, teaminformation leftteam, teaminformation rightteam, eventlocation[] eventloc, stage_information[] stages, uint[] enemymodelid)
     {
         Logger.Debug(" <= mockbattle_stage_initialize(" + objectid + "," + selfteamid + "," + stageid + ")");
-        this.recv_vsbattle_stage_initialize(ROOM_TYPE.MOCKBATTLE, objectid, selfteamid, stageid, grade, leftteam, rightteam, eventloc, stages, enemymodelid);
+        this.recv_vsbattle_stage_initialize(ROOM_TYPE.MOCK_BATTLE, objectid, selfteamid, stageid, grade, leftteam, rightteam, eventloc, stages, enemymodelid);
     }
 
     /// <summary>
@@ -116,7 +116,7 @@ public partial class BattleScene : MonoInstance<BattleScene>
         this.StopObserveTimeOut();
 
         // Guild battle mode is given to the standby round model as a flag.
-        PvPStandbyRound.Myself.Setup(nowBattleMode == ROOM_TYPE.GUILDBATTLE, selfobjectid, grade, leftteam, rightteam, selfteamid);
+        PvPStandbyRound.Myself.Setup(nowBattleMode == ROOM_TYPE.GUILD_BATTLE, selfobjectid, grade, leftteam, rightteam, selfteamid);
         this.LeftTeamInfo = leftteam;
         this.RightTeamInfo = rightteam;
         // Team info is stored before InitializeStage, because match results and enemy markers
@@ -248,7 +248,7 @@ public partial class BattleScene : MonoInstance<BattleScene>
         // 模擬戦では不要
         PvPStandbyRound.DeleteModel();
 
-        GameMainObject.GetInstance().NowBattleMode = ROOM_TYPE.MOCKBATTLE;
+        GameMainObject.GetInstance().NowBattleMode = ROOM_TYPE.MOCK_BATTLE;
         this.CurrentQuestID = QuestIdentifier.Default;
         HostObjectID = hostobjectid;
 
@@ -395,7 +395,7 @@ public partial class BattleScene : MonoInstance<BattleScene>
             + selfobjectid + "," + hostobjectid + "," + team + "," + roomstatus + "," + slot.Length + ","
             + background.modelid + "," + background.musicid + "," + startok + "," + players.Length + ")");
         this.StopObserveTimeOut();
-        GameMainObject.GetInstance().NowBattleMode = ROOM_TYPE.GUILDBATTLE;
+        GameMainObject.GetInstance().NowBattleMode = ROOM_TYPE.GUILD_BATTLE;
         this.CurrentQuestID = QuestIdentifier.Default;
         HostObjectID = hostobjectid;
 
@@ -431,7 +431,7 @@ public partial class BattleScene : MonoInstance<BattleScene>
         enum_result_temporaryleaving ret = (enum_result_temporaryleaving)result;
         switch (ret)
         {
-            case enum_result_temporaryleaving.SUCCESS: // 成功
+            case enum_result_temporaryleaving.success: // 成功
                 // Marks the temporary leave before going home, so OnDestroy keeps the connection
                 // open.
                 TemporaryLeaveModel.Get().BeginTemporaryLeave(CharaManager.GetInstance().SelfObjectID);
@@ -517,7 +517,7 @@ public partial class BattleScene : MonoInstance<BattleScene>
 
         // 模擬戦から帰る際にもう一度対戦ルームに飛ぶが、
         // その際に模擬戦の待機画面を一度消す必要があるためここで削除する。
-        if (GameMainObject.GetInstance().NowBattleMode == ROOM_TYPE.MOCKBATTLE)
+        if (GameMainObject.GetInstance().NowBattleMode == ROOM_TYPE.MOCK_BATTLE)
         {
             MonoInstance<BtlUIMain>.GetInstance().DestroyStandbyRoomUI();
             StageManager.GetInstance().DestroyStageData();
@@ -540,7 +540,7 @@ public partial class BattleScene : MonoInstance<BattleScene>
             yield return null;
         }
 
-        IEnumerator loadwait = ui.LoadBackGround(GameMainObject.GetInstance().NowBattleMode == ROOM_TYPE.GUILDBATTLE);
+        IEnumerator loadwait = ui.LoadBackGround(GameMainObject.GetInstance().NowBattleMode == ROOM_TYPE.GUILD_BATTLE);
         while (loadwait.MoveNext()) { yield return null; }
 
         // ロード待ち

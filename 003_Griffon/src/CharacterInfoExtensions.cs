@@ -60,7 +60,7 @@ public static class CharacterInfoExtensions
         // The ID is 100, 200 or 300 by category, so every job in one category shares an ID.
         switch (data.Category)
         {
-        case JOB_CATEGORY.WARRIOR:
+        case JOB_CATEGORY.WARRIOR_CATEGORY:
                 return 100;
         case JOB_CATEGORY.SUPPORTER:
                 return 200;

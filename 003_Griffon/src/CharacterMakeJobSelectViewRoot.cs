@@ -44,9 +44,9 @@ public class CharacterMakeJobSelectViewRoot : GriffonBehaviour {
 			return;
 		}
 		categoryObjects = new Dictionary<JOB_CATEGORY, JobCategoryObject>();
-		categoryObjects.Add(JOB_CATEGORY.JOB_CATEGORY_WARRIOR, new JobCategoryObject(WarriorCategory));
-		categoryObjects.Add(JOB_CATEGORY.JOB_CATEGORY_MAGICIAN, new JobCategoryObject(MagicianCategory));
-		categoryObjects.Add(JOB_CATEGORY.JOB_CATEGORY_FIGHTER, new JobCategoryObject(FighterCategory));
+		categoryObjects.Add(JOB_CATEGORY.WARRIOR_CATEGORY, new JobCategoryObject(WarriorCategory));
+		categoryObjects.Add(JOB_CATEGORY.MAGICIAN_CATEGORY, new JobCategoryObject(MagicianCategory));
+		categoryObjects.Add(JOB_CATEGORY.FIGHTER_CATEGORY, new JobCategoryObject(FighterCategory));
 		
 		// Each category gets an even share of the circle: with three entries the angles step by
 		// 120, giving 0, 120 and 240.

@@ -221,7 +221,7 @@ public class ConditionActionContoller
             }
         }
 
-        if (IsActive(ConditionAction.SUPERARMOR))
+        if (IsActive(ConditionAction.SUPER_ARMOR))
             return true;
 
         if (IsActive(ConditionAction.EXCEED_SUPERARMOR))
@@ -525,7 +525,7 @@ public class ConditionActionContoller
                 obj = new BlowOff(battleData, id);
                 break;
 
-            case ConditionAction.SUPERARMOR:
+            case ConditionAction.SUPER_ARMOR:
             case ConditionAction.EXCEED_SUPERARMOR:
                 obj = new SuperArmor(battleData, id);
                 break;

@@ -527,7 +527,7 @@ public partial class ConditionController : MonoBehaviour {
             return;
 
         //ヘイト関連（実装済み）
-        if( effectType == EFFECT_TYPE.ADD_HATE ) {
+        if( effectType == EFFECT_TYPE.ADDHATE ) {
             OnAddHate( fromBattleData.ObjectID, (int)skillActionData.conditionEffectParam );
             return;
         }
@@ -950,14 +950,14 @@ public partial class ConditionController : MonoBehaviour {
                 ConditionOnOff( ConditionAction.Vanish, param == "1" ? true : false );
                 break;
             case "SUPERARMOR":
-                ConditionOnOff( ConditionAction.SuperArmor, param == "1" ? true : false );
+                ConditionOnOff( ConditionAction.SUPER_ARMOR, param == "1" ? true : false );
                 break;
         }
     }
 
     private void OnActionCharacterThrough( float limitTime )
     {
-        LocalRequestActivate( ConditionAction.CharacterThrough, limitTime );
+        LocalRequestActivate( ConditionAction.CHARACTER_THROUGH, limitTime );
     }
 
     private void ConditionOnOff( ConditionAction type, bool isOn )

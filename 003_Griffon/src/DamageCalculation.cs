@@ -898,7 +898,7 @@ public static class DamageCalculation
 
 		// A negative value at this cast is converted to uint with no check, so the result is not
 		// defined here.
-		return new DamageInfo(DAMAGE_ATTRIBUTE_TYPE.HP_RATE_DAMAGE, (uint)damage);
+		return new DamageInfo(DAMAGE_ATTRIBUTE_TYPE.HPRATE_DAMAGE, (uint)damage);
 	}
 
 	/// <summary> 特効ダメージ算出 </summary>

@@ -44,6 +44,6 @@ public class FollowBattleDataBehaviour : BehaviourTreeAI.ActionNode
 		
 		m_objAI.StopAndSetActiveAction(m_approachAI);
 			
-		return BehaviourTreeStatus.Running;
+		return BehaviourTreeStatus.RUNNING;
 	}
 }

@@ -14,7 +14,7 @@ public class GameMainObject : MonoBehaviour
     {
         Nothingness,
         W1,
-        W2
+        W2,
     }
 
     //Unityでアクセスポイントセットでどれくらい接続先があるかをみている
@@ -137,7 +137,7 @@ public class GameMainObject : MonoBehaviour
     {
         get
         {
-            return (NowBattleMode == Solleren.Griffon.Network.ROOM_TYPE.Quest);
+            return (NowBattleMode == Solleren.Griffon.Network.ROOM_TYPE.QUEST);
         }
     }
     public bool IsNoGExpMode

@@ -27,7 +27,7 @@ public class InputControlAttackEnemyBehaviour : AttackEnemyBehaviour
 	
 	public override void Reset() 
 	{
-		if(m_lastStatus != BehaviourTreeStatus.Running) 
+		if(m_lastStatus != BehaviourTreeStatus.RUNNING) 
 		{
 			m_lastStatus = BehaviourTreeStatus.Failed;
 			m_attackAI.Stop();

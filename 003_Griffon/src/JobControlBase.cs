@@ -161,7 +161,7 @@ public abstract class JobControlBase : System.IDisposable
             GameObject gameObject = battleData.gameObject;
             switch(battleData.JobCategory)
             {
-                case JOB_CATEGORY.WARRIOR:
+                case JOB_CATEGORY.WARRIOR_CATEGORY:
                     ai = gameObject.AddComponent<AutoBattleWarrior>();
                     break;
                 case JOB_CATEGORY.MAGIC:

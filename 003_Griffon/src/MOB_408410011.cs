@@ -205,7 +205,7 @@ internal class MOB_408410011 : MOB_Troll
     // A tree failing means its sequence has finished or been cut short, and the switch below picks
     // the next phase.
     BehaviourTreeResult result = m_behaviourTrees[m_curAIState].ResetAndUpdateBehaviour();
-    if (result.Status == BehaviourTreeStatus.Failure)
+    if (result.Status == BehaviourTreeStatus.FAILURE)
     {
       switch (m_curAIState)
       {

@@ -33,7 +33,7 @@ public class MOB_MysteriousPerson_Magician : SimpleBehaviourTreeMobAIBase
 	static bool IsWarriorAndAlive( BattleData battleData )
 	{
 		// JobCategory is checked for null before it is compared.
-		return (ObjectStateController.IsAlive( battleData )==true)&&(battleData.JobCategory != null) && (JOB_CATEGORY.JOB_CATEGORY_WARRIOR == battleData.JobCategory);
+		return (ObjectStateController.IsAlive( battleData )==true)&&(battleData.JobCategory != null) && (JOB_CATEGORY.WARRIOR_CATEGORY == battleData.JobCategory);
 	}
 
 	BehaviourTreeAI.BaseNode CreateAttackNode( ObjectType objectType, Func<BattleData, bool> findObjFunc )

@@ -53,7 +53,7 @@ public class MoveAroundBehaviour : BehaviourTreeAI.ActionNode
 			return BehaviourTreeStatus.Succeed;
 		}
 		
-		return BehaviourTreeStatus.Running;
+		return BehaviourTreeStatus.RUNNING;
 	}
 
 	public override void Reset() 

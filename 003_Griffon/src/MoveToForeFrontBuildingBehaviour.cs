@@ -70,7 +70,7 @@ public class MoveToForeFrontBuildingBehaviour : BehaviourTreeAI.ActionNode
 			return BehaviourTreeStatus.Succeed;
 		}
 		
-		return BehaviourTreeStatus.Running;
+		return BehaviourTreeStatus.RUNNING;
 	}
 	
 	private bool CheckIsInFront()

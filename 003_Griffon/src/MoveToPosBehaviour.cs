@@ -60,7 +60,7 @@ public class MoveToPosBehaviour : ActionNode
   {
     if(HasReachedDest())
     {
-      return BehaviourTreeStatus.Success;
+      return BehaviourTreeStatus.SUCCESS;
     }
 
     if(null != m_path)
@@ -75,7 +75,7 @@ public class MoveToPosBehaviour : ActionNode
 
       if(m_pathMoveAI.IsFinished())
       {
-        return BehaviourTreeStatus.Success;
+        return BehaviourTreeStatus.SUCCESS;
       }
       else
       {

@@ -7,5 +7,5 @@ public enum ObjectType
 	Player				= 1 << 0,		// プレイヤー
 	Mob					= 1 << 1,		// 敵モンスター
 	DestructionObject	= 1 << 2,		// 破壊物
-	All                 = 0xFFFF       // すべて
+	All                 = 0xFFFF,       // すべて
 }

@@ -225,7 +225,7 @@ public class PlayerBattleData : BattleData
         // object.
         UInt32 skillSlot = summonSkillObject.GetCallSkillSlot();
         BattleSkillParam param = this.GetSkill(skillSlot);
-        if (param != null && param.GetSkillData().skillType == SKILL_TYPE.TWO_STEP && OnAdventTwoStepObject != null)
+        if (param != null && param.GetSkillData().skillType == SKILL_TYPE.TWOSTEP && OnAdventTwoStepObject != null)
             OnAdventTwoStepObject(skillSlot);
     }
 
@@ -238,7 +238,7 @@ public class PlayerBattleData : BattleData
         }
         UInt32 skillSlot = summonSkillObject.GetCallSkillSlot();
         BattleSkillParam param = this.GetSkill(skillSlot);
-        if (param != null && param.GetSkillData().skillType == SKILL_TYPE.TWO_STEP && OnVanishTwoStepObject != null)
+        if (param != null && param.GetSkillData().skillType == SKILL_TYPE.TWOSTEP && OnVanishTwoStepObject != null)
             OnVanishTwoStepObject(skillSlot);
     }
 
@@ -319,7 +319,7 @@ public class PlayerBattleData : BattleData
         SKILL_TYPE type = skillData.skillType;
 
         // スキル発生物が存在する場合はクールタイム省略
-        if (type == SKILL_TYPE.TWO_STEP && IsExistSkillSlotObjectFromSlot(slot))
+        if (type == SKILL_TYPE.TWOSTEP && IsExistSkillSlotObjectFromSlot(slot))
         {
             return false;
         }

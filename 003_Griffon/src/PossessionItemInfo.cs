@@ -287,9 +287,9 @@ public class PossessionItemInfo {
 
         public int GetPoint() {
             switch( JobCategory ) {
-            case JOB_CATEGORY.JOB_CATEGORY_WARRIOR: return WarriorPoint;
-            case JOB_CATEGORY.JOB_CATEGORY_FIGHTER: return FighterPoint;
-            case JOB_CATEGORY.JOB_CATEGORY_MAGICIAN: return MagicianPoint;
+            case JOB_CATEGORY.WARRIOR_CATEGORY: return WarriorPoint;
+            case JOB_CATEGORY.FIGHTER_CATEGORY: return FighterPoint;
+            case JOB_CATEGORY.MAGICIAN_CATEGORY: return MagicianPoint;
             }
             return 0;
         }
@@ -317,17 +317,17 @@ public class PossessionItemInfo {
             case EQUIPPED_POSITION.EQUIPPED_POSITION_WEAPON_LEFT_GUARD_LEFT_RIGHT:
             case EQUIPPED_POSITION.EQUIPPED_POSITION_WEAPON_LEFT_GUARD_NO_VISUAL:
                 return WeaponLeftPoint;
-            case EQUIPPED_POSITION.EQUIPPED_POSITION_HEAD:
+            case EQUIPPED_POSITION.HEAD:
             case EQUIPPED_POSITION.EQUIPPED_POSITION_HEAD_ACCESSORY:
             case EQUIPPED_POSITION.EQUIPPED_POSITION_HEAD_ACCESSORY_WIDE:
             case EQUIPPED_POSITION.EQUIPPED_POSITION_HEAD_ACCESSORY_NARROW:
                 return HeadPoint;
-            case EQUIPPED_POSITION.EQUIPPED_POSITION_BODY:
+            case EQUIPPED_POSITION.BODY:
             case EQUIPPED_POSITION.EQUIPPED_POSITION_BODY_SKIN_WIDE:
             case EQUIPPED_POSITION.EQUIPPED_POSITION_BODY_SKIN_NARROW:
             case EQUIPPED_POSITION.EQUIPPED_POSITION_BODY_SKIN_NOVISIBLE:
                 return BodyPoint;
-            case EQUIPPED_POSITION.EQUIPPED_POSITION_LEG:
+            case EQUIPPED_POSITION.LEG:
             case EQUIPPED_POSITION.EQUIPPED_POSITION_LEG_SKIN_WIDE:
             case EQUIPPED_POSITION.EQUIPPED_POSITION_LEG_SKIN_NARROW:
             case EQUIPPED_POSITION.EQUIPPED_POSITION_LEG_SKIN_NOVISIBLE:
@@ -442,7 +442,7 @@ public class PossessionItemInfo {
         if (ItemData.disp_type == DISP_PARAM_TYPE.DISP_PARAM_TYPE_ATTACK) {
             return param.atk + param.matk + param.hit;
         }
-        if (ItemData.disp_type == DISP_PARAM_TYPE.DISP_PARAM_TYPE_GUARD) {
+        if (ItemData.disp_type == DISP_PARAM_TYPE.GUARD) {
             return param.def + param.mdef + param.avoid;
         }
         return 0;
@@ -462,7 +462,7 @@ public class PossessionItemInfo {
         if (ItemData.is_visible) {
             SortPoint += 2;
         }
-        if (ItemData.disp_type == DISP_PARAM_TYPE.DISP_PARAM_TYPE_GUARD) {
+        if (ItemData.disp_type == DISP_PARAM_TYPE.GUARD) {
             SortPoint ++;
         }
         return SortPoint;
@@ -482,7 +482,7 @@ public class PossessionItemInfo {
         if (!ItemData.is_visible) {
             SortPoint += 2;
         }
-        if (ItemData.disp_type == DISP_PARAM_TYPE.DISP_PARAM_TYPE_GUARD) {
+        if (ItemData.disp_type == DISP_PARAM_TYPE.GUARD) {
             SortPoint ++;
         }
         return SortPoint;

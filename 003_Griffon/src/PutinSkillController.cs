@@ -186,7 +186,7 @@ public partial class PutinSkillController : MonoBehaviour, ISkillObject
 
         // A negative limit makes the skill never expire on its own timer.
         TimeLimit = SkillActionData.limitTime;
-        if (SkillActionData.damageType == DAMAGE_TYPE.cycle)
+        if (SkillActionData.damageType == DAMAGE_TYPE.CYCLE)
         {
             m_cycleTime = SkillActionData.damageCycle;
         }
@@ -412,7 +412,7 @@ public partial class PutinSkillController : MonoBehaviour, ISkillObject
 
         // For cycle damage, hits happen when the timer reaches zero, then it resets: with a cycle
         // of 0.5, hits land about every half second.
-        if (SkillActionData.damageType == DAMAGE_TYPE.cycle)
+        if (SkillActionData.damageType == DAMAGE_TYPE.CYCLE)
         {
             m_cycleTime -= Time.deltaTime;
             if (m_cycleTime > 0)

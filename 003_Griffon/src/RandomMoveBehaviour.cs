@@ -35,7 +35,7 @@ public class RandomMoveBehaviour : BehaviourTreeAI.ActionNode
 		// re-issued.
 		if(m_remainingTimeToChangeDir > 0.0f)
 		{
-			return BehaviourTreeStatus.Running;
+			return BehaviourTreeStatus.RUNNING;
 		}
 		
 		m_remainingTimeToChangeDir = m_timeToChangeDir;
@@ -43,6 +43,6 @@ public class RandomMoveBehaviour : BehaviourTreeAI.ActionNode
 		m_objAI.SwitchMoveMode(m_moveMode);
 		m_objAI.StopAndSetActiveAction(m_directionalMoveAI);
 			
-		return BehaviourTreeStatus.Running;
+		return BehaviourTreeStatus.RUNNING;
 	}
 }

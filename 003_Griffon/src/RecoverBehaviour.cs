@@ -20,7 +20,7 @@ public class RecoverBehaviour : ActionNode
     }
     else
     {
-      return BehaviourTreeStatus.Success;
+      return BehaviourTreeStatus.SUCCESS;
     }
   }
 }

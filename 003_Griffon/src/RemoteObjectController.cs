@@ -302,7 +302,7 @@ public class RemoteObjectController : MonoBehaviour
         if (actionData.skillType == SKILL_ACTION_TYPE.BULLET || actionData.skillType == SKILL_ACTION_TYPE.ON_METEOR || actionData.skillType == SKILL_ACTION_TYPE.STAND_WITH_BULLET) {
             //弾生成
             BulletController.CreateBullet(battleData, bulletObjectID, attackParam, popPosition, false, new BulletMovement(actionData, moveAngle));
-        } else if (actionData.skillType == SKILL_ACTION_TYPE.THREE_WAY_BULLET) {
+        } else if (actionData.skillType == SKILL_ACTION_TYPE.THREEWAY_BULLET) {
             //3WAY弾生成
             BulletController.CreateBullet(battleData, bulletObjectID, attackParam, popPosition, false, new BulletMovement(actionData, moveAngle));
             // Side bullets take the next two IDs after the one received, so the local player must

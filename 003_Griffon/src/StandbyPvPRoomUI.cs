@@ -117,7 +117,7 @@ public class StandbyPvPRoomUI : StandbyRoomUIBase
     bool DisableCharacterSwitch()
     {
         var mode = GameMainObject.GetInstance().NowBattleMode;
-        return mode == ROOM_TYPE.GUILD_BATTLE || mode == ROOM_TYPE.P_V_P_MOCK || mode == ROOM_TYPE.P_V_P;
+        return mode == ROOM_TYPE.GUILD_BATTLE || mode == ROOM_TYPE.P_V_P_MOCK || mode == ROOM_TYPE.PVP;
     }
 
     /// <summary>
@@ -409,7 +409,7 @@ public class StandbyPvPRoomUI : StandbyRoomUIBase
     {
         // ルームの種類ごとに判定
         var mode = GameMainObject.GetInstance().NowBattleMode;
-        if (mode == ROOM_TYPE.P_V_P) // ランク
+        if (mode == ROOM_TYPE.PVP) // ランク
         {
             // Ranked PvP needs 4 members to start. The Ranking_Peak rank lowers this to 1.
             // SelectRank is only valid while the room is waiting, and is cleared once the room

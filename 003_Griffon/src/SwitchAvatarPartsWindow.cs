@@ -236,7 +236,7 @@ public class SwitchAvatarPartsWindow : WindowBase
 		}
 		else if (lineup.Equals(HairColorButtonRoot))
 		{
-			ResetDraggablePanelPosition(HairColorScroller, AVATAR_PART.HAIR_COLOR);
+			ResetDraggablePanelPosition(HairColorScroller, AVATAR_PART.HAIRCOLOR);
 		}
 	}
 
@@ -302,7 +302,7 @@ public class SwitchAvatarPartsWindow : WindowBase
 			generateToButton = HairStyleButtonPrefab;
 			targetLineup = HairStyleButtonRoot;
 		}
-		else if(avatarData.part == AVATAR_PART.HAIR_COLOR)
+		else if(avatarData.part == AVATAR_PART.HAIRCOLOR)
 		{
 			generateToButton = HairColorButtonPrefab;
 			targetLineup = HairColorButtonRoot;
@@ -525,7 +525,7 @@ public class SwitchAvatarPartsWindow : WindowBase
 				//それぞれの部位のアイテムを割り振る
 				SetFixedItem(AVATAR_PART.FACE, window);
 				SetFixedItem(AVATAR_PART.HAIR, window);
-				SetFixedItem(AVATAR_PART.HAIR_COLOR, window);
+				SetFixedItem(AVATAR_PART.HAIRCOLOR, window);
 
 				// Items are set before opening so the refresh shows the chosen parts.
 				window.Open();

@@ -37,7 +37,7 @@ public class UIAvatarEditConfirmation : WindowBase {
 				item = hairItem;
 				break;
 			}
-			case  Solleren.Griffon.Network.AVATAR_PART.HAIR_COLOR:{
+			case  Solleren.Griffon.Network.AVATAR_PART.HAIRCOLOR:{
 				item = hairColorItem;
 				break;
 			}

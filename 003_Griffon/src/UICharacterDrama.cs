@@ -971,7 +971,7 @@ public class UICharacterDrama : WindowBase
 		if(info.target != null)
 		{
 			// 選択肢
-			if(info.target.Value == CharacterDramaTarget.QUESTION)
+			if(info.target.Value == CharacterDramaTarget.Question)
 			{
 				questionSelect = null;
 
@@ -1052,13 +1052,13 @@ public class UICharacterDrama : WindowBase
 
 		switch(info.eventDescription.Value)
 		{
-		case CharacterDramaDescriptionEvent.OPEN :
+		case CharacterDramaDescriptionEvent.Open :
 
 			OpenDescription(info.descriptionID);
 
 			break;
 			
-		case CharacterDramaDescriptionEvent.CLOSE :
+		case CharacterDramaDescriptionEvent.Close :
 			
 			CloseDescription();
 

@@ -154,10 +154,10 @@ public class UICharacterDramaPart : WindowBase
             m_closeAnimClipName = outFrontAnimName;
             Close();
             break;
-        case CharacterDramaEvent.HShake:
+        case CharacterDramaEvent.hShake:
             PlayAnimation( hShakeAnimName, AnimationOrTween.Direction.Forward );
             break;
-        case CharacterDramaEvent.WShake:
+        case CharacterDramaEvent.wShake:
             PlayAnimation( wShakeAnimName, AnimationOrTween.Direction.Forward );
             break;
         }

@@ -49,7 +49,7 @@ public class UICharacterMakeJobSelect : WindowBase {
 		// This order must match the insertion order in
 		// CharacterMakeJobSelectViewRoot.SetupObjectTable, because the index steps through the
 		// camera angles in that order.
-		categoryTable = new JOB_CATEGORY[] { JOB_CATEGORY.JOB_CATEGORY_WARRIOR, JOB_CATEGORY.JOB_CATEGORY_MAGICIAN, JOB_CATEGORY.JOB_CATEGORY_FIGHTER };
+		categoryTable = new JOB_CATEGORY[] { JOB_CATEGORY.WARRIOR_CATEGORY, JOB_CATEGORY.MAGICIAN_CATEGORY, JOB_CATEGORY.FIGHTER_CATEGORY };
 	}
 	
 	private void Start() {

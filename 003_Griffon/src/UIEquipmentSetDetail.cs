@@ -113,36 +113,36 @@ public class UIEquipmentSetDetail : WindowBase
         equipmentItemsRightHand[0].ItemUnit.SetItem(EQUIPPED_POSITION.WEAPON_RIGHT, info.EquipWeaponRight);
         // Each hand and armour group needs at least four dummies in the inspector; index 0 holds
         // the main slot and 1 to 3 the extra slots.
-        equipmentItemsRightHand[1].ItemUnit.SetItem(EQUIPPED_POSITION.WEAPON_RIGHT1, info.EquipWeaponRight1);
-        equipmentItemsRightHand[2].ItemUnit.SetItem(EQUIPPED_POSITION.WEAPON_RIGHT2, info.EquipWeaponRight2);
-        equipmentItemsRightHand[3].ItemUnit.SetItem(EQUIPPED_POSITION.WEAPON_RIGHT3, info.EquipWeaponRight3);
+        equipmentItemsRightHand[1].ItemUnit.SetItem(EQUIPPED_POSITION.WEAPON_RIGHT_1, info.EquipWeaponRight1);
+        equipmentItemsRightHand[2].ItemUnit.SetItem(EQUIPPED_POSITION.WEAPON_RIGHT_2, info.EquipWeaponRight2);
+        equipmentItemsRightHand[3].ItemUnit.SetItem(EQUIPPED_POSITION.WEAPON_RIGHT_3, info.EquipWeaponRight3);
 
         // LeftHand
         equipmentItemsLeftHand[0].ItemUnit.SetItem(EQUIPPED_POSITION.WEAPON_LEFT, info.EquipWeaponLeft);
-        equipmentItemsLeftHand[1].ItemUnit.SetItem(EQUIPPED_POSITION.WEAPON_LEFT1, info.EquipWeaponLeft1);
-        equipmentItemsLeftHand[2].ItemUnit.SetItem(EQUIPPED_POSITION.WEAPON_LEFT2, info.EquipWeaponLeft2);
-        equipmentItemsLeftHand[3].ItemUnit.SetItem(EQUIPPED_POSITION.WEAPON_LEFT3, info.EquipWeaponLeft3);
+        equipmentItemsLeftHand[1].ItemUnit.SetItem(EQUIPPED_POSITION.WEAPON_LEFT_1, info.EquipWeaponLeft1);
+        equipmentItemsLeftHand[2].ItemUnit.SetItem(EQUIPPED_POSITION.WEAPON_LEFT_2, info.EquipWeaponLeft2);
+        equipmentItemsLeftHand[3].ItemUnit.SetItem(EQUIPPED_POSITION.WEAPON_LEFT_3, info.EquipWeaponLeft3);
 
         // Head 
         equipmentItemsHead[0].ItemUnit.SetItem(EQUIPPED_POSITION.HEAD, info.EquipHead);
-        equipmentItemsHead[1].ItemUnit.SetItem(EQUIPPED_POSITION.HEAD1, info.EquipHead1);
-        equipmentItemsHead[2].ItemUnit.SetItem(EQUIPPED_POSITION.HEAD2, info.EquipHead2);
-        equipmentItemsHead[3].ItemUnit.SetItem(EQUIPPED_POSITION.HEAD3, info.EquipHead3);
+        equipmentItemsHead[1].ItemUnit.SetItem(EQUIPPED_POSITION.HEAD_1, info.EquipHead1);
+        equipmentItemsHead[2].ItemUnit.SetItem(EQUIPPED_POSITION.HEAD_2, info.EquipHead2);
+        equipmentItemsHead[3].ItemUnit.SetItem(EQUIPPED_POSITION.HEAD_3, info.EquipHead3);
 
         // Body
         equipmentItemsBody[0].ItemUnit.SetItem(EQUIPPED_POSITION.BODY, info.EquipBody);
-        equipmentItemsBody[1].ItemUnit.SetItem(EQUIPPED_POSITION.BODY1, info.EquipBody1);
-        equipmentItemsBody[2].ItemUnit.SetItem(EQUIPPED_POSITION.BODY2, info.EquipBody2);
-        equipmentItemsBody[3].ItemUnit.SetItem(EQUIPPED_POSITION.BODY3, info.EquipBody3);
+        equipmentItemsBody[1].ItemUnit.SetItem(EQUIPPED_POSITION.BODY_1, info.EquipBody1);
+        equipmentItemsBody[2].ItemUnit.SetItem(EQUIPPED_POSITION.BODY_2, info.EquipBody2);
+        equipmentItemsBody[3].ItemUnit.SetItem(EQUIPPED_POSITION.BODY_3, info.EquipBody3);
 
         // Leg
         equipmentItemsLeg[0].ItemUnit.SetItem(EQUIPPED_POSITION.LEG, info.EquipLeg);
-        equipmentItemsLeg[1].ItemUnit.SetItem(EQUIPPED_POSITION.LEG1, info.EquipLeg1);
-        equipmentItemsLeg[2].ItemUnit.SetItem(EQUIPPED_POSITION.LEG2, info.EquipLeg2);
-        equipmentItemsLeg[3].ItemUnit.SetItem(EQUIPPED_POSITION.LEG3, info.EquipLeg3);
+        equipmentItemsLeg[1].ItemUnit.SetItem(EQUIPPED_POSITION.LEG_1, info.EquipLeg1);
+        equipmentItemsLeg[2].ItemUnit.SetItem(EQUIPPED_POSITION.LEG_2, info.EquipLeg2);
+        equipmentItemsLeg[3].ItemUnit.SetItem(EQUIPPED_POSITION.LEG_3, info.EquipLeg3);
 
         // Accessory Left1
-        equipmentItemsLine1[0].ItemUnit.SetItem(EQUIPPED_POSITION.ACCESSORY1, info.EquipAccessory1);
+        equipmentItemsLine1[0].ItemUnit.SetItem(EQUIPPED_POSITION.ACCESSORY_1, info.EquipAccessory1);
 
         // Support Left1-6
         equipmentItemsLine1[1].ItemUnit.SetItem(EQUIPPED_POSITION.SUPPORT_L1_1, info.EquipSupport1);
@@ -155,7 +155,7 @@ public class UIEquipmentSetDetail : WindowBase
         equipmentItemsLine2[2].ItemUnit.SetItem(EQUIPPED_POSITION.SUPPORT_L2_3, info.EquipSupport6);
 
         // Accessory Right2
-        equipmentItemsLine3[0].ItemUnit.SetItem(EQUIPPED_POSITION.ACCESSORY2, info.EquipAccessory2);
+        equipmentItemsLine3[0].ItemUnit.SetItem(EQUIPPED_POSITION.ACCESSORY_2, info.EquipAccessory2);
 
         // Support Right1-6
         equipmentItemsLine3[1].ItemUnit.SetItem(EQUIPPED_POSITION.SUPPORT_R1_1, info.EquipSupport7);

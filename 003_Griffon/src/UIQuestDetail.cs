@@ -139,7 +139,7 @@ public class UIQuestDetail : WindowBase {
 		JOB_CATEGORY job = UserInfoModel.Get().GetSelectedCharacter().JobCategory();
 
 		switch (job) {
-		case JOB_CATEGORY.WARRIOR: return isFirst ? info.firstRewardItemID1 : info.rewardItemID1;
+		case JOB_CATEGORY.WARRIOR_CATEGORY: return isFirst ? info.firstRewardItemID1 : info.rewardItemID1;
 		case JOB_CATEGORY.ROGUE: return isFirst ? info.firstRewardItemID2 : info.rewardItemID2;
 		case JOB_CATEGORY.MAGE: return isFirst ? info.firstRewardItemID3 : info.rewardItemID3;
 		}

@@ -93,7 +93,7 @@ public class UIQuestDetailLimited : WindowBase {
 			// For any job other than these three, no SetEquipItem call is made, so the main reward
 			// slot is not updated.
 			switch(job) {
-			case JOB_CATEGORY.WARRIOR:		mainRewardItem.SetEquipItem(masterData.firstRewardItemID1); break;
+			case JOB_CATEGORY.WARRIOR_CATEGORY:		mainRewardItem.SetEquipItem(masterData.firstRewardItemID1); break;
 			case JOB_CATEGORY.ROGUE:		mainRewardItem.SetEquipItem(masterData.firstRewardItemID2); break;
 			case JOB_CATEGORY.MAGE:			mainRewardItem.SetEquipItem(masterData.firstRewardItemID3); break;
 			}
@@ -113,7 +113,7 @@ public class UIQuestDetailLimited : WindowBase {
 			}
 		} else {
 			switch(job) {
-			case JOB_CATEGORY.WARRIOR:		mainRewardItem.SetEquipItem(masterData.rewardItemID1);	break;
+			case JOB_CATEGORY.WARRIOR_CATEGORY:		mainRewardItem.SetEquipItem(masterData.rewardItemID1);	break;
 			case JOB_CATEGORY.ROGUE:		mainRewardItem.SetEquipItem(masterData.rewardItemID2);	break;
 			case JOB_CATEGORY.MAGE:			mainRewardItem.SetEquipItem(masterData.rewardItemID3);	break;
 			}

@@ -73,7 +73,7 @@ public class UISimpleCharacterMake : WindowBase {
 		CommonDialog.Open_OkCancel(StringTableHelper.GetStringData(1, 30),
 			new CommonDialog.ResultAction(
 				()=>{
-					Decision(GENDER.GENDER_MALE, maleFace, maleHair, maleHairColor);
+					Decision(GENDER.MALE, maleFace, maleHair, maleHairColor);
 				}),
 			null);
 	}
@@ -82,7 +82,7 @@ public class UISimpleCharacterMake : WindowBase {
 		CommonDialog.Open_OkCancel(StringTableHelper.GetStringData(1, 31),
 			new CommonDialog.ResultAction(
 				()=>{
-					Decision(GENDER.GENDER_FEMALE, femaleFace, femaleHair, femaleHairColor);
+					Decision(GENDER.FEMALE, femaleFace, femaleHair, femaleHairColor);
 				}),
 			null);
 	}

@@ -32,7 +32,7 @@ public class SkillSet
 public class _DebugQuestScene : MonoBehaviour
 {
     public int QuestID = 1;
-    public GENDER m_gender = GENDER.Male;
+    public GENDER m_gender = GENDER.MALE;
     public JOB m_job = JOB.SOLDIER;
 
     public int m_level = 1;

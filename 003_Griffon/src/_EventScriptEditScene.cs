@@ -8,7 +8,7 @@ public class _EventScriptEditScene : MonoBehaviour
     public int QuestID = 1;
     public int index = 1;
 
-    public GENDER m_gender = GENDER.Male;
+    public GENDER m_gender = GENDER.MALE;
     public JOB m_job = JOB.SOLDIER;
 
     public int m_level = 1;

@@ -15,6 +15,6 @@ namespace Solleren.Griffon.Network
 		SHOP_ITEM,
 		QUEST,
 		FRIEND,
-		CHARACTER_INFO
+		CHARACTER_INFO,
 	}
 }

@@ -7,6 +7,6 @@ namespace Solleren.Griffon.Network
 		/// </summary>
 		ALL,
 		FIRST_JOB,
-		NON_FIRST_JOB
+		NON_FIRST_JOB,
 	}
 }

@@ -9,6 +9,6 @@ namespace Solleren.Griffon.Network
 		MIDDLE = 19,
 		ADVANCED = 26,
 		EXPERT = 33,
-		SUPER_EXPERT = 50
+		SUPER_EXPERT = 50,
 	}
 }

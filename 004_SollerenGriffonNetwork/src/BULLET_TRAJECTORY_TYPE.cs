@@ -16,6 +16,6 @@ namespace Solleren.Griffon.Network
 		BELCH,
 		DIRECTED_PARABOLA,
 		ROCKET,
-		FREEFALL
+		FREEFALL,
 	}
 }

@@ -16,6 +16,6 @@ namespace Solleren.Griffon.Network
 		HPRATE_DAMAGE,
 		EX_ATTACK_MOB_DAMAGE,
 		LIGHT_DAMAGE,
-		DARK_DAMAGE
+		DARK_DAMAGE,
 	}
 }

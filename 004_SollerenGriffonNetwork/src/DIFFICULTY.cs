@@ -8,6 +8,6 @@ namespace Solleren.Griffon.Network
 		NONE,
 		EASY,
 		NORMAL,
-		HARD
+		HARD,
 	}
 }

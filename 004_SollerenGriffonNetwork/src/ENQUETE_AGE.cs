@@ -10,6 +10,6 @@ namespace Solleren.Griffon.Network
 		UNDER_19,
 		UNDER_24,
 		UNDER_30,
-		OVER_30
+		OVER_30,
 	}
 }

@@ -8,6 +8,6 @@ namespace Solleren.Griffon.Network
 		NOT_SELECT,
 		MATTARI,
 		WAIWAI,
-		GATTSULY
+		GATTSULY,
 	}
 }

@@ -8,6 +8,6 @@ namespace Solleren.Griffon.Network
 		NOT_SELECT,
 		MORNING,
 		AFTERNOON,
-		MIDNIGHT
+		MIDNIGHT,
 	}
 }

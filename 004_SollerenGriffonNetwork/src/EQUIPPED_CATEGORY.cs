@@ -24,6 +24,6 @@ namespace Solleren.Griffon.Network
 		ORB,
 		ACCESSARY,
 		WEAPON_HATCHET_R,
-		WEAPON_HATCHET_L
+		WEAPON_HATCHET_L,
 	}
 }

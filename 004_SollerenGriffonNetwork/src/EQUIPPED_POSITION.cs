@@ -41,6 +41,6 @@ namespace Solleren.Griffon.Network
 		SUPPORT_11,
 		SUPPORT_12,
 		END,
-		NONE = 100
+		NONE = 100,
 	}
 }

@@ -11,6 +11,6 @@ namespace Solleren.Griffon.Network
 		EVENT_CURRENT,
 		EVENT_PREVIOUS,
 		GUILD_BATTLE,
-		BEGINNER_SHOP
+		BEGINNER_SHOP,
 	}
 }

@@ -12,6 +12,6 @@ namespace Solleren.Griffon.Network
 		ITEM,
 		QUEST,
 		BBS,
-		SYSTEM
+		SYSTEM,
 	}
 }

@@ -8,6 +8,6 @@ namespace Solleren.Griffon.Network
 		NOT_JOINED,
 		JOINED,
 		BANISHED,
-		DORMANCY
+		DORMANCY,
 	}
 }

@@ -13,6 +13,6 @@ namespace Solleren.Griffon.Network
 		CLOWN,
 		BACKSEAT,
 		ACE,
-		MASTER
+		MASTER,
 	}
 }

@@ -7,6 +7,6 @@ namespace Solleren.Griffon.Network
 		/// </summary>
 		UPDATED_AT_DESC = 1,
 		POPULATION_DESC,
-		CONTRIBUTION_ASC
+		CONTRIBUTION_ASC,
 	}
 }

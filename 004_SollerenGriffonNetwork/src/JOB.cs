@@ -24,6 +24,6 @@ namespace Solleren.Griffon.Network
         MAGICIAN = 300,
         WARLOCK = 301,
         WIZARD = 302,
-        ALCHEMIST = 303
+        ALCHEMIST = 303,
     }
 }

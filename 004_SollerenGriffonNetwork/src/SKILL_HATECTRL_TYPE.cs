@@ -9,6 +9,6 @@ namespace Solleren.Griffon.Network
         STATIC_HPRATE,   // 固定でマックス体力の指定割合
         VOLATILIZE_HPRATE,// 減算でマックス体力の指定割合
         STATIC_ADD,       // 固定で指定値
-        VOLATILIZE_ADD       // 減算で指定値
+        VOLATILIZE_ADD,       // 減算で指定値
     }
 }

@@ -129,7 +129,7 @@ public sealed partial class GriffonDataSerializer : ProtoBuf.Meta.TypeModel
         // its default.
         if (code != default)
         {
-            ProtoBuf.ProtoWriter.WriteFieldHeader(1, ProtoBuf.WireType.Varint, writer);
+            ProtoBuf.ProtoWriter.WriteFieldHeader(1, ProtoBuf.WireType.Variant, writer);
             ProtoBuf.ProtoWriter.WriteInt32(code, writer);
         }
         var areaId = obj.areaId;
@@ -143,25 +143,25 @@ public sealed partial class GriffonDataSerializer : ProtoBuf.Meta.TypeModel
         var damage = obj.damage;
         if (damage != default)
         {
-            ProtoBuf.ProtoWriter.WriteFieldHeader(3, ProtoBuf.WireType.Varint, writer);
+            ProtoBuf.ProtoWriter.WriteFieldHeader(3, ProtoBuf.WireType.Variant, writer);
             ProtoBuf.ProtoWriter.WriteInt32(damage, writer);
         }
         var itemCode = obj.itemCode;
         if (itemCode != default)
         {
-            ProtoBuf.ProtoWriter.WriteFieldHeader(4, ProtoBuf.WireType.Varint, writer);
+            ProtoBuf.ProtoWriter.WriteFieldHeader(4, ProtoBuf.WireType.Variant, writer);
             ProtoBuf.ProtoWriter.WriteInt32(itemCode, writer);
         }
         var itemCount = obj.itemCount;
         if (itemCount != default)
         {
-            ProtoBuf.ProtoWriter.WriteFieldHeader(5, ProtoBuf.WireType.Varint, writer);
+            ProtoBuf.ProtoWriter.WriteFieldHeader(5, ProtoBuf.WireType.Variant, writer);
             ProtoBuf.ProtoWriter.WriteInt32(itemCount, writer);
         }
         var itemType = obj.itemType;
         if (itemType != default)
         {
-            ProtoBuf.ProtoWriter.WriteFieldHeader(6, ProtoBuf.WireType.Varint, writer);
+            ProtoBuf.ProtoWriter.WriteFieldHeader(6, ProtoBuf.WireType.Variant, writer);
             // Wire values 1 to 6 follow the enum order written here; the reader accepts exactly
             // this range, so both switches must change together.
             switch (itemType)
@@ -224,7 +224,7 @@ public sealed partial class GriffonDataSerializer : ProtoBuf.Meta.TypeModel
     /// </summary>
     private static void Write(WEAPON_MOTION_TYPE obj, ProtoBuf.ProtoWriter writer)
     {
-        ProtoBuf.ProtoWriter.WriteFieldHeader(1, ProtoBuf.WireType.Varint, writer);
+        ProtoBuf.ProtoWriter.WriteFieldHeader(1, ProtoBuf.WireType.Variant, writer);
         switch (obj)
         {
             case WEAPON_MOTION_TYPE.BASE: ProtoBuf.ProtoWriter.WriteInt32(0, writer); break;
@@ -249,14 +249,14 @@ public sealed partial class GriffonDataSerializer : ProtoBuf.Meta.TypeModel
         int value = reader.ReadInt32();
         switch (value)
         {
-            case (int)WEAPON_MOTION_TYPE.OneHandSword: return WEAPON_MOTION_TYPE.OneHandSword;
-            case (int)WEAPON_MOTION_TYPE.DualClaws: return WEAPON_MOTION_TYPE.DualClaws;
-            case (int)WEAPON_MOTION_TYPE.LightSword: return WEAPON_MOTION_TYPE.LightSword;
-            case (int)WEAPON_MOTION_TYPE.RotarySaw: return WEAPON_MOTION_TYPE.RotarySaw;
-            case (int)WEAPON_MOTION_TYPE.Hammer: return WEAPON_MOTION_TYPE.Hammer;
-            case (int)WEAPON_MOTION_TYPE.LongSword: return WEAPON_MOTION_TYPE.LongSword;
-            case (int)WEAPON_MOTION_TYPE.Trick: return WEAPON_MOTION_TYPE.Trick;
-            case (int)WEAPON_MOTION_TYPE.TwoHandSword: return WEAPON_MOTION_TYPE.TwoHandSword;
+            case (int)WEAPON_MOTION_TYPE.BASE: return WEAPON_MOTION_TYPE.BASE;
+            case (int)WEAPON_MOTION_TYPE.DH_BLADE: return WEAPON_MOTION_TYPE.DH_BLADE;
+            case (int)WEAPON_MOTION_TYPE.SH_SWORD: return WEAPON_MOTION_TYPE.SH_SWORD;
+            case (int)WEAPON_MOTION_TYPE.TS_HATCHET: return WEAPON_MOTION_TYPE.TS_HATCHET;
+            case (int)WEAPON_MOTION_TYPE.CANE: return WEAPON_MOTION_TYPE.CANE;
+            case (int)WEAPON_MOTION_TYPE.BOOK: return WEAPON_MOTION_TYPE.BOOK;
+            case (int)WEAPON_MOTION_TYPE.KNUCKLE: return WEAPON_MOTION_TYPE.KNUCKLE;
+            case (int)WEAPON_MOTION_TYPE.DAGGER: return WEAPON_MOTION_TYPE.DAGGER;
             default: reader.ThrowEnumException(typeof(WEAPON_MOTION_TYPE), value); return default;
         }
     }

@@ -320,7 +320,7 @@ namespace Game.NewResources
 		/// <summary>
 		/// Last member has no trailing comma; adding an entry after it needs one here.
 		/// </summary>
-		UpdateProduction			=	1009	// アプリアップデート演出（実際はチュートリアルオープンループ演出）
+		UpdateProduction			=	1009,	// アプリアップデート演出（実際はチュートリアルオープンループ演出）
 
 	}
 }

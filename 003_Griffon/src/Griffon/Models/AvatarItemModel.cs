@@ -62,15 +62,15 @@ namespace Griffon.Models
         /// </summary>
         public bool IsFreeForFirst(AVATAR_PART part)
         {
-            if(part == AVATAR_PART.AVATAR_PART_FACE)
+            if(part == AVATAR_PART.FACE)
             {
                 return freeForFirstFace;
             }
-            else if(part == AVATAR_PART.AVATAR_PART_HAIRSTYLE)
+            else if(part == AVATAR_PART.HAIRSTYLE)
             {
                 return freeForFirstHairStyle;
             }
-            else if(part == AVATAR_PART.AVATAR_PART_HAIRCOLOR)
+            else if(part == AVATAR_PART.HAIRCOLOR)
             {
                 return freeForFirstHairColor;
             }
@@ -87,13 +87,13 @@ namespace Griffon.Models
 
             List<int> list = new List<int>();
 
-            AvatarItemTableData resultFace = AvatarItemTableHelper.GetAvatarItemInfoFromSlot(gender, AVATAR_PART.AVATAR_PART_FACE, (uint)info.Face);
+            AvatarItemTableData resultFace = AvatarItemTableHelper.GetAvatarItemInfoFromSlot(gender, AVATAR_PART.FACE, (uint)info.Face);
             list.Add(resultFace.code);
 
-            AvatarItemTableData resultHair = AvatarItemTableHelper.GetAvatarItemInfoFromSlot(gender, AVATAR_PART.AVATAR_PART_HAIRSTYLE, (uint)info.Hairstyle);
+            AvatarItemTableData resultHair = AvatarItemTableHelper.GetAvatarItemInfoFromSlot(gender, AVATAR_PART.HAIRSTYLE, (uint)info.Hairstyle);
             list.Add(resultHair.code);
 
-            AvatarItemTableData resultHairColor = AvatarItemTableHelper.GetAvatarItemInfoFromSlot(gender, AVATAR_PART.AVATAR_PART_HAIRCOLOR, (uint)info.Haircolor);
+            AvatarItemTableData resultHairColor = AvatarItemTableHelper.GetAvatarItemInfoFromSlot(gender, AVATAR_PART.HAIRCOLOR, (uint)info.Haircolor);
             list.Add(resultHairColor.code);
 
             return list;

@@ -8,6 +8,6 @@ namespace Griffon.Models
 		/// Explicit values 0 and 1 keep each history type stable if entries are reordered.
 		/// </summary>
 		InCp = 0,
-		InExchange = 1
+		InExchange = 1,
 	}
 }

@@ -75,7 +75,7 @@ namespace Griffon.Models
             // null.
             AddReceivedMailModel(MAIL_CATEGORY.NoticeCategory);
             AddReceivedMailModel(MAIL_CATEGORY.USER);
-            AddReceivedMailModel(MAIL_CATEGORY.Administration);
+            AddReceivedMailModel(MAIL_CATEGORY.ADMINISTRATION);
             AddReceivedMailModel(MAIL_CATEGORY.RepaireItem);
 
 
@@ -363,7 +363,7 @@ namespace Griffon.Models
 
                     // The returned received mail always goes to the Administration list, whatever
                     // the recipients.
-                    ReceivedMailModel receivedMailModel = GetReceivedMailModel(MAIL_CATEGORY.Administration);
+                    ReceivedMailModel receivedMailModel = GetReceivedMailModel(MAIL_CATEGORY.ADMINISTRATION);
                     receivedMailModel.AddReceivedMailInfo(t.Result.ReceivedMailInfo);
 
                     SendMailModel sendMailModel = GetSendMailModel(SEND_MAIL_CATEGORY.ALL);
@@ -440,7 +440,7 @@ namespace Griffon.Models
                     if (t.IsCompleted == false)
                         return;
 
-                    var receivedMailModel = GetReceivedMailModel(MAIL_CATEGORY.Administration);
+                    var receivedMailModel = GetReceivedMailModel(MAIL_CATEGORY.ADMINISTRATION);
                     receivedMailModel.AddReceivedMailInfo(t.Result.ReceivedMailInfo);
 
                     var sendMailModel = GetSendMailModel(SEND_MAIL_CATEGORY.ALL);

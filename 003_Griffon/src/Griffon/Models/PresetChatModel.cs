@@ -29,7 +29,7 @@ namespace Griffon.Models
 		public enum ChatErrorType
 		{
 			RepostTime,
-			RepostDuplicate
+			RepostDuplicate,
 		}
 
 		/// <summary>

@@ -253,7 +253,7 @@ namespace Griffon.Models
 					{
 					case Griffon.mission_protocol.enum_slotstatus.PLAYER:
 					case Griffon.mission_protocol.enum_slotstatus.NPC:
-					case Griffon.mission_protocol.enum_slotstatus.READY:
+					case Griffon.mission_protocol.enum_slotstatus.ready:
 					case Griffon.mission_protocol.enum_slotstatus.NOTREADY:
 						num++;
 						break;

@@ -245,12 +245,12 @@ namespace Griffon.ObjectState {
 				skillAction = new PutinSkillAction(battleData);
 				break;
 
-			case SKILL_ACTION_TYPE.THREE_WAY_BULLET:
+			case SKILL_ACTION_TYPE.THREEWAY_BULLET:
 				// スリーウェイバレット
 				skillAction = new ThreeWaySkillAction(battleData);
 				break;
 
-			case SKILL_ACTION_TYPE.SWITCH_BACK_BULLET:
+			case SKILL_ACTION_TYPE.SWITCHBACK_BULLET:
 				// スイッチバック
 				skillAction = new SwitchBackSkillAction(battleData);
 				break;
