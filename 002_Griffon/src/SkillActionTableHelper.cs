@@ -112,7 +112,7 @@ public static class SkillActionTableHelper
                     return skillActionData.hpRateAttackWarlock;
                 case JOB.WIZARD:
                     return skillActionData.hpRateAttackWizard;
-                case JOB.ALCHMIST:
+                case JOB.ALCHEMIST:
                     return skillActionData.hpRateAttackAlchemist;
                 default:
                     Logger.Warning("unknown job:" + job.Value);
@@ -181,7 +181,7 @@ public static class SkillActionTableHelper
 
     public static bool IsChargePressedSkill(this SKILL_ACTION_DATA skillActionData)
     {
-        return skillActionData.skillType == SKILL_ACTION_TYPE.CHARGE_PRESS;
+        return skillActionData.skillType == SKILL_ACTION_TYPE.CHARGE_PRESSED;
     }
 
     public static bool IsSecondarySkill(this SKILL_ACTION_DATA skillActionData)

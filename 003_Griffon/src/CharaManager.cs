@@ -1728,11 +1728,11 @@ public class CharaManager : Game.Manager.ManagerBase<CharaManager>
                 // ボーナスキャランターマーカー表示
                 AttachTargetingObject(target, BonusMarkerId, IsVisibleObject, null);
                 break;
-            case (int)enum_objecttype.OT_EVENT_MONSTER:
+            case (int)enum_objecttype.eventmonster:
                 // イベントモンスターマーカー表示
                 AttachTargetingObject(target, EventMonsterMarkerId, IsVisibleObject, null);
                 break;
-            case (int)enum_objecttype.OT_TRIGGER:
+            case (int)enum_objecttype.trigger:
                 // トリガー(ループ)エフェクト表示
                 AttachTargetingObject(target, TriggerMarkerId, IsVisibleObject, null);
                 break;

@@ -179,7 +179,7 @@ public class CharacterInfoWindow : WindowBase
         }
         // Clears activeEquippedPosition. It plays the left-hand reverse clip only if that was not
         // the last clip and direction played.
-        OnCloseEquipmentList(EQUIPPED_POSITION.L1);
+        OnCloseEquipmentList(EQUIPPED_POSITION.WEAPON_LEFT);
         WindowBase.CloseWnd(this.supportWindow);
 
         filterItemList.SetActive(false);
@@ -241,15 +241,15 @@ public class CharacterInfoWindow : WindowBase
     private void SetEquipItemIcon()
     {
         CharacterInfo info = UserInfoModel.Get().GetSelectedCharacter();
-        equipmentItemsRightHand[0].ItemUnit.SetItem(EQUIPPED_POSITION.R1, info.EquipWeaponRight);
-        equipmentItemsRightHand[1].ItemUnit.SetItem(EQUIPPED_POSITION.R1_1, info.EquipWeaponRight1);
-        equipmentItemsRightHand[2].ItemUnit.SetItem(EQUIPPED_POSITION.R1_2, info.EquipWeaponRight2);
-        equipmentItemsRightHand[3].ItemUnit.SetItem(EQUIPPED_POSITION.R1_3, info.EquipWeaponRight3);
+        equipmentItemsRightHand[0].ItemUnit.SetItem(EQUIPPED_POSITION.WEAPON_RIGHT, info.EquipWeaponRight);
+        equipmentItemsRightHand[1].ItemUnit.SetItem(EQUIPPED_POSITION.WEAPON_RIGHT_1, info.EquipWeaponRight1);
+        equipmentItemsRightHand[2].ItemUnit.SetItem(EQUIPPED_POSITION.WEAPON_RIGHT_2, info.EquipWeaponRight2);
+        equipmentItemsRightHand[3].ItemUnit.SetItem(EQUIPPED_POSITION.WEAPON_RIGHT_3, info.EquipWeaponRight3);
 
-        equipmentItemsLeftHand[0].ItemUnit.SetItem(EQUIPPED_POSITION.L1, info.EquipWeaponLeft);
-        equipmentItemsLeftHand[1].ItemUnit.SetItem(EQUIPPED_POSITION.L1_1, info.EquipWeaponLeft1);
-        equipmentItemsLeftHand[2].ItemUnit.SetItem(EQUIPPED_POSITION.L1_2, info.EquipWeaponLeft2);
-        equipmentItemsLeftHand[3].ItemUnit.SetItem(EQUIPPED_POSITION.L1_3, info.EquipWeaponLeft3);
+        equipmentItemsLeftHand[0].ItemUnit.SetItem(EQUIPPED_POSITION.WEAPON_LEFT, info.EquipWeaponLeft);
+        equipmentItemsLeftHand[1].ItemUnit.SetItem(EQUIPPED_POSITION.WEAPON_LEFT_1, info.EquipWeaponLeft1);
+        equipmentItemsLeftHand[2].ItemUnit.SetItem(EQUIPPED_POSITION.WEAPON_LEFT_2, info.EquipWeaponLeft2);
+        equipmentItemsLeftHand[3].ItemUnit.SetItem(EQUIPPED_POSITION.WEAPON_LEFT_3, info.EquipWeaponLeft3);
 
         equipmentItemsHead[0].ItemUnit.SetItem(EQUIPPED_POSITION.HEAD, info.EquipHead);
         equipmentItemsHead[1].ItemUnit.SetItem(EQUIPPED_POSITION.HEAD_1, info.EquipHead1);
@@ -266,23 +266,23 @@ public class CharacterInfoWindow : WindowBase
         equipmentItemsLeg[2].ItemUnit.SetItem(EQUIPPED_POSITION.LEG_2, info.EquipLeg2);
         equipmentItemsLeg[3].ItemUnit.SetItem(EQUIPPED_POSITION.LEG_3, info.EquipLeg3);
 
-        equipmentItemsLine1[0].ItemUnit.SetItem(EQUIPPED_POSITION.ACCESSORY, info.EquipAccessory1);
-        equipmentItemsLine1[1].ItemUnit.SetItem(EQUIPPED_POSITION.SUPPORT_1_1, info.EquipSupport1);
-        equipmentItemsLine1[2].ItemUnit.SetItem(EQUIPPED_POSITION.SUPPORT_1_2, info.EquipSupport2);
-        equipmentItemsLine1[3].ItemUnit.SetItem(EQUIPPED_POSITION.SUPPORT_1_3, info.EquipSupport3);
+        equipmentItemsLine1[0].ItemUnit.SetItem(EQUIPPED_POSITION.ACCESSORY_1, info.EquipAccessory1);
+        equipmentItemsLine1[1].ItemUnit.SetItem(EQUIPPED_POSITION.SUPPORT_1, info.EquipSupport1);
+        equipmentItemsLine1[2].ItemUnit.SetItem(EQUIPPED_POSITION.SUPPORT_2, info.EquipSupport2);
+        equipmentItemsLine1[3].ItemUnit.SetItem(EQUIPPED_POSITION.SUPPORT_3, info.EquipSupport3);
 
-        equipmentItemsLine2[0].ItemUnit.SetItem(EQUIPPED_POSITION.SUPPORT_2_1, info.EquipSupport4);
-        equipmentItemsLine2[1].ItemUnit.SetItem(EQUIPPED_POSITION.SUPPORT_2_2, info.EquipSupport5);
-        equipmentItemsLine2[2].ItemUnit.SetItem(EQUIPPED_POSITION.SUPPORT_2_3, info.EquipSupport6);
+        equipmentItemsLine2[0].ItemUnit.SetItem(EQUIPPED_POSITION.SUPPORT_4, info.EquipSupport4);
+        equipmentItemsLine2[1].ItemUnit.SetItem(EQUIPPED_POSITION.SUPPORT_5, info.EquipSupport5);
+        equipmentItemsLine2[2].ItemUnit.SetItem(EQUIPPED_POSITION.SUPPORT_6, info.EquipSupport6);
 
         equipmentItemsLine3[0].ItemUnit.SetItem(EQUIPPED_POSITION.ACCESSORY_1, info.EquipAccessory2);
-        equipmentItemsLine3[1].ItemUnit.SetItem(EQUIPPED_POSITION.SUPPORT_3_1, info.EquipSupport7);
-        equipmentItemsLine3[2].ItemUnit.SetItem(EQUIPPED_POSITION.SUPPORT_3_2, info.EquipSupport8);
-        equipmentItemsLine3[3].ItemUnit.SetItem(EQUIPPED_POSITION.SUPPORT_3_3, info.EquipSupport9);
+        equipmentItemsLine3[1].ItemUnit.SetItem(EQUIPPED_POSITION.SUPPORT_7, info.EquipSupport7);
+        equipmentItemsLine3[2].ItemUnit.SetItem(EQUIPPED_POSITION.SUPPORT_8, info.EquipSupport8);
+        equipmentItemsLine3[3].ItemUnit.SetItem(EQUIPPED_POSITION.SUPPORT_9, info.EquipSupport9);
 
-        equipmentItemsLine4[0].ItemUnit.SetItem(EQUIPPED_POSITION.SUPPORT_4_1, info.EquipSupport10);
-        equipmentItemsLine4[1].ItemUnit.SetItem(EQUIPPED_POSITION.SUPPORT_4_2, info.EquipSupport11);
-        equipmentItemsLine4[2].ItemUnit.SetItem(EQUIPPED_POSITION.SUPPORT_4_3, info.EquipSupport12);
+        equipmentItemsLine4[0].ItemUnit.SetItem(EQUIPPED_POSITION.SUPPORT_10, info.EquipSupport10);
+        equipmentItemsLine4[1].ItemUnit.SetItem(EQUIPPED_POSITION.SUPPORT_11, info.EquipSupport11);
+        equipmentItemsLine4[2].ItemUnit.SetItem(EQUIPPED_POSITION.SUPPORT_12, info.EquipSupport12);
 
         SetCostumeItemIcon();
     }
@@ -381,13 +381,13 @@ public class CharacterInfoWindow : WindowBase
     public static string GetOpenOrCloseEquipmentListAnimName(EQUIPPED_POSITION equipPos)
     {
         switch (equipPos) {
-            case EQUIPPED_POSITION.L1: 
-            case EQUIPPED_POSITION.L1_1:
-            case EQUIPPED_POSITION.L1_2:
-            case EQUIPPED_POSITION.L1_3:
-            case EQUIPPED_POSITION.SUPPORT_2_1:
-            case EQUIPPED_POSITION.SUPPORT_2_2:
-            case EQUIPPED_POSITION.SUPPORT_2_3:
+            case EQUIPPED_POSITION.WEAPON_LEFT: 
+            case EQUIPPED_POSITION.WEAPON_LEFT_1:
+            case EQUIPPED_POSITION.WEAPON_LEFT_2:
+            case EQUIPPED_POSITION.WEAPON_LEFT_3:
+            case EQUIPPED_POSITION.SUPPORT_4:
+            case EQUIPPED_POSITION.SUPPORT_5:
+            case EQUIPPED_POSITION.SUPPORT_6:
                 return "Equip_OpenListLeftHand";
 
             case EQUIPPED_POSITION.HEAD:
@@ -395,18 +395,18 @@ public class CharacterInfoWindow : WindowBase
             case EQUIPPED_POSITION.HEAD_1:
             case EQUIPPED_POSITION.HEAD_2:
             case EQUIPPED_POSITION.HEAD_3:
-            case EQUIPPED_POSITION.SUPPORT_3_1:
-            case EQUIPPED_POSITION.SUPPORT_3_2:
-            case EQUIPPED_POSITION.SUPPORT_3_3:
+            case EQUIPPED_POSITION.SUPPORT_7:
+            case EQUIPPED_POSITION.SUPPORT_8:
+            case EQUIPPED_POSITION.SUPPORT_9:
                 return "Equip_OpenListHead";
 
             case EQUIPPED_POSITION.BODY:
             case EQUIPPED_POSITION.BODY_1:
             case EQUIPPED_POSITION.BODY_2:
             case EQUIPPED_POSITION.BODY_3:
-            case EQUIPPED_POSITION.SUPPORT_4_1:
-            case EQUIPPED_POSITION.SUPPORT_4_2:
-            case EQUIPPED_POSITION.SUPPORT_4_3:
+            case EQUIPPED_POSITION.SUPPORT_10:
+            case EQUIPPED_POSITION.SUPPORT_11:
+            case EQUIPPED_POSITION.SUPPORT_12:
                 return "Equip_OpenListBody";
 
             case EQUIPPED_POSITION.LEG: 
@@ -440,16 +440,16 @@ public class CharacterInfoWindow : WindowBase
     private EquipmentItemDummy[] GetItemsFromPosition(EQUIPPED_POSITION pos)
     {
         switch (pos) {
-            case EQUIPPED_POSITION.R1:
-            case EQUIPPED_POSITION.R1_1:
-            case EQUIPPED_POSITION.R1_2:
-            case EQUIPPED_POSITION.R1_3:
+            case EQUIPPED_POSITION.WEAPON_RIGHT:
+            case EQUIPPED_POSITION.WEAPON_RIGHT_1:
+            case EQUIPPED_POSITION.WEAPON_RIGHT_2:
+            case EQUIPPED_POSITION.WEAPON_RIGHT_3:
                 return equipmentItemsRightHand;
 
-            case EQUIPPED_POSITION.L1: 
-            case EQUIPPED_POSITION.L1_1:
-            case EQUIPPED_POSITION.L1_2:
-            case EQUIPPED_POSITION.L1_3:
+            case EQUIPPED_POSITION.WEAPON_LEFT: 
+            case EQUIPPED_POSITION.WEAPON_LEFT_1:
+            case EQUIPPED_POSITION.WEAPON_LEFT_2:
+            case EQUIPPED_POSITION.WEAPON_LEFT_3:
                 return equipmentItemsLeftHand;
 
             case EQUIPPED_POSITION.HEAD:
@@ -470,26 +470,26 @@ public class CharacterInfoWindow : WindowBase
             case EQUIPPED_POSITION.LEG_3:
                 return equipmentItemsLeg;
 
-            case EQUIPPED_POSITION.ACCESSORY:
-            case EQUIPPED_POSITION.SUPPORT_1_1:
-            case EQUIPPED_POSITION.SUPPORT_1_2:
-            case EQUIPPED_POSITION.SUPPORT_1_3:
+            case EQUIPPED_POSITION.ACCESSORY_1:
+            case EQUIPPED_POSITION.SUPPORT_1:
+            case EQUIPPED_POSITION.SUPPORT_2:
+            case EQUIPPED_POSITION.SUPPORT_3:
                 return equipmentItemsLine1;
 
-            case EQUIPPED_POSITION.SUPPORT_2_1:
-            case EQUIPPED_POSITION.SUPPORT_2_2:
-            case EQUIPPED_POSITION.SUPPORT_2_3:
+            case EQUIPPED_POSITION.SUPPORT_4:
+            case EQUIPPED_POSITION.SUPPORT_5:
+            case EQUIPPED_POSITION.SUPPORT_6:
                 return equipmentItemsLine2;
 
             case EQUIPPED_POSITION.ACCESSORY_1:
-            case EQUIPPED_POSITION.SUPPORT_3_1:
-            case EQUIPPED_POSITION.SUPPORT_3_2:
-            case EQUIPPED_POSITION.SUPPORT_3_3:
+            case EQUIPPED_POSITION.SUPPORT_7:
+            case EQUIPPED_POSITION.SUPPORT_8:
+            case EQUIPPED_POSITION.SUPPORT_9:
                 return equipmentItemsLine3;
 
-            case EQUIPPED_POSITION.SUPPORT_4_1:
-            case EQUIPPED_POSITION.SUPPORT_4_2:
-            case EQUIPPED_POSITION.SUPPORT_4_3:
+            case EQUIPPED_POSITION.SUPPORT_10:
+            case EQUIPPED_POSITION.SUPPORT_11:
+            case EQUIPPED_POSITION.SUPPORT_12:
                 return equipmentItemsLine4;
         }
         return null;
@@ -498,19 +498,19 @@ public class CharacterInfoWindow : WindowBase
     private bool IsSupportWindowItems(EQUIPPED_POSITION pos)
     {
         switch (pos) {
-            case EQUIPPED_POSITION.SUPPORT_1_1:
-            case EQUIPPED_POSITION.SUPPORT_1_2:
-            case EQUIPPED_POSITION.SUPPORT_1_3:
-            case EQUIPPED_POSITION.SUPPORT_2_1:
-            case EQUIPPED_POSITION.SUPPORT_2_2:
-            case EQUIPPED_POSITION.SUPPORT_2_3:
-            case EQUIPPED_POSITION.SUPPORT_3_1:
-            case EQUIPPED_POSITION.SUPPORT_3_2:
-            case EQUIPPED_POSITION.SUPPORT_3_3:
-            case EQUIPPED_POSITION.SUPPORT_4_1:
-            case EQUIPPED_POSITION.SUPPORT_4_2:
-            case EQUIPPED_POSITION.SUPPORT_4_3:
-            case EQUIPPED_POSITION.ACCESSORY:
+            case EQUIPPED_POSITION.SUPPORT_1:
+            case EQUIPPED_POSITION.SUPPORT_2:
+            case EQUIPPED_POSITION.SUPPORT_3:
+            case EQUIPPED_POSITION.SUPPORT_4:
+            case EQUIPPED_POSITION.SUPPORT_5:
+            case EQUIPPED_POSITION.SUPPORT_6:
+            case EQUIPPED_POSITION.SUPPORT_7:
+            case EQUIPPED_POSITION.SUPPORT_8:
+            case EQUIPPED_POSITION.SUPPORT_9:
+            case EQUIPPED_POSITION.SUPPORT_10:
+            case EQUIPPED_POSITION.SUPPORT_11:
+            case EQUIPPED_POSITION.SUPPORT_12:
+            case EQUIPPED_POSITION.ACCESSORY_1:
             case EQUIPPED_POSITION.ACCESSORY_1:
                 return true;
 
@@ -562,8 +562,8 @@ public class CharacterInfoWindow : WindowBase
 
     private void UpdateAllCost()
     {
-        UpdateCost(EQUIPPED_POSITION.R1);
-        UpdateCost(EQUIPPED_POSITION.L1);
+        UpdateCost(EQUIPPED_POSITION.WEAPON_RIGHT);
+        UpdateCost(EQUIPPED_POSITION.WEAPON_LEFT);
         UpdateCost(EQUIPPED_POSITION.HEAD);
         UpdateCost(EQUIPPED_POSITION.BODY);
         UpdateCost(EQUIPPED_POSITION.LEG);

@@ -1071,7 +1071,7 @@ public partial class ConditionController : MonoBehaviour {
             case BATTLE_CONDITION_KIND.SLEEP:
                 condKind = new ConditionKindSleep( battleData );
                 break;
-            case BATTLE_CONDITION_KIND.SENTANCE_OF_DEATH:
+            case BATTLE_CONDITION_KIND.SENTENCE_OF_DEATH:
                 condKind = new ConditionKindSentenceOfDeath( battleData );
                 break;
             default:

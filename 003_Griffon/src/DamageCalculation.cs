@@ -1491,6 +1491,6 @@ public static class DamageCalculation
 	/// </summary>
 	static bool IsMagicalInvalidity(BattleData battleData)
 	{
-		return battleData.ConditionCtrl != null && battleData.ConditionCtrl.IsActive(ConditionAction.MAGIC_INVALIDITY);
+		return battleData.ConditionCtrl != null && battleData.ConditionCtrl.IsActive(ConditionAction.MAGICAL_INVALIDITY);
 	}
 }

@@ -19,16 +19,16 @@ public partial class EquipmentRecommend
 
 	private readonly EQUIPPED_POSITION[] InvisibleWeaponRightOrder = new EQUIPPED_POSITION[3]
 	{
-		EQUIPPED_POSITION.WEAPON_R1,
-		EQUIPPED_POSITION.WEAPON_R2,
-		EQUIPPED_POSITION.WEAPON_R3
+		EQUIPPED_POSITION.WEAPON_RIGHT_1,
+		EQUIPPED_POSITION.WEAPON_RIGHT_2,
+		EQUIPPED_POSITION.WEAPON_RIGHT_3
 	};
 
 	private readonly EQUIPPED_POSITION[] InvisibleWeaponLeftOrder = new EQUIPPED_POSITION[3]
 	{
-		EQUIPPED_POSITION.WEAPON_L1,
-		EQUIPPED_POSITION.WEAPON_L2,
-		EQUIPPED_POSITION.WEAPON_L3
+		EQUIPPED_POSITION.WEAPON_LEFT_1,
+		EQUIPPED_POSITION.WEAPON_LEFT_2,
+		EQUIPPED_POSITION.WEAPON_LEFT_3
 	};
 
 	private readonly EQUIPPED_POSITION[] InvisibleHeadOrder = new EQUIPPED_POSITION[3]
@@ -227,25 +227,25 @@ public partial class EquipmentRecommend
 		case EQUIPPED_POSITION.WEAPON_RIGHT:
 			weaponRight = id;
 			break;
-		case EQUIPPED_POSITION.WEAPON_R1:
+		case EQUIPPED_POSITION.WEAPON_RIGHT_1:
 			weaponRight_1 = id;
 			break;
-		case EQUIPPED_POSITION.WEAPON_R2:
+		case EQUIPPED_POSITION.WEAPON_RIGHT_2:
 			weaponRight_2 = id;
 			break;
-		case EQUIPPED_POSITION.WEAPON_R3:
+		case EQUIPPED_POSITION.WEAPON_RIGHT_3:
 			weaponRight_3 = id;
 			break;
 		case EQUIPPED_POSITION.WEAPON_LEFT:
 			weaponLeft = id;
 			break;
-		case EQUIPPED_POSITION.WEAPON_L1:
+		case EQUIPPED_POSITION.WEAPON_LEFT_1:
 			weaponLeft_1 = id;
 			break;
-		case EQUIPPED_POSITION.WEAPON_L2:
+		case EQUIPPED_POSITION.WEAPON_LEFT_2:
 			weaponLeft_2 = id;
 			break;
-		case EQUIPPED_POSITION.WEAPON_L3:
+		case EQUIPPED_POSITION.WEAPON_LEFT_3:
 			weaponLeft_3 = id;
 			break;
 		case EQUIPPED_POSITION.HEAD:
@@ -301,17 +301,17 @@ public partial class EquipmentRecommend
 			return body;
 		case EQUIPPED_POSITION.LEG:
 			return leg;
-		case EQUIPPED_POSITION.WEAPON_R1:
+		case EQUIPPED_POSITION.WEAPON_RIGHT_1:
 			return weaponRight_1;
-		case EQUIPPED_POSITION.WEAPON_R2:
+		case EQUIPPED_POSITION.WEAPON_RIGHT_2:
 			return weaponRight_2;
-		case EQUIPPED_POSITION.WEAPON_R3:
+		case EQUIPPED_POSITION.WEAPON_RIGHT_3:
 			return weaponRight_3;
-		case EQUIPPED_POSITION.WEAPON_L1:
+		case EQUIPPED_POSITION.WEAPON_LEFT_1:
 			return weaponLeft_1;
-		case EQUIPPED_POSITION.WEAPON_L2:
+		case EQUIPPED_POSITION.WEAPON_LEFT_2:
 			return weaponLeft_2;
-		case EQUIPPED_POSITION.WEAPON_L3:
+		case EQUIPPED_POSITION.WEAPON_LEFT_3:
 			return weaponLeft_3;
 		case EQUIPPED_POSITION.HEAD_1:
 			return head_1;
@@ -476,17 +476,17 @@ public partial class EquipmentRecommend
 		// 0.
 		switch (pos)
 		{
-		case EQUIPPED_POSITION.WEAPON_R1:
+		case EQUIPPED_POSITION.WEAPON_RIGHT_1:
 			return 21100111;
-		case EQUIPPED_POSITION.WEAPON_R2:
+		case EQUIPPED_POSITION.WEAPON_RIGHT_2:
 			return 23100111;
-		case EQUIPPED_POSITION.WEAPON_R3:
+		case EQUIPPED_POSITION.WEAPON_RIGHT_3:
 			return 22100111;
-		case EQUIPPED_POSITION.WEAPON_L1:
+		case EQUIPPED_POSITION.WEAPON_LEFT_1:
 			return 44100111;
-		case EQUIPPED_POSITION.WEAPON_L2:
+		case EQUIPPED_POSITION.WEAPON_LEFT_2:
 			return 43100111;
-		case EQUIPPED_POSITION.WEAPON_L3:
+		case EQUIPPED_POSITION.WEAPON_LEFT_3:
 			return 45100111;
 		case EQUIPPED_POSITION.HEAD_1:
 			return 1231611;

@@ -231,8 +231,8 @@ public class MobBattleData : BattleData
         // every read, so buffs are never baked in.
         this.Strength = this.CalcStatus(MobStatus.Strength, ni.levelbuilduprate);
         this.Vitality = this.CalcStatus(MobStatus.Vitality, ni.levelbuilduprate);
-        this.MagicAttack = this.CalcStatus(MobStatus.MAGICAL_ATTACK, ni.levelbuilduprate);
-        this.MagicDefense = this.CalcStatus(MobStatus.MAGICAL_DEFENSE, ni.levelbuilduprate);
+        this.MagicAttack = this.CalcStatus(MobStatus.MagicAttack, ni.levelbuilduprate);
+        this.MagicDefense = this.CalcStatus(MobStatus.MagicDefense, ni.levelbuilduprate);
         this.Dexterity = this.CalcStatus(MobStatus.Dexterity, ni.levelbuilduprate);
         this.Agility = this.CalcStatus(MobStatus.Agility, ni.levelbuilduprate);
         // Runs after TeamId is set above, because opposing players are picked by comparing team

@@ -732,7 +732,7 @@ public class StandbyPvPRoomUI : StandbyRoomUIBase
             { continue; }
 
             var status = QuestRoomModel.Get().GetSlotStatus(player.PlayerInfo.slotno);
-            if (status != enum_slotstatus.S_READY)
+            if (status != enum_slotstatus.ready)
             {
                 //誰か一人でも準備できていなかったらやめちゃう
                 return false;
@@ -748,7 +748,7 @@ public class StandbyPvPRoomUI : StandbyRoomUIBase
 			var status = QuestRoomModel.Get().GetSlotStatus(player.PlayerInfo.slotno);
             // In mock battle every member, including self, must be in S_STANDBY rather than
             // S_READY.
-            if (status != enum_slotstatus.S_STANDBY)
+            if (status != enum_slotstatus.standby)
             {
                 //誰か一人でも準備できていなかったらやめちゃう
                 return false;
@@ -772,11 +772,11 @@ public class StandbyPvPRoomUI : StandbyRoomUIBase
                 var status = QuestRoomModel.Get().GetSlotStatus(player.PlayerInformation.slotno);
                 // A new master's READY status would be inconsistent, since the master never
                 // readies up. It is reset to STANDBY.
-                if (enum_slotstatus.S_READY == status)
+                if (enum_slotstatus.ready == status)
                 {
                     NetworkManager.SenderCL(delegate (SenderClient obj)
                     {
-                        obj.request_standbyroom_update_slotmemberstatus((uint)enum_slotstatus.S_STANDBY);
+                        obj.request_standbyroom_update_slotmemberstatus((uint)enum_slotstatus.standby);
                     });
                 }
             }
@@ -842,7 +842,7 @@ public class StandbyPvPRoomUI : StandbyRoomUIBase
             PlayerBattleData player = (PlayerBattleData)ManagerBase<CharaManager>.GetInstance().SelfObject;
             var status = QuestRoomModel.Get().GetSlotStatus(player.PlayerInformation.slotno);
             // Toggles between READY and STANDBY. Any other status becomes READY.
-            var changeStatus = status == enum_slotstatus.S_READY ? enum_slotstatus.S_STANDBY : enum_slotstatus.S_READY;
+            var changeStatus = status == enum_slotstatus.ready ? enum_slotstatus.standby : enum_slotstatus.ready;
             obj.request_standbyroom_update_slotmemberstatus((uint)changeStatus);
         });
     }

@@ -101,13 +101,13 @@ public class UIBuffItemNumber : UIBattle3Dto2D
             case BATTLE_CONDITION.HP:
                 hpSprite.cachedGameObject.SetActive(true);
                 break;
-            case BATTLE_CONDITION.PHYSIC_ATTACK:
+            case BATTLE_CONDITION.PHYSICS_ATTACK:
                 physicalAtkSprite.cachedGameObject.SetActive(true);
                 break;
             case BATTLE_CONDITION.PHYSIC_DEFENS:
                 physicalDefSprite.cachedGameObject.SetActive(true);
                 break;
-            case BATTLE_CONDITION.MAGIC_ATTACK:
+            case BATTLE_CONDITION.MAGICAL_ATTACK:
                 magicalAtkSprite.cachedGameObject.SetActive(true);
                 break;
             case BATTLE_CONDITION.MAGIC_DEFENS:

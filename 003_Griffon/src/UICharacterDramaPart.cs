@@ -145,12 +145,12 @@ public class UICharacterDramaPart : WindowBase
             return;
         }
         switch(drama_event.Value) {
-        case CharacterDramaEvent.OutToBack:
+        case CharacterDramaEvent.OutBack:
             // The close clip must be set before Close() so the chosen exit animation plays.
             m_closeAnimClipName = outBackAnimName;
             Close();
             break;
-        case CharacterDramaEvent.OutToFront:
+        case CharacterDramaEvent.OutFront:
             m_closeAnimClipName = outFrontAnimName;
             Close();
             break;

@@ -145,26 +145,26 @@ public class UIEquipmentSetDetail : WindowBase
         equipmentItemsLine1[0].ItemUnit.SetItem(EQUIPPED_POSITION.ACCESSORY_1, info.EquipAccessory1);
 
         // Support Left1-6
-        equipmentItemsLine1[1].ItemUnit.SetItem(EQUIPPED_POSITION.SUPPORT_L1_1, info.EquipSupport1);
+        equipmentItemsLine1[1].ItemUnit.SetItem(EQUIPPED_POSITION.SUPPORT_1, info.EquipSupport1);
         // Support slots 1 to 6 fill Line1 positions 1 to 3 and then Line2 positions 0 to 2,
         // because position 0 of Line1 is the first accessory.
-        equipmentItemsLine1[2].ItemUnit.SetItem(EQUIPPED_POSITION.SUPPORT_L1_2, info.EquipSupport2);
-        equipmentItemsLine1[3].ItemUnit.SetItem(EQUIPPED_POSITION.SUPPORT_L1_3, info.EquipSupport3);
-        equipmentItemsLine2[0].ItemUnit.SetItem(EQUIPPED_POSITION.SUPPORT_L2_1, info.EquipSupport4);
-        equipmentItemsLine2[1].ItemUnit.SetItem(EQUIPPED_POSITION.SUPPORT_L2_2, info.EquipSupport5);
-        equipmentItemsLine2[2].ItemUnit.SetItem(EQUIPPED_POSITION.SUPPORT_L2_3, info.EquipSupport6);
+        equipmentItemsLine1[2].ItemUnit.SetItem(EQUIPPED_POSITION.SUPPORT_2, info.EquipSupport2);
+        equipmentItemsLine1[3].ItemUnit.SetItem(EQUIPPED_POSITION.SUPPORT_3, info.EquipSupport3);
+        equipmentItemsLine2[0].ItemUnit.SetItem(EQUIPPED_POSITION.SUPPORT_4, info.EquipSupport4);
+        equipmentItemsLine2[1].ItemUnit.SetItem(EQUIPPED_POSITION.SUPPORT_5, info.EquipSupport5);
+        equipmentItemsLine2[2].ItemUnit.SetItem(EQUIPPED_POSITION.SUPPORT_6, info.EquipSupport6);
 
         // Accessory Right2
         equipmentItemsLine3[0].ItemUnit.SetItem(EQUIPPED_POSITION.ACCESSORY_2, info.EquipAccessory2);
 
         // Support Right1-6
-        equipmentItemsLine3[1].ItemUnit.SetItem(EQUIPPED_POSITION.SUPPORT_R1_1, info.EquipSupport7);
+        equipmentItemsLine3[1].ItemUnit.SetItem(EQUIPPED_POSITION.SUPPORT_7, info.EquipSupport7);
         // Supports 7 to 12 follow the same layout on Line3 and Line4, after the second accessory.
-        equipmentItemsLine3[2].ItemUnit.SetItem(EQUIPPED_POSITION.SUPPORT_R1_2, info.EquipSupport8);
-        equipmentItemsLine3[3].ItemUnit.SetItem(EQUIPPED_POSITION.SUPPORT_R1_3, info.EquipSupport9);
-        equipmentItemsLine4[0].ItemUnit.SetItem(EQUIPPED_POSITION.SUPPORT_R2_1, info.EquipSupport10);
-        equipmentItemsLine4[1].ItemUnit.SetItem(EQUIPPED_POSITION.SUPPORT_R2_2, info.EquipSupport11);
-        equipmentItemsLine4[2].ItemUnit.SetItem(EQUIPPED_POSITION.SUPPORT_R2_3, info.EquipSupport12);
+        equipmentItemsLine3[2].ItemUnit.SetItem(EQUIPPED_POSITION.SUPPORT_8, info.EquipSupport8);
+        equipmentItemsLine3[3].ItemUnit.SetItem(EQUIPPED_POSITION.SUPPORT_9, info.EquipSupport9);
+        equipmentItemsLine4[0].ItemUnit.SetItem(EQUIPPED_POSITION.SUPPORT_10, info.EquipSupport10);
+        equipmentItemsLine4[1].ItemUnit.SetItem(EQUIPPED_POSITION.SUPPORT_11, info.EquipSupport11);
+        equipmentItemsLine4[2].ItemUnit.SetItem(EQUIPPED_POSITION.SUPPORT_12, info.EquipSupport12);
 
         SetCostumeItemIcon();
     }

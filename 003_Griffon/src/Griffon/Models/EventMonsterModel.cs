@@ -127,7 +127,7 @@ namespace Griffon.Models
 
             // The event is running only while the schedule has an active entry of the monster
             // event kind.
-            return ScheduleModel.Get().GetInfoInSession(SCHEDULE_KIND.T_EVENT_MONSTER) != null;
+            return ScheduleModel.Get().GetInfoInSession(SCHEDULE_KIND.EVENT_MONSTER) != null;
         }
 
         /// <summary>

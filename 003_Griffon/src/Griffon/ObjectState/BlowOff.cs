@@ -21,7 +21,7 @@ namespace Griffon.ObjectState
 
         override public void Setup()
         {
-            downEndMotionTime = battleData.ActionCtrl.GetMotionTime(ACTION_ID.DOWN_END);
+            downEndMotionTime = battleData.ActionCtrl.GetMotionTime(ACTION_ID.DOWN_ED);
         }
 
         override public void Restart(ObjectStateExtend extend)
@@ -106,9 +106,9 @@ namespace Griffon.ObjectState
             // object is fainted.
             if (remainTime <= downEndMotionTime && !battleData.ConditionCtrl.IsActiveFaint())
             {
-                if (!IsPlayingAction(ACTION_ID.DOWN_END))
+                if (!IsPlayingAction(ACTION_ID.DOWN_ED))
                 {
-                    PlayAction(ACTION_ID.DOWN_END);
+                    PlayAction(ACTION_ID.DOWN_ED);
                 }
             }
             else if (!IsPlayingAction())
