@@ -34,7 +34,7 @@ public static class MobTableHelper
     public static bool IsExistExAttackMobCategory(this MOB_DATA mobData)
     {
         // A null category and the INVALID category both count as not belonging.
-        return mobData.exAttackMobCategory != null && mobData.exAttackMobCategory.Value != EX_ATTACK_MOB_CATEGORY.EX_ATTACK_MOB_CATEGORY_INVALID;
+        return mobData.exAttackMobCategory != null && mobData.exAttackMobCategory.Value != EX_ATTACK_MOB_CATEGORY.UNUSED;
     }
 
     /// <summary>

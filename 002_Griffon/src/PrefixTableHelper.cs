@@ -41,15 +41,15 @@ public static class PrefixTableHelper
     /// </summary>
     public static float GetSupportEffectiveRate(this PrefixParam prefix, int itemId)
     {
-        // NONE gives 0, NO_AFFECT gives 1, and AFFECT_BY_RARITY takes the rate from the item's
+        // INEFFECTIVE gives 0, FULL gives 1, and PARTIAL takes the rate from the item's
         // rarity row.
         switch (prefix.supportEffectiveness)
         {
-            case SUPPORT_PREFIX_EFFECTIVENESS.NONE:
+            case SUPPORT_PREFIX_EFFECTIVENESS.INEFFECTIVE:
                 return 0.0f;
-            case SUPPORT_PREFIX_EFFECTIVENESS.NO_AFFECT:
+            case SUPPORT_PREFIX_EFFECTIVENESS.FULL:
                 return 1.0f;
-            case SUPPORT_PREFIX_EFFECTIVENESS.AFFECT_BY_RARITY:
+            case SUPPORT_PREFIX_EFFECTIVENESS.PARTIAL:
                 var equipItem = EquipmentItemTableHelper.GetEquipItem(itemId);
                 if (equipItem != null)
                 {

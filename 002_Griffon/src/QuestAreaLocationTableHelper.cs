@@ -25,7 +25,7 @@ public static class QuestAreaLocationTableHelper
     /// </summary>
     public static GriffonData.QuestAreaLocationData FindCurrentGuildQuestArea()
     {
-        return DatabaseAsset.GetInstance().Database.QuestAreaLocationTable.Find(obj => (obj.isCurrentCampaignArea && obj.campaignType == CAMPAIGN_TYPE.CAMPAIGN_TYPE_GUILD));
+        return DatabaseAsset.GetInstance().Database.QuestAreaLocationTable.Find(obj => (obj.isCurrentCampaignArea && obj.campaignType == CAMPAIGN_TYPE.GUILD_QUEST));
     }
 
     /// <summary>
@@ -48,7 +48,7 @@ public static class QuestAreaLocationTableHelper
     /// </summary>
     public static GriffonData.QuestAreaLocationData FindCurrentEventQuestArea()
     {
-        return DatabaseAsset.GetInstance().Database.QuestAreaLocationTable.Find(obj => (obj.isCurrentCampaignArea && obj.campaignType == CAMPAIGN_TYPE.CAMPAIGN_TYPE_EVENT));
+        return DatabaseAsset.GetInstance().Database.QuestAreaLocationTable.Find(obj => (obj.isCurrentCampaignArea && obj.campaignType == CAMPAIGN_TYPE.EVENT_QUEST));
     }
 
     /// <summary>
@@ -58,7 +58,7 @@ public static class QuestAreaLocationTableHelper
     {
         // Returns the first SPECIAL row in table order with no current-campaign check, unlike the
         // guild and event lookups.
-        return DatabaseAsset.GetInstance().Database.QuestAreaLocationTable.Find(obj => (obj.campaignType == CAMPAIGN_TYPE.CAMPAIGN_TYPE_SPECIAL));
+        return DatabaseAsset.GetInstance().Database.QuestAreaLocationTable.Find(obj => (obj.campaignType == CAMPAIGN_TYPE.SPECIAL_QUEST));
     }
 
     /// <summary>
@@ -66,7 +66,7 @@ public static class QuestAreaLocationTableHelper
     /// </summary>
     public static GriffonData.QuestAreaLocationData FindJobSwitchQuestArea()
     {
-        return DatabaseAsset.GetInstance().Database.QuestAreaLocationTable.Find(obj => (obj.campaignType == CAMPAIGN_TYPE.CAMPAIGN_TYPE_SPECIAL2));
+        return DatabaseAsset.GetInstance().Database.QuestAreaLocationTable.Find(obj => (obj.campaignType == CAMPAIGN_TYPE.SPECIAL2_QUEST));
     }
 
     public static bool IsDayOfTheWeekQuestArea(GriffonData.QuestAreaLocationData data)
@@ -81,22 +81,22 @@ public static class QuestAreaLocationTableHelper
 
     public static bool IsGuildQuestArea(GriffonData.QuestAreaLocationData data)
     {
-        return (data.campaignType == CAMPAIGN_TYPE.CAMPAIGN_TYPE_GUILD);
+        return (data.campaignType == CAMPAIGN_TYPE.GUILD_QUEST);
     }
 
     public static bool IsEventQuestArea(GriffonData.QuestAreaLocationData data)
     {
-        return (data.campaignType == CAMPAIGN_TYPE.CAMPAIGN_TYPE_EVENT);
+        return (data.campaignType == CAMPAIGN_TYPE.EVENT_QUEST);
     }
 
     public static bool IsSpcialQuestArea(GriffonData.QuestAreaLocationData data)
     {
-        return (data.campaignType == CAMPAIGN_TYPE.CAMPAIGN_TYPE_SPECIAL);
+        return (data.campaignType == CAMPAIGN_TYPE.SPECIAL_QUEST);
     }
 
     public static bool IsSpcial2QuestArea(GriffonData.QuestAreaLocationData data)
     {
-        return (data.campaignType == CAMPAIGN_TYPE.CAMPAIGN_TYPE_SPECIAL2);
+        return (data.campaignType == CAMPAIGN_TYPE.SPECIAL2_QUEST);
     }
 
     /// <summary>
@@ -109,7 +109,7 @@ public static class QuestAreaLocationTableHelper
 
     public static bool IsTimeLimitedQuestArea(GriffonData.QuestAreaLocationData data)
     {
-        return (data.campaignType == CAMPAIGN_TYPE.CAMPAIGN_TYPE_TIME_LIMIT_EVENT);
+        return (data.campaignType == CAMPAIGN_TYPE.TIME_LIMITED_QUEST);
     }
 
     /// <summary>

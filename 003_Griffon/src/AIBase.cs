@@ -1260,18 +1260,18 @@ public class AIBase : MonoBehaviour
 		}
 
 		switch((Solleren.Griffon.Network.SKILL_HATECTRL_TYPE)skill.hateCtrlType) {
-			case Solleren.Griffon.Network.SKILL_HATECTRL_TYPE.ACCUMULATED_RATE:	// POPボス帯ヘイト
+			case Solleren.Griffon.Network.SKILL_HATECTRL_TYPE.STATIC_HPRATE:	// POPボス帯ヘイト
 				// Rate-based hate uses the same scale as above. Damage equal to this unit's MaxHp
 				// adds 500, the clamp limit.
 				AddStaticHate(attackerUID, (int)(500f * ((float)damage / battleData.MaxHp)));
 				break;
-			case Solleren.Griffon.Network.SKILL_HATECTRL_TYPE.VOLATILE_RATE:		// 可変率
+			case Solleren.Griffon.Network.SKILL_HATECTRL_TYPE.VOLATILIZE_HPRATE:		// 可変率
 				AddHate(attackerUID, (int)(500f * ((float)damage / battleData.MaxHp)));
 				break;
-			case Solleren.Griffon.Network.SKILL_HATECTRL_TYPE.ACCUMULATED:		// POPボス帯ヘイト
+			case Solleren.Griffon.Network.SKILL_HATECTRL_TYPE.STATIC_ADD:		// POPボス帯ヘイト
 				AddStaticHate(attackerUID, skill.hateCtrlParam);
 				break;
-			case Solleren.Griffon.Network.SKILL_HATECTRL_TYPE.VOLATILE:			// 可変値
+			case Solleren.Griffon.Network.SKILL_HATECTRL_TYPE.VOLATILIZE_ADD:			// 可変値
 				AddHate(attackerUID, skill.hateCtrlParam);
 				break;
 		}

@@ -25,7 +25,7 @@ public class AchievementModelInfo
                 Logger.Error( "AchievementModelInfo : RewardItem is null : id "
                               + data.id + " : itemid "
                               + data.rewardId );
-            else if ( RewardData.itemType != Solleren.Griffon.Network.ITEM_TYPE.StackedItem )
+            else if ( RewardData.itemType != Solleren.Griffon.Network.ITEM_TYPE.STACKED )
                 Logger.Error( "AchievementModelInfo : Only support StadkedItem : id "
                               + data.id + " : itemid "
                               + data.rewardId );
@@ -61,7 +61,7 @@ public class AchievementModelInfo
     {
         if ( RewardData == null )
             return;
-        if ( RewardData.itemType == Solleren.Griffon.Network.ITEM_TYPE.EquipItem )
+        if ( RewardData.itemType == Solleren.Griffon.Network.ITEM_TYPE.EQUIPMENT )
             return;
         GriffonDatabase databaseData = DatabaseAsset.GetInstance().Database;
         if ( databaseData == null )

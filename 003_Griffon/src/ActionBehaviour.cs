@@ -38,7 +38,7 @@ public class ActionBehaviour : BehaviourTreeAI.ActionNode
 			// displaced.
 			if(m_objAI.GetActiveAction() != m_action)
 			{
-				return BehaviourTreeStatus.Succeed;
+				return BehaviourTreeStatus.SUCCESS;
 			}
 			else 
 			{

@@ -43,7 +43,7 @@ public abstract class AttackEnemyBehaviour : BehaviourTreeAI.ActionNode
 	{
 		if(m_lastStatus != BehaviourTreeStatus.RUNNING) 
 		{
-			m_lastStatus = BehaviourTreeStatus.Failed;
+			m_lastStatus = BehaviourTreeStatus.FAILURE;
 			m_targetBattleData = null;
 		}
 	}

@@ -120,6 +120,6 @@ public class AttributeProbability
         }
 
         // Reached when every roll fails, including when all totals are zero.
-        return Solleren.Griffon.Network.ATTRIBUTE.NONE;
+        return Solleren.Griffon.Network.ATTRIBUTE.NORMAL;
     }
 }

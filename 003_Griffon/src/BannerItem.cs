@@ -185,12 +185,12 @@ public class BannerItem : GriffonBehaviour
             Application.OpenURL( Info.Option );
             break;
 
-        case SCENE.SHOP:
+        case SCENE.SHOP_TOP:
             GameMainObject.GoToShop();
             break;
 
         // プレミアガチャ.
-        case SCENE.GACHA_PREMIUM:
+        case SCENE.LOTTERY_PREMIUM:
             // 現時点ではガチャIDを指定する必要ない.
             Griffon.Models.GachaModel.Get().ResetLineupSelect();
             GameMainObject.GoToGacha(UIGachaMenu.GachaDisplayType.PremiumGacha);
@@ -229,7 +229,7 @@ public class BannerItem : GriffonBehaviour
             }
             break;
 
-        case SCENE.QUEST:
+        case SCENE.QUEST_TOP:
             if ( !GameButton.IsFunctionLocked(ButtonEventID.Permanent_Quest) ) {
                 GameMainObject.GoToNormalQuest(false);
             }

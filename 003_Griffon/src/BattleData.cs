@@ -109,7 +109,7 @@ public class BattleData : MonoBehaviour
             case Solleren.Griffon.Network.ATTRIBUTE.FIRE:
                 return ConditionCtrl.GetBuffParameter(ConditionAction.RESISTANCE_ATTRIBUTE_FIRE);
 
-            case Solleren.Griffon.Network.ATTRIBUTE.ICE:
+            case Solleren.Griffon.Network.ATTRIBUTE.WATER:
                 return ConditionCtrl.GetBuffParameter(ConditionAction.RESISTANCE_ATTRIBUTE_ICE);
 
             case Solleren.Griffon.Network.ATTRIBUTE.LIGHT:
@@ -118,10 +118,10 @@ public class BattleData : MonoBehaviour
             case Solleren.Griffon.Network.ATTRIBUTE.EARTH:
                 return ConditionCtrl.GetBuffParameter(ConditionAction.RESISTANCE_ATTRIBUTE_EARTH);
 
-            case Solleren.Griffon.Network.ATTRIBUTE.SHADOW:
+            case Solleren.Griffon.Network.ATTRIBUTE.WIND:
                 return ConditionCtrl.GetBuffParameter(ConditionAction.RESISTANCE_ATTRIBUTE_SHADOW);
 
-            case Solleren.Griffon.Network.ATTRIBUTE.DARKNESS:
+            case Solleren.Griffon.Network.ATTRIBUTE.DARK:
                 return ConditionCtrl.GetBuffParameter(ConditionAction.RESISTANCE_ATTRIBUTE_DARKNESS);
         }
 
@@ -1085,7 +1085,7 @@ public class BattleData : MonoBehaviour
                     }
                 }
                 break;
-            case TARGET_TYPE.FRIEND:        // 味方のみ
+            case TARGET_TYPE.ALLY:        // 味方のみ
                 {
                     if (this.TeamId == targetBattleData.TeamId)
                     {

@@ -1943,7 +1943,7 @@ public partial class BattleScene : MonoInstance<BattleScene>
         var areaInfo = UserInfoModel.Get().WebRoomInfo.GetQuestAreaInfo();
         // The standby stage loads only for share-quest areas; in other areas, the room never loads
         // its background here.
-        if (areaInfo != null && areaInfo.campaignType == CAMPAIGN_TYPE.SHARE_QUEST)
+        if (areaInfo != null && areaInfo.campaignType == CAMPAIGN_TYPE.SHARED_MONSTER_QUEST)
         {
             BattleTimeLimit.InitializeSharedMonsterTimer(limittimerange.nowtime, limittimerange.endtime);
             this.StartCoroutine(StandbyRoomInitialize(background));

@@ -205,7 +205,7 @@ public class BattleStatus
         // MDEF
         this.MagicDefenceParam.mainEquipment = pi.GetVisibleArmorMagicDefence(ibm, prefixParamCache);
         this.MagicDefenceParam.subEquipment = pi.GetInvisibleArmorMagicDefence(ibm, prefixParamCache);
-        this.MagicDefenceParam.charaStatus = pi.CalculateStatus(STATUS.MIND, charaInfo.MDefence, prefixParamCache);
+        this.MagicDefenceParam.charaStatus = pi.CalculateStatus(STATUS.M_DEFENCE, charaInfo.MDefence, prefixParamCache);
 
         // 命中率
         this.HitParam.mainEquipment = pi.GetVisibleWeaponAccuracy(ibm, prefixParamCache);

@@ -904,7 +904,7 @@ public class CharaManager : Game.Manager.ManagerBase<CharaManager>
         }
 
         // ターゲットマーカー付加
-        if (ni.objecttype != (int)enum_objecttype.OT_NONE)
+        if (ni.objecttype != (int)enum_objecttype.normal)
         {
             AddTargetMarker(gameObject, ni.objecttype, delegate
             {
@@ -983,7 +983,7 @@ public class CharaManager : Game.Manager.ManagerBase<CharaManager>
                 if (null != gameObject)
                 {
                     MobBattleData mobBattleData = (MobBattleData)gameObject.GetComponent<BattleData>();
-                    ObjectType objectType = (mobData.modelType < 300) ? ObjectType.Mob : ObjectType.Destruction;
+                    ObjectType objectType = (mobData.modelType < 300) ? ObjectType.Mob : ObjectType.DestructionObject;
 
                     // Reset must precede Initialize, and Restart must follow it, so a recycled
                     // object drops its previous state before taking the new npc information.
@@ -1705,11 +1705,11 @@ public class CharaManager : Game.Manager.ManagerBase<CharaManager>
     {
         switch (type)
         {
-            case (int)enum_objecttype.OT_TARGET:
+            case (int)enum_objecttype.target:
                 // ターゲット表示
                 AttachTargetingObject(target, GenericTargetMakerId, IsVisibleObject, null);
                 break;
-            case (int)enum_objecttype.OT_BOSS:
+            case (int)enum_objecttype.boss:
                 // ボス表示
                 AttachTargetingObject(target, BossMarkerId, IsVisibleObject, null);
                 break;
@@ -1724,7 +1724,7 @@ public class CharaManager : Game.Manager.ManagerBase<CharaManager>
                 // スターマーカー
                 AttachTargetingObject(target, StarMarkerId, IsVisibleObject, null);
                 break;
-            case (int)enum_objecttype.OT_BONUS:
+            case (int)enum_objecttype.bonus:
                 // ボーナスキャランターマーカー表示
                 AttachTargetingObject(target, BonusMarkerId, IsVisibleObject, null);
                 break;

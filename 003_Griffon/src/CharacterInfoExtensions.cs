@@ -62,9 +62,9 @@ public static class CharacterInfoExtensions
         {
         case JOB_CATEGORY.WARRIOR_CATEGORY:
                 return 100;
-        case JOB_CATEGORY.SUPPORTER:
+        case JOB_CATEGORY.FIGHTER_CATEGORY:
                 return 200;
-            case JOB_CATEGORY.MAGE:
+            case JOB_CATEGORY.MAGICIAN_CATEGORY:
                 return 300;
         }
 
@@ -83,8 +83,8 @@ public static class CharacterInfoExtensions
 		switch (jobType)
 		{
 		case JOB.WARRIOR: return false;
-		case JOB.SUPPORTER: return false;
-		case JOB.MAGE: return false;
+		case JOB.FIGHTER: return false;
+		case JOB.MAGICIAN: return false;
 		default: return true;
 		}
 	}

@@ -275,7 +275,7 @@ public class CharacterInfoWindow : WindowBase
         equipmentItemsLine2[1].ItemUnit.SetItem(EQUIPPED_POSITION.SUPPORT_5, info.EquipSupport5);
         equipmentItemsLine2[2].ItemUnit.SetItem(EQUIPPED_POSITION.SUPPORT_6, info.EquipSupport6);
 
-        equipmentItemsLine3[0].ItemUnit.SetItem(EQUIPPED_POSITION.ACCESSORY_1, info.EquipAccessory2);
+        equipmentItemsLine3[0].ItemUnit.SetItem(EQUIPPED_POSITION.ACCESSORY_2, info.EquipAccessory2);
         equipmentItemsLine3[1].ItemUnit.SetItem(EQUIPPED_POSITION.SUPPORT_7, info.EquipSupport7);
         equipmentItemsLine3[2].ItemUnit.SetItem(EQUIPPED_POSITION.SUPPORT_8, info.EquipSupport8);
         equipmentItemsLine3[3].ItemUnit.SetItem(EQUIPPED_POSITION.SUPPORT_9, info.EquipSupport9);
@@ -391,7 +391,7 @@ public class CharacterInfoWindow : WindowBase
                 return "Equip_OpenListLeftHand";
 
             case EQUIPPED_POSITION.HEAD:
-            case EQUIPPED_POSITION.ACCESSORY_1: 
+            case EQUIPPED_POSITION.ACCESSORY_2: 
             case EQUIPPED_POSITION.HEAD_1:
             case EQUIPPED_POSITION.HEAD_2:
             case EQUIPPED_POSITION.HEAD_3:
@@ -481,7 +481,7 @@ public class CharacterInfoWindow : WindowBase
             case EQUIPPED_POSITION.SUPPORT_6:
                 return equipmentItemsLine2;
 
-            case EQUIPPED_POSITION.ACCESSORY_1:
+            case EQUIPPED_POSITION.ACCESSORY_2:
             case EQUIPPED_POSITION.SUPPORT_7:
             case EQUIPPED_POSITION.SUPPORT_8:
             case EQUIPPED_POSITION.SUPPORT_9:
@@ -511,7 +511,7 @@ public class CharacterInfoWindow : WindowBase
             case EQUIPPED_POSITION.SUPPORT_11:
             case EQUIPPED_POSITION.SUPPORT_12:
             case EQUIPPED_POSITION.ACCESSORY_1:
-            case EQUIPPED_POSITION.ACCESSORY_1:
+            case EQUIPPED_POSITION.ACCESSORY_2:
                 return true;
 
             default:

@@ -7,7 +7,7 @@ using Solleren.Griffon.Network;
 public class CharacterMakeJobSelectViewCharacter : GriffonBehaviour {
 	private GameObject viewModel = null;
 	[SerializeField]
-	public JOB Job = JOB.JOB_NUM;
+	public JOB Job = JOB.NONE;
 	private string playMotionName = "FREE";
 
 	/// <summary>

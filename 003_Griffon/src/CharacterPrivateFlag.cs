@@ -98,15 +98,15 @@ public class CharacterPrivateFlag
 
 			if (isActive(flag & SystemFlag.IdleFly2))
 			{
-				return ACTION_ID.GULIDE_IDLE;
+				return ACTION_ID.FLY;
 			}
 
 			if (isActive(flag & SystemFlag.IdleChat))
 			{
-				return ACTION_ID.IDLE_CHAT;
+				return ACTION_ID.CHAT_IDLE;
 			}
 
-			return ACTION_ID.IDLE_NORMAL;
+			return ACTION_ID.IDLE;
 		}
 
 		set
@@ -117,11 +117,11 @@ public class CharacterPrivateFlag
 			{
 				wFlag |= SystemFlag.IdleFly;
 			}
-			else if (value == ACTION_ID.GULIDE_IDLE)
+			else if (value == ACTION_ID.FLY)
 			{
 				wFlag |= SystemFlag.IdleFly2;
 			}
-			else if (value == ACTION_ID.IDLE_CHAT)
+			else if (value == ACTION_ID.CHAT_IDLE)
 			{
 				wFlag |= SystemFlag.IdleChat;
 			}
@@ -151,44 +151,44 @@ public class CharacterPrivateFlag
 
 			if (isActive(flag & SystemFlag.MoveDash))
 			{
-				return ACTION_ID.MOVE_DASH;
+				return ACTION_ID.DASH;
 			}
 
 			if (isActive(flag & SystemFlag.MoveFly))
 			{
-				return ACTION_ID.MOVE_GLIDE;
+				return ACTION_ID.FLY_MOVE;
 			}
 
 			if (isActive(flag & SystemFlag.MoveFlyDash))
 			{
-				return ACTION_ID.MOVE_GLIDE_DASH;
+				return ACTION_ID.FLY_DASH;
 			}
 
 			if (isActive(flag & SystemFlag.MoveChat))
 			{
-				return ACTION_ID.MOVE_CHAT;
+				return ACTION_ID.CHAT_MOVE;
 			}
 
-			return ACTION_ID.MOVE_NORMAL;
+			return ACTION_ID.MOVE;
 		}
 
 		set
 		{
 			SystemFlag wFlag = SystemFlag.None;
 
-			if (value == ACTION_ID.MOVE_DASH)
+			if (value == ACTION_ID.DASH)
 			{
 				wFlag |= SystemFlag.MoveDash;
 			}
-			else if (value == ACTION_ID.MOVE_GLIDE)
+			else if (value == ACTION_ID.FLY_MOVE)
 			{
 				wFlag |= SystemFlag.MoveFly;
 			}
-			else if (value == ACTION_ID.MOVE_GLIDE_DASH)
+			else if (value == ACTION_ID.FLY_DASH)
 			{
 				wFlag |= SystemFlag.MoveFlyDash;
 			}
-			else if (value == ACTION_ID.MOVE_CHAT)
+			else if (value == ACTION_ID.CHAT_MOVE)
 			{
 				wFlag |= SystemFlag.MoveChat;
 			}

@@ -520,7 +520,7 @@ public partial class ConditionController : MonoBehaviour {
     public void PlayConditionEffect( SKILL_ACTION_DATA skillActionData, BattleData fromBattleData, Vector3 damagePosition )
     {
         var effectType = skillActionData.conditionEffectType;
-        if( effectType == EFFECT_TYPE.NONE )
+        if( effectType == EFFECT_TYPE.UNUSED )
             return;
 
         if( IsPlayConditionEffect( effectType, fromBattleData ) == false )

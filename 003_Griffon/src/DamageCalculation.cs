@@ -93,7 +93,7 @@ public static class DamageCalculation
 		}
 
 		uint correctedDamage = GetCorrectedDamage(damage, attacker, defender);
-		DAMAGE_ATTRIBUTE_TYPE damageAttribute = DAMAGE_ATTRIBUTE_TYPE.PHYSICAL;
+		DAMAGE_ATTRIBUTE_TYPE damageAttribute = DAMAGE_ATTRIBUTE_TYPE.PHYSICAL_DAMAGE;
 
 		if(guardBreakValid)
 		{
@@ -509,7 +509,7 @@ public static class DamageCalculation
 		}
 
 		uint correctedDamage = GetCorrectedDamage(damage, attacker, defender);
-		DAMAGE_ATTRIBUTE_TYPE damageAttribute = DAMAGE_ATTRIBUTE_TYPE.MAGICAL;
+		DAMAGE_ATTRIBUTE_TYPE damageAttribute = DAMAGE_ATTRIBUTE_TYPE.MAGICAL_DAMAGE;
 
 		if(guardBreakValid)
 		{
@@ -934,7 +934,7 @@ public static class DamageCalculation
 			damage = baseDamage * GetAttributeCoefficient(prefixSpecialEffectMobCategory, 0);
 		}
 
-		return new DamageInfo(DAMAGE_ATTRIBUTE_TYPE.EX_ATTACK_MOB, (uint)damage);
+		return new DamageInfo(DAMAGE_ATTRIBUTE_TYPE.EX_ATTACK_MOB_DAMAGE, (uint)damage);
 	}
 
 	/// <summary> ダメージ量の補正 </summary>
@@ -1049,12 +1049,12 @@ public static class DamageCalculation
 	{
 		switch(attribute)
 		{
-			case ATTRIBUTE.FIRE:	return DAMAGE_ATTRIBUTE_TYPE.FIRE;
-			case ATTRIBUTE.WATER:	return DAMAGE_ATTRIBUTE_TYPE.WATER;
-			case ATTRIBUTE.WIND:	return DAMAGE_ATTRIBUTE_TYPE.WIND;
-			case ATTRIBUTE.EARTH:	return DAMAGE_ATTRIBUTE_TYPE.EARTH;
-			case ATTRIBUTE.LIGHT:	return DAMAGE_ATTRIBUTE_TYPE.LIGHT;
-			case ATTRIBUTE.DARK:	return DAMAGE_ATTRIBUTE_TYPE.DARK;
+			case ATTRIBUTE.FIRE:	return DAMAGE_ATTRIBUTE_TYPE.FIRE_DAMAGE;
+			case ATTRIBUTE.WATER:	return DAMAGE_ATTRIBUTE_TYPE.WATER_DAMAGE;
+			case ATTRIBUTE.WIND:	return DAMAGE_ATTRIBUTE_TYPE.WIND_DAMAGE;
+			case ATTRIBUTE.EARTH:	return DAMAGE_ATTRIBUTE_TYPE.EARTH_DAMAGE;
+			case ATTRIBUTE.LIGHT:	return DAMAGE_ATTRIBUTE_TYPE.LIGHT_DAMAGE;
+			case ATTRIBUTE.DARK:	return DAMAGE_ATTRIBUTE_TYPE.DARK_DAMAGE;
 			default:				return null;
 		}
 	}
@@ -1063,12 +1063,12 @@ public static class DamageCalculation
 	{
 		switch(damageAttribute)
 		{
-			case DAMAGE_ATTRIBUTE_TYPE.FIRE:			return ATTRIBUTE.FIRE;
-			case DAMAGE_ATTRIBUTE_TYPE.WATER:		return ATTRIBUTE.WATER;
-			case DAMAGE_ATTRIBUTE_TYPE.WIND:			return ATTRIBUTE.WIND;
-			case DAMAGE_ATTRIBUTE_TYPE.EARTH:		return ATTRIBUTE.EARTH;
-			case DAMAGE_ATTRIBUTE_TYPE.LIGHT:		return ATTRIBUTE.LIGHT;
-			case DAMAGE_ATTRIBUTE_TYPE.DARK:			return ATTRIBUTE.DARK;
+			case DAMAGE_ATTRIBUTE_TYPE.FIRE_DAMAGE:			return ATTRIBUTE.FIRE;
+			case DAMAGE_ATTRIBUTE_TYPE.WATER_DAMAGE:		return ATTRIBUTE.WATER;
+			case DAMAGE_ATTRIBUTE_TYPE.WIND_DAMAGE:			return ATTRIBUTE.WIND;
+			case DAMAGE_ATTRIBUTE_TYPE.EARTH_DAMAGE:		return ATTRIBUTE.EARTH;
+			case DAMAGE_ATTRIBUTE_TYPE.LIGHT_DAMAGE:		return ATTRIBUTE.LIGHT;
+			case DAMAGE_ATTRIBUTE_TYPE.DARK_DAMAGE:			return ATTRIBUTE.DARK;
 			default:									return null;
 		}
 	}
@@ -1087,7 +1087,7 @@ public static class DamageCalculation
 		DAMAGE_ATTRIBUTE_TYPE? attribute = null;
 
 		//スキルに属性が付与されている場合
-		if(skill.attributeType != ATTRIBUTE.NONE)
+		if(skill.attributeType != ATTRIBUTE.NORMAL)
 		{
 			//攻撃属性の取得
 			attribute = GetDamageAttributeFromAttribute(skill.attributeType);
@@ -1108,7 +1108,7 @@ public static class DamageCalculation
 			attribute = GetDamageAttributeFromAttribute(generatedAttribute);
 
 			//通常攻撃で属性が無しでない場合
-			if(generatedAttribute != ATTRIBUTE.NONE)
+			if(generatedAttribute != ATTRIBUTE.NORMAL)
 			{
 				if(attacker.IsPlayer)
 				{
@@ -1189,12 +1189,12 @@ public static class DamageCalculation
 	{
 		switch(attr)
 		{
-		case DAMAGE_ATTRIBUTE_TYPE.EARTH:	return battleData.SkillRiseParam(ConditionAction.ATTRIBUTE_REDUCE_EARTH_04);
-		case DAMAGE_ATTRIBUTE_TYPE.FIRE:	return battleData.SkillRiseParam(ConditionAction.ATTRIBUTE_REDUCE_FIRE_04);
-		case DAMAGE_ATTRIBUTE_TYPE.WATER:	return battleData.SkillRiseParam(ConditionAction.ATTRIBUTE_REDUCE_WATER_04);
-		case DAMAGE_ATTRIBUTE_TYPE.WIND:	return battleData.SkillRiseParam(ConditionAction.ATTRIBUTE_REDUCE_WIND_04);
-		case DAMAGE_ATTRIBUTE_TYPE.LIGHT:	return battleData.SkillRiseParam(ConditionAction.ATTRIBUTE_REDUCE_LIGHT_04);
-		case DAMAGE_ATTRIBUTE_TYPE.DARK:	return battleData.SkillRiseParam(ConditionAction.ATTRIBUTE_REDUCE_DARK_04);
+		case DAMAGE_ATTRIBUTE_TYPE.EARTH_DAMAGE:	return battleData.SkillRiseParam(ConditionAction.ATTRIBUTE_REDUCE_EARTH_04);
+		case DAMAGE_ATTRIBUTE_TYPE.FIRE_DAMAGE:	return battleData.SkillRiseParam(ConditionAction.ATTRIBUTE_REDUCE_FIRE_04);
+		case DAMAGE_ATTRIBUTE_TYPE.WATER_DAMAGE:	return battleData.SkillRiseParam(ConditionAction.ATTRIBUTE_REDUCE_WATER_04);
+		case DAMAGE_ATTRIBUTE_TYPE.WIND_DAMAGE:	return battleData.SkillRiseParam(ConditionAction.ATTRIBUTE_REDUCE_WIND_04);
+		case DAMAGE_ATTRIBUTE_TYPE.LIGHT_DAMAGE:	return battleData.SkillRiseParam(ConditionAction.ATTRIBUTE_REDUCE_LIGHT_04);
+		case DAMAGE_ATTRIBUTE_TYPE.DARK_DAMAGE:	return battleData.SkillRiseParam(ConditionAction.ATTRIBUTE_REDUCE_DARK_04);
 		}
 
 		return 0;
@@ -1323,9 +1323,9 @@ public static class DamageCalculation
 				// The matchup forms a cycle: vanguard is weak against rear guard, rear guard
 				// against tricks, and tricks against vanguard. A null on either side never
 				// matches.
-				case JOB_CATEGORY.VANGUARD:	return target.GetValueOrDefault() == JOB_CATEGORY.REAR_GUARD && target.HasValue;
-				case JOB_CATEGORY.TRICKS:	return target.GetValueOrDefault() == JOB_CATEGORY.VANGUARD && target.HasValue;
-				case JOB_CATEGORY.REAR_GUARD:	return target.GetValueOrDefault() == JOB_CATEGORY.TRICKS && target.HasValue;
+				case JOB_CATEGORY.WARRIOR_CATEGORY:	return target.GetValueOrDefault() == JOB_CATEGORY.MAGICIAN_CATEGORY && target.HasValue;
+				case JOB_CATEGORY.FIGHTER_CATEGORY:	return target.GetValueOrDefault() == JOB_CATEGORY.WARRIOR_CATEGORY && target.HasValue;
+				case JOB_CATEGORY.MAGICIAN_CATEGORY:	return target.GetValueOrDefault() == JOB_CATEGORY.FIGHTER_CATEGORY && target.HasValue;
 			}
 		}
 
@@ -1340,9 +1340,9 @@ public static class DamageCalculation
 			{
 				// This is the inverse of the weak cycle. Every class is strong against exactly one
 				// other.
-				case JOB_CATEGORY.VANGUARD:	return target.GetValueOrDefault() == JOB_CATEGORY.TRICKS && target.HasValue;
-				case JOB_CATEGORY.TRICKS:	return target.GetValueOrDefault() == JOB_CATEGORY.REAR_GUARD && target.HasValue;
-				case JOB_CATEGORY.REAR_GUARD:	return target.GetValueOrDefault() == JOB_CATEGORY.VANGUARD && target.HasValue;
+				case JOB_CATEGORY.WARRIOR_CATEGORY:	return target.GetValueOrDefault() == JOB_CATEGORY.FIGHTER_CATEGORY && target.HasValue;
+				case JOB_CATEGORY.FIGHTER_CATEGORY:	return target.GetValueOrDefault() == JOB_CATEGORY.MAGICIAN_CATEGORY && target.HasValue;
+				case JOB_CATEGORY.MAGICIAN_CATEGORY:	return target.GetValueOrDefault() == JOB_CATEGORY.WARRIOR_CATEGORY && target.HasValue;
 			}
 		}
 
@@ -1457,21 +1457,21 @@ public static class DamageCalculation
 			//	エリア特効
 			case	EX_ATTACK_TYPE.BUILDING						:return	(target.IsBuilding == true);
 			//	プレイヤー特効
-			case	EX_ATTACK_TYPE.PLAYER_VANGUARD				:return	(target.JobCategory == JOB_CATEGORY.VANGUARD);
-			case	EX_ATTACK_TYPE.PLAYER_TRICKS				:return	(target.JobCategory == JOB_CATEGORY.TRICKS);
-			case	EX_ATTACK_TYPE.PLAYER_REAR_GUARD			:return	(target.JobCategory == JOB_CATEGORY.REAR_GUARD);
-			case	EX_ATTACK_TYPE.PLAYER_ATTACKER				:return	(target.Job == JOB.ATTACKER);
-			case	EX_ATTACK_TYPE.PLAYER_DEFENDER				:return	(target.Job == JOB.DEFENDER);
-			case	EX_ATTACK_TYPE.PLAYER_TANKER				:return	(target.Job == JOB.TANKER);
-			case	EX_ATTACK_TYPE.PLAYER_MAGE_WHITE			:return	(target.Job == JOB.MAGE_WHITE);
-			case	EX_ATTACK_TYPE.PLAYER_MAGE_BLACK			:return	(target.Job == JOB.MAGE_BLACK);
-			case	EX_ATTACK_TYPE.PLAYER_MAGE_BURN				:return	(target.Job == JOB.MAGE_BURN);
-			case	EX_ATTACK_TYPE.PLAYER_MAGE_FROZEN			:return	(target.Job == JOB.MAGE_FROZEN);
-			case	EX_ATTACK_TYPE.PLAYER_MAGE_ELEC				:return	(target.Job == JOB.MAGE_ELEC);
-			case	EX_ATTACK_TYPE.PLAYER_THIEF					:return	(target.Job == JOB.THIEF);
-			case	EX_ATTACK_TYPE.PLAYER_MAGEKNIGHT_MUSIN		:return	(target.Job == JOB.MAGICSOLDIER_WU);
-			case	EX_ATTACK_TYPE.PLAYER_MAGEKNIGHT_DOKUMU		:return	(target.Job == JOB.MAGICSOLDIER_WI);
-			case	EX_ATTACK_TYPE.PLAYER_MAGEKNIGHT_HYOUMU		:return	(target.Job == JOB.MAGICSOLDIER_WC);
+			case	EX_ATTACK_TYPE.BASE_WARRIOR				:return	(target.JobCategory == JOB_CATEGORY.WARRIOR_CATEGORY);
+			case	EX_ATTACK_TYPE.BASE_FIGHTER				:return	(target.JobCategory == JOB_CATEGORY.FIGHTER_CATEGORY);
+			case	EX_ATTACK_TYPE.BASE_MAGICIAN			:return	(target.JobCategory == JOB_CATEGORY.MAGICIAN_CATEGORY);
+			case	EX_ATTACK_TYPE.WARRIOR				:return	(target.Job == JOB.WARRIOR);
+			case	EX_ATTACK_TYPE.SWORDMASTER				:return	(target.Job == JOB.SWORDMASTER);
+			case	EX_ATTACK_TYPE.PALADIN				:return	(target.Job == JOB.PALADIN);
+			case	EX_ATTACK_TYPE.BERSERKER			:return	(target.Job == JOB.BERSERKER);
+			case	EX_ATTACK_TYPE.FIGHTER			:return	(target.Job == JOB.FIGHTER);
+			case	EX_ATTACK_TYPE.MONK				:return	(target.Job == JOB.MONK);
+			case	EX_ATTACK_TYPE.ASSASSIN			:return	(target.Job == JOB.ASSASSIN);
+			case	EX_ATTACK_TYPE.NINJA				:return	(target.Job == JOB.NINJA);
+			case	EX_ATTACK_TYPE.MAGICIAN					:return	(target.Job == JOB.MAGICIAN);
+			case	EX_ATTACK_TYPE.WARLOCK		:return	(target.Job == JOB.WARLOCK);
+			case	EX_ATTACK_TYPE.WIZARD		:return	(target.Job == JOB.WIZARD);
+			case	EX_ATTACK_TYPE.ALCHEMIST		:return	(target.Job == JOB.ALCHEMIST);
 		}
 
 		return false;

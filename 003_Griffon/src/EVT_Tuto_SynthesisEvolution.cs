@@ -27,7 +27,7 @@ public class EVT_Tuto_SynthesisEvolution : EventScriptTutorial
 		base.OnCreate();
 
 		TutorialProgressionModel tpm = TutorialProgressionModel.Get();
-		tpm.GetFlag(ONLY_ONCE_TUTORIAL.SYNTHESIS_EVOLUTION).During = true;
+		tpm.GetFlag(ONLY_ONCE_TUTORIAL.EVOLUTION).During = true;
 	}
 
 	protected override bool OnCharacterDramaAnalysis(string word, UICharacterDrama ui)
@@ -58,7 +58,7 @@ public class EVT_Tuto_SynthesisEvolution : EventScriptTutorial
 		RemoveEvolutionItems();
 
 		TutorialProgressionModel tpm = TutorialProgressionModel.Get();
-		tpm.RequestTutorialFlagUpdate(ONLY_ONCE_TUTORIAL.SYNTHESIS_EVOLUTION, () =>
+		tpm.RequestTutorialFlagUpdate(ONLY_ONCE_TUTORIAL.EVOLUTION, () =>
 		{
 			DeleteThis();
 		});
@@ -67,7 +67,7 @@ public class EVT_Tuto_SynthesisEvolution : EventScriptTutorial
 	public override void OnDeleteThis()
 	{
 		TutorialProgressionModel tpm = TutorialProgressionModel.Get();
-		tpm.GetFlag(ONLY_ONCE_TUTORIAL.SYNTHESIS_EVOLUTION).During = false;
+		tpm.GetFlag(ONLY_ONCE_TUTORIAL.EVOLUTION).During = false;
 		// This static mark is also cleared here, so a return to the title screen does not leave it
 		// set.
 		TutorialProgressionModel.IsDuringEvolution = false;

@@ -51,12 +51,12 @@ public class EquipmentCapabilityDetail : WindowBase
         // 必要な能力値の順番.
         Solleren.Griffon.Network.STATUS[] sts = new Solleren.Griffon.Network.STATUS[]
         {
-            Solleren.Griffon.Network.STATUS.ATTACK,
+            Solleren.Griffon.Network.STATUS.ATK,
             Solleren.Griffon.Network.STATUS.M_ATTACK,
-            Solleren.Griffon.Network.STATUS.DEFENCE,
+            Solleren.Griffon.Network.STATUS.DEF,
             Solleren.Griffon.Network.STATUS.M_DEFENCE,
-            Solleren.Griffon.Network.STATUS.ACCURACY,
-            Solleren.Griffon.Network.STATUS.EVASION,
+            Solleren.Griffon.Network.STATUS.HIT,
+            Solleren.Griffon.Network.STATUS.AVOID,
         };
 
         // スクロールしたいのでRootに設定.

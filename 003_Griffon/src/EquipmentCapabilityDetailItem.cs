@@ -70,17 +70,17 @@ public class EquipmentCapabilityDetailItem : GriffonBehaviour
         {
             case Solleren.Griffon.Network.STATUS.MAX_HP:
                 return bs.MaxHp;
-            case Solleren.Griffon.Network.STATUS.ATTACK:
+            case Solleren.Griffon.Network.STATUS.ATK:
                 return bs.PhysicsAttack;
             case Solleren.Griffon.Network.STATUS.M_ATTACK:
                 return bs.MagicAttack;
-            case Solleren.Griffon.Network.STATUS.DEFENCE:
+            case Solleren.Griffon.Network.STATUS.DEF:
                 return bs.PhysicsDefence;
             case Solleren.Griffon.Network.STATUS.M_DEFENCE:
                 return bs.MagicDefence;
-            case Solleren.Griffon.Network.STATUS.ACCURACY:
+            case Solleren.Griffon.Network.STATUS.HIT:
                 return bs.HitRate;
-            case Solleren.Griffon.Network.STATUS.EVASION:
+            case Solleren.Griffon.Network.STATUS.AVOID:
                 return bs.AvoidRate;
         }
 
@@ -94,17 +94,17 @@ public class EquipmentCapabilityDetailItem : GriffonBehaviour
         {
             case Solleren.Griffon.Network.STATUS.MAX_HP:
                 return "icon07";
-            case Solleren.Griffon.Network.STATUS.ATTACK:
+            case Solleren.Griffon.Network.STATUS.ATK:
                 return "icon01";
             case Solleren.Griffon.Network.STATUS.M_ATTACK:
                 return "icon03";
-            case Solleren.Griffon.Network.STATUS.DEFENCE:
+            case Solleren.Griffon.Network.STATUS.DEF:
                 return "icon02";
             case Solleren.Griffon.Network.STATUS.M_DEFENCE:
                 return "icon04";
-            case Solleren.Griffon.Network.STATUS.ACCURACY:
+            case Solleren.Griffon.Network.STATUS.HIT:
                 return "icon05";
-            case Solleren.Griffon.Network.STATUS.EVASION:
+            case Solleren.Griffon.Network.STATUS.AVOID:
                 return "icon06";
         }
 
@@ -118,17 +118,17 @@ public class EquipmentCapabilityDetailItem : GriffonBehaviour
         {
             case Solleren.Griffon.Network.STATUS.MAX_HP:
                 return StringTableHelper.GetStringData(46, 3);
-            case Solleren.Griffon.Network.STATUS.ATTACK:
+            case Solleren.Griffon.Network.STATUS.ATK:
                 return StringTableHelper.GetStringData(46, 4);
             case Solleren.Griffon.Network.STATUS.M_ATTACK:
                 return StringTableHelper.GetStringData(46, 5);
-            case Solleren.Griffon.Network.STATUS.DEFENCE:
+            case Solleren.Griffon.Network.STATUS.DEF:
                 return StringTableHelper.GetStringData(46, 6);
             case Solleren.Griffon.Network.STATUS.M_DEFENCE:
                 return StringTableHelper.GetStringData(46, 7);
-            case Solleren.Griffon.Network.STATUS.ACCURACY:
+            case Solleren.Griffon.Network.STATUS.HIT:
                 return StringTableHelper.GetStringData(46, 8);
-            case Solleren.Griffon.Network.STATUS.EVASION:
+            case Solleren.Griffon.Network.STATUS.AVOID:
                 return StringTableHelper.GetStringData(46, 9);
         }
 

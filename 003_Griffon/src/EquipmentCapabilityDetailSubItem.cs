@@ -55,22 +55,22 @@ public class EquipmentCapabilityDetailSubItem : GriffonBehaviour
 		// 情報取得.
         switch(this.status)
         {
-            case Solleren.Griffon.Network.STATUS.ATTACK:
+            case Solleren.Griffon.Network.STATUS.ATK:
                 param = bs.PhysicsAttackParam;
                 break;
             case Solleren.Griffon.Network.STATUS.M_ATTACK:
                 param = bs.MagicAttackParam;
                 break;
-            case Solleren.Griffon.Network.STATUS.DEFENCE:
+            case Solleren.Griffon.Network.STATUS.DEF:
                 param = bs.PhysicsDefenceParam;
                 break;
             case Solleren.Griffon.Network.STATUS.M_DEFENCE:
                 param = bs.MagicDefenceParam;
                 break;
-            case Solleren.Griffon.Network.STATUS.ACCURACY:
+            case Solleren.Griffon.Network.STATUS.HIT:
                 param = bs.HitParam;
                 break;
-            case Solleren.Griffon.Network.STATUS.EVASION:
+            case Solleren.Griffon.Network.STATUS.AVOID:
                 param = bs.AvoidParam;
                 break;
         }
@@ -135,17 +135,17 @@ public class EquipmentCapabilityDetailSubItem : GriffonBehaviour
         {
             switch (st)
             {
-                case Solleren.Griffon.Network.STATUS.ATTACK:
+                case Solleren.Griffon.Network.STATUS.ATK:
                     return StringTableHelper.GetStringData(103, 43);
                 case Solleren.Griffon.Network.STATUS.M_ATTACK:
                     return StringTableHelper.GetStringData(103, 44);
-                case Solleren.Griffon.Network.STATUS.DEFENCE:
+                case Solleren.Griffon.Network.STATUS.DEF:
                     return StringTableHelper.GetStringData(103, 45);
                 case Solleren.Griffon.Network.STATUS.M_DEFENCE:
                     return StringTableHelper.GetStringData(103, 46);
-                case Solleren.Griffon.Network.STATUS.ACCURACY:
+                case Solleren.Griffon.Network.STATUS.HIT:
                     return StringTableHelper.GetStringData(103, 47);
-                case Solleren.Griffon.Network.STATUS.EVASION:
+                case Solleren.Griffon.Network.STATUS.AVOID:
                     return StringTableHelper.GetStringData(103, 48);
             }
         }

@@ -137,7 +137,7 @@ public class EquipmentItemUnit : GriffonBehaviour{
 			// previous item.
 			if(itemInfo.ItemData.disp_type != null)
 			{
-				if(itemInfo.ItemData.disp_type == DISP_PARAM_TYPE.ATTACK)
+				if(itemInfo.ItemData.disp_type == DISP_PARAM_TYPE.WEAPON)
 				{
 					statusSprite.spriteName = "status_attack";
 					physicsLabel.text = itemInfo.param.atk.ToString();

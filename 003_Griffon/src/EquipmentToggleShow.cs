@@ -156,8 +156,8 @@ public class EquipmentToggleShow : WindowBase
 		switch (index)
 		{
 			case ItemIndex.Head: return EQUIPPED_POSITION.HEAD;
-			case ItemIndex.Accessory1: return EQUIPPED_POSITION.ACCESSORIES1;
-			case ItemIndex.Accessory2: return EQUIPPED_POSITION.ACCESSORIES2;
+			case ItemIndex.Accessory1: return EQUIPPED_POSITION.ACCESSORY_1;
+			case ItemIndex.Accessory2: return EQUIPPED_POSITION.ACCESSORY_2;
 		}
 		// Unreachable for the three defined indexes; it only gives the switch a return value.
 		return EQUIPPED_POSITION.HAND_RHR;

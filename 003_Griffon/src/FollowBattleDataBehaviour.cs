@@ -34,7 +34,7 @@ public class FollowBattleDataBehaviour : BehaviourTreeAI.ActionNode
 			{
 				// Fails only when there is no target; a followed object is kept even after it
 				// dies.
-				return BehaviourTreeStatus.Fail;
+				return BehaviourTreeStatus.FAILURE;
 			}
 			else
 			{

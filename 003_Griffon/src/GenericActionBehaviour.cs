@@ -21,6 +21,6 @@ public class GenericActionBehaviour : BehaviourTreeAI.ActionNode
 	protected override BehaviourTreeStatus UpdateActionNodeBehaviour() 
 	{
 		if(null != m_action) m_action(m_objAI);
-		return BehaviourTreeStatus.Succeed;
+		return BehaviourTreeStatus.SUCCESS;
 	}
 }

@@ -332,7 +332,7 @@ public class HomeScene : MonoInstance<HomeScene>
 
         switch (res_result)
         {
-            case mission_protocol.enum_result_temporaryleaving.OK:
+            case mission_protocol.enum_result_temporaryleaving.success:
                 {
                     // 何もしない.
                 }

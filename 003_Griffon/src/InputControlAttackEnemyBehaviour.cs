@@ -21,7 +21,7 @@ public class InputControlAttackEnemyBehaviour : AttackEnemyBehaviour
 	public override void Init()
 	{
 		base.Init();
-		m_lastStatus = BehaviourTreeStatus.Failed;
+		m_lastStatus = BehaviourTreeStatus.FAILURE;
 		m_attackAI.Stop();
 	}
 	
@@ -29,7 +29,7 @@ public class InputControlAttackEnemyBehaviour : AttackEnemyBehaviour
 	{
 		if(m_lastStatus != BehaviourTreeStatus.RUNNING) 
 		{
-			m_lastStatus = BehaviourTreeStatus.Failed;
+			m_lastStatus = BehaviourTreeStatus.FAILURE;
 			m_attackAI.Stop();
 		}
 	}
@@ -45,7 +45,7 @@ public class InputControlAttackEnemyBehaviour : AttackEnemyBehaviour
 		if(null == fisrtTarget) 
 		{
 			m_attackAI.Stop();
-			return BehaviourTreeStatus.Fail;
+			return BehaviourTreeStatus.FAILURE;
 		}
 		
 		Vector3 myPos = m_objAI.battleData.CachedTransform.position;

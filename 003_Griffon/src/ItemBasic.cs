@@ -364,7 +364,7 @@ public class ItemBasic : GriffonBehaviour
 		// Display type decides which stat group is written and shown; an item of neither type
 		// hides both groups.
 		bool weapon_param = (item.disp_type == DISP_PARAM_TYPE.WEAPON);
-		bool guard_param = (item.disp_type == DISP_PARAM_TYPE.ARMOR);
+		bool guard_param = (item.disp_type == DISP_PARAM_TYPE.GUARD);
 		
 		GriffonData.ArmorParam max_param;
 		

@@ -362,33 +362,33 @@ public class ItemIcon : UIItemIconBase
         {
             switch (equip_jobs[i])
             {
-                case Solleren.Griffon.Network.JOB.ATTACKER_1st:
+                case Solleren.Griffon.Network.JOB.WARRIOR:
                     make_num |= 1;
                     break;
-                case Solleren.Griffon.Network.JOB.ATTACKER_SECOND_1:
+                case Solleren.Griffon.Network.JOB.SWORDMASTER:
                     make_num |= 2;
                     break;
-                case Solleren.Griffon.Network.JOB.ATTACKER_SECOND_2:
+                case Solleren.Griffon.Network.JOB.PALADIN:
                     make_num |= 4;
                     break;
 
-                case Solleren.Griffon.Network.JOB.DEFENDER_1st:
+                case Solleren.Griffon.Network.JOB.FIGHTER:
                     make_num |= 16;
                     break;
-                case Solleren.Griffon.Network.JOB.DEFENDER_SECOND_1:
+                case Solleren.Griffon.Network.JOB.MONK:
                     make_num |= 32;
                     break;
-                case Solleren.Griffon.Network.JOB.DEFENDER_SECOND_2:
+                case Solleren.Griffon.Network.JOB.ASSASSIN:
                     make_num |= 64;
                     break;
 
-                case Solleren.Griffon.Network.JOB.CHARGER_1st:
+                case Solleren.Griffon.Network.JOB.MAGICIAN:
                     make_num |= 256;
                     break;
-                case Solleren.Griffon.Network.JOB.CHARGER_SECOND_1:
+                case Solleren.Griffon.Network.JOB.WARLOCK:
                     make_num |= 512;
                     break;
-                case Solleren.Griffon.Network.JOB.CHARGER_SECOND_2:
+                case Solleren.Griffon.Network.JOB.WIZARD:
                     make_num |= 1024;
                     break;
 

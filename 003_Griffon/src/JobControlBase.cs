@@ -164,10 +164,10 @@ public abstract class JobControlBase : System.IDisposable
                 case JOB_CATEGORY.WARRIOR_CATEGORY:
                     ai = gameObject.AddComponent<AutoBattleWarrior>();
                     break;
-                case JOB_CATEGORY.MAGIC:
+                case JOB_CATEGORY.MAGICIAN_CATEGORY:
                     ai = gameObject.AddComponent<AutoBattleMagician>();
                     break;
-                case JOB_CATEGORY.DARK:
+                case JOB_CATEGORY.FIGHTER_CATEGORY:
                     ai = gameObject.AddComponent<AutoBattleFighter>();
                     break;
                 default:

@@ -33,7 +33,7 @@ public class MOB_MysteriousPerson_Fighter : SimpleBehaviourTreeMobAIBase
 	static bool IsMagicianAndAlive( BattleData battleData )
 	{
 		// JobCategory is checked for null before it is compared.
-		return (ObjectStateController.IsAlive( battleData )==true)&&(battleData.JobCategory != null) && (JOB_CATEGORY.JOB_CATEGORY_MAGIC == battleData.JobCategory);
+		return (ObjectStateController.IsAlive( battleData )==true)&&(battleData.JobCategory != null) && (JOB_CATEGORY.MAGICIAN_CATEGORY == battleData.JobCategory);
 	}
 
 	BehaviourTreeAI.BaseNode CreateAttackNode( ObjectType objectType, Func<BattleData, bool> findObjFunc )

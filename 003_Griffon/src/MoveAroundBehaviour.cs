@@ -50,7 +50,7 @@ public class MoveAroundBehaviour : BehaviourTreeAI.ActionNode
 		if(m_curMoveAroundTime < 0)
 		{
 			Reset();
-			return BehaviourTreeStatus.Succeed;
+			return BehaviourTreeStatus.SUCCESS;
 		}
 		
 		return BehaviourTreeStatus.RUNNING;

@@ -48,7 +48,7 @@ public class MoveToForeFrontBuildingBehaviour : BehaviourTreeAI.ActionNode
 			}
 		}
 
-		if(null == m_forefrontBuilding) return BehaviourTreeStatus.Fail;
+		if(null == m_forefrontBuilding) return BehaviourTreeStatus.FAILURE;
 		
 		// The sign is fixed the first time and kept after the building changes; a friend of the
 		// player's object offsets by -5 in x, any other building by +5.
@@ -67,7 +67,7 @@ public class MoveToForeFrontBuildingBehaviour : BehaviourTreeAI.ActionNode
 		Vector3 toObjVector = m_forefrontBuilding.CachedTransform.position - myBattleData.CachedTransform.position;
 		if(CheckIsInFront() && (toObjVector.sqrMagnitude <= MIN_SQR_DIST_TO_BUILDING))
 		{
-			return BehaviourTreeStatus.Succeed;
+			return BehaviourTreeStatus.SUCCESS;
 		}
 		
 		return BehaviourTreeStatus.RUNNING;

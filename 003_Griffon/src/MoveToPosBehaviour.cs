@@ -82,7 +82,7 @@ public class MoveToPosBehaviour : ActionNode
         AIActionBase activeAI = m_objAI.GetActiveAction();
         if(m_pathMoveAI != activeAI)
         {
-          return BehaviourTreeStatus.Fail;
+          return BehaviourTreeStatus.FAILURE;
         }
       }
 
@@ -121,7 +121,7 @@ public class MoveToPosBehaviour : ActionNode
     {
       if(false == DecidePath())
       {
-        return BehaviourTreeStatus.Fail;
+        return BehaviourTreeStatus.FAILURE;
       }
     }
 

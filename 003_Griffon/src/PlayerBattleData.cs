@@ -637,9 +637,9 @@ public class PlayerBattleData : BattleData
         this.Strength = Mathf.Min((float)PlayerInformation.CalculateStatus(STATUS.STRENGTH, info, prefixCache), (float)limit.strength);
         this.MagicAttack = Mathf.Min((float)PlayerInformation.CalculateStatus(STATUS.INTELLIGENCE, info, prefixCache), (float)limit.m_attack);
         this.Vitality = Mathf.Min((float)PlayerInformation.CalculateStatus(STATUS.VITALITY, info, prefixCache), (float)limit.vitality);
-        this.MagicDefense = Mathf.Min((float)PlayerInformation.CalculateStatus(STATUS.REGISTANCE, info, prefixCache), (float)limit.m_defence);
+        this.MagicDefense = Mathf.Min((float)PlayerInformation.CalculateStatus(STATUS.M_DEFENCE, info, prefixCache), (float)limit.m_defence);
         this.Dexterity = Mathf.Min((float)PlayerInformation.CalculateStatus(STATUS.DEXTERITY, info, prefixCache), (float)limit.dexterity);
-        this.Agility = Mathf.Min((float)PlayerInformation.CalculateStatus(STATUS.SPEED, info, prefixCache), (float)limit.agility);
+        this.Agility = Mathf.Min((float)PlayerInformation.CalculateStatus(STATUS.AGILITY, info, prefixCache), (float)limit.agility);
         
         // 属性耐性を反映
         for (int index = 0; index < 7; ++index)
@@ -662,13 +662,13 @@ public class PlayerBattleData : BattleData
         float hpDamageReductionLimit = 0.0f;
         switch (JobCategory)
         {
-            case JOB_CATEGORY.SOLDIER:
+            case JOB_CATEGORY.WARRIOR_CATEGORY:
                 hpDamageReductionLimit = 0.20f;
                 break;
-            case JOB_CATEGORY.WIZARD:
+            case JOB_CATEGORY.MAGICIAN_CATEGORY:
                 hpDamageReductionLimit = 0.25f;
                 break;
-            case JOB_CATEGORY.AMBUSHER:
+            case JOB_CATEGORY.FIGHTER_CATEGORY:
                 hpDamageReductionLimit = 0.25f;
                 break;
             default:

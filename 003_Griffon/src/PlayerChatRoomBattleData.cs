@@ -25,8 +25,8 @@ public class PlayerChatRoomBattleData : BattleData
 		// When the job table has no entry, the error is logged and movement falls back to a speed
 		// of 3.
 		MoveSpeed = ((jobData != null) ? jobData.MoveSpeed : 3f);
-		privateFlag.idle = ACTION_ID.IDLE_CHAT;
-		privateFlag.move = ACTION_ID.MOVE_CHAT;
+		privateFlag.idle = ACTION_ID.CHAT_IDLE;
+		privateFlag.move = ACTION_ID.CHAT_MOVE;
 		// The action IDs are read back from the flag, so they hold what the flag getters resolve
 		// to: IDLE_CHAT and MOVE_CHAT.
 		IdleActionID = (uint)privateFlag.idle;

@@ -55,13 +55,13 @@ public static class PlayerInformationExtensions
             case STATUS.STRENGTH:
                 baseValue = info.strength;
                 break;
-            case STATUS.MAGIC_ATTACK:
+            case STATUS.M_ATTACK:
                 baseValue = info.magicAttack;
                 break;
             case STATUS.VITALITY:
                 baseValue = info.vitality;
                 break;
-            case STATUS.MAGIC_DEFENSE:
+            case STATUS.M_DEFENCE:
                 baseValue = info.magicDefense;
                 break;
             case STATUS.DEXTERITY:
@@ -93,7 +93,7 @@ public static class PlayerInformationExtensions
         //プレフィクスの「強化」の加算値
         param.addParam += (float)baseValue * playerinfo.GetAllPrefixValue(PREFIX_GROUP.PARAMETER_CONVERSION_RATE, (int)status, null, prefixCache) * 0.01f;
         //プレフィクスの「増加」の加算値
-        var prefixAddLimit = status == STATUS.HP ? 1800f : 180f;     //HPは特殊で、増加上限が他より大きい
+        var prefixAddLimit = status == STATUS.MAX_HP ? 1800f : 180f;     //HPは特殊で、増加上限が他より大きい
         // The cap applies only to the equipment STATUS_ADD sum; passive skill values added next
         // are never capped.
         param.addParam += Mathf.Min(prefixAddLimit, playerinfo.GetAllPrefixValue(PREFIX_GROUP.STATUS_ADD, (int)status, null, prefixCache));
@@ -455,7 +455,7 @@ public static class PlayerInformationExtensions
     /// <returns></returns>
     public static StatusParameter GetVisibleWeaponAttack(this playerinformation pi, ItemBattleParameter[] itemParams, PlayerPrefixCache prefixCache)
     {
-        return CalculateItemParameter(pi, itemParams, STATUS.ATTACK, true, prefixCache, AttackAddPrefixLimit);
+        return CalculateItemParameter(pi, itemParams, STATUS.ATK, true, prefixCache, AttackAddPrefixLimit);
     }
 
     /// <summary>
@@ -466,7 +466,7 @@ public static class PlayerInformationExtensions
     /// <returns></returns>
     public static StatusParameter GetVisibleWeaponAccuracy(this playerinformation pi, ItemBattleParameter[] itemParams, PlayerPrefixCache prefixCache)
     {
-        return CalculateItemParameterAccuraryAndEvasion(pi, itemParams, STATUS.ACCURACY, true, prefixCache, AccuracyAddPrefixLimit);
+        return CalculateItemParameterAccuraryAndEvasion(pi, itemParams, STATUS.HIT, true, prefixCache, AccuracyAddPrefixLimit);
     }
 
     /// <summary>
@@ -477,7 +477,7 @@ public static class PlayerInformationExtensions
     /// <returns></returns>
     public static StatusParameter GetVisibleWeaponMagicAttack(this playerinformation pi, ItemBattleParameter[] itemParams, PlayerPrefixCache prefixCache)
     {
-        return CalculateItemParameter(pi, itemParams, STATUS.MAGIC_POWER, true, prefixCache, AttackAddPrefixLimit);
+        return CalculateItemParameter(pi, itemParams, STATUS.MATK, true, prefixCache, AttackAddPrefixLimit);
     }
 
     /// <summary>
@@ -488,7 +488,7 @@ public static class PlayerInformationExtensions
     /// <returns></returns>
     public static StatusParameter GetVisibleArmorDefence(this playerinformation pi, ItemBattleParameter[] itemParams, PlayerPrefixCache prefixCache)
     {
-        return CalculateItemParameter(pi, itemParams, STATUS.DEFENSE, true, prefixCache, DefenceAddPrefixLimit);
+        return CalculateItemParameter(pi, itemParams, STATUS.DEF, true, prefixCache, DefenceAddPrefixLimit);
     }
 
     /// <summary>
@@ -499,7 +499,7 @@ public static class PlayerInformationExtensions
     /// <returns></returns>
     public static StatusParameter GetVisibleArmorMagicDefence(this playerinformation pi, ItemBattleParameter[] itemParams, PlayerPrefixCache prefixCache)
     {
-        return CalculateItemParameter(pi, itemParams, STATUS.MAGIC_RESIST, true, prefixCache, DefenceAddPrefixLimit);
+        return CalculateItemParameter(pi, itemParams, STATUS.MDEF, true, prefixCache, DefenceAddPrefixLimit);
     }
 
     /// <summary>
@@ -510,7 +510,7 @@ public static class PlayerInformationExtensions
     /// <returns></returns>
     public static StatusParameter GetVisibleArmorEvasion(this playerinformation pi, ItemBattleParameter[] itemParams, PlayerPrefixCache prefixCache)
     {
-        return CalculateItemParameterAccuraryAndEvasion(pi, itemParams, STATUS.EVASION, true, prefixCache, EvasionAddPrefixLimit);
+        return CalculateItemParameterAccuraryAndEvasion(pi, itemParams, STATUS.AVOID, true, prefixCache, EvasionAddPrefixLimit);
     }
 
     /// <summary>
@@ -521,7 +521,7 @@ public static class PlayerInformationExtensions
     /// <returns></returns>
     public static StatusParameter GetInvisibleWeaponAttack(this playerinformation pi, ItemBattleParameter[] itemParams, PlayerPrefixCache prefixCache)
     {
-        return CalculateItemParameter(pi, itemParams, STATUS.ATTACK, false, prefixCache, AttackAddPrefixLimit);
+        return CalculateItemParameter(pi, itemParams, STATUS.ATK, false, prefixCache, AttackAddPrefixLimit);
     }
 
     /// <summary>
@@ -532,7 +532,7 @@ public static class PlayerInformationExtensions
     /// <returns></returns>
     public static StatusParameter GetInvisibleWeaponAccuracy(this playerinformation pi, ItemBattleParameter[] itemParams, PlayerPrefixCache prefixCache)
     {
-        return CalculateItemParameterAccuraryAndEvasion(pi, itemParams, STATUS.ACCURACY, false, prefixCache, AccuracyAddPrefixLimit);
+        return CalculateItemParameterAccuraryAndEvasion(pi, itemParams, STATUS.HIT, false, prefixCache, AccuracyAddPrefixLimit);
     }
 
     /// <summary>
@@ -543,7 +543,7 @@ public static class PlayerInformationExtensions
     /// <returns></returns>
     public static StatusParameter GetInvisibleWeaponMagicAttack(this playerinformation pi, ItemBattleParameter[] itemParams, PlayerPrefixCache prefixCache)
     {
-        return CalculateItemParameter(pi, itemParams, STATUS.MAGIC_POWER, false, prefixCache, AttackAddPrefixLimit);
+        return CalculateItemParameter(pi, itemParams, STATUS.MATK, false, prefixCache, AttackAddPrefixLimit);
     }
 
     /// <summary>
@@ -554,7 +554,7 @@ public static class PlayerInformationExtensions
     /// <returns></returns>
     public static StatusParameter GetInvisibleArmorDefence(this playerinformation pi, ItemBattleParameter[] itemParams, PlayerPrefixCache prefixCache)
     {
-        return CalculateItemParameter(pi, itemParams, STATUS.DEFENSE, false, prefixCache, DefenceAddPrefixLimit);
+        return CalculateItemParameter(pi, itemParams, STATUS.DEF, false, prefixCache, DefenceAddPrefixLimit);
     }
 
     /// <summary>
@@ -565,7 +565,7 @@ public static class PlayerInformationExtensions
     /// <returns></returns>
     public static StatusParameter GetInvisibleArmorMagicDefence(this playerinformation pi, ItemBattleParameter[] itemParams, PlayerPrefixCache prefixCache)
     {
-        return CalculateItemParameter(pi, itemParams, STATUS.MAGIC_RESIST, false, prefixCache, DefenceAddPrefixLimit);
+        return CalculateItemParameter(pi, itemParams, STATUS.MDEF, false, prefixCache, DefenceAddPrefixLimit);
     }
 
     /// <summary>
@@ -576,7 +576,7 @@ public static class PlayerInformationExtensions
     /// <returns></returns>
     public static StatusParameter GetInvisibleArmorEvasion(this playerinformation pi, ItemBattleParameter[] itemParams, PlayerPrefixCache prefixCache)
     {
-        return CalculateItemParameterAccuraryAndEvasion(pi, itemParams, STATUS.EVASION, false, prefixCache, EvasionAddPrefixLimit);
+        return CalculateItemParameterAccuraryAndEvasion(pi, itemParams, STATUS.AVOID, false, prefixCache, EvasionAddPrefixLimit);
     }
 
     /// <summary>

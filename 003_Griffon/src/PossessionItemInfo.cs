@@ -439,7 +439,7 @@ public class PossessionItemInfo {
         return param.atk + param.matk + param.def + param.mdef;
     }
     public int SortParamTotalPointForRecommend() {
-        if (ItemData.disp_type == DISP_PARAM_TYPE.DISP_PARAM_TYPE_ATTACK) {
+        if (ItemData.disp_type == DISP_PARAM_TYPE.WEAPON) {
             return param.atk + param.matk + param.hit;
         }
         if (ItemData.disp_type == DISP_PARAM_TYPE.GUARD) {
@@ -452,7 +452,7 @@ public class PossessionItemInfo {
         if( ItemData.is_visible ) {
             SortPoint += 2;
         }
-        if (ItemData.disp_type == DISP_PARAM_TYPE.DISP_PARAM_TYPE_ATTACK) {
+        if (ItemData.disp_type == DISP_PARAM_TYPE.WEAPON) {
             SortPoint ++;
         }
         return SortPoint;
@@ -472,7 +472,7 @@ public class PossessionItemInfo {
         if (!ItemData.is_visible) {
             SortPoint += 2;
         }
-        if (ItemData.disp_type == DISP_PARAM_TYPE.DISP_PARAM_TYPE_ATTACK) {
+        if (ItemData.disp_type == DISP_PARAM_TYPE.WEAPON) {
             SortPoint ++;
         }
         return SortPoint;

@@ -272,10 +272,10 @@ public class QuestAreaDetail : WindowBase
 	{
 		switch (itemType)
 		{
-		case QuestItemType.Equip:
+		case QuestItemType.MasterItem:
 			SetItem(iconRoot, label, itemCode);
 			break;
-		case QuestItemType.Stack:
+		case QuestItemType.MasterStackedItem:
 			SetStackedItem(iconRoot, label, itemCode);
 			break;
 		// Any other item type, such as an empty slot, hides both the label and the icon.
@@ -343,11 +343,11 @@ public class QuestAreaDetail : WindowBase
 			{
 				switch (type)
 				{
-				case QuestItemType.Equip:
+				case QuestItemType.MasterItem:
 					EquipmentItem equipItem = EquipmentItemTableHelper.GetEquipItem(code);
 					window.Open(equipItem);
 					break;
-				case QuestItemType.Stack:
+				case QuestItemType.MasterStackedItem:
 					StackItem stackItem = StackedItemTableHelper.GetStackItem(code);
 					window.Open(stackItem);
 					break;

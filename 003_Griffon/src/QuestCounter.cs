@@ -86,11 +86,11 @@ public class QuestCounter : GriffonBehaviour
 
 		if ( m_dropItemObj != null )
 		{
-			m_dropItemObj.SetActive( counter_type == quest_counter_type.QUEST_COUNTER_TYPE_ITEM );
+			m_dropItemObj.SetActive( counter_type == quest_counter_type.countertype_dropitem );
 		}
 		if ( m_monsterObj != null )
 		{
-			m_monsterObj.SetActive( counter_type == quest_counter_type.QUEST_COUNTER_TYPE_ENEMY );
+			m_monsterObj.SetActive( counter_type == quest_counter_type.countertype_monster );
 		}
 	}
 

@@ -63,7 +63,7 @@ public class RandomMoveStuckBehaviour : ActionNode
     if (actionAI == null || (actionAI != m_directionalMoveAI && false == isMoving))
     {
       SaveLastMovingState(curPos, actionAI);
-      return BehaviourTreeStatus.Fail;
+      return BehaviourTreeStatus.FAILURE;
     }
 
     // While the 1.5 second escape move runs, the node reports running and does not test again.
@@ -95,7 +95,7 @@ public class RandomMoveStuckBehaviour : ActionNode
       SaveLastMovingState(curPos, actionAI);
     }
 
-    return BehaviourTreeStatus.Fail;
+    return BehaviourTreeStatus.FAILURE;
   }
 
   public void SetStuckTime(float stuckTime)

@@ -28,7 +28,7 @@ public class SkillAttackEnemyBehaviour : AttackEnemyBehaviour
     BattleData targetObj = FindTarget();
     if(null == targetObj)
     {
-      return BehaviourTreeStatus.Fail;
+      return BehaviourTreeStatus.FAILURE;
     }
 
     // MoveOrAttack compares squared distances, so the attack range is squared here.

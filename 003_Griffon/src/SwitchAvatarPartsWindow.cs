@@ -232,7 +232,7 @@ public class SwitchAvatarPartsWindow : WindowBase
 		}
 		else if (lineup.Equals(HairStyleButtonRoot))
 		{
-			ResetDraggablePanelPosition(HairStyleScroller, AVATAR_PART.HAIR);
+			ResetDraggablePanelPosition(HairStyleScroller, AVATAR_PART.HAIRSTYLE);
 		}
 		else if (lineup.Equals(HairColorButtonRoot))
 		{
@@ -297,7 +297,7 @@ public class SwitchAvatarPartsWindow : WindowBase
 			generateToButton = FaceButtonPrefab;
 			targetLineup = FaceButtonRoot;
 		}
-		else if(avatarData.part == AVATAR_PART.HAIR)
+		else if(avatarData.part == AVATAR_PART.HAIRSTYLE)
 		{
 			generateToButton = HairStyleButtonPrefab;
 			targetLineup = HairStyleButtonRoot;
@@ -524,7 +524,7 @@ public class SwitchAvatarPartsWindow : WindowBase
 			{
 				//それぞれの部位のアイテムを割り振る
 				SetFixedItem(AVATAR_PART.FACE, window);
-				SetFixedItem(AVATAR_PART.HAIR, window);
+				SetFixedItem(AVATAR_PART.HAIRSTYLE, window);
 				SetFixedItem(AVATAR_PART.HAIRCOLOR, window);
 
 				// Items are set before opening so the refresh shows the chosen parts.

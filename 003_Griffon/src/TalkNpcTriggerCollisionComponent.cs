@@ -357,7 +357,7 @@ public class TalkNpcTriggerCollisionComponent : MonoBehaviour
         // character's StateId reaches TutorialProgress_3.
         if (UserInfoModel.Get().RemainingRookieBonuses != 0)
         {
-            ie = StampSheetModel.Get(Solleren.Griffon.Network.STAMP_TYPE.ROOKIE)
+            ie = StampSheetModel.Get(Solleren.Griffon.Network.STAMP_TYPE.ROOKIE_BONUS)
                     .StampSheetProcess(() => { isDisplayedNotice = true; });
         }
         else if (EventTutorialConstants.TutorialProgress_3 <= UserInfoModel.Get().GetSelectedCharacter().StateId)

@@ -97,7 +97,7 @@ public class UIAlertPopupControl : GriffonBehaviour
     {
         switch (item_code)
         {
-            case STACKED_ITEM_CODE.DIA: //  402
+            case STACKED_ITEM_CODE.DIAMOND: //  402
                 SetPopupType(UIAlertPopup.AlertType.Diamond);
                 break;
             case STACKED_ITEM_CODE.FGC: //  401

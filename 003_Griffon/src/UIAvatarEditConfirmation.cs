@@ -33,7 +33,7 @@ public class UIAvatarEditConfirmation : WindowBase {
 				item = faceItem;
 				break;
 			}
-			case  Solleren.Griffon.Network.AVATAR_PART.HAIR:{
+			case  Solleren.Griffon.Network.AVATAR_PART.HAIRSTYLE:{
 				item = hairItem;
 				break;
 			}

@@ -140,8 +140,8 @@ public class UIBtlResultTreasureBox : WindowBase
 	{
 		if (isLock == false)
 		{
-			RareSaleButton.SetButtonLock(!ExistRarityDropEquipItem(RARITY.RARITY_R));
-			NormalSaleButton.SetButtonLock(!ExistRarityDropEquipItem(RARITY.RARITY_N));
+			RareSaleButton.SetButtonLock(!ExistRarityDropEquipItem(RARITY.RARE));
+			NormalSaleButton.SetButtonLock(!ExistRarityDropEquipItem(RARITY.NORMAL));
 		}
 		else
 		{
@@ -153,7 +153,7 @@ public class UIBtlResultTreasureBox : WindowBase
 	private bool ExistRarityDropEquipItem(RARITY rarity)
 	{
 		// The check is "<=" on rarity, so the rare button also covers normal items.
-		return dropItemList.Exists(obj => obj.Type == Griffon.Models.ResultBaseModel.ResultItem.ItemType.EquipmentItem && obj.EquipmentItemData.rarity <= rarity);
+		return dropItemList.Exists(obj => obj.Type == Griffon.Models.ResultBaseModel.ResultItem.ItemType.Equipment && obj.EquipmentItemData.rarity <= rarity);
 	}
 
 	public override void Open()
@@ -426,12 +426,12 @@ public class UIBtlResultTreasureBox : WindowBase
 
 	private void OnClickNormalOrLessSale()
 	{
-		SaleDropItem(RARITY.RARITY_N);
+		SaleDropItem(RARITY.NORMAL);
 	}
 
 	private void OnClickRareOrLessSale()
 	{
-		SaleDropItem(RARITY.RARITY_R);
+		SaleDropItem(RARITY.RARE);
 	}
 
 	private void SaleDropItem(RARITY saleRarety)
@@ -442,7 +442,7 @@ public class UIBtlResultTreasureBox : WindowBase
 
 		foreach (var dropItem in dropItemList)
 		{
-			if (dropItem.Type == Griffon.Models.ResultBaseModel.ResultItem.ItemType.EquipmentItem)
+			if (dropItem.Type == Griffon.Models.ResultBaseModel.ResultItem.ItemType.Equipment)
 			{
 				if (dropItem.EquipmentItemData.equip_category == EQUIPPED_CATEGORY.EQUIPPED_CATEGORY_CHARACTER)
 				{

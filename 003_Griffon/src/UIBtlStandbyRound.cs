@@ -205,9 +205,9 @@ public class UIBtlStandbyRound : WindowBase
 
 		// 実質ギルドバトルの制限でしか使われていないが、これは元々ギルド管理のためにあったものが原因
 		if ( data.strength < pi.CalculateStatus(STATUS.STRENGTH, param, cache) ) return true;		// 力
-		if ( data.m_attack < pi.CalculateStatus(STATUS.ATTACK, param, cache) )  return true;		// 魔力
+		if ( data.m_attack < pi.CalculateStatus(STATUS.ATK, param, cache) )  return true;		// 魔力
 		if ( data.vitality < pi.CalculateStatus(STATUS.VITALITY, param, cache) ) return true;		// 生命力
-		if ( data.m_defence < pi.CalculateStatus(STATUS.DEFENCE, param, cache) ) return true;		// 精神力
+		if ( data.m_defence < pi.CalculateStatus(STATUS.DEF, param, cache) ) return true;		// 精神力
 		if ( data.dexterity < pi.CalculateStatus(STATUS.DEXTERITY, param, cache) ) return true;	// 器用さ
 		if ( data.agility < pi.CalculateStatus(STATUS.AGILITY, param, cache) ) return true;		// 素早さ
 

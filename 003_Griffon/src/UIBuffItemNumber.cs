@@ -104,13 +104,13 @@ public class UIBuffItemNumber : UIBattle3Dto2D
             case BATTLE_CONDITION.PHYSICS_ATTACK:
                 physicalAtkSprite.cachedGameObject.SetActive(true);
                 break;
-            case BATTLE_CONDITION.PHYSIC_DEFENS:
+            case BATTLE_CONDITION.PHYSICS_DEFENCE:
                 physicalDefSprite.cachedGameObject.SetActive(true);
                 break;
             case BATTLE_CONDITION.MAGICAL_ATTACK:
                 magicalAtkSprite.cachedGameObject.SetActive(true);
                 break;
-            case BATTLE_CONDITION.MAGIC_DEFENS:
+            case BATTLE_CONDITION.MAGICAL_DEFENCE:
                 magicalDefSprite.cachedGameObject.SetActive(true);
                 break;
         }

@@ -158,7 +158,7 @@ public class UICharacterDrama : WindowBase
 		{
 			if(obj.target != null)
 			{
-				return obj.target == CharacterDramaTarget.LEFT || obj.target == CharacterDramaTarget.RIGHT;
+				return obj.target == CharacterDramaTarget.LeftChara || obj.target == CharacterDramaTarget.RightChara;
 			}
 
 			return false;
@@ -170,12 +170,12 @@ public class UICharacterDrama : WindowBase
 			
 			if(navi_data != null)
 			{
-				if(data.target.Value == CharacterDramaTarget.LEFT)
+				if(data.target.Value == CharacterDramaTarget.LeftChara)
 				{
 					leftCharacter.NpcImage.SetCharacter(navi_data, OnComplete);
 				}
 
-				if(data.target.Value == CharacterDramaTarget.RIGHT)
+				if(data.target.Value == CharacterDramaTarget.RightChara)
 				{
 					rightCharacter.NpcImage.SetCharacter(navi_data, OnComplete);
 				}

@@ -122,10 +122,10 @@ public class UICharacterDramaPart : WindowBase
 
         // Events run after the text update, so an out event can close the portrait shown by this
         // same request.
-        if (target == CharacterDramaTarget.Left) {
+        if (target == CharacterDramaTarget.LeftChara) {
             DramaEvent(info.eventLeft);
         }
-        if (target == CharacterDramaTarget.Right) {
+        if (target == CharacterDramaTarget.RightChara) {
             DramaEvent(info.eventRight);
         }
     }

@@ -36,7 +36,7 @@ public class UICharacterSwitchItem : UICharacterSelectItemBase
 		if (battle_rank.HasValue)
 		{
 			// Only normal and mock battles check the rank; any other mode leaves isNg false here.
-			if(Griffon.Models.PvpRoomModel.Get().SelectVsMode == Griffon.Models.PvpRoomModel.VsMode.NormalBattle)
+			if(Griffon.Models.PvpRoomModel.Get().SelectVsMode == Griffon.Models.PvpRoomModel.VsMode.Basic)
 				isNg = !info.CanSelectNormalBattle( battle_rank.Value );
 			else if(Griffon.Models.PvpRoomModel.Get().SelectVsMode == Griffon.Models.PvpRoomModel.VsMode.MockBattle)
 				isNg = !info.CanJointMockBattle( battle_rank.Value );

@@ -26,7 +26,7 @@ public class UIGachaLineupSelectJob : WindowBase
 	/// <summary>
 	/// 選択職業
 	/// </summary>
-	private Solleren.Griffon.Network.JOB SelectJob = Solleren.Griffon.Network.JOB.MAX;
+	private Solleren.Griffon.Network.JOB SelectJob = Solleren.Griffon.Network.JOB.NONE;
 	
 	/// <summary>
 	/// サブ職業
@@ -81,15 +81,15 @@ public class UIGachaLineupSelectJob : WindowBase
 		// page.
 		switch (category)
 		{
-		case Solleren.Griffon.Network.JOB_CATEGORY.ATTACK:
+		case Solleren.Griffon.Network.JOB_CATEGORY.WARRIOR_CATEGORY:
 			{
 				return 0;
 			}
-		case Solleren.Griffon.Network.JOB_CATEGORY.DEFINE:
+		case Solleren.Griffon.Network.JOB_CATEGORY.FIGHTER_CATEGORY:
 			{
 				return 1;
 			}
-		case Solleren.Griffon.Network.JOB_CATEGORY.SUPPORT:
+		case Solleren.Griffon.Network.JOB_CATEGORY.MAGICIAN_CATEGORY:
 			{
 				return 2;
 			}

@@ -139,27 +139,27 @@ public class UIGachaProductionController : UIProductionController
                 Solleren.Griffon.Network.RARITY rarity = master_item.rarity;
                 // Thresholds rely on the RARITY enum order; for example, a rarity between RARE2
                 // and SR gives index 3, so clips 33 and 43 play.
-                if(rarity < Solleren.Griffon.Network.RARITY.COMMON2)
+                if(rarity < Solleren.Griffon.Network.RARITY.RARE)
                 {
                     //	UC以下
                     rarity_index = 0;
                 }
-                else if(rarity < Solleren.Griffon.Network.RARITY.RARE1)
+                else if(rarity < Solleren.Griffon.Network.RARITY.SUPER_RARE)
                 {
                     //	C
                     rarity_index = 1;
                 }
-                else if(rarity < Solleren.Griffon.Network.RARITY.RARE2)
+                else if(rarity < Solleren.Griffon.Network.RARITY.ULTRA_RARE)
                 {
                     //	R
                     rarity_index = 2;
                 }
-                else if(rarity < Solleren.Griffon.Network.RARITY.SR)
+                else if(rarity < Solleren.Griffon.Network.RARITY.GREAT_RARE)
                 {
                     //	SR
                     rarity_index = 3;
                 }
-                else if(rarity < Solleren.Griffon.Network.RARITY.SSR)
+                else if(rarity < Solleren.Griffon.Network.RARITY.LEGEND)
                 {
                     //	SSR
                     rarity_index = 4;

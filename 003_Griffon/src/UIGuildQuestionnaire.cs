@@ -153,8 +153,8 @@ public class UIGuildQuestionnaire : WindowBase
 		{
 			// デフォルトのアンケート解答
 			EnqueteAge = ENQUETE_AGE.age_20;
-			EnqueteStyle = ENQUETE_PLAY_STYLE.style_1;
-			EnqueteTime = ENQUETE_TIME_ZONE.time_zone_1;
+			EnqueteStyle = ENQUETE_PLAY_STYLE.NOT_SELECT;
+			EnqueteTime = ENQUETE_TIME_ZONE.NOT_SELECT;
 
 			return true;
 		}
@@ -296,16 +296,16 @@ public class UIGuildQuestionnaire : WindowBase
 		var list_param = new List<ListParam>() {
 			new ListParam(
 				StringTableHelper.GetStringData(58, 2037)
-				, (int)ENQUETE_PLAY_STYLE.style_1),
+				, (int)ENQUETE_PLAY_STYLE.NOT_SELECT),
 			new ListParam(
 				StringTableHelper.GetStringData(58, 2038)
-				, (int)ENQUETE_PLAY_STYLE.style_2),
+				, (int)ENQUETE_PLAY_STYLE.MATTARI),
 			new ListParam(
 				StringTableHelper.GetStringData(58, 2039)
-				, (int)ENQUETE_PLAY_STYLE.style_3),
+				, (int)ENQUETE_PLAY_STYLE.WAIWAI),
 			new ListParam(
 				StringTableHelper.GetStringData(58, 2040)
-				, (int)ENQUETE_PLAY_STYLE.style_4),
+				, (int)ENQUETE_PLAY_STYLE.GATTSULY),
 		};
 		CreateQuestion(string.Empty, list_param);
 
@@ -341,15 +341,15 @@ public class UIGuildQuestionnaire : WindowBase
 		var list_param = new List<ListParam>() {
 			new ListParam(
 				StringTableHelper.GetStringData(58, 2041)
-				, (int)ENQUETE_TIME_ZONE.time_zone_1),
+				, (int)ENQUETE_TIME_ZONE.NOT_SELECT),
 			new ListParam(
 				StringTableHelper.GetStringData(58, 2042)
-				, (int)ENQUETE_TIME_ZONE.time_zone_2),
+				, (int)ENQUETE_TIME_ZONE.MORNING),
 			new ListParam(
 				StringTableHelper.GetStringData(58, 2043)
-				, (int)ENQUETE_TIME_ZONE.time_zone_3),
+				, (int)ENQUETE_TIME_ZONE.AFTERNOON),
 			new ListParam(StringTableHelper.GetStringData(58, 2044)
-				, (int)ENQUETE_TIME_ZONE.time_zone_4),
+				, (int)ENQUETE_TIME_ZONE.MIDNIGHT),
 		};
 		CreateQuestion(string.Empty, list_param);
 

@@ -33,7 +33,7 @@ public class UILoginBonus : UIStampSheet
 	/// <returns> ログインボーナスシート</returns>
 	protected override StampSheetModel GetStampSheet()
 	{
-		return StampSheetModel.Get(Solleren.Griffon.Network.STAMP_TYPE.LoginStamp);
+		return StampSheetModel.Get(Solleren.Griffon.Network.STAMP_TYPE.LOGIN);
 	}
 
     /// <summary>

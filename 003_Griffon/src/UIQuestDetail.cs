@@ -140,8 +140,8 @@ public class UIQuestDetail : WindowBase {
 
 		switch (job) {
 		case JOB_CATEGORY.WARRIOR_CATEGORY: return isFirst ? info.firstRewardItemID1 : info.rewardItemID1;
-		case JOB_CATEGORY.ROGUE: return isFirst ? info.firstRewardItemID2 : info.rewardItemID2;
-		case JOB_CATEGORY.MAGE: return isFirst ? info.firstRewardItemID3 : info.rewardItemID3;
+		case JOB_CATEGORY.FIGHTER_CATEGORY: return isFirst ? info.firstRewardItemID2 : info.rewardItemID2;
+		case JOB_CATEGORY.MAGICIAN_CATEGORY: return isFirst ? info.firstRewardItemID3 : info.rewardItemID3;
 		}
 
 		// Any other job gets 0, and SetRewardItem then hides the equipment slot.

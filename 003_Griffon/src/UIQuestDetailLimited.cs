@@ -94,8 +94,8 @@ public class UIQuestDetailLimited : WindowBase {
 			// slot is not updated.
 			switch(job) {
 			case JOB_CATEGORY.WARRIOR_CATEGORY:		mainRewardItem.SetEquipItem(masterData.firstRewardItemID1); break;
-			case JOB_CATEGORY.ROGUE:		mainRewardItem.SetEquipItem(masterData.firstRewardItemID2); break;
-			case JOB_CATEGORY.MAGE:			mainRewardItem.SetEquipItem(masterData.firstRewardItemID3); break;
+			case JOB_CATEGORY.FIGHTER_CATEGORY:		mainRewardItem.SetEquipItem(masterData.firstRewardItemID2); break;
+			case JOB_CATEGORY.MAGICIAN_CATEGORY:			mainRewardItem.SetEquipItem(masterData.firstRewardItemID3); break;
 			}
 
 			// The one-time rewards apply only while the user as a whole has never explored the
@@ -114,8 +114,8 @@ public class UIQuestDetailLimited : WindowBase {
 		} else {
 			switch(job) {
 			case JOB_CATEGORY.WARRIOR_CATEGORY:		mainRewardItem.SetEquipItem(masterData.rewardItemID1);	break;
-			case JOB_CATEGORY.ROGUE:		mainRewardItem.SetEquipItem(masterData.rewardItemID2);	break;
-			case JOB_CATEGORY.MAGE:			mainRewardItem.SetEquipItem(masterData.rewardItemID3);	break;
+			case JOB_CATEGORY.FIGHTER_CATEGORY:		mainRewardItem.SetEquipItem(masterData.rewardItemID2);	break;
+			case JOB_CATEGORY.MAGICIAN_CATEGORY:			mainRewardItem.SetEquipItem(masterData.rewardItemID3);	break;
 			}
 
 			// There is no padding to a minimum count here: all three sub slots are always filled

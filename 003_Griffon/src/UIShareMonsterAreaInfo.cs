@@ -129,7 +129,7 @@ public class UIShareMonsterAreaInfo : WindowBase
 			case ITEM_TYPE.EQUIPMENT:
 				nextBountyItemIcon.SetItem(EquipmentItemTableHelper.GetEquipItem(nextBountyInfo.itemCode));
 				break;
-			case ITEM_TYPE.STACK:
+			case ITEM_TYPE.STACKED:
 				nextBountyItemIcon.SetStackItem(StackedItemTableHelper.GetStackItem(nextBountyInfo.itemCode).Icon);
 				break;
 			default:
@@ -157,7 +157,7 @@ public class UIShareMonsterAreaInfo : WindowBase
 				case ITEM_TYPE.EQUIPMENT:
 					window.Open(EquipmentItemTableHelper.GetEquipItem(nextBountyInfo.itemCode));
 					break;
-				case ITEM_TYPE.STACK:
+				case ITEM_TYPE.STACKED:
 					window.Open(StackedItemTableHelper.GetStackItem(nextBountyInfo.itemCode));
 					break;
 				default:

@@ -150,7 +150,7 @@ public class UISimpleEventMonsterProgress : GriffonBehaviour
 
     private void SetBountyItemIcon(EventMonsterModel model)
     {
-        if (model.BountyItemType == ITEM_TYPE.STACKITEM)
+        if (model.BountyItemType == ITEM_TYPE.STACKED)
         {
             ItemIconRoot.SetStackItem(model.BountyItemID);
         }

@@ -85,7 +85,7 @@ public class UIStampSheet : WindowBase
     /// <returns> スタンプ情報 </returns>
     protected virtual StampSheetModel GetStampSheet()
     {
-        return StampSheetModel.Get(Solleren.Griffon.Network.STAMP_TYPE.LoginStamp);
+        return StampSheetModel.Get(Solleren.Griffon.Network.STAMP_TYPE.LOGIN);
     }
 
     /// <summary>

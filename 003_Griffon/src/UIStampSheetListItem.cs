@@ -108,10 +108,10 @@ public class UIStampSheetListItem : UIListItemBase
 		Solleren.Griffon.Network.ITEM_TYPE itemType = info.ItemType;
 		switch (itemType)
 		{
-		case Solleren.Griffon.Network.ITEM_TYPE.EQUIP_ITEM:
+		case Solleren.Griffon.Network.ITEM_TYPE.EQUIPMENT:
 			this.SetEquipItem(info.Info.ItemCode.Value);
 			break;
-		case Solleren.Griffon.Network.ITEM_TYPE.STACK_ITEM:
+		case Solleren.Griffon.Network.ITEM_TYPE.STACKED:
 			this.SetStackItem(info.Info.ItemCode.Value,info.Info.Count);
 			break;
 		case Solleren.Griffon.Network.ITEM_TYPE.HERO_EXPERIENCE:

@@ -737,7 +737,7 @@ public class WarehouseWindow : DetailItemList
 		WindowManager.PerformedToCreateAndWindow<UIStackItemList>(
 			(window) =>
 			{
-				window.FilterType = STACKED_ITEM_TYPE.BOSSMEDAL;
+				window.FilterType = STACKED_ITEM_TYPE.MEDAL;
 				window.Open();
 			},
 			Window.WindowIndex.StackItemList

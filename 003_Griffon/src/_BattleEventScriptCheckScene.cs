@@ -33,7 +33,7 @@ public class _BattleEventScriptCheckScene : MonoBehaviour
     private DebugScenarioEvent scenarioEvent = null;
 
     [SerializeField]
-    private JOB SelfJob = JOB.EVENT;
+    private JOB SelfJob = JOB.NONE;
 
     // Use this for initialization
     void Start ()

@@ -33,7 +33,7 @@ public class _DebugQuestScene : MonoBehaviour
 {
     public int QuestID = 1;
     public GENDER m_gender = GENDER.MALE;
-    public JOB m_job = JOB.SOLDIER;
+    public JOB m_job = JOB.WARRIOR;
 
     public int m_level = 1;
 

@@ -32,7 +32,7 @@ public class _ResultUITestScene : MonoBehaviour {
 	private CAMPAIGN_TYPE campaignType;
 	
 	[SerializeField]
-	private JOB Job = JOB.NovicexFighter;
+	private JOB Job = JOB.FIGHTER;
     
 	[SerializeField]
 	private int TreasureMax = 10;

@@ -186,7 +186,7 @@ namespace GriffonData
         {
             int num = item.base_param.atk + item.base_param.matk;
             int num2 = item.base_param.def + item.base_param.mdef;
-            return new DISP_PARAM_TYPE?((num >= num2) ? DISP_PARAM_TYPE.ATTACK : DISP_PARAM_TYPE.DEFFENCE);
+            return new DISP_PARAM_TYPE?((num >= num2) ? DISP_PARAM_TYPE.WEAPON : DISP_PARAM_TYPE.GUARD);
         }
         /// <summary>
         /// Rare tiers give 1, trance tiers give 2, and every other rarity gives 0.
@@ -196,14 +196,14 @@ namespace GriffonData
             switch (rarity)
             {
                 case RARITY.RARE:
-                case RARITY.RARE_YELLOW:
-                case RARITY.RARE_EMERALD:
-                case RARITY.RARE_GOLD:
+                case RARITY.SUPER_RARE_PLUS:
+                case RARITY.ULTRA_RARE_PLUS:
+                case RARITY.GREAT_RARE_PLUS:
                     return 1;
-                case RARITY.TRANCE:
-                case RARITY.TRANCE_YELLOW:
-                case RARITY.TRANCE_EMERALD:
-                case RARITY.TRANCE_GOLD:
+                case RARITY.RARE_PLUS_PLUS:
+                case RARITY.SUPER_RARE_PLUS_PLUS:
+                case RARITY.ULTRA_RARE_PLUS_PLUS:
+                case RARITY.GREAT_RARE_PLUS_PLUS:
                     return 2;
                 default:
                     return 0;

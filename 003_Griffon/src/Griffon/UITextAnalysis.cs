@@ -327,7 +327,7 @@ namespace Griffon
 			}
 			else if (word.StartsWith("/stamp_rookie_get_bonus_name"))
 			{
-				StampSheetModel.StampRewardInfo info = StampSheetModel.Get(STAMP_TYPE.ROOKIE).GetThisTimeStampResult();
+				StampSheetModel.StampRewardInfo info = StampSheetModel.Get(STAMP_TYPE.ROOKIE_BONUS).GetThisTimeStampResult();
 				if (info == null)
 				{
 					return string.Empty;
@@ -336,7 +336,7 @@ namespace Griffon
 			}
 			else if (word.StartsWith("/stamp_rookie_get_bonus_count"))
 			{
-				StampSheetModel.StampRewardInfo info = StampSheetModel.Get(STAMP_TYPE.ROOKIE).GetThisTimeStampResult();
+				StampSheetModel.StampRewardInfo info = StampSheetModel.Get(STAMP_TYPE.ROOKIE_BONUS).GetThisTimeStampResult();
 				if (info == null)
 				{
 					return string.Empty;
@@ -345,7 +345,7 @@ namespace Griffon
 			}
 			else if (word.StartsWith("/stamp_rookie_next_bonus_name"))
 			{
-				StampSheetModel.StampRewardInfo info = StampSheetModel.Get(STAMP_TYPE.ROOKIE).GetNextStampResult();
+				StampSheetModel.StampRewardInfo info = StampSheetModel.Get(STAMP_TYPE.ROOKIE_BONUS).GetNextStampResult();
 				if (info == null)
 				{
 					return string.Empty;
@@ -354,7 +354,7 @@ namespace Griffon
 			}
 			else if (word.StartsWith("/stamp_rookie_next_bonus_count"))
 			{
-				StampSheetModel.StampRewardInfo info = StampSheetModel.Get(STAMP_TYPE.ROOKIE).GetNextStampResult();
+				StampSheetModel.StampRewardInfo info = StampSheetModel.Get(STAMP_TYPE.ROOKIE_BONUS).GetNextStampResult();
 				if (info == null)
 				{
 					return string.Empty;

@@ -38,9 +38,9 @@ namespace Griffon.Condition
             m_actionCtrl = battleData.ActionCtrl;
             // Time left at which the end motion must begin so that it finishes together with the
             // condition.
-            m_endActionTime = ( m_actionCtrl != null ) ? m_actionCtrl.GetMotionTime( ACTION_ID.KNOCKBACK_END ) : 0f;
+            m_endActionTime = ( m_actionCtrl != null ) ? m_actionCtrl.GetMotionTime( ACTION_ID.KNOCK_ED ) : 0f;
 
-            PlayAction( ACTION_ID.KNOCKBACK_START );
+            PlayAction( ACTION_ID.KNOCK_ST );
             m_updateFunc = this.UpdateStartAction;
         }
 
@@ -51,7 +51,7 @@ namespace Griffon.Condition
             // the end motion at 0.3 s left. Once below the threshold this branch runs every frame
             // and calls PlayAction again.
             if( m_actionTimer < m_endActionTime ) {
-                PlayAction( ACTION_ID.KNOCKBACK_END );
+                PlayAction( ACTION_ID.KNOCK_ED );
                 m_updateFunc = this.UpdateEndAction;
             }
 
@@ -63,8 +63,8 @@ namespace Griffon.Condition
         protected void UpdateStartAction( float time )
         {
             // Start plays once, then loops until the end threshold.
-            if( ! IsPlayingAction( ACTION_ID.KNOCKBACK_START ) ) {
-                PlayAction( ACTION_ID.KNOCKBACK_LOOP );
+            if( ! IsPlayingAction( ACTION_ID.KNOCK_ST ) ) {
+                PlayAction( ACTION_ID.KNOCK_LP );
                 m_updateFunc = this.UpdateLoopAction;
             }
         }

@@ -27,7 +27,7 @@ namespace Griffon.Models
         public bool LineupPositionSub { get; set; }
         public int LineupJobGachaID { get; private set; }
 
-        JOB _lineupJobSelect = JOB.JOB_CERTAIN_1;
+        JOB _lineupJobSelect = JOB.WARRIOR;
         /// <summary>陣形画面で選択されているジョブ</summary>
         public JOB LineupJobSelect
         {
@@ -159,7 +159,7 @@ namespace Griffon.Models
             int selectPos = gameConfig.LotPremiumSelectPosition;
             bool isDuring = TutorialProgressionModel.IsDuringLot;
             #region
-            JOB PremiumSelectJob = JOB.JOB_CERTAIN_1;
+            JOB PremiumSelectJob = JOB.WARRIOR;
             var playingCharacter = UserInfoModel.Get().GetSelectedCharacter();
 
             if (playingCharacter != null)
@@ -170,14 +170,14 @@ namespace Griffon.Models
 
                 switch (PremiumSelectJob)
                 {
-                    case JOB.JOB_CERTAIN_1_1:
-                        PremiumSelectJob = JOB.JOB_CERTAIN_1;
+                    case JOB.SWORDMASTER:
+                        PremiumSelectJob = JOB.WARRIOR;
                         break;
-                    case JOB.JOB_CERTAIN_2_1:
-                        PremiumSelectJob = JOB.JOB_CERTAIN_2;
+                    case JOB.MONK:
+                        PremiumSelectJob = JOB.FIGHTER;
                         break;
-                    case JOB.JOB_CERTAIN_3_2:
-                        PremiumSelectJob = JOB.JOB_CERTAIN_3;
+                    case JOB.WIZARD:
+                        PremiumSelectJob = JOB.MAGICIAN;
                         break;
                 }
             }
@@ -562,7 +562,7 @@ namespace Griffon.Models
                         {
                             // One item of purple rarity or higher is enough to expire both feed
                             // caches, so the loop stops at the first one.
-                            if (workEq.ItemData.rarity >= RARITY.RARITY_PURPLE_1)
+                            if (workEq.ItemData.rarity >= RARITY.ULTRA_RARE)
                             {                                
                                 FeedModel.Get().GetDicFeedModel(FeedFilterType.All).ResetRequestTime();
                                 FeedModel.Get().GetDicFeedModel(FeedFilterType.Item).ResetRequestTime();

@@ -22,7 +22,7 @@ namespace Griffon.Models
         /// The field starts as USER but the constructor sets NoticeCategory, so USER is never
         /// observed after construction.
         /// </summary>
-        private MAIL_CATEGORY _selectReceivedMailCategory = MAIL_CATEGORY.USER;
+        private MAIL_CATEGORY _selectReceivedMailCategory = MAIL_CATEGORY.CONTACTS;
         public MAIL_CATEGORY SelectReceivedMailCategory
         {
             get
@@ -74,7 +74,7 @@ namespace Griffon.Models
             // These four are the only receive categories; lookups for any other category return
             // null.
             AddReceivedMailModel(MAIL_CATEGORY.NoticeCategory);
-            AddReceivedMailModel(MAIL_CATEGORY.USER);
+            AddReceivedMailModel(MAIL_CATEGORY.CONTACTS);
             AddReceivedMailModel(MAIL_CATEGORY.ADMINISTRATION);
             AddReceivedMailModel(MAIL_CATEGORY.RepaireItem);
 

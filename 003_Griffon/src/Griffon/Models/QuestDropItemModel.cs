@@ -69,7 +69,7 @@ namespace Griffon.Models
                 return 80000071;
             }
             var item = StackedItemTableHelper.GetStackItem( item_code );
-            if( item.itemType == GriffonData.STACKED_ITEM_TYPE.TICKET )
+            if( item.itemType == GriffonData.STACKED_ITEM_TYPE.EVENT_TICKETS )
             {
                 return 80000241;
             }
@@ -90,7 +90,7 @@ namespace Griffon.Models
                 return;
             }
             var item = StackedItemTableHelper.GetStackItem( item_code );
-            if( item.itemType == GriffonData.STACKED_ITEM_TYPE.TICKET )
+            if( item.itemType == GriffonData.STACKED_ITEM_TYPE.EVENT_TICKETS )
             {
                 CountTickets( value );
             }

@@ -239,7 +239,7 @@ namespace Griffon.Models
 				{
 					Logger.Error("ResultItem : Staked item not found:" + stackeditem.type);
 				}
-				else if (StackedItemData.itemType == STACKED_ITEM_TYPE.EVOLUTION)
+				else if (StackedItemData.itemType == STACKED_ITEM_TYPE.EVOLUTION_ITEM)
 				{
 					Rarity = TreasureBoxRarity.Evolution;
 				}

@@ -684,7 +684,7 @@ namespace Griffon.Models
             magical += skillAction.MagicAttack;
 
             // 状態異常項目
-            if (skillAction.attributeType != Solleren.Griffon.Network.ATTRIBUTE.NONE) {
+            if (skillAction.attributeType != Solleren.Griffon.Network.ATTRIBUTE.NORMAL) {
                 // If several actions carry an attribute, the last one visited wins.
                 Attribute = skillAction.attributeType;
             }
@@ -727,7 +727,7 @@ namespace Griffon.Models
             for (int i = 0; i < condition.conditions.Count; ++i)
             {
                 ConditionEffectData cond = condition.conditions[i];
-                if (cond.type == BATTLE_CONDITION.NONE){
+                if (cond.type == BATTLE_CONDITION.UNUSING){
                     continue;
                 }
 

@@ -219,7 +219,7 @@ namespace Griffon.Models
 			// A StampType other than the two bonus kinds opens nothing, and this loop then never
 			// ends.
 			switch (this.StampType.Value) {
-			case STAMP_TYPE.LOGIN_BONUS:
+			case STAMP_TYPE.LOGIN:
 				WindowManager.PerformedToCreateAndWindow<UILoginBonus> (wnd => {
 					stamp_wnd = wnd;
 					wnd.Open();
@@ -302,10 +302,10 @@ namespace Griffon.Models
 		public static string GetStampResultName(StampRewardInfo info)
 		{
 			switch (info.ItemType) {
-			case ITEM_TYPE.EQUIPMENT_ITEM:
+			case ITEM_TYPE.EQUIPMENT:
 				var ei = EquipmentItemTableHelper.GetEquipItem (info.Info.ItemCode.Value);
 				return ei.name;
-			case ITEM_TYPE.STACK_ITEM:
+			case ITEM_TYPE.STACKED:
 				var si = StackedItemTableHelper.GetStackItem (info.Info.ItemCode.Value);
 				return si.name;
 			case ITEM_TYPE.COIN_MULTI:
@@ -371,7 +371,7 @@ namespace Griffon.Models
 			/// </summary>
 			public string GetCountText()
 			{
-				if (ItemType == ITEM_TYPE.STACK_ITEM) {
+				if (ItemType == ITEM_TYPE.STACKED) {
 					return string.Format(StringTableHelper.GetStringData(
 						5u,
 						5u

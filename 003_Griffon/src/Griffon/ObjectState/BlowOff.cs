@@ -90,7 +90,7 @@ namespace Griffon.ObjectState
             {
                 // In the second half the down motion starts, with a fade as long as the remaining
                 // flight time.
-                PlayAction(ACTION_ID.DOWN_START, restOfMoveTime);
+                PlayAction(ACTION_ID.DOWN_ST, restOfMoveTime);
             }
         }
 

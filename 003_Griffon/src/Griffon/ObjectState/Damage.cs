@@ -32,7 +32,7 @@ namespace Griffon.ObjectState
         {
             // 左右判定してアクションを再生する。
 			m_actionID = (m_side == DAMAGE_SIDE.BACK) ? 
-				ACTION_ID.DAMAGE_BACK : ACTION_ID.DAMAGE_FRONT;
+				ACTION_ID.DMG_B : ACTION_ID.DMG_F;
 			PlayAction( m_actionID );
 			SetUpdateFunction(waitMotionEnd);
         }

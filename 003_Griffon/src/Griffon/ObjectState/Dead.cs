@@ -154,9 +154,9 @@ namespace Griffon.ObjectState
             // 消滅状態のキャラを個々で死亡時に出すためのif
 			if( !battleData.IsMob ||
 				!battleData.privateFlag.isSpecialDead ){
-				PlayAction(ACTION_ID.DEAD_INIT);
+				PlayAction(ACTION_ID.DEATH_ST);
             } else {
-                PlayAction(ACTION_ID.SPEC_DEAD_INIT);
+                PlayAction(ACTION_ID.DEATH_SP);
             }
             SetUpdateFunction(WaitDeadStart);
         }
@@ -166,7 +166,7 @@ namespace Griffon.ObjectState
 		{
             if (!IsPlayingAction())
             {
-                PlayAction(ACTION_ID.DEAD_LOOP);
+                PlayAction(ACTION_ID.DEATH_LP);
 				if( !battleData.IsMob )
 				{
 					gameObject.collider.enabled = false;

@@ -145,7 +145,7 @@ public class QuestParamManager : SingletonClass<QuestParamManager>
 			switch (param._masterData.storyType)
 			{
 				//ジョブスイッチ解放判定
-				case GriffonData.STORY_TYPE.JOB_SWITCH:
+				case GriffonData.STORY_TYPE.STORY_JOB_SWITCH:
 					// The story parameter is read as the job to switch to.
 					var job = (Solleren.Griffon.Network.JOB)param._masterData.storyParam;
 					if (!EventScriptBase.CanSwitchJob(job, selectChara))
@@ -155,7 +155,7 @@ public class QuestParamManager : SingletonClass<QuestParamManager>
 					break;
 
 				//ジョブチェンジ解放判定
-				case GriffonData.STORY_TYPE.JOB_CHANGE:
+				case GriffonData.STORY_TYPE.STORY_JOB_CHANGE:
 					if (selectChara == null)
 					{
 						// Falls back to the currently selected character when none is passed; a
