@@ -176,7 +176,7 @@ public static class SkillActionTableHelper
 
     public static bool IsPressedSkill(this SKILL_ACTION_DATA skillActionData)
     {
-        return skillActionData.skillType == SKILL_ACTION_TYPE.PRESS;
+        return skillActionData.skillType == SKILL_ACTION_TYPE.PRESSED;
     }
 
     public static bool IsChargePressedSkill(this SKILL_ACTION_DATA skillActionData)
@@ -212,6 +212,6 @@ public static class SkillActionTableHelper
     public static bool IsPutinSkillAction(this SKILL_ACTION_DATA skillActionData)
     {
         return skillActionData.skillType == SKILL_ACTION_TYPE.DELAYED_ACTION ||
-               skillActionData.skillType == SKILL_ACTION_TYPE.PUTIN_TREASURE;
+               skillActionData.skillType == SKILL_ACTION_TYPE.PUTIN_BOX;
     }
 }

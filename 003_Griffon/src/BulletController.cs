@@ -233,11 +233,11 @@ public class BulletController : MonoBehaviour , ISkillObject {
     private static IBulletMovement MakeMovement(SKILL_ACTION_DATA skillActionData, uint bulletAngle)
     {
         IBulletMovement retMovement = null;
-        if (skillActionData.skillType == SKILL_ACTION_TYPE.BULLET_MOVE_PINGPONG)
+        if (skillActionData.skillType == SKILL_ACTION_TYPE.BULLET_PINGPONG)
         {
             retMovement = new PingPongBulletMovement(skillActionData, bulletAngle);
         }
-        else if (skillActionData.skillType == SKILL_ACTION_TYPE.BULLET_MOVE_STAY)
+        else if (skillActionData.skillType == SKILL_ACTION_TYPE.STAY_BULLET)
         {
             retMovement = new StayBulletMovement();
         }
@@ -382,13 +382,13 @@ public class BulletController : MonoBehaviour , ISkillObject {
         this.m_ownerID = this.m_ownerBattleData.ObjectID;
 
 
-        if (skillActionData.skillType == SKILL_ACTION_TYPE.BULLET_MOVE_PINGPONG)
+        if (skillActionData.skillType == SKILL_ACTION_TYPE.BULLET_PINGPONG)
         {
             // A ping-pong bullet covers its range out and back. For example, range 10 at speed 5
             // gives a lifetime of 4 seconds.
             m_timeLimit = (skillActionData.moveRange * 2) / (skillActionData.moveSpeed);
         }
-        else if (skillActionData.skillType == SKILL_ACTION_TYPE.BULLET_MOVE_STAY)
+        else if (skillActionData.skillType == SKILL_ACTION_TYPE.STAY_BULLET)
         {
             m_timeLimit = skillActionData.limitTime;
         }
@@ -411,7 +411,7 @@ public class BulletController : MonoBehaviour , ISkillObject {
             cachedRigidBody = rigidbody;
         }
 
-        if (skillActionData.skillType != SKILL_ACTION_TYPE.BULLET_MOVE_STAY)
+        if (skillActionData.skillType != SKILL_ACTION_TYPE.STAY_BULLET)
         {
             gameObject.tag = "Bullet";
         }
@@ -520,7 +520,7 @@ public class BulletController : MonoBehaviour , ISkillObject {
                         }
 
                     }
-                    else if (nextActionData.skillType == SKILL_ACTION_TYPE.BULLET_MOVE_STAY)
+                    else if (nextActionData.skillType == SKILL_ACTION_TYPE.STAY_BULLET)
                     {
                         CreateNetworkBulletForAfterSkill(m_ownerBattleData, nextAttackParam,
                                                   cachedTransform.position,
@@ -533,7 +533,7 @@ public class BulletController : MonoBehaviour , ISkillObject {
             }
         }
 
-        if (skillActionData.skillType == SKILL_ACTION_TYPE.BULLET_MOVE_STAY)
+        if (skillActionData.skillType == SKILL_ACTION_TYPE.STAY_BULLET)
         {
             if (skillActionData.passingEffectID != 0)
             {

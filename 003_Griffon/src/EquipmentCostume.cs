@@ -123,25 +123,25 @@ public class EquipmentCostume : WindowBase
 	{
 		// The click handlers index slots with pos - 1, the reverse of the i + 1 mapping in
 		// SetItemIcons.
-		var pos = EQUIPPED_POSITION.COSTUME_WEAPON_RIGHT; OnClickIcon(pos, itemSlots[(int)pos - 1].Item);
+		var pos = EQUIPPED_POSITION.WEAPON_RIGHT; OnClickIcon(pos, itemSlots[(int)pos - 1].Item);
 	}
 
 	void OnClickIconWeaponLeft()
 	{
-		var pos = EQUIPPED_POSITION.COSTUME_WEAPON_LEFT; OnClickIcon(pos, itemSlots[(int)pos - 1].Item);
+		var pos = EQUIPPED_POSITION.WEAPON_LEFT; OnClickIcon(pos, itemSlots[(int)pos - 1].Item);
 	}
 
 	void OnClickIconHead()
 	{
-		var pos = EQUIPPED_POSITION.COSTUME_HEAD; OnClickIcon(pos, itemSlots[(int)pos - 1].Item);
+		var pos = EQUIPPED_POSITION.HEAD; OnClickIcon(pos, itemSlots[(int)pos - 1].Item);
 	}
 	void OnClickIconBody()
 	{
-		var pos = EQUIPPED_POSITION.COSTUME_BODY; OnClickIcon(pos, itemSlots[(int)pos - 1].Item);
+		var pos = EQUIPPED_POSITION.BODY; OnClickIcon(pos, itemSlots[(int)pos - 1].Item);
 	}
 	void OnClickIconLeg()
 	{
-		var pos = EQUIPPED_POSITION.COSTUME_LEG; OnClickIcon(pos, itemSlots[(int)pos - 1].Item);
+		var pos = EQUIPPED_POSITION.LEG; OnClickIcon(pos, itemSlots[(int)pos - 1].Item);
 	}
 
 	void OnClickIcon(EQUIPPED_POSITION pos, PossessionItemInfo info)

@@ -231,7 +231,7 @@ public class MOB_200130001 : AIBase
 		
 		// 向かい合っているオブジェクトならば
 		if(IsConfrontTarget() && !m_magicFly && 
-			skill.skillType == Solleren.Griffon.Network.SKILL_ACTION_TYPE.ATTACK){
+			skill.skillType == Solleren.Griffon.Network.SKILL_ACTION_TYPE.DIRECT){
 			ActivateSkillAttackAI(AISKILL.SLOT_07);
 		}
 	}

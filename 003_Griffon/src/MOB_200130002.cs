@@ -302,7 +302,7 @@ public class MOB_200130002 : AIBase
 			// Counters only during one of its own pauses, only against a facing player's attack,
 			// and only once until a state resets m_counterFlag.
 			if((m_waitRequest || m_waitRequest2)){
-					if(skill.skillType == Solleren.Griffon.Network.SKILL_ACTION_TYPE.ATTACK
+					if(skill.skillType == Solleren.Griffon.Network.SKILL_ACTION_TYPE.DIRECT
 					  ){
 				
 					ActivateSkillAttackAI(AISKILL.SLOT_07);

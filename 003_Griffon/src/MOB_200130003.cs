@@ -203,7 +203,7 @@ public class MOB_200130003 : AIBase
 			// Counters only during its own pauses, against a facing player's attack, at most once
 			// until a state clears m_counterFrag.
 			if((m_waitRequest || m_waitRequest2)){
-					if(skill.skillType == Solleren.Griffon.Network.SKILL_ACTION_TYPE.ATTACK
+					if(skill.skillType == Solleren.Griffon.Network.SKILL_ACTION_TYPE.DIRECT
 					  ){
 				
 					ActivateSkillAttackAI(AISKILL.SLOT_07);

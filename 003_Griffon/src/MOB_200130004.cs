@@ -213,7 +213,7 @@ public class MOB_200130004 : AIBase
         }
 
         //対面時に対面攻撃
-        if (IsConfrontTarget() && !m_magicFly && skill.skillType == SKILL_ACTION_TYPE.ACTION_TYPE_ATTACK) 
+        if (IsConfrontTarget() && !m_magicFly && skill.skillType == SKILL_ACTION_TYPE.DIRECT) 
         {
             // This counter only fires when facing the target, when not in air-wait mode, and when
             // the incoming skill is an attack.

@@ -320,7 +320,7 @@ public class RemoteObjectController : MonoBehaviour
 			RampartController.CreateRampart(battleData, bulletObjectID, attackParam, popPosition, obj => { });
 		} else if (actionData.skillType == SKILL_ACTION_TYPE.CHARGE_BULLET) {
 			BulletController.CreateBullet(battleData, bulletObjectID, attackParam, popPosition, false, new StayBulletMovement());
-		} else if(actionData.skillType == SKILL_ACTION_TYPE.PING_PONG_BULLET) {
+		} else if(actionData.skillType == SKILL_ACTION_TYPE.BULLET_PINGPONG) {
 			BulletController.CreateBullet(battleData, bulletObjectID, attackParam, popPosition, false, new PingPongBulletMovement(actionData, moveAngle));
 		}
     }

@@ -155,10 +155,10 @@ public class UISetMainCharacterIcon : WindowBase
     private void OnDecision(GameObject gameobject)
     {
         int angle_y = (int)viewModelParent.transform.localEulerAngles.y;
-        int weapon_id = GetEquipmentItemMasterCode(EQUIPPED_POSITION.WEAPON);
-        int subwep_id = GetEquipmentItemMasterCode(EQUIPPED_POSITION.DUAL_WEAPON);
+        int weapon_id = GetEquipmentItemMasterCode(EQUIPPED_POSITION.WEAPON_RIGHT);
+        int subwep_id = GetEquipmentItemMasterCode(EQUIPPED_POSITION.WEAPON_LEFT);
         int head_id = GetEquipmentItemMasterCode(EQUIPPED_POSITION.HEAD);
-        int chest_id = GetEquipmentItemMasterCode(EQUIPPED_POSITION.CHEST);
+        int chest_id = GetEquipmentItemMasterCode(EQUIPPED_POSITION.BODY);
         UserInfoModel.UpdateScreenShot(angle_y, weapon_id, subwep_id, head_id, chest_id, (string obj) =>
         {
             UIGuildMenu.Get((window) =>

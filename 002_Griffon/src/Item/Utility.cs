@@ -11,10 +11,10 @@ namespace Item{
         {
             switch (position)
             {
-                case EQUIPPED_POSITION.WEAPON:           // 武器    
+                case EQUIPPED_POSITION.WEAPON_RIGHT:           // 武器    
                 case EQUIPPED_POSITION.HEAD:             // かぶり物  
-                case EQUIPPED_POSITION.UPPERBODY:        // 上半身  
-                case EQUIPPED_POSITION.LOWERBODY:        // 下半身  
+                case EQUIPPED_POSITION.BODY:        // 上半身  
+                case EQUIPPED_POSITION.LEG:        // 下半身  
                 case EQUIPPED_POSITION.BACK:             // Back
                 case EQUIPPED_POSITION.SARI:             // サリー
                 case EQUIPPED_POSITION.HALF_SARI:        // ハーフサリー
@@ -31,18 +31,18 @@ namespace Item{
         {
             get
             {
-                yield return EQUIPPED_POSITION.SUPPORT_ATTRIBUTE_EFFECT_UP;             //属性効果アップ
-                yield return EQUIPPED_POSITION.SUPPORT_SKILL_CHARGE;                    //スキルチャージ率Up
-                yield return EQUIPPED_POSITION.SUPPORT_ITEM_RATE;                       //アイテム獲得Up
-                yield return EQUIPPED_POSITION.SUPPORT_HP_MAX_UP;                       //最大HP上昇スキル
-                yield return EQUIPPED_POSITION.SUPPORT_ITEM_REWARD_MULTIPLER;           //アイテム報酬量Up
-                yield return EQUIPPED_POSITION.SUPPORT_HP_AUTO_CURE;                    //HP自動回復
-                yield return EQUIPPED_POSITION.SUPPORT_TEAMMATE_REVIVE;                 //味方があぼんしたら復活させる
-                yield return EQUIPPED_POSITION.SUPPORT_WIND_BAN;                        //風属性無効
-                yield return EQUIPPED_POSITION.SUPPORT_WORD_BAN;                        //水属性無効
-                yield return EQUIPPED_POSITION.SUPPORT_FIRE_BAN;                        //炎属性無効
-                yield return EQUIPPED_POSITION.SUPPORT_HOLY_BAN;                        //聖属性無効
-                yield return EQUIPPED_POSITION.SUPPORT_DARK_BAN;                        //闇属性無効
+                yield return EQUIPPED_POSITION.SUPPORT_1;             //属性効果アップ
+                yield return EQUIPPED_POSITION.SUPPORT_2;                    //スキルチャージ率Up
+                yield return EQUIPPED_POSITION.SUPPORT_3;                       //アイテム獲得Up
+                yield return EQUIPPED_POSITION.SUPPORT_4;                       //最大HP上昇スキル
+                yield return EQUIPPED_POSITION.SUPPORT_5;           //アイテム報酬量Up
+                yield return EQUIPPED_POSITION.SUPPORT_6;                    //HP自動回復
+                yield return EQUIPPED_POSITION.SUPPORT_7;                 //味方があぼんしたら復活させる
+                yield return EQUIPPED_POSITION.SUPPORT_8;                        //風属性無効
+                yield return EQUIPPED_POSITION.SUPPORT_9;                        //水属性無効
+                yield return EQUIPPED_POSITION.SUPPORT_10;                        //炎属性無効
+                yield return EQUIPPED_POSITION.SUPPORT_11;                        //聖属性無効
+                yield return EQUIPPED_POSITION.SUPPORT_12;                        //闇属性無効
             }
         }
 
@@ -52,8 +52,8 @@ namespace Item{
         /// </summary>
         public static bool IsSupport(EQUIPPED_POSITION position)
         {
-            return (EQUIPPED_POSITION.SUPPORT_ATTRIBUTE_EFFECT_UP <= position &&
-            EQUIPPED_POSITION.SUPPORT_DARK_BAN >= position);
+            return (EQUIPPED_POSITION.SUPPORT_1 <= position &&
+            EQUIPPED_POSITION.SUPPORT_12 >= position);
         }
     }
 }

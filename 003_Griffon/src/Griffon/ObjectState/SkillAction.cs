@@ -207,8 +207,8 @@ namespace Griffon.ObjectState {
 				skillAction = new RampartSkillAction(battleData);
 				break;
 
-			case SKILL_ACTION_TYPE.NORMAL_BULLET:
-			case SKILL_ACTION_TYPE.NORMAL_BULLET_FROM_TARGET:
+			case SKILL_ACTION_TYPE.BULLET:
+			case SKILL_ACTION_TYPE.BULLET_FROMTARGET:
 			case SKILL_ACTION_TYPE.NORMAL_BULLET_NOT_PENETRATION:
 
 				// 単発弾
@@ -304,7 +304,7 @@ namespace Griffon.ObjectState {
 				skillAction = new SummonSkillAction(battleData);
 				break;
 
-			case SKILL_ACTION_TYPE.ATTACK_FROM_SUMMONED_MOB:
+			case SKILL_ACTION_TYPE.SUMMONED_MOB_ATTACK:
 				// サモンからの攻撃
 
 				skillAction = new SummonedMobAttackSkillAction(battleData);
@@ -315,7 +315,7 @@ namespace Griffon.ObjectState {
 				skillAction = new MovableSkillAction(battleData);
 				break;
 
-			case SKILL_ACTION_TYPE.TIME_RESTRICTION_SECONDARY_SKILL_ACTION:
+			case SKILL_ACTION_TYPE.TIMERESTRICTION_SECONDARY:
 				// 時間制限マルチスキルアクション
 				skillAction = new TimeRestrictionSecondaryAction(battleData);
 				break;
