@@ -122,8 +122,8 @@ public static class CharacterInfoExtensions
 
 	public static MODEL_TYPE ModelType(GENDER genderType)
 	{
-		// Every value other than MALE gets the FLDX model.
-		return genderType == GENDER.MALE ? MODEL_TYPE.MLDX : MODEL_TYPE.FLDX;
+		// Every value other than MALE gets the FEMALE model.
+		return genderType == GENDER.MALE ? MODEL_TYPE.MALE : MODEL_TYPE.FEMALE;
 	}
 
 	public static MODEL_TYPE ModelType(string gender)
