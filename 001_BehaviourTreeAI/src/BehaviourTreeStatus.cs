@@ -13,5 +13,6 @@ namespace BehaviourTreeAI
 		/// READY is the status before any update and after Init.
 		/// </summary>
 		READY,		// 待機中
+		National = 4,
 	}
 }

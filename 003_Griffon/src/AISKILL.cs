@@ -16,4 +16,5 @@ public enum AISKILL : int
 	SLOT_08,
 	SLOT_09,
 	SLOT_10,
+	SLOT_00 = 10,
 } ;

@@ -83,4 +83,5 @@ public enum ButtonEventID
 
 	// コンテンツIDを含むボタン用
 	GuildContents = 10000,
+	Invalid = 10001,
 }

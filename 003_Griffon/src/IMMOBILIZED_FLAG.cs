@@ -6,4 +6,5 @@ public enum IMMOBILIZED_FLAG
 	NONE = 0,
 	CONDITION = 1 <<0,
 	DEAD = 1 <<1,
+	DEAD_BLOWOFF = 4,
 }

@@ -7,4 +7,6 @@ public enum OBJECT_CONTROL_TYPE{
 	REMOTE,			// リモートプレイヤー用遠隔操作
 	AI,				// AIで動く
 	VIEWER,				// 観覧モード
+	REMOTE_AI_INSTALLED = 5,
+	SELF = 6,
 }

@@ -257,4 +257,5 @@ public enum ScriptEventID
 
     // エラー
     Error_RoomMake = 100000,     // ルーム立て中にエラーが発生
+    Scene_Back = 100001,
 }

@@ -16,5 +16,6 @@ namespace Solleren.Griffon.Network
 		QUEST,
 		FRIEND,
 		CHARACTER_INFO,
+		NORMAL = 12,
 	}
 }

@@ -8,5 +8,6 @@ namespace Solleren.Griffon.Network
 		ALL,
 		FIRST_JOB,
 		NON_FIRST_JOB,
+		LOGIN = 3,
 	}
 }

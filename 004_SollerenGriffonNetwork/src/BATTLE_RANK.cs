@@ -10,5 +10,10 @@ namespace Solleren.Griffon.Network
 		ADVANCED = 26,
 		EXPERT = 33,
 		SUPER_EXPERT = 50,
+		BATTLE_RANK_C = 51,
+		JAPAN = 52,
+		_10 = 53,
+		Ranking_Peak = 54,
+		RANKLESS = 55,
 	}
 }

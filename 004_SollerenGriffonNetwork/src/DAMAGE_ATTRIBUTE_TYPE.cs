@@ -17,5 +17,7 @@ namespace Solleren.Griffon.Network
 		EX_ATTACK_MOB_DAMAGE,
 		LIGHT_DAMAGE,
 		DARK_DAMAGE,
+		GUARD_BREAK_PHYSICAL = 13,
+		GUARD_BREAK_MAGICAL = 14,
 	}
 }

@@ -7,5 +7,6 @@ namespace Solleren.Griffon.Network
 		/// </summary>
 		INSTANT,
 		CYCLE,
+		single = 2,
 	}
 }

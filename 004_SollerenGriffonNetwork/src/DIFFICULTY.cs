@@ -9,5 +9,8 @@ namespace Solleren.Griffon.Network
 		EASY,
 		NORMAL,
 		HARD,
+		HYPER = 4,
+		PLUS = 5,
+		CAMPAIGN = 6,
 	}
 }

@@ -11,5 +11,9 @@ namespace Solleren.Griffon.Network
 		UNDER_24,
 		UNDER_30,
 		OVER_30,
+		age_20 = 6,
+		age_30 = 7,
+		age_40 = 8,
+		age_50 = 9,
 	}
 }

@@ -25,5 +25,11 @@ namespace Solleren.Griffon.Network
 		ACCESSARY,
 		WEAPON_HATCHET_R,
 		WEAPON_HATCHET_L,
+		TOKEN = 20,
+		ATHLETE = 21,
+		WEAPON = 22,
+		TRAP = 23,
+		EQUIPPED_CATEGORY_CHARACTER = 24,
+		HIGH_WEAPON = 25,
 	}
 }

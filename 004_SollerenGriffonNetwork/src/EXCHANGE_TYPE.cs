@@ -12,5 +12,7 @@ namespace Solleren.Griffon.Network
 		EVENT_PREVIOUS,
 		GUILD_BATTLE,
 		BEGINNER_SHOP,
+		EXCHANGE_REWARD = 7,
+		VS = 8,
 	}
 }

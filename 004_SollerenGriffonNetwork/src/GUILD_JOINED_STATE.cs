@@ -9,5 +9,6 @@ namespace Solleren.Griffon.Network
 		JOINED,
 		BANISHED,
 		DORMANCY,
+		AUTO_LEFT = 4,
 	}
 }

@@ -14,5 +14,6 @@ namespace Solleren.Griffon.Network
 		BACKSEAT,
 		ACE,
 		MASTER,
+		IN_THE_RECRUITING = 9,
 	}
 }

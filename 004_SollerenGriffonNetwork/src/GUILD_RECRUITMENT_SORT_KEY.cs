@@ -8,5 +8,8 @@ namespace Solleren.Griffon.Network
 		UPDATED_AT_DESC = 1,
 		POPULATION_DESC,
 		CONTRIBUTION_ASC,
+		NEWEST = 4,
+		TOTAL_POWER = 5,
+		AVERAGE_LEVEL = 6,
 	}
 }

@@ -18,5 +18,6 @@ namespace Solleren.Griffon.Network
         COIN = 8,
         CRYSTAL = 9,
         RAREPOINT = 10,      // レアポイント
+        SYNTHESIS_SUCCES_PERCENT_UP = 11,
     }
 }

@@ -14,5 +14,14 @@ namespace Solleren.Griffon.Network
         CP = 4,         // 課金アイテム
         FREE_CP = 5,    // フリーコイン
         GUILD_STACKED = 6, //ギルド個数で数えるアイテム
+        BODY = 7,
+        ARHM_L = 8,
+        ARHM_R = 9,
+        LEG = 10,
+        FOOT = 11,
+        COIN_MULTI = 12,
+        BLUE_RUNE = 13,
+        HERO_EXPERIENCE = 14,
+        HERO = 15,
     }
 }

@@ -25,5 +25,6 @@ namespace Solleren.Griffon.Network
         WARLOCK = 301,
         WIZARD = 302,
         ALCHEMIST = 303,
+        NONE = 0,
     }
 }

@@ -8,5 +8,6 @@ namespace Solleren.Griffon.Network
         WARRIOR_CATEGORY = 1,
         FIGHTER_CATEGORY = 2,
         MAGICIAN_CATEGORY = 3,
+        JOB_CATEGORY_NONE = 0,
     }
 }

@@ -9,5 +9,10 @@ namespace Solleren.Griffon.Network
         ADMINISTRATION = 1,     /// 運営連絡
         CONTACTS = 2,        /// ギルド申請通知
         REWARDS = 3,            /// リワード
+        NoticeCategory = 4,
+        RepaireItem = 5,
+        COMMON = 6,
+        STAFF = 7,
+        SHOP = 8,
     }
 }

@@ -24,5 +24,15 @@ namespace Solleren.Griffon.Network
         /// Appended last so the existing codes keep their numbers.
         /// </summary>
         ATTRIBUTE_CREEP, // 属性兵
+        PILLAR = 13,
+        SHEET = 14,
+        SKILLOBJ = 15,
+        URNA_BARRIER = 16,
+        URNA_ROUTE = 17,
+        URNA_BOSS = 18,
+        TUTO_WARRIOR = 19,
+        BREAK_BUILDING = 20,
+        BOSS = 21,
+        CREEP = 22,
     }
 }

@@ -43,5 +43,15 @@ namespace Solleren.Griffon.Network
         COMMUNITY = 903, // ギルド、プレゼント関係
         ITEM = 904, // アイテム報酬、交換報酬
         SYSTEM = 905, // 運営から
+        NOTIFICATION_KIND_LEADERSHIP_CONFIRM_REQUEST = 906,
+        NOTIFICATION_KIND_LEVEL_UP_COMMUNITY = 907,
+        TRANSFER_CANCEL = 908,
+        IS_SYS_MAIL = 909,
+        SYSTEM_MSG = 910,
+        INVITATION_TO_BATTLE_ROOM = 911,
+        INVITATION_TO_HOME_ROOM = 912,
+        INVITATION_TO_GAME_ROOM = 913,
+        IS_FRIEND = 914,
+        GUILD_JOIN = 915,
     }
 }

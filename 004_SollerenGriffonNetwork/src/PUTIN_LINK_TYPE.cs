@@ -8,5 +8,8 @@ namespace Solleren.Griffon.Network
         WORLD,
         OWNER,
         STATIONARY,
+        linear = 3,
+        none = 4,
+        concentrate = 5,
     }
 }

@@ -8,5 +8,6 @@ namespace Solleren.Griffon.Network
         DAILY = 1,
         MONTHLY,
         TOTAL,
+        SEASON = 4,
     }
 }

@@ -11,5 +11,9 @@ namespace Solleren.Griffon.Network
         EVENT_QUEST = 4, // イベントクエストランキング
         GUILD_BATTLE = 5, // ギルドバトルランキング
         SHARED_MONSTER_QUEST = 6, // 共有クエストランキング
+        GUILD_TYPE = 7,
+        USER_TYPE = 8,
+        BATTLE = 9,
+        BOSS_BATTLE = 10,
     }
 }

@@ -44,5 +44,29 @@ namespace Solleren.Griffon.Network
         ANNOUNCEMENT = 70, // お知らせ
 
         GUILD_TRANSFER_RESTRICTION = 100, // ギルド譲渡制限
+        GUILD_VS = 101,
+        PvpGuildBeginInternal = 102,
+        PvpGuildBye = 103,
+        DAILY_BONUS_TIGAMINUTE = 104,
+        DAILY_BONUS_AKIDSUKI = 105,
+        DAILY_BONUS_SIROMA = 106,
+        DAILY_BONUS_FUITATOKI = 107,
+        DAILY_BONUS_FUITATOKI_HARF = 108,
+        DAILY_BONUS_AKIDSUKI_HARF = 109,
+        DAILY_BONUS_SIROMA_HARF = 110,
+        DAILY_BONUS_TIGAMINUTE_HARF = 111,
+        DAILY_BONUS_TIGAMINUTE_DOUBLE = 112,
+        PVP = 113,
+        PVP_DISCLOSED = 114,
+        QUEST = 115,
+        EXTRA_QUEST = 116,
+        HUB_QUEST = 117,
+        SPECIAL_QUEST = 118,
+        NormalQuestVisit = 119,
+        HuntingQuestCast = 120,
+        QuestLimited = 121,
+        PVP_GUILD_BATTLE_PERIOD = 122,
+        PVP_GLORY_BATTLE = 123,
+        PVP_GUILD_BATTLE = 124,
     }
 }

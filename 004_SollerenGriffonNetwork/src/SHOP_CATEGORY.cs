@@ -9,5 +9,7 @@ namespace Solleren.Griffon.Network
         PVP = 2,            // ギルドショップ
         SKILL = 3,          // スキルショップ
         SPECIAL_PRICE = 4,  // 期間限定特別価格ショップ
+        RAID = 5,
+        PACK = 6,
     }
 }

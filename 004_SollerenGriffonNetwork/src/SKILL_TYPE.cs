@@ -13,5 +13,7 @@ namespace Solleren.Griffon.Network
         SWALLOW = 6,  //丸飲み
         TWOSTEP = 7,  //二段構え
         PRESS_AND_HOLD = 8,  //背後固定
+        DEPLOY = 9,
+        FAST_CAST = 10,
     }
 }

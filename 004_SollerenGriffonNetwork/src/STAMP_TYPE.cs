@@ -7,5 +7,10 @@ namespace Solleren.Griffon.Network
     {
         LOGIN = 1,
         ROOKIE_BONUS,
+        STAMP_TYPE_ROOKIE_STAMP_SHEET_RESOURCE = 3,
+        STAMP_TYPE_NORMAL_STAMP_SHEET = 4,
+        TUTORIAL = 5,
+        NORMAL = 6,
+        Supporter = 7,
     }
 }

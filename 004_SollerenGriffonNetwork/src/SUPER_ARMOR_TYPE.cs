@@ -8,5 +8,6 @@ namespace Solleren.Griffon.Network
         OFF,	// ON / FORCE の場合はバトルモジュール側では強制のOFFにはできない
         FORCE,	// ON / OFF の場合はバトルモジュール側での操作も有効
         ON,
+        ANY_WAZA = 3,
     }
 }

@@ -8,5 +8,6 @@ namespace Solleren.Griffon.Network
         INEFFECTIVE,    // 加護未発効
         PARTIAL,        // 加護部分発効
         FULL,           // 加護効果適用
+        THREE_TIMES = 3,
     }
 }

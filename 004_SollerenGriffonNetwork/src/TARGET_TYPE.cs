@@ -18,5 +18,7 @@ namespace Solleren.Griffon.Network
         /// </summary>
         ONLY,            // 自分のみ（始点となるオブジェクトにのみかかる）
         ALLY_AND_CREEP,  // 味方と兵士
+        T_ONLY = 7,
+        ENEMY_PLAYER = 8,
     }
 }

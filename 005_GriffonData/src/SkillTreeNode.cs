@@ -44,6 +44,10 @@ namespace GriffonData
 			Normal = 1,
 			Special = 2,
 			Gaurd = 3,//見た目はアクティブスキルの表示
+			Attack = 4,
+			AW_Hazard = 5,
+			AW_Affinity = 6,
+			ATTACK = 7,
 		}
 
 		/// <summary>

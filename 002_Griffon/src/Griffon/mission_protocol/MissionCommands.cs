@@ -488,6 +488,34 @@ namespace Griffon.mission_protocol
 		/// changes no existing value as long as it is appended.
 		/// </summary>
 		experience,
+		DROPITEM_GOLD = 24,
+		DROPITEM_HEAL_ALLHP = 25,
+		DROPITEM_HEAL_LESSHP = 26,
+		DROPITEM_HEAL_MIDHP = 27,
+		DROPITEM_HEAL_BIGHP = 28,
+		DROPITEM_HEAL_MINMP = 29,
+		DROPITEM_HEAL_MIDMP = 30,
+		DROPITEM_HEAL_MAXMP = 31,
+		DROPITEM_BUFF_ATK = 32,
+		DROPITEM_BUFF_DEF = 33,
+		DROPITEM_DEBUFF_ATK = 34,
+		DROPITEM_DEBUFF_DEF = 35,
+		DROPITEM_ZENY = 36,
+		DROPITEM_STACKED = 37,
+		DROPITEM_COIN = 38,
+		DROPITEM_ITEM1 = 39,
+		DROPITEM_ITEM2 = 40,
+		DROPITEM_ITEM3 = 41,
+		DROPITEM_CAPPER = 42,
+		DROPITEM_SILVER = 43,
+		DROPITEM_DRAGON = 44,
+		DROPITEM_RAINBOW = 45,
+		DROPITEM_UR = 46,
+		DROPITEM_HR = 47,
+		DROPITEM_KING = 48,
+		DROPITEM_TREASURE = 49,
+		DROPITEM_GUILDPOINT = 50,
+		DROPITEM_EXP = 51,
 	}; // enum dropitemtype
 	public struct equip_item_struct
 	{
@@ -665,6 +693,9 @@ namespace Griffon.mission_protocol
 		already_party,
 		no_character,
 		no_permission,
+		MemberFull = 4,
+		AlreadyRequesting = 5,
+		AlreadyJoin = 6,
 	}; // enum enum_chatroom_party_result
 	/// <summary>
 	/// unkown takes 0, so an unset critical error code reads as unkown rather than one of the named
@@ -680,12 +711,19 @@ namespace Griffon.mission_protocol
 		load_quest,
 		room_stateerror,
 		load_character,
+		ENUM_CRITICAL_ERROR_BUG = 8,
+		ENUM_CRITICAL_ERROR_UNEXPECTED_PACKET = 9,
+		ENUM_CRITICAL_ERROR_MEMORY_LEAK = 10,
+		ENUM_CRITICAL_ERROR_UNEXPECTED_STATE = 11,
+		ENUM_CRITICAL_ERROR_BAD_PARAM = 12,
 	}; // enum enum_critical_error
 	public enum enum_deadtype
 	{
 		normal,
 		remove,
 		parentdead,
+		KILLED = 3,
+		RECOVER = 4,
 	}; // enum enum_deadtype
 	public enum enum_fishing_start_result
 	{
@@ -717,6 +755,10 @@ namespace Griffon.mission_protocol
 		news,
 		campaign,
 		alert,
+		PLAYER = 8,
+		CAUTION = 9,
+		MSG_FROM_QSSERVER = 10,
+		MSG_FROM_ADMIN = 11,
 	}; // enum enum_message_type
 	public enum enum_mockbattle_result
 	{
@@ -756,6 +798,18 @@ namespace Griffon.mission_protocol
 		eventmonster,
 		perform,
 		trigger,
+		OBJ_RESTPOINT = 18,
+		OBJECTTYPE_SAFETYSPOT = 19,
+		OT_ESCORT = 20,
+		OT_STAR = 21,
+		OT_DORAGON_TRANSE_FORM = 22,
+		OT_DORAGON_HEART = 23,
+		enum_objecttype_Building = 24,
+		enum_objecttype_BreakBuilding = 25,
+		ROOT = 26,
+		SHARD = 27,
+		CRYSTAL = 28,
+		CORE = 29,
 	}; // enum enum_objecttype
 	public enum enum_parent_processing
 	{
@@ -783,6 +837,8 @@ namespace Griffon.mission_protocol
 		lowstamina,
 		questselect,
 		timelimit,
+		ERROR_NUMBER_OF_QUEST_COUNT = 4,
+		GUILDLEADER_DISBAND = 5,
 	}; // enum enum_quest_start_result
 	public enum enum_respawn_coin_consumption_mode
 	{
@@ -801,6 +857,12 @@ namespace Griffon.mission_protocol
 		roomstate,
 		alone,
 		notjoin,
+		SLOT_MEMBERS_AVAILABLE = 4,
+		NOT_ROOM_MEMBER = 5,
+		NO_STANDBYROOM_STATUS = 6,
+		RETRY = 7,
+		NOT_EXIST = 8,
+		TIME_OVER = 9,
 	}; // enum enum_result_temporaryleaving
 	public enum enum_roomstatus
 	{
@@ -808,6 +870,7 @@ namespace Griffon.mission_protocol
 		questselect,
 		configuration,
 		matching,
+		STANDBYROOM_STATUS_COUNTDOWNSTART = 4,
 	}; // enum enum_roomstatus
 	public enum enum_round_resulttype
 	{
@@ -830,6 +893,11 @@ namespace Griffon.mission_protocol
 		temporaryleaving,
 		characterchange,
 		downloading,
+		CLOSED = 9,
+		PLAYER = 10,
+		NPC = 11,
+		NOTREADY = 12,
+		SETTING_READY = 13,
 	}; // enum enum_slotstatus
 	public enum enum_startbutton_status
 	{
@@ -856,6 +924,9 @@ namespace Griffon.mission_protocol
 		guard,
 		destroynum,
 		combo,
+		TRIPLE_ATTACK_COUNT = 5,
+		BREAK_COUNT = 6,
+		PERFECT_GUARD_COUNT = 7,
 	}; // enum evaluationtype
 	/// <summary>
 	/// direction is a uint, while position uses vector2_xz. The separate s_x, s_y and s_z floats
@@ -1135,6 +1206,18 @@ namespace Griffon.mission_protocol
 		down_type2,
 		up_type3,
 		down_type3,
+		LIM_NONE = 7,
+		LIM_REAL_DOWN = 8,
+		LIM_ACCEP_SUB = 9,
+		LIM_REAL_DOWN_ACCEP_ADD = 10,
+		TIME_BEGIN = 11,
+		SHARD_TIME_BEGIN = 12,
+		QUEST_TIME_BEGIN = 13,
+		TIME_END = 14,
+		TIME_EXTENSION = 15,
+		SHARD_TIME_END = 16,
+		TIME_NONE = 17,
+		shared_battle = 18,
 	}; // enum quest_timer_type
 	public struct questid_struct
 	{
@@ -1167,5 +1250,7 @@ namespace Griffon.mission_protocol
 		rank_S,
 		rank_SS,
 		rank_SSS,
+		ERROR = 8,
+		NONE = 9,
 	}; // enum ranktype
 }

@@ -408,6 +408,11 @@ namespace Griffon.mission_protocol
         type3, /// 武器・装備品ボックス Level2-4
         type4, /// パーツBOX  Level1
         type5, /// パーツBox Level2-4
+        DRAGON = 5,
+        GOLD = 6,
+        CAPPER = 7,
+        SILVER = 8,
+        RAINBOW = 9,
     }
 
     [Serializable()]

@@ -322,5 +322,9 @@ namespace Game.NewResources
 		/// </summary>
 		UpdateProduction			=	1009,	// アプリアップデート演出（実際はチュートリアルオープンループ演出）
 
+		UI_SKILL_ICON_OUT = 1010,
+		UI_SKILL_ICON_IN = 1011,
+		UI_SKILL_ICON_MUTATE_OUT_EXE = 1012,
+		UI_SKILL_ICON_MUTATE_IN_EXE = 1013,
 	}
 }

@@ -9,5 +9,6 @@ namespace Griffon.Models
 		/// </summary>
 		InCp = 0,
 		InExchange = 1,
+		Normal = 2,
 	}
 }

@@ -11,6 +11,8 @@ namespace Griffon.Models
 		Skill,
 		SynthesisPrefix,
 		LineupNone,
+		HistoryNone = 7,
+		Content = 8,
 	}
 
 	public enum ClerkTalkID

@@ -10,6 +10,7 @@ namespace Griffon.Models
 		User = 0,
 		Item = 1, 
 		Boss = 2,
+		Member = 3,
 	}
 	
 	/// <summary>

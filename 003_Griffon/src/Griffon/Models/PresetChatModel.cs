@@ -30,6 +30,7 @@ namespace Griffon.Models
 		{
 			RepostTime,
 			RepostDuplicate,
+			TargetNotFind = 2,
 		}
 
 		/// <summary>
