@@ -4,12 +4,12 @@
 public enum MobStatus
 {
 	MaxHp,
-	Strength,
-	MagicAttack,
-	Vitality,
-	MagicDefense,
-	Dexterity,
-	Agility,
+	STRENGTH,
+	MAGICAL_ATTACK,
+	VITALITY,
+	MAGICAL_DEFENSE,
+	DEXTERITY,
+	AGILITY,
 	/// <summary>
 	/// Max is not a status; it counts the entries, so new ones must go before it.
 	/// </summary>

@@ -37,7 +37,7 @@ public class AreaPlateTimeLimitedQuest : GriffonBehaviour
 
         this.attributeSprite.spriteName = ResourcesManager.GetAttributeSpriteName(param.masterData.attribute);
 
-        this.ScheduleInfo = ScheduleModel.Get().GetInfoInSession(SCHEDULE_KIND.TIME_LIMITED_QUEST);
+        this.ScheduleInfo = ScheduleModel.Get().GetInfoInSession(SCHEDULE_KIND.TimeLimitedQuest);
 
         // A running time-limited schedule for another campaign counts as none, so this plate shows
         // zero time.

@@ -177,7 +177,7 @@ public class BannerItem : GriffonBehaviour
         }
 
         switch ( (SCENE)Info.TransitionDest ) {
-        case SCENE.WEB_VIEW:
+        case SCENE.WEBVIEW:
             WebViewWindow.OpenWindow(Info.Option);
             break;
 
@@ -185,12 +185,12 @@ public class BannerItem : GriffonBehaviour
             Application.OpenURL( Info.Option );
             break;
 
-        case SCENE.SHOP_TOP:
+        case SCENE.SHOP:
             GameMainObject.GoToShop();
             break;
 
         // プレミアガチャ.
-        case SCENE.LOTTERY_PREMIUM:
+        case SCENE.GACHA_PREMIUM:
             // 現時点ではガチャIDを指定する必要ない.
             Griffon.Models.GachaModel.Get().ResetLineupSelect();
             GameMainObject.GoToGacha(UIGachaMenu.GachaDisplayType.PremiumGacha);
@@ -229,7 +229,7 @@ public class BannerItem : GriffonBehaviour
             }
             break;
 
-        case SCENE.QUEST_TOP:
+        case SCENE.QUEST:
             if ( !GameButton.IsFunctionLocked(ButtonEventID.Permanent_Quest) ) {
                 GameMainObject.GoToNormalQuest(false);
             }

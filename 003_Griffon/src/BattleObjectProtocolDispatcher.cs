@@ -421,7 +421,7 @@ public class BattleObjectProtocolDispatcher : IDisposable
 
         RemoteObjectController remote = null;
 
-        if (mode != ROOM_TYPE.CHAT)
+        if (mode != ROOM_TYPE.CHATROOM)
         {
             foreach (move_struct param in moveparam)
             {

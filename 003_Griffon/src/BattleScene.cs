@@ -762,7 +762,7 @@ public partial class BattleScene : MonoInstance<BattleScene>
         // ChatRoomMemberListModel.
         switch ((enum_message_type)messageType)
         {
-            case enum_message_type.system:
+            case enum_message_type.SYSTEM:
                 ChatLogModel.GetStandbyRoomChat().AddChatRoomSystemMessage(message);
                 break;
             case enum_message_type.news:

@@ -23,7 +23,7 @@ public partial class BattleScene : MonoInstance<BattleScene>
         EffectLoadNotification notify = new EffectLoadNotification(this.effectOwner);
         notify.OnResultGameObject = (fx) => { fx.transform.position = this.BeltEffectOffset; };
 
-        if (deadType == Griffon.mission_protocol.enum_deadtype.normal)
+        if (deadType == Griffon.mission_protocol.enum_deadtype.DEADTYPE_ENEMYTEAM)
         {
             this.effectRoot.CreateEffect(60002122, false, notify);
         }

@@ -96,7 +96,7 @@ public class BattleSkillParam
 
 				switch (skillData.skillMotionCondition.Value)
 				{
-					case SKILL_MOTION_CONDITION.CONSUME_NOW_HP:
+					case SKILL_MOTION_CONDITION.HP_VALUE_MORE:
 						if (rate < skillData.skillMotionConditionParam)
 						{
 							return false;
@@ -104,7 +104,7 @@ public class BattleSkillParam
 
 						break;
 
-					case SKILL_MOTION_CONDITION.UNDER_NOW_HP:
+					case SKILL_MOTION_CONDITION.HP_VALUE_LESS:
 
 						// HP_VALUE_LESS needs the rate strictly below the param, while
 						// HP_VALUE_MORE accepts a rate equal to it.

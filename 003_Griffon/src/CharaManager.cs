@@ -904,7 +904,7 @@ public class CharaManager : Game.Manager.ManagerBase<CharaManager>
         }
 
         // ターゲットマーカー付加
-        if (ni.objecttype != (int)enum_objecttype.normal)
+        if (ni.objecttype != (int)enum_objecttype.OT_NONE)
         {
             AddTargetMarker(gameObject, ni.objecttype, delegate
             {
@@ -1705,11 +1705,11 @@ public class CharaManager : Game.Manager.ManagerBase<CharaManager>
     {
         switch (type)
         {
-            case (int)enum_objecttype.target:
+            case (int)enum_objecttype.OT_TARGET:
                 // ターゲット表示
                 AttachTargetingObject(target, GenericTargetMakerId, IsVisibleObject, null);
                 break;
-            case (int)enum_objecttype.boss:
+            case (int)enum_objecttype.OT_BOSS:
                 // ボス表示
                 AttachTargetingObject(target, BossMarkerId, IsVisibleObject, null);
                 break;
@@ -1724,15 +1724,15 @@ public class CharaManager : Game.Manager.ManagerBase<CharaManager>
                 // スターマーカー
                 AttachTargetingObject(target, StarMarkerId, IsVisibleObject, null);
                 break;
-            case (int)enum_objecttype.bonus:
+            case (int)enum_objecttype.OT_BONUS:
                 // ボーナスキャランターマーカー表示
                 AttachTargetingObject(target, BonusMarkerId, IsVisibleObject, null);
                 break;
-            case (int)enum_objecttype.eventmonster:
+            case (int)enum_objecttype.OT_EVENT_MONSTER:
                 // イベントモンスターマーカー表示
                 AttachTargetingObject(target, EventMonsterMarkerId, IsVisibleObject, null);
                 break;
-            case (int)enum_objecttype.trigger:
+            case (int)enum_objecttype.OT_TRIGGER:
                 // トリガー(ループ)エフェクト表示
                 AttachTargetingObject(target, TriggerMarkerId, IsVisibleObject, null);
                 break;

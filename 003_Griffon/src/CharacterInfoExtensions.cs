@@ -123,7 +123,7 @@ public static class CharacterInfoExtensions
 	public static MODEL_TYPE ModelType(GENDER genderType)
 	{
 		// Every value other than MALE gets the FEMALE model.
-		return genderType == GENDER.MALE ? MODEL_TYPE.MALE : MODEL_TYPE.FEMALE;
+		return genderType == GENDER.MALE ? MODEL_TYPE.MLDX : MODEL_TYPE.FEMALE;
 	}
 
 	public static MODEL_TYPE ModelType(string gender)

@@ -128,7 +128,7 @@ public class ChatRoomScene : MonoInstance<ChatRoomScene>
 		{
 			switch (info.Kind)
 			{
-				case NOTIFICATION_KIND.BANISHED_FROM_GUILD:
+				case NOTIFICATION_KIND.NOTIFICATION_KIND_FORCE_KICK_MEMBER:
 					//強制退会通知
 					yield return StartCoroutine(BanishedFromGuild(info));
 					break;
@@ -660,7 +660,7 @@ public class ChatRoomScene : MonoInstance<ChatRoomScene>
 		var member = ChatRoomMemberListModel.Get().GetMember(playerobjectid);
 		if (member != null)
 		{
-			ChatLogModel.GetStandbyRoomChat().AddChatRoomMessage(enum_message_type.all, playerobjectid, member.Name, message);
+			ChatLogModel.GetStandbyRoomChat().AddChatRoomMessage(enum_message_type.MSG_CHAT, playerobjectid, member.Name, message);
 		}
 	}
 

@@ -93,7 +93,7 @@ public static class DamageCalculation
 		}
 
 		uint correctedDamage = GetCorrectedDamage(damage, attacker, defender);
-		DAMAGE_ATTRIBUTE_TYPE damageAttribute = DAMAGE_ATTRIBUTE_TYPE.PHYSICAL_DAMAGE;
+		DAMAGE_ATTRIBUTE_TYPE damageAttribute = DAMAGE_ATTRIBUTE_TYPE.PHYSICAL;
 
 		if(guardBreakValid)
 		{
@@ -509,7 +509,7 @@ public static class DamageCalculation
 		}
 
 		uint correctedDamage = GetCorrectedDamage(damage, attacker, defender);
-		DAMAGE_ATTRIBUTE_TYPE damageAttribute = DAMAGE_ATTRIBUTE_TYPE.MAGICAL_DAMAGE;
+		DAMAGE_ATTRIBUTE_TYPE damageAttribute = DAMAGE_ATTRIBUTE_TYPE.MAGICAL;
 
 		if(guardBreakValid)
 		{
@@ -898,7 +898,7 @@ public static class DamageCalculation
 
 		// A negative value at this cast is converted to uint with no check, so the result is not
 		// defined here.
-		return new DamageInfo(DAMAGE_ATTRIBUTE_TYPE.HPRATE_DAMAGE, (uint)damage);
+		return new DamageInfo(DAMAGE_ATTRIBUTE_TYPE.HP_RATE_DAMAGE, (uint)damage);
 	}
 
 	/// <summary> 特効ダメージ算出 </summary>
@@ -934,7 +934,7 @@ public static class DamageCalculation
 			damage = baseDamage * GetAttributeCoefficient(prefixSpecialEffectMobCategory, 0);
 		}
 
-		return new DamageInfo(DAMAGE_ATTRIBUTE_TYPE.EX_ATTACK_MOB_DAMAGE, (uint)damage);
+		return new DamageInfo(DAMAGE_ATTRIBUTE_TYPE.EX_ATTACK_MOB, (uint)damage);
 	}
 
 	/// <summary> ダメージ量の補正 </summary>
@@ -1049,12 +1049,12 @@ public static class DamageCalculation
 	{
 		switch(attribute)
 		{
-			case ATTRIBUTE.FIRE:	return DAMAGE_ATTRIBUTE_TYPE.FIRE_DAMAGE;
-			case ATTRIBUTE.WATER:	return DAMAGE_ATTRIBUTE_TYPE.WATER_DAMAGE;
-			case ATTRIBUTE.WIND:	return DAMAGE_ATTRIBUTE_TYPE.WIND_DAMAGE;
-			case ATTRIBUTE.EARTH:	return DAMAGE_ATTRIBUTE_TYPE.EARTH_DAMAGE;
-			case ATTRIBUTE.LIGHT:	return DAMAGE_ATTRIBUTE_TYPE.LIGHT_DAMAGE;
-			case ATTRIBUTE.DARK:	return DAMAGE_ATTRIBUTE_TYPE.DARK_DAMAGE;
+			case ATTRIBUTE.FIRE:	return DAMAGE_ATTRIBUTE_TYPE.FIRE;
+			case ATTRIBUTE.WATER:	return DAMAGE_ATTRIBUTE_TYPE.WATER;
+			case ATTRIBUTE.WIND:	return DAMAGE_ATTRIBUTE_TYPE.WIND;
+			case ATTRIBUTE.EARTH:	return DAMAGE_ATTRIBUTE_TYPE.EARTH;
+			case ATTRIBUTE.LIGHT:	return DAMAGE_ATTRIBUTE_TYPE.LIGHT;
+			case ATTRIBUTE.DARK:	return DAMAGE_ATTRIBUTE_TYPE.DARK;
 			default:				return null;
 		}
 	}
@@ -1063,12 +1063,12 @@ public static class DamageCalculation
 	{
 		switch(damageAttribute)
 		{
-			case DAMAGE_ATTRIBUTE_TYPE.FIRE_DAMAGE:			return ATTRIBUTE.FIRE;
-			case DAMAGE_ATTRIBUTE_TYPE.WATER_DAMAGE:		return ATTRIBUTE.WATER;
-			case DAMAGE_ATTRIBUTE_TYPE.WIND_DAMAGE:			return ATTRIBUTE.WIND;
-			case DAMAGE_ATTRIBUTE_TYPE.EARTH_DAMAGE:		return ATTRIBUTE.EARTH;
-			case DAMAGE_ATTRIBUTE_TYPE.LIGHT_DAMAGE:		return ATTRIBUTE.LIGHT;
-			case DAMAGE_ATTRIBUTE_TYPE.DARK_DAMAGE:			return ATTRIBUTE.DARK;
+			case DAMAGE_ATTRIBUTE_TYPE.FIRE:			return ATTRIBUTE.FIRE;
+			case DAMAGE_ATTRIBUTE_TYPE.WATER:		return ATTRIBUTE.WATER;
+			case DAMAGE_ATTRIBUTE_TYPE.WIND:			return ATTRIBUTE.WIND;
+			case DAMAGE_ATTRIBUTE_TYPE.EARTH:		return ATTRIBUTE.EARTH;
+			case DAMAGE_ATTRIBUTE_TYPE.LIGHT:		return ATTRIBUTE.LIGHT;
+			case DAMAGE_ATTRIBUTE_TYPE.DARK:			return ATTRIBUTE.DARK;
 			default:									return null;
 		}
 	}
@@ -1189,12 +1189,12 @@ public static class DamageCalculation
 	{
 		switch(attr)
 		{
-		case DAMAGE_ATTRIBUTE_TYPE.EARTH_DAMAGE:	return battleData.SkillRiseParam(ConditionAction.ATTRIBUTE_REDUCE_EARTH_04);
-		case DAMAGE_ATTRIBUTE_TYPE.FIRE_DAMAGE:	return battleData.SkillRiseParam(ConditionAction.ATTRIBUTE_REDUCE_FIRE_04);
-		case DAMAGE_ATTRIBUTE_TYPE.WATER_DAMAGE:	return battleData.SkillRiseParam(ConditionAction.ATTRIBUTE_REDUCE_WATER_04);
-		case DAMAGE_ATTRIBUTE_TYPE.WIND_DAMAGE:	return battleData.SkillRiseParam(ConditionAction.ATTRIBUTE_REDUCE_WIND_04);
-		case DAMAGE_ATTRIBUTE_TYPE.LIGHT_DAMAGE:	return battleData.SkillRiseParam(ConditionAction.ATTRIBUTE_REDUCE_LIGHT_04);
-		case DAMAGE_ATTRIBUTE_TYPE.DARK_DAMAGE:	return battleData.SkillRiseParam(ConditionAction.ATTRIBUTE_REDUCE_DARK_04);
+		case DAMAGE_ATTRIBUTE_TYPE.EARTH:	return battleData.SkillRiseParam(ConditionAction.ATTRIBUTE_REDUCE_EARTH_04);
+		case DAMAGE_ATTRIBUTE_TYPE.FIRE:	return battleData.SkillRiseParam(ConditionAction.ATTRIBUTE_REDUCE_FIRE_04);
+		case DAMAGE_ATTRIBUTE_TYPE.WATER:	return battleData.SkillRiseParam(ConditionAction.ATTRIBUTE_REDUCE_WATER_04);
+		case DAMAGE_ATTRIBUTE_TYPE.WIND:	return battleData.SkillRiseParam(ConditionAction.ATTRIBUTE_REDUCE_WIND_04);
+		case DAMAGE_ATTRIBUTE_TYPE.LIGHT:	return battleData.SkillRiseParam(ConditionAction.ATTRIBUTE_REDUCE_LIGHT_04);
+		case DAMAGE_ATTRIBUTE_TYPE.DARK:	return battleData.SkillRiseParam(ConditionAction.ATTRIBUTE_REDUCE_DARK_04);
 		}
 
 		return 0;

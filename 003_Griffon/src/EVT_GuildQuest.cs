@@ -16,7 +16,7 @@ public class EVT_GuildQuest : EVT_HomeEvent
 
 	protected override ONLY_ONCE_TUTORIAL GetTutorialEnum()
 	{
-		return ONLY_ONCE_TUTORIAL.GUILD_QUEST;
+		return ONLY_ONCE_TUTORIAL.GUILD_QUEST_NAVI;
 	}
 
 	protected override int GetDramaID()
@@ -39,7 +39,7 @@ public class EVT_GuildQuest : EVT_HomeEvent
 	public static bool IsCanPlayAnEvent()
 	{
 		// 起動中
-		if (TutorialProgressionModel.Get().GetFlag(ONLY_ONCE_TUTORIAL.GUILD_QUEST).During)
+		if (TutorialProgressionModel.Get().GetFlag(ONLY_ONCE_TUTORIAL.GUILD_QUEST_NAVI).During)
 		{
 			return false;
 		}

@@ -16,7 +16,7 @@ public class EVT_SP1Quest : EVT_HomeEvent
 
 	protected override ONLY_ONCE_TUTORIAL GetTutorialEnum()
 	{
-		return ONLY_ONCE_TUTORIAL.SP1_QUEST;
+		return ONLY_ONCE_TUTORIAL.FIRST_SP1_QUEST_OPEN;
 	}
 
 	protected override int GetDramaID()

@@ -254,7 +254,7 @@ public class EVT_STORY_JOB_CHANGE : EventScriptStory
 
 			// Only the first job change locks the quest button and starts the equipment guidance;
 			// later job changes end the story at once.
-			if (TutorialProgressionModel.Get().GetFlag(ONLY_ONCE_TUTORIAL.JOB_CHANGE).IsInitial)
+			if (TutorialProgressionModel.Get().GetFlag(ONLY_ONCE_TUTORIAL.TUTORIAL_FIRST_JOB_CHANGE).IsInitial)
 			{
 				FunctionLock(ButtonEventID.Permanent_Quest);
 				requestJobChangeAfter = AfterJobChangeStep.Home;

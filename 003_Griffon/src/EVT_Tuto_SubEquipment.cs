@@ -38,7 +38,7 @@ public class EVT_Tuto_SubEquipment : EventScriptTutorial
 		
 		TutorialProgressionModel tpm = TutorialProgressionModel.Get();
 		// The flag is marked as in progress while this script lives. OnDeleteThis clears it.
-		tpm.GetFlag(ONLY_ONCE_TUTORIAL.SUB_EQUIPMENT).During = true;
+		tpm.GetFlag(ONLY_ONCE_TUTORIAL.SUBEQUIPMENT).During = true;
 	}
 
 	protected override bool OnCharacterDramaAnalysis(string word, UICharacterDrama ui)
@@ -64,7 +64,7 @@ public class EVT_Tuto_SubEquipment : EventScriptTutorial
 	{
 		TutorialProgressionModel tpm = TutorialProgressionModel.Get();
 		// The script is deleted only after the flag update callback runs.
-		tpm.RequestTutorialFlagUpdate(ONLY_ONCE_TUTORIAL.SUB_EQUIPMENT, () =>
+		tpm.RequestTutorialFlagUpdate(ONLY_ONCE_TUTORIAL.SUBEQUIPMENT, () =>
 		{
 			DeleteThis();
 		});
@@ -73,7 +73,7 @@ public class EVT_Tuto_SubEquipment : EventScriptTutorial
 	public override void OnDeleteThis()
 	{
 		TutorialProgressionModel tpm = TutorialProgressionModel.Get();
-		tpm.GetFlag(ONLY_ONCE_TUTORIAL.SUB_EQUIPMENT).During = false;
+		tpm.GetFlag(ONLY_ONCE_TUTORIAL.SUBEQUIPMENT).During = false;
 
 		base.OnDeleteThis();
 	}

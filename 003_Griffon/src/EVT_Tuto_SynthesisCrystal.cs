@@ -34,7 +34,7 @@ public class EVT_Tuto_SynthesisCrystal : EventScriptTutorial
 		base.OnCreate();
 
 		TutorialProgressionModel tpm = TutorialProgressionModel.Get();
-		tpm.GetFlag(ONLY_ONCE_TUTORIAL.CRYSTAL).During = true;
+		tpm.GetFlag(ONLY_ONCE_TUTORIAL.SYNTHESIS_CRYSTAL).During = true;
 
 		StartCoroutine(PlayCharacterDrama(CharacterDramaConstants.SynthesisCrystal, 0));
 	}
@@ -73,7 +73,7 @@ public class EVT_Tuto_SynthesisCrystal : EventScriptTutorial
 	{
 		GooglePlayGamesService.GooglePlayGames.getInstance().UnlockAchievement("ACHIEVEMENT_ID_PLACEHOLDER");
 		TutorialProgressionModel tpm = TutorialProgressionModel.Get();
-		tpm.RequestTutorialFlagUpdate(ONLY_ONCE_TUTORIAL.CRYSTAL, () =>
+		tpm.RequestTutorialFlagUpdate(ONLY_ONCE_TUTORIAL.SYNTHESIS_CRYSTAL, () =>
 		{
 			DeleteThis();
 		});
@@ -82,7 +82,7 @@ public class EVT_Tuto_SynthesisCrystal : EventScriptTutorial
 	public override void OnDeleteThis()
 	{
 		TutorialProgressionModel tpm = TutorialProgressionModel.Get();
-		tpm.GetFlag(ONLY_ONCE_TUTORIAL.CRYSTAL).During = false;
+		tpm.GetFlag(ONLY_ONCE_TUTORIAL.SYNTHESIS_CRYSTAL).During = false;
 
 		base.OnDeleteThis();
 	}

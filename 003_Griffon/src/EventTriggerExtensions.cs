@@ -213,7 +213,7 @@ public static class EventTriggerExtensions
 	}
 	static public void Event_Quest_Enter_QuestList( this EventTrigger trigger )
 	{
-		if ( TutorialProgressionModel.Get().GetFlag( ONLY_ONCE_TUTORIAL.DAY_OF_THE_WEEK_QUEST ).IsInitial )
+		if ( TutorialProgressionModel.Get().GetFlag( ONLY_ONCE_TUTORIAL.QUEST_LIST_DAY_OF_THE_WEEK ).IsInitial )
 		{
 			EventQuestListParam param_ = trigger.Param as EventQuestListParam;
 			QuestAreaLocationData ql_data_ = QuestAreaLocationTableHelper.GetQuestAreaLocationData( param_.AreaID );
@@ -344,7 +344,7 @@ public static class EventTriggerExtensions
 	}
 	static public void Event_Synthesis_Enter_Crystal( this EventTrigger trigger )
 	{
-		if ( TutorialProgressionModel.Get().GetFlag( ONLY_ONCE_TUTORIAL.CRYSTAL ).IsInitial )
+		if ( TutorialProgressionModel.Get().GetFlag( ONLY_ONCE_TUTORIAL.SYNTHESIS_CRYSTAL ).IsInitial )
 		{
 			trigger.IsolationEventStart( EVT_Tuto_SynthesisCrystal.FileName );
 		}
@@ -581,7 +581,7 @@ public static class EventTriggerExtensions
 
 	static public void Event_Vs_Enter_NpcBattle( this EventTrigger trigger )
 	{
-		if ( TutorialProgressionModel.Get().GetFlag( ONLY_ONCE_TUTORIAL.NPC_BATTLE ).IsInitial )
+		if ( TutorialProgressionModel.Get().GetFlag( ONLY_ONCE_TUTORIAL.NPC_BATTLE_QUEST ).IsInitial )
 		{
 			trigger.IsolationEventStart( EVT_Tuto_NpcBattleQuest.FileName );
 		}
@@ -852,7 +852,7 @@ public static class EventTriggerExtensions
 	}
 	static public void Event_Battle_Standby_Enter_LeaveRoomMenu( this EventTrigger trigger )
 	{
-		if ( TutorialProgressionModel.Get().GetFlag( ONLY_ONCE_TUTORIAL.TEMPORARY ).IsInitial )
+		if ( TutorialProgressionModel.Get().GetFlag( ONLY_ONCE_TUTORIAL.TEMPORARY_LEAVE ).IsInitial )
 		{
 			trigger.IsolationEventStart( EVT_Tuto_TemporaryLeave.FileName );
 		}

@@ -1067,7 +1067,7 @@ public class GameMainObject : MonoBehaviour
                 TitleScene.InitializeScene = TitleScene.InitializeSceneType.Title;
                 SceneManager.RequestScene("TitleScene");
                 break;
-            case Solleren.Griffon.Network.SCENE.WEB_VIEW_NEWS:
+            case Solleren.Griffon.Network.SCENE.NEWS:
             	StartCoroutine(GotoTitleNews());
                 break;
             case Solleren.Griffon.Network.SCENE.ITEM:
@@ -1075,11 +1075,11 @@ public class GameMainObject : MonoBehaviour
             case Solleren.Griffon.Network.SCENE.TREE:
             case Solleren.Griffon.Network.SCENE.RENTAL_STAGE:
             case Solleren.Griffon.Network.SCENE.RENTAL_STAGE_BUY:
-            case Solleren.Griffon.Network.SCENE.SHOP_TOP:
+            case Solleren.Griffon.Network.SCENE.SHOP:
             case Solleren.Griffon.Network.SCENE.SHOP_FC:
             case Solleren.Griffon.Network.SCENE.TOP:
             case Solleren.Griffon.Network.SCENE.MYROOM:
-            case Solleren.Griffon.Network.SCENE.QUEST_TOP:
+            case Solleren.Griffon.Network.SCENE.QUEST:
             case Solleren.Griffon.Network.SCENE.RANKING:
             case Solleren.Griffon.Network.SCENE.CHAT_ROOM:
             case Solleren.Griffon.Network.SCENE.MAIL_BOX:

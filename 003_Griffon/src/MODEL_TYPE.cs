@@ -2,7 +2,7 @@
  * モデル種別データ
  */
 public enum MODEL_TYPE{
-	MALE = 1,
+	MLDX = 1,
 	FEMALE = 2,
 	
 	NPC_MALE = 101,

@@ -229,12 +229,12 @@ public class MobBattleData : BattleData
 
         // These set the unbuffed fields; the getters apply skill buffs and the enervation cut on
         // every read, so buffs are never baked in.
-        this.Strength = this.CalcStatus(MobStatus.Strength, ni.levelbuilduprate);
-        this.Vitality = this.CalcStatus(MobStatus.Vitality, ni.levelbuilduprate);
-        this.MagicAttack = this.CalcStatus(MobStatus.MagicAttack, ni.levelbuilduprate);
-        this.MagicDefense = this.CalcStatus(MobStatus.MagicDefense, ni.levelbuilduprate);
-        this.Dexterity = this.CalcStatus(MobStatus.Dexterity, ni.levelbuilduprate);
-        this.Agility = this.CalcStatus(MobStatus.Agility, ni.levelbuilduprate);
+        this.Strength = this.CalcStatus(MobStatus.STRENGTH, ni.levelbuilduprate);
+        this.Vitality = this.CalcStatus(MobStatus.VITALITY, ni.levelbuilduprate);
+        this.MagicAttack = this.CalcStatus(MobStatus.MAGICAL_ATTACK, ni.levelbuilduprate);
+        this.MagicDefense = this.CalcStatus(MobStatus.MAGICAL_DEFENSE, ni.levelbuilduprate);
+        this.Dexterity = this.CalcStatus(MobStatus.DEXTERITY, ni.levelbuilduprate);
+        this.Agility = this.CalcStatus(MobStatus.AGILITY, ni.levelbuilduprate);
         // Runs after TeamId is set above, because opposing players are picked by comparing team
         // IDs.
         this.UpdateEnvervation();

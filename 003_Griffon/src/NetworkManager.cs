@@ -559,7 +559,7 @@ public class NetworkManager : ManagerBase<NetworkManager>
                 return StringTableHelper.GetStringData(1000, 4) + ":ErrorCode=" + errorCode;
             case Griffon.mission_protocol.enum_critical_error.ENUM_CRITICAL_ERROR_BAD_PARAM:
                 return StringTableHelper.GetStringData(1000, 5) + ":ErrorCode=" + errorCode;
-            case Griffon.mission_protocol.enum_critical_error.unkown:
+            case Griffon.mission_protocol.enum_critical_error.ENUM_CRITICAL_ERROR_OTHER:
                 return StringTableHelper.GetStringData(1000, 6) + ":ErrorCode=" + errorCode;
             default:
                 break;
@@ -658,7 +658,7 @@ public class NetworkManager : ManagerBase<NetworkManager>
     {
         enum_auth_resultcode r = (enum_auth_resultcode)result;
         string msg = " <= auth_result [" + r + "(" + result + ")]";
-        if (r != enum_auth_resultcode.auth_result_success)
+        if (r != enum_auth_resultcode.ENUM_AUTH_RESULTCODE_OK)
         {
             ErrorCodeStacks.Add(GetAuthErrorMessage(r));
             Logger.Error(msg);

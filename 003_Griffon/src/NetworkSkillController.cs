@@ -161,8 +161,8 @@ public class NetworkSkillController : MonoBehaviour
 		// Five slots: 0 physical, 1 magical, 2 attribute; the remaining slots stay 0.
 		const int DAMAGE_COUNT = 5;
 		param.damage = new uint[DAMAGE_COUNT];
-		param.damage[0] = DamageInfo.MergeDamageAndAttribute(DAMAGE_ATTRIBUTE_TYPE.PHYSICAL_DAMAGE, physicalDamage);	// 物理攻撃力(physical)
-		param.damage[1] = DamageInfo.MergeDamageAndAttribute(DAMAGE_ATTRIBUTE_TYPE.MAGICAL_DAMAGE, magicalDamage);	// 魔法攻撃力(spiritual)
+		param.damage[0] = DamageInfo.MergeDamageAndAttribute(DAMAGE_ATTRIBUTE_TYPE.PHYSICAL, physicalDamage);	// 物理攻撃力(physical)
+		param.damage[1] = DamageInfo.MergeDamageAndAttribute(DAMAGE_ATTRIBUTE_TYPE.MAGICAL, magicalDamage);	// 魔法攻撃力(spiritual)
 
 		if (attribute == null)
 		{

@@ -108,7 +108,7 @@ public class PvPRoundResultController : MonoBehaviour
         PvPRoundResultModel resultModell = PvPRoundResultModel.Myself;
 
         // 制限時間による終了の場合は、時間切れとして扱う
-        if (resultModell.ResultType == enum_round_resulttype.timeup)
+        if (resultModell.ResultType == enum_round_resulttype.RESULTTYPE_TIMEUP)
         {
             // Flags the server-side timeout on the game-length timer before any ending plays.
             var time = BattleTime.LengthOfGame;
@@ -125,15 +125,15 @@ public class PvPRoundResultController : MonoBehaviour
         yield return null;
 
         // Play result events depending on the conditions of combat conditions
-        if (resultModell.ResultType == enum_round_resulttype.timeup)
+        if (resultModell.ResultType == enum_round_resulttype.RESULTTYPE_TIMEUP)
         {            
             yield return StartCoroutine(this.PvPRoundEndByTimeup());
         }
-        else if (resultModell.ResultType == enum_round_resulttype.core_defeat)
+        else if (resultModell.ResultType == enum_round_resulttype.RESULTTYPE_COREBREAK)
         {
             yield return StartCoroutine(this.PvPRoundEndByCoreDefeat());
         }
-        else if (resultModell.ResultType == enum_round_resulttype.surrender)
+        else if (resultModell.ResultType == enum_round_resulttype.RESULTTYPE_SURRENDER)
         {
             yield return StartCoroutine(this.PvPRoundEndBySurrender());
         }

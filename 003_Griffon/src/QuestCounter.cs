@@ -86,11 +86,11 @@ public class QuestCounter : GriffonBehaviour
 
 		if ( m_dropItemObj != null )
 		{
-			m_dropItemObj.SetActive( counter_type == quest_counter_type.countertype_dropitem );
+			m_dropItemObj.SetActive( counter_type == quest_counter_type.QUEST_COUNTER_TYPE_ITEM );
 		}
 		if ( m_monsterObj != null )
 		{
-			m_monsterObj.SetActive( counter_type == quest_counter_type.countertype_monster );
+			m_monsterObj.SetActive( counter_type == quest_counter_type.QUEST_COUNTER_TYPE_ENEMY );
 		}
 	}
 

@@ -161,7 +161,7 @@ public class QuestResultController : MonoBehaviour
 
         // The countdown starts and the quest cache is marked cleared only on a ranked result, that
         // is a win. A loss has no time limit.
-        if (resultModel.ResultRank != ranktype.failure)
+        if (resultModel.ResultRank != ranktype.RANK_TYPE_NONE)
         {
             StartCoroutine (UpdateResultEndCoundDown ());
 
@@ -185,7 +185,7 @@ public class QuestResultController : MonoBehaviour
         }
         questResutlUI = null;
         
-        if (resultModel.ResultRank != ranktype.failure)
+        if (resultModel.ResultRank != ranktype.RANK_TYPE_NONE)
         {
             // The level-up is reported only when the level actually changes, and before the cached
             // level is overwritten.
@@ -258,7 +258,7 @@ public class QuestResultController : MonoBehaviour
 
             SoundManager.CrossFadeBGM(Sound.BGM.QuestSuccess);
         }
-        else if (resultModel.ResultRank != ranktype.failure)
+        else if (resultModel.ResultRank != ranktype.RANK_TYPE_NONE)
         {   // 勝利時の演出処理 終点の演出が微妙に長いためコンパクトに	
             // The victory ending runs at one-fifth speed. Scaled WaitForSeconds of 5 × 0.2 = 1
             // game second takes 5 real seconds.
@@ -322,7 +322,7 @@ public class QuestResultController : MonoBehaviour
         int effectID = 0;
 
         QuestResultModel resultModel = QuestResultModel.Myself;
-        if (resultModel.ResultRank == ranktype.failure)
+        if (resultModel.ResultRank == ranktype.RANK_TYPE_NONE)
         {
             effectID = loseEffectID;
         }
@@ -344,7 +344,7 @@ public class QuestResultController : MonoBehaviour
 
         QuestResultModel resultModel = QuestResultModel.Myself;
         // Losing or escaping never unlocks quests.
-        if (resultModel.ResultRank == ranktype.failure || resultModel.IsEscape == true)
+        if (resultModel.ResultRank == ranktype.RANK_TYPE_NONE || resultModel.IsEscape == true)
         {
 
             return false;

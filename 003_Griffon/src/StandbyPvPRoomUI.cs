@@ -117,7 +117,7 @@ public class StandbyPvPRoomUI : StandbyRoomUIBase
     bool DisableCharacterSwitch()
     {
         var mode = GameMainObject.GetInstance().NowBattleMode;
-        return mode == ROOM_TYPE.GUILD_BATTLE || mode == ROOM_TYPE.P_V_P_MOCK || mode == ROOM_TYPE.PVP;
+        return mode == ROOM_TYPE.GUILD_BATTLE || mode == ROOM_TYPE.P_V_P_MOCK || mode == ROOM_TYPE.P_V_P;
     }
 
     /// <summary>
@@ -409,7 +409,7 @@ public class StandbyPvPRoomUI : StandbyRoomUIBase
     {
         // ルームの種類ごとに判定
         var mode = GameMainObject.GetInstance().NowBattleMode;
-        if (mode == ROOM_TYPE.PVP) // ランク
+        if (mode == ROOM_TYPE.P_V_P) // ランク
         {
             // Ranked PvP needs 4 members to start. The Ranking_Peak rank lowers this to 1.
             // SelectRank is only valid while the room is waiting, and is cleared once the room
@@ -748,7 +748,7 @@ public class StandbyPvPRoomUI : StandbyRoomUIBase
 			var status = QuestRoomModel.Get().GetSlotStatus(player.PlayerInfo.slotno);
             // In mock battle every member, including self, must be in S_STANDBY rather than
             // S_READY.
-            if (status != enum_slotstatus.standby)
+            if (status != enum_slotstatus.S_STANDBY)
             {
                 //誰か一人でも準備できていなかったらやめちゃう
                 return false;
@@ -776,7 +776,7 @@ public class StandbyPvPRoomUI : StandbyRoomUIBase
                 {
                     NetworkManager.SenderCL(delegate (SenderClient obj)
                     {
-                        obj.request_standbyroom_update_slotmemberstatus((uint)enum_slotstatus.standby);
+                        obj.request_standbyroom_update_slotmemberstatus((uint)enum_slotstatus.S_STANDBY);
                     });
                 }
             }
@@ -842,7 +842,7 @@ public class StandbyPvPRoomUI : StandbyRoomUIBase
             PlayerBattleData player = (PlayerBattleData)ManagerBase<CharaManager>.GetInstance().SelfObject;
             var status = QuestRoomModel.Get().GetSlotStatus(player.PlayerInformation.slotno);
             // Toggles between READY and STANDBY. Any other status becomes READY.
-            var changeStatus = status == enum_slotstatus.ready ? enum_slotstatus.standby : enum_slotstatus.ready;
+            var changeStatus = status == enum_slotstatus.ready ? enum_slotstatus.S_STANDBY : enum_slotstatus.ready;
             obj.request_standbyroom_update_slotmemberstatus((uint)changeStatus);
         });
     }

@@ -18,7 +18,7 @@ public class UIBtlQuestResultEvaluationItem : WindowBase {
         RankSprite.SetRank(evaluation.Rank);
 
         // Time scores use the time display, and every other type uses the plain number display.
-        if (evaluation.Type == Griffon.mission_protocol.evaluationtype.cleartime) {
+        if (evaluation.Type == Griffon.mission_protocol.evaluationtype.TIME) {
             Number.DisplayType = UICountAnimationNumber.NumberDisplayType.Time;
         }
         else {
@@ -31,11 +31,11 @@ public class UIBtlQuestResultEvaluationItem : WindowBase {
     private string GetEvaluationTitle(Griffon.mission_protocol.evaluationtype type)
     {
         switch (type) {
-            case Griffon.mission_protocol.evaluationtype.cleartime: {
+            case Griffon.mission_protocol.evaluationtype.TIME: {
                 return StringTableHelper.GetStringData(103, 0);
             }
 
-            case Griffon.mission_protocol.evaluationtype.recvdamage: {
+            case Griffon.mission_protocol.evaluationtype.DAMAGE: {
                 return StringTableHelper.GetStringData(103, 1);
             }
 

@@ -153,8 +153,8 @@ public class UIGuildQuestionnaire : WindowBase
 		{
 			// デフォルトのアンケート解答
 			EnqueteAge = ENQUETE_AGE.age_20;
-			EnqueteStyle = ENQUETE_PLAY_STYLE.NOT_SELECT;
-			EnqueteTime = ENQUETE_TIME_ZONE.NOT_SELECT;
+			EnqueteStyle = ENQUETE_PLAY_STYLE.style_1;
+			EnqueteTime = ENQUETE_TIME_ZONE.time_zone_1;
 
 			return true;
 		}
@@ -296,16 +296,16 @@ public class UIGuildQuestionnaire : WindowBase
 		var list_param = new List<ListParam>() {
 			new ListParam(
 				StringTableHelper.GetStringData(58, 2037)
-				, (int)ENQUETE_PLAY_STYLE.NOT_SELECT),
+				, (int)ENQUETE_PLAY_STYLE.style_1),
 			new ListParam(
 				StringTableHelper.GetStringData(58, 2038)
-				, (int)ENQUETE_PLAY_STYLE.MATTARI),
+				, (int)ENQUETE_PLAY_STYLE.style_2),
 			new ListParam(
 				StringTableHelper.GetStringData(58, 2039)
-				, (int)ENQUETE_PLAY_STYLE.WAIWAI),
+				, (int)ENQUETE_PLAY_STYLE.style_3),
 			new ListParam(
 				StringTableHelper.GetStringData(58, 2040)
-				, (int)ENQUETE_PLAY_STYLE.GATTSULY),
+				, (int)ENQUETE_PLAY_STYLE.style_4),
 		};
 		CreateQuestion(string.Empty, list_param);
 
@@ -341,15 +341,15 @@ public class UIGuildQuestionnaire : WindowBase
 		var list_param = new List<ListParam>() {
 			new ListParam(
 				StringTableHelper.GetStringData(58, 2041)
-				, (int)ENQUETE_TIME_ZONE.NOT_SELECT),
+				, (int)ENQUETE_TIME_ZONE.time_zone_1),
 			new ListParam(
 				StringTableHelper.GetStringData(58, 2042)
-				, (int)ENQUETE_TIME_ZONE.MORNING),
+				, (int)ENQUETE_TIME_ZONE.time_zone_2),
 			new ListParam(
 				StringTableHelper.GetStringData(58, 2043)
-				, (int)ENQUETE_TIME_ZONE.AFTERNOON),
+				, (int)ENQUETE_TIME_ZONE.time_zone_3),
 			new ListParam(StringTableHelper.GetStringData(58, 2044)
-				, (int)ENQUETE_TIME_ZONE.MIDNIGHT),
+				, (int)ENQUETE_TIME_ZONE.time_zone_4),
 		};
 		CreateQuestion(string.Empty, list_param);
 

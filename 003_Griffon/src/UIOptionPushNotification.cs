@@ -55,15 +55,15 @@ public class UIOptionPushNotification : WindowBase
 				{
 					// 値が取れた場合のみ設定へ反映
 					switch (status.PushNotificationType) {
-					case (int)PUSH_NOTIFICATION_TYPE.PVP_INVITATION:
+					case (int)PUSH_NOTIFICATION_TYPE.TYPE_INVITE_PVP:
 						config.isEnablePushNotificationInvitePvP = status.Enabled;
 						config.WriteRequest = true;
 						break;
-					case (int)PUSH_NOTIFICATION_TYPE.GUILD_QUEST_FULL_CHAIN_BONUS:
+					case (int)PUSH_NOTIFICATION_TYPE.TYPE_GUILDQUEST_FULLCHAINBONUS:
 						config.isEnablePushNotificationGuildQuestFullChainBonus = status.Enabled;
 						config.WriteRequest = true;
 						break;
-					case (int)PUSH_NOTIFICATION_TYPE.UNLOCK_SHARED_MONSTER:
+					case (int)PUSH_NOTIFICATION_TYPE.TYPE_UNLOCK_SHAREMONSTER:
 						config.isEnablePushNotificationUnlockSharedMonster = status.Enabled;
 						config.WriteRequest = true;
 						break;
@@ -182,7 +182,7 @@ public class UIOptionPushNotification : WindowBase
 			SetSwitch(enableStartPvpButton, disableStartPvpButton, enable);
 
 			// This local setting sends the invite PvP server type, not a type of its own.
-			SendOption(PUSH_NOTIFICATION_TYPE.PVP_INVITATION, enable);
+			SendOption(PUSH_NOTIFICATION_TYPE.TYPE_INVITE_PVP, enable);
 		}
 	}
 
@@ -233,7 +233,7 @@ public class UIOptionPushNotification : WindowBase
 
 			SetSwitch(enableGuildQuestFullChainBonusButton, disableGuildQuestFullChainBonusButton, enable);
 
-			SendOption(PUSH_NOTIFICATION_TYPE.GUILD_QUEST_FULL_CHAIN_BONUS, enable);
+			SendOption(PUSH_NOTIFICATION_TYPE.TYPE_GUILDQUEST_FULLCHAINBONUS, enable);
 		}
 	}
 
@@ -259,7 +259,7 @@ public class UIOptionPushNotification : WindowBase
 
 			SetSwitch(enableUnlockSharedMonsterButton, disableUnlockSharedMonsterButton, enable);
 
-			SendOption(PUSH_NOTIFICATION_TYPE.UNLOCK_SHARED_MONSTER, enable);
+			SendOption(PUSH_NOTIFICATION_TYPE.TYPE_UNLOCK_SHAREMONSTER, enable);
 		}
 	}
 	

@@ -106,7 +106,7 @@ public class UIRankingList : WindowBase {
     /// </summary>
     private RANKING_TYPE nowRankingType = RANKING_TYPE.BATTLE;
     private RANKING_TYPE selectRankingType = RANKING_TYPE.BATTLE;
-    private RANKING_TERM selectRankingTerm = RANKING_TERM.DAILY;
+    private RANKING_TERM selectRankingTerm = RANKING_TERM.DAY;
     private RankingScopeType selectRankingScopeType = RankingScopeType.All;
     private RankingPickupType selectRankingPickupType = RankingPickupType.Personal;
     private bool focusSelf = true;
@@ -651,9 +651,9 @@ public class UIRankingList : WindowBase {
     {
         selectType = SelectType.TimeScope;
         selectParamList.Clear();
-        selectParamList.Add( new ListParam( GetRankingTermText( RANKING_TERM.DAILY ) , (int)RANKING_TERM.DAILY ) );                  // 0020一日間
-        selectParamList.Add( new ListParam( GetRankingTermText( RANKING_TERM.MONTHLY ) , (int)RANKING_TERM.MONTHLY ) );                 // 0021月間
-        selectParamList.Add( new ListParam( GetRankingTermText( RANKING_TERM.TOTAL ) , (int)RANKING_TERM.TOTAL ) );                     // 0022総合
+        selectParamList.Add( new ListParam( GetRankingTermText( RANKING_TERM.DAY ) , (int)RANKING_TERM.DAY ) );                  // 0020一日間
+        selectParamList.Add( new ListParam( GetRankingTermText( RANKING_TERM.MONTH ) , (int)RANKING_TERM.MONTH ) );                 // 0021月間
+        selectParamList.Add( new ListParam( GetRankingTermText( RANKING_TERM.ALL ) , (int)RANKING_TERM.ALL ) );                     // 0022総合
 
         OpenSelectList();
     }
@@ -680,28 +680,28 @@ public class UIRankingList : WindowBase {
 
     private void OnDailyScope( GameObject gameobject )
     {
-        if( selectRankingTerm == RANKING_TERM.DAILY )
+        if( selectRankingTerm == RANKING_TERM.DAY )
             return;
 
-        UpdateRankingTerm( RANKING_TERM.DAILY );
+        UpdateRankingTerm( RANKING_TERM.DAY );
         RequestUpdate();
     }
 
     private void OnMonthlyScope( GameObject gameobject )
     {
-        if( selectRankingTerm == RANKING_TERM.MONTHLY )
+        if( selectRankingTerm == RANKING_TERM.MONTH )
             return;
 
-        UpdateRankingTerm( RANKING_TERM.MONTHLY );
+        UpdateRankingTerm( RANKING_TERM.MONTH );
         RequestUpdate();
     }
 
     private void OnTotalScope( GameObject gameobject )
     {
-        if( selectRankingTerm == RANKING_TERM.TOTAL )
+        if( selectRankingTerm == RANKING_TERM.ALL )
             return;
 
-        UpdateRankingTerm( RANKING_TERM.TOTAL );
+        UpdateRankingTerm( RANKING_TERM.ALL );
         RequestUpdate();
     }
 
@@ -748,9 +748,9 @@ public class UIRankingList : WindowBase {
 
     void SwitchTermScope()
     {
-        dailyButton.SetButtonSelect( selectRankingTerm == RANKING_TERM.DAILY );
-        monthlyButton.SetButtonSelect( selectRankingTerm == RANKING_TERM.MONTHLY );
-        totalButton.SetButtonSelect( selectRankingTerm == RANKING_TERM.TOTAL );
+        dailyButton.SetButtonSelect( selectRankingTerm == RANKING_TERM.DAY );
+        monthlyButton.SetButtonSelect( selectRankingTerm == RANKING_TERM.MONTH );
+        totalButton.SetButtonSelect( selectRankingTerm == RANKING_TERM.ALL );
     }
 
     #endregion

@@ -56,11 +56,11 @@ public class UIShopExchangeGoodsList : UIShopGoodsListBase
 
 		switch (ExchangeShopModel.Get().SelectShopType)
 		{
-		case Solleren.Griffon.Network.EXCHANGE_TYPE.DIAMOND:
+		case Solleren.Griffon.Network.EXCHANGE_TYPE.DiamondShop:
 			new EventTrigger().Event_Shop_Enter_ShopDiamond();
 			break;
 
-		case Solleren.Griffon.Network.EXCHANGE_TYPE.GRIFFON_COIN:
+		case Solleren.Griffon.Network.EXCHANGE_TYPE.GriffonCoinShop:
 			new EventTrigger().Event_Shop_Enter_ShopGriffonCoin();
 			break;
 		}
@@ -72,11 +72,11 @@ public class UIShopExchangeGoodsList : UIShopGoodsListBase
 
 		switch (ExchangeShopModel.Get().SelectShopType)
 		{
-		case Solleren.Griffon.Network.EXCHANGE_TYPE.DIAMOND:
+		case Solleren.Griffon.Network.EXCHANGE_TYPE.DiamondShop:
 			new EventTrigger().Event_Shop_Exit_ShopDiamond();
 			break;
 
-		case Solleren.Griffon.Network.EXCHANGE_TYPE.GRIFFON_COIN:
+		case Solleren.Griffon.Network.EXCHANGE_TYPE.GriffonCoinShop:
 			new EventTrigger().Event_Shop_Exit_ShopGriffonCoin();
 			break;
 		}

@@ -7,7 +7,7 @@ namespace Solleren.Griffon.Network
 		/// </summary>
 		ALL,
 		FIRST_JOB,
-		NON_FIRST_JOB,
+		SECOND_JOB,
 		LOGIN = 3,
 	}
 }

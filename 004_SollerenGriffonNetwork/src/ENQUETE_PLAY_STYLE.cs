@@ -5,9 +5,9 @@ namespace Solleren.Griffon.Network
 		/// <summary>
 		/// NOT_SELECT is 0, the default for an unanswered question.
 		/// </summary>
-		NOT_SELECT,
-		MATTARI,
-		WAIWAI,
-		GATTSULY,
+		style_1,
+		style_2,
+		style_3,
+		style_4,
 	}
 }

@@ -5,9 +5,9 @@ namespace Solleren.Griffon.Network
 		/// <summary>
 		/// NOT_SELECT is 0, the default for an unanswered question.
 		/// </summary>
-		NOT_SELECT,
-		MORNING,
-		AFTERNOON,
-		MIDNIGHT,
+		time_zone_1,
+		time_zone_2,
+		time_zone_3,
+		time_zone_4,
 	}
 }

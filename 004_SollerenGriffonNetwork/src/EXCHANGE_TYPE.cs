@@ -6,8 +6,8 @@ namespace Solleren.Griffon.Network
 		/// CLOSED is 0, the default.
 		/// </summary>
 		CLOSED,
-		GRIFFON_COIN,
-		DIAMOND,
+		GriffonCoinShop,
+		DiamondShop,
 		EVENT_CURRENT,
 		EVENT_PREVIOUS,
 		GUILD_BATTLE,

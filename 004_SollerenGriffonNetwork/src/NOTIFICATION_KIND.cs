@@ -13,7 +13,7 @@ namespace Solleren.Griffon.Network
         TRANSFER_REQUEST = 2, // 譲渡申請
         INVITATION_TO_GUILD = 3, // ギルド入隊依頼
         INVITATION_TO_ROOM = 4, // ゲスト参加依頼
-        BANISHED_FROM_GUILD = 5, // ギルド除名通知
+        NOTIFICATION_KIND_FORCE_KICK_MEMBER = 5, // ギルド除名通知
 
         RECOMMEND_GUILD_MERGER = 6, // マスターへのギルド合併推薦通知
         REQUEST_GUILD_MERGER_TO_MASTER = 7, // マスターへのギルド合併依頼通知

@@ -13,7 +13,7 @@ namespace Solleren.Griffon.Network
         /// 称号付与
         GRANT_PREFIX = 3,
         /// 覚醒
-        CRYSTAL = 4,
+        SYNTHESIS_CRYSTAL = 4,
         /// PVP
         PVP = 5,
         /// サブクエスト
@@ -21,15 +21,15 @@ namespace Solleren.Griffon.Network
         /// クエストルーム
         QUEST_ROOM = 7,
         // TEMPORARY 仮機能
-        TEMPORARY = 8,
+        TEMPORARY_LEAVE = 8,
         /// ギルドクエスト
-        GUILD_QUEST = 9,
+        GUILD_QUEST_NAVI = 9,
         /// ギルドバトル
         GUILD_BATTLE = 10,
         /// イベントクエスト
         EVENT_QUEST = 11,
         /// NPCバトル
-        NPC_BATTLE = 12,
+        NPC_BATTLE_QUEST = 12,
 
         /// <summary>
         /// Has no comment of its own; it sits between NPC_BATTLE and DAY_OF_THE_WEEK_QUEST.
@@ -37,7 +37,7 @@ namespace Solleren.Griffon.Network
         UPDATE_DESCRIPTION = 13,
 
         /// 曜日クエスト
-        DAY_OF_THE_WEEK_QUEST = 14,
+        QUEST_LIST_DAY_OF_THE_WEEK = 14,
         // EVOLUTION 進化
         EVOLUTION = 15,
         // HELP_QUEST_INITIAL ヘルプクエスト 自分で作る
@@ -55,9 +55,9 @@ namespace Solleren.Griffon.Network
         // SKILL スキル強化解放チュートリアル
         SKILL = 22,
         // SUB_EQUIPMENT サブ装備
-        SUB_EQUIPMENT = 23,
+        SUBEQUIPMENT = 23,
         // CHANGE_JOB 転職
-        JOB_CHANGE = 24,
+        TUTORIAL_FIRST_JOB_CHANGE = 24,
         // CHANGE_JOB 転職
         JOB_SWITCH = 25,
 
@@ -74,7 +74,7 @@ namespace Solleren.Griffon.Network
         /// <summary>
         /// SP1 and SP2 take the next free codes, 29 and 30.
         /// </summary>
-        SP1_QUEST = 29,
+        FIRST_SP1_QUEST_OPEN = 29,
         SP2_QUEST = 30,
         FIRST_COMPLETE_JOBAREA = 31,
         STORY_AFTER_JOINED_GUILD = 32,

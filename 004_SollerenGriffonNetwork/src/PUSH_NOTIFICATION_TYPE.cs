@@ -6,8 +6,8 @@ namespace Solleren.Griffon.Network
     public enum PUSH_NOTIFICATION_TYPE
     {
         ADMIN = 0, // お知らせ
-        PVP_INVITATION = 1, // pvp招待
-        GUILD_QUEST_FULL_CHAIN_BONUS = 2, // ギルドクエスト全部達成
-        UNLOCK_SHARED_MONSTER = 3, // 共有ボス解放
+        TYPE_INVITE_PVP = 1, // pvp招待
+        TYPE_GUILDQUEST_FULLCHAINBONUS = 2, // ギルドクエスト全部達成
+        TYPE_UNLOCK_SHAREMONSTER = 3, // 共有ボス解放
     }
 }

@@ -5,9 +5,9 @@ namespace Solleren.Griffon.Network
     /// </summary>
     public enum RANKING_TERM
     {
-        DAILY = 1,
-        MONTHLY,
-        TOTAL,
+        DAY = 1,
+        MONTH,
+        ALL,
         SEASON = 4,
     }
 }

@@ -6,8 +6,8 @@ namespace Solleren.Griffon.Network
     public enum ROOM_TYPE
     {
         QUEST = 1,          // クエスト
-        PVP = 2,            // Pvp
-        CHAT = 3,           // チャット
+        P_V_P = 2,            // Pvp
+        CHATROOM = 3,           // チャット
         PVE = 4,            // PVE
         TUTORIAL = 5, // チュートリアル
         GUILD_BATTLE = 6, // ギルドバトル

@@ -14,15 +14,15 @@ namespace Solleren.Griffon.Network
         /// Codes 3 to 9 are links and web views; 4 and 8 are left unused.
         /// </summary>
         URL = 3,
-        WEB_VIEW_NEWS = 5,
+        NEWS = 5,
         WEB_VIEW_HELP = 6,
         WEB_VIEW_TOS = 7,
-        WEB_VIEW = 9,
+        WEBVIEW = 9,
 
         /// <summary>
         /// The 1x group is for quests, and WAITING is the room view.
         /// </summary>
-        QUEST_TOP = 10,           // 1x: クエスト関連
+        QUEST = 10,           // 1x: クエスト関連
         QUEST_WAITING = 11,     // 待機部屋
 
         PVP_TOP = 20,       // 2x: pvp関連
@@ -40,7 +40,7 @@ namespace Solleren.Griffon.Network
 
         SKILL_TOP = 70,        // 7x: スキル
 
-        SHOP_TOP = 80,      // 8x: ショップ
+        SHOP = 80,      // 8x: ショップ
         SHOP_TOP_ITEM = 81,
         SHOP_TOP_EQUIPMENT_SET = 82,
         SHOP_TOP_GRIFFON_COIN = 83,
@@ -55,7 +55,7 @@ namespace Solleren.Griffon.Network
 
         LOTTERY_NORMAL = 91, // ノーマル
         LOTTERY_RARE = 92, // レア
-        LOTTERY_PREMIUM = 93, // プレミアム
+        GACHA_PREMIUM = 93, // プレミアム
         LOTTERY_EVENT1 = 94, // イベント1
         LOTTERY_EVENT2 = 95, // イベント2
 

@@ -18,7 +18,7 @@ namespace Solleren.Griffon.Network
         EVENT_QUEST = 12, // イベントクエスト
         SHARED_MONSTER = 13, // 共有モンスター実装
         EVENT_MONSTER = 14, // モンスター変動
-        TIME_LIMITED_QUEST = 15, // 期間限定クエスト
+        TimeLimitedQuest = 15, // 期間限定クエスト
         PROGRESSIVE_EVENT_MONSTER = 16, // 段階別のイベントモンスター
         HUNTING_FIELD_QUEST = 17, // ハンティングフィールド機能
 

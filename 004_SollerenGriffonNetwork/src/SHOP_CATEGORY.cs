@@ -5,10 +5,10 @@ namespace Solleren.Griffon.Network
     /// </summary>
     public enum SHOP_CATEGORY
     {
-        QUEST = 1,          // アイテムショップ
+        PACKAGE = 1,          // アイテムショップ
         PVP = 2,            // ギルドショップ
         SKILL = 3,          // スキルショップ
-        SPECIAL_PRICE = 4,  // 期間限定特別価格ショップ
+        COIN = 4,  // 期間限定特別価格ショップ
         RAID = 5,
         PACK = 6,
     }

@@ -5,8 +5,8 @@ namespace Solleren.Griffon.Network
     /// </summary>
     public enum SKILL_MOTION_CONDITION
     {
-        CONSUME_NOW_HP = 1, // 現在特と消費する
-        UNDER_NOW_HP = 2, // 現在とがしきい値いか
+        HP_VALUE_MORE = 1, // 現在特と消費する
+        HP_VALUE_LESS = 2, // 現在とがしきい値いか
 
     }
 }

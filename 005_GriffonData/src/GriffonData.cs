@@ -590,9 +590,9 @@ namespace GriffonData
 	[ProtoBuf.ProtoContract()]
 	public enum Alliance
 	{
-		[ProtoBuf.ProtoEnum()] SilverWolf = 1,
-		[ProtoBuf.ProtoEnum()] BlackGanjira = 2,
-		[ProtoBuf.ProtoEnum()] Devi = 3,
+		[ProtoBuf.ProtoEnum()] HUMAN = 1,
+		[ProtoBuf.ProtoEnum()] ELF = 2,
+		[ProtoBuf.ProtoEnum()] DWARF = 3,
 	}
 
 	[ProtoBuf.ProtoContract()]

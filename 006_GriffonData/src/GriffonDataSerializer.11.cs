@@ -329,7 +329,7 @@ public sealed partial class GriffonDataSerializer : TypeModel
 				switch (value)
 				{
 				case 0:
-					campaignType = global::Solleren.Griffon.Network.CAMPAIGN_TYPE.NORMAL;
+					campaignType = global::Solleren.Griffon.Network.CAMPAIGN_TYPE.NONE;
 					break;
 				case 1:
 					campaignType = global::Solleren.Griffon.Network.CAMPAIGN_TYPE.GUILD_QUEST;

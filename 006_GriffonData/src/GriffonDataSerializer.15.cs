@@ -82,7 +82,7 @@ public sealed partial class GriffonDataSerializer : TypeModel
 			// here and in the reader.
 			switch(category)
 			{
-				case global::Solleren.Griffon.Network.SHOP_CATEGORY.QUEST:
+				case global::Solleren.Griffon.Network.SHOP_CATEGORY.PACKAGE:
 					ProtoBuf.ProtoWriter.WriteInt32((int)1, dest);
 					break;
 				case global::Solleren.Griffon.Network.SHOP_CATEGORY.PVP:
@@ -91,7 +91,7 @@ public sealed partial class GriffonDataSerializer : TypeModel
 				case global::Solleren.Griffon.Network.SHOP_CATEGORY.SKILL:
 					ProtoBuf.ProtoWriter.WriteInt32((int)3, dest);
 					break;
-				case global::Solleren.Griffon.Network.SHOP_CATEGORY.SPECIAL_PRICE:
+				case global::Solleren.Griffon.Network.SHOP_CATEGORY.COIN:
 					ProtoBuf.ProtoWriter.WriteInt32((int)4, dest);
 					break;
 
@@ -194,7 +194,7 @@ public sealed partial class GriffonDataSerializer : TypeModel
 						switch (fieldValue)
 						{
 							case 1:
-								tmpCategory = global::Solleren.Griffon.Network.SHOP_CATEGORY.QUEST;
+								tmpCategory = global::Solleren.Griffon.Network.SHOP_CATEGORY.PACKAGE;
 								break;
 							case 2:
 								tmpCategory = global::Solleren.Griffon.Network.SHOP_CATEGORY.PVP;
@@ -203,7 +203,7 @@ public sealed partial class GriffonDataSerializer : TypeModel
 								tmpCategory = global::Solleren.Griffon.Network.SHOP_CATEGORY.SKILL;
 								break;
 							case 4:
-								tmpCategory = global::Solleren.Griffon.Network.SHOP_CATEGORY.SPECIAL_PRICE;
+								tmpCategory = global::Solleren.Griffon.Network.SHOP_CATEGORY.COIN;
 								break;
 							default:
 								// An unknown number on the wire aborts the read instead of storing

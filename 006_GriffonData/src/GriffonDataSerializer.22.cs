@@ -73,28 +73,28 @@ SKILL_TYPE sKILL_TYPE = a.skillType;
 if (sKILL_TYPE != default(SKILL_TYPE)) {
 ProtoWriter.WriteFieldHeader(11, WireType.Variant, b);
 switch (sKILL_TYPE) {
-case SKILL_TYPE.ONESHOT:
+case SKILL_TYPE.ACTIVE:
 ProtoWriter.WriteInt32((int) 1, b);
 break;
-case SKILL_TYPE.COMBINATION:
+case SKILL_TYPE.PASSIVE_LEVEL1:
 ProtoWriter.WriteInt32((int) 2, b);
 break;
-case SKILL_TYPE.OGG:
+case SKILL_TYPE.PASSIVE_LEVEL2:
 ProtoWriter.WriteInt32((int) 3, b);
 break;
-case SKILL_TYPE.CLUTCH:
+case SKILL_TYPE.PASSIVE_LEVEL3:
 ProtoWriter.WriteInt32((int) 4, b);
 break;
-case SKILL_TYPE.TRAP:
+case SKILL_TYPE.PASSIVE_MAX:
 ProtoWriter.WriteInt32((int) 5, b);
 break;
-case SKILL_TYPE.SWALLOW:
+case SKILL_TYPE.PASSIVE_INCREASE:
 ProtoWriter.WriteInt32((int) 6, b);
 break;
 case SKILL_TYPE.TWOSTEP:
 ProtoWriter.WriteInt32((int) 7, b);
 break;
-case SKILL_TYPE.PRESS_AND_HOLD:
+case SKILL_TYPE.PASSIVE_KILL_HEAL:
 ProtoWriter.WriteInt32((int) 8, b);
 break;
 default:
@@ -223,28 +223,28 @@ case 11:
 num3 = b.ReadInt32();
 switch (num3) {
 case 1:
-a.skillType = SKILL_TYPE.ONESHOT;
+a.skillType = SKILL_TYPE.ACTIVE;
 break;
 case 2:
-a.skillType = SKILL_TYPE.COMBINATION;
+a.skillType = SKILL_TYPE.PASSIVE_LEVEL1;
 break;
 case 3:
-a.skillType = SKILL_TYPE.OGG;
+a.skillType = SKILL_TYPE.PASSIVE_LEVEL2;
 break;
 case 4:
-a.skillType = SKILL_TYPE.CLUTCH;
+a.skillType = SKILL_TYPE.PASSIVE_LEVEL3;
 break;
 case 5:
-a.skillType = SKILL_TYPE.TRAP;
+a.skillType = SKILL_TYPE.PASSIVE_MAX;
 break;
 case 6:
-a.skillType = SKILL_TYPE.SWALLOW;
+a.skillType = SKILL_TYPE.PASSIVE_INCREASE;
 break;
 case 7:
 a.skillType = SKILL_TYPE.TWOSTEP;
 break;
 case 8:
-a.skillType = SKILL_TYPE.PRESS_AND_HOLD;
+a.skillType = SKILL_TYPE.PASSIVE_KILL_HEAL;
 break;
 default:
 b.ThrowEnumException(typeof(SKILL_TYPE), num3);
@@ -385,16 +385,16 @@ GriffonData.SkillTreeNode.AncestryType ancestry = a.Ancestry;
 if (ancestry != default(GriffonData.SkillTreeNode.AncestryType)) {
 ProtoWriter.WriteFieldHeader(5, WireType.Variant, b);
 switch (ancestry) {
-case GriffonData.SkillTreeNode.AncestryType.Support:
+case GriffonData.SkillTreeNode.AncestryType.NONE:
 ProtoWriter.WriteInt32((int) 0, b);
 break;
-case GriffonData.SkillTreeNode.AncestryType.Normal:
+case GriffonData.SkillTreeNode.AncestryType.HAGHNER:
 ProtoWriter.WriteInt32((int) 1, b);
 break;
-case GriffonData.SkillTreeNode.AncestryType.Special:
+case GriffonData.SkillTreeNode.AncestryType.MARAUDER:
 ProtoWriter.WriteInt32((int) 2, b);
 break;
-case GriffonData.SkillTreeNode.AncestryType.Gaurd:
+case GriffonData.SkillTreeNode.AncestryType.CECEMANICT:
 ProtoWriter.WriteInt32((int) 3, b);
 break;
 default:
@@ -475,16 +475,16 @@ case 5:
 num3 = b.ReadInt32();
 switch (num3) {
 case 0:
-a.Ancestry = GriffonData.SkillTreeNode.AncestryType.Support;
+a.Ancestry = GriffonData.SkillTreeNode.AncestryType.NONE;
 break;
 case 1:
-a.Ancestry = GriffonData.SkillTreeNode.AncestryType.Normal;
+a.Ancestry = GriffonData.SkillTreeNode.AncestryType.HAGHNER;
 break;
 case 2:
-a.Ancestry = GriffonData.SkillTreeNode.AncestryType.Special;
+a.Ancestry = GriffonData.SkillTreeNode.AncestryType.MARAUDER;
 break;
 case 3:
-a.Ancestry = GriffonData.SkillTreeNode.AncestryType.Gaurd;
+a.Ancestry = GriffonData.SkillTreeNode.AncestryType.CECEMANICT;
 break;
 default:
 b.ThrowEnumException(typeof(GriffonData.SkillTreeNode.AncestryType), num3);
@@ -512,16 +512,16 @@ return a;
 private static void Write(GriffonData.SkillTreeNode.AncestryType a, ProtoWriter b) {
 ProtoWriter.WriteFieldHeader(1, WireType.Variant, b);
 switch (a) {
-case GriffonData.SkillTreeNode.AncestryType.Support:
+case GriffonData.SkillTreeNode.AncestryType.NONE:
 ProtoWriter.WriteInt32((int) 0, b);
 break;
-case GriffonData.SkillTreeNode.AncestryType.Normal:
+case GriffonData.SkillTreeNode.AncestryType.HAGHNER:
 ProtoWriter.WriteInt32((int) 1, b);
 break;
-case GriffonData.SkillTreeNode.AncestryType.Special:
+case GriffonData.SkillTreeNode.AncestryType.MARAUDER:
 ProtoWriter.WriteInt32((int) 2, b);
 break;
-case GriffonData.SkillTreeNode.AncestryType.Gaurd:
+case GriffonData.SkillTreeNode.AncestryType.CECEMANICT:
 ProtoWriter.WriteInt32((int) 3, b);
 break;
 default:
@@ -539,16 +539,16 @@ GriffonData.SkillTreeNode.AncestryType ancestryType = default(GriffonData.SkillT
 int num = b.ReadInt32();
 switch (num) {
 case 0:
-ancestryType = GriffonData.SkillTreeNode.AncestryType.Support;
+ancestryType = GriffonData.SkillTreeNode.AncestryType.NONE;
 break;
 case 1:
-ancestryType = GriffonData.SkillTreeNode.AncestryType.Normal;
+ancestryType = GriffonData.SkillTreeNode.AncestryType.HAGHNER;
 break;
 case 2:
-ancestryType = GriffonData.SkillTreeNode.AncestryType.Special;
+ancestryType = GriffonData.SkillTreeNode.AncestryType.MARAUDER;
 break;
 case 3:
-ancestryType = GriffonData.SkillTreeNode.AncestryType.Gaurd;
+ancestryType = GriffonData.SkillTreeNode.AncestryType.CECEMANICT;
 break;
 default:
 b.ThrowEnumException(typeof(GriffonData.SkillTreeNode.AncestryType), num);

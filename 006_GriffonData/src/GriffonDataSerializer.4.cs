@@ -464,37 +464,37 @@ public sealed partial class GriffonDataSerializer : TypeModel {
 			// These numbers must match the read switch in the AchievementTableData reader exactly;
 			// changing one side alone makes old data throw on read or come back as the wrong kind.
 			switch (nullable3.GetValueOrDefault()) {
-				case global::Solleren.Griffon.Network.ACHIEVEMENT_KIND.PROPERTY:
+				case global::Solleren.Griffon.Network.ACHIEVEMENT_KIND.FAILED:
 					ProtoWriter.WriteInt32(1, dest);
 					break;
-				case global::Solleren.Griffon.Network.ACHIEVEMENT_KIND.CHARACTER_LEVEL:
+				case global::Solleren.Griffon.Network.ACHIEVEMENT_KIND.ADVENTURE_STORY_CLEAR:
 					ProtoWriter.WriteInt32(2, dest);
 					break;
-				case global::Solleren.Griffon.Network.ACHIEVEMENT_KIND.AREA:
+				case global::Solleren.Griffon.Network.ACHIEVEMENT_KIND.MISSION_CLEAR:
 					ProtoWriter.WriteInt32(3, dest);
 					break;
-				case global::Solleren.Griffon.Network.ACHIEVEMENT_KIND.ITEM:
+				case global::Solleren.Griffon.Network.ACHIEVEMENT_KIND.MISSION_BEGINER_INFO_CLEAR:
 					ProtoWriter.WriteInt32(4, dest);
 					break;
-				case global::Solleren.Griffon.Network.ACHIEVEMENT_KIND.LIMITED_BOSS:
+				case global::Solleren.Griffon.Network.ACHIEVEMENT_KIND.MISSION_MIDDLE_INFO_WIN:
 					ProtoWriter.WriteInt32(5, dest);
 					break;
-				case global::Solleren.Griffon.Network.ACHIEVEMENT_KIND.PVP:
+				case global::Solleren.Griffon.Network.ACHIEVEMENT_KIND.MISSION_MIDDLE_INFO_SKILL_SLOT_5_WIN:
 					ProtoWriter.WriteInt32(6, dest);
 					break;
-				case global::Solleren.Griffon.Network.ACHIEVEMENT_KIND.RANKING:
+				case global::Solleren.Griffon.Network.ACHIEVEMENT_KIND.MISSION_MIDDLE_INFO_DAMAGE_MAX_WIN:
 					ProtoWriter.WriteInt32(7, dest);
 					break;
-				case global::Solleren.Griffon.Network.ACHIEVEMENT_KIND.SHOP_ITEM:
+				case global::Solleren.Griffon.Network.ACHIEVEMENT_KIND.MISSION_MIDDLE_INFO_DAMAGE_MAX_WITH_ADVENTURE_SET_WIN:
 					ProtoWriter.WriteInt32(8, dest);
 					break;
-				case global::Solleren.Griffon.Network.ACHIEVEMENT_KIND.QUEST:
+				case global::Solleren.Griffon.Network.ACHIEVEMENT_KIND.MISSION_EXPERT_INFO_CLEAR:
 					ProtoWriter.WriteInt32(9, dest);
 					break;
-				case global::Solleren.Griffon.Network.ACHIEVEMENT_KIND.FRIEND:
+				case global::Solleren.Griffon.Network.ACHIEVEMENT_KIND.MISSION_EXPERT_INFO_DAMAGE_SET_WIN:
 					ProtoWriter.WriteInt32(10, dest);
 					break;
-				case global::Solleren.Griffon.Network.ACHIEVEMENT_KIND.CHARACTER_INFO:
+				case global::Solleren.Griffon.Network.ACHIEVEMENT_KIND.MISSION_EXPERT_INFO_WIN:
 					ProtoWriter.WriteInt32(11, dest);
 					break;
 				default:
@@ -564,37 +564,37 @@ public sealed partial class GriffonDataSerializer : TypeModel {
 					// way to say that.
 					switch (tmp) {
 						case 1:
-							tmpEnum = global::Solleren.Griffon.Network.ACHIEVEMENT_KIND.PROPERTY;
+							tmpEnum = global::Solleren.Griffon.Network.ACHIEVEMENT_KIND.FAILED;
 							break;
 						case 2:
-							tmpEnum = global::Solleren.Griffon.Network.ACHIEVEMENT_KIND.CHARACTER_LEVEL;
+							tmpEnum = global::Solleren.Griffon.Network.ACHIEVEMENT_KIND.ADVENTURE_STORY_CLEAR;
 							break;
 						case 3:
-							tmpEnum = global::Solleren.Griffon.Network.ACHIEVEMENT_KIND.AREA;
+							tmpEnum = global::Solleren.Griffon.Network.ACHIEVEMENT_KIND.MISSION_CLEAR;
 							break;
 						case 4:
-							tmpEnum = global::Solleren.Griffon.Network.ACHIEVEMENT_KIND.ITEM;
+							tmpEnum = global::Solleren.Griffon.Network.ACHIEVEMENT_KIND.MISSION_BEGINER_INFO_CLEAR;
 							break;
 						case 5:
-							tmpEnum = global::Solleren.Griffon.Network.ACHIEVEMENT_KIND.LIMITED_BOSS;
+							tmpEnum = global::Solleren.Griffon.Network.ACHIEVEMENT_KIND.MISSION_MIDDLE_INFO_WIN;
 							break;
 						case 6:
-							tmpEnum = global::Solleren.Griffon.Network.ACHIEVEMENT_KIND.PVP;
+							tmpEnum = global::Solleren.Griffon.Network.ACHIEVEMENT_KIND.MISSION_MIDDLE_INFO_SKILL_SLOT_5_WIN;
 							break;
 						case 7:
-							tmpEnum = global::Solleren.Griffon.Network.ACHIEVEMENT_KIND.RANKING;
+							tmpEnum = global::Solleren.Griffon.Network.ACHIEVEMENT_KIND.MISSION_MIDDLE_INFO_DAMAGE_MAX_WIN;
 							break;
 						case 8:
-							tmpEnum = global::Solleren.Griffon.Network.ACHIEVEMENT_KIND.SHOP_ITEM;
+							tmpEnum = global::Solleren.Griffon.Network.ACHIEVEMENT_KIND.MISSION_MIDDLE_INFO_DAMAGE_MAX_WITH_ADVENTURE_SET_WIN;
 							break;
 						case 9:
-							tmpEnum = global::Solleren.Griffon.Network.ACHIEVEMENT_KIND.QUEST;
+							tmpEnum = global::Solleren.Griffon.Network.ACHIEVEMENT_KIND.MISSION_EXPERT_INFO_CLEAR;
 							break;
 						case 10:
-							tmpEnum = global::Solleren.Griffon.Network.ACHIEVEMENT_KIND.FRIEND;
+							tmpEnum = global::Solleren.Griffon.Network.ACHIEVEMENT_KIND.MISSION_EXPERT_INFO_DAMAGE_SET_WIN;
 							break;
 						case 11:
-							tmpEnum = global::Solleren.Griffon.Network.ACHIEVEMENT_KIND.CHARACTER_INFO;
+							tmpEnum = global::Solleren.Griffon.Network.ACHIEVEMENT_KIND.MISSION_EXPERT_INFO_WIN;
 							break;
 						default:
 							source.ThrowEnumException(typeof(global::Solleren.Griffon.Network.ACHIEVEMENT_KIND), tmp);

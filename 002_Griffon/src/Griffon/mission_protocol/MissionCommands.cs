@@ -250,7 +250,7 @@ namespace Griffon.mission_protocol
 		/// Zero is the success value. A default-initialised enum_auth_resultcode therefore reads as
 		/// success, not as an error.
 		/// </summary>
-		auth_result_success,
+		ENUM_AUTH_RESULTCODE_OK,
 		auth_result_roomtoken,
 		auth_result_charactertoken,
 		auth_result_not_joinroom,
@@ -689,7 +689,7 @@ namespace Griffon.mission_protocol
 	}; // enum enum_character_select_result
 	public enum enum_chatroom_party_result
 	{
-		success,
+		Success,
 		already_party,
 		no_character,
 		no_permission,
@@ -703,7 +703,7 @@ namespace Griffon.mission_protocol
 	/// </summary>
 	public enum enum_critical_error
 	{
-		unkown,
+		ENUM_CRITICAL_ERROR_OTHER,
 		not_character,
 		not_room,
 		not_user,
@@ -719,7 +719,7 @@ namespace Griffon.mission_protocol
 	}; // enum enum_critical_error
 	public enum enum_deadtype
 	{
-		normal,
+		DEADTYPE_ENEMYTEAM,
 		remove,
 		parentdead,
 		KILLED = 3,
@@ -747,11 +747,11 @@ namespace Griffon.mission_protocol
 	}; // enum enum_guild_battle_fame
 	public enum enum_message_type
 	{
-		all,
+		MSG_CHAT,
 		party,
 		wisper,
 		guild,
-		system,
+		SYSTEM,
 		news,
 		campaign,
 		alert,
@@ -780,9 +780,9 @@ namespace Griffon.mission_protocol
 	/// </summary>
 	public enum enum_objecttype
 	{
-		normal,
-		target,
-		boss,
+		OT_NONE,
+		OT_TARGET,
+		OT_BOSS,
 		guard,
 		rare,
 		star_1,
@@ -793,11 +793,11 @@ namespace Griffon.mission_protocol
 		tower,
 		monster,
 		attributemonster,
-		bonus,
+		OT_BONUS,
 		share,
-		eventmonster,
+		OT_EVENT_MONSTER,
 		perform,
-		trigger,
+		OT_TRIGGER,
 		OBJ_RESTPOINT = 18,
 		OBJECTTYPE_SAFETYSPOT = 19,
 		OT_ESCORT = 20,
@@ -843,7 +843,7 @@ namespace Griffon.mission_protocol
 	public enum enum_respawn_coin_consumption_mode
 	{
 		consumption,
-		free,
+		RSCCM_FREE,
 	}; // enum enum_respawn_coin_consumption_mode
 	public enum enum_result_bounty_data
 	{
@@ -874,9 +874,9 @@ namespace Griffon.mission_protocol
 	}; // enum enum_roomstatus
 	public enum enum_round_resulttype
 	{
-		timeup,
-		core_defeat,
-		surrender,
+		RESULTTYPE_TIMEUP,
+		RESULTTYPE_COREBREAK,
+		RESULTTYPE_SURRENDER,
 		command,
 	}; // enum enum_round_resulttype
 	/// <summary>
@@ -886,7 +886,7 @@ namespace Griffon.mission_protocol
 	{
 		blank,
 		reserved,
-		standby,
+		S_STANDBY,
 		ready,
 		shop,
 		result,
@@ -919,8 +919,8 @@ namespace Griffon.mission_protocol
 	}; // enum enum_surrender_type
 	public enum evaluationtype
 	{
-		cleartime,
-		recvdamage,
+		TIME,
+		DAMAGE,
 		guard,
 		destroynum,
 		combo,
@@ -1167,8 +1167,8 @@ namespace Griffon.mission_protocol
 	/// </summary>
 	public enum quest_counter_type
 	{
-		countertype_dropitem,
-		countertype_monster,
+		QUEST_COUNTER_TYPE_ITEM,
+		QUEST_COUNTER_TYPE_ENEMY,
 	}; // enum quest_counter_type
 	public struct quest_evaluation_struct
 	{
@@ -1242,7 +1242,7 @@ namespace Griffon.mission_protocol
 	/// </summary>
 	public enum ranktype
 	{
-		failure,
+		RANK_TYPE_NONE,
 		rank_D,
 		rank_C,
 		rank_B,

@@ -39,7 +39,7 @@ namespace Griffon.Models
                         if (EventScriptBase.IsSecondJob())
                             return false;
                         break;
-                    case BANNER_TARGET.NON_FIRST_JOB:
+                    case BANNER_TARGET.SECOND_JOB:
                         if (!EventScriptBase.IsSecondJob())
                             return false;
                         break;

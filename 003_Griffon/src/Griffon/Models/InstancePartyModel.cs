@@ -482,7 +482,7 @@ namespace Griffon.Models
             // unknown codes add the enum name to the generic message.
             switch (result)
             {
-                case enum_chatroom_party_result.success:
+                case enum_chatroom_party_result.Success:
                     return true;
                 case enum_chatroom_party_result.MemberFull:
                     CommonDialog.Open_Ok(StringTableHelper.GetStringData(82, 10010), null);

@@ -22,7 +22,7 @@ namespace Griffon.Models
         /// The field starts as USER but the constructor sets NoticeCategory, so USER is never
         /// observed after construction.
         /// </summary>
-        private MAIL_CATEGORY _selectReceivedMailCategory = MAIL_CATEGORY.CONTACTS;
+        private MAIL_CATEGORY _selectReceivedMailCategory = MAIL_CATEGORY.USER;
         public MAIL_CATEGORY SelectReceivedMailCategory
         {
             get
@@ -74,8 +74,8 @@ namespace Griffon.Models
             // These four are the only receive categories; lookups for any other category return
             // null.
             AddReceivedMailModel(MAIL_CATEGORY.NoticeCategory);
-            AddReceivedMailModel(MAIL_CATEGORY.CONTACTS);
-            AddReceivedMailModel(MAIL_CATEGORY.ADMINISTRATION);
+            AddReceivedMailModel(MAIL_CATEGORY.USER);
+            AddReceivedMailModel(MAIL_CATEGORY.Administration);
             AddReceivedMailModel(MAIL_CATEGORY.RepaireItem);
 
 
@@ -363,7 +363,7 @@ namespace Griffon.Models
 
                     // The returned received mail always goes to the Administration list, whatever
                     // the recipients.
-                    ReceivedMailModel receivedMailModel = GetReceivedMailModel(MAIL_CATEGORY.ADMINISTRATION);
+                    ReceivedMailModel receivedMailModel = GetReceivedMailModel(MAIL_CATEGORY.Administration);
                     receivedMailModel.AddReceivedMailInfo(t.Result.ReceivedMailInfo);
 
                     SendMailModel sendMailModel = GetSendMailModel(SEND_MAIL_CATEGORY.ALL);
@@ -440,7 +440,7 @@ namespace Griffon.Models
                     if (t.IsCompleted == false)
                         return;
 
-                    var receivedMailModel = GetReceivedMailModel(MAIL_CATEGORY.ADMINISTRATION);
+                    var receivedMailModel = GetReceivedMailModel(MAIL_CATEGORY.Administration);
                     receivedMailModel.AddReceivedMailInfo(t.Result.ReceivedMailInfo);
 
                     var sendMailModel = GetSendMailModel(SEND_MAIL_CATEGORY.ALL);

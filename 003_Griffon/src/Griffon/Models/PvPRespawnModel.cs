@@ -40,7 +40,7 @@ namespace Griffon.Models
         }
 
         public enum_respawn_coin_consumption_mode RespawnCoinConsumptionMode { get; private set;}
-        public bool IsFreeRespawn { get { return RespawnCoinConsumptionMode == enum_respawn_coin_consumption_mode.free; } }
+        public bool IsFreeRespawn { get { return RespawnCoinConsumptionMode == enum_respawn_coin_consumption_mode.RSCCM_FREE; } }
 
         public static PvPRespawnModel Myself
         {
