@@ -570,8 +570,8 @@ public class EventScriptBase : GriffonBehaviour {
             return false;
         }
 
-        // Each base job and its advanced form map to one switch job, e.g. KING may switch only to
-        // DEATH_KNIGHT.
+        // Each base job and its advanced form map to one switch job, e.g. WIZARD may switch only to
+        // ALCHEMIST.
         switch (selectChara.JobType())
         {
             case JOB.WARLOCK:

@@ -83,7 +83,7 @@ public static class PlayerInformationExtensions
 
     /// <summary>
     /// Total addition is base * conversion% / 100 + min(cap, STATUS_ADD sum) + passive sum; for
-    /// example base 200 with 10% conversion and 300 added on a non-HP status gives 20 + 180 +
+    /// example base 200 with 10% conversion and 300 added on a non-MAX_HP status gives 20 + 180 +
     /// passive.
     /// </summary>
     public static StatusParameter CalculateStatus(this playerinformation playerinfo, STATUS status, int baseValue, PlayerPrefixCache prefixCache)
@@ -677,7 +677,7 @@ public static class PlayerInformationExtensions
         //見た目服を見た目セットにする
         info.avatar.avatar[(uint)ITEM_TYPE.FREE_CP]      = GetCostumeItemId(ci, EQUIPPED_POSITION.CAPE_COSTUME, inv);
         // Each costume position is written to its own avatar entry; the pairs are not matched by
-        // name, for example CAPE_COSTUME goes to HEAD_ITEM.
+        // name, for example CAPE_COSTUME goes to FREE_CP.
         info.avatar.avatar[(uint)ITEM_TYPE.GUILD_STACKED]      = GetCostumeItemId(ci, EQUIPPED_POSITION.HEAD_COSTUME, inv);
         info.avatar.avatar[(uint)ITEM_TYPE.BODY]           = GetCostumeItemId(ci, EQUIPPED_POSITION.REPLACEMENT_CLOTH, inv);
         info.avatar.avatar[(uint)ITEM_TYPE.ARHM_L]         = GetCostumeItemId(ci, EQUIPPED_POSITION.LEFT_REPLACEMENT_ARM, inv);

@@ -3,7 +3,7 @@ namespace Solleren.Griffon.Network
 	public enum ENQUETE_PLAY_STYLE
 	{
 		/// <summary>
-		/// NOT_SELECT is 0, the default for an unanswered question.
+		/// style_1 is 0, the default for an unanswered question.
 		/// </summary>
 		style_1,
 		style_2,

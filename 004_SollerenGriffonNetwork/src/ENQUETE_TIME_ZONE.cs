@@ -3,7 +3,7 @@ namespace Solleren.Griffon.Network
 	public enum ENQUETE_TIME_ZONE
 	{
 		/// <summary>
-		/// NOT_SELECT is 0, the default for an unanswered question.
+		/// time_zone_1 is 0, the default for an unanswered question.
 		/// </summary>
 		time_zone_1,
 		time_zone_2,

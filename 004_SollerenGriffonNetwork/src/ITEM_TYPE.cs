@@ -22,6 +22,5 @@ namespace Solleren.Griffon.Network
         COIN_MULTI = 12,
         BLUE_RUNE = 13,
         HERO_EXPERIENCE = 14,
-        HERO = 15,
     }
 }

@@ -290,9 +290,9 @@ public sealed partial class GriffonDataSerializer : global::ProtoBuf.Meta.TypeMo
             ProtoBuf.ProtoWriter.WriteInt32(backgroundId, dest);
         }
         global::Solleren.Griffon.Network.ATTRIBUTE attribute = instance.attribute;
-        // The check against NONE skips the header, so the NONE case inside the switch is never
-        // reached here. It is kept so that every member maps to a fixed wire number: FIART writes
-        // 1, TEO writes 7.
+        // The check against NORMAL skips the header, so the NORMAL case inside the switch is never
+        // reached here. It is kept so that every member maps to a fixed wire number: EARTH writes
+        // 1, ATTRIBUTE_MAX writes 7.
         if (attribute != global::Solleren.Griffon.Network.ATTRIBUTE.NORMAL) {
             ProtoBuf.ProtoWriter.WriteFieldHeader(5, ProtoBuf.WireType.Variant, dest);
             switch(attribute) {
@@ -394,9 +394,9 @@ public sealed partial class GriffonDataSerializer : global::ProtoBuf.Meta.TypeMo
             ProtoBuf.ProtoWriter.WriteInt32(campaignCode, dest);
         }
         global::Solleren.Griffon.Network.DIFFICULTY difficulty = instance.difficulty;
-        // The default here is NORMAL, written as 0. HARD and the two HARDLESS members map to 1 to
+        // The default here is NONE, written as 0. EASY, NORMAL and HARD map to 1 to
         // 3.
-        if (difficulty != global::Solleren.Griffon.Network.DIFFICULTY.NORMAL) {
+        if (difficulty != global::Solleren.Griffon.Network.DIFFICULTY.NONE) {
             ProtoBuf.ProtoWriter.WriteFieldHeader(16, ProtoBuf.WireType.Variant, dest);
             switch(difficulty) {
                 case global::Solleren.Griffon.Network.DIFFICULTY.NONE: ProtoBuf.ProtoWriter.WriteInt32((int)0, dest); break;

@@ -375,7 +375,7 @@ public sealed partial class GriffonDataSerializer : TypeModel
 				{
 					ProtoReader.NoteObject(obj = new QuestAreaLocationData(), reader);
 				}
-				// Wire value 0 maps to EASY, so an unset or zero difficulty reads as EASY. Values
+				// Wire value 0 maps to NONE, so an unset or zero difficulty reads as NONE. Values
 				// above 3 throw.
 				int value = reader.ReadInt32();
 				switch (value)

@@ -23,7 +23,7 @@ public sealed partial class GriffonDataSerializer : TypeModel
         if (val != default(int))
         {
             ProtoWriter.WriteFieldHeader(1, WireType.Variant, writer);
-            // WriteInt32 with a Varint header encodes a negative value as a full ten-byte varint,
+            // WriteInt32 with a Variant header encodes a negative value as a full ten-byte varint,
             // so negative powers cost far more space than small positive ones.
             ProtoWriter.WriteInt32(val, writer);
         }
@@ -318,7 +318,7 @@ public sealed partial class GriffonDataSerializer : TypeModel
                         // matching, but the number itself must stay as it is for stored data to
                         // decode.
                         case 790: obj.startAction = global::ACTION_ID.DEATH_SP; break;
-                        // Value 100 maps to ACTION_ACTION_MAX and is accepted like any other
+                        // Value 100 maps to TIRED01 and is accepted like any other
                         // action.
                         case 100: obj.startAction = global::ACTION_ID.TIRED01; break;
                         case 110: obj.startAction = global::ACTION_ID.TIRED02_ST; break;

@@ -123,7 +123,7 @@ public sealed partial class GriffonDataSerializer : ProtoBuf.Meta.TypeModel
             ProtoBuf.ProtoWriter.WriteInt32(91, b);
             return;
         }
-        // GET_DUNGEON_RANK maps to 790 and sits between 91 and 100, so the wire numbers are not in
+        // DEATH_SP maps to 790 and sits between 91 and 100, so the wire numbers are not in
         // ascending order. Adding a member means picking a number not already used in this list
         // and adding the same pair to Read.
         if (a == ACTION_ID.DEATH_SP) {

@@ -52,8 +52,8 @@ public sealed partial class GriffonDataSerializer : TypeModel
             a = characterDramaData3;
           }
           // Wire numbers map explicitly to target names and are not taken as the enum's own
-          // ordinals: 0 is SUB_CHARA, 1 is MAIN_SUB_CHARA, 2 is MAIN_CHARA, 3 is KID, 4 is OLD_MAN
-          // and 5 is NONE. Anything else throws, so a new target needs a branch here as well as in
+          // ordinals: 0 is LeftChara, 1 is RightChara, 2 is Question, 3 is AnalysisOnly, 4 is WaitToTap
+          // and 5 is EventOnly. Anything else throws, so a new target needs a branch here as well as in
           // the enum.
           num = b.ReadInt32();
           if (num != 0){
@@ -95,7 +95,7 @@ public sealed partial class GriffonDataSerializer : TypeModel
             ProtoReader.NoteObject(characterDramaData4, b);
             a = characterDramaData4;
           }
-          // Wire 0 means FIXED and 1 means FLOATING. Any other number throws instead of being
+          // Wire 0 means Front and 1 means Back. Any other number throws instead of being
           // stored.
           num = b.ReadInt32();
           if (num != 0){
@@ -117,7 +117,7 @@ public sealed partial class GriffonDataSerializer : TypeModel
             ProtoReader.NoteObject(characterDramaData5, b);
             a = characterDramaData5;
           }
-          // Wire 0 is MAIN_PARAM, 1 is TO_ENEMY_PARAM, 2 is NEXT_PAGE and 3 is CONVERSATION_SKIP.
+          // Wire 0 is OutBack, 1 is OutFront, 2 is hShake and 3 is wShake.
           // Field 6 uses the identical table for the right-hand event, so any change must be made
           // in both places.
           num = b.ReadInt32();
@@ -180,7 +180,7 @@ public sealed partial class GriffonDataSerializer : TypeModel
             ProtoReader.NoteObject(characterDramaData7, b);
             a = characterDramaData7;
           }
-          // Wire 0 is CONVERSATION and 1 is SKIP. Other numbers throw.
+          // Wire 0 is Open and 1 is Close. Other numbers throw.
           num = b.ReadInt32();
           if (num != 0){
             if (num != 1){
@@ -364,7 +364,7 @@ public sealed partial class GriffonDataSerializer : TypeModel
           List<int> list = new List<int>();
           int num2;
           // Both encodings are accepted. The String wire type is a packed, length-prefixed run,
-          // and Varint is one element per header.
+          // and Variant is one element per header.
           if (b.WireType == WireType.String){
             SubItemToken token = ProtoReader.StartSubItem(b);
             while (ProtoReader.HasSubValue(WireType.Variant, b)){
@@ -496,7 +496,7 @@ public sealed partial class GriffonDataSerializer : TypeModel
       return a;
     }
     /// <summary>
-    /// Encodes the equipment selection. JOB_NONE, MALE and zero integers are omitted, so zero
+    /// Encodes the equipment selection. NONE, MALE and zero integers are omitted, so zero
     /// counts as "unset" for every numeric slot.
     /// </summary>
     private static void Write(global::GriffonData.CharacterMakeEquipmentData a, ProtoWriter b)
@@ -640,7 +640,7 @@ public sealed partial class GriffonDataSerializer : TypeModel
             ProtoReader.NoteObject(a, b);
           }
           // Only the twelve codes 100 to 103, 200 to 203 and 300 to 303 are accepted. Any other
-          // number throws, including 0. JOB_NONE is expected only through the field's absence.
+          // number throws, including 0. NONE is expected only through the field's absence.
           num = b.ReadInt32();
           if (num != 100){
             if (num != 101){

@@ -114,7 +114,7 @@ public sealed partial class GriffonDataSerializer : global::ProtoBuf.Meta.TypeMo
                         global::ProtoBuf.ProtoReader.NoteObject(instance, source);
                     }
                     // The kind is read as a raw Int32, and each wire value is mapped explicitly to
-                    // a named member. For example, wire 1 becomes NONE and wire 56 becomes MP. The
+                    // a named member. For example, wire 1 becomes PARALYSIS and wire 56 becomes ABLAZE. The
                     // mapping is 1 through 90. Any value outside it, including 0, negatives and
                     // anything above 90, goes to ThrowEnumException instead of being cast.
                     int enumValue9 = source.ReadInt32();

@@ -56,7 +56,7 @@ public sealed partial class GriffonDataSerializer : TypeModel {
                 case Solleren.Griffon.Network.BATTLE_CONDITION.POISON: ProtoWriter.WriteInt32(22, b); break;
                 case Solleren.Griffon.Network.BATTLE_CONDITION.HIDE: ProtoWriter.WriteInt32(23, b); break;
                 case Solleren.Griffon.Network.BATTLE_CONDITION.INVINCIBLE: ProtoWriter.WriteInt32(24, b); break;
-                // AVOID_OFF_TARGET is sent as 26, and no case in this table sends 25. The reader's
+                // CANT_TOUCH is sent as 26, and no case in this table sends 25. The reader's
                 // table must match this pairing exactly, not a count of the members.
                 case Solleren.Griffon.Network.BATTLE_CONDITION.CANT_TOUCH: ProtoWriter.WriteInt32(26, b); break;
                 case Solleren.Griffon.Network.BATTLE_CONDITION.SUPER_ARMOR: ProtoWriter.WriteInt32(27, b); break;
@@ -164,7 +164,7 @@ public sealed partial class GriffonDataSerializer : TypeModel {
             // in the middle and shifting the later numbers would change the meaning of every
             // stored or in-flight record that uses those numbers.
             switch(a.actionType) {
-                // FOLLOW_THROUGH is written as 0. Because of the zero check above, it is only
+                // NONE is written as 0. Because of the zero check above, it is only
                 // written when its underlying integer is not zero. When that integer is zero, the
                 // field is omitted and the reader falls back to the enum default.
                 case ConditionAction.NONE: ProtoWriter.WriteInt32(0, b); break;

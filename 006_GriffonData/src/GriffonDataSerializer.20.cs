@@ -34,7 +34,7 @@ public sealed partial class GriffonDataSerializer : TypeModel
 			global::ProtoBuf.ProtoWriter.WriteString(str, b);
 		}
 		global::Solleren.Griffon.Network.SKILL_ACTION_TYPE val = a.skillType;
-		// SKILL_ACTION_TYPE_NONE is wire value 0 and is treated as the default, so it is omitted.
+		// DIRECT is wire value 0 and is treated as the default, so it is omitted.
 		if(val != global::Solleren.Griffon.Network.SKILL_ACTION_TYPE.DIRECT)
 		{
 			global::ProtoBuf.ProtoWriter.WriteFieldHeader(3, global::ProtoBuf.WireType.Variant, b);
@@ -227,7 +227,7 @@ public sealed partial class GriffonDataSerializer : TypeModel
 		else { }
 		global::System.Nullable<global::Solleren.Griffon.Network.TARGET_TYPE> val0 = a.targetType;
 		// For a nullable enum, the HasValue check alone decides whether the field is written, so
-		// even the zero member (TARGET_TYPE_SELF) goes out. This is how a set value of SELF stays
+		// even the zero member (ALL) goes out. This is how a set value of ALL stays
 		// distinguishable from no value at all.
 		if(val0.HasValue)
 		{
@@ -281,7 +281,7 @@ public sealed partial class GriffonDataSerializer : TypeModel
 			}
 		}
 		global::Solleren.Griffon.Network.DAMAGE_TYPE val2 = a.damageType;
-		// DAMAGE_TYPE_NORMAL is wire value 0 and is omitted. Only DAMAGE_TYPE_NONE (1) ever
+		// INSTANT is wire value 0 and is omitted. Only CYCLE (1) ever
 		// reaches the stream.
 		if(val2 != global::Solleren.Griffon.Network.DAMAGE_TYPE.INSTANT)
 		{
@@ -336,7 +336,7 @@ public sealed partial class GriffonDataSerializer : TypeModel
 		}
 		else { }
 		global::System.Nullable<global::Solleren.Griffon.Network.EX_ATTACK_TYPE> val3 = a.exAttackType;
-		// exAttackType is nullable, so EX_ATTACK_TYPE_NONE is still written as 0 whenever a value
+		// exAttackType is nullable, so UNUSED is still written as 0 whenever a value
 		// is set.
 		if(val3.HasValue)
 		{
@@ -552,7 +552,7 @@ public sealed partial class GriffonDataSerializer : TypeModel
 		}
 		else { }
 		global::Solleren.Griffon.Network.EFFECT_TYPE val5 = a.conditionEffectType;
-		// EFFECT_TYPE_NONE is omitted as the default. Every other listed effect is written with
+		// UNUSED is omitted as the default. Every other listed effect is written with
 		// its own wire number, 1 to 31.
 		if(val5 != global::Solleren.Griffon.Network.EFFECT_TYPE.UNUSED)
 		{
@@ -763,7 +763,7 @@ public sealed partial class GriffonDataSerializer : TypeModel
 			global::ProtoBuf.ProtoWriter.EndSubItem(val7, b);
 		}
 		global::Solleren.Griffon.Network.ATTRIBUTE val9 = a.attributeType;
-		// ATTRIBUTE_NONE is omitted. ATTRIBUTE_NUM still has a wire number (7), so it is written
+		// NORMAL is omitted. ATTRIBUTE_MAX still has a wire number (7), so it is written
 		// like any other member.
 		if(val9 != global::Solleren.Griffon.Network.ATTRIBUTE.NORMAL)
 		{
@@ -867,7 +867,7 @@ public sealed partial class GriffonDataSerializer : TypeModel
 		else { }
 		global::System.Nullable<global::Solleren.Griffon.Network.SKILL_HATECTRL_TYPE> val10 = a.hateCtrlType;
 		// A nullable hate-control type is written whenever it is set, including
-		// SKILL_HATECTRL_TYPE_NONE as 0.
+		// STATIC_HPRATE as 0.
 		if(val10.HasValue)
 		{
 			global::Solleren.Griffon.Network.SKILL_HATECTRL_TYPE val11 = val10.GetValueOrDefault();
@@ -925,7 +925,7 @@ public sealed partial class GriffonDataSerializer : TypeModel
 		}
 		else { }
 		global::System.Nullable<global::Solleren.Griffon.Network.BULLET_TRAJECTORY_TYPE> val12 = a.trajectory;
-		// A nullable trajectory is written whenever it is set, so BULLET_TRAJECTORY_STRAIGHT is
+		// A nullable trajectory is written whenever it is set, so STRAIGHT is
 		// sent as 0 rather than dropped.
 		if(val12.HasValue)
 		{
@@ -1061,7 +1061,7 @@ public sealed partial class GriffonDataSerializer : TypeModel
 		}
 		else { }
 		global::System.Nullable<global::Solleren.Griffon.Network.PUTIN_LINK_TYPE> val14 = a.putinLinkType;
-		// A nullable link type is written whenever it is set, so PUTIN_LINK_NONE still goes out as
+		// A nullable link type is written whenever it is set, so WORLD still goes out as
 		// 0.
 		if(val14.HasValue)
 		{

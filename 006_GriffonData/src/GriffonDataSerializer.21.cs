@@ -228,7 +228,7 @@ public sealed partial class GriffonDataSerializer : TypeModel
                         ProtoBuf.ProtoReader.NoteObject(created, source);
                         obj = created;
                     }
-                    // Target codes run from 0 to 6. Code 0 is a real value (TARGET_ENIMY), not an
+                    // Target codes run from 0 to 6. Code 0 is a real value (ALL), not an
                     // absent marker, so a present field with 0 still sets the property.
                     enumValue = source.ReadInt32();
                     if (enumValue == 0)
@@ -1168,7 +1168,7 @@ public sealed partial class GriffonDataSerializer : TypeModel
                         ProtoBuf.ProtoReader.NoteObject(created, source);
                         obj = created;
                     }
-                    // Link codes run from 0 to 2. Code 0 (PUTIN_NONE) is still recorded as a
+                    // Link codes run from 0 to 2. Code 0 (WORLD) is still recorded as a
                     // present value, not as null.
                     enumValue = source.ReadInt32();
                     if (enumValue == 0)

@@ -26,8 +26,8 @@ public sealed partial class GriffonDataSerializer : TypeModel
 		SubItemToken token = ProtoWriter.StartSubItem(null, dest);
 		Write(instance.questId, dest);
 		ProtoWriter.EndSubItem(token, dest);
-		// Leaving out UNRESTRICTED keeps the output minimal because a reader defaults to 0. That
-		// makes the UNRESTRICTED case in the switch below unreachable.
+		// Leaving out NONE keeps the output minimal because a reader defaults to 0. That
+		// makes the NONE case in the switch below unreachable.
 		if (instance.difficulty != DIFFICULTY.NONE)
 		{
 			ProtoWriter.WriteFieldHeader(2, WireType.Variant, dest);
@@ -376,7 +376,7 @@ public sealed partial class GriffonDataSerializer : TypeModel
 			ProtoWriter.WriteFieldHeader(58, WireType.Variant, dest);
 			ProtoWriter.WriteInt32(instance.sharedMonsterId, dest);
 		}
-		// storyType is nullable, so a null value leaves the field out. EVENT is still written
+		// storyType is nullable, so a null value leaves the field out. NONE is still written
 		// explicitly as 0, which keeps it distinct from null only as long as the reader also maps
 		// an absent field to null.
 		if (instance.storyType != null)

@@ -287,9 +287,9 @@ using ProtoBuf.Meta;
         global::ProtoBuf.ProtoWriter.WriteString(Datadescription, writer);
       }
       // PREFIX_GROUP is written as an explicit number per member, so the wire value does not
-      // follow the enum's declared order. SHIELD maps to 99, for example.
+      // follow the enum's declared order. OTHER maps to 99, for example.
       Solleren.Griffon.Network.PREFIX_GROUP DataprefixGroup = obj.prefixGroup;
-      // NONE equals the default here, so it is skipped by this check and the NONE case below is
+      // STATUS_UP equals the default here, so it is skipped by this check and the STATUS_UP case below is
       // never reached from this path. A reader that finds no field 4 leaves prefixGroup at its
       // default.
       if(DataprefixGroup != default(Solleren.Griffon.Network.PREFIX_GROUP)) {

@@ -23,7 +23,7 @@ public sealed partial class GriffonDataSerializer : ProtoBuf.Meta.TypeModel
 				// The field header is written before the switch, so an unmapped Code throws with a
 				// header already in the output; the writer must be discarded after the exception.
 				ProtoWriter.WriteFieldHeader(1, WireType.Variant, writer);
-				// Job codes map to fixed wire numbers grouped by hundreds, e.g. JOB_MONK is
+				// Job codes map to fixed wire numbers grouped by hundreds, e.g. MONK is
 				// written as 201. These numbers must match the case list in Read exactly.
 				switch (obj.Code)
 				{
@@ -104,7 +104,7 @@ public sealed partial class GriffonDataSerializer : ProtoBuf.Meta.TypeModel
 				ProtoWriter.WriteFieldHeader(5, WireType.Variant, writer);
 				ProtoWriter.WriteBoolean(obj.IsPrimary, writer);
 			}
-			// WEAPON_MOTION_TYPE_NORMAL is written as 0, so if it is also the enum's default it
+			// BASE is written as 0, so if it is also the enum's default it
 			// never passes this guard and is never emitted; a reader that sees no field 6 keeps
 			// whatever the object already held.
 			if (obj.WeaponMotionType != default(WEAPON_MOTION_TYPE))

@@ -20,7 +20,7 @@ public sealed partial class GriffonDataSerializer : global::ProtoBuf.Meta.TypeMo
 		if (rank != 0)
 		{
 			global::ProtoBuf.ProtoWriter.WriteFieldHeader(1, global::ProtoBuf.WireType.Variant, dest);
-			// The wire numbers are not the enum's own values: C, B, A, S and EX go out as 10, 19,
+			// The wire numbers equal the enum's own values: BEGINNER, MIDDLE, ADVANCED, EXPERT and SUPER_EXPERT go out as 10, 19,
 			// 26, 33 and 50. The reader has the inverse table, and both must change together.
 			switch (rank)
 			{
@@ -203,7 +203,7 @@ public sealed partial class GriffonDataSerializer : global::ProtoBuf.Meta.TypeMo
 		if (part != 0)
 		{
 			global::ProtoBuf.ProtoWriter.WriteFieldHeader(4, global::ProtoBuf.WireType.Variant, dest);
-			// Wire values are fixed by position: WEAPON is 0, BODY is 1 and HEAD is 2. The reader
+			// Wire values are fixed by position: HAIRSTYLE is 0, HAIRCOLOR is 1 and FACE is 2. The reader
 			// must use the same table.
 			switch (part)
 			{

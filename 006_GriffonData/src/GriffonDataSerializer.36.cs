@@ -195,13 +195,13 @@ public sealed partial class GriffonDataSerializer : TypeModel
 
     /// <summary>
     /// Rarity tiers use spaced wire numbers (10, 13, 16, 20, 23 and so on up to 50) and not
-    /// consecutive ones. For example, RARITY_SR goes out as 30 and RARITY_SR_PLUS as 33. The gaps
+    /// consecutive ones. For example, ULTRA_RARE goes out as 30 and ULTRA_RARE_PLUS as 33. The gaps
     /// leave room for new tiers without shifting existing numbers.
     /// </summary>
     private static void Write(Solleren.Griffon.Network.RARITY value, ProtoWriter dest)
     {
         ProtoWriter.WriteFieldHeader(1, WireType.Variant, dest);
-        // RARITY_INVALID is still written as 0 and not refused, so an unset rarity makes it onto
+        // NORMAL is still written as 0 and not refused, so an unset rarity makes it onto
         // the wire and reads back as itself.
         if (value == Solleren.Griffon.Network.RARITY.NORMAL) { ProtoWriter.WriteInt32(((int)0), dest); }
         else if (value == Solleren.Griffon.Network.RARITY.RARE) { ProtoWriter.WriteInt32(((int)10), dest); }
@@ -228,7 +228,7 @@ public sealed partial class GriffonDataSerializer : TypeModel
     {
         Solleren.Griffon.Network.RARITY result = default(Solleren.Griffon.Network.RARITY);
         int key = source.ReadInt32();
-        // Zero maps to RARITY_INVALID, so a missing or default field reads back as the invalid
+        // Zero maps to NORMAL, so a missing or default field reads back as the invalid
         // tier and not as an error. Callers have to check for that tier themselves.
         if (key == 0) { result = Solleren.Griffon.Network.RARITY.NORMAL; }
         else if (key == 10) { result = Solleren.Griffon.Network.RARITY.RARE; }
@@ -250,7 +250,7 @@ public sealed partial class GriffonDataSerializer : TypeModel
     }
 
     /// <summary>
-    /// Attributes are numbered 0 to 7 in the order listed. ATTRIBUTE_NONE takes 0, the protobuf
+    /// Attributes are numbered 0 to 7 in the order listed. NORMAL takes 0, the protobuf
     /// default, so "no attribute" costs nothing to encode as a default.
     /// </summary>
     private static void Write(Solleren.Griffon.Network.ATTRIBUTE value, ProtoWriter dest)
@@ -287,7 +287,7 @@ public sealed partial class GriffonDataSerializer : TypeModel
     }
 
     /// <summary>
-    /// Display options are numbered 0 to 2. NO_ADD_PARAMS takes 0, so a default-valued field means
+    /// Display options are numbered 0 to 2. UNKNOWN takes 0, so a default-valued field means
     /// no extra parameters.
     /// </summary>
     private static void Write(Solleren.Griffon.Network.DISP_PARAM_TYPE value, ProtoWriter dest)

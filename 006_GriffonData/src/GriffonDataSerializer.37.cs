@@ -18,8 +18,8 @@ public sealed partial class GriffonDataSerializer : TypeModel {
         // or renumbering BATTLE_CONDITION_KIND in code leaves the stream unchanged while every
         // case still names its member.
         switch (kind) {
-            // Numbering starts at 1, so no member is ever sent as 0. For example, INPUT_DEVICE is
-            // written as the varint 1 and LANGUAGE as 2.
+            // Numbering starts at 1, so no member is ever sent as 0. For example, PARALYSIS is
+            // written as the varint 1 and ELECTRIC_SHOCK as 2.
             case BATTLE_CONDITION_KIND.PARALYSIS: ProtoWriter.WriteInt32(1, writer); break;
             case BATTLE_CONDITION_KIND.ELECTRIC_SHOCK: ProtoWriter.WriteInt32(2, writer); break;
             case BATTLE_CONDITION_KIND.FREEZE: ProtoWriter.WriteInt32(3, writer); break;
@@ -59,15 +59,15 @@ public sealed partial class GriffonDataSerializer : TypeModel {
             case BATTLE_CONDITION_KIND.EARTH_ATTACK: ProtoWriter.WriteInt32(37, writer); break;
             case BATTLE_CONDITION_KIND.FORTRESS: ProtoWriter.WriteInt32(38, writer); break;
             case BATTLE_CONDITION_KIND.INDEPENDENCE: ProtoWriter.WriteInt32(39, writer); break;
-            // WAVE_DTOP is used as spelled in the enum; its wire number 40 sits between
-            // PLAY_TIME_SCALE (39) and WAVE_END_MAX_TIME (41).
+            // JEWEL_UP is used as spelled in the enum; its wire number 40 sits between
+            // INDEPENDENCE (39) and RAREPOINT_UP (41).
             case BATTLE_CONDITION_KIND.JEWEL_UP: ProtoWriter.WriteInt32(40, writer); break;
             case BATTLE_CONDITION_KIND.RAREPOINT_UP: ProtoWriter.WriteInt32(41, writer); break;
             case BATTLE_CONDITION_KIND.STAMINA_CONSUMPTION_DOWN: ProtoWriter.WriteInt32(42, writer); break;
             case BATTLE_CONDITION_KIND.RAREDROP_UP: ProtoWriter.WriteInt32(43, writer); break;
             case BATTLE_CONDITION_KIND.DROPRATE_UP: ProtoWriter.WriteInt32(44, writer); break;
             case BATTLE_CONDITION_KIND.GUILDQUEST_BONUSRATE: ProtoWriter.WriteInt32(45, writer); break;
-            // ENEMY_DAMAGE_SP_CONUNDRUM keeps the enum's own spelling; renaming the member would
+            // BOSS_MONSTER_WEAKENING keeps the enum's own spelling; renaming the member would
             // not change its wire number 46.
             case BATTLE_CONDITION_KIND.BOSS_MONSTER_WEAKENING: ProtoWriter.WriteInt32(46, writer); break;
             case BATTLE_CONDITION_KIND.RARE_MONSTER_ENCOUNTER: ProtoWriter.WriteInt32(47, writer); break;
@@ -76,7 +76,7 @@ public sealed partial class GriffonDataSerializer : TypeModel {
             case BATTLE_CONDITION_KIND.RATE_VITALITY: ProtoWriter.WriteInt32(50, writer); break;
             case BATTLE_CONDITION_KIND.RATE_M_DEFENCE: ProtoWriter.WriteInt32(51, writer); break;
             case BATTLE_CONDITION_KIND.RATE_DEXTERITY: ProtoWriter.WriteInt32(52, writer); break;
-            // This member is written as 53 directly after ENEMY_DAMAGE_WEAKPOINT at 52; the
+            // This member is written as 53 directly after RATE_DEXTERITY at 52; the
             // numbering follows the case order, not the name prefix.
             case BATTLE_CONDITION_KIND.RATE_AGILITY: ProtoWriter.WriteInt32(53, writer); break;
             case BATTLE_CONDITION_KIND.PHYSICAL_DAMAGE_REDUCE: ProtoWriter.WriteInt32(54, writer); break;

@@ -80,7 +80,7 @@ public sealed class GriffonDataSerializer : ProtoBuf.Meta.TypeModel
 			case 55: tmp = Solleren.Griffon.Network.BATTLE_CONDITION_KIND.MAGICAL_DAMAGE_REDUCE; break;
 			case 56: tmp = Solleren.Griffon.Network.BATTLE_CONDITION_KIND.ABLAZE; break;
 			// 71 and 72 add to attack and magic, matching the ATK and MGK names. They are
-			// unrelated to the ATTR_RANK code at 81.
+			// unrelated to the QUEST_BEGINNER_BUFFER code at 81.
 			case 57: tmp = Solleren.Griffon.Network.BATTLE_CONDITION_KIND.WEAK_ATTRIBUTE_PROBABILITY_REDUCE; break;
 			case 58: tmp = Solleren.Griffon.Network.BATTLE_CONDITION_KIND.DAILY_BONUS; break;
 			case 59: tmp = Solleren.Griffon.Network.BATTLE_CONDITION_KIND.RESPAWN_CONDITION; break;

@@ -25,9 +25,9 @@ public sealed partial class GriffonDataSerializer : TypeModel
         // used before.
         switch (value)
         {
-            // IDENTICAL maps to 0, the default value for a protobuf integer. The reading side
+            // UNUSING maps to 0, the default value for a protobuf integer. The reading side
             // cannot tell a stored 0 apart from a field that was left out, so both will read back
-            // as IDENTICAL.
+            // as UNUSING.
             case BATTLE_CONDITION.UNUSING:
                 ProtoWriter.WriteInt32(0, writer);
                 break;
@@ -61,8 +61,8 @@ public sealed partial class GriffonDataSerializer : TypeModel
             case BATTLE_CONDITION.RAGE:
                 ProtoWriter.WriteInt32(10, writer);
                 break;
-            // NONE is an ordinary code with wire value 11. It is not the zero or default value, so
-            // a missing field does not read back as NONE.
+            // SLOW is an ordinary code with wire value 11. It is not the zero or default value, so
+            // a missing field does not read back as SLOW.
             case BATTLE_CONDITION.SLOW:
                 ProtoWriter.WriteInt32(11, writer);
                 break;
@@ -93,7 +93,7 @@ public sealed partial class GriffonDataSerializer : TypeModel
             case BATTLE_CONDITION.MAGICAL_DEFENCE:
                 ProtoWriter.WriteInt32(19, writer);
                 break;
-            // END_NONE (20) and NONE (11) are separate codes with separate wire values, and
+            // MOVE_SPEED (20) and SLOW (11) are separate codes with separate wire values, and
             // neither one stands in for the other.
             case BATTLE_CONDITION.MOVE_SPEED:
                 ProtoWriter.WriteInt32(20, writer);
@@ -110,8 +110,8 @@ public sealed partial class GriffonDataSerializer : TypeModel
             case BATTLE_CONDITION.INVINCIBLE:
                 ProtoWriter.WriteInt32(24, writer);
                 break;
-            // The wire value 25 is never written: CLEAR_ACHIEVEMENT maps to 24 and
-            // NONCLEAR_ACHIEVEMENT jumps to 26. The reading side has to use the same numbers, so
+            // The wire value 25 is never written: INVINCIBLE maps to 24 and
+            // CANT_TOUCH jumps to 26. The reading side has to use the same numbers, so
             // neither this gap nor any other value may be closed up, renumbered or reused for a
             // new member. Otherwise stored or in-flight messages would decode as the wrong
             // condition.
@@ -370,7 +370,7 @@ public sealed partial class GriffonDataSerializer : TypeModel
             case BATTLE_CONDITION.LIGHT_RESISTANCE:
                 ProtoWriter.WriteInt32(110, writer);
                 break;
-            // SET_ORAVEIL holds the highest wire value, 111. A new member should take a number
+            // DARK_RESISTANCE holds the highest wire value, 111. A new member should take a number
             // above it, because any number already used, or the skipped 25, would clash with how
             // older messages are read.
             case BATTLE_CONDITION.DARK_RESISTANCE:

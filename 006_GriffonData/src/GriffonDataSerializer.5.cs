@@ -387,7 +387,7 @@ public sealed partial class GriffonDataSerializer : TypeModel
     {
       ProtoWriter.WriteFieldHeader(12, WireType.Variant, dest);
       // The numbers sent for rarity are spaced in steps of 3 within a tier and 10 between tiers.
-      // For example, R1 goes out as 10, R2 as 13 and SR1 as 20. Changing any of these breaks
+      // For example, RARE goes out as 10, RARE_PLUS as 13 and SUPER_RARE as 20. Changing any of these breaks
       // agreement with the other end even when the C# enum names stay the same.
       switch (rarity)
       {

@@ -92,7 +92,7 @@ public sealed partial class GriffonDataSerializer : ProtoBuf.Meta.TypeModel
                 int enum_value = source.ReadInt32();
                 
                 // Wire values are not in declaration order and have gaps. For example, 100 maps to
-                // PLAYER_WEAPON_RIGHT and 31 to ALT_MAGIC, while 0 and 36 are rejected. A new
+                // NONE and 31 to SUPPORT_9, while 0 and 36 are rejected. A new
                 // position needs its own case here, or it will throw.
                 switch (enum_value)
                 {
@@ -537,9 +537,9 @@ public sealed partial class GriffonDataSerializer : ProtoBuf.Meta.TypeModel
                 
                 int enum_value = source.ReadInt32();
                 
-                // Rarity wire numbers do not follow the level in the names. For example, 0 maps to
-                // LEVEL30 and 50 to LEVEL5, so the wire number cannot be used to order or compare
-                // rarity.
+                // Each rarity wire number is the value of the RARITY member it maps to. For example, 0
+                // maps to NORMAL and 50 to LEGEND, so the wire number orders rarity like the enum
+                // does.
                 switch (enum_value)
                 {
                     default:

@@ -345,14 +345,14 @@ public sealed partial class GriffonDataSerializer : TypeModel {
                 ProtoWriter.WriteFieldHeader(1, global::ProtoBuf.WireType.Variant, writer);
                 ProtoWriter.WriteInt32(obj.afterItemId, writer);
             }
-            // RARITY_0 is treated as the default and left out. Read then leaves materialRarity at
+            // NORMAL is treated as the default and left out. Read then leaves materialRarity at
             // whatever the class default is.
             if (obj.materialRarity != global::Solleren.Griffon.Network.RARITY.NORMAL) {
                 ProtoWriter.WriteFieldHeader(2, global::ProtoBuf.WireType.Variant, writer);
 // Each enum member is mapped to an explicit wire number. Adding a RARITY member without a branch
 // here makes the write throw.
 global::Solleren.Griffon.Network.RARITY val = obj.materialRarity;
-// This branch cannot be reached from the check above, because RARITY_0 was already excluded. It
+// This branch cannot be reached from the check above, because NORMAL was already excluded. It
 // keeps the table symmetric with Read.
 if (val == global::Solleren.Griffon.Network.RARITY.NORMAL) {
  ProtoWriter.WriteInt32((global::System.Int32)0, writer);
@@ -444,7 +444,7 @@ if (val == global::Solleren.Griffon.Network.RARITY.NORMAL) {
                         }
                         global::Solleren.Griffon.Network.RARITY val;
                         // Only the listed wire values are accepted. For example, 13 maps to
-                        // RARITY_13, while 11 throws.
+                        // RARE_PLUS, while 11 throws.
                         num = ((global::System.Int32)source.ReadInt32());
 if (num == (int)(0)) {
  val = global::Solleren.Griffon.Network.RARITY.NORMAL;

@@ -108,14 +108,14 @@ public sealed partial class GriffonDataSerializer : TypeModel
         {
             // prefixGroup
             var val = obj.prefixGroup;
-            // prefixGroup is nullable, so only a missing value is skipped. NON is written out as
-            // wire 0. A stored NON therefore reads back as NON, while a null prefixGroup stays
+            // prefixGroup is nullable, so only a missing value is skipped. STATUS_UP is written out as
+            // wire 0. A stored STATUS_UP therefore reads back as STATUS_UP, while a null prefixGroup stays
             // null.
             if (val.HasValue)
             {
                 var tmp = val.GetValueOrDefault();
                 ProtoWriter.WriteFieldHeader(5, WireType.Variant, dest);
-                // Wire numbers run 0 to 31 in order, then jump to 99 for SUPPORT_PREFIX. A new
+                // Wire numbers run 0 to 31 in order, then jump to 99 for OTHER. A new
                 // group must get a number that is unused both here and in Read.
                 switch(tmp)
                 {
@@ -467,7 +467,7 @@ public sealed partial class GriffonDataSerializer : TypeModel
                     if (obj is null) ProtoReader.NoteObject(obj = new global::GriffonData.PrefixParam(), source);
                     {
                         var val = source.ReadInt32();
-                        // Wire 0 maps to NON and sets the nullable member to a value. The member
+                        // Wire 0 maps to STATUS_UP and sets the nullable member to a value. The member
                         // stays null only when field 5 never appears.
                         switch(val)
                         {

@@ -9,7 +9,7 @@ namespace GriffonData
 	{
 		/// <summary>
 		/// Writes a PrefixLevelData as tagged fields 1 to 6. A field whose value is zero, or
-		/// UNDEFINED for rarity, is left out entirely, so a reader sees it only as absent and keeps
+		/// NORMAL for rarity, is left out entirely, so a reader sees it only as absent and keeps
 		/// its own default for it.
 		/// </summary>
 		private static void Write(PrefixLevelData a, ProtoWriter b)
@@ -36,7 +36,7 @@ namespace GriffonData
 				ProtoWriter.WriteInt32(num, b);
 			}
 			// Rarity goes out as a fixed wire number, not its enum value. For example, RARE is
-			// written as 16 and IMMORTAL as 50. Read must use the same table, or stored data
+			// written as 16 and LEGEND as 50. Read must use the same table, or stored data
 			// decodes to the wrong rarity or throws.
 			global::Solleren.Griffon.Network.RARITY RARITY = a.rarity;
 			if (RARITY != global::Solleren.Griffon.Network.RARITY.NORMAL)
@@ -44,7 +44,7 @@ namespace GriffonData
 				ProtoWriter.WriteFieldHeader(4, WireType.Variant, b);
 				switch (RARITY)
 				{
-				// This case cannot be reached because UNDEFINED was filtered out above. It keeps
+				// This case cannot be reached because NORMAL was filtered out above. It keeps
 				// the table the same as the one in Read.
 				case global::Solleren.Griffon.Network.RARITY.NORMAL:
 					ProtoWriter.WriteInt32(0, b);
@@ -342,7 +342,7 @@ namespace GriffonData
 		}
 		/// <summary>
 		/// itemType is nullable, and only a null value omits field 2. Unlike the integer fields, a
-		/// set value is always written, even HERO, so a present type and an absent type stay
+		/// set value is always written, even EQUIPMENT, so a present type and an absent type stay
 		/// distinct.
 		/// </summary>
 		private static void Write(RewardTableData a, ProtoWriter b)
@@ -360,7 +360,7 @@ namespace GriffonData
 				global::Solleren.Griffon.Network.ITEM_TYPE itemType2 = itemType.GetValueOrDefault();
 				ProtoWriter.WriteFieldHeader(2, WireType.Variant, b);
 				global::Solleren.Griffon.Network.ITEM_TYPE num2 = itemType2;
-				// The ITEM_TYPE table runs from HERO written as 1 through GOLD written as 6. No
+				// The ITEM_TYPE table runs from EQUIPMENT written as 1 through GUILD_STACKED written as 6. No
 				// wire number stands for 0, because absence is shown by leaving the field out.
 				switch (num2)
 				{
@@ -401,12 +401,12 @@ namespace GriffonData
 			}
 		}
 		/// <summary>
-		/// The local starts at HERO, but it is only stored after a wire number has mapped
+		/// The local starts at EQUIPMENT, but it is only stored after a wire number has mapped
 		/// successfully. A missing field 2 therefore leaves itemType as it already was.
 		/// </summary>
 		private static RewardTableData Read(RewardTableData a, ProtoReader b)
 		{
-			global::Solleren.Griffon.Network.ITEM_TYPE ITEM_TYPE = global::Solleren.Griffon.Network.ITEM_TYPE.HERO;
+			global::Solleren.Griffon.Network.ITEM_TYPE ITEM_TYPE = global::Solleren.Griffon.Network.ITEM_TYPE.EQUIPMENT;
 			int field;
 			while ((field = b.ReadFieldHeader()) > 0)
 			{
@@ -506,7 +506,7 @@ namespace GriffonData
 			return a;
 		}
 		/// <summary>
-		/// Writes the enum on its own as field 1. Unlike the field inside StackItem, NONE is
+		/// Writes the enum on its own as field 1. Unlike the field inside StackItem, GENERAL is
 		/// written explicitly here as 0 and is not skipped.
 		/// </summary>
 		private static void Write(STACKED_ITEM_TYPE a, ProtoWriter b)
@@ -563,7 +563,7 @@ namespace GriffonData
 		/// <summary>
 		/// Writes a StackItem as tags 1 to 11. Integers are omitted when zero, and strings are
 		/// omitted only when null, so an empty string is still written. Nullable enums are omitted
-		/// only when null, and itemType is omitted when it is NONE.
+		/// only when null, and itemType is omitted when it is GENERAL.
 		/// </summary>
 		private static void Write(StackItem a, ProtoWriter b)
 		{
@@ -598,7 +598,7 @@ namespace GriffonData
 				global::Solleren.Griffon.Network.ITEM_EFFECT_TYPE effectType2 = effectType.GetValueOrDefault();
 				ProtoWriter.WriteFieldHeader(5, WireType.Variant, b);
 				global::Solleren.Griffon.Network.ITEM_EFFECT_TYPE num2 = effectType2;
-				// The effect table runs from 1, PLAYER_ATTACK_UP, to 10, EXP_UP. It must match the
+				// The effect table runs from 1, AUXILIARY, to 10, RAREPOINT. It must match the
 				// reader's table for field 5.
 				switch (num2)
 				{
@@ -649,7 +649,7 @@ namespace GriffonData
 				global::Solleren.Griffon.Network.CONTINUANCE_TYPE continuanceType2 = continuanceType.GetValueOrDefault();
 				ProtoWriter.WriteFieldHeader(7, WireType.Variant, b);
 				global::Solleren.Griffon.Network.CONTINUANCE_TYPE num3 = continuanceType2;
-				// Here TEMPORARY maps to 0, but it is still written when set. That is because this
+				// Here ONE_TIME maps to 0, but it is still written when set. That is because this
 				// field is controlled by whether the nullable has a value, not by whether the
 				// value is zero.
 				switch (num3)
@@ -681,7 +681,7 @@ namespace GriffonData
 				ProtoWriter.WriteString(description, b);
 			}
 			STACKED_ITEM_TYPE itemType = a.itemType;
-			// NONE is omitted, so on read an absent field 10 leaves the object's own default in
+			// GENERAL is omitted, so on read an absent field 10 leaves the object's own default in
 			// place.
 			if (itemType != STACKED_ITEM_TYPE.GENERAL)
 			{

@@ -238,7 +238,7 @@ namespace Griffon.Models
 		}
 
 		/// <summary>
-		/// Counts PLAYER, NPC, READY and NOTREADY slots as occupied; every other status, including
+		/// Counts PLAYER, NPC, ready and NOTREADY slots as occupied; every other status, including
 		/// CLOSED, is left out.
 		/// </summary>
 		public int GetRoomPlayerCount()
