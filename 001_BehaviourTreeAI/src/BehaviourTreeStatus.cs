@@ -13,6 +13,5 @@ namespace BehaviourTreeAI
 		/// READY is the status before any update and after Init.
 		/// </summary>
 		READY,		// 待機中
-		National = 4,
 	}
 }

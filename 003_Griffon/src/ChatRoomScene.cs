@@ -895,7 +895,7 @@ public class ChatRoomScene : MonoInstance<ChatRoomScene>
 		}
 
 		CharaManager.GetInstance().CreateChatRoomPlayer(info.ObjectID, info,
-			info.ObjectID == selfObjectID ? OBJECT_CONTROL_TYPE.SELF : OBJECT_CONTROL_TYPE.REMOTE,
+			info.ObjectID == selfObjectID ? OBJECT_CONTROL_TYPE.MANUAL : OBJECT_CONTROL_TYPE.REMOTE,
 			info.ObjectID == selfObjectID);
 	}
 

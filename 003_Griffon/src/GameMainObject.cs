@@ -14,7 +14,7 @@ public class GameMainObject : MonoBehaviour
     {
         None,
         W1,
-        W2,
+        W2
     }
 
     //Unityでアクセスポイントセットでどれくらい接続先があるかをみている

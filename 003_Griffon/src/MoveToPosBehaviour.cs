@@ -50,7 +50,7 @@ public class MoveToPosBehaviour : ActionNode
   public override void Reset()
   {
     // Only a node left running has a path request or state to clear.
-    if(m_lastStatus != BehaviourTreeStatus.National)
+    if(m_lastStatus != BehaviourTreeStatus.RUNNING)
     {
       Init();
     }
@@ -70,7 +70,7 @@ public class MoveToPosBehaviour : ActionNode
       if(Time.time - m_lastPathRequestTime <= m_recalculatePathTime)
       {
         InitAIPath();
-        return BehaviourTreeStatus.National;
+        return BehaviourTreeStatus.RUNNING;
       }
 
       if(m_pathMoveAI.IsFinished())
@@ -86,7 +86,7 @@ public class MoveToPosBehaviour : ActionNode
         }
       }
 
-      return BehaviourTreeStatus.National;
+      return BehaviourTreeStatus.RUNNING;
     }
 
     if(m_aiPath.IsPathReady(m_pathRequestID))
@@ -115,7 +115,7 @@ public class MoveToPosBehaviour : ActionNode
       m_objAI.StopAndSetActiveAction(m_pathMoveAI);
 
       m_aiPath.ShowDebugPath(true);
-      return BehaviourTreeStatus.National;
+      return BehaviourTreeStatus.RUNNING;
     }
     else if(false == m_aiPath.IsProcessingRequest() || m_aiPath.IsRequestFailed())
     {
@@ -125,7 +125,7 @@ public class MoveToPosBehaviour : ActionNode
       }
     }
 
-    return BehaviourTreeStatus.National;
+    return BehaviourTreeStatus.RUNNING;
   }
 
   public void SetRecalculatePathTime(float recalculatePathTime)

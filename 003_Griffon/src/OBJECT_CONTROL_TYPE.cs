@@ -8,5 +8,4 @@ public enum OBJECT_CONTROL_TYPE{
 	AI,				// AIで動く
 	VIEWER,				// 観覧モード
 	REMOTE_AI_INSTALLED = 5,
-	SELF = 6,
 }

@@ -442,7 +442,7 @@ public partial class PutinSkillController : MonoBehaviour, ISkillObject
         }
 
         // Single damage hits once on the first Update, then the skill is removed.
-        if (SkillActionData.damageType == DAMAGE_TYPE.single)
+        if (SkillActionData.damageType == DAMAGE_TYPE.INSTANT)
         {
             Destroy(gameObject);
         }

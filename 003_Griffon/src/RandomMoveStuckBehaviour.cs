@@ -69,7 +69,7 @@ public class RandomMoveStuckBehaviour : ActionNode
     // While the 1.5 second escape move runs, the node reports running and does not test again.
     if (Time.time - m_lastRandomMoveStartTime <= 1.5f)
     {
-      return BehaviourTreeStatus.National;
+      return BehaviourTreeStatus.RUNNING;
     }
 
     // Stuck means the position changed by at most 0.01 units while the same action stayed active.
@@ -87,7 +87,7 @@ public class RandomMoveStuckBehaviour : ActionNode
         m_objAI.StopAndSetActiveAction(m_directionalMoveAI);
         m_lastRandomMoveStartTime = Time.time;
 
-        return BehaviourTreeStatus.National;
+        return BehaviourTreeStatus.RUNNING;
       }
     }
     else

@@ -16,7 +16,7 @@ public class RecoverBehaviour : ActionNode
   {
     if(m_objAI.battleData.NowHp < m_objAI.battleData.MaxHp)
     {
-      return BehaviourTreeStatus.National;
+      return BehaviourTreeStatus.RUNNING;
     }
     else
     {

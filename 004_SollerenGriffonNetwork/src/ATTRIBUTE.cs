@@ -12,6 +12,6 @@ namespace Solleren.Griffon.Network
 		WIND,
 		LIGHT,
 		DARK,
-		ATTRIBUTE_MAX,
+		ATTRIBUTE_MAX
 	}
 }

@@ -7,6 +7,6 @@ namespace Solleren.Griffon.Network
 	{
 		HAIRSTYLE,
 		HAIRCOLOR,
-		FACE,
+		FACE
 	}
 }

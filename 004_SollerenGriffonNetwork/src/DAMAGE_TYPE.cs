@@ -6,7 +6,6 @@ namespace Solleren.Griffon.Network
 		/// INSTANT is 0 and CYCLE is 1.
 		/// </summary>
 		INSTANT,
-		CYCLE,
-		single = 2,
+		CYCLE
 	}
 }

@@ -7,6 +7,6 @@ namespace Solleren.Griffon.Network
 		/// </summary>
 		UNKNOWN,
 		WEAPON,
-		GUARD,
+		GUARD
 	}
 }

@@ -31,6 +31,6 @@ namespace Solleren.Griffon.Network
 		CATEGORY_17,
 		CATEGORY_18,
 		CATEGORY_19,
-		CATEGORY_20,
+		CATEGORY_20
 	}
 }

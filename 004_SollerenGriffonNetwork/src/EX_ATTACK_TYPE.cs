@@ -21,6 +21,6 @@ namespace Solleren.Griffon.Network
 		BUILDING,
 		BERSERKER,
 		NINJA,
-		ALCHEMIST,
+		ALCHEMIST
 	}
 }

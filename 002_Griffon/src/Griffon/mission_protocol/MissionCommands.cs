@@ -1250,7 +1250,5 @@ namespace Griffon.mission_protocol
 		rank_S,
 		rank_SS,
 		rank_SSS,
-		ERROR = 8,
-		NONE = 9,
 	}; // enum ranktype
 }

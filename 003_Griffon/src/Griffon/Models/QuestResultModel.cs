@@ -365,7 +365,7 @@ namespace Griffon.Models
             QuestTableItem questTable = QuestTableHelper.GetQuestInfo(UserInfoModel.Get().WebRoomInfo.MasterQuestId);
             // Returns false when the quest has no end event name or the rank is NONE. This reads
             // Myself, not this instance.
-            if (string.IsNullOrEmpty(questTable.endeventName) || Myself.ResultRank == mission_protocol.ranktype.NONE)
+            if (string.IsNullOrEmpty(questTable.endeventName) || Myself.ResultRank == mission_protocol.ranktype.RANK_TYPE_NONE)
             {
                 return false;
             }
