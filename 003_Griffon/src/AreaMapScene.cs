@@ -195,13 +195,13 @@ public class AreaMapScene : WindowBase
 			{
 				switch ( area.difficulty )
 				{
-				case DIFFICULTY.HYPER:
+				case DIFFICULTY.NORMAL:
 					if (!normalTab.IsDisable)
 					{
 						open_difficulty = area.difficulty;
 					}
 					break;
-				case DIFFICULTY.PLUS:
+				case DIFFICULTY.HARD:
 					if ( !hardTab.IsDisable )
 					{
 						open_difficulty = area.difficulty;
@@ -258,7 +258,7 @@ public class AreaMapScene : WindowBase
 	public IEnumerator PlayDifficultyUnlockAnim()
 	{
 		//ハードとベリーハードの2種類
-		DIFFICULTY[] DifficultyKind = new DIFFICULTY[] { DIFFICULTY.HYPER, DIFFICULTY.PLUS };
+		DIFFICULTY[] DifficultyKind = new DIFFICULTY[] { DIFFICULTY.NORMAL, DIFFICULTY.HARD };
 
 		for (int i = 0; i < DifficultyKind.Length; i++)
 		{
@@ -437,8 +437,8 @@ public class AreaMapScene : WindowBase
 		
 		noneButton.SetButtonLock( difficulty == DIFFICULTY.NONE );
 		easyTab.FrontTab( difficulty == DIFFICULTY.EASY );
-		normalTab.FrontTab( difficulty == DIFFICULTY.HYPER );
-		hardTab.FrontTab( difficulty == DIFFICULTY.PLUS );
+		normalTab.FrontTab( difficulty == DIFFICULTY.NORMAL );
+		hardTab.FrontTab( difficulty == DIFFICULTY.HARD );
 	}
 
 	/// <summary>
@@ -454,8 +454,8 @@ public class AreaMapScene : WindowBase
 
 			return;
 		}
-		unlockNormalQuest = GetUnlockDifficultyQuestParam(DIFFICULTY.HYPER);
-		unlockHardQuest = GetUnlockDifficultyQuestParam(DIFFICULTY.PLUS);
+		unlockNormalQuest = GetUnlockDifficultyQuestParam(DIFFICULTY.NORMAL);
+		unlockHardQuest = GetUnlockDifficultyQuestParam(DIFFICULTY.HARD);
 
 		easyTab.DisableTab(false);
 		// A tab is disabled while its unlock quest is unexplored; a null quest is passed through
@@ -525,9 +525,9 @@ public class AreaMapScene : WindowBase
 			return StringTableHelper.GetStringData(65, 1000);
 		case DIFFICULTY.EASY:
 			return StringTableHelper.GetStringData(65, 1001);
-		case DIFFICULTY.HYPER:
+		case DIFFICULTY.NORMAL:
 			return StringTableHelper.GetStringData(65, 1002);
-		case DIFFICULTY.PLUS:
+		case DIFFICULTY.HARD:
 			return StringTableHelper.GetStringData(65, 1003);
 		default:
 			return string.Empty;
@@ -592,7 +592,7 @@ public class AreaMapScene : WindowBase
 	{
 		if (!normalTab.IsDisable)
 		{
-			UpdateDifficulty(DIFFICULTY.HYPER);
+			UpdateDifficulty(DIFFICULTY.NORMAL);
 		}
 		else
 		{
@@ -607,7 +607,7 @@ public class AreaMapScene : WindowBase
 	{
 		if (!hardTab.IsDisable)
 		{
-			UpdateDifficulty(DIFFICULTY.PLUS);
+			UpdateDifficulty(DIFFICULTY.HARD);
 		}
 		else
 		{

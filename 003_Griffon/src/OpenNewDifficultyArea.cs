@@ -36,7 +36,7 @@ public class OpenNewDifficultyArea : GriffonBehaviour
 	public IEnumerator PlayOpen(Solleren.Griffon.Network.DIFFICULTY difficulty)
 	{
 		//演出を取得しておく、通知の準備
-		UIQuestUIItemRendition rendition = (difficulty == Solleren.Griffon.Network.DIFFICULTY.PLUS) ? HardOpen : NormalOpen;
+		UIQuestUIItemRendition rendition = (difficulty == Solleren.Griffon.Network.DIFFICULTY.HARD) ? HardOpen : NormalOpen;
 		
 		//再生開始
 		UIUtility.SetActive(PartsRoot, true);

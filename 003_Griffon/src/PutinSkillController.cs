@@ -308,19 +308,19 @@ public partial class PutinSkillController : MonoBehaviour, ISkillObject
             {
                 // Linear skills are parented to the owner and move with it; the pop position is
                 // turned into owner-local space.
-                case PUTIN_LINK_TYPE.linear:
+                case PUTIN_LINK_TYPE.OWNER:
                     gimmick_GO.transform.parent = owner.transform;
                     gimmick_GO.transform.localPosition = owner.CachedTransform.InverseTransformPoint(popPosition);
                     gimmick_GO.transform.localRotation = Quaternion.Euler(0f, (float)angle, 0f);
                     gimmick_GO.transform.localScale = Vector3.one;
                     break;
                 // Unparented, so the local position is also the world position.
-                case PUTIN_LINK_TYPE.none:
+                case PUTIN_LINK_TYPE.WORLD:
                     gimmick_GO.transform.localPosition = popPosition;
                     gimmick_GO.transform.localRotation = Quaternion.Euler(0f, (float)angle, 0f);
                     break;
                 // Concentrate skills are placed at the owner and ignore popPosition.
-                case PUTIN_LINK_TYPE.concentrate:
+                case PUTIN_LINK_TYPE.STATIONARY:
                     gimmick_GO.transform.localPosition = owner.transform.position;
                     gimmick_GO.transform.localRotation = Quaternion.Euler(0f, (float)angle, 0f);
                     gimmick_GO.transform.localScale = Vector3.one;

@@ -119,7 +119,7 @@ public class QuestListRoomState : MonoBehaviour {
 		}
 
 		//	募集中
-		if (info.RoomState == (int)ROOM_STATE.RECRUIT)
+		if (info.RoomState == (int)ROOM_STATE.WAITING)
 		{
 			return QuestRoomState.Recruit;
 

@@ -932,7 +932,7 @@ public class UICharacterDrama : WindowBase
 	IEnumerator UpdateState(CharacterDramaData info)
 	{
 		// ストーリー進行だけをするチャプターは文章解析
-		if(info.target != null && info.target.Value == CharacterDramaTarget.NONE)
+		if(info.target != null && info.target.Value == CharacterDramaTarget.AnalysisOnly)
 		{
 			Griffon.UITextAnalysis.Analysis(info.text, AnalysisProcess);
 
@@ -997,13 +997,13 @@ public class UICharacterDrama : WindowBase
 			else
 			{
 				// タップを促されるフレームからはpleaseTapのGUIを表示
-				if(info.target.Value == CharacterDramaTarget.TAP)
+				if(info.target.Value == CharacterDramaTarget.WaitToTap)
 				{
 					DispPleaseTap = true;
 				}
 
 				// タップ待機
-				if(info.target.Value != CharacterDramaTarget.AUTO)
+				if(info.target.Value != CharacterDramaTarget.EventOnly)
 				{
 					while(!IsTouch)
 					{

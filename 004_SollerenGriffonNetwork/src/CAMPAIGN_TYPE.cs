@@ -5,7 +5,7 @@ namespace Solleren.Griffon.Network
 		/// <summary>
 		/// NORMAL is 0, the default when no campaign is set.
 		/// </summary>
-		NONE,
+		NORMAL,
 		GUILD_QUEST,
 		EVENT_QUEST,
 		DAILY_QUEST,

@@ -9,8 +9,6 @@ namespace Solleren.Griffon.Network
 		EASY,
 		NORMAL,
 		HARD,
-		HYPER = 4,
-		PLUS = 5,
-		CAMPAIGN = 6,
+		CAMPAIGN = 4,
 	}
 }

@@ -7,9 +7,6 @@ namespace Solleren.Griffon.Network
 		/// </summary>
 		UPDATED_AT_DESC = 1,
 		POPULATION_DESC,
-		CONTRIBUTION_ASC,
-		NEWEST = 4,
-		TOTAL_POWER = 5,
-		AVERAGE_LEVEL = 6,
+		CONTRIBUTION_ASC
 	}
 }

@@ -6,13 +6,8 @@ namespace Solleren.Griffon.Network
     public enum MAIL_CATEGORY
     {
         ALL = 0,                /// すべて
-        Administration = 1,     /// 運営連絡
-        USER = 2,        /// ギルド申請通知
+        ADMINISTRATION = 1,     /// 運営連絡
+        CONTACTS = 2,        /// ギルド申請通知
         REWARDS = 3,            /// リワード
-        NoticeCategory = 4,
-        RepaireItem = 5,
-        COMMON = 6,
-        STAFF = 7,
-        SHOP = 8,
     }
 }

@@ -14,8 +14,5 @@ namespace Solleren.Griffon.Network
         WITHIN_1_DAY,
         WITHIN_3_DAY,
         MORE_3_DAY,
-        IN_BATTLE_WITH_PLAYER = 6,
-        IN_BATTLE_WITH_NPC = 7,
-        OUT_GUILD_LYTTON_AREA = 8,
     }
 }

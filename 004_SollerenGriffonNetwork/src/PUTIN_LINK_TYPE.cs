@@ -8,8 +8,5 @@ namespace Solleren.Griffon.Network
         WORLD,
         OWNER,
         STATIONARY,
-        linear = 3,
-        none = 4,
-        concentrate = 5,
     }
 }

@@ -18,9 +18,7 @@ namespace Solleren.Griffon.Network
         PVP_MATCHING = 10, // pvpマッチング中
         PVP_MATCHED = 11, // マッチング開始
         PVP_END = 12, // pvp試合終了
-        WAIT = 13,
-        RECRUIT = 14,
-        ENTRY = 15,
-        BATTLE_FINISH = 16,
+        ENTRY = 13,
+        BATTLE_FINISH = 14,
     }
 }

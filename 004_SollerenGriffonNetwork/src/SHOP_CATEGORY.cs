@@ -5,10 +5,10 @@ namespace Solleren.Griffon.Network
     /// </summary>
     public enum SHOP_CATEGORY
     {
-        PACKAGE = 1,          // アイテムショップ
+        QUEST = 1,          // アイテムショップ
         PVP = 2,            // ギルドショップ
         SKILL = 3,          // スキルショップ
-        COIN = 4,  // 期間限定特別価格ショップ
+        SPECIAL_PRICE = 4,  // 期間限定特別価格ショップ
         RAID = 5,
         PACK = 6,
     }

@@ -5,14 +5,14 @@ namespace Solleren.Griffon.Network
     /// </summary>
     public enum SKILL_TYPE
     {
-        ACTIVE = 1,  //一種
-        PASSIVE_LEVEL1 = 2,  //コンビネーション
-        PASSIVE_LEVEL2 = 3,  //おうが
-        PASSIVE_LEVEL3 = 4,  //くらっち
-        PASSIVE_MAX = 5,  //罠
-        PASSIVE_INCREASE = 6,  //丸飲み
+        ONESHOT = 1,  //一種
+        COMBINATION = 2,  //コンビネーション
+        OGG = 3,  //おうが
+        CLUTCH = 4,  //くらっち
+        TRAP = 5,  //罠
+        SWALLOW = 6,  //丸飲み
         TWOSTEP = 7,  //二段構え
-        PASSIVE_KILL_HEAL = 8,  //背後固定
+        PRESS_AND_HOLD = 8,  //背後固定
         DEPLOY = 9,
         FAST_CAST = 10,
     }

@@ -590,9 +590,9 @@ namespace GriffonData
 	[ProtoBuf.ProtoContract()]
 	public enum Alliance
 	{
-		[ProtoBuf.ProtoEnum()] HUMAN = 1,
-		[ProtoBuf.ProtoEnum()] ELF = 2,
-		[ProtoBuf.ProtoEnum()] DWARF = 3,
+		[ProtoBuf.ProtoEnum()] SilverWolf = 1,
+		[ProtoBuf.ProtoEnum()] BlackGanjira = 2,
+		[ProtoBuf.ProtoEnum()] Devi = 3,
 	}
 
 	[ProtoBuf.ProtoContract()]
@@ -703,10 +703,7 @@ namespace GriffonData
 		AnalysisOnly,
 		WaitToTap,
 		EventOnly,
-		NONE = 6,
-		TAP = 7,
-		AUTO = 8,
-		Common = 9,
+		Common = 6,
 	}
 
 	public enum CharacterDramaDescriptionEvent

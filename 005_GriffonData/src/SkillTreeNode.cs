@@ -40,14 +40,10 @@ namespace GriffonData
 		[ProtoContract]
 		public enum AncestryType
 		{
-			NONE = 0,
-			HAGHNER = 1,
-			MARAUDER = 2,
-			CECEMANICT = 3,//見た目はアクティブスキルの表示
-			Attack = 4,
-			AW_Hazard = 5,
-			AW_Affinity = 6,
-			ATTACK = 7,
+			Support = 0,
+			Normal = 1,
+			Special = 2,
+			Gaurd = 3,//見た目はアクティブスキルの表示
 		}
 
 		/// <summary>

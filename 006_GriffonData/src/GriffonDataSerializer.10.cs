@@ -372,11 +372,11 @@ public sealed partial class GriffonDataSerializer : global::ProtoBuf.Meta.TypeMo
             ProtoBuf.ProtoWriter.WriteBoolean(isCurrentCampaignArea, dest);
         }
         global::Solleren.Griffon.Network.CAMPAIGN_TYPE campaignType = instance.campaignType;
-        // CAMPAIGN_TYPE maps members to wire numbers 0 to 8. NONE is omitted as the default.
-        if (campaignType != global::Solleren.Griffon.Network.CAMPAIGN_TYPE.NONE) {
+        // CAMPAIGN_TYPE maps members to wire numbers 0 to 8. NORMAL is omitted as the default.
+        if (campaignType != global::Solleren.Griffon.Network.CAMPAIGN_TYPE.NORMAL) {
             ProtoBuf.ProtoWriter.WriteFieldHeader(14, ProtoBuf.WireType.Variant, dest);
             switch(campaignType) {
-                case global::Solleren.Griffon.Network.CAMPAIGN_TYPE.NONE: ProtoBuf.ProtoWriter.WriteInt32((int)0, dest); break;
+                case global::Solleren.Griffon.Network.CAMPAIGN_TYPE.NORMAL: ProtoBuf.ProtoWriter.WriteInt32((int)0, dest); break;
                 case global::Solleren.Griffon.Network.CAMPAIGN_TYPE.GUILD_QUEST: ProtoBuf.ProtoWriter.WriteInt32((int)1, dest); break;
                 case global::Solleren.Griffon.Network.CAMPAIGN_TYPE.EVENT_QUEST: ProtoBuf.ProtoWriter.WriteInt32((int)2, dest); break;
                 case global::Solleren.Griffon.Network.CAMPAIGN_TYPE.DAILY_QUEST: ProtoBuf.ProtoWriter.WriteInt32((int)3, dest); break;

@@ -329,7 +329,7 @@ public sealed partial class GriffonDataSerializer : TypeModel
 				switch (value)
 				{
 				case 0:
-					campaignType = global::Solleren.Griffon.Network.CAMPAIGN_TYPE.NONE;
+					campaignType = global::Solleren.Griffon.Network.CAMPAIGN_TYPE.NORMAL;
 					break;
 				case 1:
 					campaignType = global::Solleren.Griffon.Network.CAMPAIGN_TYPE.GUILD_QUEST;

@@ -82,7 +82,7 @@ public sealed partial class GriffonDataSerializer : TypeModel
 			// here and in the reader.
 			switch(category)
 			{
-				case global::Solleren.Griffon.Network.SHOP_CATEGORY.PACKAGE:
+				case global::Solleren.Griffon.Network.SHOP_CATEGORY.QUEST:
 					ProtoBuf.ProtoWriter.WriteInt32((int)1, dest);
 					break;
 				case global::Solleren.Griffon.Network.SHOP_CATEGORY.PVP:
@@ -91,7 +91,7 @@ public sealed partial class GriffonDataSerializer : TypeModel
 				case global::Solleren.Griffon.Network.SHOP_CATEGORY.SKILL:
 					ProtoBuf.ProtoWriter.WriteInt32((int)3, dest);
 					break;
-				case global::Solleren.Griffon.Network.SHOP_CATEGORY.COIN:
+				case global::Solleren.Griffon.Network.SHOP_CATEGORY.SPECIAL_PRICE:
 					ProtoBuf.ProtoWriter.WriteInt32((int)4, dest);
 					break;
 
@@ -194,7 +194,7 @@ public sealed partial class GriffonDataSerializer : TypeModel
 						switch (fieldValue)
 						{
 							case 1:
-								tmpCategory = global::Solleren.Griffon.Network.SHOP_CATEGORY.PACKAGE;
+								tmpCategory = global::Solleren.Griffon.Network.SHOP_CATEGORY.QUEST;
 								break;
 							case 2:
 								tmpCategory = global::Solleren.Griffon.Network.SHOP_CATEGORY.PVP;
@@ -203,7 +203,7 @@ public sealed partial class GriffonDataSerializer : TypeModel
 								tmpCategory = global::Solleren.Griffon.Network.SHOP_CATEGORY.SKILL;
 								break;
 							case 4:
-								tmpCategory = global::Solleren.Griffon.Network.SHOP_CATEGORY.COIN;
+								tmpCategory = global::Solleren.Griffon.Network.SHOP_CATEGORY.SPECIAL_PRICE;
 								break;
 							default:
 								// An unknown number on the wire aborts the read instead of storing

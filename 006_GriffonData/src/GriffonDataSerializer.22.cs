@@ -73,28 +73,28 @@ SKILL_TYPE sKILL_TYPE = a.skillType;
 if (sKILL_TYPE != default(SKILL_TYPE)) {
 ProtoWriter.WriteFieldHeader(11, WireType.Variant, b);
 switch (sKILL_TYPE) {
-case SKILL_TYPE.ACTIVE:
+case SKILL_TYPE.ONESHOT:
 ProtoWriter.WriteInt32((int) 1, b);
 break;
-case SKILL_TYPE.PASSIVE_LEVEL1:
+case SKILL_TYPE.COMBINATION:
 ProtoWriter.WriteInt32((int) 2, b);
 break;
-case SKILL_TYPE.PASSIVE_LEVEL2:
+case SKILL_TYPE.OGG:
 ProtoWriter.WriteInt32((int) 3, b);
 break;
-case SKILL_TYPE.PASSIVE_LEVEL3:
+case SKILL_TYPE.CLUTCH:
 ProtoWriter.WriteInt32((int) 4, b);
 break;
-case SKILL_TYPE.PASSIVE_MAX:
+case SKILL_TYPE.TRAP:
 ProtoWriter.WriteInt32((int) 5, b);
 break;
-case SKILL_TYPE.PASSIVE_INCREASE:
+case SKILL_TYPE.SWALLOW:
 ProtoWriter.WriteInt32((int) 6, b);
 break;
 case SKILL_TYPE.TWOSTEP:
 ProtoWriter.WriteInt32((int) 7, b);
 break;
-case SKILL_TYPE.PASSIVE_KILL_HEAL:
+case SKILL_TYPE.PRESS_AND_HOLD:
 ProtoWriter.WriteInt32((int) 8, b);
 break;
 default:
@@ -223,28 +223,28 @@ case 11:
 num3 = b.ReadInt32();
 switch (num3) {
 case 1:
-a.skillType = SKILL_TYPE.ACTIVE;
+a.skillType = SKILL_TYPE.ONESHOT;
 break;
 case 2:
-a.skillType = SKILL_TYPE.PASSIVE_LEVEL1;
+a.skillType = SKILL_TYPE.COMBINATION;
 break;
 case 3:
-a.skillType = SKILL_TYPE.PASSIVE_LEVEL2;
+a.skillType = SKILL_TYPE.OGG;
 break;
 case 4:
-a.skillType = SKILL_TYPE.PASSIVE_LEVEL3;
+a.skillType = SKILL_TYPE.CLUTCH;
 break;
 case 5:
-a.skillType = SKILL_TYPE.PASSIVE_MAX;
+a.skillType = SKILL_TYPE.TRAP;
 break;
 case 6:
-a.skillType = SKILL_TYPE.PASSIVE_INCREASE;
+a.skillType = SKILL_TYPE.SWALLOW;
 break;
 case 7:
 a.skillType = SKILL_TYPE.TWOSTEP;
 break;
 case 8:
-a.skillType = SKILL_TYPE.PASSIVE_KILL_HEAL;
+a.skillType = SKILL_TYPE.PRESS_AND_HOLD;
 break;
 default:
 b.ThrowEnumException(typeof(SKILL_TYPE), num3);
@@ -385,16 +385,16 @@ GriffonData.SkillTreeNode.AncestryType ancestry = a.Ancestry;
 if (ancestry != default(GriffonData.SkillTreeNode.AncestryType)) {
 ProtoWriter.WriteFieldHeader(5, WireType.Variant, b);
 switch (ancestry) {
-case GriffonData.SkillTreeNode.AncestryType.NONE:
+case GriffonData.SkillTreeNode.AncestryType.Support:
 ProtoWriter.WriteInt32((int) 0, b);
 break;
-case GriffonData.SkillTreeNode.AncestryType.HAGHNER:
+case GriffonData.SkillTreeNode.AncestryType.Normal:
 ProtoWriter.WriteInt32((int) 1, b);
 break;
-case GriffonData.SkillTreeNode.AncestryType.MARAUDER:
+case GriffonData.SkillTreeNode.AncestryType.Special:
 ProtoWriter.WriteInt32((int) 2, b);
 break;
-case GriffonData.SkillTreeNode.AncestryType.CECEMANICT:
+case GriffonData.SkillTreeNode.AncestryType.Gaurd:
 ProtoWriter.WriteInt32((int) 3, b);
 break;
 default:
@@ -475,16 +475,16 @@ case 5:
 num3 = b.ReadInt32();
 switch (num3) {
 case 0:
-a.Ancestry = GriffonData.SkillTreeNode.AncestryType.NONE;
+a.Ancestry = GriffonData.SkillTreeNode.AncestryType.Support;
 break;
 case 1:
-a.Ancestry = GriffonData.SkillTreeNode.AncestryType.HAGHNER;
+a.Ancestry = GriffonData.SkillTreeNode.AncestryType.Normal;
 break;
 case 2:
-a.Ancestry = GriffonData.SkillTreeNode.AncestryType.MARAUDER;
+a.Ancestry = GriffonData.SkillTreeNode.AncestryType.Special;
 break;
 case 3:
-a.Ancestry = GriffonData.SkillTreeNode.AncestryType.CECEMANICT;
+a.Ancestry = GriffonData.SkillTreeNode.AncestryType.Gaurd;
 break;
 default:
 b.ThrowEnumException(typeof(GriffonData.SkillTreeNode.AncestryType), num3);
@@ -512,16 +512,16 @@ return a;
 private static void Write(GriffonData.SkillTreeNode.AncestryType a, ProtoWriter b) {
 ProtoWriter.WriteFieldHeader(1, WireType.Variant, b);
 switch (a) {
-case GriffonData.SkillTreeNode.AncestryType.NONE:
+case GriffonData.SkillTreeNode.AncestryType.Support:
 ProtoWriter.WriteInt32((int) 0, b);
 break;
-case GriffonData.SkillTreeNode.AncestryType.HAGHNER:
+case GriffonData.SkillTreeNode.AncestryType.Normal:
 ProtoWriter.WriteInt32((int) 1, b);
 break;
-case GriffonData.SkillTreeNode.AncestryType.MARAUDER:
+case GriffonData.SkillTreeNode.AncestryType.Special:
 ProtoWriter.WriteInt32((int) 2, b);
 break;
-case GriffonData.SkillTreeNode.AncestryType.CECEMANICT:
+case GriffonData.SkillTreeNode.AncestryType.Gaurd:
 ProtoWriter.WriteInt32((int) 3, b);
 break;
 default:
@@ -539,16 +539,16 @@ GriffonData.SkillTreeNode.AncestryType ancestryType = default(GriffonData.SkillT
 int num = b.ReadInt32();
 switch (num) {
 case 0:
-ancestryType = GriffonData.SkillTreeNode.AncestryType.NONE;
+ancestryType = GriffonData.SkillTreeNode.AncestryType.Support;
 break;
 case 1:
-ancestryType = GriffonData.SkillTreeNode.AncestryType.HAGHNER;
+ancestryType = GriffonData.SkillTreeNode.AncestryType.Normal;
 break;
 case 2:
-ancestryType = GriffonData.SkillTreeNode.AncestryType.MARAUDER;
+ancestryType = GriffonData.SkillTreeNode.AncestryType.Special;
 break;
 case 3:
-ancestryType = GriffonData.SkillTreeNode.AncestryType.CECEMANICT;
+ancestryType = GriffonData.SkillTreeNode.AncestryType.Gaurd;
 break;
 default:
 b.ThrowEnumException(typeof(GriffonData.SkillTreeNode.AncestryType), num);

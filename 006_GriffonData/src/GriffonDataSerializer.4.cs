@@ -464,37 +464,37 @@ public sealed partial class GriffonDataSerializer : TypeModel {
 			// These numbers must match the read switch in the AchievementTableData reader exactly;
 			// changing one side alone makes old data throw on read or come back as the wrong kind.
 			switch (nullable3.GetValueOrDefault()) {
-				case global::Solleren.Griffon.Network.ACHIEVEMENT_KIND.FAILED:
+				case global::Solleren.Griffon.Network.ACHIEVEMENT_KIND.PROPERTY:
 					ProtoWriter.WriteInt32(1, dest);
 					break;
-				case global::Solleren.Griffon.Network.ACHIEVEMENT_KIND.ADVENTURE_STORY_CLEAR:
+				case global::Solleren.Griffon.Network.ACHIEVEMENT_KIND.CHARACTER_LEVEL:
 					ProtoWriter.WriteInt32(2, dest);
 					break;
-				case global::Solleren.Griffon.Network.ACHIEVEMENT_KIND.MISSION_CLEAR:
+				case global::Solleren.Griffon.Network.ACHIEVEMENT_KIND.AREA:
 					ProtoWriter.WriteInt32(3, dest);
 					break;
-				case global::Solleren.Griffon.Network.ACHIEVEMENT_KIND.MISSION_BEGINER_INFO_CLEAR:
+				case global::Solleren.Griffon.Network.ACHIEVEMENT_KIND.ITEM:
 					ProtoWriter.WriteInt32(4, dest);
 					break;
-				case global::Solleren.Griffon.Network.ACHIEVEMENT_KIND.MISSION_MIDDLE_INFO_WIN:
+				case global::Solleren.Griffon.Network.ACHIEVEMENT_KIND.LIMITED_BOSS:
 					ProtoWriter.WriteInt32(5, dest);
 					break;
-				case global::Solleren.Griffon.Network.ACHIEVEMENT_KIND.MISSION_MIDDLE_INFO_SKILL_SLOT_5_WIN:
+				case global::Solleren.Griffon.Network.ACHIEVEMENT_KIND.PVP:
 					ProtoWriter.WriteInt32(6, dest);
 					break;
-				case global::Solleren.Griffon.Network.ACHIEVEMENT_KIND.MISSION_MIDDLE_INFO_DAMAGE_MAX_WIN:
+				case global::Solleren.Griffon.Network.ACHIEVEMENT_KIND.RANKING:
 					ProtoWriter.WriteInt32(7, dest);
 					break;
-				case global::Solleren.Griffon.Network.ACHIEVEMENT_KIND.MISSION_MIDDLE_INFO_DAMAGE_MAX_WITH_ADVENTURE_SET_WIN:
+				case global::Solleren.Griffon.Network.ACHIEVEMENT_KIND.SHOP_ITEM:
 					ProtoWriter.WriteInt32(8, dest);
 					break;
-				case global::Solleren.Griffon.Network.ACHIEVEMENT_KIND.MISSION_EXPERT_INFO_CLEAR:
+				case global::Solleren.Griffon.Network.ACHIEVEMENT_KIND.QUEST:
 					ProtoWriter.WriteInt32(9, dest);
 					break;
-				case global::Solleren.Griffon.Network.ACHIEVEMENT_KIND.MISSION_EXPERT_INFO_DAMAGE_SET_WIN:
+				case global::Solleren.Griffon.Network.ACHIEVEMENT_KIND.FRIEND:
 					ProtoWriter.WriteInt32(10, dest);
 					break;
-				case global::Solleren.Griffon.Network.ACHIEVEMENT_KIND.MISSION_EXPERT_INFO_WIN:
+				case global::Solleren.Griffon.Network.ACHIEVEMENT_KIND.CHARACTER_INFO:
 					ProtoWriter.WriteInt32(11, dest);
 					break;
 				default:
@@ -564,37 +564,37 @@ public sealed partial class GriffonDataSerializer : TypeModel {
 					// way to say that.
 					switch (tmp) {
 						case 1:
-							tmpEnum = global::Solleren.Griffon.Network.ACHIEVEMENT_KIND.FAILED;
+							tmpEnum = global::Solleren.Griffon.Network.ACHIEVEMENT_KIND.PROPERTY;
 							break;
 						case 2:
-							tmpEnum = global::Solleren.Griffon.Network.ACHIEVEMENT_KIND.ADVENTURE_STORY_CLEAR;
+							tmpEnum = global::Solleren.Griffon.Network.ACHIEVEMENT_KIND.CHARACTER_LEVEL;
 							break;
 						case 3:
-							tmpEnum = global::Solleren.Griffon.Network.ACHIEVEMENT_KIND.MISSION_CLEAR;
+							tmpEnum = global::Solleren.Griffon.Network.ACHIEVEMENT_KIND.AREA;
 							break;
 						case 4:
-							tmpEnum = global::Solleren.Griffon.Network.ACHIEVEMENT_KIND.MISSION_BEGINER_INFO_CLEAR;
+							tmpEnum = global::Solleren.Griffon.Network.ACHIEVEMENT_KIND.ITEM;
 							break;
 						case 5:
-							tmpEnum = global::Solleren.Griffon.Network.ACHIEVEMENT_KIND.MISSION_MIDDLE_INFO_WIN;
+							tmpEnum = global::Solleren.Griffon.Network.ACHIEVEMENT_KIND.LIMITED_BOSS;
 							break;
 						case 6:
-							tmpEnum = global::Solleren.Griffon.Network.ACHIEVEMENT_KIND.MISSION_MIDDLE_INFO_SKILL_SLOT_5_WIN;
+							tmpEnum = global::Solleren.Griffon.Network.ACHIEVEMENT_KIND.PVP;
 							break;
 						case 7:
-							tmpEnum = global::Solleren.Griffon.Network.ACHIEVEMENT_KIND.MISSION_MIDDLE_INFO_DAMAGE_MAX_WIN;
+							tmpEnum = global::Solleren.Griffon.Network.ACHIEVEMENT_KIND.RANKING;
 							break;
 						case 8:
-							tmpEnum = global::Solleren.Griffon.Network.ACHIEVEMENT_KIND.MISSION_MIDDLE_INFO_DAMAGE_MAX_WITH_ADVENTURE_SET_WIN;
+							tmpEnum = global::Solleren.Griffon.Network.ACHIEVEMENT_KIND.SHOP_ITEM;
 							break;
 						case 9:
-							tmpEnum = global::Solleren.Griffon.Network.ACHIEVEMENT_KIND.MISSION_EXPERT_INFO_CLEAR;
+							tmpEnum = global::Solleren.Griffon.Network.ACHIEVEMENT_KIND.QUEST;
 							break;
 						case 10:
-							tmpEnum = global::Solleren.Griffon.Network.ACHIEVEMENT_KIND.MISSION_EXPERT_INFO_DAMAGE_SET_WIN;
+							tmpEnum = global::Solleren.Griffon.Network.ACHIEVEMENT_KIND.FRIEND;
 							break;
 						case 11:
-							tmpEnum = global::Solleren.Griffon.Network.ACHIEVEMENT_KIND.MISSION_EXPERT_INFO_WIN;
+							tmpEnum = global::Solleren.Griffon.Network.ACHIEVEMENT_KIND.CHARACTER_INFO;
 							break;
 						default:
 							source.ThrowEnumException(typeof(global::Solleren.Griffon.Network.ACHIEVEMENT_KIND), tmp);

@@ -485,19 +485,19 @@ public sealed class GriffonDataSerializer : ProtoBuf.Meta.TypeModel
 		ProtoBuf.ProtoWriter.WriteFieldHeader((int)1, ProtoBuf.WireType.Variant, dest);
 		// HUMAN is written as 1, ELF as 2 and DWARF as 3. No member maps to 0, so the default of
 		// an unset enum raises rather than being written.
-		if ((obj == GriffonData.Alliance.HUMAN))
+		if ((obj == GriffonData.Alliance.SilverWolf))
 		{
 			ProtoBuf.ProtoWriter.WriteInt32((int)1, dest);
 		}
 		else
 		{
-			if ((obj == GriffonData.Alliance.ELF))
+			if ((obj == GriffonData.Alliance.BlackGanjira))
 			{
 				ProtoBuf.ProtoWriter.WriteInt32((int)2, dest);
 			}
 			else
 			{
-				if ((obj == GriffonData.Alliance.DWARF))
+				if ((obj == GriffonData.Alliance.Devi))
 				{
 					ProtoBuf.ProtoWriter.WriteInt32((int)3, dest);
 				}
@@ -520,19 +520,19 @@ public sealed class GriffonDataSerializer : ProtoBuf.Meta.TypeModel
 		int rawValue = source.ReadInt32();
 		if ((rawValue == 1))
 		{
-			alliance = GriffonData.Alliance.HUMAN;
+			alliance = GriffonData.Alliance.SilverWolf;
 		}
 		else
 		{
 			if ((rawValue == 2))
 			{
-				alliance = GriffonData.Alliance.ELF;
+				alliance = GriffonData.Alliance.BlackGanjira;
 			}
 			else
 			{
 				if ((rawValue == 3))
 				{
-					alliance = GriffonData.Alliance.DWARF;
+					alliance = GriffonData.Alliance.Devi;
 				}
 				else
 				{

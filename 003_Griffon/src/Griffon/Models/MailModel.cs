@@ -22,7 +22,7 @@ namespace Griffon.Models
         /// The field starts as USER but the constructor sets NoticeCategory, so USER is never
         /// observed after construction.
         /// </summary>
-        private MAIL_CATEGORY _selectReceivedMailCategory = MAIL_CATEGORY.USER;
+        private MAIL_CATEGORY _selectReceivedMailCategory = MAIL_CATEGORY.CONTACTS;
         public MAIL_CATEGORY SelectReceivedMailCategory
         {
             get
@@ -73,10 +73,10 @@ namespace Griffon.Models
 
             // These four are the only receive categories; lookups for any other category return
             // null.
-            AddReceivedMailModel(MAIL_CATEGORY.NoticeCategory);
-            AddReceivedMailModel(MAIL_CATEGORY.USER);
-            AddReceivedMailModel(MAIL_CATEGORY.Administration);
-            AddReceivedMailModel(MAIL_CATEGORY.RepaireItem);
+            AddReceivedMailModel(MAIL_CATEGORY.ALL);
+            AddReceivedMailModel(MAIL_CATEGORY.CONTACTS);
+            AddReceivedMailModel(MAIL_CATEGORY.ADMINISTRATION);
+            AddReceivedMailModel(MAIL_CATEGORY.REWARDS);
 
 
             // 送信済みメールのモデルを生成
@@ -87,7 +87,7 @@ namespace Griffon.Models
             // 初期選択値を代入
             SelectSendMailCategory = SEND_MAIL_CATEGORY.ALL;
             // 初期選択値を代入
-            SelectReceivedMailCategory = MAIL_CATEGORY.NoticeCategory;
+            SelectReceivedMailCategory = MAIL_CATEGORY.ALL;
         }
 
         public event Action<MailModel> OnChange;
@@ -143,12 +143,12 @@ namespace Griffon.Models
         {
             // Fetching NoticeCategory resets every other category; fetching any other category
             // resets only NoticeCategory.
-            if (model.Category == MAIL_CATEGORY.NoticeCategory)
+            if (model.Category == MAIL_CATEGORY.ALL)
             {
                 // NoticeCategoryの場合、一度に全取得する。
                 foreach (var item in ReceivedMailModels)
                 {
-                    if (item.Key != MAIL_CATEGORY.NoticeCategory)
+                    if (item.Key != MAIL_CATEGORY.ALL)
                     {
                         item.Value.Reset();
                     }
@@ -158,7 +158,7 @@ namespace Griffon.Models
             {
                 // The indexer throws if NoticeCategory is absent, which only happens after Dispose
                 // has cleared the list.
-                ReceivedMailModels[MAIL_CATEGORY.NoticeCategory].Reset();
+                ReceivedMailModels[MAIL_CATEGORY.ALL].Reset();
             }
         }
 
@@ -363,7 +363,7 @@ namespace Griffon.Models
 
                     // The returned received mail always goes to the Administration list, whatever
                     // the recipients.
-                    ReceivedMailModel receivedMailModel = GetReceivedMailModel(MAIL_CATEGORY.Administration);
+                    ReceivedMailModel receivedMailModel = GetReceivedMailModel(MAIL_CATEGORY.ADMINISTRATION);
                     receivedMailModel.AddReceivedMailInfo(t.Result.ReceivedMailInfo);
 
                     SendMailModel sendMailModel = GetSendMailModel(SEND_MAIL_CATEGORY.ALL);
@@ -440,7 +440,7 @@ namespace Griffon.Models
                     if (t.IsCompleted == false)
                         return;
 
-                    var receivedMailModel = GetReceivedMailModel(MAIL_CATEGORY.Administration);
+                    var receivedMailModel = GetReceivedMailModel(MAIL_CATEGORY.ADMINISTRATION);
                     receivedMailModel.AddReceivedMailInfo(t.Result.ReceivedMailInfo);
 
                     var sendMailModel = GetSendMailModel(SEND_MAIL_CATEGORY.ALL);

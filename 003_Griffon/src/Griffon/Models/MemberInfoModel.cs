@@ -180,7 +180,7 @@ namespace Griffon.Models
         }
 
 		/// <summary>
-		/// Battle states show the time since last access in its largest whole unit: 1 day 5 hours
+		/// These three states show the time since last access in its largest whole unit: 1 day 5 hours
 		/// gives "1" plus text 1000, 3 hours 20 minutes gives "3" plus text 1001. Other states use
 		/// text table 98 indexed by the state value.
 		/// </summary>
@@ -188,9 +188,9 @@ namespace Griffon.Models
         {
             switch (state)
             {
-				case PLAY_STATE.IN_BATTLE_WITH_PLAYER:	// 対人戦中
-				case PLAY_STATE.IN_BATTLE_WITH_NPC:		// ＮＰＣ戦中
-				case PLAY_STATE.OUT_GUILD_LYTTON_AREA:  // 外周戦中
+				case PLAY_STATE.WITHIN_1_DAY:	// 対人戦中
+				case PLAY_STATE.WITHIN_3_DAY:		// ＮＰＣ戦中
+				case PLAY_STATE.MORE_3_DAY:  // 外周戦中
 					{
 						DateTime now = DateTime.UtcNow;
 						// Compared with UtcNow, so lastAccessedAt must be in UTC for the span to

@@ -191,7 +191,7 @@ namespace Griffon.Models
 		/// <returns><c>true</c> if this instance is can join room; otherwise, <c>false</c>.</returns>
 		public bool IsCanJoinRoom()
 		{
-			if( RoomState != ROOM_STATE.WAIT ){ return false; }
+			if( RoomState != ROOM_STATE.WAITING ){ return false; }
 			// The room must be waiting and not full; either failure blocks joining.
 			if( IsFullMember() ){ return false; }
 			
