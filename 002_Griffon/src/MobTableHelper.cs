@@ -25,7 +25,7 @@ public static class MobTableHelper
     /// </summary>
     public static bool IsPart(this MOB_DATA mobData)
     {
-        return mobData.mobType == MOB_TYPE.MOB_TYPE_PART;
+        return mobData.mobType == MOB_TYPE.PART;
     }
 
     /// <summary>
@@ -34,7 +34,7 @@ public static class MobTableHelper
     public static bool IsExistExAttackMobCategory(this MOB_DATA mobData)
     {
         // A null category and the INVALID category both count as not belonging.
-        return mobData.exAttackMobCategory != null && mobData.exAttackMobCategory.Value != EX_ATTACK_MOB_CATEGORY.EX_ATTACK_MOB_CATEGORY_INVALID;
+        return mobData.exAttackMobCategory != null && mobData.exAttackMobCategory.Value != EX_ATTACK_MOB_CATEGORY.UNUSED;
     }
 
     /// <summary>

@@ -30,19 +30,19 @@ public static class NetworkStringParseHelper
         }
     }
     /// <summary>
-    /// Empty or unparsable input falls back to ATTRIBUTE_NORMAL, and only a parse failure is
+    /// Empty or unparsable input falls back to NORMAL, and only a parse failure is
     /// logged.
     /// </summary>
     public static ATTRIBUTE Read_Attribute(string line) {
         if (string.IsNullOrEmpty(line))
         {
-            return ATTRIBUTE.ATTRIBUTE_NORMAL;
+            return ATTRIBUTE.NORMAL;
         }
         try{
             return (ATTRIBUTE)Enum.Parse(typeof(ATTRIBUTE), line);
         }catch{
             Logger.Error("Attribute parse error " + line);
-            return ATTRIBUTE.ATTRIBUTE_NORMAL;
+            return ATTRIBUTE.NORMAL;
         }
     }
 

@@ -983,7 +983,7 @@ public class CharaManager : Game.Manager.ManagerBase<CharaManager>
                 if (null != gameObject)
                 {
                     MobBattleData mobBattleData = (MobBattleData)gameObject.GetComponent<BattleData>();
-                    ObjectType objectType = (mobData.modelType < 300) ? ObjectType.Mob : ObjectType.Destruction;
+                    ObjectType objectType = (mobData.modelType < 300) ? ObjectType.Mob : ObjectType.DestructionObject;
 
                     // Reset must precede Initialize, and Restart must follow it, so a recycled
                     // object drops its previous state before taking the new npc information.

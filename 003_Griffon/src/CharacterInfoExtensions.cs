@@ -60,11 +60,11 @@ public static class CharacterInfoExtensions
         // The ID is 100, 200 or 300 by category, so every job in one category shares an ID.
         switch (data.Category)
         {
-        case JOB_CATEGORY.WARRIOR:
+        case JOB_CATEGORY.WARRIOR_CATEGORY:
                 return 100;
-        case JOB_CATEGORY.SUPPORTER:
+        case JOB_CATEGORY.FIGHTER_CATEGORY:
                 return 200;
-            case JOB_CATEGORY.MAGE:
+            case JOB_CATEGORY.MAGICIAN_CATEGORY:
                 return 300;
         }
 
@@ -83,8 +83,8 @@ public static class CharacterInfoExtensions
 		switch (jobType)
 		{
 		case JOB.WARRIOR: return false;
-		case JOB.SUPPORTER: return false;
-		case JOB.MAGE: return false;
+		case JOB.FIGHTER: return false;
+		case JOB.MAGICIAN: return false;
 		default: return true;
 		}
 	}
@@ -122,8 +122,8 @@ public static class CharacterInfoExtensions
 
 	public static MODEL_TYPE ModelType(GENDER genderType)
 	{
-		// Every value other than MALE gets the FLDX model.
-		return genderType == GENDER.MALE ? MODEL_TYPE.MLDX : MODEL_TYPE.FLDX;
+		// Every value other than MALE gets the FEMALE model.
+		return genderType == GENDER.MALE ? MODEL_TYPE.MLDX : MODEL_TYPE.FEMALE;
 	}
 
 	public static MODEL_TYPE ModelType(string gender)

@@ -520,14 +520,14 @@ public partial class ConditionController : MonoBehaviour {
     public void PlayConditionEffect( SKILL_ACTION_DATA skillActionData, BattleData fromBattleData, Vector3 damagePosition )
     {
         var effectType = skillActionData.conditionEffectType;
-        if( effectType == EFFECT_TYPE.NONE )
+        if( effectType == EFFECT_TYPE.UNUSED )
             return;
 
         if( IsPlayConditionEffect( effectType, fromBattleData ) == false )
             return;
 
         //ヘイト関連（実装済み）
-        if( effectType == EFFECT_TYPE.ADD_HATE ) {
+        if( effectType == EFFECT_TYPE.ADDHATE ) {
             OnAddHate( fromBattleData.ObjectID, (int)skillActionData.conditionEffectParam );
             return;
         }
@@ -950,14 +950,14 @@ public partial class ConditionController : MonoBehaviour {
                 ConditionOnOff( ConditionAction.Vanish, param == "1" ? true : false );
                 break;
             case "SUPERARMOR":
-                ConditionOnOff( ConditionAction.SuperArmor, param == "1" ? true : false );
+                ConditionOnOff( ConditionAction.SUPER_ARMOR, param == "1" ? true : false );
                 break;
         }
     }
 
     private void OnActionCharacterThrough( float limitTime )
     {
-        LocalRequestActivate( ConditionAction.CharacterThrough, limitTime );
+        LocalRequestActivate( ConditionAction.CHARACTER_THROUGH, limitTime );
     }
 
     private void ConditionOnOff( ConditionAction type, bool isOn )
@@ -1071,7 +1071,7 @@ public partial class ConditionController : MonoBehaviour {
             case BATTLE_CONDITION_KIND.SLEEP:
                 condKind = new ConditionKindSleep( battleData );
                 break;
-            case BATTLE_CONDITION_KIND.SENTANCE_OF_DEATH:
+            case BATTLE_CONDITION_KIND.SENTENCE_OF_DEATH:
                 condKind = new ConditionKindSentenceOfDeath( battleData );
                 break;
             default:

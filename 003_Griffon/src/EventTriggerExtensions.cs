@@ -33,7 +33,7 @@ public static class EventTriggerExtensions
 	}
 	static public void Event_Scene_HomeUpdateDescription( this EventTrigger trigger )
 	{
-		if ( TutorialProgressionModel.Get().GetFlag( ONLY_ONCE_TUTORIAL.HOME_UPDATE_DESCRIPTION ).IsInitial )
+		if ( TutorialProgressionModel.Get().GetFlag( ONLY_ONCE_TUTORIAL.UPDATE_DESCRIPTION ).IsInitial )
 		{
 			trigger.IsolationEventStart( EVT_UpdateDescription.FileName );
 		}

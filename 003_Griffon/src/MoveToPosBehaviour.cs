@@ -50,7 +50,7 @@ public class MoveToPosBehaviour : ActionNode
   public override void Reset()
   {
     // Only a node left running has a path request or state to clear.
-    if(m_lastStatus != BehaviourTreeStatus.National)
+    if(m_lastStatus != BehaviourTreeStatus.RUNNING)
     {
       Init();
     }
@@ -60,7 +60,7 @@ public class MoveToPosBehaviour : ActionNode
   {
     if(HasReachedDest())
     {
-      return BehaviourTreeStatus.Success;
+      return BehaviourTreeStatus.SUCCESS;
     }
 
     if(null != m_path)
@@ -70,23 +70,23 @@ public class MoveToPosBehaviour : ActionNode
       if(Time.time - m_lastPathRequestTime <= m_recalculatePathTime)
       {
         InitAIPath();
-        return BehaviourTreeStatus.National;
+        return BehaviourTreeStatus.RUNNING;
       }
 
       if(m_pathMoveAI.IsFinished())
       {
-        return BehaviourTreeStatus.Success;
+        return BehaviourTreeStatus.SUCCESS;
       }
       else
       {
         AIActionBase activeAI = m_objAI.GetActiveAction();
         if(m_pathMoveAI != activeAI)
         {
-          return BehaviourTreeStatus.Fail;
+          return BehaviourTreeStatus.FAILURE;
         }
       }
 
-      return BehaviourTreeStatus.National;
+      return BehaviourTreeStatus.RUNNING;
     }
 
     if(m_aiPath.IsPathReady(m_pathRequestID))
@@ -115,17 +115,17 @@ public class MoveToPosBehaviour : ActionNode
       m_objAI.StopAndSetActiveAction(m_pathMoveAI);
 
       m_aiPath.ShowDebugPath(true);
-      return BehaviourTreeStatus.National;
+      return BehaviourTreeStatus.RUNNING;
     }
     else if(false == m_aiPath.IsProcessingRequest() || m_aiPath.IsRequestFailed())
     {
       if(false == DecidePath())
       {
-        return BehaviourTreeStatus.Fail;
+        return BehaviourTreeStatus.FAILURE;
       }
     }
 
-    return BehaviourTreeStatus.National;
+    return BehaviourTreeStatus.RUNNING;
   }
 
   public void SetRecalculatePathTime(float recalculatePathTime)

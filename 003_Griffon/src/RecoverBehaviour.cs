@@ -16,11 +16,11 @@ public class RecoverBehaviour : ActionNode
   {
     if(m_objAI.battleData.NowHp < m_objAI.battleData.MaxHp)
     {
-      return BehaviourTreeStatus.National;
+      return BehaviourTreeStatus.RUNNING;
     }
     else
     {
-      return BehaviourTreeStatus.Success;
+      return BehaviourTreeStatus.SUCCESS;
     }
   }
 }

@@ -269,7 +269,7 @@ public class RemoteObjectController : MonoBehaviour
 
             // Defence-category players fire normal attacks directly without a state change, so
             // they keep moving while attacking.
-            if(this.battleData.JobCategory == JOB_CATEGORY.DEFENCE && IsNormalAttackSkill(actionID)) {
+            if(this.battleData.JobCategory == JOB_CATEGORY.MAGICIAN_CATEGORY && IsNormalAttackSkill(actionID)) {
                 FireStandAloneSkill(skillData, skillActionData);
             } else {
                 // Fixed-control trajectories keep the object where it is; all others snap movement
@@ -302,7 +302,7 @@ public class RemoteObjectController : MonoBehaviour
         if (actionData.skillType == SKILL_ACTION_TYPE.BULLET || actionData.skillType == SKILL_ACTION_TYPE.ON_METEOR || actionData.skillType == SKILL_ACTION_TYPE.STAND_WITH_BULLET) {
             //弾生成
             BulletController.CreateBullet(battleData, bulletObjectID, attackParam, popPosition, false, new BulletMovement(actionData, moveAngle));
-        } else if (actionData.skillType == SKILL_ACTION_TYPE.THREE_WAY_BULLET) {
+        } else if (actionData.skillType == SKILL_ACTION_TYPE.THREEWAY_BULLET) {
             //3WAY弾生成
             BulletController.CreateBullet(battleData, bulletObjectID, attackParam, popPosition, false, new BulletMovement(actionData, moveAngle));
             // Side bullets take the next two IDs after the one received, so the local player must
@@ -320,7 +320,7 @@ public class RemoteObjectController : MonoBehaviour
 			RampartController.CreateRampart(battleData, bulletObjectID, attackParam, popPosition, obj => { });
 		} else if (actionData.skillType == SKILL_ACTION_TYPE.CHARGE_BULLET) {
 			BulletController.CreateBullet(battleData, bulletObjectID, attackParam, popPosition, false, new StayBulletMovement());
-		} else if(actionData.skillType == SKILL_ACTION_TYPE.PING_PONG_BULLET) {
+		} else if(actionData.skillType == SKILL_ACTION_TYPE.BULLET_PINGPONG) {
 			BulletController.CreateBullet(battleData, bulletObjectID, attackParam, popPosition, false, new PingPongBulletMovement(actionData, moveAngle));
 		}
     }

@@ -232,11 +232,11 @@ public class SwitchAvatarPartsWindow : WindowBase
 		}
 		else if (lineup.Equals(HairStyleButtonRoot))
 		{
-			ResetDraggablePanelPosition(HairStyleScroller, AVATAR_PART.HAIR);
+			ResetDraggablePanelPosition(HairStyleScroller, AVATAR_PART.HAIRSTYLE);
 		}
 		else if (lineup.Equals(HairColorButtonRoot))
 		{
-			ResetDraggablePanelPosition(HairColorScroller, AVATAR_PART.HAIR_COLOR);
+			ResetDraggablePanelPosition(HairColorScroller, AVATAR_PART.HAIRCOLOR);
 		}
 	}
 
@@ -297,12 +297,12 @@ public class SwitchAvatarPartsWindow : WindowBase
 			generateToButton = FaceButtonPrefab;
 			targetLineup = FaceButtonRoot;
 		}
-		else if(avatarData.part == AVATAR_PART.HAIR)
+		else if(avatarData.part == AVATAR_PART.HAIRSTYLE)
 		{
 			generateToButton = HairStyleButtonPrefab;
 			targetLineup = HairStyleButtonRoot;
 		}
-		else if(avatarData.part == AVATAR_PART.HAIR_COLOR)
+		else if(avatarData.part == AVATAR_PART.HAIRCOLOR)
 		{
 			generateToButton = HairColorButtonPrefab;
 			targetLineup = HairColorButtonRoot;
@@ -524,8 +524,8 @@ public class SwitchAvatarPartsWindow : WindowBase
 			{
 				//それぞれの部位のアイテムを割り振る
 				SetFixedItem(AVATAR_PART.FACE, window);
-				SetFixedItem(AVATAR_PART.HAIR, window);
-				SetFixedItem(AVATAR_PART.HAIR_COLOR, window);
+				SetFixedItem(AVATAR_PART.HAIRSTYLE, window);
+				SetFixedItem(AVATAR_PART.HAIRCOLOR, window);
 
 				// Items are set before opening so the refresh shows the chosen parts.
 				window.Open();

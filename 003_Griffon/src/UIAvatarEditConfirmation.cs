@@ -33,11 +33,11 @@ public class UIAvatarEditConfirmation : WindowBase {
 				item = faceItem;
 				break;
 			}
-			case  Solleren.Griffon.Network.AVATAR_PART.HAIR:{
+			case  Solleren.Griffon.Network.AVATAR_PART.HAIRSTYLE:{
 				item = hairItem;
 				break;
 			}
-			case  Solleren.Griffon.Network.AVATAR_PART.HAIR_COLOR:{
+			case  Solleren.Griffon.Network.AVATAR_PART.HAIRCOLOR:{
 				item = hairColorItem;
 				break;
 			}

@@ -122,10 +122,10 @@ public class UICharacterDramaPart : WindowBase
 
         // Events run after the text update, so an out event can close the portrait shown by this
         // same request.
-        if (target == CharacterDramaTarget.Left) {
+        if (target == CharacterDramaTarget.LeftChara) {
             DramaEvent(info.eventLeft);
         }
-        if (target == CharacterDramaTarget.Right) {
+        if (target == CharacterDramaTarget.RightChara) {
             DramaEvent(info.eventRight);
         }
     }
@@ -145,19 +145,19 @@ public class UICharacterDramaPart : WindowBase
             return;
         }
         switch(drama_event.Value) {
-        case CharacterDramaEvent.OutToBack:
+        case CharacterDramaEvent.OutBack:
             // The close clip must be set before Close() so the chosen exit animation plays.
             m_closeAnimClipName = outBackAnimName;
             Close();
             break;
-        case CharacterDramaEvent.OutToFront:
+        case CharacterDramaEvent.OutFront:
             m_closeAnimClipName = outFrontAnimName;
             Close();
             break;
-        case CharacterDramaEvent.HShake:
+        case CharacterDramaEvent.hShake:
             PlayAnimation( hShakeAnimName, AnimationOrTween.Direction.Forward );
             break;
-        case CharacterDramaEvent.WShake:
+        case CharacterDramaEvent.wShake:
             PlayAnimation( wShakeAnimName, AnimationOrTween.Direction.Forward );
             break;
         }

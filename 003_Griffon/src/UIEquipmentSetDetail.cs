@@ -113,58 +113,58 @@ public class UIEquipmentSetDetail : WindowBase
         equipmentItemsRightHand[0].ItemUnit.SetItem(EQUIPPED_POSITION.WEAPON_RIGHT, info.EquipWeaponRight);
         // Each hand and armour group needs at least four dummies in the inspector; index 0 holds
         // the main slot and 1 to 3 the extra slots.
-        equipmentItemsRightHand[1].ItemUnit.SetItem(EQUIPPED_POSITION.WEAPON_RIGHT1, info.EquipWeaponRight1);
-        equipmentItemsRightHand[2].ItemUnit.SetItem(EQUIPPED_POSITION.WEAPON_RIGHT2, info.EquipWeaponRight2);
-        equipmentItemsRightHand[3].ItemUnit.SetItem(EQUIPPED_POSITION.WEAPON_RIGHT3, info.EquipWeaponRight3);
+        equipmentItemsRightHand[1].ItemUnit.SetItem(EQUIPPED_POSITION.WEAPON_RIGHT_1, info.EquipWeaponRight1);
+        equipmentItemsRightHand[2].ItemUnit.SetItem(EQUIPPED_POSITION.WEAPON_RIGHT_2, info.EquipWeaponRight2);
+        equipmentItemsRightHand[3].ItemUnit.SetItem(EQUIPPED_POSITION.WEAPON_RIGHT_3, info.EquipWeaponRight3);
 
         // LeftHand
         equipmentItemsLeftHand[0].ItemUnit.SetItem(EQUIPPED_POSITION.WEAPON_LEFT, info.EquipWeaponLeft);
-        equipmentItemsLeftHand[1].ItemUnit.SetItem(EQUIPPED_POSITION.WEAPON_LEFT1, info.EquipWeaponLeft1);
-        equipmentItemsLeftHand[2].ItemUnit.SetItem(EQUIPPED_POSITION.WEAPON_LEFT2, info.EquipWeaponLeft2);
-        equipmentItemsLeftHand[3].ItemUnit.SetItem(EQUIPPED_POSITION.WEAPON_LEFT3, info.EquipWeaponLeft3);
+        equipmentItemsLeftHand[1].ItemUnit.SetItem(EQUIPPED_POSITION.WEAPON_LEFT_1, info.EquipWeaponLeft1);
+        equipmentItemsLeftHand[2].ItemUnit.SetItem(EQUIPPED_POSITION.WEAPON_LEFT_2, info.EquipWeaponLeft2);
+        equipmentItemsLeftHand[3].ItemUnit.SetItem(EQUIPPED_POSITION.WEAPON_LEFT_3, info.EquipWeaponLeft3);
 
         // Head 
         equipmentItemsHead[0].ItemUnit.SetItem(EQUIPPED_POSITION.HEAD, info.EquipHead);
-        equipmentItemsHead[1].ItemUnit.SetItem(EQUIPPED_POSITION.HEAD1, info.EquipHead1);
-        equipmentItemsHead[2].ItemUnit.SetItem(EQUIPPED_POSITION.HEAD2, info.EquipHead2);
-        equipmentItemsHead[3].ItemUnit.SetItem(EQUIPPED_POSITION.HEAD3, info.EquipHead3);
+        equipmentItemsHead[1].ItemUnit.SetItem(EQUIPPED_POSITION.HEAD_1, info.EquipHead1);
+        equipmentItemsHead[2].ItemUnit.SetItem(EQUIPPED_POSITION.HEAD_2, info.EquipHead2);
+        equipmentItemsHead[3].ItemUnit.SetItem(EQUIPPED_POSITION.HEAD_3, info.EquipHead3);
 
         // Body
         equipmentItemsBody[0].ItemUnit.SetItem(EQUIPPED_POSITION.BODY, info.EquipBody);
-        equipmentItemsBody[1].ItemUnit.SetItem(EQUIPPED_POSITION.BODY1, info.EquipBody1);
-        equipmentItemsBody[2].ItemUnit.SetItem(EQUIPPED_POSITION.BODY2, info.EquipBody2);
-        equipmentItemsBody[3].ItemUnit.SetItem(EQUIPPED_POSITION.BODY3, info.EquipBody3);
+        equipmentItemsBody[1].ItemUnit.SetItem(EQUIPPED_POSITION.BODY_1, info.EquipBody1);
+        equipmentItemsBody[2].ItemUnit.SetItem(EQUIPPED_POSITION.BODY_2, info.EquipBody2);
+        equipmentItemsBody[3].ItemUnit.SetItem(EQUIPPED_POSITION.BODY_3, info.EquipBody3);
 
         // Leg
         equipmentItemsLeg[0].ItemUnit.SetItem(EQUIPPED_POSITION.LEG, info.EquipLeg);
-        equipmentItemsLeg[1].ItemUnit.SetItem(EQUIPPED_POSITION.LEG1, info.EquipLeg1);
-        equipmentItemsLeg[2].ItemUnit.SetItem(EQUIPPED_POSITION.LEG2, info.EquipLeg2);
-        equipmentItemsLeg[3].ItemUnit.SetItem(EQUIPPED_POSITION.LEG3, info.EquipLeg3);
+        equipmentItemsLeg[1].ItemUnit.SetItem(EQUIPPED_POSITION.LEG_1, info.EquipLeg1);
+        equipmentItemsLeg[2].ItemUnit.SetItem(EQUIPPED_POSITION.LEG_2, info.EquipLeg2);
+        equipmentItemsLeg[3].ItemUnit.SetItem(EQUIPPED_POSITION.LEG_3, info.EquipLeg3);
 
         // Accessory Left1
-        equipmentItemsLine1[0].ItemUnit.SetItem(EQUIPPED_POSITION.ACCESSORY1, info.EquipAccessory1);
+        equipmentItemsLine1[0].ItemUnit.SetItem(EQUIPPED_POSITION.ACCESSORY_1, info.EquipAccessory1);
 
         // Support Left1-6
-        equipmentItemsLine1[1].ItemUnit.SetItem(EQUIPPED_POSITION.SUPPORT_L1_1, info.EquipSupport1);
+        equipmentItemsLine1[1].ItemUnit.SetItem(EQUIPPED_POSITION.SUPPORT_1, info.EquipSupport1);
         // Support slots 1 to 6 fill Line1 positions 1 to 3 and then Line2 positions 0 to 2,
         // because position 0 of Line1 is the first accessory.
-        equipmentItemsLine1[2].ItemUnit.SetItem(EQUIPPED_POSITION.SUPPORT_L1_2, info.EquipSupport2);
-        equipmentItemsLine1[3].ItemUnit.SetItem(EQUIPPED_POSITION.SUPPORT_L1_3, info.EquipSupport3);
-        equipmentItemsLine2[0].ItemUnit.SetItem(EQUIPPED_POSITION.SUPPORT_L2_1, info.EquipSupport4);
-        equipmentItemsLine2[1].ItemUnit.SetItem(EQUIPPED_POSITION.SUPPORT_L2_2, info.EquipSupport5);
-        equipmentItemsLine2[2].ItemUnit.SetItem(EQUIPPED_POSITION.SUPPORT_L2_3, info.EquipSupport6);
+        equipmentItemsLine1[2].ItemUnit.SetItem(EQUIPPED_POSITION.SUPPORT_2, info.EquipSupport2);
+        equipmentItemsLine1[3].ItemUnit.SetItem(EQUIPPED_POSITION.SUPPORT_3, info.EquipSupport3);
+        equipmentItemsLine2[0].ItemUnit.SetItem(EQUIPPED_POSITION.SUPPORT_4, info.EquipSupport4);
+        equipmentItemsLine2[1].ItemUnit.SetItem(EQUIPPED_POSITION.SUPPORT_5, info.EquipSupport5);
+        equipmentItemsLine2[2].ItemUnit.SetItem(EQUIPPED_POSITION.SUPPORT_6, info.EquipSupport6);
 
         // Accessory Right2
-        equipmentItemsLine3[0].ItemUnit.SetItem(EQUIPPED_POSITION.ACCESSORY2, info.EquipAccessory2);
+        equipmentItemsLine3[0].ItemUnit.SetItem(EQUIPPED_POSITION.ACCESSORY_2, info.EquipAccessory2);
 
         // Support Right1-6
-        equipmentItemsLine3[1].ItemUnit.SetItem(EQUIPPED_POSITION.SUPPORT_R1_1, info.EquipSupport7);
+        equipmentItemsLine3[1].ItemUnit.SetItem(EQUIPPED_POSITION.SUPPORT_7, info.EquipSupport7);
         // Supports 7 to 12 follow the same layout on Line3 and Line4, after the second accessory.
-        equipmentItemsLine3[2].ItemUnit.SetItem(EQUIPPED_POSITION.SUPPORT_R1_2, info.EquipSupport8);
-        equipmentItemsLine3[3].ItemUnit.SetItem(EQUIPPED_POSITION.SUPPORT_R1_3, info.EquipSupport9);
-        equipmentItemsLine4[0].ItemUnit.SetItem(EQUIPPED_POSITION.SUPPORT_R2_1, info.EquipSupport10);
-        equipmentItemsLine4[1].ItemUnit.SetItem(EQUIPPED_POSITION.SUPPORT_R2_2, info.EquipSupport11);
-        equipmentItemsLine4[2].ItemUnit.SetItem(EQUIPPED_POSITION.SUPPORT_R2_3, info.EquipSupport12);
+        equipmentItemsLine3[2].ItemUnit.SetItem(EQUIPPED_POSITION.SUPPORT_8, info.EquipSupport8);
+        equipmentItemsLine3[3].ItemUnit.SetItem(EQUIPPED_POSITION.SUPPORT_9, info.EquipSupport9);
+        equipmentItemsLine4[0].ItemUnit.SetItem(EQUIPPED_POSITION.SUPPORT_10, info.EquipSupport10);
+        equipmentItemsLine4[1].ItemUnit.SetItem(EQUIPPED_POSITION.SUPPORT_11, info.EquipSupport11);
+        equipmentItemsLine4[2].ItemUnit.SetItem(EQUIPPED_POSITION.SUPPORT_12, info.EquipSupport12);
 
         SetCostumeItemIcon();
     }

@@ -8,8 +8,8 @@ public class _EventScriptEditScene : MonoBehaviour
     public int QuestID = 1;
     public int index = 1;
 
-    public GENDER m_gender = GENDER.Male;
-    public JOB m_job = JOB.SOLDIER;
+    public GENDER m_gender = GENDER.MALE;
+    public JOB m_job = JOB.WARRIOR;
 
     public int m_level = 1;
 

@@ -8,6 +8,7 @@ namespace Solleren.Griffon.Network
 		NONE,
 		EASY,
 		NORMAL,
-		HARD
+		HARD,
+		CAMPAIGN = 4,
 	}
 }

@@ -10,6 +10,10 @@ namespace Solleren.Griffon.Network
 		UNDER_19,
 		UNDER_24,
 		UNDER_30,
-		OVER_30
+		OVER_30,
+		age_20 = 6,
+		age_30 = 7,
+		age_40 = 8,
+		age_50 = 9,
 	}
 }

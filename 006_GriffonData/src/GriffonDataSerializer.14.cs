@@ -52,8 +52,8 @@ public sealed partial class GriffonDataSerializer : TypeModel
             a = characterDramaData3;
           }
           // Wire numbers map explicitly to target names and are not taken as the enum's own
-          // ordinals: 0 is SUB_CHARA, 1 is MAIN_SUB_CHARA, 2 is MAIN_CHARA, 3 is KID, 4 is OLD_MAN
-          // and 5 is NONE. Anything else throws, so a new target needs a branch here as well as in
+          // ordinals: 0 is LeftChara, 1 is RightChara, 2 is Question, 3 is AnalysisOnly, 4 is WaitToTap
+          // and 5 is EventOnly. Anything else throws, so a new target needs a branch here as well as in
           // the enum.
           num = b.ReadInt32();
           if (num != 0){
@@ -65,27 +65,27 @@ public sealed partial class GriffonDataSerializer : TypeModel
                       b.ThrowEnumException(typeof(global::GriffonData.CharacterDramaTarget), num);
                     }
                     else{
-                      nullable = new global::GriffonData.CharacterDramaTarget?(GriffonData.CharacterDramaTarget.NONE);
+                      nullable = new global::GriffonData.CharacterDramaTarget?(GriffonData.CharacterDramaTarget.EventOnly);
                     }
                   }
                   else{
-                    nullable = new global::GriffonData.CharacterDramaTarget?(GriffonData.CharacterDramaTarget.OLD_MAN);
+                    nullable = new global::GriffonData.CharacterDramaTarget?(GriffonData.CharacterDramaTarget.WaitToTap);
                   }
                 }
                 else{
-                  nullable = new global::GriffonData.CharacterDramaTarget?(GriffonData.CharacterDramaTarget.KID);
+                  nullable = new global::GriffonData.CharacterDramaTarget?(GriffonData.CharacterDramaTarget.AnalysisOnly);
                 }
               }
               else{
-                nullable = new global::GriffonData.CharacterDramaTarget?(GriffonData.CharacterDramaTarget.MAIN_CHARA);
+                nullable = new global::GriffonData.CharacterDramaTarget?(GriffonData.CharacterDramaTarget.Question);
               }
             }
             else{
-              nullable = new global::GriffonData.CharacterDramaTarget?(GriffonData.CharacterDramaTarget.MAIN_SUB_CHARA);
+              nullable = new global::GriffonData.CharacterDramaTarget?(GriffonData.CharacterDramaTarget.RightChara);
             }
           }
           else{
-            nullable = new global::GriffonData.CharacterDramaTarget?(GriffonData.CharacterDramaTarget.SUB_CHARA);
+            nullable = new global::GriffonData.CharacterDramaTarget?(GriffonData.CharacterDramaTarget.LeftChara);
           }
           a.target = nullable;
         }
@@ -95,7 +95,7 @@ public sealed partial class GriffonDataSerializer : TypeModel
             ProtoReader.NoteObject(characterDramaData4, b);
             a = characterDramaData4;
           }
-          // Wire 0 means FIXED and 1 means FLOATING. Any other number throws instead of being
+          // Wire 0 means Front and 1 means Back. Any other number throws instead of being
           // stored.
           num = b.ReadInt32();
           if (num != 0){
@@ -103,11 +103,11 @@ public sealed partial class GriffonDataSerializer : TypeModel
               b.ThrowEnumException(typeof(global::GriffonData.CharacterDramaPopType), num);
             }
             else{
-              nullable2 = new global::GriffonData.CharacterDramaPopType?(GriffonData.CharacterDramaPopType.FLOATING);
+              nullable2 = new global::GriffonData.CharacterDramaPopType?(GriffonData.CharacterDramaPopType.Back);
             }
           }
           else{
-            nullable2 = new global::GriffonData.CharacterDramaPopType?(GriffonData.CharacterDramaPopType.FIXED);
+            nullable2 = new global::GriffonData.CharacterDramaPopType?(GriffonData.CharacterDramaPopType.Front);
           }
           a.popType = nullable2;
         }
@@ -117,7 +117,7 @@ public sealed partial class GriffonDataSerializer : TypeModel
             ProtoReader.NoteObject(characterDramaData5, b);
             a = characterDramaData5;
           }
-          // Wire 0 is MAIN_PARAM, 1 is TO_ENEMY_PARAM, 2 is NEXT_PAGE and 3 is CONVERSATION_SKIP.
+          // Wire 0 is OutBack, 1 is OutFront, 2 is hShake and 3 is wShake.
           // Field 6 uses the identical table for the right-hand event, so any change must be made
           // in both places.
           num = b.ReadInt32();
@@ -128,19 +128,19 @@ public sealed partial class GriffonDataSerializer : TypeModel
                   b.ThrowEnumException(typeof(global::GriffonData.CharacterDramaEvent), num);
                 }
                 else{
-                  nullable3 = new global::GriffonData.CharacterDramaEvent?(GriffonData.CharacterDramaEvent.CONVERSATION_SKIP);
+                  nullable3 = new global::GriffonData.CharacterDramaEvent?(GriffonData.CharacterDramaEvent.wShake);
                 }
               }
               else{
-                nullable3 = new global::GriffonData.CharacterDramaEvent?(GriffonData.CharacterDramaEvent.NEXT_PAGE);
+                nullable3 = new global::GriffonData.CharacterDramaEvent?(GriffonData.CharacterDramaEvent.hShake);
               }
             }
             else{
-              nullable3 = new global::GriffonData.CharacterDramaEvent?(GriffonData.CharacterDramaEvent.TO_ENEMY_PARAM);
+              nullable3 = new global::GriffonData.CharacterDramaEvent?(GriffonData.CharacterDramaEvent.OutFront);
             }
           }
           else{
-            nullable3 = new global::GriffonData.CharacterDramaEvent?(GriffonData.CharacterDramaEvent.MAIN_PARAM);
+            nullable3 = new global::GriffonData.CharacterDramaEvent?(GriffonData.CharacterDramaEvent.OutBack);
           }
           a.eventLeft = nullable3;
         }
@@ -158,19 +158,19 @@ public sealed partial class GriffonDataSerializer : TypeModel
                   b.ThrowEnumException(typeof(global::GriffonData.CharacterDramaEvent), num);
                 }
                 else{
-                  nullable3 = new global::GriffonData.CharacterDramaEvent?(GriffonData.CharacterDramaEvent.CONVERSATION_SKIP);
+                  nullable3 = new global::GriffonData.CharacterDramaEvent?(GriffonData.CharacterDramaEvent.wShake);
                 }
               }
               else{
-                nullable3 = new global::GriffonData.CharacterDramaEvent?(GriffonData.CharacterDramaEvent.NEXT_PAGE);
+                nullable3 = new global::GriffonData.CharacterDramaEvent?(GriffonData.CharacterDramaEvent.hShake);
               }
             }
             else{
-              nullable3 = new global::GriffonData.CharacterDramaEvent?(GriffonData.CharacterDramaEvent.TO_ENEMY_PARAM);
+              nullable3 = new global::GriffonData.CharacterDramaEvent?(GriffonData.CharacterDramaEvent.OutFront);
             }
           }
           else{
-            nullable3 = new global::GriffonData.CharacterDramaEvent?(GriffonData.CharacterDramaEvent.MAIN_PARAM);
+            nullable3 = new global::GriffonData.CharacterDramaEvent?(GriffonData.CharacterDramaEvent.OutBack);
           }
           a.eventRight = nullable3;
         }
@@ -180,18 +180,18 @@ public sealed partial class GriffonDataSerializer : TypeModel
             ProtoReader.NoteObject(characterDramaData7, b);
             a = characterDramaData7;
           }
-          // Wire 0 is CONVERSATION and 1 is SKIP. Other numbers throw.
+          // Wire 0 is Open and 1 is Close. Other numbers throw.
           num = b.ReadInt32();
           if (num != 0){
             if (num != 1){
               b.ThrowEnumException(typeof(global::GriffonData.CharacterDramaDescriptionEvent), num);
             }
             else{
-              nullable4 = new global::GriffonData.CharacterDramaDescriptionEvent?(GriffonData.CharacterDramaDescriptionEvent.SKIP);
+              nullable4 = new global::GriffonData.CharacterDramaDescriptionEvent?(GriffonData.CharacterDramaDescriptionEvent.Close);
             }
           }
           else{
-            nullable4 = new global::GriffonData.CharacterDramaDescriptionEvent?(GriffonData.CharacterDramaDescriptionEvent.CONVERSATION);
+            nullable4 = new global::GriffonData.CharacterDramaDescriptionEvent?(GriffonData.CharacterDramaDescriptionEvent.Open);
           }
           a.eventDescription = nullable4;
         }
@@ -278,7 +278,7 @@ public sealed partial class GriffonDataSerializer : TypeModel
       // MALE (wire 0) is the default and is skipped. FEMALE is written as 1. Any other value
       // throws after the header has already been written.
       if (gENDER != Solleren.Griffon.Network.GENDER.MALE){
-        ProtoWriter.WriteFieldHeader(1, WireType.Varint, b);
+        ProtoWriter.WriteFieldHeader(1, WireType.Variant, b);
         if (gENDER != Solleren.Griffon.Network.GENDER.MALE){
           if (gENDER != Solleren.Griffon.Network.GENDER.FEMALE){
             ProtoWriter.ThrowEnumException(b, gENDER);
@@ -298,7 +298,7 @@ public sealed partial class GriffonDataSerializer : TypeModel
         // [5, 7] becomes two field-2 entries, the first 5 and the second 7.
         for (int i = 0; i < array.Length; i++){
           int value = array[i];
-          ProtoWriter.WriteFieldHeader(2, WireType.Varint, b);
+          ProtoWriter.WriteFieldHeader(2, WireType.Variant, b);
           ProtoWriter.WriteInt32(value, b);
         }
       }
@@ -307,7 +307,7 @@ public sealed partial class GriffonDataSerializer : TypeModel
         int[] array2 = hairColor;
         for (int j = 0; j < array2.Length; j++){
           int value2 = array2[j];
-          ProtoWriter.WriteFieldHeader(3, WireType.Varint, b);
+          ProtoWriter.WriteFieldHeader(3, WireType.Variant, b);
           ProtoWriter.WriteInt32(value2, b);
         }
       }
@@ -316,7 +316,7 @@ public sealed partial class GriffonDataSerializer : TypeModel
         int[] array3 = face;
         for (int k = 0; k < array3.Length; k++){
           int value3 = array3[k];
-          ProtoWriter.WriteFieldHeader(4, WireType.Varint, b);
+          ProtoWriter.WriteFieldHeader(4, WireType.Variant, b);
           ProtoWriter.WriteInt32(value3, b);
         }
       }
@@ -364,10 +364,10 @@ public sealed partial class GriffonDataSerializer : TypeModel
           List<int> list = new List<int>();
           int num2;
           // Both encodings are accepted. The String wire type is a packed, length-prefixed run,
-          // and Varint is one element per header.
+          // and Variant is one element per header.
           if (b.WireType == WireType.String){
             SubItemToken token = ProtoReader.StartSubItem(b);
-            while (ProtoReader.HasSubValue(WireType.Varint, b)){
+            while (ProtoReader.HasSubValue(WireType.Variant, b)){
               list.Add(b.ReadInt32());
             }
             ProtoReader.EndSubItem(token, b);
@@ -412,7 +412,7 @@ public sealed partial class GriffonDataSerializer : TypeModel
           int num4;
           if (b.WireType == WireType.String){
             SubItemToken token2 = ProtoReader.StartSubItem(b);
-            while (ProtoReader.HasSubValue(WireType.Varint, b)){
+            while (ProtoReader.HasSubValue(WireType.Variant, b)){
               list2.Add(b.ReadInt32());
             }
             ProtoReader.EndSubItem(token2, b);
@@ -452,7 +452,7 @@ public sealed partial class GriffonDataSerializer : TypeModel
           int num6;
           if (b.WireType == WireType.String){
             SubItemToken token3 = ProtoReader.StartSubItem(b);
-            while (ProtoReader.HasSubValue(WireType.Varint, b)){
+            while (ProtoReader.HasSubValue(WireType.Variant, b)){
               list3.Add(b.ReadInt32());
             }
             ProtoReader.EndSubItem(token3, b);
@@ -496,7 +496,7 @@ public sealed partial class GriffonDataSerializer : TypeModel
       return a;
     }
     /// <summary>
-    /// Encodes the equipment selection. JOB_NONE, MALE and zero integers are omitted, so zero
+    /// Encodes the equipment selection. NONE, MALE and zero integers are omitted, so zero
     /// counts as "unset" for every numeric slot.
     /// </summary>
     private static void Write(global::GriffonData.CharacterMakeEquipmentData a, ProtoWriter b)
@@ -508,20 +508,20 @@ public sealed partial class GriffonDataSerializer : TypeModel
       // Jobs go out as fixed wire codes grouped by hundreds: FIGHTER through DRUID are 100 to 103,
       // PALADIN through WIZARD are 200 to 203, and SORCERER through MYSTIC_ARCHER are 300 to 303.
       // These codes must stay in step with the table in the Read below.
-      if (jOB != Solleren.Griffon.Network.JOB.JOB_NONE){
-        ProtoWriter.WriteFieldHeader(1, WireType.Varint, b);
-        if (jOB != Solleren.Griffon.Network.JOB.JOB_FIGHTER){
-          if (jOB != Solleren.Griffon.Network.JOB.JOB_SPEL_CASTER){
-            if (jOB != Solleren.Griffon.Network.JOB.JOB_DRAGON_NIGHT){
-              if (jOB != Solleren.Griffon.Network.JOB.JOB_DRUID){
-                if (jOB != Solleren.Griffon.Network.JOB.JOB_PALADIN){
-                  if (jOB != Solleren.Griffon.Network.JOB.JOB_BARD){
-                    if (jOB != Solleren.Griffon.Network.JOB.JOB_CLERIC){
-                      if (jOB != Solleren.Griffon.Network.JOB.JOB_WIZARD){
-                        if (jOB != Solleren.Griffon.Network.JOB.JOB_SORCERER){
-                          if (jOB != Solleren.Griffon.Network.JOB.JOB_REQUIEM_SINGER){
-                            if (jOB != Solleren.Griffon.Network.JOB.JOB_INCANTATOR){
-                              if (jOB != Solleren.Griffon.Network.JOB.JOB_MYSTIC_ARCHER){
+      if (jOB != Solleren.Griffon.Network.JOB.NONE){
+        ProtoWriter.WriteFieldHeader(1, WireType.Variant, b);
+        if (jOB != Solleren.Griffon.Network.JOB.WARRIOR){
+          if (jOB != Solleren.Griffon.Network.JOB.SWORDMASTER){
+            if (jOB != Solleren.Griffon.Network.JOB.PALADIN){
+              if (jOB != Solleren.Griffon.Network.JOB.BERSERKER){
+                if (jOB != Solleren.Griffon.Network.JOB.FIGHTER){
+                  if (jOB != Solleren.Griffon.Network.JOB.MONK){
+                    if (jOB != Solleren.Griffon.Network.JOB.ASSASSIN){
+                      if (jOB != Solleren.Griffon.Network.JOB.NINJA){
+                        if (jOB != Solleren.Griffon.Network.JOB.MAGICIAN){
+                          if (jOB != Solleren.Griffon.Network.JOB.WARLOCK){
+                            if (jOB != Solleren.Griffon.Network.JOB.WIZARD){
+                              if (jOB != Solleren.Griffon.Network.JOB.ALCHEMIST){
                                 ProtoWriter.ThrowEnumException(b, jOB);
                               }else{
                                 ProtoWriter.WriteInt32(303, b);
@@ -562,7 +562,7 @@ public sealed partial class GriffonDataSerializer : TypeModel
       }
       Solleren.Griffon.Network.GENDER gENDER = a.Gender;
       if (gENDER != Solleren.Griffon.Network.GENDER.MALE){
-        ProtoWriter.WriteFieldHeader(2, WireType.Varint, b);
+        ProtoWriter.WriteFieldHeader(2, WireType.Variant, b);
         if (gENDER != Solleren.Griffon.Network.GENDER.MALE){
           if (gENDER != Solleren.Griffon.Network.GENDER.FEMALE){
             ProtoWriter.ThrowEnumException(b, gENDER);
@@ -579,47 +579,47 @@ public sealed partial class GriffonDataSerializer : TypeModel
       // Zero is never written. A real zero is therefore indistinguishable from absence, and the
       // reader leaves it at its default.
       if (face != 0){
-        ProtoWriter.WriteFieldHeader(3, WireType.Varint, b);
+        ProtoWriter.WriteFieldHeader(3, WireType.Variant, b);
         ProtoWriter.WriteInt32(face, b);
       }
       int hairstyle = a.Hairstyle;
       if (hairstyle != 0){
-        ProtoWriter.WriteFieldHeader(4, WireType.Varint, b);
+        ProtoWriter.WriteFieldHeader(4, WireType.Variant, b);
         ProtoWriter.WriteInt32(hairstyle, b);
       }
       int haircolor = a.Haircolor;
       if (haircolor != 0){
-        ProtoWriter.WriteFieldHeader(5, WireType.Varint, b);
+        ProtoWriter.WriteFieldHeader(5, WireType.Variant, b);
         ProtoWriter.WriteInt32(haircolor, b);
       }
       int head = a.Head;
       if (head != 0){
-        ProtoWriter.WriteFieldHeader(6, WireType.Varint, b);
+        ProtoWriter.WriteFieldHeader(6, WireType.Variant, b);
         ProtoWriter.WriteInt32(head, b);
       }
       int body = a.Body;
       if (body != 0){
-        ProtoWriter.WriteFieldHeader(7, WireType.Varint, b);
+        ProtoWriter.WriteFieldHeader(7, WireType.Variant, b);
         ProtoWriter.WriteInt32(body, b);
       }
       int leg = a.Leg;
       if (leg != 0){
-        ProtoWriter.WriteFieldHeader(8, WireType.Varint, b);
+        ProtoWriter.WriteFieldHeader(8, WireType.Variant, b);
         ProtoWriter.WriteInt32(leg, b);
       }
       int weaponRight = a.WeaponRight;
       if (weaponRight != 0){
-        ProtoWriter.WriteFieldHeader(9, WireType.Varint, b);
+        ProtoWriter.WriteFieldHeader(9, WireType.Variant, b);
         ProtoWriter.WriteInt32(weaponRight, b);
       }
       int weaponLeft = a.WeaponLeft;
       if (weaponLeft != 0){
-        ProtoWriter.WriteFieldHeader(10, WireType.Varint, b);
+        ProtoWriter.WriteFieldHeader(10, WireType.Variant, b);
         ProtoWriter.WriteInt32(weaponLeft, b);
       }
       int motionID = a.MotionID;
       if (motionID != 0){
-        ProtoWriter.WriteFieldHeader(11, WireType.Varint, b);
+        ProtoWriter.WriteFieldHeader(11, WireType.Variant, b);
         ProtoWriter.WriteInt32(motionID, b);
       }
     }
@@ -640,7 +640,7 @@ public sealed partial class GriffonDataSerializer : TypeModel
             ProtoReader.NoteObject(a, b);
           }
           // Only the twelve codes 100 to 103, 200 to 203 and 300 to 303 are accepted. Any other
-          // number throws, including 0. JOB_NONE is expected only through the field's absence.
+          // number throws, including 0. NONE is expected only through the field's absence.
           num = b.ReadInt32();
           if (num != 100){
             if (num != 101){
@@ -656,40 +656,40 @@ public sealed partial class GriffonDataSerializer : TypeModel
                                 if (num != 303){
                                   b.ThrowEnumException(typeof(Solleren.Griffon.Network.JOB), num);
                                 }else{
-                                  jOB = Solleren.Griffon.Network.JOB.JOB_MYSTIC_ARCHER;
+                                  jOB = Solleren.Griffon.Network.JOB.ALCHEMIST;
                                 }
                               }else{
-                                jOB = Solleren.Griffon.Network.JOB.JOB_INCANTATOR;
+                                jOB = Solleren.Griffon.Network.JOB.WIZARD;
                               }
                             }else{
-                              jOB = Solleren.Griffon.Network.JOB.JOB_REQUIEM_SINGER;
+                              jOB = Solleren.Griffon.Network.JOB.WARLOCK;
                             }
                           }else{
-                            jOB = Solleren.Griffon.Network.JOB.JOB_SORCERER;
+                            jOB = Solleren.Griffon.Network.JOB.MAGICIAN;
                           }
                         }else{
-                          jOB = Solleren.Griffon.Network.JOB.JOB_WIZARD;
+                          jOB = Solleren.Griffon.Network.JOB.NINJA;
                         }
                       }else{
-                        jOB = Solleren.Griffon.Network.JOB.JOB_CLERIC;
+                        jOB = Solleren.Griffon.Network.JOB.ASSASSIN;
                       }
                     }else{
-                      jOB = Solleren.Griffon.Network.JOB.JOB_BARD;
+                      jOB = Solleren.Griffon.Network.JOB.MONK;
                     }
                   }else{
-                    jOB = Solleren.Griffon.Network.JOB.JOB_PALADIN;
+                    jOB = Solleren.Griffon.Network.JOB.FIGHTER;
                   }
                 }else{
-                  jOB = Solleren.Griffon.Network.JOB.JOB_DRUID;
+                  jOB = Solleren.Griffon.Network.JOB.BERSERKER;
                 }
               }else{
-                jOB = Solleren.Griffon.Network.JOB.JOB_DRAGON_NIGHT;
+                jOB = Solleren.Griffon.Network.JOB.PALADIN;
               }
             }else{
-              jOB = Solleren.Griffon.Network.JOB.JOB_SPEL_CASTER;
+              jOB = Solleren.Griffon.Network.JOB.SWORDMASTER;
             }
           }else{
-            jOB = Solleren.Griffon.Network.JOB.JOB_FIGHTER;
+            jOB = Solleren.Griffon.Network.JOB.WARRIOR;
           }
           jOB = jOB;
           a.Job = jOB;

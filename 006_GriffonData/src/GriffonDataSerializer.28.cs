@@ -16,7 +16,7 @@ public sealed partial class GriffonDataSerializer : TypeModel
         uint num = instance.id;
         if (num != 0u)
         {
-            ProtoWriter.WriteFieldHeader(1, WireType.Varint, writer);
+            ProtoWriter.WriteFieldHeader(1, WireType.Variant, writer);
             ProtoWriter.WriteUInt32(num, writer);
         }
         if (instance.name != null)
@@ -27,53 +27,53 @@ public sealed partial class GriffonDataSerializer : TypeModel
         num = instance.iconID;
         if (num != 0u)
         {
-            ProtoWriter.WriteFieldHeader(3, WireType.Varint, writer);
+            ProtoWriter.WriteFieldHeader(3, WireType.Variant, writer);
             ProtoWriter.WriteUInt32(num, writer);
         }
         MOB_TYPE? mobType = instance.mobType;
         if (mobType.HasValue)
         {
             MOB_TYPE value = mobType.GetValueOrDefault();
-            ProtoWriter.WriteFieldHeader(4, WireType.Varint, writer);
+            ProtoWriter.WriteFieldHeader(4, WireType.Variant, writer);
             switch (value)
             {
-            case MOB_TYPE.PLAYER:
+            case MOB_TYPE.UNUSED:
                 ProtoWriter.WriteInt32(0, writer);
                 break;
-            case MOB_TYPE.NPC:
+            case MOB_TYPE.MOB:
                 ProtoWriter.WriteInt32(1, writer);
                 break;
-            case MOB_TYPE.MONSTER:
+            case MOB_TYPE.OBJECT:
                 ProtoWriter.WriteInt32(2, writer);
                 break;
-            case MOB_TYPE.SERVANT:
+            case MOB_TYPE.TOWER:
                 ProtoWriter.WriteInt32(3, writer);
                 break;
-            case MOB_TYPE.ITEM:
+            case MOB_TYPE.CORE:
                 ProtoWriter.WriteInt32(4, writer);
                 break;
-            case MOB_TYPE.EFFECT:
+            case MOB_TYPE.PART:
                 ProtoWriter.WriteInt32(5, writer);
                 break;
-            case MOB_TYPE.AERIAL_TRAP:
+            case MOB_TYPE.MELEE_CREEP:
                 ProtoWriter.WriteInt32(6, writer);
                 break;
-            case MOB_TYPE.TARGETER:
+            case MOB_TYPE.CASTER_CREEP:
                 ProtoWriter.WriteInt32(7, writer);
                 break;
-            case MOB_TYPE.RESIDENT:
+            case MOB_TYPE.SUPER_CREEP:
                 ProtoWriter.WriteInt32(8, writer);
                 break;
-            case MOB_TYPE.BUILD_UP:
+            case MOB_TYPE.SKILL_OBJECT:
                 ProtoWriter.WriteInt32(9, writer);
                 break;
-            case MOB_TYPE.BUILD_UP_EFFECT:
+            case MOB_TYPE.UNBREAKABLE_OBJECT:
                 ProtoWriter.WriteInt32(10, writer);
                 break;
-            case MOB_TYPE.GAME_EVENT:
+            case MOB_TYPE.CLUSTER_BOMB:
                 ProtoWriter.WriteInt32(11, writer);
                 break;
-            case MOB_TYPE.EMPTY:
+            case MOB_TYPE.ATTRIBUTE_CREEP:
                 ProtoWriter.WriteInt32(12, writer);
                 break;
             default:
@@ -84,37 +84,37 @@ public sealed partial class GriffonDataSerializer : TypeModel
         num = instance.modelType;
         if (num != 0u)
         {
-            ProtoWriter.WriteFieldHeader(5, WireType.Varint, writer);
+            ProtoWriter.WriteFieldHeader(5, WireType.Variant, writer);
             ProtoWriter.WriteUInt32(num, writer);
         }
         num = instance.modelCategory;
         if (num != 0u)
         {
-            ProtoWriter.WriteFieldHeader(6, WireType.Varint, writer);
+            ProtoWriter.WriteFieldHeader(6, WireType.Variant, writer);
             ProtoWriter.WriteUInt32(num, writer);
         }
         num = instance.variation;
         if (num != 0u)
         {
-            ProtoWriter.WriteFieldHeader(7, WireType.Varint, writer);
+            ProtoWriter.WriteFieldHeader(7, WireType.Variant, writer);
             ProtoWriter.WriteUInt32(num, writer);
         }
         num = instance.brokenModelType;
         if (num != 0u)
         {
-            ProtoWriter.WriteFieldHeader(8, WireType.Varint, writer);
+            ProtoWriter.WriteFieldHeader(8, WireType.Variant, writer);
             ProtoWriter.WriteUInt32(num, writer);
         }
         num = instance.brokenModelCategory;
         if (num != 0u)
         {
-            ProtoWriter.WriteFieldHeader(9, WireType.Varint, writer);
+            ProtoWriter.WriteFieldHeader(9, WireType.Variant, writer);
             ProtoWriter.WriteUInt32(num, writer);
         }
         num = instance.brokenModelVariation;
         if (num != 0u)
         {
-            ProtoWriter.WriteFieldHeader(10, WireType.Varint, writer);
+            ProtoWriter.WriteFieldHeader(10, WireType.Variant, writer);
             ProtoWriter.WriteUInt32(num, writer);
         }
         if (instance.aiName != null)
@@ -133,7 +133,7 @@ public sealed partial class GriffonDataSerializer : TypeModel
             int[] statusValues = status;
             foreach (int statusValue in statusValues)
             {
-                ProtoWriter.WriteFieldHeader(13, WireType.Varint, writer);
+                ProtoWriter.WriteFieldHeader(13, WireType.Variant, writer);
                 ProtoWriter.WriteInt32(statusValue, writer);
             }
         }
@@ -151,31 +151,31 @@ public sealed partial class GriffonDataSerializer : TypeModel
         ATTRIBUTE resistanceAttributeType = instance.resistanceAttributeType;
         if (resistanceAttributeType != 0)
         {
-            ProtoWriter.WriteFieldHeader(15, WireType.Varint, writer);
+            ProtoWriter.WriteFieldHeader(15, WireType.Variant, writer);
             switch (resistanceAttributeType)
             {
-            case ATTRIBUTE.N:
+            case ATTRIBUTE.NORMAL:
                 ProtoWriter.WriteInt32(0, writer);
                 break;
-            case ATTRIBUTE.H:
+            case ATTRIBUTE.EARTH:
                 ProtoWriter.WriteInt32(1, writer);
                 break;
-            case ATTRIBUTE.M:
+            case ATTRIBUTE.WATER:
                 ProtoWriter.WriteInt32(2, writer);
                 break;
-            case ATTRIBUTE.E:
+            case ATTRIBUTE.FIRE:
                 ProtoWriter.WriteInt32(3, writer);
                 break;
-            case ATTRIBUTE.ALL:
+            case ATTRIBUTE.WIND:
                 ProtoWriter.WriteInt32(4, writer);
                 break;
-            case ATTRIBUTE.A:
+            case ATTRIBUTE.LIGHT:
                 ProtoWriter.WriteInt32(5, writer);
                 break;
-            case ATTRIBUTE.L:
+            case ATTRIBUTE.DARK:
                 ProtoWriter.WriteInt32(6, writer);
                 break;
-            case ATTRIBUTE.F:
+            case ATTRIBUTE.ATTRIBUTE_MAX:
                 ProtoWriter.WriteInt32(7, writer);
                 break;
             default:
@@ -189,7 +189,7 @@ public sealed partial class GriffonDataSerializer : TypeModel
             int[] resistanceValues = resistanceAttribute;
             foreach (int resistanceValue in resistanceValues)
             {
-                ProtoWriter.WriteFieldHeader(16, WireType.Varint, writer);
+                ProtoWriter.WriteFieldHeader(16, WireType.Variant, writer);
                 ProtoWriter.WriteInt32(resistanceValue, writer);
             }
         }
@@ -250,28 +250,28 @@ public sealed partial class GriffonDataSerializer : TypeModel
         int toleranceFaint = instance.ToleranceFaint;
         if (toleranceFaint != 0)
         {
-            ProtoWriter.WriteFieldHeader(30, WireType.Varint, writer);
+            ProtoWriter.WriteFieldHeader(30, WireType.Variant, writer);
             ProtoWriter.WriteInt32(toleranceFaint, writer);
         }
         int weight = instance.Weight;
         if (weight != 0)
         {
-            ProtoWriter.WriteFieldHeader(31, WireType.Varint, writer);
+            ProtoWriter.WriteFieldHeader(31, WireType.Variant, writer);
             ProtoWriter.WriteInt32(weight, writer);
         }
         SUPER_ARMOR_TYPE superArmorType = instance.superArmorType;
         if (superArmorType != 0)
         {
-            ProtoWriter.WriteFieldHeader(32, WireType.Varint, writer);
+            ProtoWriter.WriteFieldHeader(32, WireType.Variant, writer);
             switch (superArmorType)
             {
-            case SUPER_ARMOR_TYPE.NONE:
+            case SUPER_ARMOR_TYPE.OFF:
                 ProtoWriter.WriteInt32(0, writer);
                 break;
-            case SUPER_ARMOR_TYPE.NORMAL:
+            case SUPER_ARMOR_TYPE.FORCE:
                 ProtoWriter.WriteInt32(1, writer);
                 break;
-            case SUPER_ARMOR_TYPE.IGNORE_FLOATING:
+            case SUPER_ARMOR_TYPE.ON:
                 ProtoWriter.WriteInt32(2, writer);
                 break;
             default:
@@ -282,7 +282,7 @@ public sealed partial class GriffonDataSerializer : TypeModel
         int superArmorFxID = instance.SuperArmorFxID;
         if (superArmorFxID != 0)
         {
-            ProtoWriter.WriteFieldHeader(33, WireType.Varint, writer);
+            ProtoWriter.WriteFieldHeader(33, WireType.Variant, writer);
             ProtoWriter.WriteInt32(superArmorFxID, writer);
         }
         if (instance.skilSlot != null)
@@ -318,10 +318,10 @@ public sealed partial class GriffonDataSerializer : TypeModel
         if (adventType.HasValue)
         {
             ADVENT_TYPE advent = adventType.GetValueOrDefault();
-            ProtoWriter.WriteFieldHeader(38, WireType.Varint, writer);
+            ProtoWriter.WriteFieldHeader(38, WireType.Variant, writer);
             switch (advent)
             {
-            case ADVENT_TYPE.FLYING:
+            case ADVENT_TYPE.FROM_UNDERGROUND:
                 ProtoWriter.WriteInt32(0, writer);
                 break;
             default:
@@ -332,25 +332,25 @@ public sealed partial class GriffonDataSerializer : TypeModel
         bool isDeathActing = instance.isDeathActing;
         if (isDeathActing)
         {
-            ProtoWriter.WriteFieldHeader(39, WireType.Varint, writer);
+            ProtoWriter.WriteFieldHeader(39, WireType.Variant, writer);
             ProtoWriter.WriteBoolean(isDeathActing, writer);
         }
         int createType = instance.createType;
         if (createType != 0)
         {
-            ProtoWriter.WriteFieldHeader(40, WireType.Varint, writer);
+            ProtoWriter.WriteFieldHeader(40, WireType.Variant, writer);
             ProtoWriter.WriteInt32(createType, writer);
         }
         num = instance.servantDeathFxID;
         if (num != 0)
         {
-            ProtoWriter.WriteFieldHeader(41, WireType.Varint, writer);
+            ProtoWriter.WriteFieldHeader(41, WireType.Variant, writer);
             ProtoWriter.WriteUInt32(num, writer);
         }
         num = instance.deathEffectId;
         if (num != 0)
         {
-            ProtoWriter.WriteFieldHeader(42, WireType.Varint, writer);
+            ProtoWriter.WriteFieldHeader(42, WireType.Variant, writer);
             ProtoWriter.WriteUInt32(num, writer);
         }
         float physicalDamageReduce = instance.physicalDamageReduce;
@@ -380,88 +380,88 @@ public sealed partial class GriffonDataSerializer : TypeModel
         if (exAttackMobCategory.HasValue)
         {
             EX_ATTACK_MOB_CATEGORY category = exAttackMobCategory.GetValueOrDefault();
-            ProtoWriter.WriteFieldHeader(47, WireType.Varint, writer);
+            ProtoWriter.WriteFieldHeader(47, WireType.Variant, writer);
             switch (category)
             {
-            case EX_ATTACK_MOB_CATEGORY.NONE:
+            case EX_ATTACK_MOB_CATEGORY.UNUSED:
                 ProtoWriter.WriteInt32(0, writer);
                 break;
-            case EX_ATTACK_MOB_CATEGORY.A:
+            case EX_ATTACK_MOB_CATEGORY.RARE:
                 ProtoWriter.WriteInt32(1, writer);
                 break;
-            case EX_ATTACK_MOB_CATEGORY.B:
+            case EX_ATTACK_MOB_CATEGORY.FIRE_DRAGON:
                 ProtoWriter.WriteInt32(2, writer);
                 break;
-            case EX_ATTACK_MOB_CATEGORY.C:
+            case EX_ATTACK_MOB_CATEGORY.EARTH_TROLL:
                 ProtoWriter.WriteInt32(3, writer);
                 break;
-            case EX_ATTACK_MOB_CATEGORY.D:
+            case EX_ATTACK_MOB_CATEGORY.ANNIV_1_ST:
                 ProtoWriter.WriteInt32(4, writer);
                 break;
-            case EX_ATTACK_MOB_CATEGORY.E:
+            case EX_ATTACK_MOB_CATEGORY.WATER_KRAKEN:
                 ProtoWriter.WriteInt32(5, writer);
                 break;
-            case EX_ATTACK_MOB_CATEGORY.F:
+            case EX_ATTACK_MOB_CATEGORY.XMAS_2014:
                 ProtoWriter.WriteInt32(6, writer);
                 break;
-            case EX_ATTACK_MOB_CATEGORY.A_P:
+            case EX_ATTACK_MOB_CATEGORY.CATEGORY_1:
                 ProtoWriter.WriteInt32(101, writer);
                 break;
-            case EX_ATTACK_MOB_CATEGORY.B_P:
+            case EX_ATTACK_MOB_CATEGORY.CATEGORY_2:
                 ProtoWriter.WriteInt32(102, writer);
                 break;
-            case EX_ATTACK_MOB_CATEGORY.C_P:
+            case EX_ATTACK_MOB_CATEGORY.CATEGORY_3:
                 ProtoWriter.WriteInt32(103, writer);
                 break;
-            case EX_ATTACK_MOB_CATEGORY.D_P:
+            case EX_ATTACK_MOB_CATEGORY.CATEGORY_4:
                 ProtoWriter.WriteInt32(104, writer);
                 break;
-            case EX_ATTACK_MOB_CATEGORY.E_P:
+            case EX_ATTACK_MOB_CATEGORY.CATEGORY_5:
                 ProtoWriter.WriteInt32(105, writer);
                 break;
-            case EX_ATTACK_MOB_CATEGORY.F_P:
+            case EX_ATTACK_MOB_CATEGORY.CATEGORY_6:
                 ProtoWriter.WriteInt32(106, writer);
                 break;
-            case EX_ATTACK_MOB_CATEGORY.G_P:
+            case EX_ATTACK_MOB_CATEGORY.CATEGORY_7:
                 ProtoWriter.WriteInt32(107, writer);
                 break;
-            case EX_ATTACK_MOB_CATEGORY.H_P:
+            case EX_ATTACK_MOB_CATEGORY.CATEGORY_8:
                 ProtoWriter.WriteInt32(108, writer);
                 break;
-            case EX_ATTACK_MOB_CATEGORY.I_P:
+            case EX_ATTACK_MOB_CATEGORY.CATEGORY_9:
                 ProtoWriter.WriteInt32(109, writer);
                 break;
-            case EX_ATTACK_MOB_CATEGORY.J_P:
+            case EX_ATTACK_MOB_CATEGORY.CATEGORY_10:
                 ProtoWriter.WriteInt32(110, writer);
                 break;
-            case EX_ATTACK_MOB_CATEGORY.K_P:
+            case EX_ATTACK_MOB_CATEGORY.CATEGORY_11:
                 ProtoWriter.WriteInt32(111, writer);
                 break;
-            case EX_ATTACK_MOB_CATEGORY.L_P:
+            case EX_ATTACK_MOB_CATEGORY.CATEGORY_12:
                 ProtoWriter.WriteInt32(112, writer);
                 break;
-            case EX_ATTACK_MOB_CATEGORY.M_P:
+            case EX_ATTACK_MOB_CATEGORY.CATEGORY_13:
                 ProtoWriter.WriteInt32(113, writer);
                 break;
-            case EX_ATTACK_MOB_CATEGORY.B_HD_E:
+            case EX_ATTACK_MOB_CATEGORY.CATEGORY_14:
                 ProtoWriter.WriteInt32(114, writer);
                 break;
-            case EX_ATTACK_MOB_CATEGORY.C_HD_E:
+            case EX_ATTACK_MOB_CATEGORY.CATEGORY_15:
                 ProtoWriter.WriteInt32(115, writer);
                 break;
-            case EX_ATTACK_MOB_CATEGORY.E_LD_D:
+            case EX_ATTACK_MOB_CATEGORY.CATEGORY_16:
                 ProtoWriter.WriteInt32(116, writer);
                 break;
-            case EX_ATTACK_MOB_CATEGORY.E_LD_E:
+            case EX_ATTACK_MOB_CATEGORY.CATEGORY_17:
                 ProtoWriter.WriteInt32(117, writer);
                 break;
-            case EX_ATTACK_MOB_CATEGORY.E_E_R:
+            case EX_ATTACK_MOB_CATEGORY.CATEGORY_18:
                 ProtoWriter.WriteInt32(118, writer);
                 break;
-            case EX_ATTACK_MOB_CATEGORY.F_E_G:
+            case EX_ATTACK_MOB_CATEGORY.CATEGORY_19:
                 ProtoWriter.WriteInt32(119, writer);
                 break;
-            case EX_ATTACK_MOB_CATEGORY.SHIELD_S:
+            case EX_ATTACK_MOB_CATEGORY.CATEGORY_20:
                 ProtoWriter.WriteInt32(120, writer);
                 break;
             default:
@@ -485,14 +485,14 @@ public sealed partial class GriffonDataSerializer : TypeModel
             global::System.Collections.Generic.List<uint> parts = instance.parts;
             foreach (uint part in parts)
             {
-                ProtoWriter.WriteFieldHeader(49, WireType.Varint, writer);
+                ProtoWriter.WriteFieldHeader(49, WireType.Variant, writer);
                 ProtoWriter.WriteUInt32(part, writer);
             }
         }
         bool wall_through = instance.wall_through;
         if (wall_through)
         {
-            ProtoWriter.WriteFieldHeader(50, WireType.Varint, writer);
+            ProtoWriter.WriteFieldHeader(50, WireType.Variant, writer);
             ProtoWriter.WriteBoolean(wall_through, writer);
         }
         if (instance.aiParamName != null)
@@ -530,7 +530,7 @@ public sealed partial class GriffonDataSerializer : TypeModel
         bool owner_scapegoat = instance.owner_scapegoat;
         if (owner_scapegoat)
         {
-            ProtoWriter.WriteFieldHeader(55, WireType.Varint, writer);
+            ProtoWriter.WriteFieldHeader(55, WireType.Variant, writer);
             ProtoWriter.WriteBoolean(owner_scapegoat, writer);
         }
     }

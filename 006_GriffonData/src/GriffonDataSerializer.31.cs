@@ -129,7 +129,7 @@ public sealed partial class GriffonDataSerializer : ProtoBuf.Meta.TypeModel
         // its default.
         if (code != default)
         {
-            ProtoBuf.ProtoWriter.WriteFieldHeader(1, ProtoBuf.WireType.Varint, writer);
+            ProtoBuf.ProtoWriter.WriteFieldHeader(1, ProtoBuf.WireType.Variant, writer);
             ProtoBuf.ProtoWriter.WriteInt32(code, writer);
         }
         var areaId = obj.areaId;
@@ -143,35 +143,35 @@ public sealed partial class GriffonDataSerializer : ProtoBuf.Meta.TypeModel
         var damage = obj.damage;
         if (damage != default)
         {
-            ProtoBuf.ProtoWriter.WriteFieldHeader(3, ProtoBuf.WireType.Varint, writer);
+            ProtoBuf.ProtoWriter.WriteFieldHeader(3, ProtoBuf.WireType.Variant, writer);
             ProtoBuf.ProtoWriter.WriteInt32(damage, writer);
         }
         var itemCode = obj.itemCode;
         if (itemCode != default)
         {
-            ProtoBuf.ProtoWriter.WriteFieldHeader(4, ProtoBuf.WireType.Varint, writer);
+            ProtoBuf.ProtoWriter.WriteFieldHeader(4, ProtoBuf.WireType.Variant, writer);
             ProtoBuf.ProtoWriter.WriteInt32(itemCode, writer);
         }
         var itemCount = obj.itemCount;
         if (itemCount != default)
         {
-            ProtoBuf.ProtoWriter.WriteFieldHeader(5, ProtoBuf.WireType.Varint, writer);
+            ProtoBuf.ProtoWriter.WriteFieldHeader(5, ProtoBuf.WireType.Variant, writer);
             ProtoBuf.ProtoWriter.WriteInt32(itemCount, writer);
         }
         var itemType = obj.itemType;
         if (itemType != default)
         {
-            ProtoBuf.ProtoWriter.WriteFieldHeader(6, ProtoBuf.WireType.Varint, writer);
+            ProtoBuf.ProtoWriter.WriteFieldHeader(6, ProtoBuf.WireType.Variant, writer);
             // Wire values 1 to 6 follow the enum order written here; the reader accepts exactly
             // this range, so both switches must change together.
             switch (itemType)
             {
-                case Solleren.Griffon.Network.ITEM_TYPE.UNKNOWN: ProtoBuf.ProtoWriter.WriteInt32(1, writer); break;
-                case Solleren.Griffon.Network.ITEM_TYPE.RECIPE: ProtoBuf.ProtoWriter.WriteInt32(2, writer); break;
-                case Solleren.Griffon.Network.ITEM_TYPE.ARMOR: ProtoBuf.ProtoWriter.WriteInt32(3, writer); break;
-                case Solleren.Griffon.Network.ITEM_TYPE.WEAPON: ProtoBuf.ProtoWriter.WriteInt32(4, writer); break;
-                case Solleren.Griffon.Network.ITEM_TYPE.SCRAP: ProtoBuf.ProtoWriter.WriteInt32(5, writer); break;
-                case Solleren.Griffon.Network.ITEM_TYPE.LACQUERING_MATERIAL: ProtoBuf.ProtoWriter.WriteInt32(6, writer); break;
+                case Solleren.Griffon.Network.ITEM_TYPE.EQUIPMENT: ProtoBuf.ProtoWriter.WriteInt32(1, writer); break;
+                case Solleren.Griffon.Network.ITEM_TYPE.STACKED: ProtoBuf.ProtoWriter.WriteInt32(2, writer); break;
+                case Solleren.Griffon.Network.ITEM_TYPE.GOLD: ProtoBuf.ProtoWriter.WriteInt32(3, writer); break;
+                case Solleren.Griffon.Network.ITEM_TYPE.CP: ProtoBuf.ProtoWriter.WriteInt32(4, writer); break;
+                case Solleren.Griffon.Network.ITEM_TYPE.FREE_CP: ProtoBuf.ProtoWriter.WriteInt32(5, writer); break;
+                case Solleren.Griffon.Network.ITEM_TYPE.GUILD_STACKED: ProtoBuf.ProtoWriter.WriteInt32(6, writer); break;
                 // An enum value outside the mapped cases throws rather than writing an unreadable
                 // number.
                 default: ProtoBuf.ProtoWriter.ThrowEnumException(writer, itemType); break;
@@ -224,17 +224,17 @@ public sealed partial class GriffonDataSerializer : ProtoBuf.Meta.TypeModel
     /// </summary>
     private static void Write(WEAPON_MOTION_TYPE obj, ProtoBuf.ProtoWriter writer)
     {
-        ProtoBuf.ProtoWriter.WriteFieldHeader(1, ProtoBuf.WireType.Varint, writer);
+        ProtoBuf.ProtoWriter.WriteFieldHeader(1, ProtoBuf.WireType.Variant, writer);
         switch (obj)
         {
-            case WEAPON_MOTION_TYPE.OneHandSword: ProtoBuf.ProtoWriter.WriteInt32(0, writer); break;
-            case WEAPON_MOTION_TYPE.DualClaws: ProtoBuf.ProtoWriter.WriteInt32(10, writer); break;
-            case WEAPON_MOTION_TYPE.LightSword: ProtoBuf.ProtoWriter.WriteInt32(11, writer); break;
-            case WEAPON_MOTION_TYPE.RotarySaw: ProtoBuf.ProtoWriter.WriteInt32(12, writer); break;
-            case WEAPON_MOTION_TYPE.Hammer: ProtoBuf.ProtoWriter.WriteInt32(20, writer); break;
-            case WEAPON_MOTION_TYPE.LongSword: ProtoBuf.ProtoWriter.WriteInt32(21, writer); break;
-            case WEAPON_MOTION_TYPE.Trick: ProtoBuf.ProtoWriter.WriteInt32(30, writer); break;
-            case WEAPON_MOTION_TYPE.TwoHandSword: ProtoBuf.ProtoWriter.WriteInt32(31, writer); break;
+            case WEAPON_MOTION_TYPE.BASE: ProtoBuf.ProtoWriter.WriteInt32(0, writer); break;
+            case WEAPON_MOTION_TYPE.DH_BLADE: ProtoBuf.ProtoWriter.WriteInt32(10, writer); break;
+            case WEAPON_MOTION_TYPE.SH_SWORD: ProtoBuf.ProtoWriter.WriteInt32(11, writer); break;
+            case WEAPON_MOTION_TYPE.TS_HATCHET: ProtoBuf.ProtoWriter.WriteInt32(12, writer); break;
+            case WEAPON_MOTION_TYPE.CANE: ProtoBuf.ProtoWriter.WriteInt32(20, writer); break;
+            case WEAPON_MOTION_TYPE.BOOK: ProtoBuf.ProtoWriter.WriteInt32(21, writer); break;
+            case WEAPON_MOTION_TYPE.KNUCKLE: ProtoBuf.ProtoWriter.WriteInt32(30, writer); break;
+            case WEAPON_MOTION_TYPE.DAGGER: ProtoBuf.ProtoWriter.WriteInt32(31, writer); break;
             default: ProtoBuf.ProtoWriter.ThrowEnumException(writer, obj); break;
         }
     }
@@ -249,14 +249,14 @@ public sealed partial class GriffonDataSerializer : ProtoBuf.Meta.TypeModel
         int value = reader.ReadInt32();
         switch (value)
         {
-            case (int)WEAPON_MOTION_TYPE.OneHandSword: return WEAPON_MOTION_TYPE.OneHandSword;
-            case (int)WEAPON_MOTION_TYPE.DualClaws: return WEAPON_MOTION_TYPE.DualClaws;
-            case (int)WEAPON_MOTION_TYPE.LightSword: return WEAPON_MOTION_TYPE.LightSword;
-            case (int)WEAPON_MOTION_TYPE.RotarySaw: return WEAPON_MOTION_TYPE.RotarySaw;
-            case (int)WEAPON_MOTION_TYPE.Hammer: return WEAPON_MOTION_TYPE.Hammer;
-            case (int)WEAPON_MOTION_TYPE.LongSword: return WEAPON_MOTION_TYPE.LongSword;
-            case (int)WEAPON_MOTION_TYPE.Trick: return WEAPON_MOTION_TYPE.Trick;
-            case (int)WEAPON_MOTION_TYPE.TwoHandSword: return WEAPON_MOTION_TYPE.TwoHandSword;
+            case (int)WEAPON_MOTION_TYPE.BASE: return WEAPON_MOTION_TYPE.BASE;
+            case (int)WEAPON_MOTION_TYPE.DH_BLADE: return WEAPON_MOTION_TYPE.DH_BLADE;
+            case (int)WEAPON_MOTION_TYPE.SH_SWORD: return WEAPON_MOTION_TYPE.SH_SWORD;
+            case (int)WEAPON_MOTION_TYPE.TS_HATCHET: return WEAPON_MOTION_TYPE.TS_HATCHET;
+            case (int)WEAPON_MOTION_TYPE.CANE: return WEAPON_MOTION_TYPE.CANE;
+            case (int)WEAPON_MOTION_TYPE.BOOK: return WEAPON_MOTION_TYPE.BOOK;
+            case (int)WEAPON_MOTION_TYPE.KNUCKLE: return WEAPON_MOTION_TYPE.KNUCKLE;
+            case (int)WEAPON_MOTION_TYPE.DAGGER: return WEAPON_MOTION_TYPE.DAGGER;
             default: reader.ThrowEnumException(typeof(WEAPON_MOTION_TYPE), value); return default;
         }
     }

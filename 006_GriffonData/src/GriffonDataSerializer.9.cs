@@ -17,7 +17,7 @@ public sealed partial class GriffonDataSerializer : TypeModel
             // The same rule applies to every scalar field below.
             if (val != default(int))
             {
-                ProtoWriter.WriteFieldHeader(1, WireType.Varint, dest);
+                ProtoWriter.WriteFieldHeader(1, WireType.Variant, dest);
                 ProtoWriter.WriteInt32(val, dest);
             }
         }
@@ -29,52 +29,52 @@ public sealed partial class GriffonDataSerializer : TypeModel
             // not round-trip.
             if (val != default(global::Solleren.Griffon.Network.RARITY))
             {
-                ProtoWriter.WriteFieldHeader(2, WireType.Varint, dest);
+                ProtoWriter.WriteFieldHeader(2, WireType.Variant, dest);
                 // The wire numbers are spaced out (10, 13, 16, 20, ...), so each one is fixed by
                 // this table. Renumbering the enum in code does not change the stream, but editing
                 // a number here does.
                 switch(val)
                 {
-                    case global::Solleren.Griffon.Network.RARITY.NONE:
+                    case global::Solleren.Griffon.Network.RARITY.NORMAL:
                         ProtoWriter.WriteInt32(0, dest);
                         break;
-                    case global::Solleren.Griffon.Network.RARITY.N:
+                    case global::Solleren.Griffon.Network.RARITY.RARE:
                         ProtoWriter.WriteInt32(10, dest);
                         break;
-                    case global::Solleren.Griffon.Network.RARITY.R:
+                    case global::Solleren.Griffon.Network.RARITY.RARE_PLUS:
                         ProtoWriter.WriteInt32(13, dest);
                         break;
-                    case global::Solleren.Griffon.Network.RARITY.SR:
+                    case global::Solleren.Griffon.Network.RARITY.RARE_PLUS_PLUS:
                         ProtoWriter.WriteInt32(16, dest);
                         break;
-                    case global::Solleren.Griffon.Network.RARITY.SSR:
+                    case global::Solleren.Griffon.Network.RARITY.SUPER_RARE:
                         ProtoWriter.WriteInt32(20, dest);
                         break;
-                    case global::Solleren.Griffon.Network.RARITY.UR:
+                    case global::Solleren.Griffon.Network.RARITY.SUPER_RARE_PLUS:
                         ProtoWriter.WriteInt32(23, dest);
                         break;
-                    case global::Solleren.Griffon.Network.RARITY.LR:
+                    case global::Solleren.Griffon.Network.RARITY.SUPER_RARE_PLUS_PLUS:
                         ProtoWriter.WriteInt32(26, dest);
                         break;
-                    case global::Solleren.Griffon.Network.RARITY.TALLY:
+                    case global::Solleren.Griffon.Network.RARITY.ULTRA_RARE:
                         ProtoWriter.WriteInt32(30, dest);
                         break;
-                    case global::Solleren.Griffon.Network.RARITY.TUBAKI:
+                    case global::Solleren.Griffon.Network.RARITY.ULTRA_RARE_PLUS:
                         ProtoWriter.WriteInt32(33, dest);
                         break;
-                    case global::Solleren.Griffon.Network.RARITY.BOOST:
+                    case global::Solleren.Griffon.Network.RARITY.ULTRA_RARE_PLUS_PLUS:
                         ProtoWriter.WriteInt32(36, dest);
                         break;
-                    case global::Solleren.Griffon.Network.RARITY.FEVER:
+                    case global::Solleren.Griffon.Network.RARITY.GREAT_RARE:
                         ProtoWriter.WriteInt32(40, dest);
                         break;
-                    case global::Solleren.Griffon.Network.RARITY.FEVER2:
+                    case global::Solleren.Griffon.Network.RARITY.GREAT_RARE_PLUS:
                         ProtoWriter.WriteInt32(43, dest);
                         break;
-                    case global::Solleren.Griffon.Network.RARITY.RAINBOW:
+                    case global::Solleren.Griffon.Network.RARITY.GREAT_RARE_PLUS_PLUS:
                         ProtoWriter.WriteInt32(46, dest);
                         break;
-                    case global::Solleren.Griffon.Network.RARITY.ETC:
+                    case global::Solleren.Griffon.Network.RARITY.LEGEND:
                         ProtoWriter.WriteInt32(50, dest);
                         break;
                     // A rarity value not listed here, such as a cast integer, throws instead of
@@ -108,114 +108,114 @@ public sealed partial class GriffonDataSerializer : TypeModel
         {
             // prefixGroup
             var val = obj.prefixGroup;
-            // prefixGroup is nullable, so only a missing value is skipped. NON is written out as
-            // wire 0. A stored NON therefore reads back as NON, while a null prefixGroup stays
+            // prefixGroup is nullable, so only a missing value is skipped. STATUS_UP is written out as
+            // wire 0. A stored STATUS_UP therefore reads back as STATUS_UP, while a null prefixGroup stays
             // null.
             if (val.HasValue)
             {
                 var tmp = val.GetValueOrDefault();
-                ProtoWriter.WriteFieldHeader(5, WireType.Varint, dest);
-                // Wire numbers run 0 to 31 in order, then jump to 99 for SUPPORT_PREFIX. A new
+                ProtoWriter.WriteFieldHeader(5, WireType.Variant, dest);
+                // Wire numbers run 0 to 31 in order, then jump to 99 for OTHER. A new
                 // group must get a number that is unused both here and in Read.
                 switch(tmp)
                 {
-                    case global::Solleren.Griffon.Network.PREFIX_GROUP.NON:
+                    case global::Solleren.Griffon.Network.PREFIX_GROUP.STATUS_UP:
                         ProtoWriter.WriteInt32(0, dest);
                         break;
-                    case global::Solleren.Griffon.Network.PREFIX_GROUP.HYPHEN:
+                    case global::Solleren.Griffon.Network.PREFIX_GROUP.ATTRIBUTE_DAMAGE:
                         ProtoWriter.WriteInt32(1, dest);
                         break;
-                    case global::Solleren.Griffon.Network.PREFIX_GROUP.TIME:
+                    case global::Solleren.Griffon.Network.PREFIX_GROUP.ATTRIBUTE_RESISTANCE:
                         ProtoWriter.WriteInt32(2, dest);
                         break;
-                    case global::Solleren.Griffon.Network.PREFIX_GROUP.SCORE:
+                    case global::Solleren.Griffon.Network.PREFIX_GROUP.ADD_CONDITION_TYPE:
                         ProtoWriter.WriteInt32(3, dest);
                         break;
-                    case global::Solleren.Griffon.Network.PREFIX_GROUP.ICEBLUE_GAME:
+                    case global::Solleren.Griffon.Network.PREFIX_GROUP.CRITICAL:
                         ProtoWriter.WriteInt32(4, dest);
                         break;
-                    case global::Solleren.Griffon.Network.PREFIX_GROUP.RECOVER:
+                    case global::Solleren.Griffon.Network.PREFIX_GROUP.STATUS:
                         ProtoWriter.WriteInt32(5, dest);
                         break;
-                    case global::Solleren.Griffon.Network.PREFIX_GROUP.CURSEBUSTERS:
+                    case global::Solleren.Griffon.Network.PREFIX_GROUP.ATTRIBUTE_PROBABILITY:
                         ProtoWriter.WriteInt32(6, dest);
                         break;
-                    case global::Solleren.Griffon.Network.PREFIX_GROUP.UP_SEVEN_SEAL:
+                    case global::Solleren.Griffon.Network.PREFIX_GROUP.RESISTANCE_CONDITION_TYPE:
                         ProtoWriter.WriteInt32(7, dest);
                         break;
-                    case global::Solleren.Griffon.Network.PREFIX_GROUP.MAGIC_ZIRCON:
+                    case global::Solleren.Griffon.Network.PREFIX_GROUP.DAMAGE_REDUCE:
                         ProtoWriter.WriteInt32(8, dest);
                         break;
-                    case global::Solleren.Griffon.Network.PREFIX_GROUP.ICEBLUE_SKILL:
+                    case global::Solleren.Griffon.Network.PREFIX_GROUP.ATTRIBUTE_DAMAGE_EX_MOB:
                         ProtoWriter.WriteInt32(9, dest);
                         break;
-                    case global::Solleren.Griffon.Network.PREFIX_GROUP.BOOST_SKILL:
+                    case global::Solleren.Griffon.Network.PREFIX_GROUP.EX_ATTACK_MOB:
                         ProtoWriter.WriteInt32(10, dest);
                         break;
-                    case global::Solleren.Griffon.Network.PREFIX_GROUP.GRAVITY_SKILL:
+                    case global::Solleren.Griffon.Network.PREFIX_GROUP.ATTRIBUTE_PROBABILITY_EX:
                         ProtoWriter.WriteInt32(11, dest);
                         break;
-                    case global::Solleren.Griffon.Network.PREFIX_GROUP.PSYCH_GAUGE_SKILL:
+                    case global::Solleren.Griffon.Network.PREFIX_GROUP.COOLTIME_REDUCE:
                         ProtoWriter.WriteInt32(12, dest);
                         break;
-                    case global::Solleren.Griffon.Network.PREFIX_GROUP.POWER_CHARGE_SKILL:
+                    case global::Solleren.Griffon.Network.PREFIX_GROUP.EX_ABILITY:
                         ProtoWriter.WriteInt32(13, dest);
                         break;
-                    case global::Solleren.Griffon.Network.PREFIX_GROUP.DENRYOU_SKILL:
+                    case global::Solleren.Griffon.Network.PREFIX_GROUP.QUEST_RESPAWAN_ADDITIONAL_CONDITION:
                         ProtoWriter.WriteInt32(14, dest);
                         break;
-                    case global::Solleren.Griffon.Network.PREFIX_GROUP.FULLPOWER_SKILL:
+                    case global::Solleren.Griffon.Network.PREFIX_GROUP.PVP_RESPAWAN_ADDITIONAL_CONDITION:
                         ProtoWriter.WriteInt32(15, dest);
                         break;
-                    case global::Solleren.Griffon.Network.PREFIX_GROUP.NAZOTAKAKU_SKILL:
+                    case global::Solleren.Griffon.Network.PREFIX_GROUP.ENVERVATION:
                         ProtoWriter.WriteInt32(16, dest);
                         break;
-                    case global::Solleren.Griffon.Network.PREFIX_GROUP.MAGIC_SKILL:
+                    case global::Solleren.Griffon.Network.PREFIX_GROUP.CREEP_DAMAGE_REDUCE:
                         ProtoWriter.WriteInt32(17, dest);
                         break;
-                    case global::Solleren.Griffon.Network.PREFIX_GROUP.FEVER_UP_SKILL:
+                    case global::Solleren.Griffon.Network.PREFIX_GROUP.ENDURANCE:
                         ProtoWriter.WriteInt32(18, dest);
                         break;
-                    case global::Solleren.Griffon.Network.PREFIX_GROUP.FEVER_TIME_EXTEND_SKILL:
+                    case global::Solleren.Griffon.Network.PREFIX_GROUP.ATTRIBUTE_RESISTANCE_EX:
                         ProtoWriter.WriteInt32(19, dest);
                         break;
-                    case global::Solleren.Griffon.Network.PREFIX_GROUP.FEVER2_SKILL:
+                    case global::Solleren.Griffon.Network.PREFIX_GROUP.PASSIVE_CONDITION:
                         ProtoWriter.WriteInt32(20, dest);
                         break;
-                    case global::Solleren.Griffon.Network.PREFIX_GROUP.FEVER2_INKARASU_SKILL:
+                    case global::Solleren.Griffon.Network.PREFIX_GROUP.SKILL_LEVEL_UP:
                         ProtoWriter.WriteInt32(21, dest);
                         break;
-                    case global::Solleren.Griffon.Network.PREFIX_GROUP.RAINBOW_SKILL:
+                    case global::Solleren.Griffon.Network.PREFIX_GROUP.BOUNTY_EXPERIENCE_UP:
                         ProtoWriter.WriteInt32(22, dest);
                         break;
-                    case global::Solleren.Griffon.Network.PREFIX_GROUP.TABRI_PULS_SKILL:
+                    case global::Solleren.Griffon.Network.PREFIX_GROUP.BOUNTY_GOLD_UP:
                         ProtoWriter.WriteInt32(23, dest);
                         break;
-                    case global::Solleren.Griffon.Network.PREFIX_GROUP.MUSEUM_SKILL:
+                    case global::Solleren.Griffon.Network.PREFIX_GROUP.BOUNTY_CRYSTAL_UP:
                         ProtoWriter.WriteInt32(24, dest);
                         break;
-                    case global::Solleren.Griffon.Network.PREFIX_GROUP.ITEM_TAKE_SKILL:
+                    case global::Solleren.Griffon.Network.PREFIX_GROUP.RECOVERY_POTION_BONUS_RECOVERY:
                         ProtoWriter.WriteInt32(25, dest);
                         break;
-                    case global::Solleren.Griffon.Network.PREFIX_GROUP.FEVER_POINT_DOUBLE_SKILL:
+                    case global::Solleren.Griffon.Network.PREFIX_GROUP.RECOVERY_POTION_BONUS_CONDITION:
                         ProtoWriter.WriteInt32(26, dest);
                         break;
-                    case global::Solleren.Griffon.Network.PREFIX_GROUP.BALANCER_SKILL:
+                    case global::Solleren.Griffon.Network.PREFIX_GROUP.RECOVERY_POTION_DISCOVERY_RATE_UP:
                         ProtoWriter.WriteInt32(27, dest);
                         break;
-                    case global::Solleren.Griffon.Network.PREFIX_GROUP.ALLMATCH_SKILL:
+                    case global::Solleren.Griffon.Network.PREFIX_GROUP.EX_NORMAL_ABILITY:
                         ProtoWriter.WriteInt32(28, dest);
                         break;
-                    case global::Solleren.Griffon.Network.PREFIX_GROUP.MANYPRISM_SKILL:
+                    case global::Solleren.Griffon.Network.PREFIX_GROUP.EX_NORMAL_ABILITY_HPRATE:
                         ProtoWriter.WriteInt32(29, dest);
                         break;
-                    case global::Solleren.Griffon.Network.PREFIX_GROUP.HI_SPEED_SKILL:
+                    case global::Solleren.Griffon.Network.PREFIX_GROUP.EX_GUARD_ABILITY:
                         ProtoWriter.WriteInt32(30, dest);
                         break;
-                    case global::Solleren.Griffon.Network.PREFIX_GROUP.COMPOUND_SKILL:
+                    case global::Solleren.Griffon.Network.PREFIX_GROUP.EX_REPLACE_GUARD_ABILITY:
                         ProtoWriter.WriteInt32(31, dest);
                         break;
-                    case global::Solleren.Griffon.Network.PREFIX_GROUP.SUPPORT_PREFIX:
+                    case global::Solleren.Griffon.Network.PREFIX_GROUP.OTHER:
                         ProtoWriter.WriteInt32(99, dest);
                         break;
                     // A value outside the listed groups throws here, after the field header has
@@ -231,7 +231,7 @@ public sealed partial class GriffonDataSerializer : TypeModel
             var val = obj.argument;
             if (val != default(int))
             {
-                ProtoWriter.WriteFieldHeader(6, WireType.Varint, dest);
+                ProtoWriter.WriteFieldHeader(6, WireType.Variant, dest);
                 ProtoWriter.WriteInt32(val, dest);
             }
         }
@@ -253,7 +253,7 @@ public sealed partial class GriffonDataSerializer : TypeModel
             var val = obj.effectValueInt;
             if (val != default(int))
             {
-                ProtoWriter.WriteFieldHeader(8, WireType.Varint, dest);
+                ProtoWriter.WriteFieldHeader(8, WireType.Variant, dest);
                 ProtoWriter.WriteInt32(val, dest);
             }
         }
@@ -262,7 +262,7 @@ public sealed partial class GriffonDataSerializer : TypeModel
             var val = obj.occupationSlot;
             if (val != default(int))
             {
-                ProtoWriter.WriteFieldHeader(9, WireType.Varint, dest);
+                ProtoWriter.WriteFieldHeader(9, WireType.Variant, dest);
                 ProtoWriter.WriteInt32(val, dest);
             }
         }
@@ -273,7 +273,7 @@ public sealed partial class GriffonDataSerializer : TypeModel
             // through unchanged, and the reader casts them back the same way.
             if (val != default(global::GriffonData.PrefixEnableFlag))
             {
-                ProtoWriter.WriteFieldHeader(10, WireType.Varint, dest);
+                ProtoWriter.WriteFieldHeader(10, WireType.Variant, dest);
                 ProtoWriter.WriteInt32((int)val, dest);
             }
         }
@@ -282,7 +282,7 @@ public sealed partial class GriffonDataSerializer : TypeModel
             var val = obj.evaluationValue;
             if (val != default(int))
             {
-                ProtoWriter.WriteFieldHeader(11, WireType.Varint, dest);
+                ProtoWriter.WriteFieldHeader(11, WireType.Variant, dest);
                 ProtoWriter.WriteInt32(val, dest);
             }
         }
@@ -292,7 +292,7 @@ public sealed partial class GriffonDataSerializer : TypeModel
             // Only true is written. False is the default and reads back from an absent field.
             if (val != default(bool))
             {
-                ProtoWriter.WriteFieldHeader(12, WireType.Varint, dest);
+                ProtoWriter.WriteFieldHeader(12, WireType.Variant, dest);
                 ProtoWriter.WriteBoolean(val, dest);
             }
         }
@@ -301,7 +301,7 @@ public sealed partial class GriffonDataSerializer : TypeModel
             var val = obj.masterSeriesCode;
             if (val != default(int))
             {
-                ProtoWriter.WriteFieldHeader(13, WireType.Varint, dest);
+                ProtoWriter.WriteFieldHeader(13, WireType.Variant, dest);
                 ProtoWriter.WriteInt32(val, dest);
             }
         }
@@ -348,7 +348,7 @@ public sealed partial class GriffonDataSerializer : TypeModel
             // positive on the wire, and Read must use ReadUInt32 to get them back.
             if (val != default(uint))
             {
-                ProtoWriter.WriteFieldHeader(18, WireType.Varint, dest);
+                ProtoWriter.WriteFieldHeader(18, WireType.Variant, dest);
                 ProtoWriter.WriteUInt32(val, dest);
             }
         }
@@ -359,16 +359,16 @@ public sealed partial class GriffonDataSerializer : TypeModel
             // throws.
             if (val != default(global::Solleren.Griffon.Network.SUPPORT_PREFIX_EFFECTIVENESS))
             {
-                ProtoWriter.WriteFieldHeader(19, WireType.Varint, dest);
+                ProtoWriter.WriteFieldHeader(19, WireType.Variant, dest);
                 switch(val)
                 {
-                    case global::Solleren.Griffon.Network.SUPPORT_PREFIX_EFFECTIVENESS.DISABLE:
+                    case global::Solleren.Griffon.Network.SUPPORT_PREFIX_EFFECTIVENESS.INEFFECTIVE:
                         ProtoWriter.WriteInt32(0, dest);
                         break;
-                    case global::Solleren.Griffon.Network.SUPPORT_PREFIX_EFFECTIVENESS.A:
+                    case global::Solleren.Griffon.Network.SUPPORT_PREFIX_EFFECTIVENESS.PARTIAL:
                         ProtoWriter.WriteInt32(1, dest);
                         break;
-                    case global::Solleren.Griffon.Network.SUPPORT_PREFIX_EFFECTIVENESS.B:
+                    case global::Solleren.Griffon.Network.SUPPORT_PREFIX_EFFECTIVENESS.FULL:
                         ProtoWriter.WriteInt32(2, dest);
                         break;
                     default:
@@ -384,7 +384,7 @@ public sealed partial class GriffonDataSerializer : TypeModel
             // to SkipField.
             if (val != default(int))
             {
-                ProtoWriter.WriteFieldHeader(21, WireType.Varint, dest);
+                ProtoWriter.WriteFieldHeader(21, WireType.Variant, dest);
                 ProtoWriter.WriteInt32(val, dest);
             }
         }
@@ -393,7 +393,7 @@ public sealed partial class GriffonDataSerializer : TypeModel
             var val = obj.maxLevel;
             if (val != default(int))
             {
-                ProtoWriter.WriteFieldHeader(22, WireType.Varint, dest);
+                ProtoWriter.WriteFieldHeader(22, WireType.Variant, dest);
                 ProtoWriter.WriteInt32(val, dest);
             }
         }
@@ -427,20 +427,20 @@ public sealed partial class GriffonDataSerializer : TypeModel
                         // whole read instead of loading with a guessed value.
                         switch(val)
                         {
-                            case 0: obj.rarity = global::Solleren.Griffon.Network.RARITY.NONE; break;
-                            case 10: obj.rarity = global::Solleren.Griffon.Network.RARITY.N; break;
-                            case 13: obj.rarity = global::Solleren.Griffon.Network.RARITY.R; break;
-                            case 16: obj.rarity = global::Solleren.Griffon.Network.RARITY.SR; break;
-                            case 20: obj.rarity = global::Solleren.Griffon.Network.RARITY.SSR; break;
-                            case 23: obj.rarity = global::Solleren.Griffon.Network.RARITY.UR; break;
-                            case 26: obj.rarity = global::Solleren.Griffon.Network.RARITY.LR; break;
-                            case 30: obj.rarity = global::Solleren.Griffon.Network.RARITY.TALLY; break;
-                            case 33: obj.rarity = global::Solleren.Griffon.Network.RARITY.TUBAKI; break;
-                            case 36: obj.rarity = global::Solleren.Griffon.Network.RARITY.BOOST; break;
-                            case 40: obj.rarity = global::Solleren.Griffon.Network.RARITY.FEVER; break;
-                            case 43: obj.rarity = global::Solleren.Griffon.Network.RARITY.FEVER2; break;
-                            case 46: obj.rarity = global::Solleren.Griffon.Network.RARITY.RAINBOW; break;
-                            case 50: obj.rarity = global::Solleren.Griffon.Network.RARITY.ETC; break;
+                            case 0: obj.rarity = global::Solleren.Griffon.Network.RARITY.NORMAL; break;
+                            case 10: obj.rarity = global::Solleren.Griffon.Network.RARITY.RARE; break;
+                            case 13: obj.rarity = global::Solleren.Griffon.Network.RARITY.RARE_PLUS; break;
+                            case 16: obj.rarity = global::Solleren.Griffon.Network.RARITY.RARE_PLUS_PLUS; break;
+                            case 20: obj.rarity = global::Solleren.Griffon.Network.RARITY.SUPER_RARE; break;
+                            case 23: obj.rarity = global::Solleren.Griffon.Network.RARITY.SUPER_RARE_PLUS; break;
+                            case 26: obj.rarity = global::Solleren.Griffon.Network.RARITY.SUPER_RARE_PLUS_PLUS; break;
+                            case 30: obj.rarity = global::Solleren.Griffon.Network.RARITY.ULTRA_RARE; break;
+                            case 33: obj.rarity = global::Solleren.Griffon.Network.RARITY.ULTRA_RARE_PLUS; break;
+                            case 36: obj.rarity = global::Solleren.Griffon.Network.RARITY.ULTRA_RARE_PLUS_PLUS; break;
+                            case 40: obj.rarity = global::Solleren.Griffon.Network.RARITY.GREAT_RARE; break;
+                            case 43: obj.rarity = global::Solleren.Griffon.Network.RARITY.GREAT_RARE_PLUS; break;
+                            case 46: obj.rarity = global::Solleren.Griffon.Network.RARITY.GREAT_RARE_PLUS_PLUS; break;
+                            case 50: obj.rarity = global::Solleren.Griffon.Network.RARITY.LEGEND; break;
                             default:
                                 source.ThrowEnumException(typeof(global::Solleren.Griffon.Network.RARITY), val);
                                 break;
@@ -467,43 +467,43 @@ public sealed partial class GriffonDataSerializer : TypeModel
                     if (obj is null) ProtoReader.NoteObject(obj = new global::GriffonData.PrefixParam(), source);
                     {
                         var val = source.ReadInt32();
-                        // Wire 0 maps to NON and sets the nullable member to a value. The member
+                        // Wire 0 maps to STATUS_UP and sets the nullable member to a value. The member
                         // stays null only when field 5 never appears.
                         switch(val)
                         {
-                            case 0: obj.prefixGroup = global::Solleren.Griffon.Network.PREFIX_GROUP.NON; break;
-                            case 1: obj.prefixGroup = global::Solleren.Griffon.Network.PREFIX_GROUP.HYPHEN; break;
-                            case 2: obj.prefixGroup = global::Solleren.Griffon.Network.PREFIX_GROUP.TIME; break;
-                            case 3: obj.prefixGroup = global::Solleren.Griffon.Network.PREFIX_GROUP.SCORE; break;
-                            case 4: obj.prefixGroup = global::Solleren.Griffon.Network.PREFIX_GROUP.ICEBLUE_GAME; break;
-                            case 5: obj.prefixGroup = global::Solleren.Griffon.Network.PREFIX_GROUP.RECOVER; break;
-                            case 6: obj.prefixGroup = global::Solleren.Griffon.Network.PREFIX_GROUP.CURSEBUSTERS; break;
-                            case 7: obj.prefixGroup = global::Solleren.Griffon.Network.PREFIX_GROUP.UP_SEVEN_SEAL; break;
-                            case 8: obj.prefixGroup = global::Solleren.Griffon.Network.PREFIX_GROUP.MAGIC_ZIRCON; break;
-                            case 9: obj.prefixGroup = global::Solleren.Griffon.Network.PREFIX_GROUP.ICEBLUE_SKILL; break;
-                            case 10: obj.prefixGroup = global::Solleren.Griffon.Network.PREFIX_GROUP.BOOST_SKILL; break;
-                            case 11: obj.prefixGroup = global::Solleren.Griffon.Network.PREFIX_GROUP.GRAVITY_SKILL; break;
-                            case 12: obj.prefixGroup = global::Solleren.Griffon.Network.PREFIX_GROUP.PSYCH_GAUGE_SKILL; break;
-                            case 13: obj.prefixGroup = global::Solleren.Griffon.Network.PREFIX_GROUP.POWER_CHARGE_SKILL; break;
-                            case 14: obj.prefixGroup = global::Solleren.Griffon.Network.PREFIX_GROUP.DENRYOU_SKILL; break;
-                            case 15: obj.prefixGroup = global::Solleren.Griffon.Network.PREFIX_GROUP.FULLPOWER_SKILL; break;
-                            case 16: obj.prefixGroup = global::Solleren.Griffon.Network.PREFIX_GROUP.NAZOTAKAKU_SKILL; break;
-                            case 17: obj.prefixGroup = global::Solleren.Griffon.Network.PREFIX_GROUP.MAGIC_SKILL; break;
-                            case 18: obj.prefixGroup = global::Solleren.Griffon.Network.PREFIX_GROUP.FEVER_UP_SKILL; break;
-                            case 19: obj.prefixGroup = global::Solleren.Griffon.Network.PREFIX_GROUP.FEVER_TIME_EXTEND_SKILL; break;
-                            case 20: obj.prefixGroup = global::Solleren.Griffon.Network.PREFIX_GROUP.FEVER2_SKILL; break;
-                            case 21: obj.prefixGroup = global::Solleren.Griffon.Network.PREFIX_GROUP.FEVER2_INKARASU_SKILL; break;
-                            case 22: obj.prefixGroup = global::Solleren.Griffon.Network.PREFIX_GROUP.RAINBOW_SKILL; break;
-                            case 23: obj.prefixGroup = global::Solleren.Griffon.Network.PREFIX_GROUP.TABRI_PULS_SKILL; break;
-                            case 24: obj.prefixGroup = global::Solleren.Griffon.Network.PREFIX_GROUP.MUSEUM_SKILL; break;
-                            case 25: obj.prefixGroup = global::Solleren.Griffon.Network.PREFIX_GROUP.ITEM_TAKE_SKILL; break;
-                            case 26: obj.prefixGroup = global::Solleren.Griffon.Network.PREFIX_GROUP.FEVER_POINT_DOUBLE_SKILL; break;
-                            case 27: obj.prefixGroup = global::Solleren.Griffon.Network.PREFIX_GROUP.BALANCER_SKILL; break;
-                            case 28: obj.prefixGroup = global::Solleren.Griffon.Network.PREFIX_GROUP.ALLMATCH_SKILL; break;
-                            case 29: obj.prefixGroup = global::Solleren.Griffon.Network.PREFIX_GROUP.MANYPRISM_SKILL; break;
-                            case 30: obj.prefixGroup = global::Solleren.Griffon.Network.PREFIX_GROUP.HI_SPEED_SKILL; break;
-                            case 31: obj.prefixGroup = global::Solleren.Griffon.Network.PREFIX_GROUP.COMPOUND_SKILL; break;
-                            case 99: obj.prefixGroup = global::Solleren.Griffon.Network.PREFIX_GROUP.SUPPORT_PREFIX; break;
+                            case 0: obj.prefixGroup = global::Solleren.Griffon.Network.PREFIX_GROUP.STATUS_UP; break;
+                            case 1: obj.prefixGroup = global::Solleren.Griffon.Network.PREFIX_GROUP.ATTRIBUTE_DAMAGE; break;
+                            case 2: obj.prefixGroup = global::Solleren.Griffon.Network.PREFIX_GROUP.ATTRIBUTE_RESISTANCE; break;
+                            case 3: obj.prefixGroup = global::Solleren.Griffon.Network.PREFIX_GROUP.ADD_CONDITION_TYPE; break;
+                            case 4: obj.prefixGroup = global::Solleren.Griffon.Network.PREFIX_GROUP.CRITICAL; break;
+                            case 5: obj.prefixGroup = global::Solleren.Griffon.Network.PREFIX_GROUP.STATUS; break;
+                            case 6: obj.prefixGroup = global::Solleren.Griffon.Network.PREFIX_GROUP.ATTRIBUTE_PROBABILITY; break;
+                            case 7: obj.prefixGroup = global::Solleren.Griffon.Network.PREFIX_GROUP.RESISTANCE_CONDITION_TYPE; break;
+                            case 8: obj.prefixGroup = global::Solleren.Griffon.Network.PREFIX_GROUP.DAMAGE_REDUCE; break;
+                            case 9: obj.prefixGroup = global::Solleren.Griffon.Network.PREFIX_GROUP.ATTRIBUTE_DAMAGE_EX_MOB; break;
+                            case 10: obj.prefixGroup = global::Solleren.Griffon.Network.PREFIX_GROUP.EX_ATTACK_MOB; break;
+                            case 11: obj.prefixGroup = global::Solleren.Griffon.Network.PREFIX_GROUP.ATTRIBUTE_PROBABILITY_EX; break;
+                            case 12: obj.prefixGroup = global::Solleren.Griffon.Network.PREFIX_GROUP.COOLTIME_REDUCE; break;
+                            case 13: obj.prefixGroup = global::Solleren.Griffon.Network.PREFIX_GROUP.EX_ABILITY; break;
+                            case 14: obj.prefixGroup = global::Solleren.Griffon.Network.PREFIX_GROUP.QUEST_RESPAWAN_ADDITIONAL_CONDITION; break;
+                            case 15: obj.prefixGroup = global::Solleren.Griffon.Network.PREFIX_GROUP.PVP_RESPAWAN_ADDITIONAL_CONDITION; break;
+                            case 16: obj.prefixGroup = global::Solleren.Griffon.Network.PREFIX_GROUP.ENVERVATION; break;
+                            case 17: obj.prefixGroup = global::Solleren.Griffon.Network.PREFIX_GROUP.CREEP_DAMAGE_REDUCE; break;
+                            case 18: obj.prefixGroup = global::Solleren.Griffon.Network.PREFIX_GROUP.ENDURANCE; break;
+                            case 19: obj.prefixGroup = global::Solleren.Griffon.Network.PREFIX_GROUP.ATTRIBUTE_RESISTANCE_EX; break;
+                            case 20: obj.prefixGroup = global::Solleren.Griffon.Network.PREFIX_GROUP.PASSIVE_CONDITION; break;
+                            case 21: obj.prefixGroup = global::Solleren.Griffon.Network.PREFIX_GROUP.SKILL_LEVEL_UP; break;
+                            case 22: obj.prefixGroup = global::Solleren.Griffon.Network.PREFIX_GROUP.BOUNTY_EXPERIENCE_UP; break;
+                            case 23: obj.prefixGroup = global::Solleren.Griffon.Network.PREFIX_GROUP.BOUNTY_GOLD_UP; break;
+                            case 24: obj.prefixGroup = global::Solleren.Griffon.Network.PREFIX_GROUP.BOUNTY_CRYSTAL_UP; break;
+                            case 25: obj.prefixGroup = global::Solleren.Griffon.Network.PREFIX_GROUP.RECOVERY_POTION_BONUS_RECOVERY; break;
+                            case 26: obj.prefixGroup = global::Solleren.Griffon.Network.PREFIX_GROUP.RECOVERY_POTION_BONUS_CONDITION; break;
+                            case 27: obj.prefixGroup = global::Solleren.Griffon.Network.PREFIX_GROUP.RECOVERY_POTION_DISCOVERY_RATE_UP; break;
+                            case 28: obj.prefixGroup = global::Solleren.Griffon.Network.PREFIX_GROUP.EX_NORMAL_ABILITY; break;
+                            case 29: obj.prefixGroup = global::Solleren.Griffon.Network.PREFIX_GROUP.EX_NORMAL_ABILITY_HPRATE; break;
+                            case 30: obj.prefixGroup = global::Solleren.Griffon.Network.PREFIX_GROUP.EX_GUARD_ABILITY; break;
+                            case 31: obj.prefixGroup = global::Solleren.Griffon.Network.PREFIX_GROUP.EX_REPLACE_GUARD_ABILITY; break;
+                            case 99: obj.prefixGroup = global::Solleren.Griffon.Network.PREFIX_GROUP.OTHER; break;
                             default:
                                 // An unknown group number throws, which aborts reading this
                                 // record.
@@ -587,9 +587,9 @@ public sealed partial class GriffonDataSerializer : TypeModel
                         var val = source.ReadInt32();
                         switch(val)
                         {
-                            case 0: obj.supportEffectiveness = global::Solleren.Griffon.Network.SUPPORT_PREFIX_EFFECTIVENESS.DISABLE; break;
-                            case 1: obj.supportEffectiveness = global::Solleren.Griffon.Network.SUPPORT_PREFIX_EFFECTIVENESS.A; break;
-                            case 2: obj.supportEffectiveness = global::Solleren.Griffon.Network.SUPPORT_PREFIX_EFFECTIVENESS.B; break;
+                            case 0: obj.supportEffectiveness = global::Solleren.Griffon.Network.SUPPORT_PREFIX_EFFECTIVENESS.INEFFECTIVE; break;
+                            case 1: obj.supportEffectiveness = global::Solleren.Griffon.Network.SUPPORT_PREFIX_EFFECTIVENESS.PARTIAL; break;
+                            case 2: obj.supportEffectiveness = global::Solleren.Griffon.Network.SUPPORT_PREFIX_EFFECTIVENESS.FULL; break;
                             default:
                                 // Only 0, 1 and 2 are accepted for supportEffectiveness. Anything
                                 // else throws.

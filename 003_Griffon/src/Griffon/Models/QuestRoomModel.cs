@@ -238,7 +238,7 @@ namespace Griffon.Models
 		}
 
 		/// <summary>
-		/// Counts PLAYER, NPC, READY and NOTREADY slots as occupied; every other status, including
+		/// Counts PLAYER, NPC, ready and NOTREADY slots as occupied; every other status, including
 		/// CLOSED, is left out.
 		/// </summary>
 		public int GetRoomPlayerCount()
@@ -253,7 +253,7 @@ namespace Griffon.Models
 					{
 					case Griffon.mission_protocol.enum_slotstatus.PLAYER:
 					case Griffon.mission_protocol.enum_slotstatus.NPC:
-					case Griffon.mission_protocol.enum_slotstatus.READY:
+					case Griffon.mission_protocol.enum_slotstatus.ready:
 					case Griffon.mission_protocol.enum_slotstatus.NOTREADY:
 						num++;
 						break;

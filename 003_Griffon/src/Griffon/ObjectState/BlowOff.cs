@@ -21,7 +21,7 @@ namespace Griffon.ObjectState
 
         override public void Setup()
         {
-            downEndMotionTime = battleData.ActionCtrl.GetMotionTime(ACTION_ID.DOWN_END);
+            downEndMotionTime = battleData.ActionCtrl.GetMotionTime(ACTION_ID.DOWN_ED);
         }
 
         override public void Restart(ObjectStateExtend extend)
@@ -90,7 +90,7 @@ namespace Griffon.ObjectState
             {
                 // In the second half the down motion starts, with a fade as long as the remaining
                 // flight time.
-                PlayAction(ACTION_ID.DOWN_START, restOfMoveTime);
+                PlayAction(ACTION_ID.DOWN_ST, restOfMoveTime);
             }
         }
 
@@ -102,13 +102,13 @@ namespace Griffon.ObjectState
             {
                 battleData.MoveCtrl.UpdateForceMove(velocityH);
             }
-            // DOWN_END is timed to finish as remainTime reaches 0. It is held back while the
+            // DOWN_ED is timed to finish as remainTime reaches 0. It is held back while the
             // object is fainted.
             if (remainTime <= downEndMotionTime && !battleData.ConditionCtrl.IsActiveFaint())
             {
-                if (!IsPlayingAction(ACTION_ID.DOWN_END))
+                if (!IsPlayingAction(ACTION_ID.DOWN_ED))
                 {
-                    PlayAction(ACTION_ID.DOWN_END);
+                    PlayAction(ACTION_ID.DOWN_ED);
                 }
             }
             else if (!IsPlayingAction())
