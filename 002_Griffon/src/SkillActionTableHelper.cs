@@ -112,7 +112,7 @@ public static class SkillActionTableHelper
                     return skillActionData.hpRateAttackWarlock;
                 case JOB.WIZARD:
                     return skillActionData.hpRateAttackWizard;
-                case JOB.ALCHMIST:
+                case JOB.ALCHEMIST:
                     return skillActionData.hpRateAttackAlchemist;
                 default:
                     Logger.Warning("unknown job:" + job.Value);
@@ -176,12 +176,12 @@ public static class SkillActionTableHelper
 
     public static bool IsPressedSkill(this SKILL_ACTION_DATA skillActionData)
     {
-        return skillActionData.skillType == SKILL_ACTION_TYPE.PRESS;
+        return skillActionData.skillType == SKILL_ACTION_TYPE.PRESSED;
     }
 
     public static bool IsChargePressedSkill(this SKILL_ACTION_DATA skillActionData)
     {
-        return skillActionData.skillType == SKILL_ACTION_TYPE.CHARGE_PRESS;
+        return skillActionData.skillType == SKILL_ACTION_TYPE.CHARGE_PRESSED;
     }
 
     public static bool IsSecondarySkill(this SKILL_ACTION_DATA skillActionData)
@@ -212,6 +212,6 @@ public static class SkillActionTableHelper
     public static bool IsPutinSkillAction(this SKILL_ACTION_DATA skillActionData)
     {
         return skillActionData.skillType == SKILL_ACTION_TYPE.DELAYED_ACTION ||
-               skillActionData.skillType == SKILL_ACTION_TYPE.PUTIN_TREASURE;
+               skillActionData.skillType == SKILL_ACTION_TYPE.PUTIN_BOX;
     }
 }

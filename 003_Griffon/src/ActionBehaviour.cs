@@ -2,7 +2,7 @@ using UnityEngine;
 using BehaviourTreeAI;
 
 /// <summary>
-/// Runs one AI action to completion: starts it once, then reports Succeed when the AI's active
+/// Runs one AI action to completion: starts it once, then reports SUCCESS when the AI's active
 /// action is no longer this one.
 /// </summary>
 public class ActionBehaviour : BehaviourTreeAI.ActionNode 
@@ -27,22 +27,22 @@ public class ActionBehaviour : BehaviourTreeAI.ActionNode
 	{
 		// A running node keeps its setup so a tree reset does not restart the action in the
 		// middle.
-		if(m_lastStatus != BehaviourTreeStatus.Running) Init();
+		if(m_lastStatus != BehaviourTreeStatus.RUNNING) Init();
 	}
 
 	protected override BehaviourTreeStatus UpdateActionNodeBehaviour() 
 	{
-		if(m_lastStatus == BehaviourTreeStatus.Running && m_isSetup) 
+		if(m_lastStatus == BehaviourTreeStatus.RUNNING && m_isSetup) 
 		{
 			// Any other action replacing ours counts as completion, whether it ended or was
 			// displaced.
 			if(m_objAI.GetActiveAction() != m_action)
 			{
-				return BehaviourTreeStatus.Succeed;
+				return BehaviourTreeStatus.SUCCESS;
 			}
 			else 
 			{
-				return BehaviourTreeStatus.Running;
+				return BehaviourTreeStatus.RUNNING;
 			}
 		}
 		
@@ -50,6 +50,6 @@ public class ActionBehaviour : BehaviourTreeAI.ActionNode
 		m_objAI.StopAndSetActiveAction(m_action);
 		m_isSetup = true;
 		
-		return BehaviourTreeStatus.Running;
+		return BehaviourTreeStatus.RUNNING;
 	}
 }

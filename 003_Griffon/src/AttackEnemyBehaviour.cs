@@ -41,9 +41,9 @@ public abstract class AttackEnemyBehaviour : BehaviourTreeAI.ActionNode
 
 	public override void Reset() 
 	{
-		if(m_lastStatus != BehaviourTreeStatus.Running) 
+		if(m_lastStatus != BehaviourTreeStatus.RUNNING) 
 		{
-			m_lastStatus = BehaviourTreeStatus.Failed;
+			m_lastStatus = BehaviourTreeStatus.FAILURE;
 			m_targetBattleData = null;
 		}
 	}
@@ -88,7 +88,7 @@ public abstract class AttackEnemyBehaviour : BehaviourTreeAI.ActionNode
 	
 	/// <summary>
 	/// attackSqrDist is squared; zThreshold is not. Too close or off the z band means leave, too
-	/// far means approach, otherwise attack on cooldown. Always returns Running.
+	/// far means approach, otherwise attack on cooldown. Always returns RUNNING.
 	/// </summary>
 	protected BehaviourTreeStatus MoveOrAttack(BattleData target, float attackSqrDist, float zThreshold)
 	{
@@ -115,7 +115,7 @@ public abstract class AttackEnemyBehaviour : BehaviourTreeAI.ActionNode
 			ApproachTarget(target);
 		}
 			
-		return BehaviourTreeStatus.Running;
+		return BehaviourTreeStatus.RUNNING;
 	}
 	
 	protected void ActivateKeepRangeAI(float xDistance, bool isLeave, BattleData target)

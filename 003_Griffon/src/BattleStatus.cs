@@ -194,7 +194,7 @@ public class BattleStatus
         this.MagicAttackParam.mainEquipment = pi.GetVisibleWeaponMagicAttack(ibm, prefixParamCache);
         this.MagicAttackParam.subEquipment = pi.GetInvisibleWeaponMagicAttack(ibm, prefixParamCache);
         // Magic attack and magic defence read MAttack and MDefence from the character rather than
-        // an Intelligence or Mind field, though they pass the INTELLIGENCE and MIND status kinds.
+        // an Intelligence or Mind field, though they pass the INTELLIGENCE and M_DEFENCE status kinds.
         this.MagicAttackParam.charaStatus = pi.CalculateStatus(STATUS.INTELLIGENCE, charaInfo.MAttack, prefixParamCache);
 
         // DEF
@@ -205,7 +205,7 @@ public class BattleStatus
         // MDEF
         this.MagicDefenceParam.mainEquipment = pi.GetVisibleArmorMagicDefence(ibm, prefixParamCache);
         this.MagicDefenceParam.subEquipment = pi.GetInvisibleArmorMagicDefence(ibm, prefixParamCache);
-        this.MagicDefenceParam.charaStatus = pi.CalculateStatus(STATUS.MIND, charaInfo.MDefence, prefixParamCache);
+        this.MagicDefenceParam.charaStatus = pi.CalculateStatus(STATUS.M_DEFENCE, charaInfo.MDefence, prefixParamCache);
 
         // 命中率
         this.HitParam.mainEquipment = pi.GetVisibleWeaponAccuracy(ibm, prefixParamCache);

@@ -621,7 +621,7 @@ public class ChatRoomScene : MonoInstance<ChatRoomScene>
 				//システムメッセージ
 				ChatLogModel.GetStandbyRoomChat().AddChatRoomSystemMessage(message);
 				break;
-			case enum_message_type.MSG_NEWS:
+			case enum_message_type.news:
 				//NEWS
 				ChatLogModel.GetStandbyRoomChat().AddChatRoomNewsMessage(message);
 				break;
@@ -895,7 +895,7 @@ public class ChatRoomScene : MonoInstance<ChatRoomScene>
 		}
 
 		CharaManager.GetInstance().CreateChatRoomPlayer(info.ObjectID, info,
-			info.ObjectID == selfObjectID ? OBJECT_CONTROL_TYPE.SELF : OBJECT_CONTROL_TYPE.REMOTE,
+			info.ObjectID == selfObjectID ? OBJECT_CONTROL_TYPE.MANUAL : OBJECT_CONTROL_TYPE.REMOTE,
 			info.ObjectID == selfObjectID);
 	}
 

@@ -12,7 +12,7 @@ public class GameMainObject : MonoBehaviour
 {
     public enum Worlds
     {
-        Nothingness,
+        None,
         W1,
         W2
     }
@@ -137,7 +137,7 @@ public class GameMainObject : MonoBehaviour
     {
         get
         {
-            return (NowBattleMode == Solleren.Griffon.Network.ROOM_TYPE.Quest);
+            return (NowBattleMode == Solleren.Griffon.Network.ROOM_TYPE.QUEST);
         }
     }
     public bool IsNoGExpMode

@@ -154,20 +154,20 @@ public abstract class JobControlBase : System.IDisposable
         }
 
         // The AI component is created lazily on first toggle and reused; its type follows the job
-        // category, with WARRIOR as fallback.
+        // category, with WARRIOR_CATEGORY as fallback.
         AIBase ai = battleData.gameObject.GetComponent<AIBase>();
         if( null == ai )
         {
             GameObject gameObject = battleData.gameObject;
             switch(battleData.JobCategory)
             {
-                case JOB_CATEGORY.WARRIOR:
+                case JOB_CATEGORY.WARRIOR_CATEGORY:
                     ai = gameObject.AddComponent<AutoBattleWarrior>();
                     break;
-                case JOB_CATEGORY.MAGIC:
+                case JOB_CATEGORY.MAGICIAN_CATEGORY:
                     ai = gameObject.AddComponent<AutoBattleMagician>();
                     break;
-                case JOB_CATEGORY.DARK:
+                case JOB_CATEGORY.FIGHTER_CATEGORY:
                     ai = gameObject.AddComponent<AutoBattleFighter>();
                     break;
                 default:

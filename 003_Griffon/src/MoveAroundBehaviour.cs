@@ -50,10 +50,10 @@ public class MoveAroundBehaviour : BehaviourTreeAI.ActionNode
 		if(m_curMoveAroundTime < 0)
 		{
 			Reset();
-			return BehaviourTreeStatus.Succeed;
+			return BehaviourTreeStatus.SUCCESS;
 		}
 		
-		return BehaviourTreeStatus.Running;
+		return BehaviourTreeStatus.RUNNING;
 	}
 
 	public override void Reset() 

@@ -221,11 +221,11 @@ public class PlayerBattleData : BattleData
         {
             OnAdventSkillObject.Invoke(summonSkillObject);
         }
-        // TWO_STEP skills additionally raise the two-step event with the slot that summoned the
+        // TWOSTEP skills additionally raise the two-step event with the slot that summoned the
         // object.
         UInt32 skillSlot = summonSkillObject.GetCallSkillSlot();
         BattleSkillParam param = this.GetSkill(skillSlot);
-        if (param != null && param.GetSkillData().skillType == SKILL_TYPE.TWO_STEP && OnAdventTwoStepObject != null)
+        if (param != null && param.GetSkillData().skillType == SKILL_TYPE.TWOSTEP && OnAdventTwoStepObject != null)
             OnAdventTwoStepObject(skillSlot);
     }
 
@@ -238,7 +238,7 @@ public class PlayerBattleData : BattleData
         }
         UInt32 skillSlot = summonSkillObject.GetCallSkillSlot();
         BattleSkillParam param = this.GetSkill(skillSlot);
-        if (param != null && param.GetSkillData().skillType == SKILL_TYPE.TWO_STEP && OnVanishTwoStepObject != null)
+        if (param != null && param.GetSkillData().skillType == SKILL_TYPE.TWOSTEP && OnVanishTwoStepObject != null)
             OnVanishTwoStepObject(skillSlot);
     }
 
@@ -319,7 +319,7 @@ public class PlayerBattleData : BattleData
         SKILL_TYPE type = skillData.skillType;
 
         // スキル発生物が存在する場合はクールタイム省略
-        if (type == SKILL_TYPE.TWO_STEP && IsExistSkillSlotObjectFromSlot(slot))
+        if (type == SKILL_TYPE.TWOSTEP && IsExistSkillSlotObjectFromSlot(slot))
         {
             return false;
         }
@@ -637,9 +637,9 @@ public class PlayerBattleData : BattleData
         this.Strength = Mathf.Min((float)PlayerInformation.CalculateStatus(STATUS.STRENGTH, info, prefixCache), (float)limit.strength);
         this.MagicAttack = Mathf.Min((float)PlayerInformation.CalculateStatus(STATUS.INTELLIGENCE, info, prefixCache), (float)limit.m_attack);
         this.Vitality = Mathf.Min((float)PlayerInformation.CalculateStatus(STATUS.VITALITY, info, prefixCache), (float)limit.vitality);
-        this.MagicDefense = Mathf.Min((float)PlayerInformation.CalculateStatus(STATUS.REGISTANCE, info, prefixCache), (float)limit.m_defence);
+        this.MagicDefense = Mathf.Min((float)PlayerInformation.CalculateStatus(STATUS.M_DEFENCE, info, prefixCache), (float)limit.m_defence);
         this.Dexterity = Mathf.Min((float)PlayerInformation.CalculateStatus(STATUS.DEXTERITY, info, prefixCache), (float)limit.dexterity);
-        this.Agility = Mathf.Min((float)PlayerInformation.CalculateStatus(STATUS.SPEED, info, prefixCache), (float)limit.agility);
+        this.Agility = Mathf.Min((float)PlayerInformation.CalculateStatus(STATUS.AGILITY, info, prefixCache), (float)limit.agility);
         
         // 属性耐性を反映
         for (int index = 0; index < 7; ++index)
@@ -662,20 +662,20 @@ public class PlayerBattleData : BattleData
         float hpDamageReductionLimit = 0.0f;
         switch (JobCategory)
         {
-            case JOB_CATEGORY.SOLDIER:
+            case JOB_CATEGORY.WARRIOR_CATEGORY:
                 hpDamageReductionLimit = 0.20f;
                 break;
-            case JOB_CATEGORY.WIZARD:
+            case JOB_CATEGORY.MAGICIAN_CATEGORY:
                 hpDamageReductionLimit = 0.25f;
                 break;
-            case JOB_CATEGORY.AMBUSHER:
+            case JOB_CATEGORY.FIGHTER_CATEGORY:
                 hpDamageReductionLimit = 0.25f;
                 break;
             default:
                 break;
         }
-        // This is also stored as a multiplier. For a SOLDIER with a prefix of 30, the rate 0.3 is
-        // capped to 0.2, giving 0.8. For a WIZARD with a prefix of 10, it gives 0.9.
+        // This is also stored as a multiplier. For a WARRIOR_CATEGORY with a prefix of 30, the rate 0.3 is
+        // capped to 0.2, giving 0.8. For a MAGICIAN_CATEGORY with a prefix of 10, it gives 0.9.
         this.HpRateDamageReduce = 1.0f - Mathf.Min(this.HpRateDamageReduce, hpDamageReductionLimit);
         //ザコ特攻リジェクト上限は30％
         this.CreepDamageReduce = Mathf.Clamp01(GetAllPrefixValue(PREFIX_GROUP.MOB_REJECT_DAMAGE_TYPE, 0) / 100.0f);

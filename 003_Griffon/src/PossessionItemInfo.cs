@@ -286,9 +286,9 @@ public class PossessionItemInfo {
 
         public int GetPoint() {
             switch( JobCategory ) {
-            case JOB_CATEGORY.JOB_CATEGORY_WARRIOR: return WarriorPoint;
-            case JOB_CATEGORY.JOB_CATEGORY_FIGHTER: return FighterPoint;
-            case JOB_CATEGORY.JOB_CATEGORY_MAGICIAN: return MagicianPoint;
+            case JOB_CATEGORY.WARRIOR_CATEGORY: return WarriorPoint;
+            case JOB_CATEGORY.FIGHTER_CATEGORY: return FighterPoint;
+            case JOB_CATEGORY.MAGICIAN_CATEGORY: return MagicianPoint;
             }
             return 0;
         }
@@ -306,30 +306,30 @@ public class PossessionItemInfo {
         }
         public int GetPoint() {
             switch( Position ) {
-            case EQUIPPED_POSITION.EQUIPPED_POSITION_WEAPON_RIGHT_WEAPON:
-            case EQUIPPED_POSITION.EQUIPPED_POSITION_WEAPON_RIGHT_GUARD_8_DIRECTION:
-            case EQUIPPED_POSITION.EQUIPPED_POSITION_WEAPON_RIGHT_GUARD_LEFT_RIGHT:
-            case EQUIPPED_POSITION.EQUIPPED_POSITION_WEAPON_RIGHT_GUARD_NO_VISUAL:
+            case EQUIPPED_POSITION.WEAPON_RIGHT:
+            case EQUIPPED_POSITION.WEAPON_RIGHT_1:
+            case EQUIPPED_POSITION.WEAPON_RIGHT_2:
+            case EQUIPPED_POSITION.WEAPON_RIGHT_3:
                 return WeaponRightPoint;
-            case EQUIPPED_POSITION.EQUIPPED_POSITION_WEAPON_LEFT_WEAPON:
-            case EQUIPPED_POSITION.EQUIPPED_POSITION_WEAPON_LEFT_GUARD_8_DIRECTION:
-            case EQUIPPED_POSITION.EQUIPPED_POSITION_WEAPON_LEFT_GUARD_LEFT_RIGHT:
-            case EQUIPPED_POSITION.EQUIPPED_POSITION_WEAPON_LEFT_GUARD_NO_VISUAL:
+            case EQUIPPED_POSITION.WEAPON_LEFT:
+            case EQUIPPED_POSITION.WEAPON_LEFT_1:
+            case EQUIPPED_POSITION.WEAPON_LEFT_2:
+            case EQUIPPED_POSITION.WEAPON_LEFT_3:
                 return WeaponLeftPoint;
-            case EQUIPPED_POSITION.EQUIPPED_POSITION_HEAD:
-            case EQUIPPED_POSITION.EQUIPPED_POSITION_HEAD_ACCESSORY:
-            case EQUIPPED_POSITION.EQUIPPED_POSITION_HEAD_ACCESSORY_WIDE:
-            case EQUIPPED_POSITION.EQUIPPED_POSITION_HEAD_ACCESSORY_NARROW:
+            case EQUIPPED_POSITION.HEAD:
+            case EQUIPPED_POSITION.HEAD_1:
+            case EQUIPPED_POSITION.HEAD_2:
+            case EQUIPPED_POSITION.HEAD_3:
                 return HeadPoint;
-            case EQUIPPED_POSITION.EQUIPPED_POSITION_BODY:
-            case EQUIPPED_POSITION.EQUIPPED_POSITION_BODY_SKIN_WIDE:
-            case EQUIPPED_POSITION.EQUIPPED_POSITION_BODY_SKIN_NARROW:
-            case EQUIPPED_POSITION.EQUIPPED_POSITION_BODY_SKIN_NOVISIBLE:
+            case EQUIPPED_POSITION.BODY:
+            case EQUIPPED_POSITION.BODY_1:
+            case EQUIPPED_POSITION.BODY_2:
+            case EQUIPPED_POSITION.BODY_3:
                 return BodyPoint;
-            case EQUIPPED_POSITION.EQUIPPED_POSITION_LEG:
-            case EQUIPPED_POSITION.EQUIPPED_POSITION_LEG_SKIN_WIDE:
-            case EQUIPPED_POSITION.EQUIPPED_POSITION_LEG_SKIN_NARROW:
-            case EQUIPPED_POSITION.EQUIPPED_POSITION_LEG_SKIN_NOVISIBLE:
+            case EQUIPPED_POSITION.LEG:
+            case EQUIPPED_POSITION.LEG_1:
+            case EQUIPPED_POSITION.LEG_2:
+            case EQUIPPED_POSITION.LEG_3:
                 return LegPoint;
             }
             return 0;
@@ -438,10 +438,10 @@ public class PossessionItemInfo {
         return param.atk + param.matk + param.def + param.mdef;
     }
     public int SortParamTotalPointForRecommend() {
-        if (ItemData.disp_type == DISP_PARAM_TYPE.DISP_PARAM_TYPE_ATTACK) {
+        if (ItemData.disp_type == DISP_PARAM_TYPE.WEAPON) {
             return param.atk + param.matk + param.hit;
         }
-        if (ItemData.disp_type == DISP_PARAM_TYPE.DISP_PARAM_TYPE_GUARD) {
+        if (ItemData.disp_type == DISP_PARAM_TYPE.GUARD) {
             return param.def + param.mdef + param.avoid;
         }
         return 0;
@@ -451,7 +451,7 @@ public class PossessionItemInfo {
         if( ItemData.is_visible ) {
             SortPoint += 2;
         }
-        if (ItemData.disp_type == DISP_PARAM_TYPE.DISP_PARAM_TYPE_ATTACK) {
+        if (ItemData.disp_type == DISP_PARAM_TYPE.WEAPON) {
             SortPoint ++;
         }
         return SortPoint;
@@ -461,7 +461,7 @@ public class PossessionItemInfo {
         if (ItemData.is_visible) {
             SortPoint += 2;
         }
-        if (ItemData.disp_type == DISP_PARAM_TYPE.DISP_PARAM_TYPE_GUARD) {
+        if (ItemData.disp_type == DISP_PARAM_TYPE.GUARD) {
             SortPoint ++;
         }
         return SortPoint;
@@ -471,7 +471,7 @@ public class PossessionItemInfo {
         if (!ItemData.is_visible) {
             SortPoint += 2;
         }
-        if (ItemData.disp_type == DISP_PARAM_TYPE.DISP_PARAM_TYPE_ATTACK) {
+        if (ItemData.disp_type == DISP_PARAM_TYPE.WEAPON) {
             SortPoint ++;
         }
         return SortPoint;
@@ -481,7 +481,7 @@ public class PossessionItemInfo {
         if (!ItemData.is_visible) {
             SortPoint += 2;
         }
-        if (ItemData.disp_type == DISP_PARAM_TYPE.DISP_PARAM_TYPE_GUARD) {
+        if (ItemData.disp_type == DISP_PARAM_TYPE.GUARD) {
             SortPoint ++;
         }
         return SortPoint;

@@ -727,12 +727,12 @@ public class StandbyPvPRoomUI : StandbyRoomUIBase
         foreach (var player in ActionPartyManager.GetInstance().Members)
         {
             // The self slot is skipped because the room master does not toggle ready. Every other
-            // member must be in S_READY.
+            // member must be in ready.
             if (player.IsSelf())
             { continue; }
 
             var status = QuestRoomModel.Get().GetSlotStatus(player.PlayerInfo.slotno);
-            if (status != enum_slotstatus.S_READY)
+            if (status != enum_slotstatus.ready)
             {
                 //誰か一人でも準備できていなかったらやめちゃう
                 return false;
@@ -747,7 +747,7 @@ public class StandbyPvPRoomUI : StandbyRoomUIBase
 		{
 			var status = QuestRoomModel.Get().GetSlotStatus(player.PlayerInfo.slotno);
             // In mock battle every member, including self, must be in S_STANDBY rather than
-            // S_READY.
+            // ready.
             if (status != enum_slotstatus.S_STANDBY)
             {
                 //誰か一人でも準備できていなかったらやめちゃう
@@ -772,7 +772,7 @@ public class StandbyPvPRoomUI : StandbyRoomUIBase
                 var status = QuestRoomModel.Get().GetSlotStatus(player.PlayerInformation.slotno);
                 // A new master's READY status would be inconsistent, since the master never
                 // readies up. It is reset to STANDBY.
-                if (enum_slotstatus.S_READY == status)
+                if (enum_slotstatus.ready == status)
                 {
                     NetworkManager.SenderCL(delegate (SenderClient obj)
                     {
@@ -842,7 +842,7 @@ public class StandbyPvPRoomUI : StandbyRoomUIBase
             PlayerBattleData player = (PlayerBattleData)ManagerBase<CharaManager>.GetInstance().SelfObject;
             var status = QuestRoomModel.Get().GetSlotStatus(player.PlayerInformation.slotno);
             // Toggles between READY and STANDBY. Any other status becomes READY.
-            var changeStatus = status == enum_slotstatus.S_READY ? enum_slotstatus.S_STANDBY : enum_slotstatus.S_READY;
+            var changeStatus = status == enum_slotstatus.ready ? enum_slotstatus.S_STANDBY : enum_slotstatus.ready;
             obj.request_standbyroom_update_slotmemberstatus((uint)changeStatus);
         });
     }

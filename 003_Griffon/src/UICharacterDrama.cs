@@ -141,7 +141,7 @@ public class UICharacterDrama : WindowBase
 	}
 
 	/// <summary>
-	/// Loads the portrait for the first LEFT or RIGHT entry at drama_index and then calls
+	/// Loads the portrait for the first LeftChara or RightChara entry at drama_index and then calls
 	/// OnComplete. OnComplete is called exactly once: directly when there is no such entry or no
 	/// character data, otherwise by SetCharacter.
 	/// </summary>
@@ -158,7 +158,7 @@ public class UICharacterDrama : WindowBase
 		{
 			if(obj.target != null)
 			{
-				return obj.target == CharacterDramaTarget.LEFT || obj.target == CharacterDramaTarget.RIGHT;
+				return obj.target == CharacterDramaTarget.LeftChara || obj.target == CharacterDramaTarget.RightChara;
 			}
 
 			return false;
@@ -170,12 +170,12 @@ public class UICharacterDrama : WindowBase
 			
 			if(navi_data != null)
 			{
-				if(data.target.Value == CharacterDramaTarget.LEFT)
+				if(data.target.Value == CharacterDramaTarget.LeftChara)
 				{
 					leftCharacter.NpcImage.SetCharacter(navi_data, OnComplete);
 				}
 
-				if(data.target.Value == CharacterDramaTarget.RIGHT)
+				if(data.target.Value == CharacterDramaTarget.RightChara)
 				{
 					rightCharacter.NpcImage.SetCharacter(navi_data, OnComplete);
 				}
@@ -932,7 +932,7 @@ public class UICharacterDrama : WindowBase
 	IEnumerator UpdateState(CharacterDramaData info)
 	{
 		// ストーリー進行だけをするチャプターは文章解析
-		if(info.target != null && info.target.Value == CharacterDramaTarget.NONE)
+		if(info.target != null && info.target.Value == CharacterDramaTarget.AnalysisOnly)
 		{
 			Griffon.UITextAnalysis.Analysis(info.text, AnalysisProcess);
 
@@ -971,7 +971,7 @@ public class UICharacterDrama : WindowBase
 		if(info.target != null)
 		{
 			// 選択肢
-			if(info.target.Value == CharacterDramaTarget.QUESTION)
+			if(info.target.Value == CharacterDramaTarget.Question)
 			{
 				questionSelect = null;
 
@@ -997,13 +997,13 @@ public class UICharacterDrama : WindowBase
 			else
 			{
 				// タップを促されるフレームからはpleaseTapのGUIを表示
-				if(info.target.Value == CharacterDramaTarget.TAP)
+				if(info.target.Value == CharacterDramaTarget.WaitToTap)
 				{
 					DispPleaseTap = true;
 				}
 
 				// タップ待機
-				if(info.target.Value != CharacterDramaTarget.AUTO)
+				if(info.target.Value != CharacterDramaTarget.EventOnly)
 				{
 					while(!IsTouch)
 					{
@@ -1052,13 +1052,13 @@ public class UICharacterDrama : WindowBase
 
 		switch(info.eventDescription.Value)
 		{
-		case CharacterDramaDescriptionEvent.OPEN :
+		case CharacterDramaDescriptionEvent.Open :
 
 			OpenDescription(info.descriptionID);
 
 			break;
 			
-		case CharacterDramaDescriptionEvent.CLOSE :
+		case CharacterDramaDescriptionEvent.Close :
 			
 			CloseDescription();
 

@@ -137,31 +137,31 @@ public class UIGachaProductionController : UIProductionController
 
                 GriffonData.EquipmentItem master_item = item_info.ItemData;
                 Solleren.Griffon.Network.RARITY rarity = master_item.rarity;
-                // Thresholds rely on the RARITY enum order; for example, a rarity between RARE2
-                // and SR gives index 3, so clips 33 and 43 play.
-                if(rarity < Solleren.Griffon.Network.RARITY.COMMON2)
+                // Thresholds rely on the RARITY enum order; for example, a rarity between ULTRA_RARE
+                // and GREAT_RARE gives index 3, so clips 33 and 43 play.
+                if(rarity < Solleren.Griffon.Network.RARITY.RARE)
                 {
                     //	UC以下
                     rarity_index = 0;
                 }
-                else if(rarity < Solleren.Griffon.Network.RARITY.RARE1)
+                else if(rarity < Solleren.Griffon.Network.RARITY.SUPER_RARE)
                 {
                     //	C
                     rarity_index = 1;
                 }
-                else if(rarity < Solleren.Griffon.Network.RARITY.RARE2)
+                else if(rarity < Solleren.Griffon.Network.RARITY.ULTRA_RARE)
                 {
                     //	R
                     rarity_index = 2;
                 }
-                else if(rarity < Solleren.Griffon.Network.RARITY.SR)
+                else if(rarity < Solleren.Griffon.Network.RARITY.GREAT_RARE)
                 {
-                    //	SR
+                    //	GREAT_RARE
                     rarity_index = 3;
                 }
-                else if(rarity < Solleren.Griffon.Network.RARITY.SSR)
+                else if(rarity < Solleren.Griffon.Network.RARITY.LEGEND)
                 {
-                    //	SSR
+                    //	LEGEND
                     rarity_index = 4;
                 }
                 else

@@ -32,8 +32,8 @@ public class SkillSet
 public class _DebugQuestScene : MonoBehaviour
 {
     public int QuestID = 1;
-    public GENDER m_gender = GENDER.Male;
-    public JOB m_job = JOB.SOLDIER;
+    public GENDER m_gender = GENDER.MALE;
+    public JOB m_job = JOB.WARRIOR;
 
     public int m_level = 1;
 

@@ -15,6 +15,7 @@ namespace Solleren.Griffon.Network
 		SHOP_ITEM,
 		QUEST,
 		FRIEND,
-		CHARACTER_INFO
+		CHARACTER_INFO,
+		NORMAL = 12,
 	}
 }

@@ -3,11 +3,11 @@ namespace Solleren.Griffon.Network
 	public enum ENQUETE_PLAY_STYLE
 	{
 		/// <summary>
-		/// NOT_SELECT is 0, the default for an unanswered question.
+		/// style_1 is 0, the default for an unanswered question.
 		/// </summary>
-		NOT_SELECT,
-		MATTARI,
-		WAIWAI,
-		GATTSULY
+		style_1,
+		style_2,
+		style_3,
+		style_4,
 	}
 }

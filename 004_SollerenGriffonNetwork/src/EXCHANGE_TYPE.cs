@@ -6,11 +6,13 @@ namespace Solleren.Griffon.Network
 		/// CLOSED is 0, the default.
 		/// </summary>
 		CLOSED,
-		GRIFFON_COIN,
-		DIAMOND,
+		GriffonCoinShop,
+		DiamondShop,
 		EVENT_CURRENT,
 		EVENT_PREVIOUS,
 		GUILD_BATTLE,
-		BEGINNER_SHOP
+		BEGINNER_SHOP,
+		EXCHANGE_REWARD = 7,
+		VS = 8,
 	}
 }

@@ -8,6 +8,7 @@ namespace Solleren.Griffon.Network
 		NOT_JOINED,
 		JOINED,
 		BANISHED,
-		DORMANCY
+		DORMANCY,
+		AUTO_LEFT = 4,
 	}
 }

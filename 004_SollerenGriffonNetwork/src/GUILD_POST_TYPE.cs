@@ -13,6 +13,7 @@ namespace Solleren.Griffon.Network
 		CLOWN,
 		BACKSEAT,
 		ACE,
-		MASTER
+		MASTER,
+		IN_THE_RECRUITING = 9,
 	}
 }

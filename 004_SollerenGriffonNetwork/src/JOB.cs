@@ -24,6 +24,7 @@ namespace Solleren.Griffon.Network
         MAGICIAN = 300,
         WARLOCK = 301,
         WIZARD = 302,
-        ALCHEMIST = 303
+        ALCHEMIST = 303,
+        NONE = 0,
     }
 }

@@ -13,7 +13,7 @@ namespace Solleren.Griffon.Network
         TRANSFER_REQUEST = 2, // 譲渡申請
         INVITATION_TO_GUILD = 3, // ギルド入隊依頼
         INVITATION_TO_ROOM = 4, // ゲスト参加依頼
-        BANISHED_FROM_GUILD = 5, // ギルド除名通知
+        NOTIFICATION_KIND_FORCE_KICK_MEMBER = 5, // ギルド除名通知
 
         RECOMMEND_GUILD_MERGER = 6, // マスターへのギルド合併推薦通知
         REQUEST_GUILD_MERGER_TO_MASTER = 7, // マスターへのギルド合併依頼通知
@@ -43,5 +43,15 @@ namespace Solleren.Griffon.Network
         COMMUNITY = 903, // ギルド、プレゼント関係
         ITEM = 904, // アイテム報酬、交換報酬
         SYSTEM = 905, // 運営から
+        NOTIFICATION_KIND_LEADERSHIP_CONFIRM_REQUEST = 906,
+        NOTIFICATION_KIND_LEVEL_UP_COMMUNITY = 907,
+        TRANSFER_CANCEL = 908,
+        IS_SYS_MAIL = 909,
+        SYSTEM_MSG = 910,
+        INVITATION_TO_BATTLE_ROOM = 911,
+        INVITATION_TO_HOME_ROOM = 912,
+        INVITATION_TO_GAME_ROOM = 913,
+        IS_FRIEND = 914,
+        GUILD_JOIN = 915,
     }
 }

@@ -29,7 +29,8 @@ namespace Griffon.Models
 		public enum ChatErrorType
 		{
 			RepostTime,
-			RepostDuplicate
+			RepostDuplicate,
+			TargetNotFind = 2,
 		}
 
 		/// <summary>
