@@ -3,6 +3,7 @@ using System;
 using System.Collections.Generic;
 using UnityEngine;
 using Griffon.Models;
+using GriffonData;
 
 /// <summary>
 /// クエスト確認/選択シーン

@@ -3,6 +3,7 @@ using System.Linq;
 using System.Text;
 using Solleren.Griffon.Network;
 using Griffon.Models;
+using GriffonData;
 
 namespace Griffon
 {
