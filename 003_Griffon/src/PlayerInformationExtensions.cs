@@ -186,7 +186,7 @@ public static class PlayerInformationExtensions
     /// <param name="group"></param>
     /// <param name="argument"></param>
     /// <returns></returns>
-    public static float GetAllPrefixValue(this playerinformation playerinfo, Solleren.Griffon.Network.PREFIX_GROUP group, int argument, uint? listOrder, PlayerPrefixCache prefixCache)
+    public static float GetAllPrefixValue(this playerinformation playerinfo, Solleren.Griffon.Network.PREFIX_GROUP group, int argument, uint? listOrder = null, PlayerPrefixCache prefixCache = null)
     {
         // Sums every EQUIPPED_POSITION; positions beyond equip_item give 0 in GetPrefixValue.
         float value = 0.0f;

@@ -17,7 +17,7 @@ namespace Griffon.Models
 		public int Id { get; private set; }
 		public string Name { get; private set; }
 		public int Gold { get; set; }
-		public int Cp { get; private set; }
+		public int Cp { get; set; }
 		public int Crystal { get; private set; }
 		public int Rank { get; private set; }
 		public int GuildId { get; private set; }
