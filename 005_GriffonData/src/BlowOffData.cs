@@ -1,5 +1,4 @@
 using ProtoBuf;
-using Visual.Utility;
 namespace GriffonData
 {
     /// <summary>

@@ -1,7 +1,6 @@
 using Solleren.Griffon.Network;
 using GriffonData;
 using ProtoBuf;
-using Visual.Battle;
 namespace GriffonData
 {
     /// <summary>

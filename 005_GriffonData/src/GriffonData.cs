@@ -251,14 +251,6 @@ namespace GriffonData
 	};
 
 	[ProtoBuf.ProtoContract()]
-	public enum DescriptionDisplayTexType
-	{
-		[ProtoBuf.ProtoEnum()] x1024  = 0,	// 1024 プレハブに合わせて
-		[ProtoBuf.ProtoEnum()] x1024d = 1,	// 1024 プレハブに合わせて（dividedあり）
-		[ProtoBuf.ProtoEnum()] x512   = 2,	// 512 サイズに合わせて
-	}
-
-	[ProtoBuf.ProtoContract()]
 	public enum Alliance
 	{
 		[ProtoBuf.ProtoEnum()] SilverWolf = 1,

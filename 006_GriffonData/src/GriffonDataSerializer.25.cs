@@ -4,7 +4,7 @@ using System.Collections.Generic;
 /// Generated-style protobuf-net serializer. This partial shows only the reader for the quest table
 /// entry; the other Read overloads it calls are resolved by parameter type.
 /// </summary>
-public sealed class GriffonDataSerializer : ProtoBuf.Meta.TypeModel {
+public sealed partial class GriffonDataSerializer : ProtoBuf.Meta.TypeModel {
     /// <summary>
     /// Reads one QuestTableItem message up to the end of the current (sub)message. If instance is
     /// non-null, fields are merged into it, otherwise an instance is created the first time any

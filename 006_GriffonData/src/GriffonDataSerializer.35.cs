@@ -534,7 +534,7 @@ public sealed partial class GriffonDataSerializer : global::ProtoBuf.Meta.TypeMo
 					global::ProtoBuf.SubItemToken token = global::ProtoBuf.ProtoReader.StartSubItem(source);
 					// Each element is read into a new instance, since null is passed, never into
 					// an existing item.
-					PassiveSkillLearningParam item = Read(null, source);
+					PassiveSkillLearningParam item = Read((PassiveSkillLearningParam)null, source);
 					global::ProtoBuf.ProtoReader.EndSubItem(token, source);
 					list2.Add(item);
 				}

@@ -1,6 +1,6 @@
 #pragma warning disable 1591, 0612
 
-public sealed class GriffonDataSerializer : ProtoBuf.Meta.TypeModel
+public sealed partial class GriffonDataSerializer : ProtoBuf.Meta.TypeModel
 {
 	/// <summary>
 	/// Maps one wire integer to a BATTLE_CONDITION_KIND. The incoming value parameter is ignored;

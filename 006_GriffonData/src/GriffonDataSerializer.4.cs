@@ -9,7 +9,7 @@ public sealed partial class GriffonDataSerializer : TypeModel {
 	/// absent keeps its value from the passed instance, or the default for a new one.
 	/// </summary>
 	private static GriffonData.BlowOffData Read(GriffonData.BlowOffData instance, ProtoReader source) {
-		global::GriffonData.ConditionAction tmpEnum = default(global::GriffonData.ConditionAction);
+		global::ConditionAction tmpEnum = default(global::ConditionAction);
 		global::System.Int32 num, tmp;
 
 		while((num = source.ReadFieldHeader()) > 0) {
@@ -77,340 +77,340 @@ public sealed partial class GriffonDataSerializer : TypeModel {
 						case 0:
 							// Wire 0 maps to the first member, which is also the value of a record
 							// where field 9 is absent.
-							tmpEnum = global::GriffonData.ConditionAction.Failed;
+							tmpEnum = global::ConditionAction.Failed;
 							break;
 						case 1:
-							tmpEnum = global::GriffonData.ConditionAction.Move;
+							tmpEnum = global::ConditionAction.Move;
 							break;
 						case 2:
-							tmpEnum = global::GriffonData.ConditionAction.Attack;
+							tmpEnum = global::ConditionAction.Attack;
 							break;
 						case 3:
-							tmpEnum = global::GriffonData.ConditionAction.Parry;
+							tmpEnum = global::ConditionAction.Parry;
 							break;
 						case 4:
-							tmpEnum = global::GriffonData.ConditionAction.Damage;
+							tmpEnum = global::ConditionAction.Damage;
 							break;
 						case 5:
-							tmpEnum = global::GriffonData.ConditionAction.BlowOff;
+							tmpEnum = global::ConditionAction.BlowOff;
 							break;
 						case 6:
-							tmpEnum = global::GriffonData.ConditionAction.Stun;
+							tmpEnum = global::ConditionAction.Stun;
 							break;
 						case 7:
-							tmpEnum = global::GriffonData.ConditionAction.MagicCircleCreate;
+							tmpEnum = global::ConditionAction.MagicCircleCreate;
 							break;
 						case 8:
-							tmpEnum = global::GriffonData.ConditionAction.Growup;
+							tmpEnum = global::ConditionAction.Growup;
 							break;
 						case 9:
-							tmpEnum = global::GriffonData.ConditionAction.Dead;
+							tmpEnum = global::ConditionAction.Dead;
 							break;
 						case 10:
-							tmpEnum = global::GriffonData.ConditionAction.PropertyEffectMining;
+							tmpEnum = global::ConditionAction.PropertyEffectMining;
 							break;
 						case 11:
-							tmpEnum = global::GriffonData.ConditionAction.Trap;
+							tmpEnum = global::ConditionAction.Trap;
 							break;
 						case 12:
-							tmpEnum = global::GriffonData.ConditionAction.FallDown;
+							tmpEnum = global::ConditionAction.FallDown;
 							break;
 						case 13:
-							tmpEnum = global::GriffonData.ConditionAction.GrowingEnd;
+							tmpEnum = global::ConditionAction.GrowingEnd;
 							break;
 						case 14:
-							tmpEnum = global::GriffonData.ConditionAction.PropertyEffectRe;
+							tmpEnum = global::ConditionAction.PropertyEffectRe;
 							break;
 						case 15:
-							tmpEnum = global::GriffonData.ConditionAction.PropertyEffectMagic;
+							tmpEnum = global::ConditionAction.PropertyEffectMagic;
 							break;
 						case 16:
-							tmpEnum = global::GriffonData.ConditionAction.PropertyEffectArmor;
+							tmpEnum = global::ConditionAction.PropertyEffectArmor;
 							break;
 						case 17:
-							tmpEnum = global::GriffonData.ConditionAction.PropertyEffectWeapon;
+							tmpEnum = global::ConditionAction.PropertyEffectWeapon;
 							break;
 						case 18:
-							tmpEnum = global::GriffonData.ConditionAction.PropertyDurationMomoka;
+							tmpEnum = global::ConditionAction.PropertyDurationMomoka;
 							break;
 						case 19:
-							tmpEnum = global::GriffonData.ConditionAction.PropertyAreaEffect;
+							tmpEnum = global::ConditionAction.PropertyAreaEffect;
 							break;
 						case 20:
-							tmpEnum = global::GriffonData.ConditionAction.PropertyActiveMagic;
+							tmpEnum = global::ConditionAction.PropertyActiveMagic;
 							break;
 						case 21:
-							tmpEnum = global::GriffonData.ConditionAction.PropertyActiveRe;
+							tmpEnum = global::ConditionAction.PropertyActiveRe;
 							break;
 						case 22:
-							tmpEnum = global::GriffonData.ConditionAction.PropertyActiveWeapon;
+							tmpEnum = global::ConditionAction.PropertyActiveWeapon;
 							break;
 						case 23:
-							tmpEnum = global::GriffonData.ConditionAction.PropertyActiveArmor;
+							tmpEnum = global::ConditionAction.PropertyActiveArmor;
 							break;
 						case 24:
-							tmpEnum = global::GriffonData.ConditionAction.PropertyEffectPoopy;
+							tmpEnum = global::ConditionAction.PropertyEffectPoopy;
 							break;
 						case 25:
-							tmpEnum = global::GriffonData.ConditionAction.PropertyPenalty;
+							tmpEnum = global::ConditionAction.PropertyPenalty;
 							break;
 						case 26:
-							tmpEnum = global::GriffonData.ConditionAction.PropertyHendaSyamu;
+							tmpEnum = global::ConditionAction.PropertyHendaSyamu;
 							break;
 						case 27:
-							tmpEnum = global::GriffonData.ConditionAction.PropertyHekerikun;
+							tmpEnum = global::ConditionAction.PropertyHekerikun;
 							break;
 						case 28:
-							tmpEnum = global::GriffonData.ConditionAction.PropertyBokunoMaho;
+							tmpEnum = global::ConditionAction.PropertyBokunoMaho;
 							break;
 						case 29:
-							tmpEnum = global::GriffonData.ConditionAction.PropertyNadeNade;
+							tmpEnum = global::ConditionAction.PropertyNadeNade;
 							break;
 						case 30:
-							tmpEnum = global::GriffonData.ConditionAction.PropertyAbsorption;
+							tmpEnum = global::ConditionAction.PropertyAbsorption;
 							break;
 						case 31:
-							tmpEnum = global::GriffonData.ConditionAction.PropertyRiv;
+							tmpEnum = global::ConditionAction.PropertyRiv;
 							break;
 						case 32:
-							tmpEnum = global::GriffonData.ConditionAction.PropertyMikori;
+							tmpEnum = global::ConditionAction.PropertyMikori;
 							break;
 						case 33:
-							tmpEnum = global::GriffonData.ConditionAction.PropertyAtama;
+							tmpEnum = global::ConditionAction.PropertyAtama;
 							break;
 						case 34:
-							tmpEnum = global::GriffonData.ConditionAction.PropertyBombGrip;
+							tmpEnum = global::ConditionAction.PropertyBombGrip;
 							break;
 						case 35:
-							tmpEnum = global::GriffonData.ConditionAction.PropertyChariness;
+							tmpEnum = global::ConditionAction.PropertyChariness;
 							break;
 						case 36:
-							tmpEnum = global::GriffonData.ConditionAction.PropertyHoldItem;
+							tmpEnum = global::ConditionAction.PropertyHoldItem;
 							break;
 						case 37:
-							tmpEnum = global::GriffonData.ConditionAction.PropertyBoomerang;
+							tmpEnum = global::ConditionAction.PropertyBoomerang;
 							break;
 						case 38:
-							tmpEnum = global::GriffonData.ConditionAction.PropertyContinuousAttackWait;
+							tmpEnum = global::ConditionAction.PropertyContinuousAttackWait;
 							break;
 						case 39:
-							tmpEnum = global::GriffonData.ConditionAction.PropertyContinuousAttackEnd;
+							tmpEnum = global::ConditionAction.PropertyContinuousAttackEnd;
 							break;
 						case 40:
-							tmpEnum = global::GriffonData.ConditionAction.PropertyZokuseiFlick;
+							tmpEnum = global::ConditionAction.PropertyZokuseiFlick;
 							break;
 						case 41:
-							tmpEnum = global::GriffonData.ConditionAction.PropertyZokuseiFree;
+							tmpEnum = global::ConditionAction.PropertyZokuseiFree;
 							break;
 						case 42:
-							tmpEnum = global::GriffonData.ConditionAction.PropertyGameTechnique;
+							tmpEnum = global::ConditionAction.PropertyGameTechnique;
 							break;
 						case 43:
-							tmpEnum = global::GriffonData.ConditionAction.ZokuseiSyotokuWeapon;
+							tmpEnum = global::ConditionAction.ZokuseiSyotokuWeapon;
 							break;
 						case 44:
-							tmpEnum = global::GriffonData.ConditionAction.ZokuseiSyotokuRe;
+							tmpEnum = global::ConditionAction.ZokuseiSyotokuRe;
 							break;
 						case 45:
-							tmpEnum = global::GriffonData.ConditionAction.ZokuseiSyotokuArmor;
+							tmpEnum = global::ConditionAction.ZokuseiSyotokuArmor;
 							break;
 						case 46:
-							tmpEnum = global::GriffonData.ConditionAction.ZokuseiSyotokuMagic;
+							tmpEnum = global::ConditionAction.ZokuseiSyotokuMagic;
 							break;
 						case 47:
-							tmpEnum = global::GriffonData.ConditionAction.MapDash;
+							tmpEnum = global::ConditionAction.MapDash;
 							break;
 						case 48:
-							tmpEnum = global::GriffonData.ConditionAction.BossEventCinemaStart;
+							tmpEnum = global::ConditionAction.BossEventCinemaStart;
 							break;
 						case 49:
-							tmpEnum = global::GriffonData.ConditionAction.BossEventNarrationStart;
+							tmpEnum = global::ConditionAction.BossEventNarrationStart;
 							break;
 						case 50:
-							tmpEnum = global::GriffonData.ConditionAction.BossEventNarrationEnd;
+							tmpEnum = global::ConditionAction.BossEventNarrationEnd;
 							break;
 						case 51:
-							tmpEnum = global::GriffonData.ConditionAction.BossEventBattleStart;
+							tmpEnum = global::ConditionAction.BossEventBattleStart;
 							break;
 						case 52:
-							tmpEnum = global::GriffonData.ConditionAction.BossEventBattleInit;
+							tmpEnum = global::ConditionAction.BossEventBattleInit;
 							break;
 						case 53:
-							tmpEnum = global::GriffonData.ConditionAction.BossBattleStart;
+							tmpEnum = global::ConditionAction.BossBattleStart;
 							break;
 						case 54:
-							tmpEnum = global::GriffonData.ConditionAction.BossBattleNarrationStart;
+							tmpEnum = global::ConditionAction.BossBattleNarrationStart;
 							break;
 						case 55:
-							tmpEnum = global::GriffonData.ConditionAction.BossBattleNarrationEnd;
+							tmpEnum = global::ConditionAction.BossBattleNarrationEnd;
 							break;
 						case 56:
-							tmpEnum = global::GriffonData.ConditionAction.BossBattle1OneLifeDead;
+							tmpEnum = global::ConditionAction.BossBattle1OneLifeDead;
 							break;
 						case 57:
-							tmpEnum = global::GriffonData.ConditionAction.BossBattle2OneLifeDead;
+							tmpEnum = global::ConditionAction.BossBattle2OneLifeDead;
 							break;
 						case 58:
-							tmpEnum = global::GriffonData.ConditionAction.BossBattle2TwoLifeDead;
+							tmpEnum = global::ConditionAction.BossBattle2TwoLifeDead;
 							break;
 						case 59:
-							tmpEnum = global::GriffonData.ConditionAction.BossBattle3OneLifeDead;
+							tmpEnum = global::ConditionAction.BossBattle3OneLifeDead;
 							break;
 						case 60:
-							tmpEnum = global::GriffonData.ConditionAction.BossBattle3TwoLifeDead;
+							tmpEnum = global::ConditionAction.BossBattle3TwoLifeDead;
 							break;
 						case 61:
-							tmpEnum = global::GriffonData.ConditionAction.BossBattle3ThreeLifeDead;
+							tmpEnum = global::ConditionAction.BossBattle3ThreeLifeDead;
 							break;
 						case 62:
-							tmpEnum = global::GriffonData.ConditionAction.BossBattle4OneLifeDead;
+							tmpEnum = global::ConditionAction.BossBattle4OneLifeDead;
 							break;
 						case 63:
-							tmpEnum = global::GriffonData.ConditionAction.BossBattle4TwoLifeDead;
+							tmpEnum = global::ConditionAction.BossBattle4TwoLifeDead;
 							break;
 						case 64:
-							tmpEnum = global::GriffonData.ConditionAction.BossBattle4ThreeLifeDead;
+							tmpEnum = global::ConditionAction.BossBattle4ThreeLifeDead;
 							break;
 						case 65:
-							tmpEnum = global::GriffonData.ConditionAction.BossBattle5OneLifeDead;
+							tmpEnum = global::ConditionAction.BossBattle5OneLifeDead;
 							break;
 						case 66:
-							tmpEnum = global::GriffonData.ConditionAction.BossBattle5TwoLifeDead;
+							tmpEnum = global::ConditionAction.BossBattle5TwoLifeDead;
 							break;
 						case 67:
-							tmpEnum = global::GriffonData.ConditionAction.BossBattle5ThreeLifeDead;
+							tmpEnum = global::ConditionAction.BossBattle5ThreeLifeDead;
 							break;
 						case 68:
-							tmpEnum = global::GriffonData.ConditionAction.BossBattle5FourLifeDead;
+							tmpEnum = global::ConditionAction.BossBattle5FourLifeDead;
 							break;
 						case 69:
-							tmpEnum = global::GriffonData.ConditionAction.BossBattle6OneLifeDead;
+							tmpEnum = global::ConditionAction.BossBattle6OneLifeDead;
 							break;
 						case 70:
-							tmpEnum = global::GriffonData.ConditionAction.BossBattle6TwoLifeDead;
+							tmpEnum = global::ConditionAction.BossBattle6TwoLifeDead;
 							break;
 						case 71:
-							tmpEnum = global::GriffonData.ConditionAction.BossBattle6ThreeLifeDead;
+							tmpEnum = global::ConditionAction.BossBattle6ThreeLifeDead;
 							break;
 						case 72:
-							tmpEnum = global::GriffonData.ConditionAction.BossBattle7OneLifeDead;
+							tmpEnum = global::ConditionAction.BossBattle7OneLifeDead;
 							break;
 						case 73:
-							tmpEnum = global::GriffonData.ConditionAction.BossBattle7TwoLifeDead;
+							tmpEnum = global::ConditionAction.BossBattle7TwoLifeDead;
 							break;
 						case 74:
-							tmpEnum = global::GriffonData.ConditionAction.BossBattle7ThreeLifeDead;
+							tmpEnum = global::ConditionAction.BossBattle7ThreeLifeDead;
 							break;
 						case 75:
-							tmpEnum = global::GriffonData.ConditionAction.BossBattle7FourLifeDead;
+							tmpEnum = global::ConditionAction.BossBattle7FourLifeDead;
 							break;
 						case 76:
-							tmpEnum = global::GriffonData.ConditionAction.BossBattle8OneLifeDead;
+							tmpEnum = global::ConditionAction.BossBattle8OneLifeDead;
 							break;
 						case 77:
-							tmpEnum = global::GriffonData.ConditionAction.BossBattle8TwoLifeDead;
+							tmpEnum = global::ConditionAction.BossBattle8TwoLifeDead;
 							break;
 						case 78:
-							tmpEnum = global::GriffonData.ConditionAction.BossBattle8ThreeLifeDead;
+							tmpEnum = global::ConditionAction.BossBattle8ThreeLifeDead;
 							break;
 						case 79:
-							tmpEnum = global::GriffonData.ConditionAction.BossBattle8FourLifeDead;
+							tmpEnum = global::ConditionAction.BossBattle8FourLifeDead;
 							break;
 						case 80:
-							tmpEnum = global::GriffonData.ConditionAction.BossRescueOneLifeDead;
+							tmpEnum = global::ConditionAction.BossRescueOneLifeDead;
 							break;
 						case 81:
-							tmpEnum = global::GriffonData.ConditionAction.BossRescueTwoLifeDead;
+							tmpEnum = global::ConditionAction.BossRescueTwoLifeDead;
 							break;
 						case 82:
-							tmpEnum = global::GriffonData.ConditionAction.BossRescueThreeLifeDead;
+							tmpEnum = global::ConditionAction.BossRescueThreeLifeDead;
 							break;
 						case 83:
-							tmpEnum = global::GriffonData.ConditionAction.BossBattleRetire;
+							tmpEnum = global::ConditionAction.BossBattleRetire;
 							break;
 						case 84:
-							tmpEnum = global::GriffonData.ConditionAction.BossBattleGameOver;
+							tmpEnum = global::ConditionAction.BossBattleGameOver;
 							break;
 						case 85:
-							tmpEnum = global::GriffonData.ConditionAction.BossBattleGameOverResult;
+							tmpEnum = global::ConditionAction.BossBattleGameOverResult;
 							break;
 						case 86:
-							tmpEnum = global::GriffonData.ConditionAction.BossBattleGameOverComplete;
+							tmpEnum = global::ConditionAction.BossBattleGameOverComplete;
 							break;
 						case 87:
-							tmpEnum = global::GriffonData.ConditionAction.BossEventNormalClear;
+							tmpEnum = global::ConditionAction.BossEventNormalClear;
 							break;
 						case 88:
-							tmpEnum = global::GriffonData.ConditionAction.BossEventHeroClear;
+							tmpEnum = global::ConditionAction.BossEventHeroClear;
 							break;
 						case 89:
-							tmpEnum = global::GriffonData.ConditionAction.BossEventGameOver;
+							tmpEnum = global::ConditionAction.BossEventGameOver;
 							break;
 						case 90:
-							tmpEnum = global::GriffonData.ConditionAction.BossBattle1RetryStart;
+							tmpEnum = global::ConditionAction.BossBattle1RetryStart;
 							break;
 						case 91:
-							tmpEnum = global::GriffonData.ConditionAction.BossBattle2RetryStart;
+							tmpEnum = global::ConditionAction.BossBattle2RetryStart;
 							break;
 						case 92:
-							tmpEnum = global::GriffonData.ConditionAction.BossBattle3RetryStart;
+							tmpEnum = global::ConditionAction.BossBattle3RetryStart;
 							break;
 						case 93:
-							tmpEnum = global::GriffonData.ConditionAction.BossBattle4RetryStart;
+							tmpEnum = global::ConditionAction.BossBattle4RetryStart;
 							break;
 						case 94:
-							tmpEnum = global::GriffonData.ConditionAction.BossBattle5RetryStart;
+							tmpEnum = global::ConditionAction.BossBattle5RetryStart;
 							break;
 						case 95:
-							tmpEnum = global::GriffonData.ConditionAction.BossBattle6RetryStart;
+							tmpEnum = global::ConditionAction.BossBattle6RetryStart;
 							break;
 						case 96:
-							tmpEnum = global::GriffonData.ConditionAction.BossBattle7RetryStart;
+							tmpEnum = global::ConditionAction.BossBattle7RetryStart;
 							break;
 						case 97:
-							tmpEnum = global::GriffonData.ConditionAction.BossBattle8RetryStart;
+							tmpEnum = global::ConditionAction.BossBattle8RetryStart;
 							break;
 						case 98:
-							tmpEnum = global::GriffonData.ConditionAction.Result;
+							tmpEnum = global::ConditionAction.Result;
 							break;
 						case 99:
-							tmpEnum = global::GriffonData.ConditionAction.NormalEvent;
+							tmpEnum = global::ConditionAction.NormalEvent;
 							break;
 						case 100:
-							tmpEnum = global::GriffonData.ConditionAction.ItemGetPlayerMessage;
+							tmpEnum = global::ConditionAction.ItemGetPlayerMessage;
 							break;
 						case 101:
-							tmpEnum = global::GriffonData.ConditionAction.ItemGetMessage;
+							tmpEnum = global::ConditionAction.ItemGetMessage;
 							break;
 						case 102:
-							tmpEnum = global::GriffonData.ConditionAction.Famicom;
+							tmpEnum = global::ConditionAction.Famicom;
 							break;
 						case 103:
-							tmpEnum = global::GriffonData.ConditionAction.TreasureBoxOpen;
+							tmpEnum = global::ConditionAction.TreasureBoxOpen;
 							break;
 						case 104:
-							tmpEnum = global::GriffonData.ConditionAction.ParryGarderobe;
+							tmpEnum = global::ConditionAction.ParryGarderobe;
 							break;
 						case 105:
-							tmpEnum = global::GriffonData.ConditionAction.CutMeat;
+							tmpEnum = global::ConditionAction.CutMeat;
 							break;
 						case 106:
-							tmpEnum = global::GriffonData.ConditionAction.CutEcstasy;
+							tmpEnum = global::ConditionAction.CutEcstasy;
 							break;
 						case 107:
-							tmpEnum = global::GriffonData.ConditionAction.PropertyDeckHeal;
+							tmpEnum = global::ConditionAction.PropertyDeckHeal;
 							break;
 						case 108:
-							tmpEnum = global::GriffonData.ConditionAction.PropertyHelenFood;
+							tmpEnum = global::ConditionAction.PropertyHelenFood;
 							break;
 						case 109:
-							tmpEnum = global::GriffonData.ConditionAction.GrowupBattle;
+							tmpEnum = global::ConditionAction.GrowupBattle;
 							break;
 						case 110:
-							tmpEnum = global::GriffonData.ConditionAction.BlowOffBattle;
+							tmpEnum = global::ConditionAction.BlowOffBattle;
 							break;
 						default:
-							source.ThrowEnumException(typeof(global::GriffonData.ConditionAction), tmp);
+							source.ThrowEnumException(typeof(global::ConditionAction), tmp);
 							// throws
 							break;
 					}

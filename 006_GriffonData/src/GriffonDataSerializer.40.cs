@@ -4,7 +4,7 @@ using ProtoBuf.Meta;
 /// Precompiled type model that writes the network types directly through ProtoWriter instead of
 /// discovering the layout at run time.
 /// </summary>
-public sealed class GriffonDataSerializer : TypeModel
+public sealed partial class GriffonDataSerializer : TypeModel
 {
 	/// <summary>
 	/// Writes one dictionary entry as a two-field message: field 1 is the condition kind as a

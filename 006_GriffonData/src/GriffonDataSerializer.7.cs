@@ -189,7 +189,7 @@ public sealed partial class GriffonDataSerializer : TypeModel {
                         old = result;
                         // result is never null here, so the assignment always runs. An empty
                         // packed block still sets an empty array rather than leaving null.
-                        do { if (old != null) ((obj as GriffonData.EquipmentItem.Prefix).GrantRates = old); } while(false);
+                        do { if (old != null) (obj as GriffonData.EquipmentItem.Prefix).GrantRates = old; } while(false);
                         continue;
                         }
                     case 2: {
@@ -240,7 +240,7 @@ public sealed partial class GriffonDataSerializer : TypeModel {
                         if (oldLen != 0) old.CopyTo(result, 0);
                         newList.CopyTo(result, oldLen);
                         old = result;
-                        do { if (old != null) ((obj as GriffonData.EquipmentItem.Prefix).grant_slot1 = old); } while(false);
+                        do { if (old != null) (obj as GriffonData.EquipmentItem.Prefix).grant_slot1 = old; } while(false);
                         continue;
                         }
                     case 5: {
@@ -273,7 +273,7 @@ public sealed partial class GriffonDataSerializer : TypeModel {
                         if (oldLen != 0) old.CopyTo(result, 0);
                         newList.CopyTo(result, oldLen);
                         old = result;
-                        do { if (old != null) ((obj as GriffonData.EquipmentItem.Prefix).grant_slot2 = old); } while(false);
+                        do { if (old != null) (obj as GriffonData.EquipmentItem.Prefix).grant_slot2 = old; } while(false);
                         continue;
                         }
                     case 6: {
@@ -306,7 +306,7 @@ public sealed partial class GriffonDataSerializer : TypeModel {
                         if (oldLen != 0) old.CopyTo(result, 0);
                         newList.CopyTo(result, oldLen);
                         old = result;
-                        do { if (old != null) ((obj as GriffonData.EquipmentItem.Prefix).grant_slot3 = old); } while(false);
+                        do { if (old != null) (obj as GriffonData.EquipmentItem.Prefix).grant_slot3 = old; } while(false);
                         continue;
                         }
                     case 7: {
@@ -516,7 +516,7 @@ if (num == (int)(0)) {
                         if (oldLen != 0) old.CopyTo(result, 0);
                         newList.CopyTo(result, oldLen);
                         old = result;
-                        do { if (old != null) ((obj as GriffonData.EquipmentItem.Evolution).materialStackItem = old); } while(false);
+                        do { if (old != null) (obj as GriffonData.EquipmentItem.Evolution).materialStackItem = old; } while(false);
                         continue;
                         }
                     case 4: {
@@ -549,7 +549,7 @@ if (num == (int)(0)) {
                         if (oldLen != 0) old.CopyTo(result, 0);
                         newList.CopyTo(result, oldLen);
                         old = result;
-                        do { if (old != null) ((obj as GriffonData.EquipmentItem.Evolution).materialStackItemCount = old); } while(false);
+                        do { if (old != null) (obj as GriffonData.EquipmentItem.Evolution).materialStackItemCount = old; } while(false);
                         continue;
                         }
                     case 5: {
@@ -717,7 +717,7 @@ global::ProtoBuf.BclHelpers.WriteNetObject(obj.StackItem, writer, 39, global::Pr
                         __in6 = (GriffonData.EquipmentItem) ((global::ProtoBuf.BclHelpers.ReadNetObject(((GriffonData.EquipmentItem)(obj as GriffonData.ExchangeContentsItemTableInfo).EquipItem), source, 15, typeof(GriffonData.EquipmentItem), global::ProtoBuf.BclHelpers.NetObjectOptions.AsReference | global::ProtoBuf.BclHelpers.NetObjectOptions.UseConstructor)));
                         // A null result leaves the existing EquipItem untouched instead of
                         // clearing it.
-                        do { if (__in6 != null) ((obj as GriffonData.ExchangeContentsItemTableInfo).EquipItem = ((GriffonData.EquipmentItem)__in6)); } while(false);
+                        do { if (__in6 != null) (obj as GriffonData.ExchangeContentsItemTableInfo).EquipItem = ((GriffonData.EquipmentItem)__in6); } while(false);
                         continue;
                         }
                     case 7: {
@@ -729,7 +729,7 @@ global::ProtoBuf.BclHelpers.WriteNetObject(obj.StackItem, writer, 39, global::Pr
                         __in7 = (GriffonData.StackItem) ((global::ProtoBuf.BclHelpers.ReadNetObject(((GriffonData.StackItem)(obj as GriffonData.ExchangeContentsItemTableInfo).StackItem), source, 39, typeof(GriffonData.StackItem), global::ProtoBuf.BclHelpers.NetObjectOptions.AsReference | global::ProtoBuf.BclHelpers.NetObjectOptions.UseConstructor)));
                         // As with EquipItem, a null result from the nested read keeps the previous
                         // StackItem.
-                        do { if (__in7 != null) ((obj as GriffonData.ExchangeContentsItemTableInfo).StackItem = ((GriffonData.StackItem)__in7)); } while(false);
+                        do { if (__in7 != null) (obj as GriffonData.ExchangeContentsItemTableInfo).StackItem = ((GriffonData.StackItem)__in7); } while(false);
                         continue;
                         }
                     default: {

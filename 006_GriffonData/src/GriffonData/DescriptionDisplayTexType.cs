@@ -1,5 +1,4 @@
 using ProtoBuf;
-using Griffon.Database;
 
 namespace GriffonData
 {

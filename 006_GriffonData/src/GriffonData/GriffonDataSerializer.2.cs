@@ -3,8 +3,7 @@ using ProtoBuf.Meta;
 using System.Xml.Serialization;
 using ProtoBuf;
 
-namespace GriffonData
-{
+using GriffonData;
 	public sealed partial class GriffonDataSerializer : TypeModel
 	{
 		private static void @Write(ConditionAction @a, ProtoBuf.ProtoWriter @b)
@@ -34,4 +33,3 @@ namespace GriffonData
 		}
 	}
 	
-}

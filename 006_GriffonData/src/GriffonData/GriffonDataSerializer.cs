@@ -3,8 +3,7 @@ using ProtoBuf;
 using ProtoBuf.Meta;
 using System.Collections.Generic;
 using Solleren.Griffon.Network;
-namespace GriffonData
-{
+using GriffonData;
 	public sealed partial class GriffonDataSerializer : TypeModel
 	{
 		/// <summary>
@@ -717,4 +716,3 @@ namespace GriffonData
 			}
 		}
 	}
-}
