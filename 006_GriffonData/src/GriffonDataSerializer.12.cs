@@ -22,7 +22,7 @@ public sealed partial class GriffonDataSerializer : TypeModel
         // produces no bytes for field 1.
         if (val != default(int))
         {
-            ProtoWriter.WriteFieldHeader(1, WireType.Variant, writer);
+            ProtoWriter.WriteFieldHeader(1, WireType.Varint, writer);
             // WriteInt32 with a Varint header encodes a negative value as a full ten-byte varint,
             // so negative powers cost far more space than small positive ones.
             ProtoWriter.WriteInt32(val, writer);
@@ -30,13 +30,13 @@ public sealed partial class GriffonDataSerializer : TypeModel
         val = obj.minTotalPower;
         if (val != default(int))
         {
-            ProtoWriter.WriteFieldHeader(2, WireType.Variant, writer);
+            ProtoWriter.WriteFieldHeader(2, WireType.Varint, writer);
             ProtoWriter.WriteInt32(val, writer);
         }
         val = obj.maxTotalPower;
         if (val != default(int))
         {
-            ProtoWriter.WriteFieldHeader(3, WireType.Variant, writer);
+            ProtoWriter.WriteFieldHeader(3, WireType.Varint, writer);
             ProtoWriter.WriteInt32(val, writer);
         }
     }
@@ -258,7 +258,7 @@ public sealed partial class GriffonDataSerializer : TypeModel
                             // used up, and EndSubItem then checks that the block was consumed
                             // exactly.
                             SubItemToken subToken = ProtoReader.StartSubItem(reader);
-                            while (ProtoReader.HasSubValue(WireType.Variant, reader)) newArr.Add(reader.ReadInt32());
+                            while (ProtoReader.HasSubValue(WireType.Varint, reader)) newArr.Add(reader.ReadInt32());
                             ProtoReader.EndSubItem(subToken, reader);
                         }
                         else

@@ -278,7 +278,7 @@ public sealed partial class GriffonDataSerializer : TypeModel
       // MALE (wire 0) is the default and is skipped. FEMALE is written as 1. Any other value
       // throws after the header has already been written.
       if (gENDER != Solleren.Griffon.Network.GENDER.MALE){
-        ProtoWriter.WriteFieldHeader(1, WireType.Variant, b);
+        ProtoWriter.WriteFieldHeader(1, WireType.Varint, b);
         if (gENDER != Solleren.Griffon.Network.GENDER.MALE){
           if (gENDER != Solleren.Griffon.Network.GENDER.FEMALE){
             ProtoWriter.ThrowEnumException(b, gENDER);
@@ -298,7 +298,7 @@ public sealed partial class GriffonDataSerializer : TypeModel
         // [5, 7] becomes two field-2 entries, the first 5 and the second 7.
         for (int i = 0; i < array.Length; i++){
           int value = array[i];
-          ProtoWriter.WriteFieldHeader(2, WireType.Variant, b);
+          ProtoWriter.WriteFieldHeader(2, WireType.Varint, b);
           ProtoWriter.WriteInt32(value, b);
         }
       }
@@ -307,7 +307,7 @@ public sealed partial class GriffonDataSerializer : TypeModel
         int[] array2 = hairColor;
         for (int j = 0; j < array2.Length; j++){
           int value2 = array2[j];
-          ProtoWriter.WriteFieldHeader(3, WireType.Variant, b);
+          ProtoWriter.WriteFieldHeader(3, WireType.Varint, b);
           ProtoWriter.WriteInt32(value2, b);
         }
       }
@@ -316,7 +316,7 @@ public sealed partial class GriffonDataSerializer : TypeModel
         int[] array3 = face;
         for (int k = 0; k < array3.Length; k++){
           int value3 = array3[k];
-          ProtoWriter.WriteFieldHeader(4, WireType.Variant, b);
+          ProtoWriter.WriteFieldHeader(4, WireType.Varint, b);
           ProtoWriter.WriteInt32(value3, b);
         }
       }
@@ -367,7 +367,7 @@ public sealed partial class GriffonDataSerializer : TypeModel
           // and Varint is one element per header.
           if (b.WireType == WireType.String){
             SubItemToken token = ProtoReader.StartSubItem(b);
-            while (ProtoReader.HasSubValue(WireType.Variant, b)){
+            while (ProtoReader.HasSubValue(WireType.Varint, b)){
               list.Add(b.ReadInt32());
             }
             ProtoReader.EndSubItem(token, b);
@@ -412,7 +412,7 @@ public sealed partial class GriffonDataSerializer : TypeModel
           int num4;
           if (b.WireType == WireType.String){
             SubItemToken token2 = ProtoReader.StartSubItem(b);
-            while (ProtoReader.HasSubValue(WireType.Variant, b)){
+            while (ProtoReader.HasSubValue(WireType.Varint, b)){
               list2.Add(b.ReadInt32());
             }
             ProtoReader.EndSubItem(token2, b);
@@ -452,7 +452,7 @@ public sealed partial class GriffonDataSerializer : TypeModel
           int num6;
           if (b.WireType == WireType.String){
             SubItemToken token3 = ProtoReader.StartSubItem(b);
-            while (ProtoReader.HasSubValue(WireType.Variant, b)){
+            while (ProtoReader.HasSubValue(WireType.Varint, b)){
               list3.Add(b.ReadInt32());
             }
             ProtoReader.EndSubItem(token3, b);
@@ -509,7 +509,7 @@ public sealed partial class GriffonDataSerializer : TypeModel
       // PALADIN through WIZARD are 200 to 203, and SORCERER through MYSTIC_ARCHER are 300 to 303.
       // These codes must stay in step with the table in the Read below.
       if (jOB != Solleren.Griffon.Network.JOB.JOB_NONE){
-        ProtoWriter.WriteFieldHeader(1, WireType.Variant, b);
+        ProtoWriter.WriteFieldHeader(1, WireType.Varint, b);
         if (jOB != Solleren.Griffon.Network.JOB.JOB_FIGHTER){
           if (jOB != Solleren.Griffon.Network.JOB.JOB_SPEL_CASTER){
             if (jOB != Solleren.Griffon.Network.JOB.JOB_DRAGON_NIGHT){
@@ -562,7 +562,7 @@ public sealed partial class GriffonDataSerializer : TypeModel
       }
       Solleren.Griffon.Network.GENDER gENDER = a.Gender;
       if (gENDER != Solleren.Griffon.Network.GENDER.MALE){
-        ProtoWriter.WriteFieldHeader(2, WireType.Variant, b);
+        ProtoWriter.WriteFieldHeader(2, WireType.Varint, b);
         if (gENDER != Solleren.Griffon.Network.GENDER.MALE){
           if (gENDER != Solleren.Griffon.Network.GENDER.FEMALE){
             ProtoWriter.ThrowEnumException(b, gENDER);
@@ -579,47 +579,47 @@ public sealed partial class GriffonDataSerializer : TypeModel
       // Zero is never written. A real zero is therefore indistinguishable from absence, and the
       // reader leaves it at its default.
       if (face != 0){
-        ProtoWriter.WriteFieldHeader(3, WireType.Variant, b);
+        ProtoWriter.WriteFieldHeader(3, WireType.Varint, b);
         ProtoWriter.WriteInt32(face, b);
       }
       int hairstyle = a.Hairstyle;
       if (hairstyle != 0){
-        ProtoWriter.WriteFieldHeader(4, WireType.Variant, b);
+        ProtoWriter.WriteFieldHeader(4, WireType.Varint, b);
         ProtoWriter.WriteInt32(hairstyle, b);
       }
       int haircolor = a.Haircolor;
       if (haircolor != 0){
-        ProtoWriter.WriteFieldHeader(5, WireType.Variant, b);
+        ProtoWriter.WriteFieldHeader(5, WireType.Varint, b);
         ProtoWriter.WriteInt32(haircolor, b);
       }
       int head = a.Head;
       if (head != 0){
-        ProtoWriter.WriteFieldHeader(6, WireType.Variant, b);
+        ProtoWriter.WriteFieldHeader(6, WireType.Varint, b);
         ProtoWriter.WriteInt32(head, b);
       }
       int body = a.Body;
       if (body != 0){
-        ProtoWriter.WriteFieldHeader(7, WireType.Variant, b);
+        ProtoWriter.WriteFieldHeader(7, WireType.Varint, b);
         ProtoWriter.WriteInt32(body, b);
       }
       int leg = a.Leg;
       if (leg != 0){
-        ProtoWriter.WriteFieldHeader(8, WireType.Variant, b);
+        ProtoWriter.WriteFieldHeader(8, WireType.Varint, b);
         ProtoWriter.WriteInt32(leg, b);
       }
       int weaponRight = a.WeaponRight;
       if (weaponRight != 0){
-        ProtoWriter.WriteFieldHeader(9, WireType.Variant, b);
+        ProtoWriter.WriteFieldHeader(9, WireType.Varint, b);
         ProtoWriter.WriteInt32(weaponRight, b);
       }
       int weaponLeft = a.WeaponLeft;
       if (weaponLeft != 0){
-        ProtoWriter.WriteFieldHeader(10, WireType.Variant, b);
+        ProtoWriter.WriteFieldHeader(10, WireType.Varint, b);
         ProtoWriter.WriteInt32(weaponLeft, b);
       }
       int motionID = a.MotionID;
       if (motionID != 0){
-        ProtoWriter.WriteFieldHeader(11, WireType.Variant, b);
+        ProtoWriter.WriteFieldHeader(11, WireType.Varint, b);
         ProtoWriter.WriteInt32(motionID, b);
       }
     }

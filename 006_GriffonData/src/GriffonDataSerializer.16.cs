@@ -21,19 +21,19 @@ public sealed partial class GriffonDataSerializer : ProtoBuf.Meta.TypeModel
 		{
 			// Field numbers and wire types form the stored format. Renumbering a field or changing
 			// its wire type makes data written earlier unreadable or misread.
-			ProtoBuf.ProtoWriter.WriteFieldHeader(1, WireType.Variant, b);
+			ProtoBuf.ProtoWriter.WriteFieldHeader(1, WireType.Varint, b);
 			ProtoBuf.ProtoWriter.WriteUInt32(g, b);
 		}
 		uint h = a.iconId;
 		if (h != 0)
 		{
-			ProtoBuf.ProtoWriter.WriteFieldHeader(2, WireType.Variant, b);
+			ProtoBuf.ProtoWriter.WriteFieldHeader(2, WireType.Varint, b);
 			ProtoBuf.ProtoWriter.WriteUInt32(h, b);
 		}
 		uint i = a.effectId;
 		if (i != 0)
 		{
-			ProtoBuf.ProtoWriter.WriteFieldHeader(3, WireType.Variant, b);
+			ProtoBuf.ProtoWriter.WriteFieldHeader(3, WireType.Varint, b);
 			ProtoBuf.ProtoWriter.WriteUInt32(i, b);
 		}
 		// Floats use Fixed32, always four bytes, unlike the varint fields above. The test is exact
@@ -56,19 +56,19 @@ public sealed partial class GriffonDataSerializer : ProtoBuf.Meta.TypeModel
 		bool l = a.isPassive;
 		if (l)
 		{
-			ProtoBuf.ProtoWriter.WriteFieldHeader(6, WireType.Variant, b);
+			ProtoBuf.ProtoWriter.WriteFieldHeader(6, WireType.Varint, b);
 			ProtoBuf.ProtoWriter.WriteBoolean(l, b);
 		}
 		bool m = a.canOverlap;
 		if (m)
 		{
-			ProtoBuf.ProtoWriter.WriteFieldHeader(7, WireType.Variant, b);
+			ProtoBuf.ProtoWriter.WriteFieldHeader(7, WireType.Varint, b);
 			ProtoBuf.ProtoWriter.WriteBoolean(m, b);
 		}
 		uint n = a.slot;
 		if (n != 0)
 		{
-			ProtoBuf.ProtoWriter.WriteFieldHeader(8, WireType.Variant, b);
+			ProtoBuf.ProtoWriter.WriteFieldHeader(8, WireType.Varint, b);
 			ProtoBuf.ProtoWriter.WriteUInt32(n, b);
 		}
 		Solleren.Griffon.Network.BATTLE_CONDITION_KIND o = a.kind;
@@ -76,7 +76,7 @@ public sealed partial class GriffonDataSerializer : ProtoBuf.Meta.TypeModel
 		// as the reader's default.
 		if (o != 0)
 		{
-			ProtoBuf.ProtoWriter.WriteFieldHeader(9, WireType.Variant, b);
+			ProtoBuf.ProtoWriter.WriteFieldHeader(9, WireType.Varint, b);
 			// Each enum member maps explicitly to a wire number, here 1 to 90 in declaration
 			// order. The mapping is by member name, not by the member's numeric value, so
 			// reordering or renumbering the C# enum leaves the stored data unchanged. A new member
@@ -367,13 +367,13 @@ public sealed partial class GriffonDataSerializer : ProtoBuf.Meta.TypeModel
 		{
 			// Field 10 is written separately from field 9, so a level can be stored even when the
 			// kind itself was skipped as zero.
-			ProtoBuf.ProtoWriter.WriteFieldHeader(10, WireType.Variant, b);
+			ProtoBuf.ProtoWriter.WriteFieldHeader(10, WireType.Varint, b);
 			ProtoBuf.ProtoWriter.WriteUInt32(p, b);
 		}
 		bool q = a.isValidBuilding;
 		if (q)
 		{
-			ProtoBuf.ProtoWriter.WriteFieldHeader(11, WireType.Variant, b);
+			ProtoBuf.ProtoWriter.WriteFieldHeader(11, WireType.Varint, b);
 			ProtoBuf.ProtoWriter.WriteBoolean(q, b);
 		}
 		// Nested effects come last as repeated field 12. A null list ends the record with no

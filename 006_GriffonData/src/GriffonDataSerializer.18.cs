@@ -20,7 +20,7 @@ public sealed partial class GriffonDataSerializer : TypeModel {
             // The header goes out before the switch checks the value. If the switch then throws,
             // the writer is left holding a field tag with no value after it. The output from that
             // writer should therefore be thrown away, not sent.
-            ProtoWriter.WriteFieldHeader(1, WireType.Variant, b);
+            ProtoWriter.WriteFieldHeader(1, WireType.Varint, b);
             // The number sent is taken from this table, not from the enum's own integer. The check
             // above tests the cast integer, while this switch picks the wire value. So a member
             // whose underlying integer is 0 never reaches this point and the field is dropped,
@@ -158,7 +158,7 @@ public sealed partial class GriffonDataSerializer : TypeModel {
             // This is field 2 with the same scheme as field 1. It is skipped when the cast integer
             // of actionType is zero, and otherwise sent as the number chosen in the switch below.
             // As above, the header is written before the value is checked.
-            ProtoWriter.WriteFieldHeader(2, WireType.Variant, b);
+            ProtoWriter.WriteFieldHeader(2, WireType.Varint, b);
             // The ConditionAction numbers here run without a gap from 0 to 110, each member mapped
             // to one wire number. The reader must decode with this same table. Inserting a member
             // in the middle and shifting the later numbers would change the meaning of every
@@ -296,7 +296,7 @@ public sealed partial class GriffonDataSerializer : TypeModel {
             // value is sign-extended to 64 bits, so -1 takes ten bytes. The reader must treat
             // field 3 as a plain int32 varint, not as sint32, or negative and positive values will
             // come out wrong.
-            ProtoWriter.WriteFieldHeader(3, WireType.Variant, b);
+            ProtoWriter.WriteFieldHeader(3, WireType.Varint, b);
             // i is the value read once from a.param above, so the check and the write use the same
             // number even if the field changes in between.
             ProtoWriter.WriteInt32(i, b);

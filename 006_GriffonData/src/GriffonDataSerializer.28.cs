@@ -16,7 +16,7 @@ public sealed partial class GriffonDataSerializer : TypeModel
         uint num = instance.id;
         if (num != 0u)
         {
-            ProtoWriter.WriteFieldHeader(1, WireType.Variant, writer);
+            ProtoWriter.WriteFieldHeader(1, WireType.Varint, writer);
             ProtoWriter.WriteUInt32(num, writer);
         }
         if (instance.name != null)
@@ -27,14 +27,14 @@ public sealed partial class GriffonDataSerializer : TypeModel
         num = instance.iconID;
         if (num != 0u)
         {
-            ProtoWriter.WriteFieldHeader(3, WireType.Variant, writer);
+            ProtoWriter.WriteFieldHeader(3, WireType.Varint, writer);
             ProtoWriter.WriteUInt32(num, writer);
         }
         MOB_TYPE? mobType = instance.mobType;
         if (mobType.HasValue)
         {
             MOB_TYPE value = mobType.GetValueOrDefault();
-            ProtoWriter.WriteFieldHeader(4, WireType.Variant, writer);
+            ProtoWriter.WriteFieldHeader(4, WireType.Varint, writer);
             switch (value)
             {
             case MOB_TYPE.PLAYER:
@@ -84,37 +84,37 @@ public sealed partial class GriffonDataSerializer : TypeModel
         num = instance.modelType;
         if (num != 0u)
         {
-            ProtoWriter.WriteFieldHeader(5, WireType.Variant, writer);
+            ProtoWriter.WriteFieldHeader(5, WireType.Varint, writer);
             ProtoWriter.WriteUInt32(num, writer);
         }
         num = instance.modelCategory;
         if (num != 0u)
         {
-            ProtoWriter.WriteFieldHeader(6, WireType.Variant, writer);
+            ProtoWriter.WriteFieldHeader(6, WireType.Varint, writer);
             ProtoWriter.WriteUInt32(num, writer);
         }
         num = instance.variation;
         if (num != 0u)
         {
-            ProtoWriter.WriteFieldHeader(7, WireType.Variant, writer);
+            ProtoWriter.WriteFieldHeader(7, WireType.Varint, writer);
             ProtoWriter.WriteUInt32(num, writer);
         }
         num = instance.brokenModelType;
         if (num != 0u)
         {
-            ProtoWriter.WriteFieldHeader(8, WireType.Variant, writer);
+            ProtoWriter.WriteFieldHeader(8, WireType.Varint, writer);
             ProtoWriter.WriteUInt32(num, writer);
         }
         num = instance.brokenModelCategory;
         if (num != 0u)
         {
-            ProtoWriter.WriteFieldHeader(9, WireType.Variant, writer);
+            ProtoWriter.WriteFieldHeader(9, WireType.Varint, writer);
             ProtoWriter.WriteUInt32(num, writer);
         }
         num = instance.brokenModelVariation;
         if (num != 0u)
         {
-            ProtoWriter.WriteFieldHeader(10, WireType.Variant, writer);
+            ProtoWriter.WriteFieldHeader(10, WireType.Varint, writer);
             ProtoWriter.WriteUInt32(num, writer);
         }
         if (instance.aiName != null)
@@ -133,7 +133,7 @@ public sealed partial class GriffonDataSerializer : TypeModel
             int[] statusValues = status;
             foreach (int statusValue in statusValues)
             {
-                ProtoWriter.WriteFieldHeader(13, WireType.Variant, writer);
+                ProtoWriter.WriteFieldHeader(13, WireType.Varint, writer);
                 ProtoWriter.WriteInt32(statusValue, writer);
             }
         }
@@ -151,7 +151,7 @@ public sealed partial class GriffonDataSerializer : TypeModel
         ATTRIBUTE resistanceAttributeType = instance.resistanceAttributeType;
         if (resistanceAttributeType != 0)
         {
-            ProtoWriter.WriteFieldHeader(15, WireType.Variant, writer);
+            ProtoWriter.WriteFieldHeader(15, WireType.Varint, writer);
             switch (resistanceAttributeType)
             {
             case ATTRIBUTE.N:
@@ -189,7 +189,7 @@ public sealed partial class GriffonDataSerializer : TypeModel
             int[] resistanceValues = resistanceAttribute;
             foreach (int resistanceValue in resistanceValues)
             {
-                ProtoWriter.WriteFieldHeader(16, WireType.Variant, writer);
+                ProtoWriter.WriteFieldHeader(16, WireType.Varint, writer);
                 ProtoWriter.WriteInt32(resistanceValue, writer);
             }
         }
@@ -250,19 +250,19 @@ public sealed partial class GriffonDataSerializer : TypeModel
         int toleranceFaint = instance.ToleranceFaint;
         if (toleranceFaint != 0)
         {
-            ProtoWriter.WriteFieldHeader(30, WireType.Variant, writer);
+            ProtoWriter.WriteFieldHeader(30, WireType.Varint, writer);
             ProtoWriter.WriteInt32(toleranceFaint, writer);
         }
         int weight = instance.Weight;
         if (weight != 0)
         {
-            ProtoWriter.WriteFieldHeader(31, WireType.Variant, writer);
+            ProtoWriter.WriteFieldHeader(31, WireType.Varint, writer);
             ProtoWriter.WriteInt32(weight, writer);
         }
         SUPER_ARMOR_TYPE superArmorType = instance.superArmorType;
         if (superArmorType != 0)
         {
-            ProtoWriter.WriteFieldHeader(32, WireType.Variant, writer);
+            ProtoWriter.WriteFieldHeader(32, WireType.Varint, writer);
             switch (superArmorType)
             {
             case SUPER_ARMOR_TYPE.NONE:
@@ -282,7 +282,7 @@ public sealed partial class GriffonDataSerializer : TypeModel
         int superArmorFxID = instance.SuperArmorFxID;
         if (superArmorFxID != 0)
         {
-            ProtoWriter.WriteFieldHeader(33, WireType.Variant, writer);
+            ProtoWriter.WriteFieldHeader(33, WireType.Varint, writer);
             ProtoWriter.WriteInt32(superArmorFxID, writer);
         }
         if (instance.skilSlot != null)
@@ -318,7 +318,7 @@ public sealed partial class GriffonDataSerializer : TypeModel
         if (adventType.HasValue)
         {
             ADVENT_TYPE advent = adventType.GetValueOrDefault();
-            ProtoWriter.WriteFieldHeader(38, WireType.Variant, writer);
+            ProtoWriter.WriteFieldHeader(38, WireType.Varint, writer);
             switch (advent)
             {
             case ADVENT_TYPE.FLYING:
@@ -332,25 +332,25 @@ public sealed partial class GriffonDataSerializer : TypeModel
         bool isDeathActing = instance.isDeathActing;
         if (isDeathActing)
         {
-            ProtoWriter.WriteFieldHeader(39, WireType.Variant, writer);
+            ProtoWriter.WriteFieldHeader(39, WireType.Varint, writer);
             ProtoWriter.WriteBoolean(isDeathActing, writer);
         }
         int createType = instance.createType;
         if (createType != 0)
         {
-            ProtoWriter.WriteFieldHeader(40, WireType.Variant, writer);
+            ProtoWriter.WriteFieldHeader(40, WireType.Varint, writer);
             ProtoWriter.WriteInt32(createType, writer);
         }
         num = instance.servantDeathFxID;
         if (num != 0)
         {
-            ProtoWriter.WriteFieldHeader(41, WireType.Variant, writer);
+            ProtoWriter.WriteFieldHeader(41, WireType.Varint, writer);
             ProtoWriter.WriteUInt32(num, writer);
         }
         num = instance.deathEffectId;
         if (num != 0)
         {
-            ProtoWriter.WriteFieldHeader(42, WireType.Variant, writer);
+            ProtoWriter.WriteFieldHeader(42, WireType.Varint, writer);
             ProtoWriter.WriteUInt32(num, writer);
         }
         float physicalDamageReduce = instance.physicalDamageReduce;
@@ -380,7 +380,7 @@ public sealed partial class GriffonDataSerializer : TypeModel
         if (exAttackMobCategory.HasValue)
         {
             EX_ATTACK_MOB_CATEGORY category = exAttackMobCategory.GetValueOrDefault();
-            ProtoWriter.WriteFieldHeader(47, WireType.Variant, writer);
+            ProtoWriter.WriteFieldHeader(47, WireType.Varint, writer);
             switch (category)
             {
             case EX_ATTACK_MOB_CATEGORY.NONE:
@@ -485,14 +485,14 @@ public sealed partial class GriffonDataSerializer : TypeModel
             global::System.Collections.Generic.List<uint> parts = instance.parts;
             foreach (uint part in parts)
             {
-                ProtoWriter.WriteFieldHeader(49, WireType.Variant, writer);
+                ProtoWriter.WriteFieldHeader(49, WireType.Varint, writer);
                 ProtoWriter.WriteUInt32(part, writer);
             }
         }
         bool wall_through = instance.wall_through;
         if (wall_through)
         {
-            ProtoWriter.WriteFieldHeader(50, WireType.Variant, writer);
+            ProtoWriter.WriteFieldHeader(50, WireType.Varint, writer);
             ProtoWriter.WriteBoolean(wall_through, writer);
         }
         if (instance.aiParamName != null)
@@ -530,7 +530,7 @@ public sealed partial class GriffonDataSerializer : TypeModel
         bool owner_scapegoat = instance.owner_scapegoat;
         if (owner_scapegoat)
         {
-            ProtoWriter.WriteFieldHeader(55, WireType.Variant, writer);
+            ProtoWriter.WriteFieldHeader(55, WireType.Varint, writer);
             ProtoWriter.WriteBoolean(owner_scapegoat, writer);
         }
     }

@@ -13,12 +13,12 @@ using ProtoBuf.Meta;
       // Zero for id or level is not written, and on read it comes back as the default.
       uint Dataid = obj.id;
       if(Dataid != default(uint)) {
-        global::ProtoBuf.ProtoWriter.WriteFieldHeader(1, global::ProtoBuf.WireType.Variant, writer);
+        global::ProtoBuf.ProtoWriter.WriteFieldHeader(1, global::ProtoBuf.WireType.Varint, writer);
         global::ProtoBuf.ProtoWriter.WriteUInt32(Dataid, writer);
       }
       int Datalevel = obj.level;
       if(Datalevel != default(int)) {
-        global::ProtoBuf.ProtoWriter.WriteFieldHeader(2, global::ProtoBuf.WireType.Variant, writer);
+        global::ProtoBuf.ProtoWriter.WriteFieldHeader(2, global::ProtoBuf.WireType.Varint, writer);
         global::ProtoBuf.ProtoWriter.WriteInt32(Datalevel, writer);
       }
     }
@@ -191,7 +191,7 @@ using ProtoBuf.Meta;
       }
       int Datacode = obj.code;
       if(Datacode != default(int)) {
-        global::ProtoBuf.ProtoWriter.WriteFieldHeader(1, global::ProtoBuf.WireType.Variant, writer);
+        global::ProtoBuf.ProtoWriter.WriteFieldHeader(1, global::ProtoBuf.WireType.Varint, writer);
         global::ProtoBuf.ProtoWriter.WriteInt32(Datacode, writer);
       }
       GriffonData.PassiveSkillParam[] DataparamList = obj.paramList;
@@ -273,7 +273,7 @@ using ProtoBuf.Meta;
       }
       int Datalevel = obj.level;
       if(Datalevel != default(int)) {
-        global::ProtoBuf.ProtoWriter.WriteFieldHeader(1, global::ProtoBuf.WireType.Variant, writer);
+        global::ProtoBuf.ProtoWriter.WriteFieldHeader(1, global::ProtoBuf.WireType.Varint, writer);
         global::ProtoBuf.ProtoWriter.WriteInt32(Datalevel, writer);
       }
       string Dataname = obj.name;
@@ -293,7 +293,7 @@ using ProtoBuf.Meta;
       // never reached from this path. A reader that finds no field 4 leaves prefixGroup at its
       // default.
       if(DataprefixGroup != default(Solleren.Griffon.Network.PREFIX_GROUP)) {
-        global::ProtoBuf.ProtoWriter.WriteFieldHeader(4, global::ProtoBuf.WireType.Variant, writer);
+        global::ProtoBuf.ProtoWriter.WriteFieldHeader(4, global::ProtoBuf.WireType.Varint, writer);
         switch(DataprefixGroup) {
           case Solleren.Griffon.Network.PREFIX_GROUP.NONE: global::ProtoBuf.ProtoWriter.WriteInt32((int)0, writer); break;
           case Solleren.Griffon.Network.PREFIX_GROUP.SWORD: global::ProtoBuf.ProtoWriter.WriteInt32((int)1, writer); break;
@@ -336,7 +336,7 @@ using ProtoBuf.Meta;
       }
       int Dataargument = obj.argument;
       if(Dataargument != default(int)) {
-        global::ProtoBuf.ProtoWriter.WriteFieldHeader(5, global::ProtoBuf.WireType.Variant, writer);
+        global::ProtoBuf.ProtoWriter.WriteFieldHeader(5, global::ProtoBuf.WireType.Varint, writer);
         global::ProtoBuf.ProtoWriter.WriteInt32(Dataargument, writer);
       }
       // Only an exact 0.0f is skipped, and it is written as 4 fixed bytes. A value of -0.0f
@@ -355,7 +355,7 @@ using ProtoBuf.Meta;
       // that is set is written, including the enum's zero value.
       System.Nullable<Solleren.Griffon.Network.JOB> Datajob = obj.job;
       if(Datajob != null) {
-        global::ProtoBuf.ProtoWriter.WriteFieldHeader(8, global::ProtoBuf.WireType.Variant, writer);
+        global::ProtoBuf.ProtoWriter.WriteFieldHeader(8, global::ProtoBuf.WireType.Varint, writer);
         // Job numbers are grouped by hundreds, 100 to 103, 200 to 203 and 300 to 303. Each listed
         // member maps to exactly one of these numbers, and any other value throws.
         switch(Datajob.Value) {
@@ -377,7 +377,7 @@ using ProtoBuf.Meta;
       // False is never written, so an absent field 9 means not secret.
       bool DataisSecret = obj.isSecret;
       if(DataisSecret != default(bool)) {
-        global::ProtoBuf.ProtoWriter.WriteFieldHeader(9, global::ProtoBuf.WireType.Variant, writer);
+        global::ProtoBuf.ProtoWriter.WriteFieldHeader(9, global::ProtoBuf.WireType.Varint, writer);
         global::ProtoBuf.ProtoWriter.WriteBoolean(DataisSecret, writer);
       }
     }

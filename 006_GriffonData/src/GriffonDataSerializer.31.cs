@@ -129,7 +129,7 @@ public sealed partial class GriffonDataSerializer : ProtoBuf.Meta.TypeModel
         // its default.
         if (code != default)
         {
-            ProtoBuf.ProtoWriter.WriteFieldHeader(1, ProtoBuf.WireType.Variant, writer);
+            ProtoBuf.ProtoWriter.WriteFieldHeader(1, ProtoBuf.WireType.Varint, writer);
             ProtoBuf.ProtoWriter.WriteInt32(code, writer);
         }
         var areaId = obj.areaId;
@@ -143,25 +143,25 @@ public sealed partial class GriffonDataSerializer : ProtoBuf.Meta.TypeModel
         var damage = obj.damage;
         if (damage != default)
         {
-            ProtoBuf.ProtoWriter.WriteFieldHeader(3, ProtoBuf.WireType.Variant, writer);
+            ProtoBuf.ProtoWriter.WriteFieldHeader(3, ProtoBuf.WireType.Varint, writer);
             ProtoBuf.ProtoWriter.WriteInt32(damage, writer);
         }
         var itemCode = obj.itemCode;
         if (itemCode != default)
         {
-            ProtoBuf.ProtoWriter.WriteFieldHeader(4, ProtoBuf.WireType.Variant, writer);
+            ProtoBuf.ProtoWriter.WriteFieldHeader(4, ProtoBuf.WireType.Varint, writer);
             ProtoBuf.ProtoWriter.WriteInt32(itemCode, writer);
         }
         var itemCount = obj.itemCount;
         if (itemCount != default)
         {
-            ProtoBuf.ProtoWriter.WriteFieldHeader(5, ProtoBuf.WireType.Variant, writer);
+            ProtoBuf.ProtoWriter.WriteFieldHeader(5, ProtoBuf.WireType.Varint, writer);
             ProtoBuf.ProtoWriter.WriteInt32(itemCount, writer);
         }
         var itemType = obj.itemType;
         if (itemType != default)
         {
-            ProtoBuf.ProtoWriter.WriteFieldHeader(6, ProtoBuf.WireType.Variant, writer);
+            ProtoBuf.ProtoWriter.WriteFieldHeader(6, ProtoBuf.WireType.Varint, writer);
             // Wire values 1 to 6 follow the enum order written here; the reader accepts exactly
             // this range, so both switches must change together.
             switch (itemType)
@@ -224,7 +224,7 @@ public sealed partial class GriffonDataSerializer : ProtoBuf.Meta.TypeModel
     /// </summary>
     private static void Write(WEAPON_MOTION_TYPE obj, ProtoBuf.ProtoWriter writer)
     {
-        ProtoBuf.ProtoWriter.WriteFieldHeader(1, ProtoBuf.WireType.Variant, writer);
+        ProtoBuf.ProtoWriter.WriteFieldHeader(1, ProtoBuf.WireType.Varint, writer);
         switch (obj)
         {
             case WEAPON_MOTION_TYPE.OneHandSword: ProtoBuf.ProtoWriter.WriteInt32(0, writer); break;

@@ -22,7 +22,7 @@ public sealed partial class GriffonDataSerializer : ProtoBuf.Meta.TypeModel
 			{
 				// The field header is written before the switch, so an unmapped Code throws with a
 				// header already in the output; the writer must be discarded after the exception.
-				ProtoWriter.WriteFieldHeader(1, WireType.Variant, writer);
+				ProtoWriter.WriteFieldHeader(1, WireType.Varint, writer);
 				// Job codes map to fixed wire numbers grouped by hundreds, e.g. JOB_MONK is
 				// written as 201. These numbers must match the case list in Read exactly.
 				switch (obj.Code)
@@ -77,12 +77,12 @@ public sealed partial class GriffonDataSerializer : ProtoBuf.Meta.TypeModel
 			// already held.
 			if (obj.MaxLevel != default(uint))
 			{
-				ProtoWriter.WriteFieldHeader(3, WireType.Variant, writer);
+				ProtoWriter.WriteFieldHeader(3, WireType.Varint, writer);
 				ProtoWriter.WriteUInt32(obj.MaxLevel, writer);
 			}
 			if (obj.Category != global::Solleren.Griffon.Network.JOB_CATEGORY.JOB_CATEGORY_NONE)
 			{
-				ProtoWriter.WriteFieldHeader(4, WireType.Variant, writer);
+				ProtoWriter.WriteFieldHeader(4, WireType.Varint, writer);
 				switch (obj.Category)
 				{
 					case global::Solleren.Griffon.Network.JOB_CATEGORY.JOB_CATEGORY_NORMAL:
@@ -101,7 +101,7 @@ public sealed partial class GriffonDataSerializer : ProtoBuf.Meta.TypeModel
 			}
 			if (obj.IsPrimary != default(bool))
 			{
-				ProtoWriter.WriteFieldHeader(5, WireType.Variant, writer);
+				ProtoWriter.WriteFieldHeader(5, WireType.Varint, writer);
 				ProtoWriter.WriteBoolean(obj.IsPrimary, writer);
 			}
 			// WEAPON_MOTION_TYPE_NORMAL is written as 0, so if it is also the enum's default it
@@ -109,7 +109,7 @@ public sealed partial class GriffonDataSerializer : ProtoBuf.Meta.TypeModel
 			// whatever the object already held.
 			if (obj.WeaponMotionType != default(WEAPON_MOTION_TYPE))
 			{
-				ProtoWriter.WriteFieldHeader(6, WireType.Variant, writer);
+				ProtoWriter.WriteFieldHeader(6, WireType.Varint, writer);
 				switch (obj.WeaponMotionType)
 				{
 					case WEAPON_MOTION_TYPE.WEAPON_MOTION_TYPE_NORMAL:
@@ -149,27 +149,27 @@ public sealed partial class GriffonDataSerializer : ProtoBuf.Meta.TypeModel
 			}
 			if (obj.EquipWeaponRight != default(int))
 			{
-				ProtoWriter.WriteFieldHeader(8, WireType.Variant, writer);
+				ProtoWriter.WriteFieldHeader(8, WireType.Varint, writer);
 				ProtoWriter.WriteInt32(obj.EquipWeaponRight, writer);
 			}
 			if (obj.EquipWeaponLeft != default(int))
 			{
-				ProtoWriter.WriteFieldHeader(9, WireType.Variant, writer);
+				ProtoWriter.WriteFieldHeader(9, WireType.Varint, writer);
 				ProtoWriter.WriteInt32(obj.EquipWeaponLeft, writer);
 			}
 			if (obj.EquipHead != default(int))
 			{
-				ProtoWriter.WriteFieldHeader(10, WireType.Variant, writer);
+				ProtoWriter.WriteFieldHeader(10, WireType.Varint, writer);
 				ProtoWriter.WriteInt32(obj.EquipHead, writer);
 			}
 			if (obj.EquipBody != default(int))
 			{
-				ProtoWriter.WriteFieldHeader(11, WireType.Variant, writer);
+				ProtoWriter.WriteFieldHeader(11, WireType.Varint, writer);
 				ProtoWriter.WriteInt32(obj.EquipBody, writer);
 			}
 			if (obj.EquipLeg != default(int))
 			{
-				ProtoWriter.WriteFieldHeader(12, WireType.Variant, writer);
+				ProtoWriter.WriteFieldHeader(12, WireType.Varint, writer);
 				ProtoWriter.WriteInt32(obj.EquipLeg, writer);
 			}
 			// A null list writes nothing, and an empty list also writes nothing, so both read back
@@ -179,33 +179,33 @@ public sealed partial class GriffonDataSerializer : ProtoBuf.Meta.TypeModel
 				var list = obj.NormalSkillSlot;
 				foreach(var subItem in list)
 				{
-					ProtoWriter.WriteFieldHeader(13, WireType.Variant, writer);
+					ProtoWriter.WriteFieldHeader(13, WireType.Varint, writer);
 					ProtoWriter.WriteUInt32(subItem, writer);
 				}
 			}
 			if (obj.DefaultEquipWeaponRight != default(int))
 			{
-				ProtoWriter.WriteFieldHeader(14, WireType.Variant, writer);
+				ProtoWriter.WriteFieldHeader(14, WireType.Varint, writer);
 				ProtoWriter.WriteInt32(obj.DefaultEquipWeaponRight, writer);
 			}
 			if (obj.DefaultEquipWeaponLeft != default(int))
 			{
-				ProtoWriter.WriteFieldHeader(15, WireType.Variant, writer);
+				ProtoWriter.WriteFieldHeader(15, WireType.Varint, writer);
 				ProtoWriter.WriteInt32(obj.DefaultEquipWeaponLeft, writer);
 			}
 			if (obj.DefaultEquipHead != default(int))
 			{
-				ProtoWriter.WriteFieldHeader(16, WireType.Variant, writer);
+				ProtoWriter.WriteFieldHeader(16, WireType.Varint, writer);
 				ProtoWriter.WriteInt32(obj.DefaultEquipHead, writer);
 			}
 			if (obj.DefaultEquipBody != default(int))
 			{
-				ProtoWriter.WriteFieldHeader(17, WireType.Variant, writer);
+				ProtoWriter.WriteFieldHeader(17, WireType.Varint, writer);
 				ProtoWriter.WriteInt32(obj.DefaultEquipBody, writer);
 			}
 			if (obj.DefaultEquipLeg != default(int))
 			{
-				ProtoWriter.WriteFieldHeader(18, WireType.Variant, writer);
+				ProtoWriter.WriteFieldHeader(18, WireType.Varint, writer);
 				ProtoWriter.WriteInt32(obj.DefaultEquipLeg, writer);
 			}
         }
@@ -392,7 +392,7 @@ public sealed partial class GriffonDataSerializer : ProtoBuf.Meta.TypeModel
 						if (reader.WireType == WireType.String)
 						{
 							SubItemToken token = ProtoReader.StartSubItem(reader);
-							while (ProtoReader.HasSubValue(WireType.Variant, reader))
+							while (ProtoReader.HasSubValue(WireType.Varint, reader))
 								list.Add(reader.ReadUInt32());
 							ProtoReader.EndSubItem(token, reader);
 						}

@@ -13,7 +13,7 @@ public sealed partial class GriffonDataSerializer : TypeModel
     /// </summary>
     private static void Write(Solleren.Griffon.Network.EQUIPPED_POSITION value, ProtoWriter dest)
     {
-        ProtoWriter.WriteFieldHeader(1, WireType.Variant, dest);
+        ProtoWriter.WriteFieldHeader(1, WireType.Varint, dest);
         if (value == Solleren.Griffon.Network.EQUIPPED_POSITION.EP_Layer1) { ProtoWriter.WriteInt32(((int)1), dest); }
         else if (value == Solleren.Griffon.Network.EQUIPPED_POSITION.EP_Layer2) { ProtoWriter.WriteInt32(((int)2), dest); }
         else if (value == Solleren.Griffon.Network.EQUIPPED_POSITION.EP_Layer3) { ProtoWriter.WriteInt32(((int)3), dest); }
@@ -110,7 +110,7 @@ public sealed partial class GriffonDataSerializer : TypeModel
     /// </summary>
     private static void Write(Solleren.Griffon.Network.EQUIPPED_CATEGORY value, ProtoWriter dest)
     {
-        ProtoWriter.WriteFieldHeader(1, WireType.Variant, dest);
+        ProtoWriter.WriteFieldHeader(1, WireType.Varint, dest);
         if (value == Solleren.Griffon.Network.EQUIPPED_CATEGORY.EC_Face) { ProtoWriter.WriteInt32(((int)1), dest); }
         else if (value == Solleren.Griffon.Network.EQUIPPED_CATEGORY.EC_Hair) { ProtoWriter.WriteInt32(((int)2), dest); }
         else if (value == Solleren.Griffon.Network.EQUIPPED_CATEGORY.EC_Head) { ProtoWriter.WriteInt32(((int)3), dest); }
@@ -170,7 +170,7 @@ public sealed partial class GriffonDataSerializer : TypeModel
     /// </summary>
     private static void Write(Solleren.Griffon.Network.CHARACTERISTIC value, ProtoWriter dest)
     {
-        ProtoWriter.WriteFieldHeader(1, WireType.Variant, dest);
+        ProtoWriter.WriteFieldHeader(1, WireType.Varint, dest);
         if (value == Solleren.Griffon.Network.CHARACTERISTIC.CHARACTERISTIC_CROSS)
         {
             ProtoWriter.WriteInt32(((int)0), dest);
@@ -200,7 +200,7 @@ public sealed partial class GriffonDataSerializer : TypeModel
     /// </summary>
     private static void Write(Solleren.Griffon.Network.RARITY value, ProtoWriter dest)
     {
-        ProtoWriter.WriteFieldHeader(1, WireType.Variant, dest);
+        ProtoWriter.WriteFieldHeader(1, WireType.Varint, dest);
         // RARITY_INVALID is still written as 0 and not refused, so an unset rarity makes it onto
         // the wire and reads back as itself.
         if (value == Solleren.Griffon.Network.RARITY.RARITY_INVALID) { ProtoWriter.WriteInt32(((int)0), dest); }
@@ -255,7 +255,7 @@ public sealed partial class GriffonDataSerializer : TypeModel
     /// </summary>
     private static void Write(Solleren.Griffon.Network.ATTRIBUTE value, ProtoWriter dest)
     {
-        ProtoWriter.WriteFieldHeader(1, WireType.Variant, dest);
+        ProtoWriter.WriteFieldHeader(1, WireType.Varint, dest);
         if (value == Solleren.Griffon.Network.ATTRIBUTE.ATTRIBUTE_NONE) { ProtoWriter.WriteInt32(((int)0), dest); }
         else if (value == Solleren.Griffon.Network.ATTRIBUTE.ATTRIBUTE_FIRE) { ProtoWriter.WriteInt32(((int)1), dest); }
         else if (value == Solleren.Griffon.Network.ATTRIBUTE.ATTRIBUTE_WATER) { ProtoWriter.WriteInt32(((int)2), dest); }
@@ -292,7 +292,7 @@ public sealed partial class GriffonDataSerializer : TypeModel
     /// </summary>
     private static void Write(Solleren.Griffon.Network.DISP_PARAM_TYPE value, ProtoWriter dest)
     {
-        ProtoWriter.WriteFieldHeader(1, WireType.Variant, dest);
+        ProtoWriter.WriteFieldHeader(1, WireType.Varint, dest);
         if (value == Solleren.Griffon.Network.DISP_PARAM_TYPE.NO_ADD_PARAMS) { ProtoWriter.WriteInt32(((int)0), dest); }
         else if (value == Solleren.Griffon.Network.DISP_PARAM_TYPE.HEAD_ROT) { ProtoWriter.WriteInt32(((int)1), dest); }
         else if (value == Solleren.Griffon.Network.DISP_PARAM_TYPE.CHEST_ROT) { ProtoWriter.WriteInt32(((int)2), dest); }
@@ -319,7 +319,7 @@ public sealed partial class GriffonDataSerializer : TypeModel
     {
         int key = kv.Key;
         // The key is always written, even when it is 0, so every entry carries its key explicitly.
-        ProtoWriter.WriteFieldHeader(1, WireType.Variant, dest);
+        ProtoWriter.WriteFieldHeader(1, WireType.Varint, dest);
         ProtoWriter.WriteInt32(key, dest);
         var value = kv.Value;
         // A null value writes no field 2 at all. The entry then holds just its key, and the

@@ -20,19 +20,19 @@ public sealed partial class GriffonDataSerializer : TypeModel
 		int code = obj.code;
 		if (code != 0)
 		{
-			ProtoWriter.WriteFieldHeader(1, WireType.Variant, writer);
+			ProtoWriter.WriteFieldHeader(1, WireType.Varint, writer);
 			ProtoWriter.WriteInt32(code, writer);
 		}
 		int masterExchangeCode = obj.masterExchangeCode;
 		if (masterExchangeCode != 0)
 		{
-			ProtoWriter.WriteFieldHeader(2, WireType.Variant, writer);
+			ProtoWriter.WriteFieldHeader(2, WireType.Varint, writer);
 			ProtoWriter.WriteInt32(masterExchangeCode, writer);
 		}
 		int iconId = obj.iconId;
 		if (iconId != 0)
 		{
-			ProtoWriter.WriteFieldHeader(3, WireType.Variant, writer);
+			ProtoWriter.WriteFieldHeader(3, WireType.Varint, writer);
 			ProtoWriter.WriteInt32(iconId, writer);
 		}
 		string name = obj.name;
@@ -52,25 +52,25 @@ public sealed partial class GriffonDataSerializer : TypeModel
 		int price = obj.price;
 		if (price != 0)
 		{
-			ProtoWriter.WriteFieldHeader(6, WireType.Variant, writer);
+			ProtoWriter.WriteFieldHeader(6, WireType.Varint, writer);
 			ProtoWriter.WriteInt32(price, writer);
 		}
 		int stockType = obj.stockType;
 		if (stockType != 0)
 		{
-			ProtoWriter.WriteFieldHeader(7, WireType.Variant, writer);
+			ProtoWriter.WriteFieldHeader(7, WireType.Varint, writer);
 			ProtoWriter.WriteInt32(stockType, writer);
 		}
 		int max_stock = obj.max_stock;
 		if (max_stock != 0)
 		{
-			ProtoWriter.WriteFieldHeader(8, WireType.Variant, writer);
+			ProtoWriter.WriteFieldHeader(8, WireType.Varint, writer);
 			ProtoWriter.WriteInt32(max_stock, writer);
 		}
 		int position = obj.position;
 		if (position != 0)
 		{
-			ProtoWriter.WriteFieldHeader(9, WireType.Variant, writer);
+			ProtoWriter.WriteFieldHeader(9, WireType.Varint, writer);
 			ProtoWriter.WriteInt32(position, writer);
 		}
 		ItemIconData Icon = obj.Icon;
@@ -395,13 +395,13 @@ public sealed partial class GriffonDataSerializer : TypeModel
 		int id = obj.id;
 		if (id != 0)
 		{
-			ProtoWriter.WriteFieldHeader(1, WireType.Variant, writer);
+			ProtoWriter.WriteFieldHeader(1, WireType.Varint, writer);
 			ProtoWriter.WriteInt32(id, writer);
 		}
 		int modeId = obj.modeId;
 		if (modeId != 0)
 		{
-			ProtoWriter.WriteFieldHeader(2, WireType.Variant, writer);
+			ProtoWriter.WriteFieldHeader(2, WireType.Varint, writer);
 			ProtoWriter.WriteInt32(modeId, writer);
 		}
 	}
@@ -467,19 +467,19 @@ public sealed partial class GriffonDataSerializer : TypeModel
 		int id = obj.Id;
 		if (id != 0)
 		{
-			ProtoWriter.WriteFieldHeader(1, WireType.Variant, writer);
+			ProtoWriter.WriteFieldHeader(1, WireType.Varint, writer);
 			ProtoWriter.WriteInt32(id, writer);
 		}
 		int faceVariation = obj.FaceVariation;
 		if (faceVariation != 0)
 		{
-			ProtoWriter.WriteFieldHeader(2, WireType.Variant, writer);
+			ProtoWriter.WriteFieldHeader(2, WireType.Varint, writer);
 			ProtoWriter.WriteInt32(faceVariation, writer);
 		}
 		int hairVariation = obj.HairVariation;
 		if (hairVariation != 0)
 		{
-			ProtoWriter.WriteFieldHeader(3, WireType.Variant, writer);
+			ProtoWriter.WriteFieldHeader(3, WireType.Varint, writer);
 			ProtoWriter.WriteInt32(hairVariation, writer);
 		}
 	}
@@ -554,19 +554,19 @@ public sealed partial class GriffonDataSerializer : TypeModel
 		int rank = obj.rank;
 		if (rank != 0)
 		{
-			ProtoWriter.WriteFieldHeader(1, WireType.Variant, writer);
+			ProtoWriter.WriteFieldHeader(1, WireType.Varint, writer);
 			ProtoWriter.WriteInt32(rank, writer);
 		}
 		int requiredExp = obj.requiredExp;
 		if (requiredExp != 0)
 		{
-			ProtoWriter.WriteFieldHeader(2, WireType.Variant, writer);
+			ProtoWriter.WriteFieldHeader(2, WireType.Varint, writer);
 			ProtoWriter.WriteInt32(requiredExp, writer);
 		}
 		int totalExp = obj.totalExp;
 		if (totalExp != 0)
 		{
-			ProtoWriter.WriteFieldHeader(3, WireType.Variant, writer);
+			ProtoWriter.WriteFieldHeader(3, WireType.Varint, writer);
 			ProtoWriter.WriteInt32(totalExp, writer);
 		}
 		string name = obj.name;
@@ -578,7 +578,7 @@ public sealed partial class GriffonDataSerializer : TypeModel
 		int maxPopulation = obj.maxPopulation;
 		if (maxPopulation != 0)
 		{
-			ProtoWriter.WriteFieldHeader(5, WireType.Variant, writer);
+			ProtoWriter.WriteFieldHeader(5, WireType.Varint, writer);
 			ProtoWriter.WriteInt32(maxPopulation, writer);
 		}
 	}
@@ -681,13 +681,13 @@ public sealed partial class GriffonDataSerializer : TypeModel
 		uint id = obj.Id;
 		if (id != 0)
 		{
-			ProtoWriter.WriteFieldHeader(1, WireType.Variant, writer);
+			ProtoWriter.WriteFieldHeader(1, WireType.Varint, writer);
 			ProtoWriter.WriteUInt32(id, writer);
 		}
 		uint iconId = obj.IconId;
 		if (iconId != 0)
 		{
-			ProtoWriter.WriteFieldHeader(2, WireType.Variant, writer);
+			ProtoWriter.WriteFieldHeader(2, WireType.Varint, writer);
 			ProtoWriter.WriteUInt32(iconId, writer);
 		}
 		string itemName = obj.ItemName;
@@ -699,13 +699,13 @@ public sealed partial class GriffonDataSerializer : TypeModel
 		uint maxCount = obj.MaxCount;
 		if (maxCount != 0)
 		{
-			ProtoWriter.WriteFieldHeader(4, WireType.Variant, writer);
+			ProtoWriter.WriteFieldHeader(4, WireType.Varint, writer);
 			ProtoWriter.WriteUInt32(maxCount, writer);
 		}
 		uint modelId = obj.ModelId;
 		if (modelId != 0)
 		{
-			ProtoWriter.WriteFieldHeader(5, WireType.Variant, writer);
+			ProtoWriter.WriteFieldHeader(5, WireType.Varint, writer);
 			ProtoWriter.WriteUInt32(modelId, writer);
 		}
 		string trophyParentName = obj.TrophyParentName;
@@ -852,7 +852,7 @@ public sealed partial class GriffonDataSerializer : TypeModel
 		int id = obj.id;
 		if (id != 0)
 		{
-			ProtoWriter.WriteFieldHeader(1, WireType.Variant, writer);
+			ProtoWriter.WriteFieldHeader(1, WireType.Varint, writer);
 			ProtoWriter.WriteInt32(id, writer);
 		}
 		float alpha = obj.A;

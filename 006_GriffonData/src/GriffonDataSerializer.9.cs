@@ -17,7 +17,7 @@ public sealed partial class GriffonDataSerializer : TypeModel
             // The same rule applies to every scalar field below.
             if (val != default(int))
             {
-                ProtoWriter.WriteFieldHeader(1, WireType.Variant, dest);
+                ProtoWriter.WriteFieldHeader(1, WireType.Varint, dest);
                 ProtoWriter.WriteInt32(val, dest);
             }
         }
@@ -29,7 +29,7 @@ public sealed partial class GriffonDataSerializer : TypeModel
             // not round-trip.
             if (val != default(global::Solleren.Griffon.Network.RARITY))
             {
-                ProtoWriter.WriteFieldHeader(2, WireType.Variant, dest);
+                ProtoWriter.WriteFieldHeader(2, WireType.Varint, dest);
                 // The wire numbers are spaced out (10, 13, 16, 20, ...), so each one is fixed by
                 // this table. Renumbering the enum in code does not change the stream, but editing
                 // a number here does.
@@ -114,7 +114,7 @@ public sealed partial class GriffonDataSerializer : TypeModel
             if (val.HasValue)
             {
                 var tmp = val.GetValueOrDefault();
-                ProtoWriter.WriteFieldHeader(5, WireType.Variant, dest);
+                ProtoWriter.WriteFieldHeader(5, WireType.Varint, dest);
                 // Wire numbers run 0 to 31 in order, then jump to 99 for SUPPORT_PREFIX. A new
                 // group must get a number that is unused both here and in Read.
                 switch(tmp)
@@ -231,7 +231,7 @@ public sealed partial class GriffonDataSerializer : TypeModel
             var val = obj.argument;
             if (val != default(int))
             {
-                ProtoWriter.WriteFieldHeader(6, WireType.Variant, dest);
+                ProtoWriter.WriteFieldHeader(6, WireType.Varint, dest);
                 ProtoWriter.WriteInt32(val, dest);
             }
         }
@@ -253,7 +253,7 @@ public sealed partial class GriffonDataSerializer : TypeModel
             var val = obj.effectValueInt;
             if (val != default(int))
             {
-                ProtoWriter.WriteFieldHeader(8, WireType.Variant, dest);
+                ProtoWriter.WriteFieldHeader(8, WireType.Varint, dest);
                 ProtoWriter.WriteInt32(val, dest);
             }
         }
@@ -262,7 +262,7 @@ public sealed partial class GriffonDataSerializer : TypeModel
             var val = obj.occupationSlot;
             if (val != default(int))
             {
-                ProtoWriter.WriteFieldHeader(9, WireType.Variant, dest);
+                ProtoWriter.WriteFieldHeader(9, WireType.Varint, dest);
                 ProtoWriter.WriteInt32(val, dest);
             }
         }
@@ -273,7 +273,7 @@ public sealed partial class GriffonDataSerializer : TypeModel
             // through unchanged, and the reader casts them back the same way.
             if (val != default(global::GriffonData.PrefixEnableFlag))
             {
-                ProtoWriter.WriteFieldHeader(10, WireType.Variant, dest);
+                ProtoWriter.WriteFieldHeader(10, WireType.Varint, dest);
                 ProtoWriter.WriteInt32((int)val, dest);
             }
         }
@@ -282,7 +282,7 @@ public sealed partial class GriffonDataSerializer : TypeModel
             var val = obj.evaluationValue;
             if (val != default(int))
             {
-                ProtoWriter.WriteFieldHeader(11, WireType.Variant, dest);
+                ProtoWriter.WriteFieldHeader(11, WireType.Varint, dest);
                 ProtoWriter.WriteInt32(val, dest);
             }
         }
@@ -292,7 +292,7 @@ public sealed partial class GriffonDataSerializer : TypeModel
             // Only true is written. False is the default and reads back from an absent field.
             if (val != default(bool))
             {
-                ProtoWriter.WriteFieldHeader(12, WireType.Variant, dest);
+                ProtoWriter.WriteFieldHeader(12, WireType.Varint, dest);
                 ProtoWriter.WriteBoolean(val, dest);
             }
         }
@@ -301,7 +301,7 @@ public sealed partial class GriffonDataSerializer : TypeModel
             var val = obj.masterSeriesCode;
             if (val != default(int))
             {
-                ProtoWriter.WriteFieldHeader(13, WireType.Variant, dest);
+                ProtoWriter.WriteFieldHeader(13, WireType.Varint, dest);
                 ProtoWriter.WriteInt32(val, dest);
             }
         }
@@ -348,7 +348,7 @@ public sealed partial class GriffonDataSerializer : TypeModel
             // positive on the wire, and Read must use ReadUInt32 to get them back.
             if (val != default(uint))
             {
-                ProtoWriter.WriteFieldHeader(18, WireType.Variant, dest);
+                ProtoWriter.WriteFieldHeader(18, WireType.Varint, dest);
                 ProtoWriter.WriteUInt32(val, dest);
             }
         }
@@ -359,7 +359,7 @@ public sealed partial class GriffonDataSerializer : TypeModel
             // throws.
             if (val != default(global::Solleren.Griffon.Network.SUPPORT_PREFIX_EFFECTIVENESS))
             {
-                ProtoWriter.WriteFieldHeader(19, WireType.Variant, dest);
+                ProtoWriter.WriteFieldHeader(19, WireType.Varint, dest);
                 switch(val)
                 {
                     case global::Solleren.Griffon.Network.SUPPORT_PREFIX_EFFECTIVENESS.DISABLE:
@@ -384,7 +384,7 @@ public sealed partial class GriffonDataSerializer : TypeModel
             // to SkipField.
             if (val != default(int))
             {
-                ProtoWriter.WriteFieldHeader(21, WireType.Variant, dest);
+                ProtoWriter.WriteFieldHeader(21, WireType.Varint, dest);
                 ProtoWriter.WriteInt32(val, dest);
             }
         }
@@ -393,7 +393,7 @@ public sealed partial class GriffonDataSerializer : TypeModel
             var val = obj.maxLevel;
             if (val != default(int))
             {
-                ProtoWriter.WriteFieldHeader(22, WireType.Variant, dest);
+                ProtoWriter.WriteFieldHeader(22, WireType.Varint, dest);
                 ProtoWriter.WriteInt32(val, dest);
             }
         }
