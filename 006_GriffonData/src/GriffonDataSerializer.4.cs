@@ -9,7 +9,7 @@ public sealed partial class GriffonDataSerializer : TypeModel {
 	/// absent keeps its value from the passed instance, or the default for a new one.
 	/// </summary>
 	private static GriffonData.BlowOffData Read(GriffonData.BlowOffData instance, ProtoReader source) {
-		global::GriffonData.ConditionAction tmpEnum = default(global::GriffonData.ConditionAction);
+		global::ConditionAction tmpEnum = default(global::ConditionAction);
 		global::System.Int32 num, tmp;
 
 		while((num = source.ReadFieldHeader()) > 0) {
@@ -77,340 +77,340 @@ public sealed partial class GriffonDataSerializer : TypeModel {
 						case 0:
 							// Wire 0 maps to the first member, which is also the value of a record
 							// where field 9 is absent.
-							tmpEnum = global::GriffonData.ConditionAction.Failed;
+							tmpEnum = global::ConditionAction.NONE;
 							break;
 						case 1:
-							tmpEnum = global::GriffonData.ConditionAction.Move;
+							tmpEnum = global::ConditionAction.SWOON_LEVEL1;
 							break;
 						case 2:
-							tmpEnum = global::GriffonData.ConditionAction.Attack;
+							tmpEnum = global::ConditionAction.SWOON_LEVEL2;
 							break;
 						case 3:
-							tmpEnum = global::GriffonData.ConditionAction.Parry;
+							tmpEnum = global::ConditionAction.PARALYSIS;
 							break;
 						case 4:
-							tmpEnum = global::GriffonData.ConditionAction.Damage;
+							tmpEnum = global::ConditionAction.ELECTRIC_SHOCK;
 							break;
 						case 5:
-							tmpEnum = global::GriffonData.ConditionAction.BlowOff;
+							tmpEnum = global::ConditionAction.FEAR;
 							break;
 						case 6:
-							tmpEnum = global::GriffonData.ConditionAction.Stun;
+							tmpEnum = global::ConditionAction.FREEZE;
 							break;
 						case 7:
-							tmpEnum = global::GriffonData.ConditionAction.MagicCircleCreate;
+							tmpEnum = global::ConditionAction.SLEEP;
 							break;
 						case 8:
-							tmpEnum = global::GriffonData.ConditionAction.Growup;
+							tmpEnum = global::ConditionAction.FAINTING;
 							break;
 						case 9:
-							tmpEnum = global::GriffonData.ConditionAction.Dead;
+							tmpEnum = global::ConditionAction.CHARM;
 							break;
 						case 10:
-							tmpEnum = global::GriffonData.ConditionAction.PropertyEffectMining;
+							tmpEnum = global::ConditionAction.RAGE;
 							break;
 						case 11:
-							tmpEnum = global::GriffonData.ConditionAction.Trap;
+							tmpEnum = global::ConditionAction.SLOW;
 							break;
 						case 12:
-							tmpEnum = global::GriffonData.ConditionAction.FallDown;
+							tmpEnum = global::ConditionAction.BLIND;
 							break;
 						case 13:
-							tmpEnum = global::GriffonData.ConditionAction.GrowingEnd;
+							tmpEnum = global::ConditionAction.CONFUSION;
 							break;
 						case 14:
-							tmpEnum = global::GriffonData.ConditionAction.PropertyEffectRe;
+							tmpEnum = global::ConditionAction.STONE;
 							break;
 						case 15:
-							tmpEnum = global::GriffonData.ConditionAction.PropertyEffectMagic;
+							tmpEnum = global::ConditionAction.SILENCE;
 							break;
 						case 16:
-							tmpEnum = global::GriffonData.ConditionAction.PropertyEffectArmor;
+							tmpEnum = global::ConditionAction.PHYSICS_ATTACK;
 							break;
 						case 17:
-							tmpEnum = global::GriffonData.ConditionAction.PropertyEffectWeapon;
+							tmpEnum = global::ConditionAction.PHYSICS_ATTACK_INVALID_BUILDING;
 							break;
 						case 18:
-							tmpEnum = global::GriffonData.ConditionAction.PropertyDurationMomoka;
+							tmpEnum = global::ConditionAction.PHYSICS_ATTACK_TO_MOB;
 							break;
 						case 19:
-							tmpEnum = global::GriffonData.ConditionAction.PropertyAreaEffect;
+							tmpEnum = global::ConditionAction.PHYSICS_ATTACK_TO_EXCEPT_MOB;
 							break;
 						case 20:
-							tmpEnum = global::GriffonData.ConditionAction.PropertyActiveMagic;
+							tmpEnum = global::ConditionAction.PHYSICS_DEFENCE;
 							break;
 						case 21:
-							tmpEnum = global::GriffonData.ConditionAction.PropertyActiveRe;
+							tmpEnum = global::ConditionAction.PHYSICAL_ABSORPTION;
 							break;
 						case 22:
-							tmpEnum = global::GriffonData.ConditionAction.PropertyActiveWeapon;
+							tmpEnum = global::ConditionAction.MAGICAL_ATTACK;
 							break;
 						case 23:
-							tmpEnum = global::GriffonData.ConditionAction.PropertyActiveArmor;
+							tmpEnum = global::ConditionAction.MAGICAL_ATTACK_INVALID_BUILDING;
 							break;
 						case 24:
-							tmpEnum = global::GriffonData.ConditionAction.PropertyEffectPoopy;
+							tmpEnum = global::ConditionAction.MAGICAL_ATTACK_TO_MOB;
 							break;
 						case 25:
-							tmpEnum = global::GriffonData.ConditionAction.PropertyPenalty;
+							tmpEnum = global::ConditionAction.MAGICAL_ATTACK_TO_EXCEPT_MOB;
 							break;
 						case 26:
-							tmpEnum = global::GriffonData.ConditionAction.PropertyHendaSyamu;
+							tmpEnum = global::ConditionAction.MAGICAL_DEFENCE;
 							break;
 						case 27:
-							tmpEnum = global::GriffonData.ConditionAction.PropertyHekerikun;
+							tmpEnum = global::ConditionAction.MAGICAL_ABSORPTION;
 							break;
 						case 28:
-							tmpEnum = global::GriffonData.ConditionAction.PropertyBokunoMaho;
+							tmpEnum = global::ConditionAction.ATTRIBUTE_ABSORPTION;
 							break;
 						case 29:
-							tmpEnum = global::GriffonData.ConditionAction.PropertyNadeNade;
+							tmpEnum = global::ConditionAction.MOVE_SPEED;
 							break;
 						case 30:
-							tmpEnum = global::GriffonData.ConditionAction.PropertyAbsorption;
+							tmpEnum = global::ConditionAction.PHYSICAL_INVALIDITY;
 							break;
 						case 31:
-							tmpEnum = global::GriffonData.ConditionAction.PropertyRiv;
+							tmpEnum = global::ConditionAction.MAGICAL_INVALIDITY;
 							break;
 						case 32:
-							tmpEnum = global::GriffonData.ConditionAction.PropertyMikori;
+							tmpEnum = global::ConditionAction.ATTRIBUTE_INVALIDITY;
 							break;
 						case 33:
-							tmpEnum = global::GriffonData.ConditionAction.PropertyAtama;
+							tmpEnum = global::ConditionAction.POISON;
 							break;
 						case 34:
-							tmpEnum = global::GriffonData.ConditionAction.PropertyBombGrip;
+							tmpEnum = global::ConditionAction.DEADLY_POISON;
 							break;
 						case 35:
-							tmpEnum = global::GriffonData.ConditionAction.PropertyChariness;
+							tmpEnum = global::ConditionAction.HIDE;
 							break;
 						case 36:
-							tmpEnum = global::GriffonData.ConditionAction.PropertyHoldItem;
+							tmpEnum = global::ConditionAction.INVINCIBLE;
 							break;
 						case 37:
-							tmpEnum = global::GriffonData.ConditionAction.PropertyBoomerang;
+							tmpEnum = global::ConditionAction.BIND;
 							break;
 						case 38:
-							tmpEnum = global::GriffonData.ConditionAction.PropertyContinuousAttackWait;
+							tmpEnum = global::ConditionAction.CANT_TOUCH;
 							break;
 						case 39:
-							tmpEnum = global::GriffonData.ConditionAction.PropertyContinuousAttackEnd;
+							tmpEnum = global::ConditionAction.SUPER_ARMOR;
 							break;
 						case 40:
-							tmpEnum = global::GriffonData.ConditionAction.PropertyZokuseiFlick;
+							tmpEnum = global::ConditionAction.GUARD;
 							break;
 						case 41:
-							tmpEnum = global::GriffonData.ConditionAction.PropertyZokuseiFree;
+							tmpEnum = global::ConditionAction.CANT_HIT;
 							break;
 						case 42:
-							tmpEnum = global::GriffonData.ConditionAction.PropertyGameTechnique;
+							tmpEnum = global::ConditionAction.RECOVER;
 							break;
 						case 43:
-							tmpEnum = global::GriffonData.ConditionAction.ZokuseiSyotokuWeapon;
+							tmpEnum = global::ConditionAction.FIRE_DEFENCE;
 							break;
 						case 44:
-							tmpEnum = global::GriffonData.ConditionAction.ZokuseiSyotokuRe;
+							tmpEnum = global::ConditionAction.WATER_DEFENCE;
 							break;
 						case 45:
-							tmpEnum = global::GriffonData.ConditionAction.ZokuseiSyotokuArmor;
+							tmpEnum = global::ConditionAction.WIND_DEFENCE;
 							break;
 						case 46:
-							tmpEnum = global::GriffonData.ConditionAction.ZokuseiSyotokuMagic;
+							tmpEnum = global::ConditionAction.EARTH_DEFENCE;
 							break;
 						case 47:
-							tmpEnum = global::GriffonData.ConditionAction.MapDash;
+							tmpEnum = global::ConditionAction.LIGHT_DEFENCE;
 							break;
 						case 48:
-							tmpEnum = global::GriffonData.ConditionAction.BossEventCinemaStart;
+							tmpEnum = global::ConditionAction.DARK_DEFENCE;
 							break;
 						case 49:
-							tmpEnum = global::GriffonData.ConditionAction.BossEventNarrationStart;
+							tmpEnum = global::ConditionAction.MAGIC_INVALID;
 							break;
 						case 50:
-							tmpEnum = global::GriffonData.ConditionAction.BossEventNarrationEnd;
+							tmpEnum = global::ConditionAction.RATE_HIT;
 							break;
 						case 51:
-							tmpEnum = global::GriffonData.ConditionAction.BossEventBattleStart;
+							tmpEnum = global::ConditionAction.RATE_HIT_INVALID_BUILDING;
 							break;
 						case 52:
-							tmpEnum = global::GriffonData.ConditionAction.BossEventBattleInit;
+							tmpEnum = global::ConditionAction.RATE_EVASION;
 							break;
 						case 53:
-							tmpEnum = global::GriffonData.ConditionAction.BossBattleStart;
+							tmpEnum = global::ConditionAction.FIRE_ATTACK;
 							break;
 						case 54:
-							tmpEnum = global::GriffonData.ConditionAction.BossBattleNarrationStart;
+							tmpEnum = global::ConditionAction.WATER_ATTACK;
 							break;
 						case 55:
-							tmpEnum = global::GriffonData.ConditionAction.BossBattleNarrationEnd;
+							tmpEnum = global::ConditionAction.WIND_ATTACK;
 							break;
 						case 56:
-							tmpEnum = global::GriffonData.ConditionAction.BossBattle1OneLifeDead;
+							tmpEnum = global::ConditionAction.EARTH_ATTACK;
 							break;
 						case 57:
-							tmpEnum = global::GriffonData.ConditionAction.BossBattle2OneLifeDead;
+							tmpEnum = global::ConditionAction.LIGHT_ATTACK;
 							break;
 						case 58:
-							tmpEnum = global::GriffonData.ConditionAction.BossBattle2TwoLifeDead;
+							tmpEnum = global::ConditionAction.DARK_ATTACK;
 							break;
 						case 59:
-							tmpEnum = global::GriffonData.ConditionAction.BossBattle3OneLifeDead;
+							tmpEnum = global::ConditionAction.KNOCKBACK;
 							break;
 						case 60:
-							tmpEnum = global::GriffonData.ConditionAction.BossBattle3TwoLifeDead;
+							tmpEnum = global::ConditionAction.BLOW_OFF_0;
 							break;
 						case 61:
-							tmpEnum = global::GriffonData.ConditionAction.BossBattle3ThreeLifeDead;
+							tmpEnum = global::ConditionAction.BLOW_OFF_30;
 							break;
 						case 62:
-							tmpEnum = global::GriffonData.ConditionAction.BossBattle4OneLifeDead;
+							tmpEnum = global::ConditionAction.BLOW_OFF_60;
 							break;
 						case 63:
-							tmpEnum = global::GriffonData.ConditionAction.BossBattle4TwoLifeDead;
+							tmpEnum = global::ConditionAction.BLOW_OFF_90;
 							break;
 						case 64:
-							tmpEnum = global::GriffonData.ConditionAction.BossBattle4ThreeLifeDead;
+							tmpEnum = global::ConditionAction.BLOW_OFF_BACK;
 							break;
 						case 65:
-							tmpEnum = global::GriffonData.ConditionAction.BossBattle5OneLifeDead;
+							tmpEnum = global::ConditionAction.BLOW_OFF_WEAK_0;
 							break;
 						case 66:
-							tmpEnum = global::GriffonData.ConditionAction.BossBattle5TwoLifeDead;
+							tmpEnum = global::ConditionAction.BLOW_OFF_WEAK_30;
 							break;
 						case 67:
-							tmpEnum = global::GriffonData.ConditionAction.BossBattle5ThreeLifeDead;
+							tmpEnum = global::ConditionAction.BLOW_OFF_WEAK_60;
 							break;
 						case 68:
-							tmpEnum = global::GriffonData.ConditionAction.BossBattle5FourLifeDead;
+							tmpEnum = global::ConditionAction.BLOW_OFF_WEAK_90;
 							break;
 						case 69:
-							tmpEnum = global::GriffonData.ConditionAction.BossBattle6OneLifeDead;
+							tmpEnum = global::ConditionAction.KNOCKBACK_FAINT_LV1;
 							break;
 						case 70:
-							tmpEnum = global::GriffonData.ConditionAction.BossBattle6TwoLifeDead;
+							tmpEnum = global::ConditionAction.KNOCKBACK_FAINT_LV2;
 							break;
 						case 71:
-							tmpEnum = global::GriffonData.ConditionAction.BossBattle6ThreeLifeDead;
+							tmpEnum = global::ConditionAction.KNOCKBACK_FAINT_LV3;
 							break;
 						case 72:
-							tmpEnum = global::GriffonData.ConditionAction.BossBattle7OneLifeDead;
+							tmpEnum = global::ConditionAction.ACTIVE_SUPER_ARMOR;
 							break;
 						case 73:
-							tmpEnum = global::GriffonData.ConditionAction.BossBattle7TwoLifeDead;
+							tmpEnum = global::ConditionAction.RECOVERY_HP;
 							break;
 						case 74:
-							tmpEnum = global::GriffonData.ConditionAction.BossBattle7ThreeLifeDead;
+							tmpEnum = global::ConditionAction.RECOVERY_CONDITION;
 							break;
 						case 75:
-							tmpEnum = global::GriffonData.ConditionAction.BossBattle7FourLifeDead;
+							tmpEnum = global::ConditionAction.RECOVERY_COOL_TIME;
 							break;
 						case 76:
-							tmpEnum = global::GriffonData.ConditionAction.BossBattle8OneLifeDead;
+							tmpEnum = global::ConditionAction.PULL_IN;
 							break;
 						case 77:
-							tmpEnum = global::GriffonData.ConditionAction.BossBattle8TwoLifeDead;
+							tmpEnum = global::ConditionAction.FORTRESS;
 							break;
 						case 78:
-							tmpEnum = global::GriffonData.ConditionAction.BossBattle8ThreeLifeDead;
+							tmpEnum = global::ConditionAction.GRAVITATE;
 							break;
 						case 79:
-							tmpEnum = global::GriffonData.ConditionAction.BossBattle8FourLifeDead;
+							tmpEnum = global::ConditionAction.RATE_STRENGTH;
 							break;
 						case 80:
-							tmpEnum = global::GriffonData.ConditionAction.BossRescueOneLifeDead;
+							tmpEnum = global::ConditionAction.RATE_M_ATTACK;
 							break;
 						case 81:
-							tmpEnum = global::GriffonData.ConditionAction.BossRescueTwoLifeDead;
+							tmpEnum = global::ConditionAction.RATE_VITALITY;
 							break;
 						case 82:
-							tmpEnum = global::GriffonData.ConditionAction.BossRescueThreeLifeDead;
+							tmpEnum = global::ConditionAction.RATE_M_DEFENCE;
 							break;
 						case 83:
-							tmpEnum = global::GriffonData.ConditionAction.BossBattleRetire;
+							tmpEnum = global::ConditionAction.RATE_DEXTERITY;
 							break;
 						case 84:
-							tmpEnum = global::GriffonData.ConditionAction.BossBattleGameOver;
+							tmpEnum = global::ConditionAction.RATE_AGILITY;
 							break;
 						case 85:
-							tmpEnum = global::GriffonData.ConditionAction.BossBattleGameOverResult;
+							tmpEnum = global::ConditionAction.PHYSICAL_DAMAGE_REDUCE;
 							break;
 						case 86:
-							tmpEnum = global::GriffonData.ConditionAction.BossBattleGameOverComplete;
+							tmpEnum = global::ConditionAction.MAGICAL_DAMAGE_REDUCE;
 							break;
 						case 87:
-							tmpEnum = global::GriffonData.ConditionAction.BossEventNormalClear;
+							tmpEnum = global::ConditionAction.BUILDING_DAMAGE_REDUCE;
 							break;
 						case 88:
-							tmpEnum = global::GriffonData.ConditionAction.BossEventHeroClear;
+							tmpEnum = global::ConditionAction.ABLAZE;
 							break;
 						case 89:
-							tmpEnum = global::GriffonData.ConditionAction.BossEventGameOver;
+							tmpEnum = global::ConditionAction.WEAK_ATTRIBUTE_PROBABILITY_REDUCE;
 							break;
 						case 90:
-							tmpEnum = global::GriffonData.ConditionAction.BossBattle1RetryStart;
+							tmpEnum = global::ConditionAction.DAMAGE_FIRE;
 							break;
 						case 91:
-							tmpEnum = global::GriffonData.ConditionAction.BossBattle2RetryStart;
+							tmpEnum = global::ConditionAction.ENDURANCE;
 							break;
 						case 92:
-							tmpEnum = global::GriffonData.ConditionAction.BossBattle3RetryStart;
+							tmpEnum = global::ConditionAction.BREAK_STACK;
 							break;
 						case 93:
-							tmpEnum = global::GriffonData.ConditionAction.BossBattle4RetryStart;
+							tmpEnum = global::ConditionAction.RAGE_STACK;
 							break;
 						case 94:
-							tmpEnum = global::GriffonData.ConditionAction.BossBattle5RetryStart;
+							tmpEnum = global::ConditionAction.SENTENCE_OF_DEATH;
 							break;
 						case 95:
-							tmpEnum = global::GriffonData.ConditionAction.BossBattle6RetryStart;
+							tmpEnum = global::ConditionAction.SHORTENING_COOL_TIME;
 							break;
 						case 96:
-							tmpEnum = global::GriffonData.ConditionAction.BossBattle7RetryStart;
+							tmpEnum = global::ConditionAction.REGENERATION_HP;
 							break;
 						case 97:
-							tmpEnum = global::GriffonData.ConditionAction.BossBattle8RetryStart;
+							tmpEnum = global::ConditionAction.CHARACTER_THROUGH;
 							break;
 						case 98:
-							tmpEnum = global::GriffonData.ConditionAction.Result;
+							tmpEnum = global::ConditionAction.STANDBY_ENDURANCE;
 							break;
 						case 99:
-							tmpEnum = global::GriffonData.ConditionAction.NormalEvent;
+							tmpEnum = global::ConditionAction.INVINCIBLE_VANISHED;
 							break;
 						case 100:
-							tmpEnum = global::GriffonData.ConditionAction.ItemGetPlayerMessage;
+							tmpEnum = global::ConditionAction.CLUTCH_RELEASE;
 							break;
 						case 101:
-							tmpEnum = global::GriffonData.ConditionAction.ItemGetMessage;
+							tmpEnum = global::ConditionAction.SWALLOW_RELEASE;
 							break;
 						case 102:
-							tmpEnum = global::GriffonData.ConditionAction.Famicom;
+							tmpEnum = global::ConditionAction.EXTERNAL_VERTICAL_FORCE;
 							break;
 						case 103:
-							tmpEnum = global::GriffonData.ConditionAction.TreasureBoxOpen;
+							tmpEnum = global::ConditionAction.EXTERNAL_HORIZONTAL_FORCE;
 							break;
 						case 104:
-							tmpEnum = global::GriffonData.ConditionAction.ParryGarderobe;
+							tmpEnum = global::ConditionAction.FIRE_RESISTANCE;
 							break;
 						case 105:
-							tmpEnum = global::GriffonData.ConditionAction.CutMeat;
+							tmpEnum = global::ConditionAction.EARTH_RESISTANCE;
 							break;
 						case 106:
-							tmpEnum = global::GriffonData.ConditionAction.CutEcstasy;
+							tmpEnum = global::ConditionAction.WATER_RESISTANCE;
 							break;
 						case 107:
-							tmpEnum = global::GriffonData.ConditionAction.PropertyDeckHeal;
+							tmpEnum = global::ConditionAction.WIND_RESISTANCE;
 							break;
 						case 108:
-							tmpEnum = global::GriffonData.ConditionAction.PropertyHelenFood;
+							tmpEnum = global::ConditionAction.LIGHT_RESISTANCE;
 							break;
 						case 109:
-							tmpEnum = global::GriffonData.ConditionAction.GrowupBattle;
+							tmpEnum = global::ConditionAction.DARK_RESISTANCE;
 							break;
 						case 110:
-							tmpEnum = global::GriffonData.ConditionAction.BlowOffBattle;
+							tmpEnum = global::ConditionAction.MAX;
 							break;
 						default:
-							source.ThrowEnumException(typeof(global::GriffonData.ConditionAction), tmp);
+							source.ThrowEnumException(typeof(global::ConditionAction), tmp);
 							// throws
 							break;
 					}
