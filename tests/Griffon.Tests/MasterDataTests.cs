@@ -9,7 +9,7 @@ using Xunit;
 
 namespace Griffon.Tests
 {
-	/// <summary>Master data written by GriffonDataSerializer and read back the way DatabaseAsset reads it.</summary>
+	/// <summary>Master data written by GriffonDataSerializer and read back through DatabaseAsset, as the game reads it.</summary>
 	public class MasterDataTests
 	{
 		class NotInTheModel { }
@@ -56,16 +56,21 @@ namespace Griffon.Tests
 				},
 			};
 
-			GriffonDatabase back = Read<GriffonDatabase>(Write(db));
+			// As the game loads it: DatabaseAsset deserializes the asset's bytes, the helpers look rows up.
+			DatabaseAsset asset = DatabaseAsset.GetInstance();
+			asset.Deserialize(new TextAsset(Write(db)));
+			GriffonDatabase back = asset.Database;
 
 			Assert.Equal(new[] { 10, 20 }, back.HairStyleTable.ConvertAll(h => h.modeId));
-			AllianceTableData alliance = back.AllianceTable[4];
+			AllianceTableData alliance = asset.GetAllianceTableData(4);
 			Assert.Equal(("North", 5), (alliance.name, alliance.masterNpcId));
-			GuildStackedItemData banner = back.GuildStackedItemTable[9];
+			Assert.Equal(20, asset.GetHairStyleData(2).modeId);
+			GuildStackedItemData banner = asset.GetGuildStackedItemData(9);
 			Assert.Equal(("Banner", 3u, 7, 3), (banner.ItemName, banner.MaxCount, banner.Icon.icon_id, banner.Icon.sprite_id));
 			// The icon is written once and comes back as one shared row.
 			Assert.Same(banner.Icon, back.GuildStackedItemTable[10].Icon);
-			RarityTableInfo rare = back.RarityTable[(RARITY)10];
+			RarityTableInfo rare = RarityTableHelper.GetRarity((RARITY)10);
+			Assert.Null(RarityTableHelper.GetRarity((RARITY)11));
 			Assert.Equal(((RARITY)10, "rare", 1.5f), (rare.rarity, rare.name, rare.supportTotalPowerRate));
 			Assert.Equal("full", back.StringTable[108][108u << 16]);
 			ClientSettingsData settings = back.ClientSettings;
