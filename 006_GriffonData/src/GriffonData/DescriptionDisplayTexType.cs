@@ -24,5 +24,10 @@ namespace GriffonData
 		/// Placer表示
 		/// </summary>
     	Placer = 2,
+        /// <summary>
+		/// [kCollect]
+		/// テキストコレクション表示 (DescriptionDisplay shows its text collection on these pages)
+		/// </summary>
+    	kCollect = 3,
     }
 }
