@@ -32,6 +32,9 @@ namespace Griffon.Models
 		/// <summary>The price of the first multi-draw, while the server offers one.</summary>
 		public int? FirstMixLotteryPrice { get; private set; }
 		public string FriendComment { get; set; }
+		/// <summary>The stamina the server counted at StaminaUpdatedAt (Unix seconds); it recovers from there.</summary>
+		public int Stamina { get; private set; }
+		public int StaminaUpdatedAt { get; private set; }
 
 		/// <summary>The room the player is in or joining.</summary>
 		public int RoomID { get; set; }
@@ -77,6 +80,8 @@ namespace Griffon.Models
 			PvPBuffable = info.PvpBuffable;
 			FirstMixLotteryPrice = info.FirstLottery;
 			FriendComment = info.Comment;
+			Stamina = info.Stamina;
+			StaminaUpdatedAt = info.StaminaUpdatedAt;
 			Changed();
 		}
 
@@ -107,6 +112,40 @@ namespace Griffon.Models
 				return null;
 			}
 			return CharacterList.Find(c => c.Id == SelectedCharacterId);
+		}
+
+		/// <summary>
+		/// The stamina now: one point back each recovery interval since lastUpdateAt, up to the
+		/// maximum (a stamina at or above it stays as it is).
+		/// </summary>
+		public static int CalculateStamina(int stamina, int maxStamina, DateTime lastUpdateAt)
+		{
+			int interval = SettingsModel.Get().StaminaRecoveryIntervalSeconds;
+			if (stamina >= maxStamina || interval <= 0)
+			{
+				return stamina;
+			}
+			double elapsed = (DateTime.UtcNow - lastUpdateAt.ToUniversalTime()).TotalSeconds;
+			int recovered = (int)(Math.Max(0, elapsed) / interval);
+			return Math.Min(maxStamina, stamina + recovered);
+		}
+
+		public bool IsStaminaMax
+		{
+			get
+			{
+				int max = SettingsModel.Get().StaminaMax;
+				return CalculateStamina(Stamina, max, UnixTime.Convert(StaminaUpdatedAt)) >= max;
+			}
+		}
+
+		/// <summary>Seconds until the stamina is full again; 0 or less when it is full.</summary>
+		public int GetTimeSecondUntilStaminaFull()
+		{
+			int max = SettingsModel.Get().StaminaMax;
+			int interval = SettingsModel.Get().StaminaRecoveryIntervalSeconds;
+			double elapsed = (DateTime.UtcNow - UnixTime.Convert(StaminaUpdatedAt)).TotalSeconds;
+			return (int)((max - Stamina) * (long)interval - elapsed);
 		}
 
 		public bool IsJoinedGuild()
