@@ -2,7 +2,6 @@ using System;
 using UnityEngine;
 using GriffonData;
 using Game.NewResources;
-using Griffon.Model.GPD;
 
 public class AllInOneModel : ModelBase
 {

@@ -1,8 +1,6 @@
 using UnityEngine;
 using System.Collections;
-using Buffalo.Collections;
 using Griffon;
-using Buffalo.UI;
 using Game.Manager;
 
 /// <summary>

@@ -6,7 +6,6 @@ using UnityEngine;
 using Griffon.mission_protocol;
 using Griffon.Lorlavik;
 
-using AIBase;
 
 /// <summary>
 /// 通知サーバーにバトルオブジェクトのプロトコルを溜め込むクラス

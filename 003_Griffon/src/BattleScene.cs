@@ -12,7 +12,6 @@ using System.Text;
 using UnityEngine;
 using GriffonData;
 using Griffon.Models;
-using Solleren.Griffon.Misc;
 
 public partial class BattleScene : MonoInstance<BattleScene>
 {

@@ -8,7 +8,6 @@ using Game.NewResources;
 using System;
 using System.Collections;
 using UnityEngine;
-using Solleren.Griffon.Misc;
 using Griffon.Models;
 using GriffonData;
 

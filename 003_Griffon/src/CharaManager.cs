@@ -3,10 +3,7 @@ using System;
 using System.Collections;
 using System.Collections.Generic;
 using Griffon.mission_protocol;
-using Game.Quest.Targeting;
 using Solleren.Griffon.Network;
-using Griffon.Data;
-using Soukai;
 
 /// <summary>
 /// キャラクター・マネージャー

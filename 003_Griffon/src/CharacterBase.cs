@@ -1,6 +1,5 @@
 using UnityEngine;
 
-using Griffon.Model.MotionDef;
 using GriffonData;
 using Game.NewResources;
 

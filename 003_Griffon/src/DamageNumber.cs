@@ -1,7 +1,6 @@
 using UnityEngine;
 using Griffon.Models;
 using Game.Action;
-using Griffon.SkillAction;
 using Solleren.Griffon.Network;
 
 public class DamageNumber : UIBattle3Dto2D

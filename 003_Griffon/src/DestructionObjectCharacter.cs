@@ -1,7 +1,6 @@
 using UnityEngine;
 using GriffonData;
 using Griffon.mission_protocol;
-using Griffon.Model.MotionDef;
 
 
 /// <summary>

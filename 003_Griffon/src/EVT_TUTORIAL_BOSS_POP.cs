@@ -2,7 +2,6 @@ using UnityEngine;
 using System.Collections;
 using Griffon;
 using Griffon.Models;
-using prirovo.Sound;
 using System.Collections.Generic;
 
 

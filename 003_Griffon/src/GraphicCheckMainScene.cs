@@ -1,6 +1,5 @@
 using UnityEngine;
 using System.Collections;
-using Solleren.UIControl;
 using Game.Stage;
 using Griffon.Models;
 

@@ -1,4 +1,3 @@
-using GriffonAPI;
 using GriffonData;
 using System;
 using System.Collections.Generic;

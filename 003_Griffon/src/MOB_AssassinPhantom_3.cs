@@ -1,8 +1,5 @@
-using Battle;
 using Griffon;
-using Griffon.Data;
 using GriffonData;
-using Manager;
 using System;
 using System.Collections.Generic;
 using UnityEngine;

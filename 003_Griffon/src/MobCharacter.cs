@@ -1,6 +1,5 @@
 using GriffonData;
 using UnityEngine;
-using Griffon.Model.MotionDef;
 using Griffon.mission_protocol;
 
 /// <summary>

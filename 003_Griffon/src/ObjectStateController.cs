@@ -1,6 +1,4 @@
 using System;
-using Griffon.Action;
-using Griffon.ACTSystem;
 using Griffon.mission_protocol;
 using Griffon.ObjectState;
 using Griffon.Condition;

@@ -1,10 +1,8 @@
 using UnityEngine;
 using Griffon;
-using Game.UI;
 using Solleren.Griffon.Network;
 using Griffon.mission_protocol;
 using Game.Manager;
-using Griffon.Testing;
 using Griffon.Models;
 
 /// <summary>

@@ -4,10 +4,8 @@ using System.Collections;
 using System.Collections.Generic;
 
 using Solleren.Griffon.Network;
-using Solleren.Griffon.GCLSample;
 using Game.Manager;
 using Game.NewResources;
-using Griffon.ActionData;
 using Griffon.mission_protocol;
 using Griffon.Models;
 using GriffonData;

@@ -2,7 +2,6 @@ using UnityEngine;
 using System;
 using System.Collections;
 
-using Griffon.UI;
 using Griffon.Models;
 
 public class ReturnPvP : WindowBase 

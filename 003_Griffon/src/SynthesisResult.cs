@@ -4,8 +4,6 @@ using Griffon;
 using Griffon.Models;
 using Solleren.Griffon.Network;
 using Synthesis;
-using Resource.Data.DatabaseAsset.DataTableHelper;
-using Data;
 
 public class SynthesisResult : WindowBase
 {

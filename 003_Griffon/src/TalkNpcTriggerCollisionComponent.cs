@@ -5,7 +5,6 @@ using Griffon;
 using Griffon.ObjectState;
 using Griffon.Models;
 using GriffonData;
-using GameDefine;
 using Game.Manager;
 
 /// <summary>

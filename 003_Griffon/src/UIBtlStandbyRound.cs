@@ -5,7 +5,6 @@ using System.Collections.Generic;
 using Solleren.Griffon;
 using Solleren.Griffon.Network;
 using Griffon.Models;
-using Griffon.Scripts.Battle;
 using Griffon.mission_protocol;
 using GriffonData;
 

@@ -5,7 +5,6 @@ using System.Collections.Generic;
 using System.Linq;
 using Game.NewResources;
 using Griffon;
-using Griffon.Configs;
 using Griffon.Models;
 using Solleren.Griffon.Network;
 

@@ -1,5 +1,4 @@
 using UnityEngine;
-using GriffonAPI;
 using Solleren.Griffon.Network;
 
 public class _EventScriptEditScene : MonoBehaviour

@@ -7,7 +7,6 @@ using Griffon.Models;
 using Solleren.Griffon.Network;
 using Game.Manager;
 using Game.NewResources;
-using Griffon.Data.TableData;
 
 namespace Game.Action
 {

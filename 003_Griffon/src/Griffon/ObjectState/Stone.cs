@@ -1,9 +1,6 @@
 using UnityEngine;
-using Game.Event.ArgClass;
-using Game.Output;
 using Game.Manager;
 using UnityEngine.SceneManagement;
-using Game.Event;
 
 namespace Griffon.ObjectState {
 	/// <summary>
