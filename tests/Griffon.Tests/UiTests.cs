@@ -1,0 +1,29 @@
+using System.Reflection;
+using UnityEngine;
+using Xunit;
+
+namespace Griffon.Tests
+{
+	/// <summary>The game's screens as the engine stand-in runs them.</summary>
+	public class UiTests : EngineTest
+	{
+		[Fact]
+		public void FirstDownloadPanels_ClickShowsOnlyTheNextPanel_SkippingAnEmptySlot()
+		{
+			var root = new GameObject("FirstDownload");
+			var panels = new[] { new GameObject("p0"), null, new GameObject("p2") };
+			panels[2].SetActive(false);
+			var control = root.AddComponent<UIDownloadFirstItemControl>();
+			typeof(UIDownloadFirstItemControl).GetField("FirstDonwloadInfoObjects", BindingFlags.Instance | BindingFlags.NonPublic).SetValue(control, panels);
+			EngineLoop.Step();
+
+			root.SendMessage("OnClick");
+			root.SendMessage("OnClick");
+			// The stand-in's frame loop runs no physics step, so the test plays the fixed step.
+			root.SendMessage("FixedUpdate");
+
+			Assert.False(panels[0].activeSelf);
+			Assert.True(panels[2].activeSelf);
+		}
+	}
+}
