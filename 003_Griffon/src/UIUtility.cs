@@ -1,41 +1,63 @@
-using System;
 using UnityEngine;
 
 /// <summary>
-/// 画面 (NGUI) 操作の共通処理。対象が null のときは何もしない
+/// Helpers the UI code shares: making an instance of a prefab under a parent, switching objects on
+/// and off (a missing object is skipped), and splitting a texture id into its file and index.
 /// </summary>
 public static class UIUtility
 {
-	public static void SetActive(GameObject obj, bool active)
+	/// <summary>An instance of the prefab, a child of parent.</summary>
+	public static GameObject Instantiate(GameObject parent, GameObject prefab)
 	{
-		if (obj != null)
+		return NGUITools.AddChild(parent, prefab);
+	}
+
+	/// <summary>The component T of a new instance of the prefab under parent.</summary>
+	public static T InstantiateGetComponent<T>(GameObject parent, GameObject prefab) where T : Component
+	{
+		GameObject instance = Instantiate(parent, prefab);
+		return instance == null ? null : instance.GetComponent<T>();
+	}
+
+	/// <summary>The component T of an instance; null when there is no instance.</summary>
+	public static T GetInstanceComponent<T>(GameObject instance) where T : Component
+	{
+		return instance == null ? null : instance.GetComponent<T>();
+	}
+
+	public static void SetActive(GameObject target, bool active)
+	{
+		if (target != null)
 		{
-			obj.SetActive(active);
+			target.SetActive(active);
 		}
 	}
 
-	public static void SetActiveObjects(GameObject[] objs, bool active)
+	public static void SetActiveRecursively(GameObject target, bool active)
 	{
-		if (objs == null)
+		if (target != null)
 		{
-			return;
-		}
-		foreach (GameObject obj in objs)
-		{
-			SetActive(obj, active);
+			target.SetActiveRecursively(active);
 		}
 	}
 
-	/// <summary>
-	/// 自分と子孫すべての表示を切り替える
-	/// </summary>
-	public static void SetActiveRecursively(GameObject obj, bool active)
+	/// <summary>Textures are kept countPerFile to a file: id lies in file id / countPerFile at index id % countPerFile.</summary>
+	public static void GetTextureParamFromID(int id, int countPerFile, out int fileIndex, out int index)
 	{
-		if (obj == null)
+		fileIndex = id / countPerFile;
+		index = id % countPerFile;
+	}
+
+	public static void SetActiveObjects(GameObject[] targets, bool active)
+	{
+		if (targets == null)
 		{
 			return;
 		}
-		ExecuteActionRecursively(obj.transform, (t) => { t.gameObject.SetActive(active); });
+		foreach (GameObject target in targets)
+		{
+			SetActive(target, active);
+		}
 	}
 
 	public static void SetLabelText(UILabel label, string text)
@@ -46,30 +68,26 @@ public static class UIUtility
 		}
 	}
 
-	public static void SetSprite(UISprite sprite, string sprite_name)
+	public static void SetSprite(UISprite sprite, string spriteName)
 	{
 		if (sprite != null)
 		{
-			sprite.spriteName = sprite_name;
+			sprite.spriteName = spriteName;
 		}
 	}
 
-	/// <summary>
-	/// 自分と子孫すべてのレイヤーを設定する
-	/// </summary>
-	public static void SetLayer(GameObject obj, int layer)
+	/// <summary>Puts the target and everything under it on the layer.</summary>
+	public static void SetLayer(GameObject target, int layer)
 	{
-		if (obj == null)
+		if (target == null)
 		{
 			return;
 		}
-		ExecuteActionRecursively(obj.transform, (t) => { t.gameObject.layer = layer; });
+		ExecuteActionRecursively(target.transform, (t) => { t.gameObject.layer = layer; });
 	}
 
-	/// <summary>
-	/// 自分と子孫すべての Transform に action を実行する
-	/// </summary>
-	public static void ExecuteActionRecursively(Transform root, Action<Transform> action)
+	/// <summary>Runs the action on root and on every transform under it.</summary>
+	public static void ExecuteActionRecursively(Transform root, System.Action<Transform> action)
 	{
 		if (root == null || action == null)
 		{
@@ -82,66 +100,36 @@ public static class UIUtility
 		}
 	}
 
-	/// <summary>
-	/// 子孫のウィジェットの有効・無効を切り替える (オブジェクトの表示状態はそのまま)
-	/// </summary>
-	public static void SwitchToEnableOfChildrenWidgets(GameObject obj, bool enable)
+	/// <summary>Turns the widgets under the target on or off; the objects stay as they are.</summary>
+	public static void SwitchToEnableOfChildrenWidgets(GameObject target, bool enable)
 	{
-		if (obj == null)
+		if (target == null)
 		{
 			return;
 		}
-		foreach (UIWidget widget in obj.GetComponentsInChildren<UIWidget>(true))
+		foreach (UIWidget widget in target.GetComponentsInChildren<UIWidget>(true))
 		{
 			widget.enabled = enable;
 		}
 	}
 
-	/// <summary>
-	/// prefab を parent の子として生成する (原点、等倍、parent のレイヤー)
-	/// </summary>
-	public static GameObject Instantiate(GameObject parent, GameObject prefab)
+	public static void DeleteObject(GameObject target)
 	{
-		if (prefab == null)
+		if (target != null)
 		{
-			return null;
-		}
-		GameObject obj = NGUITools.AddChild(parent, prefab);
-		if (parent != null)
-		{
-			SetLayer(obj, parent.layer);
-		}
-		return obj;
-	}
-
-	public static T InstantiateGetComponent<T>(GameObject parent, GameObject prefab) where T : Component
-	{
-		return GetInstanceComponent<T>(Instantiate(parent, prefab));
-	}
-
-	public static T GetInstanceComponent<T>(GameObject instance) where T : Component
-	{
-		return instance != null ? instance.GetComponent<T>() : null;
-	}
-
-	public static void DeleteObject(GameObject obj)
-	{
-		if (obj != null)
-		{
-			UnityEngine.Object.Destroy(obj);
+			Object.Destroy(target);
 		}
 	}
 
-	/// <summary>
-	/// スクロールパネルの表示位置を先頭に戻す
-	/// </summary>
+	/// <summary>Scrolls a clipped panel back to its start.</summary>
 	public static void ResetPanelPosition(UIPanel panel)
 	{
 		SetPanelPosition(panel, 0f, 0f);
 	}
 
 	/// <summary>
-	/// パネルの中身を (x, y) に移す。クリップ範囲は逆向きにずらし、見える枠はその場に残す
+	/// Moves a clipped panel's contents to (x, y); the clip range moves the other way, so the
+	/// visible frame stays where it is (as a scroll does).
 	/// </summary>
 	public static void SetPanelPosition(UIPanel panel, float x = 0f, float y = 0f)
 	{
@@ -156,14 +144,5 @@ public static class UIUtility
 		clip.y -= y - pos.y;
 		t.localPosition = new Vector3(x, y, pos.z);
 		panel.clipRange = clip;
-	}
-
-	/// <summary>
-	/// 通し番号 id を、1 ファイル num_per_file 枚のテクスチャのファイル番号とファイル内番号に分ける
-	/// </summary>
-	public static void GetTextureParamFromID(int id, int num_per_file, out int file_index, out int index)
-	{
-		file_index = id / num_per_file;
-		index = id % num_per_file;
 	}
 }
