@@ -1,6 +1,5 @@
 using System.Collections;
 using Griffon;
-using Griffon.UI;
 using GriffonData;
 using Solleren.Griffon.Quest;
 using UnityEngine;

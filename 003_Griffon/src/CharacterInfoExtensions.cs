@@ -2,9 +2,7 @@ using System;
 using System.Collections.Generic;
 using Solleren.Griffon.Network;
 using Griffon.Models;
-using GriffonAPIPlugins;
 using GriffonData;
-using GriffonData.Tables;
 
 public static class CharacterInfoExtensions
 {

@@ -3,13 +3,10 @@ using System;
 using System.Collections;
 using System.Collections.Generic;
 using Griffon;
-using Game.UI;
 using Solleren.Griffon.Network;
 using Griffon.mission_protocol;
 using Game.Manager;
-using Griffon.Testing;
 using Griffon.Models;
-using Solleren.Griffon.GaeaExtension;
 using CharacterInfo = Solleren.Griffon.Network.CharacterInfo;
 
 /// <summary>

@@ -1,5 +1,4 @@
 using UnityEngine;
-using Solleren.Griffon.Network.Model;
 
 public class ChatRoomCharacterName : GriffonBehaviour {
 

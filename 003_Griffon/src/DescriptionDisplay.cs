@@ -2,7 +2,6 @@ using UnityEngine;
 using System.Collections;
 using System.Collections.Generic;
 using Griffon.Models;
-using Griffon.Managers;
 using Game.NewResources;
 using GriffonData;
 

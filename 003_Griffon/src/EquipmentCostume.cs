@@ -1,5 +1,4 @@
 using UnityEngine;
-using EquipServer = EquipItemServer;
 
 using Griffon;
 using Griffon.Models;

@@ -8,8 +8,6 @@ using Griffon.Models;
 using GriffonData;
 using Item;
 using UnityEngine;
-using EquipServer = EquipItemServer;
-using ItemInfo = ItemInfoServer;
 using ItemPossession = PossessionItemInfo;
 using EquipSlot = EquipItemSlot;
 

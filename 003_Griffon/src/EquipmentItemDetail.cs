@@ -1,7 +1,6 @@
 using UnityEngine;
 using System;
 
-using PrefixInfo = PrefixInfoServer;
 
 using Griffon;
 using Griffon.Models;

@@ -1,6 +1,5 @@
 using Solleren.Griffon.Quest;
 using Griffon;
-using Griffon.UI;
 using GriffonData;
 using UnityEngine;
 

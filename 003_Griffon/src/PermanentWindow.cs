@@ -4,7 +4,6 @@ using System.Collections;
 using System.Collections.Generic;
 using UnityEngine;
 using Game;
-using Game.Inherit;
 
 /// <summary>
 /// Home screen that keeps its badges, labels and room animation in step with shared models while it

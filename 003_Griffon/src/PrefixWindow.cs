@@ -7,8 +7,6 @@ using Solleren.Griffon.Network;
 using Griffon;
 using Griffon.Models;
 using GriffonData;
-using GriffonBT;
-using MyBehaviorTree;
 
 #endregion // Using Directives
 

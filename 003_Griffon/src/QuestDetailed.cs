@@ -1,9 +1,4 @@
 using UnityEngine;
-using Game.Collections;
-using Game.MarkUp;
-using Game.MarkUp.OptionalAttributes;
-using Game.Scene;
-using Game.Audio;
 
 /// <summary>
 /// Quest summary panel that slides in, then shows the clear or failure result. Update drives the

@@ -5,7 +5,6 @@ using Solleren.IteratorTasks;
 using Solleren.Griffon.Network;
 using Solleren.Griffon.Quest;
 using System;
-using Solleren.Griffon.Master;
 using Griffon.Models;
 using Game;
 using Game.Action;

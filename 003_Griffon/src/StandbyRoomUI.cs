@@ -2,7 +2,6 @@ using System;
 using System.Collections;
 using System.Collections.Generic;
 using UnityEngine;
-using Solleren.NetworkDefines;
 using Solleren.Griffon.Network;
 using Solleren.Griffon.Quest;
 using Griffon.Models;

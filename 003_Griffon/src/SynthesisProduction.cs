@@ -1,6 +1,5 @@
 using UnityEngine;
 using GriffonData;
-using GriffonAPI.Plugin;
 
 /// <summary>
 /// Window with no behavior of its own beyond the base open and close.

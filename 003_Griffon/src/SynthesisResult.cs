@@ -4,8 +4,7 @@ using Griffon;
 using Griffon.Models;
 using Solleren.Griffon.Network;
 using Synthesis;
-using Resource.Data.DatabaseAsset.DataTableHelper;
-using Data;
+using GriffonData;
 
 public class SynthesisResult : WindowBase
 {

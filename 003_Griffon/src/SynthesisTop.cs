@@ -1,6 +1,5 @@
 using UnityEngine;
 using GriffonData;
-using GriffonAPI.Plugin;
 
 // Parent: SynthesisWindow
 public class SynthesisTop : WindowBase {

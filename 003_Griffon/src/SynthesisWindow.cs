@@ -1,7 +1,5 @@
-using GriffonAPI.Plugin;
 using UnityEngine;
 using Griffon.Models;
-using GriffonAPI;
 
 /// <summary>
 /// Holds the four fusion menus and the top menu. Each menu is created on first use and kept

@@ -4,7 +4,6 @@ using System.Collections;
 using Griffon;
 using Griffon.Models;
 
-using LT.Tweening;
 
 using UnityEngine;
 

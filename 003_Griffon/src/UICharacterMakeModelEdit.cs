@@ -8,7 +8,6 @@ using Solleren.Griffon.Network;
 
 using GriffonData;
 
-using LT.Tweening;
 using UnityEngine;
 
 

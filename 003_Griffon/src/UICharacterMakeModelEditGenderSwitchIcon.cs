@@ -5,7 +5,6 @@ using Griffon.Models;
 
 using Solleren.Griffon.Network;
 
-using LT.Tweening;
 
 /**
  * @brief 性別スイッチ用

@@ -5,7 +5,6 @@ using Griffon.Models;
 
 using Solleren.Griffon.Network;
 
-using LT.Tweening;
 
 /// <summary>
 /// Sets the backdrop sprite for the current job.

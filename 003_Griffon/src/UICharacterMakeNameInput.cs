@@ -1,7 +1,6 @@
 using System;
 using System.Collections;
 
-using LT.Tweening;
 using UnityEngine;
 
 /// <summary>

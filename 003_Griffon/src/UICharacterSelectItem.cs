@@ -1,7 +1,5 @@
 using UnityEngine;
 using Solleren.Griffon.Network;
-using Game.UI;
-using JetBrains.Annotations;
 using System;
 using Griffon.Models;
 using CharacterInfo = Solleren.Griffon.Network.CharacterInfo;

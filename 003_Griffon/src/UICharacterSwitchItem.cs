@@ -1,5 +1,4 @@
 using UnityEngine;
-using Solleren.Griffon.Network.GameApi.Inquiry;
 
 /// <summary>
 /// キャラ切替用のキャラセルアイテム

@@ -1,6 +1,5 @@
 using Solleren.Griffon.Network;
 using Game;
-using Game.Network;
 using GriffonData;
 using Griffon;
 using Griffon.Models;

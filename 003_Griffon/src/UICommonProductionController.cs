@@ -2,7 +2,6 @@ using Solleren.Griffon.Network;
 using System;
 using System.Collections;
 using System.Collections.Generic;
-using Griffon.Definition;
 using UnityEngine;
 
 /// <summary>

@@ -4,7 +4,6 @@ using UnityEngine;
 
 using Solleren.Griffon.Network;
 using Griffon;
-using Griffon.Models.Mapping;
 
 /// <summary>
 /// Preview of the character model and stats for an equipment set, drawn from a private copy of the

@@ -1,6 +1,5 @@
 using UnityEngine;
 using System;
-using System.Runtime.Remoting.Messaging;
 using Solleren.Griffon.Network;
 using GriffonData;
 using Griffon.Models;

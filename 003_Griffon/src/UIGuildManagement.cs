@@ -1,6 +1,4 @@
-using MainData;
 using Griffon.Models;
-using Game.Rsl;
 using UnityEngine;
 
 /// <summary>

@@ -2,7 +2,6 @@ using UnityEngine;
 using Griffon.Models;
 using System.Collections.Generic;
 using Game.NewResources;
-using MainData;
 
 
 /// <summary>

@@ -3,9 +3,7 @@ using Game.NewResources;
 using UnityEngine;
 
 using Griffon.Models;
-using Game.Common;
 
-using GameParts.WindowObjects.Guild;
 
 /// <summary>
 /// ギルドメニュー

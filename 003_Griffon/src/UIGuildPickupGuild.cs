@@ -1,8 +1,6 @@
 using UnityEngine;
 
 using Griffon.Models;
-using Game.Common;
-using GameParts.WindowObjects.Guild;
 
 /// <summary>
 /// ギルド:ピックアップギルド

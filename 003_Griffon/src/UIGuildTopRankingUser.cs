@@ -1,6 +1,5 @@
 using UnityEngine;
 using Griffon.Models;
-using Kujira;
 using Game.NewResources;
 
 public class UIGuildTopRankingUser : GriffonBehaviour 

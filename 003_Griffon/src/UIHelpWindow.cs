@@ -1,5 +1,4 @@
 using UnityEngine;
-using Solleren.GuflowImplAsset;
 
 public class UIHelpWindow : WindowBase
 {

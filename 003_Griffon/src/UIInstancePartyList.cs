@@ -1,5 +1,4 @@
 using Game;
-using Game.Network;
 using Griffon;
 using Griffon.Models;
 using UnityEngine;

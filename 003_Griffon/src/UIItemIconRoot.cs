@@ -80,14 +80,14 @@ public class UIItemIconRoot : GriffonBehaviour
 		} );
 	}
 
-	public void SetItem( Solleren.Griffon.Network.PossessionItemInfo itemInfo )
+	public void SetItem( PossessionItemInfo itemInfo )
 	{
 		MakeEquipmentItemIcon( () => {
 			ItemIconUI.SetItem( itemInfo );
 		} );
 	}
 
-	public void SetItem( Solleren.Griffon.Network.PossessionItemInfo itemInfo, Item.EquippedType? equiped_type )
+	public void SetItem( PossessionItemInfo itemInfo, Item.EquippedType? equiped_type )
 	{
 		MakeEquipmentItemIcon( () => {
 			ItemIconUI.SetItem( itemInfo, equiped_type );

@@ -1,6 +1,5 @@
 using System.Collections.Generic;
 using Game.NewResources;
-using PrimeInputEvent;
 using UnityEngine;
 
 /// <summary>

@@ -1,6 +1,5 @@
 using UnityEngine;
 
-using Griffon.UI.PopUp;
 /// <summary>
 /// プレミアムガチャメニュー
 /// </summary>

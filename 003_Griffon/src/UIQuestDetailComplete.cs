@@ -1,6 +1,4 @@
 using UnityEngine;
-using Game.Event;
-using Game.Resources;
 using Griffon;
 
 using GriffonData;

@@ -3,7 +3,6 @@ using System.Collections.Generic;
 using UnityEngine;
 using Game;
 using Game.NewResources;
-using Game.Resources;
 using Griffon;
 
 using GriffonData;

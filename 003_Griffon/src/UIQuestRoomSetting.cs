@@ -1,6 +1,5 @@
 using System;
 using System.Collections.Generic;
-using Conditions;
 using GriffonData;
 using Griffon;
 using Griffon.Models;

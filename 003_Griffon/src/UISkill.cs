@@ -1,6 +1,4 @@
 using Solleren.Griffon.Network;
-using Game.Scene;
-using Game.UI.BugFix;
 using Griffon;
 using Griffon.Models;
 using GriffonData;

@@ -1,7 +1,6 @@
 using UnityEngine;
 using System.Collections;
 using Griffon;
-using Solleren.Griffon.Levels.Character;
 using Griffon.Models;
 
 /// <summary>

@@ -1,7 +1,6 @@
 using Griffon.Models;
 using UnityEngine;
 using GriffonData;
-using GriffonAPI.Plugin;
 using Solleren.Griffon.Network;
 
 // 合成 プレフィックス付与 プレフィックスのスロット

@@ -5,7 +5,6 @@ using AnimationOrTween;
 using Griffon;
 using Models = Griffon.Models;
 using GriffonData;
-using Utility;
 
 /// <summary>
 /// Inventory list for the evolution screen: with no base item it lists candidate base items, once a

@@ -1,9 +1,6 @@
 using Solleren.Griffon.Network;
-using Game.Event;
-using GriffonAPI.Plugin;
 using GriffonData;
 using Griffon.Models;
-using Quest;
 using UnityEngine;
 
 /// <summary>

@@ -1,6 +1,5 @@
 using Solleren.Griffon.Network;
 using Griffon.Models;
-using Postman.ERROR;
 using System;
 using System.Collections;
 using System.Collections.Generic;

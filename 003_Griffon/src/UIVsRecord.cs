@@ -1,5 +1,4 @@
 using Solleren.Griffon.Network;
-using DataRecords;
 using Game.NewResources;
 using Griffon.Models;
 using System.Collections;

@@ -1,5 +1,4 @@
 using UnityEngine;
-using Griffon.UI;
 
 public class UIDetailMoneyListItem : UIListItemBase
 {
