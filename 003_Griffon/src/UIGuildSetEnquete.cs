@@ -44,7 +44,7 @@ public partial class UIGuildSetEnquete : GriffonBehaviour
     private UILabel autoMemberLabel;
 
     /// <summary>
-    /// Serialized switch with no reader in this part of the class.
+    /// Leaves the "not selected" age out of the age list.
     /// </summary>
     [SerializeField]
     private bool disableNoSelect;
@@ -266,6 +266,45 @@ public partial class UIGuildSetEnquete : GriffonBehaviour
     private static void OpenWindowAction(UICommonSelectList component)
     {
         WindowBase.OpenWnd(component);
+    }
+
+    /// <summary>
+    /// Lists every value of the asked field (no "not selected" age while disableNoSelect is on)
+    /// and opens the select list on it, creating the list the first time.
+    /// </summary>
+    private void OpenSelectList(Enquete enquete)
+    {
+        selectingEnquete = enquete;
+        selectItemList.Clear();
+        switch (enquete)
+        {
+        case Enquete.Age:
+            foreach (ENQUETE_AGE age in System.Enum.GetValues(typeof(ENQUETE_AGE)))
+            {
+                if (!(disableNoSelect && age == ENQUETE_AGE.NOT_SELECT))
+                {
+                    selectItemList.Add(new ListParam(GuildInfoModel.GetEnqueteAgeText(age), (int)age));
+                }
+            }
+            break;
+        case Enquete.PlayStyle:
+            foreach (ENQUETE_PLAY_STYLE style in System.Enum.GetValues(typeof(ENQUETE_PLAY_STYLE)))
+            {
+                selectItemList.Add(new ListParam(GuildInfoModel.GetEnqueteStyleText(style), (int)style));
+            }
+            break;
+        case Enquete.TimeZone:
+            foreach (ENQUETE_TIME_ZONE zone in System.Enum.GetValues(typeof(ENQUETE_TIME_ZONE)))
+            {
+                selectItemList.Add(new ListParam(GuildInfoModel.GetEnqueteTimeZoneText(zone), (int)zone));
+            }
+            break;
+        case Enquete.AutoMember:
+            selectItemList.Add(new ListParam(GuildInfoModel.GetAutoMemberText(false), 0));
+            selectItemList.Add(new ListParam(GuildInfoModel.GetAutoMemberText(true), 1));
+            break;
+        }
+        WindowGenerator.WindowResourceAction<UICommonSelectList>(SetupWindowAction, OpenWindowAction, selectList, ListResourceID, gameObject);
     }
     #endregion
 }

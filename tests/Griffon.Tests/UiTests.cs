@@ -25,5 +25,20 @@ namespace Griffon.Tests
 			Assert.False(panels[0].activeSelf);
 			Assert.True(panels[2].activeSelf);
 		}
+
+		[Fact]
+		public void AnchorHelper_LinksTheCameraOfItsNameOnceThatCameraExists()
+		{
+			var go = new GameObject("Anchor");
+			var anchor = go.AddComponent<UIAnchor>();
+			var helper = go.AddComponent<AnchorHelper>();
+			typeof(LinkCameraHelper).GetField("m_cameraName", BindingFlags.Instance | BindingFlags.NonPublic).SetValue(helper, "UICamera");
+			new GameObject("Main Camera").AddComponent<Camera>();
+			var uiCamera = new GameObject("UICamera").AddComponent<Camera>();
+
+			EngineLoop.Step();
+
+			Assert.Same(uiCamera, anchor.uiCamera);
+		}
 	}
 }
