@@ -152,6 +152,20 @@ public partial class EquipmentRecommend
 		return items.FindAll((PossessionItemInfo obj) => ((EQUIPPED_POSITION?)obj.ItemData.equip_position == pos) ? true : false);
 	}
 
+	private List<PossessionItemInfo> SelectHighestRarityItems(List<PossessionItemInfo> items)
+	{
+		// RarityOrder runs from the highest rarity down; the first one that any item has wins.
+		foreach (RARITY rarity in RarityOrder)
+		{
+			List<PossessionItemInfo> found = items.FindAll((PossessionItemInfo obj) => obj.ItemData.rarity == rarity);
+			if (found.Count > 0)
+			{
+				return found;
+			}
+		}
+		return items;
+	}
+
 	private List<PossessionItemInfo> SelectHighestCostItems(List<PossessionItemInfo> items)
 	{
 		// Sorts the caller's list in place and reads items[0], so an empty list throws. Callers
