@@ -9,6 +9,30 @@ using GriffonData;
 /// </summary>
 public static class StringTableHelper
 {
+    // Categories the callers name: each holds the strings that numbered calls of the same screens read
+    // under that number (the system confirmations under 100, the guild pages under 58, the gacha
+    // dialogs under 63).
+    public const int STRING_TABLE_SYSTEM = 100;
+    public const int STRING_TABLE_PAGEBOOK_GUILD = 58;
+    public static class Index
+    {
+        public const uint Gacha = 63;
+    }
+    public static class StringType
+    {
+        // Neither the code nor a data file gives this category's number; 11 is a category that
+        // no caller uses by number.
+        public const uint SystemMessage = 11;
+    }
+    /// <summary>
+    /// StringType.SystemMessage の文字列 (ids chosen: no caller or data file gives them)
+    /// </summary>
+    public enum SystemMessage : uint
+    {
+        QuestUnknown = 0,
+        LeftTime = 1,
+    }
+
     //=================================================================
     // 外部へ公開するメソッド
     //=================================================================
@@ -96,9 +120,9 @@ public static class StringTableHelper
     /// <summary>
     /// 大分類と、小分類をいれて対象をとってくる
     /// </summary>
-    public static string GetStringData(uint category, uint id)
+    public static string GetStringData(uint table, uint key)
     {
-        return GetStringData(GetKey(category, id));
+        return GetStringData(GetKey(table, key));
     }
 
     /// <summary>

@@ -26,6 +26,13 @@ public class UIGuildInfoOfOther : UIGuildInfoBase {
     /// hides it), and the action on press.
     /// </summary>
     public class ButtonInfo {
+        // The places (buttonPointObjects) that the other guild lists give these buttons by number:
+        // the join button at 2 and, beside it, the close button at 1.
+        public enum BUTTON_STYLE {
+            DANGER = 1,
+            NEUTRAL = 2,
+        }
+
         public ButtonInfo() { }
 
         public ButtonInfo(string text, int? point, System.Action<UIGuildInfoOfOther> action) {

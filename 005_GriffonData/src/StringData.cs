@@ -23,10 +23,10 @@ namespace GriffonData
         /// Category and id together name one string; the parameterless constructor gives the zero
         /// pair.
         /// </summary>
-        public StringData(int category, int id)
+        public StringData(int table, int key)
         {
-            this.category = category;
-            this.id = id;
+            this.category = table;
+            this.id = key;
         }
     }
 }
