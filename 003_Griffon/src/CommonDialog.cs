@@ -136,31 +136,31 @@ public class CommonDialog : WindowBase
     /// <summary>
     /// OKボタンのみが出るダイアログを開く
     /// </summary>
-    /// <param name="text">本文テキスト</param>
-    /// <param name="cb">ボタンや復帰時に呼出されるコールバック</param>
-    public static void Open_Ok(string text, CB_Dialog cb)
+    /// <param name="text_content">本文テキスト</param>
+    /// <param name="cb_dialog">ボタンや復帰時に呼出されるコールバック (null ならボタンで閉じる)</param>
+    public static void Open_Ok(string text_content, CB_Dialog cb_dialog = null)
     {
         // Mode stays Normal by default, so the standard button set is used.
         CommonDialog.Open(new CommonDialog.DialogRequest
         {
-            text = text,
+            text = text_content,
             buttonFlags = CommonDialog.ButtonType.OK,
-            callback = cb
+            callback = cb_dialog
         });
     }
 
     /// <summary>
     /// OKボタンとCancelボタンが出るダイアログを開く
     /// </summary>
-    /// <param name="text">本文テキスト</param>
-    /// <param name="cb">ボタンや復帰時に呼出されるコールバック</param>
-    public static void Open_OkCancel(string text, CB_Dialog cb)
+    /// <param name="text_content">本文テキスト</param>
+    /// <param name="cb_dialog">ボタンや復帰時に呼出されるコールバック</param>
+    public static void Open_OkCancel(string text_content, CB_Dialog cb_dialog)
     {
         CommonDialog.Open(new CommonDialog.DialogRequest
         {
-            text = text,
+            text = text_content,
             buttonFlags = CommonDialog.ButtonType.OK | CommonDialog.ButtonType.CANCEL,
-            callback = cb
+            callback = cb_dialog
         });
     }
 

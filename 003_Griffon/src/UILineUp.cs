@@ -10,8 +10,8 @@ using UnityEngine;
 public class UILineUp : GriffonBehaviour
 {
 	public int		m_maxPerLine	= 0;
-	public float	m_itemSpaceX	= 0f;
-	public float	m_itemSpaceY	= 0f;
+	public int		m_itemSpaceX	= 0;
+	public int		m_itemSpaceY	= 0;
 	/// <summary>
 	/// この値と m_targetIndex が同じ項目だけを並べる
 	/// </summary>
@@ -20,8 +20,8 @@ public class UILineUp : GriffonBehaviour
 	/// <summary>
 	/// 最後に並べた範囲の幅と高さ
 	/// </summary>
-	public float Width { get; private set; }
-	public float Height { get; private set; }
+	public int Width { get; private set; }
+	public int Height { get; private set; }
 
 	private bool m_requestReposition = false;
 	private Action<UILineUp> m_onRepositionEnd;
@@ -109,15 +109,15 @@ public class UILineUp : GriffonBehaviour
 			return c != 0 ? c : items.IndexOf(a).CompareTo(items.IndexOf(b));
 		});
 
-		float x = 0f, y = 0f, line_height = 0f, width = 0f;
+		int x = 0, y = 0, line_height = 0, width = 0;
 		int count = 0;
 		foreach (UILineUpItem item in sorted)
 		{
 			if (m_maxPerLine > 0 && count == m_maxPerLine)
 			{
 				y -= line_height + m_itemSpaceY;
-				x = 0f;
-				line_height = 0f;
+				x = 0;
+				line_height = 0;
 				count = 0;
 			}
 			Vector3 pos = new Vector3(x, y, item.transform.localPosition.z);
@@ -134,6 +134,6 @@ public class UILineUp : GriffonBehaviour
 			count++;
 		}
 		Width = width;
-		Height = sorted.Count > 0 ? line_height - y : 0f;
+		Height = sorted.Count > 0 ? line_height - y : 0;
 	}
 }

@@ -8,8 +8,8 @@ using UnityEngine;
 public class UILineUpItem : GriffonBehaviour
 {
 	public int		m_listIndex	= 0;
-	public float	m_width		= 0f;
-	public float	m_height	= 0f;
+	public int		m_width		= 0;
+	public int		m_height	= 0;
 	/// <summary>
 	/// この項目を並べる UILineUp の m_itemTargetIndex
 	/// </summary>
@@ -25,7 +25,7 @@ public class UILineUpItem : GriffonBehaviour
 
 	private Dictionary<UIWidget, int> m_baseDepths;
 
-	public void SetUp(float width, float height, int list_index, int target_index)
+	public void SetUp(int width, int height, int list_index, int target_index)
 	{
 		m_width = width;
 		m_height = height;

@@ -520,7 +520,7 @@ public class UIPremiumGachaMenu : WindowBase
 		// The guaranteed-SR sign follows the bonus flag of the +10 lot only.
 		this.fixednessSrObj.SetActive( jobData.isBonus );
 
-		this.UpdateProbabilityBonus( gacha_model.PremiumProbabilityBonus, this.premiumBonusObj, this.premiumNoBonusObj, this.premiumBonusLabel );
+		UpdateProbabilityBonus( gacha_model.PremiumProbabilityBonus, this.premiumBonusObj, this.premiumNoBonusObj, this.premiumBonusLabel );
 
 		// 所持数
 		UIGachaMenu.UpdateInventory( warehouseCountLabel );

@@ -50,7 +50,7 @@ public class UITextFrame : GriffonBehaviour
 		}
 	}
 
-	public void Hide(bool hide)
+	public void Hide(bool hide = true)
 	{
 		gameObject.SetActive(! hide );
 	}

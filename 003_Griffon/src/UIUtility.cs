@@ -87,7 +87,7 @@ public static class UIUtility
 	}
 
 	/// <summary>Runs the action on root and on every transform under it.</summary>
-	public static void ExecuteActionRecursively(Transform root, System.Action<Transform> action)
+	public static void ExecuteActionRecursively(this Transform root, System.Action<Transform> action)
 	{
 		if (root == null || action == null)
 		{
