@@ -2,8 +2,7 @@ using Game.Manager;
 using System;
 using Object = UnityEngine.Object;
 using Griffon.Models;
-using GA;
-using GA.Lib;
+using static GA;
 using Solleren.Griffon.Network;
 
 public class AndroidAnalytics : IAnalytics

@@ -1,8 +1,5 @@
 using System.Collections;
 using UnityEngine;
-using Effect;
-using Character;
-using Event;
 
 /// <summary>
 /// イベント-最後攻撃　成功

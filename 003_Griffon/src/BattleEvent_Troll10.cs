@@ -1,9 +1,5 @@
 using System.Collections;
 using UnityEngine;
-using Effect;
-using Character;
-using Event;
-using GameCore;
 
 /// <summary>
 /// イベント-バッドエンド１ダメージ演出

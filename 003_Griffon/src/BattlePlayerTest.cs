@@ -7,7 +7,6 @@ using Game.NewResources;
 using Griffon.mission_protocol;
 using Griffon.Models;
 
-using Game.Utility;
 using Game.Manager;
 
 public class BattlePlayerTest : MonoBehaviour

@@ -1098,7 +1098,7 @@ public class BtlUIMain : MonoInstance<BtlUIMain>
 		QuestRoomModel.Get().OnQuestResult(result.QuestID, result.isClear);
 
 		
-		new Griffon.EventTrigger(result)
+		new EventTrigger(result)
 		{
 			OnResult = () =>
 			{

@@ -1,9 +1,7 @@
 using UnityEngine;
 
 using Griffon;
-using Griffon.Master;
 using Griffon.Models;
-using Griffon.Managers;
 
 public class DebugMenu : WindowBase
 {

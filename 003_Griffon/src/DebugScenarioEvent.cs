@@ -1,6 +1,5 @@
 using UnityEngine;
 using System.Collections;
-using Message;
 
 /// <summary>
 /// デバックのバトル用イベントクラス

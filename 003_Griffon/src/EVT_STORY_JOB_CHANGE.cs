@@ -1,4 +1,3 @@
-using JobAction;
 using Griffon.Models;
 using GriffonData;
 

@@ -1,7 +1,6 @@
 using UnityEngine;
 using System.Collections;
 
-using JobAction;
 using GriffonData;
 using Solleren.Griffon.Network;
 

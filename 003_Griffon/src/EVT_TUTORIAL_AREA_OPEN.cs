@@ -1,7 +1,6 @@
 using UnityEngine;
 
 using Solleren.Griffon.Network;
-using GameMessage;
 using GriffonData;
 using Griffon.Models;
 

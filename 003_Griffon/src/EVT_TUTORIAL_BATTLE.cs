@@ -1,6 +1,5 @@
 using UnityEngine;
 using System.Collections;
-using Griffon.Socket;
 using Solleren.Griffon.Network;
 using System.Collections.Generic;
 using Griffon;

@@ -1,8 +1,4 @@
-using GriffonController;
 using Griffon;
-using Griffon.UI;
-using prirovo;
-using prirovo.Popup;
 using Griffon.Models;
 using Solleren.Griffon.Network;
 

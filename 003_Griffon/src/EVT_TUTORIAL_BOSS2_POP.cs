@@ -1,7 +1,6 @@
 using UnityEngine;
 using Griffon;
 using Griffon.Models;
-using prirovo.Sound;
 
 
 /// <summary>

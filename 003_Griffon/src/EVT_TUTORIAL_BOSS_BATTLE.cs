@@ -1,10 +1,7 @@
-using GriffonController;
 using Griffon;
-using Griffon.UI;
-using prirovo;
-using prirovo.Popup;
 using Griffon.Models;
 using Solleren.Griffon.Network;
+using GriffonData;
 
 
 /// <summary>

@@ -2,8 +2,8 @@ using UnityEngine;
 using System.Collections;
 using Griffon;
 using Griffon.Models;
-using prirovo.Sound;
 using System.Collections.Generic;
+using GriffonData;
 
 
 /// <summary>

@@ -1,6 +1,6 @@
 using UnityEngine;
 using System.Collections;
-using prirovo.App;
+using GriffonData;
 
 
 /// <summary>

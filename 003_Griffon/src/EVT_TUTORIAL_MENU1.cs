@@ -3,6 +3,7 @@ using System.Collections;
 using Griffon;
 using Solleren.Griffon.Network;
 using Griffon.Models;
+using GriffonData;
 
 
 

@@ -1,5 +1,4 @@
 using UnityEngine;
-using UnityEditor;
 using Game.Manager;
 using Game.Stage;
 

@@ -2,12 +2,7 @@ using UnityEngine;
 using System;
 using System.Collections.Generic;
 
-using Game.HUD;
-using Game.Utility;
 using Game.Manager;
-using Game.Units;
-using Game.Player;
-using Game.UI;
 using Game.Stage;
 using GriffonData;
 using Griffon;

@@ -1,6 +1,5 @@
 using UnityEngine;
 using Griffon.ObjectState;
-using Griffon.Model.MotionDef;
 
 /// <summary>
 /// イベント用Mobキャラクター情報

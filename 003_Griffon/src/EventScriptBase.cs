@@ -335,6 +335,16 @@ public class EventScriptBase : GriffonBehaviour {
         return MonoInstance<HomeScene>.GetInstance() != null;
     }
 
+    protected IEnumerator PlayCharacterDrama(int drama_id)
+    {
+        return PlayCharacterDrama(drama_id, 0, null);
+    }
+
+    protected IEnumerator PlayCharacterDrama(int drama_id, int drama_index)
+    {
+        return PlayCharacterDrama(drama_id, drama_index, null);
+    }
+
     // Plays a character drama and waits until it and any battle event have finished
     protected IEnumerator PlayCharacterDrama(int drama_id, int drama_index, Action after)
     {

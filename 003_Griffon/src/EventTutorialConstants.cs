@@ -1,6 +1,5 @@
 using UnityEngine;
 using Solleren.Griffon.Network;
-using GameMessage;
 
 public static class EventTutorialConstants
 {

@@ -1,9 +1,5 @@
 using System.Collections;
 using UnityEngine;
-using Character;
-using Effect;
-using ParameterEffect;
-using Event;
 using Game.Manager;
 using Game.Action;
 

@@ -1,6 +1,5 @@
 using UnityEngine;
 using System.Collections;
-using Solleren.UIControl;
 using Game.Stage;
 using Griffon.Models;
 
@@ -152,7 +151,7 @@ public class GraphicCheckMainScene : MonoBehaviour {
     private void TitleBackButton( GameObject gameobject )
     {
         Logger.Debug("Back Push!!");
-        Application.LoadLevel( "GraphicCheckTitleScene" );
+        Application.LoadLevel( "GraphicsCheckTitleScene" );
     }
 
 }

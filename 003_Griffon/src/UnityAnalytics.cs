@@ -2,8 +2,6 @@ using Game.Manager;
 using System;
 using Object = UnityEngine.Object;
 using Griffon.Models;
-using GA;
-using GA.Lib;
 
 /// <summary>
 /// Every notification is a no-op, so this implementation sends nothing.

@@ -4,8 +4,6 @@ using System.Collections.Generic;
 using UnityEngine;
 using GriffonData;
 using Solleren.Griffon.Network;
-using GriffonAPI;
-using Solleren.Griffon.CameraSystem;
 
 public class _BattleEventScriptCheckScene : MonoBehaviour
 {

@@ -1,20 +1,12 @@
 using UnityEngine;
 using System.Collections;
 using System.Collections.Generic;
-using Game.GameData.Status;
-using GriffonAPI;
 using Solleren.Griffon.Network;
 using GriffonData;
 
-using Game.Battle;
-using Game.Battle.Skill;
-using Game.Battle.Order;
 
-using Game.StatusAccess;
-using Game.Manager.Database;
 
 using Game.Manager;
-using Game.Message.AI;
 
 public class _CentipedeTestScene : MonoBehaviour
 {

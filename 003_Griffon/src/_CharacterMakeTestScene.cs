@@ -1,7 +1,5 @@
 using UnityEngine;
-using Game.Communication.Http;
 using Solleren.Griffon.Network;
-using GriffonAPI;
 using Game.Manager;
 
 /// <summary>

@@ -2,8 +2,6 @@ using UnityEngine;
 using System.Collections;
 using GriffonData;
 
-using Game.StatusAccess;
-using Game.Manager.Database;
 using Solleren.Griffon.Network;
 
 using Game.Manager;

@@ -1,6 +1,6 @@
 using UnityEngine;
-using GriffonAPI;
 using Solleren.Griffon.Network;
+using GriffonData;
 
 public class _EventScriptEditScene : MonoBehaviour
 {
