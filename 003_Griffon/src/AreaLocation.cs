@@ -2,7 +2,6 @@ using UnityEngine;
 using System.Collections.Generic;
 using System.Linq;
 using Game.NewResources;
-using Solleren.GriffonEventTrigger;
 using GriffonData;
 using Solleren.Griffon.Network;
 

@@ -1,4 +1,3 @@
-using Solleren.GriffonEventTrigger;
 using Griffon.Models;
 using System;
 using System.Collections;

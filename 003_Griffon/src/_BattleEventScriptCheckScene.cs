@@ -57,14 +57,14 @@ public class _BattleEventScriptCheckScene : MonoBehaviour
     {
         DatabaseAsset.GetInstance().DeserializeDevTextAsset();
 
-        Game.Manager.ManagerBase<Game.Manager.CharaManager>.SetInstance(new Game.Manager.CharaManager());
-        Game.Manager.ManagerBase<Game.Manager.CharaManager>.GetInstance().InitializeManager();
+        Game.Manager.ManagerBase<CharaManager>.SetInstance(new CharaManager());
+        Game.Manager.ManagerBase<CharaManager>.GetInstance().InitializeManager();
 
         Game.Manager.ManagerBase<Game.Action.ActionPartyManager>.SetInstance(new Game.Action.ActionPartyManager());
         Game.Manager.ManagerBase<Game.Action.ActionPartyManager>.GetInstance().InitializeManager();
 
-        Game.Manager.ManagerBase<Game.Manager.CharacterObjectCache>.SetInstance(new Game.Manager.CharacterObjectCache());
-        Game.Manager.ManagerBase<Game.Manager.CharacterObjectCache>.GetInstance().InitializeInstance();
+        Game.Manager.ManagerBase<CharacterObjectCache>.SetInstance(new CharacterObjectCache());
+        Game.Manager.ManagerBase<CharacterObjectCache>.GetInstance().InitializeInstance();
 
         RegisterSelfCharacter();
 
