@@ -3,6 +3,7 @@ using System.Collections;
 
 using GriffonData;
 using Solleren.Griffon.Network;
+using Griffon.Models;
 
 /// <summary>
 /// Job switch story: after the clear, the agreed job is registered as switchable.

@@ -327,7 +327,7 @@ public class EventScriptBase : GriffonBehaviour {
     {
         var info = UserInfoModel.Get().GetSelectedCharacter();
         // Throws when no character is selected.
-        return info.JobCategory();
+        return CharacterInfoExtensions.JobCategory(info.JobType());
     }
 
     protected bool IsHome()

@@ -2,6 +2,7 @@ using System.Collections;
 using System.Collections.Generic;
 
 using GriffonData;
+using Solleren.Griffon.Network;
 using Griffon;
 using Griffon.Models;
 
