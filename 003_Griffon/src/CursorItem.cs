@@ -1,5 +1,6 @@
 using UnityEngine;
 using Game.NewResources;
+using GriffonData;
 
 /// <summary>
 /// Item icon that follows the pointer; one instance is reachable through the static methods.

@@ -8,6 +8,7 @@ using System;
 using Griffon.Models;
 using Game;
 using Game.Action;
+using Game.Manager;
 using GriffonData;
 using Griffon.mission_protocol;
 

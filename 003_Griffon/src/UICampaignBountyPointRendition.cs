@@ -2,6 +2,7 @@ using UnityEngine;
 using System.Collections;
 using System.Collections.Generic;
 using Griffon.Models;
+using GriffonData;
 
 /// <summary>
 /// Steps a points gauge through each level-up segment and shows the reward pop-ups for every level

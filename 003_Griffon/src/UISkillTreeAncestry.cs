@@ -2,6 +2,7 @@ using UnityEngine;
 using System.Collections.Generic;
 using Griffon;
 using Griffon.Models;
+using GriffonData;
 
 /// <summary>
 /// Lays out one ancestry's icons in up to four generations, with one positioning slot object per

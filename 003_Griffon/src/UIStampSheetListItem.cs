@@ -58,7 +58,7 @@ public class UIStampSheetListItem : UIListItemBase
 	/// <summary>
 	/// エフェクトの所有者.
 	/// </summary>
-	private Game.NewResources.EffectOwner effectOwner = new EffectOwner();
+	private EffectOwner effectOwner = new EffectOwner();
 
 	// 判子演出すべきかどうか
 	bool needEffect = false;
@@ -153,7 +153,7 @@ public class UIStampSheetListItem : UIListItemBase
 	private void SetEquipItem(int item_id)
 	{
 		this.equipItemIconRoot.SetIconActivate(true);
-		EquipItemInfo = Griffon.EquipmentItemTableHelper.GetEquipItem( item_id );
+		EquipItemInfo = EquipmentItemTableHelper.GetEquipItem( item_id );
 		this.equipItemIconRoot.SetItem(EquipItemInfo);
 		SetName(string.Empty);
 	}
@@ -161,7 +161,7 @@ public class UIStampSheetListItem : UIListItemBase
 	private void SetStackItem(int item_id, int count)
 	{
 		this.stackItemIconRoot.SetIconActivate(true);
-		StackItemInfo = Griffon.StackedItemTableHelper.GetStackItem(item_id);
+		StackItemInfo = StackedItemTableHelper.GetStackItem(item_id);
 		this.stackItemIconRoot.SetItem(StackItemInfo.Icon);
 
 		// A count of 1 or less shows no number, so a single item displays only its icon.
