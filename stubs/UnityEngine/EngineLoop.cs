@@ -1,6 +1,6 @@
 // The small class that plays the Unity engine at run time (a stand-in, not Unity's code). It keeps
 // the live GameObjects and, frame by frame, sends the game's behaviours Awake, OnEnable, Start,
-// Update, LateUpdate, OnDisable and OnDestroy in Unity's order, steps coroutines (yield null,
+// FixedUpdate, Update, LateUpdate, OnDisable and OnDestroy in Unity's order, steps coroutines (yield null,
 // WaitForSeconds, WaitForEndOfFrame, a nested IEnumerator or Coroutine, AsyncOperation), runs
 // Invoke calls, destroys objects at the end of the frame, logs level loads and sends
 // OnLevelWasLoaded, and advances Time. The example program and the tests drive it with Step/Run.
@@ -23,6 +23,7 @@ namespace UnityEngine
 		static readonly Dictionary<string, Type> s_types = new Dictionary<string, Type>();
 		static string s_pendingLevel;
 		static int s_levelLoadedFrame = -1;
+		static float s_fixedTime;
 
 		internal static string LoadedLevelName = "";
 		internal static int LoadedLevel;
@@ -68,6 +69,10 @@ namespace UnityEngine
 				b.m_started = true;
 				if (Send(b, "Start", null) is IEnumerator routine) StartCoroutine(b, routine);
 			}
+			// FixedUpdate runs as many fixed steps as the frame's time covers, before Update.
+			for (s_fixedTime += Time.deltaTime; s_fixedTime >= Time.fixedDeltaTime; s_fixedTime -= Time.fixedDeltaTime)
+				foreach (MonoBehaviour b in LiveBehaviours())
+					if (b.m_started && b.isActiveAndEnabled) Send(b, "FixedUpdate", null);
 			foreach (MonoBehaviour b in LiveBehaviours())
 				if (b.m_started && b.isActiveAndEnabled) Send(b, "Update", null);
 			RunInvokes();
@@ -86,7 +91,7 @@ namespace UnityEngine
 			LoadedLevels.Clear(); LoadedLevelName = ""; LoadedLevel = 0; s_pendingLevel = null; s_levelLoadedFrame = -1;
 			QuitRequested = false;
 			Time.time = Time.unscaledTime = Time.deltaTime = Time.unscaledDeltaTime = 0f; Time.frameCount = 0; Time.timeScale = 1f;
-			LevelLoadTime = 0f;
+			LevelLoadTime = 0f; s_fixedTime = 0f;
 		}
 
 		static IEnumerable<MonoBehaviour> LiveBehaviours()

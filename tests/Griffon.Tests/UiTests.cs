@@ -19,8 +19,7 @@ namespace Griffon.Tests
 
 			root.SendMessage("OnClick");
 			root.SendMessage("OnClick");
-			// The stand-in's frame loop runs no physics step, so the test plays the fixed step.
-			root.SendMessage("FixedUpdate");
+			EngineLoop.Run(2);                       // the fixed steps apply the switch
 
 			Assert.False(panels[0].activeSelf);
 			Assert.True(panels[2].activeSelf);
