@@ -2,6 +2,7 @@ using Game.Manager;
 using System;
 using Object = UnityEngine.Object;
 using Griffon.Models;
+using static GA;
 using Solleren.Griffon.Network;
 
 public class AndroidAnalytics : IAnalytics

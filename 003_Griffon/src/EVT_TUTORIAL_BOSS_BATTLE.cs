@@ -1,6 +1,7 @@
 using Griffon;
 using Griffon.Models;
 using Solleren.Griffon.Network;
+using GriffonData;
 
 
 /// <summary>

@@ -3,6 +3,7 @@ using System.Collections;
 using Griffon;
 using Griffon.Models;
 using System.Collections.Generic;
+using GriffonData;
 
 
 /// <summary>

@@ -1,9 +1,9 @@
 using System;
+using Griffon;
 
 /// <summary>
-/// Tells the event scripts that something happened (an event id, a button) or starts one by
-/// name, carrying a parameter; OnResult runs when the event is over: at once when no script took
-/// it, else when the script that took it gives its result.
+/// One raised game event: carries its parameter to the running event scripts and calls back
+/// OnResult once a script (or, when none takes it, EventManager) releases it.
 /// </summary>
 public class EventTrigger
 {
@@ -20,13 +20,12 @@ public class EventTrigger
 		Param = param;
 	}
 
-	public EventTrigger SetOnResult(Action onResult)
+	public EventTrigger SetOnResult(Action on_result)
 	{
-		OnResult = onResult;
+		OnResult = on_result;
 		return this;
 	}
 
-	/// <summary>The event is over.</summary>
 	public void Result()
 	{
 		if (OnResult != null)
@@ -35,19 +34,27 @@ public class EventTrigger
 		}
 	}
 
-	public void NotifyEvent(ScriptEventID eventId)
+	public void NotifyEvent(ScriptEventID event_id)
 	{
-		EventManager.NotifyEvent(eventId, this);
+		EventManager.NotifyEvent(event_id, this);
 	}
 
-	public void NotifyButtonEvent(ButtonEventID eventId)
+	public void NotifyButtonEvent(ButtonEventID event_id)
 	{
-		EventManager.NotifyButtonEvent(eventId, this);
+		EventManager.NotifyButtonEvent(event_id, this);
 	}
 
-	/// <summary>Starts the named event script with this trigger; false when there is no such script.</summary>
-	public bool EventStart(string scriptName)
+	/// <summary>
+	/// Starts the named event script unless one of that name is already running; true when it
+	/// was started.
+	/// </summary>
+	public bool EventStart(string script_name)
 	{
-		return EventManager.PlayEventScript(scriptName, this) != null;
+		EventManager manager = MonoInstance<EventManager>.GetInstance();
+		if (manager == null || string.IsNullOrEmpty(script_name) || !manager.IsCanCreateEventScript(script_name))
+		{
+			return false;
+		}
+		return EventManager.PlayEventScript(script_name, this) != null;
 	}
 }

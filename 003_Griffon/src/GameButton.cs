@@ -2,101 +2,147 @@ using System.Collections.Generic;
 using UnityEngine;
 
 /// <summary>
-/// The game's button. A click (NGUI's OnClick, or a game controller's press) sends
-/// m_functionName to m_messageTarget with the button's object, and tells the event scripts its
-/// ButtonEvent, unless the button is locked, its function is locked, or its ButtonEvent is among
-/// the function locks (tutorials lock them). The sprite shows the state: m_spriteNames holds the
-/// normal, selected, pressed and locked sprite names.
+/// ゲーム共通のボタン。押されると m_messageTarget の m_functionName を (自分の GameObject を引数に)
+/// 呼ぶ。ロック中、機能ロック中、ButtonEvent が機能ロックされている間は押しても何もしない。
+/// 状態 (通常・ホバー・押下・選択・ロック) に応じて m_spriteTarget の絵を m_spriteNames から切り替える
 /// </summary>
+[AddComponentMenu( "Griffon/UI/NGUI/Game Button" )]
 public class GameButton : GriffonBehaviour
 {
-	static readonly HashSet<ButtonEventID> s_functionLocks = new HashSet<ButtonEventID>();
+	public UISprite		m_spriteTarget;
+	/// <summary>
+	/// ButtonSpriteChange.ButtonStatus の順の絵の名前
+	/// </summary>
+	public string[]		m_spriteNames		= new string[(int)ButtonSpriteChange.ButtonStatus.sizeof_ButtonStatus];
+	public GameObject	m_messageTarget;
+	public string		m_functionName;
+	/// <summary>
+	/// 機能ロック (AddFunctionLock) の対象になるボタンの種類
+	/// </summary>
+	public ButtonEventID ButtonEvent = ButtonEventID.NoSetting;
 
-	public GameObject m_messageTarget;
-	public string m_functionName;
-	public UISprite m_spriteTarget;
-	public string[] m_spriteNames = new string[4];
-	public ButtonEventID ButtonEvent;
+	private static readonly HashSet<ButtonEventID> s_functionLocks = new HashSet<ButtonEventID>();
 
-	bool m_buttonLock;
-	bool m_functionLock;
-	bool m_selected;
+	private bool m_isHover	= false;
+	private bool m_isPress	= false;
+	private bool m_isLock	= false;
+	private bool m_isSelect	= false;
+	private bool m_isFunctionLock = false;
 
-	public bool IsSelected { get { return m_selected; } }
-
-	public static void AddFunctionLock(ButtonEventID id)
+	public static void AddFunctionLock(ButtonEventID event_id)
 	{
-		s_functionLocks.Add(id);
+		s_functionLocks.Add(event_id);
 	}
 
-	public static void RemoveFunctionLock(ButtonEventID id)
+	/// <summary>
+	/// ToAll を外すとすべての機能ロックが外れる
+	/// </summary>
+	public static void RemoveFunctionLock(ButtonEventID event_id)
 	{
-		s_functionLocks.Remove(id);
+		if (event_id == ButtonEventID.ToAll)
+		{
+			s_functionLocks.Clear();
+			return;
+		}
+		s_functionLocks.Remove(event_id);
 	}
 
-	public static bool IsFunctionLocked(ButtonEventID id)
+	public static bool IsFunctionLocked(ButtonEventID event_id)
 	{
-		return s_functionLocks.Contains(id);
+		return s_functionLocks.Contains(event_id);
 	}
 
-	public void SetButtonLock(bool locked)
+	public void SetButtonLock(bool is_lock)
 	{
-		m_buttonLock = locked;
-		UpdateSprite();
+		m_isLock = is_lock;
+		UpdateButtonSprite();
 	}
 
-	public void SetFunctionLock(bool locked)
+	public void SetFunctionLock(bool is_lock)
 	{
-		m_functionLock = locked;
-		UpdateSprite();
+		m_isFunctionLock = is_lock;
+		UpdateButtonSprite();
 	}
 
-	public void SetButtonSelect(bool selected)
+	public void SetButtonSelect(bool is_select)
 	{
-		m_selected = selected;
-		UpdateSprite();
+		m_isSelect = is_select;
+		UpdateButtonSprite();
 	}
 
+	public bool IsSelected()
+	{
+		return m_isSelect;
+	}
+
+	/// <summary>
+	/// 押下・ホバーの状態を解除する
+	/// </summary>
 	public void ResetStatus()
 	{
-		m_buttonLock = false;
-		m_functionLock = false;
-		m_selected = false;
-		UpdateSprite();
+		m_isHover = false;
+		m_isPress = false;
+		UpdateButtonSprite();
 	}
 
-	/// <summary>A game controller pressed this button.</summary>
+	/// <summary>
+	/// ゲームコントローラーのボタンで押されたとき
+	/// </summary>
 	public void OnGameControllerEvent()
 	{
 		OnClick();
 	}
 
-	void OnClick()
+	private bool IsLocked()
 	{
-		if (m_buttonLock || m_functionLock || IsFunctionLocked(ButtonEvent))
-		{
-			return;
-		}
-		if (m_messageTarget != null && !string.IsNullOrEmpty(m_functionName))
-		{
-			m_messageTarget.SendMessage(m_functionName, gameObject, SendMessageOptions.DontRequireReceiver);
-		}
-		if (ButtonEvent != ButtonEventID.NoSetting)
-		{
-			new EventTrigger().ButtonEvent_Send(ButtonEvent);
-		}
+		return m_isLock || m_isFunctionLock || IsFunctionLocked(ButtonEvent);
 	}
 
-	void UpdateSprite()
+	private void Start()
 	{
-		if (m_spriteTarget == null || m_spriteNames == null)
+		UpdateButtonSprite();
+	}
+
+	private void OnHover(bool is_over)
+	{
+		m_isHover = is_over;
+		UpdateButtonSprite();
+	}
+
+	private void OnPress(bool is_pressed)
+	{
+		m_isPress = is_pressed;
+		UpdateButtonSprite();
+	}
+
+	private void OnClick()
+	{
+		if (!enabled || IsLocked() || string.IsNullOrEmpty(m_functionName))
 		{
 			return;
 		}
-		int state = (m_buttonLock || m_functionLock) ? 3 : (m_selected ? 1 : 0);
-		if (state < m_spriteNames.Length && !string.IsNullOrEmpty(m_spriteNames[state]))
+		GameObject target = m_messageTarget != null ? m_messageTarget : gameObject;
+		target.SendMessage(m_functionName, gameObject, SendMessageOptions.DontRequireReceiver);
+	}
+
+	/// <summary>
+	/// 優先度: ロック、選択、押下、ホバー、通常
+	/// </summary>
+	private void UpdateButtonSprite()
+	{
+		ButtonSpriteChange.ButtonStatus status = ButtonSpriteChange.ButtonStatus.Status_Normal;
+		if (IsLocked()) {
+			status = ButtonSpriteChange.ButtonStatus.Status_Lock;
+		} else if (m_isSelect) {
+			status = ButtonSpriteChange.ButtonStatus.Status_Select;
+		} else if (m_isPress) {
+			status = ButtonSpriteChange.ButtonStatus.Status_Push;
+		} else if (m_isHover) {
+			status = ButtonSpriteChange.ButtonStatus.Status_Hover;
+		}
+		if (m_spriteTarget != null && m_spriteNames != null && (int)status < m_spriteNames.Length && !string.IsNullOrEmpty(m_spriteNames[(int)status]))
 		{
-			m_spriteTarget.spriteName = m_spriteNames[state];
+			m_spriteTarget.spriteName = m_spriteNames[(int)status];
 		}
 	}
 }

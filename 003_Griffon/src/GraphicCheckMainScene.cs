@@ -151,7 +151,7 @@ public class GraphicCheckMainScene : MonoBehaviour {
     private void TitleBackButton( GameObject gameobject )
     {
         Logger.Debug("Back Push!!");
-        Application.LoadLevel( "GraphicCheckTitleScene" );
+        Application.LoadLevel( "GraphicsCheckTitleScene" );
     }
 
 }

@@ -4,6 +4,7 @@ using Griffon;
 using Griffon.Models;
 using Solleren.Griffon.Network;
 using Synthesis;
+using GriffonData;
 
 public class SynthesisResult : WindowBase
 {

@@ -1,5 +1,6 @@
 using UnityEngine;
 using Solleren.Griffon.Network;
+using GriffonData;
 
 public class _EventScriptEditScene : MonoBehaviour
 {
