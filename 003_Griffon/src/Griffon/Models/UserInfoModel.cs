@@ -36,6 +36,9 @@ namespace Griffon.Models
 		public int Stamina { get; private set; }
 		public int StaminaUpdatedAt { get; private set; }
 
+		/// <summary>The slot a new character is being made in.</summary>
+		public int CharacterMakeSlot { get; set; }
+
 		/// <summary>The room the player is in or joining.</summary>
 		public int RoomID { get; set; }
 		/// <summary>True while the room is only provisional (the server sent id -1).</summary>
@@ -146,6 +149,13 @@ namespace Griffon.Models
 			int interval = SettingsModel.Get().StaminaRecoveryIntervalSeconds;
 			double elapsed = (DateTime.UtcNow - UnixTime.Convert(StaminaUpdatedAt)).TotalSeconds;
 			return (int)((max - Stamina) * (long)interval - elapsed);
+		}
+
+		/// <summary>Makes the character with this id the one played here (0: none), once the server has selected it.</summary>
+		public void SelectActiveCharacter(int characterId)
+		{
+			SelectedCharacterId = characterId;
+			Changed();
 		}
 
 		public bool IsJoinedGuild()
