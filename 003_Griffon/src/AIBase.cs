@@ -9,13 +9,12 @@ using Game.Manager;
 
 using Solleren.Griffon.Network;
 using Griffon.mission_protocol;
+using DAMAGE_DATA = GriffonData.DAMAGE_DATA;
 
 using DatabaseAsset = IngameDatabase.DatabaseAsset;
 
 using Object = UnityEngine.Object;
 
-using MOVEMODE = AI.AIConstants.MOVEMODE;
-using ACTION_ID = AI.AIConstants.ACTION_ID;
 
 //-------------------------------------------------
 
@@ -1568,9 +1567,9 @@ public class AIBase : MonoBehaviour
 		case MOVEMODE.IDLE:		SwitchIdleMode (ACTION_ID.IDLE);	break;
 		case MOVEMODE.FLY:		SwitchIdleMode (ACTION_ID.FLY);		break;
 		case MOVEMODE.FLY2:		SwitchIdleMode (ACTION_ID.FLY2);	break;
-		case MOVEMODE.MOVE:		SwitchMoveMode (ACTION_ID.WALK);	break;
+		case MOVEMODE.MOVE:		SwitchMoveMode (ACTION_ID.MOVE);	break;
 		case MOVEMODE.DASH:		SwitchMoveMode (ACTION_ID.DASH);	break;
-		case MOVEMODE.FLY_MOVE:	SwitchMoveMode (ACTION_ID.FLY_WALK);break;
+		case MOVEMODE.FLY_MOVE:	SwitchMoveMode (ACTION_ID.FLY_MOVE);break;
 		case MOVEMODE.FLY_DASH: SwitchMoveMode (ACTION_ID.FLY_DASH); break;
 		}
 	}
@@ -1586,7 +1585,7 @@ public class AIBase : MonoBehaviour
 	{
 		// Walk modes use WalkSpeed and every other move mode uses DashSpeed. The flag change is
 		// sent by UpdateChangePrivateFlag.
-		if (moveActionId == ACTION_ID.WALK || moveActionId == ACTION_ID.FLY_WALK) {
+		if (moveActionId == ACTION_ID.MOVE || moveActionId == ACTION_ID.FLY_MOVE) {
 			battleData.MoveSpeed = mobData.WalkSpeed;
 		} else {
 			battleData.MoveSpeed = mobData.DashSpeed;

@@ -1,6 +1,8 @@
 using UnityEngine;
 using BehaviourTreeAI;
 
+namespace BehaviourTreeAI;
+
 /// <summary>
 /// Runs one AI action to completion: starts it once, then reports SUCCESS when the AI's active
 /// action is no longer this one.

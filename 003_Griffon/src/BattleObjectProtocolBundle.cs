@@ -6,7 +6,8 @@ using UnityEngine;
 using Griffon.mission_protocol;
 using Griffon.Lorlavik;
 
-using AIBase;
+using static AIBase;
+using DAMAGE_DATA = GriffonData.DAMAGE_DATA;
 
 /// <summary>
 /// 通知サーバーにバトルオブジェクトのプロトコルを溜め込むクラス

@@ -3,6 +3,7 @@ using UnityEngine;
 using System.Collections.Generic;
 
 using Griffon;
+using DAMAGE_DATA = GriffonData.DAMAGE_DATA;
 
 
 

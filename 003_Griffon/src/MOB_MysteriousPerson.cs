@@ -1,4 +1,5 @@
 using UnityEngine;
+using BehaviourTreeAI;
 
 public class MOB_MysteriousPerson : SimpleBehaviourTreeMobAIBase
 {

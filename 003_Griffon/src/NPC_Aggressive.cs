@@ -1,3 +1,5 @@
+using BehaviourTreeAI;
+
 /// <summary>
 /// Aggressive NPC: unstuck movement first, then attacks, then healing as the last fallback.
 /// </summary>

@@ -15,5 +15,9 @@ namespace Solleren.Griffon.Network
         PRESS_AND_HOLD = 8,  //背後固定
         DEPLOY = 9,
         FAST_CAST = 10,
+        FAMILIAR_COMBINATION = 11,
+        UMBRELLA_COMBINATION = 12,
+        KAKUSEI_COMBINATION = 13,
+        CAPTURE = 14,
     }
 }

@@ -3,6 +3,7 @@ namespace Griffon.ObjectState
 	using System;
 	using UnityEngine;
 	using Game.Manager;
+	using DAMAGE_DATA = GriffonData.DAMAGE_DATA;
 
 	/// <summary>
 	/// キャッチを行うスキルアクションクラス

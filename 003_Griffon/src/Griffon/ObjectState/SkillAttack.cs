@@ -6,6 +6,7 @@ using Solleren.Griffon.KeyValue;
 using Game.Manager;
 using ActionTable;
 using GriffonData;
+using SKILL_TYPE = Solleren.Griffon.Network.SKILL_TYPE;
 
 namespace Griffon.ObjectState {
 	/// <summary>

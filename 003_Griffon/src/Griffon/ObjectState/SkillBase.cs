@@ -5,6 +5,7 @@ namespace Griffon.ObjectState
 	using UnityEngine;
 
 	using GriffonData;
+	using SKILL_TYPE = Solleren.Griffon.Network.SKILL_TYPE;
 
 	/// <summary>
 	/// スキルの基底クラス
