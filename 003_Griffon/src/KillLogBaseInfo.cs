@@ -1,6 +1,19 @@
 using UnityEngine;
 
 /// <summary>
+/// One entry of the PvP kill log; Type tells which kind of entry it is.
+/// </summary>
+public class KillLogBaseInfo
+{
+	public KillLogType Type { get; private set; }
+
+	public KillLogBaseInfo(KillLogType type)
+	{
+		Type = type;
+	}
+}
+
+/// <summary>
 /// Log entry for one character killed by another; the killing fields stay at defaults when the
 /// killer was unknown.
 /// </summary>

@@ -47,7 +47,7 @@ public class MOB_201020000 : AIBase
 			// Rolls 0 to 99; under 2 units, rolls 20 to 29 (10%) back off and every other roll
 			// uses slot 1.
 			int a = UnityEngine.Random.Range(0, 100);
-			SwitchMoveMode(Solleren.Griffon.Network.MOVEMODE.MOVE);
+			SwitchMoveMode(MOVEMODE.MOVE);
 			if (base.TargetDistance < 2f)
 			{
 				if (a < 20)
@@ -86,7 +86,7 @@ public class MOB_201020000 : AIBase
 			break;
 		}
 		case 1:
-			SwitchMoveMode(Solleren.Griffon.Network.MOVEMODE.DASH);
+			SwitchMoveMode(MOVEMODE.DASH);
 			// After more than two slot 3 attacks the state returns to 0, but the distance checks
 			// below still run in this same call.
 			if (m_actionCount > 2)

@@ -40,8 +40,8 @@ public class MOB_201020001 : AIBase
 		// the normal attack and standby choice.
 		if (m_hangingFrag == 0)
 		{
-			SwitchMoveMode(Solleren.Griffon.Network.MOVEMODE.FLY);
-			SwitchMoveMode(Solleren.Griffon.Network.MOVEMODE.FLY_MOVE);
+			SwitchMoveMode(MOVEMODE.FLY);
+			SwitchMoveMode(MOVEMODE.FLY_MOVE);
 			HangingAction();
 		}
 		else
@@ -52,8 +52,8 @@ public class MOB_201020001 : AIBase
 
 	public void HangingAction()
 	{
-		SwitchMoveMode(Solleren.Griffon.Network.MOVEMODE.FLY);
-		SwitchMoveMode(Solleren.Griffon.Network.MOVEMODE.FLY_MOVE);
+		SwitchMoveMode(MOVEMODE.FLY);
+		SwitchMoveMode(MOVEMODE.FLY_MOVE);
 		// Inside 4 units it attacks with slot 4 and then waits 0.6 to 1.2 seconds; from 4 to 8
 		// units it approaches; beyond 8 it waits.
 		if (m_waitRequest)
@@ -80,7 +80,7 @@ public class MOB_201020001 : AIBase
 	{
 		// The move mode is set to idle first, and then overridden by a branch below when a choice
 		// is made.
-		SwitchMoveMode(Solleren.Griffon.Network.MOVEMODE.IDLE);
+		SwitchMoveMode(MOVEMODE.IDLE);
 		if (m_waitRequest)
 		{
 			ActivateWaitAI(UnityEngine.Random.Range(0.5f, 1f));
@@ -92,7 +92,7 @@ public class MOB_201020001 : AIBase
 		case 0:
 		{
 			int a = UnityEngine.Random.Range(0, 100);
-			SwitchMoveMode(Solleren.Griffon.Network.MOVEMODE.MOVE);
+			SwitchMoveMode(MOVEMODE.MOVE);
 			if (base.TargetDistance < 2f)
 			{
 				if (a < 20)
@@ -131,7 +131,7 @@ public class MOB_201020001 : AIBase
 			break;
 		}
 		case 1:
-			SwitchMoveMode(Solleren.Griffon.Network.MOVEMODE.DASH);
+			SwitchMoveMode(MOVEMODE.DASH);
 			// After more than two slot 3 attacks the state returns to 0, but the distance checks
 			// below still run in this same call.
 			if (m_actionCount > 2)

@@ -171,7 +171,7 @@ public class MOB_201030000 : AIBase
 		if (m_diveStep == 0)
 		{
 			ActivateSkillAttackAI(AISKILL.SLOT_04);
-			SwitchMoveMode(Solleren.Griffon.Network.MOVEMODE.DASH);
+			SwitchMoveMode(MOVEMODE.DASH);
 			m_diveStep++;
 		}
 		else if (m_diveStep == 1)
@@ -195,7 +195,7 @@ public class MOB_201030000 : AIBase
 		else if (m_diveStep == 3)
 		{
 			ActivateSkillAttackAI(AISKILL.SLOT_05);
-			SwitchMoveMode(Solleren.Griffon.Network.MOVEMODE.MOVE);
+			SwitchMoveMode(MOVEMODE.MOVE);
 			m_diveMode = false;
 			m_diveTime = 0f;
 		}
