@@ -1,7 +1,6 @@
 using UnityEngine;
 using Solleren.Griffon.Network;
 using Game;
-using Manager;
 using Griffon.ObjectState;
 using GriffonData;
 

@@ -1,7 +1,6 @@
 using UnityEngine;
 using Game.Manager;
 using Game;
-using Manager;
 
 /// <summary>
 /// 破壊オブジェクト.

@@ -1,8 +1,6 @@
 using UnityEngine;
 using Game.Manager;
 using Game;
-using Manager;
-using Manager.SoundManager;
 
 /// <summary>
 /// ドロップアイテム.

@@ -6,8 +6,6 @@ using Game.Manager;
 using Game.Action;
 using Solleren.Griffon.Network;
 using Griffon;
-using Griffon.Network;
-using Solleren.Griffon.Match;
 
 /// <summary>
 /// Base for per-job input handling: collects move and button input from InputControl each frame and

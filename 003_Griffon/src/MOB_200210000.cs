@@ -1,7 +1,5 @@
 using BehaviourTreeAI;
-using GriffonAPI;
 using GriffonData;
-using NetworkFunctions;
 using Point = System.Tuple<System.Func<BattleData, bool>, System.Func<System.Func<BattleData, bool>, AIActionBase>, float>;
 using System;
 using UnityEngine;

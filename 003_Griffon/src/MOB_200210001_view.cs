@@ -1,7 +1,5 @@
 using UnityEngine;
 using GriffonData;
-using NetworkFunctions;
-using GameUtility;
 
 /// <summary>
 /// フレイムドレイク（雑魚）

@@ -1,4 +1,3 @@
-using GriffonAPI;
 using System;
 using UnityEngine;
 

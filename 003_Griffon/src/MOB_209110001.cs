@@ -1,7 +1,6 @@
 using System;
 using System.Collections.Generic;
 using UnityEngine;
-using GriffonAPI;
 using GriffonData;
 using Griffon.mission_protocol;
 

@@ -1,5 +1,4 @@
 using System;
-using Gfx;
 using GriffonData;
 using UnityEngine;
 

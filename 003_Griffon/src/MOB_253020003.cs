@@ -1,4 +1,3 @@
-using Gfx;
 using GriffonData;
 using UnityEngine;
 

@@ -1,4 +1,3 @@
-using GriffonAPI;
 using UnityEngine;
 
 /// <summary>

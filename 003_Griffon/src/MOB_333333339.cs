@@ -1,5 +1,4 @@
 using System;
-using GriffonAPI;
 using UnityEngine;
 using Random = UnityEngine.Random;
 

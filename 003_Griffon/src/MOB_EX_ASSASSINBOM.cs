@@ -1,4 +1,3 @@
-using Battle;
 using UnityEngine;
 
 public class MOB_EX_ASSASSINBOM : AIPlayerSummonBase

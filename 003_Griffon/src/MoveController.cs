@@ -1,7 +1,5 @@
 using System;
 using Game;
-using Griffon.GameData;
-using Mission;
 using UnityEngine;
 
 /// <summary>

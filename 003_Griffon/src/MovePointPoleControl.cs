@@ -1,5 +1,4 @@
 using UnityEngine;
-using CustomFormula;
 using Game;
 
 public class MovePointPoleControl : MonoBehaviour

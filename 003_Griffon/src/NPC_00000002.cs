@@ -1,8 +1,6 @@
 using System;
 using UnityEngine;
 using Griffon;
-using Griffon.Script;
-using Griffon.Data;
 
 /// <summary>
 /// Enemy AI that targets the nearest mob or player and picks its next move each time the current

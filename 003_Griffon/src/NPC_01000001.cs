@@ -1,8 +1,6 @@
 using System;
 using UnityEngine;
 using Griffon;
-using Griffon.Script;
-using Griffon.Data;
 
 /// <summary>
 /// Enemy AI that targets the nearest mob or player. After 5 s in combat it inserts one extra short

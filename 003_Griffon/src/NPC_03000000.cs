@@ -1,5 +1,4 @@
 using UnityEngine;
-using GriffonAPI;
 using GriffonData;
 
 /// <summary>

@@ -1,5 +1,4 @@
 using UnityEngine;
-using Game.Scene;
 
 /// <summary>
 /// Loading screen that ignores repeated calls while its own animation is running.

@@ -1,7 +1,6 @@
 #pragma warning disable 1591
 using Griffon.ObjectState;
 using UnityEngine;
-using GriffonData.MasterId;
 
 namespace Griffon.Condition
 {

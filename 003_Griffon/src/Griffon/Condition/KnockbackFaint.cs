@@ -1,6 +1,5 @@
 using UnityEngine;
 using Griffon.ObjectState;
-using GriffonData.MasterId;
 
 namespace Griffon.Condition
 {

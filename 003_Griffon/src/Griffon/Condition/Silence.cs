@@ -1,5 +1,4 @@
 using UnityEngine;
-using GriffonData.MasterId;
 
 namespace Griffon.Condition
 {

@@ -1,6 +1,5 @@
 #pragma warning disable 1591
 using UnityEngine;
-using GriffonData.MasterId;
 using Griffon.ObjectState;
 
 namespace Griffon.Condition

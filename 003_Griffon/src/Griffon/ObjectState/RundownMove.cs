@@ -3,8 +3,6 @@ namespace Griffon.ObjectState
 	using UnityEngine;
 
 	using Griffon;
-	using Griffon.Task;
-	using Griffon.CriServer;
 
 	public class RunDownMove : Move
 	{	

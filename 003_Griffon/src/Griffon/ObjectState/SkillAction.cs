@@ -1,9 +1,6 @@
 using UnityEngine;
-using Network;
-using Game.Event.ArgClass;
 using System;
 using Solleren.Griffon.Network;
-using ActionTable;
 using GriffonData;
 
 namespace Griffon.ObjectState {

@@ -1,10 +1,5 @@
 using UnityEngine;
-using Game.Event.ObserverArguments;
-using Game.Event;
-using Network;
-using Solleren.Griffon.KeyValue;
 using Game.Manager;
-using ActionTable;
 using GriffonData;
 using SKILL_TYPE = Solleren.Griffon.Network.SKILL_TYPE;
 

@@ -1,8 +1,5 @@
 using UnityEngine;
-using Network;
 using Game.Manager;
-using Game.Event.ArgClass;
-using Game.Event;
 
 namespace Griffon.ObjectState {
 	/// <summary>

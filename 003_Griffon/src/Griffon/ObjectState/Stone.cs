@@ -1,9 +1,5 @@
 using UnityEngine;
-using Game.Event.ArgClass;
-using Game.Output;
 using Game.Manager;
-using UnityEngine.SceneManagement;
-using Game.Event;
 
 namespace Griffon.ObjectState {
 	/// <summary>

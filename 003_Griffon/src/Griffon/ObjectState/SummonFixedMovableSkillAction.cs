@@ -1,9 +1,6 @@
 using Game.Manager;
-using Game.Event;
-using Game.Event.ArgClass;
 using UnityEngine;
 using GriffonData;
-using Network;
 using Solleren.Griffon.Network;
 
 namespace Griffon.ObjectState {

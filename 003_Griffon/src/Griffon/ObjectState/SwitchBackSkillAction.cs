@@ -1,6 +1,4 @@
 using UnityEngine;
-using Network;
-using Game.Event.ArgClass;
 using Game.Manager;
 
 namespace Griffon.ObjectState {

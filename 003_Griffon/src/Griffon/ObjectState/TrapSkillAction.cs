@@ -1,10 +1,6 @@
 using UnityEngine;
-using Network;
-using Game.Event;
-using Game.Event.ArgClass;
 using Game.Manager;
 using GriffonData;
-using Game.Data;
 
 namespace Griffon.ObjectState {
 	/// <summary>
