@@ -21,6 +21,8 @@ using Object = UnityEngine.Object;
 public class AIBase : MonoBehaviour
 {
 	private const int HateMax = 500;
+	// As the amount of a range hate rule: raise only the hate a target already holds.
+	public const int HATE_UPDATE_ONLY_HIT_IF_EXIST_HATE_TARGET = -1;
 
 	// 追跡対象
 	public float m_gaurdRange = 3.0f;
