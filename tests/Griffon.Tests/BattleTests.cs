@@ -76,5 +76,26 @@ namespace Griffon.Tests
 			Assert.True(receiver.Failed);
 			Assert.True(query.HasFailed());
 		}
+
+		[Fact]
+		public void RouteSetsLoadFromTheirResourcesInOrderAndBackwards()
+		{
+			// The files of mob type 1, category 20, variation 3: two routes and a set walking them.
+			const string dir = "AI/Route/MOB_001_002003/ROUTE_001_002003";
+			Resources.Register(dir, new TextAsset("# settings\ncount,2\nset,7,1,0\n"));
+			Resources.Register(dir + "_00", new TextAsset("0,0,0\n3,0,4\n"));
+			Resources.Register(dir + "_01", new TextAsset("# route 1\n10,0,0\n10,0,2\n13,0,6\n"));
+			var routes = new RouteSetList();
+			Assert.True(routes.LoadRouteData(1, 20, 3));
+
+			var set = routes.GetRouteSet(7, false);
+			Assert.Equal(new uint[] { 1, 0 }, set.Select(r => r.Number));
+			Assert.Equal(7f, set[0].TotalExtension, 3);
+			Assert.Equal(new Vector3(10f, 0f, 0f), set[0].Points[0]);
+			var backwards = routes.GetRouteSet(7, true);
+			Assert.Equal(new Vector3(13f, 0f, 6f), backwards[0].Points[0]);
+			Assert.Equal(new Vector3(10f, 0f, 0f), set[0].Points[0]);   // the loaded route stays as it was
+			Assert.Null(routes.GetRouteSet(8, false));
+		}
 	}
 }
