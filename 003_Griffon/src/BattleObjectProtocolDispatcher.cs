@@ -427,7 +427,7 @@ public class BattleObjectProtocolDispatcher : IDisposable
             {
                 switch (param.type)
                 {
-                    case (int)TRACE_TYPE.DIRECTION:
+                    case (int)NETWORK_MOVETYPE.NORMAL:
                     // Unknown trace types are treated as ordinary directional movement.
                     default:
                         remote = GetRemoteControl(param.objectid);
@@ -439,7 +439,7 @@ public class BattleObjectProtocolDispatcher : IDisposable
                         remote.UpdatePrivateFlag(param.privateflag);
                         break;
 
-                    case (int)TRACE_TYPE.TELEPORT:
+                    case (int)NETWORK_MOVETYPE.TELEPORT:
                         {
                             BattleData data = GetObjectBattleData(param.objectid);
                             if (data == null)
@@ -484,7 +484,7 @@ public class BattleObjectProtocolDispatcher : IDisposable
             {
                 switch (param.type)
                 {
-                    case (int)TRACE_TYPE.DIRECTION:
+                    case (int)NETWORK_MOVETYPE.NORMAL:
                     default:
                         holder = GetComponentHolder(param.objectid);
                         if (holder == null)
@@ -505,7 +505,7 @@ public class BattleObjectProtocolDispatcher : IDisposable
                         holder.Remote.UpdatePrivateFlag(param.privateflag);
                         break;
 
-                    case (int)TRACE_TYPE.TELEPORT:
+                    case (int)NETWORK_MOVETYPE.TELEPORT:
                         holder = GetComponentHolder(param.objectid);
                         if (holder == null)
                         {

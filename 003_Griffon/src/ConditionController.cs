@@ -302,6 +302,50 @@ public partial class ConditionController : MonoBehaviour {
         }
     }
 
+    /// <summary>
+    /// Brings the condition actions in line with the conditions held. A buff or debuff effect of a
+    /// server condition goes into ActiveBufferParameter (100 plus the offsets of all that share an
+    /// action, read by GetBuffParameter; an overlapping condition's buffs are read there directly).
+    /// Every other action of a local or a server condition is activated with its parameter, or has
+    /// it refreshed if already active; an active action that none of them holds any more ends.
+    /// </summary>
+    private void UpdateConditionAction()
+    {
+        var actions = new Dictionary<ConditionAction, ConditionActionUpdateData>();
+        foreach( var local in localAbnormalStatusList ) {
+            actions[ local.Key ] = new ConditionActionUpdateData( local.Value.param, local.Value.fromBattleData, local.Value.damagePosition );
+        }
+
+        ActiveBufferParameter.Clear();
+        foreach( var cond in publicAbnormalStatusList.Values.Concat( overlapAbnormalStatusList ) ) {
+            bool isOverlap = overlapAbnormalStatusList.Contains( cond );
+            foreach( var effect in cond.Condition.conditions ) {
+                if( isBuffDebuff( effect ) ) {
+                    if( !isOverlap ) {
+                        int param;
+                        if( !ActiveBufferParameter.TryGetValue( effect.actionType, out param ) ) {
+                            param = 100;
+                        }
+                        ActiveBufferParameter[ effect.actionType ] = param + effect.param - 100;
+                    }
+                }
+                else if( !actions.ContainsKey( effect.actionType ) ) {
+                    actions.Add( effect.actionType, new ConditionActionUpdateData( effect.param, cond.FromBattleData ) );
+                }
+            }
+        }
+
+        foreach( var active in conditionActionControl.conditions ) {
+            if( active.Value.IsActive() && !actions.ContainsKey( active.Key ) ) {
+                Deactivate( active.Key );
+            }
+        }
+        // A lifetime of 0 keeps each action on until the condition that holds it is gone.
+        foreach( var action in actions ) {
+            Activate( action.Key, action.Value.fromBattleData, action.Value.damagePosition, action.Value.param, 0f );
+        }
+    }
+
     /// <summary>指定状態異常のインスタンス情報を取得。</summary>
     /// <param name="id">状態異常ID</param>
     public ConditionBase GetActiveCondition( ConditionAction id )

@@ -1,8 +1,5 @@
-using Battle;
 using Griffon;
-using Griffon.Data;
 using GriffonData;
-using Manager;
 using System;
 using System.Collections.Generic;
 using UnityEngine;
@@ -662,7 +659,7 @@ public class MOB_AssassinPhantom_2 : AIBase
         {
             if (invincibleCondition == null)
             {
-                GriffonData.ConditionData invincibleConditionData = GriffonData.ConditionTableHelper.GetConditionData(INVINCIBLE_ID);
+                GriffonData.ConditionData invincibleConditionData = ConditionTableHelper.GetConditionData(INVINCIBLE_ID);
                 invincibleCondition = ConditionController.ConditionDataToServerCondition(
                     battleData.ObjectID, invincibleConditionData, invincibleConditionData.lifetime);
             }
@@ -759,7 +756,7 @@ public class MOB_AssassinPhantom_2 : AIBase
 
     GriffonData.SKILL_DATA GetSkillDirect(monsterSkill monsterSkill)
     {
-        return GriffonData.SkillTableHelper.GetSkillData((uint)monsterSkill);
+        return SkillTableHelper.GetSkillData((uint)monsterSkill);
     }
 
     /// <summary>

@@ -1,4 +1,5 @@
 using UnityEngine;
+using Solleren.Griffon.Network;
 
 /// <summary>
 /// A fixed turret: it picks targets within the range of its slot 1 skill and prefers whoever

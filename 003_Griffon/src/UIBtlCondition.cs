@@ -57,7 +57,7 @@ public class UIBtlCondition : GriffonBehaviour
 
 		// NGUIと繋げる
 		ConditionUI.Add(
-			new ConditionUISet((ConditionAction)ConditionActionID.SentenceOfDeath, UISentenceOfDeath));
+			new ConditionUISet(ConditionAction.SENTENCE_OF_DEATH, UISentenceOfDeath));
 	}
 
 	// セットアップ

@@ -34,5 +34,6 @@ namespace Solleren.Griffon.Network
         BREAK_BUILDING = 20,
         BOSS = 21,
         CREEP = 22,
+        CATAPULT = 23,
     }
 }

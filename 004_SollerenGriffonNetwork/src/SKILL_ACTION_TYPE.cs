@@ -81,5 +81,6 @@ namespace Solleren.Griffon.Network
         STAND_WITH_BULLET = 61,
         THREE_WAY_SWITCHBACK_BULLET = 62,
         CHARGE_BULLET = 63,
+        CATCH = 64,
     }
 }

@@ -4,6 +4,7 @@ namespace Griffon.ObjectState
 	using UnityEngine;
 	using Game.Manager;
 	using DAMAGE_DATA = GriffonData.DAMAGE_DATA;
+	using SKILL_ACTION_TYPE = Solleren.Griffon.Network.SKILL_ACTION_TYPE;
 
 	/// <summary>
 	/// キャッチを行うスキルアクションクラス

@@ -1,6 +1,7 @@
 namespace Griffon.ObjectState
 {
 	using GriffonData;
+	using SKILL_ACTION_TYPE = Solleren.Griffon.Network.SKILL_ACTION_TYPE;
 	using UnityEngine;
 
 	/// <summary>
