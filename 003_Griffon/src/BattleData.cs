@@ -3,6 +3,7 @@ using System.Collections.Generic;
 using Solleren.Griffon.Network;
 using Griffon;
 using GriffonData;
+using mission_protocol = Griffon.mission_protocol;
 
 /// <summary>
 /// バトル全体での判定で必要なステータスと処理
@@ -418,7 +419,7 @@ public class BattleData : MonoBehaviour
 		}
 	}
 
-    [SerializeField]
+    [field: SerializeField]
     public float UIHeight { get; set; }
 
     /// <summary>体の半径
@@ -1118,7 +1119,7 @@ public class BattleData : MonoBehaviour
 
     /// <summary>使用行動の規制フラグ
     /// </summary>
-    public CharacterPrivateFlag	privateFlag	= new CharacterPrivateFlag();
+    public CharacterPrivateFlag	privateFlag	= new CharacterPrivateFlag(null);
 
     public FlagControl ImmobilizedFlag = new FlagControl();
 

@@ -597,7 +597,7 @@ public class ConditionActionContoller
 
             case ConditionAction.EX_PLUSDRIVE_PUNCH_EXTERNALFORCE:
             case ConditionAction.EX_PLUSDRIVE_SHOOT_EXTERNALFORCE:
-                obj = new ExternalForce(battleData, id);
+                obj = new Griffon.Condition.ExternalForce(battleData, id);
                 break;
 
             case ConditionAction.POT_LIMIT:
@@ -688,7 +688,7 @@ public class ConditionActionContoller
 
     bool IsActiveAdvent()
     {
-        return battleData.StateCtrl != null && battleData.StateCtrl.GetActiveState() == ObjectState.OBJECT_STATE.ADVENT;
+        return battleData.StateCtrl != null && battleData.StateCtrl.GetActiveState() == Griffon.ObjectState.OBJECT_STATE.ADVENT;
     }
 
     #endregion

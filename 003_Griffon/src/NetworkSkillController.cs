@@ -6,7 +6,6 @@ using Griffon.mission_protocol;
 using Solleren.Griffon.Network;
 using DAMAGE_TYPE = Solleren.Griffon.Network.DAMAGE_TYPE;
 using DAMAGE_ATTRIBUTE_TYPE = Solleren.Griffon.Network.DAMAGE_ATTRIBUTE_TYPE;
-using NORMAL_ATTACK_ABNORMAL_EFFECT = Solleren.Griffon.Network.NORMAL_ATTACK_ABNORMAL_EFFECT;
 
 // ネットワーク関係のコントローラ
 
@@ -252,7 +251,7 @@ public class NetworkSkillController : MonoBehaviour
 		privateFlag[0] = 0;
 		privateFlag[1] = (uint)(skillActionData.limitTime*100);
 		privateFlag[2] = 0;
-		privateFlag[3] = battleData.GetSkillSlotFromServerId(SkillId) & 0xFF;
+		privateFlag[3] = (uint)(battleData.GetSkillSlotFromServerId(SkillId) & 0xFF);
 		OnSummonFromSkill(skillActionData,privateFlag,summonPos);
 	}
 	public void OnSummonFromSkill(uint SkillId,SKILL_ACTION_DATA skillActionData,uint linkObjectId,Vector3 summonPos){
@@ -261,7 +260,7 @@ public class NetworkSkillController : MonoBehaviour
 		privateFlag[0] = 0;
 		privateFlag[1] = (uint)(skillActionData.limitTime*100);
 		privateFlag[2] = linkObjectId;
-		privateFlag[3] = battleData.GetSkillSlotFromServerId(SkillId) & 0xFF;
+		privateFlag[3] = (uint)(battleData.GetSkillSlotFromServerId(SkillId) & 0xFF);
 		OnSummonFromSkill(skillActionData,privateFlag,summonPos);
 	}
 

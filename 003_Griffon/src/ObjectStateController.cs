@@ -1,6 +1,4 @@
 using System;
-using Griffon.Action;
-using Griffon.ACTSystem;
 using Griffon.mission_protocol;
 using Griffon.ObjectState;
 using Griffon.Condition;
@@ -969,7 +967,7 @@ public class ObjectStateController : MonoBehaviour
 				{
 					BlowOffData blowoffData = DatabaseAsset.GetInstance().GetBlowOffData(ConditionAction.NONE, 1);
 					var playerPositionNullable = playerObject != null ? (Vector3?)playerObject.transform.position : (Vector3?)null;
-					var dir = Knockback.GetDirection(playerPositionNullable, gameObject, m_battleData);
+					var dir = Griffon.Condition.Knockback.GetDirection(playerPositionNullable, gameObject, m_battleData);
 					RequestState(OBJECT_STATE.DEAD_BLOWOFF, new BlowOffExtend(dir, blowoffData.moveTime, blowoffData.initialSpeed, blowoffData.angleRadian, blowoffData.rigidTime));
 				}
 				else

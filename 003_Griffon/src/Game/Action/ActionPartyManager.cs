@@ -8,6 +8,7 @@ using Solleren.Griffon.Network;
 using Game.Manager;
 using Game.NewResources;
 using Griffon.Data.TableData;
+using mission_protocol = Griffon.mission_protocol;
 
 namespace Game.Action
 {

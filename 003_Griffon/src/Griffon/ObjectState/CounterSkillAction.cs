@@ -2,6 +2,7 @@ namespace Griffon.ObjectState
 {
 	using UnityEngine;
 	using Game.Manager;
+	using GriffonData;
 
 	/// <summary>
 	/// 受けた攻撃を反射して返すスキルアクション

@@ -23,7 +23,7 @@ namespace Griffon.ObjectState
 			PlayAction(ACTION_ID.DASH_START);
 
             // Removes the effect from an earlier dash before a new one is loaded.
-            Destroy(m_dashEffect);
+            Object.Destroy(m_dashEffect);
             Vector3 dashDir = CachedTransform.forward;
             int id = 0;
             // Picks one of two effects from the sign of the x component of the facing direction.
@@ -75,7 +75,7 @@ namespace Griffon.ObjectState
                 }
                 else
                 {
-                    Destroy(m_dashEffect);
+                    Object.Destroy(m_dashEffect);
                     m_dashEffect = null;
                 }
             }
