@@ -37,7 +37,7 @@ namespace BehaviourTreeAI
 		/// <param name="startID">IDの探索開始位置</param>
 		/// <returns>IDの探索終了位置</returns>
 		/////////////////////////////////////////////////
-		public abstract uint	InitializeID( uint startID );
+		public abstract uint	InitializeID( uint startID = 0 );
 
 
 		/////////////////////////////////////////////////

@@ -1371,7 +1371,7 @@ public class AIBase : MonoBehaviour
 
 	// ---
 
-	protected void SendEffectOn(uint eventID, bool isOn) {
+	protected void SendEffectOn(uint eventID, bool isOn = true) {
 		ServerTime serverTime = Game.Manager.ManagerBase<NetworkManager>.GetInstance().ServerTime;
 		// The timer is 5 seconds past the current server time, which is in milliseconds.
 		ulong timer = serverTime.Now + 5 * 1000;
