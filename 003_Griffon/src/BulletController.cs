@@ -276,7 +276,7 @@ public class BulletController : MonoBehaviour , ISkillObject {
     }
 
     //弾を作る
-    public static void CreateBullet(BattleData ownerObject, uint bulletObjectID, AttackParameter attackParam, Vector3 popPosition, bool useHitJudge, IBulletMovement movement, Action<BulletController> OnResult)
+    public static void CreateBullet(BattleData ownerObject, uint bulletObjectID, AttackParameter attackParam, Vector3 popPosition, bool useHitJudge, IBulletMovement movement, Action<BulletController> OnResult = null)
     {
         SKILL_ACTION_DATA skillActionData = attackParam.SkillActionData;
 
