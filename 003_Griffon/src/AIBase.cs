@@ -1597,8 +1597,8 @@ public class AIBase : MonoBehaviour
 		battleData.reflectPrivateFlag();
 	}
 
-	protected void SetCantHateTarget(bool isSet){
-		battleData.privateFlag.cantHateTarget = isSet;
+	protected void SetCantHateTarget(bool value){
+		battleData.privateFlag.cantHateTarget = value;
 	}
 
 	/// <summary>

@@ -1,13 +1,13 @@
 using UnityEngine;
 
 /// <summary>
-/// Base of a mob's view-side script, added by the name in its MOB_DATA.aiViewName (on every
-/// client, not only the one running the AI). It reads the state the AI shares through the private
+/// Base of a mob's view-side script, added to the mob by the name in its MOB_DATA.aiViewName (on
+/// every client, not only the one running the AI). It reads the state the AI shares through the private
 /// params: OnStart once the character's BattleData is there, then OnUpdate each frame.
 /// </summary>
 public class AIViewBase : MonoBehaviour
 {
-	public BattleData battleData { get; private set; }
+	public MobBattleData battleData { get; private set; }
 
 	public Transform CachedTransform { get; private set; }
 
@@ -23,7 +23,7 @@ public class AIViewBase : MonoBehaviour
 
 	private void Start()
 	{
-		battleData = GetComponent<BattleData>();
+		battleData = GetComponent<MobBattleData>();
 		OnStart();
 	}
 

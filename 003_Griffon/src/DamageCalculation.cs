@@ -976,7 +976,7 @@ public static class DamageCalculation
 
 	/// <summary> 回復属性判定 </summary>
 	/// <param name="attribute">対象属性</param>
-	public static bool IsHealAttribute(DAMAGE_ATTRIBUTE_TYPE attribute)
+	public static bool IsHealAttribute(this DAMAGE_ATTRIBUTE_TYPE attribute)
 	{
 		// Only the two guard-break attributes count as healing; every other attribute, including
 		// elemental ones, returns false.
