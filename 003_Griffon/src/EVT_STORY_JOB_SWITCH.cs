@@ -1,9 +1,9 @@
 using UnityEngine;
 using System.Collections;
 
-using JobAction;
 using GriffonData;
 using Solleren.Griffon.Network;
+using Griffon.Models;
 
 /// <summary>
 /// Job switch story: after the clear, the agreed job is registered as switchable.

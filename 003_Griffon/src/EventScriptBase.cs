@@ -327,12 +327,22 @@ public class EventScriptBase : GriffonBehaviour {
     {
         var info = UserInfoModel.Get().GetSelectedCharacter();
         // Throws when no character is selected.
-        return info.JobCategory();
+        return CharacterInfoExtensions.JobCategory(info.JobType());
     }
 
     protected bool IsHome()
     {
         return MonoInstance<HomeScene>.GetInstance() != null;
+    }
+
+    protected IEnumerator PlayCharacterDrama(int drama_id)
+    {
+        return PlayCharacterDrama(drama_id, 0, null);
+    }
+
+    protected IEnumerator PlayCharacterDrama(int drama_id, int drama_index)
+    {
+        return PlayCharacterDrama(drama_id, drama_index, null);
     }
 
     // Plays a character drama and waits until it and any battle event have finished
