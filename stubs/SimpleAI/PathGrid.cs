@@ -32,7 +32,7 @@ namespace SimpleAI.Navigation
 
 		public bool IsSolid(int index) { return m_solid[index]; }
 
-		// Cells are numbered row by row, as the game's saved solidity array is.
+		// One entry a cell, numbered row by row (index = row * columns + column).
 		public void SetSolidity(bool[] solidity)
 		{
 			for (int i = 0; i < m_solid.Length; i++) m_solid[i] = solidity != null && i < solidity.Length && solidity[i];
