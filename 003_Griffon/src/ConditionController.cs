@@ -1166,6 +1166,12 @@ public partial class ConditionController : MonoBehaviour {
         return isBuffDebuff( effectData.type );
     }
 
+    /// <summary>Whether an action is a buff or debuff: some condition in the table gives it through a buff or debuff effect.</summary>
+    public static bool isBuffDebuff( ConditionAction id )
+    {
+        return DatabaseAsset.GetInstance().Database.ConditionTable.Values.Any( cond => cond.conditions.Exists( effect => effect.actionType == id && isBuffDebuff( effect ) ) );
+    }
+
     private static bool isBuffDebuff( BATTLE_CONDITION id )
     {
         switch( id ) {
