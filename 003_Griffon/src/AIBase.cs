@@ -9,19 +9,20 @@ using Game.Manager;
 
 using Solleren.Griffon.Network;
 using Griffon.mission_protocol;
+using DAMAGE_DATA = GriffonData.DAMAGE_DATA;
 
 using DatabaseAsset = IngameDatabase.DatabaseAsset;
 
 using Object = UnityEngine.Object;
 
-using MOVEMODE = AI.AIConstants.MOVEMODE;
-using ACTION_ID = AI.AIConstants.ACTION_ID;
 
 //-------------------------------------------------
 
 public class AIBase : MonoBehaviour
 {
 	private const int HateMax = 500;
+	// As the amount of a range hate rule: raise only the hate a target already holds.
+	public const int HATE_UPDATE_ONLY_HIT_IF_EXIST_HATE_TARGET = -1;
 
 	// 追跡対象
 	public float m_gaurdRange = 3.0f;
@@ -1370,7 +1371,7 @@ public class AIBase : MonoBehaviour
 
 	// ---
 
-	protected void SendEffectOn(uint eventID, bool isOn) {
+	protected void SendEffectOn(uint eventID, bool isOn = true) {
 		ServerTime serverTime = Game.Manager.ManagerBase<NetworkManager>.GetInstance().ServerTime;
 		// The timer is 5 seconds past the current server time, which is in milliseconds.
 		ulong timer = serverTime.Now + 5 * 1000;
@@ -1568,9 +1569,9 @@ public class AIBase : MonoBehaviour
 		case MOVEMODE.IDLE:		SwitchIdleMode (ACTION_ID.IDLE);	break;
 		case MOVEMODE.FLY:		SwitchIdleMode (ACTION_ID.FLY);		break;
 		case MOVEMODE.FLY2:		SwitchIdleMode (ACTION_ID.FLY2);	break;
-		case MOVEMODE.MOVE:		SwitchMoveMode (ACTION_ID.WALK);	break;
+		case MOVEMODE.MOVE:		SwitchMoveMode (ACTION_ID.MOVE);	break;
 		case MOVEMODE.DASH:		SwitchMoveMode (ACTION_ID.DASH);	break;
-		case MOVEMODE.FLY_MOVE:	SwitchMoveMode (ACTION_ID.FLY_WALK);break;
+		case MOVEMODE.FLY_MOVE:	SwitchMoveMode (ACTION_ID.FLY_MOVE);break;
 		case MOVEMODE.FLY_DASH: SwitchMoveMode (ACTION_ID.FLY_DASH); break;
 		}
 	}
@@ -1586,7 +1587,7 @@ public class AIBase : MonoBehaviour
 	{
 		// Walk modes use WalkSpeed and every other move mode uses DashSpeed. The flag change is
 		// sent by UpdateChangePrivateFlag.
-		if (moveActionId == ACTION_ID.WALK || moveActionId == ACTION_ID.FLY_WALK) {
+		if (moveActionId == ACTION_ID.MOVE || moveActionId == ACTION_ID.FLY_MOVE) {
 			battleData.MoveSpeed = mobData.WalkSpeed;
 		} else {
 			battleData.MoveSpeed = mobData.DashSpeed;
@@ -1596,8 +1597,8 @@ public class AIBase : MonoBehaviour
 		battleData.reflectPrivateFlag();
 	}
 
-	protected void SetCantHateTarget(bool isSet){
-		battleData.privateFlag.cantHateTarget = isSet;
+	protected void SetCantHateTarget(bool value){
+		battleData.privateFlag.cantHateTarget = value;
 	}
 
 	/// <summary>

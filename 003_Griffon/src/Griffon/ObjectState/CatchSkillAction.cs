@@ -3,6 +3,8 @@ namespace Griffon.ObjectState
 	using System;
 	using UnityEngine;
 	using Game.Manager;
+	using DAMAGE_DATA = GriffonData.DAMAGE_DATA;
+	using SKILL_ACTION_TYPE = Solleren.Griffon.Network.SKILL_ACTION_TYPE;
 
 	/// <summary>
 	/// キャッチを行うスキルアクションクラス

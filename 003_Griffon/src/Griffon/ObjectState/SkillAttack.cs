@@ -1,11 +1,7 @@
 using UnityEngine;
-using Game.Event.ObserverArguments;
-using Game.Event;
-using Network;
-using Solleren.Griffon.KeyValue;
 using Game.Manager;
-using ActionTable;
 using GriffonData;
+using SKILL_TYPE = Solleren.Griffon.Network.SKILL_TYPE;
 
 namespace Griffon.ObjectState {
 	/// <summary>
