@@ -978,12 +978,12 @@ public static class DamageCalculation
 	/// <param name="attribute">対象属性</param>
 	public static bool IsHealAttribute(this DAMAGE_ATTRIBUTE_TYPE attribute)
 	{
-		// Only the two guard-break attributes count as healing; every other attribute, including
-		// elemental ones, returns false.
+		// Only the two heal attributes count as healing; every other attribute, including
+		// elemental and guard-break ones, returns false.
 		switch(attribute)
 		{
-		case DAMAGE_ATTRIBUTE_TYPE.GUARD_BREAK_PHYSICAL:
-		case DAMAGE_ATTRIBUTE_TYPE.GUARD_BREAK_MAGICAL:
+		case DAMAGE_ATTRIBUTE_TYPE.PHYSICAL_HEAL:
+		case DAMAGE_ATTRIBUTE_TYPE.MAGICAL_HEAL:
 			return true;
 		}
 
@@ -1001,8 +1001,7 @@ public static class DamageCalculation
 		// 100.
 		int damage = (int)damageData & 0x00ffffff;
 
-		// Guard-break attributes are treated as heal attributes here, so their magnitude is
-		// returned negated.
+		// Heal attributes return their magnitude negated.
 		if(IsHealAttribute(attribute))
 			return -damage;
 
@@ -1015,8 +1014,8 @@ public static class DamageCalculation
 	/// <returns>ダメージ</returns>
 	public static int GetAttributeBaseDamage(DamageInfo physicalDamageData, DamageInfo magicalDamageData)
 	{
-		// Negative, healing-signed parts are dropped so that guard-break values do not lower the
-		// base that attribute damage is capped against.
+		// Negative, healing-signed parts are dropped so that heal values do not lower the base
+		// that attribute damage is capped against.
 		int dmg1 = Mathf.Max(0, physicalDamageData.GetSignedDamage());
 		int dmg2 = Mathf.Max(0, magicalDamageData.GetSignedDamage());
 
