@@ -659,7 +659,7 @@ public class MOB_AssassinPhantom_2 : AIBase
         {
             if (invincibleCondition == null)
             {
-                GriffonData.ConditionData invincibleConditionData = GriffonData.ConditionTableHelper.GetConditionData(INVINCIBLE_ID);
+                GriffonData.ConditionData invincibleConditionData = ConditionTableHelper.GetConditionData(INVINCIBLE_ID);
                 invincibleCondition = ConditionController.ConditionDataToServerCondition(
                     battleData.ObjectID, invincibleConditionData, invincibleConditionData.lifetime);
             }
@@ -756,7 +756,7 @@ public class MOB_AssassinPhantom_2 : AIBase
 
     GriffonData.SKILL_DATA GetSkillDirect(monsterSkill monsterSkill)
     {
-        return GriffonData.SkillTableHelper.GetSkillData((uint)monsterSkill);
+        return SkillTableHelper.GetSkillData((uint)monsterSkill);
     }
 
     /// <summary>

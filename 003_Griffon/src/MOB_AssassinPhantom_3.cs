@@ -699,7 +699,7 @@ public class MOB_AssassinPhantom_3 : AIBase
         {
             if (invincibleCondition == null)
             {
-                GriffonData.ConditionData invincibleConditionData = GriffonData.ConditionTableHelper.GetConditionData(INVINCIBLE_ID);
+                GriffonData.ConditionData invincibleConditionData = ConditionTableHelper.GetConditionData(INVINCIBLE_ID);
                 invincibleCondition = ConditionController.ConditionDataToServerCondition(
                     battleData.ObjectID, invincibleConditionData, invincibleConditionData.lifetime);
             }
@@ -796,7 +796,7 @@ public class MOB_AssassinPhantom_3 : AIBase
 
     GriffonData.SKILL_DATA GetSkillDirect(monsterSkill monsterSkill)
     {
-        return GriffonData.SkillTableHelper.GetSkillData((uint)monsterSkill);
+        return SkillTableHelper.GetSkillData((uint)monsterSkill);
     }
 
     /// <summary>

@@ -1,6 +1,7 @@
 using UnityEngine;
 using Game.Manager;
 using GriffonData;
+using SKILL_TYPE = Solleren.Griffon.Network.SKILL_TYPE;
 
 namespace Griffon.ObjectState {
 	/// <summary>

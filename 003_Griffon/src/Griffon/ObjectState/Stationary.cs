@@ -1,6 +1,5 @@
 using UnityEngine;
 using Game.Manager;
-using UnityEngine.SceneManagement;
 
 namespace Griffon.ObjectState {
 	/// <summary>
