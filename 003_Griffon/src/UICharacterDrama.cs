@@ -105,7 +105,7 @@ public class UICharacterDrama : WindowBase
 	/// Yields until the window was created and has closed again, then runs after. The null check
 	/// keeps the loop alive while the window is still being created asynchronously.
 	/// </summary>
-	public static IEnumerator WaitForPlay(int drama_id, int drama_index, System.Func<string, UICharacterDrama, bool> analysis, System.Action after)
+	public static IEnumerator WaitForPlay(int drama_id, int drama_index, System.Func<string, UICharacterDrama, bool> analysis = null, System.Action after = null)
 	{
 		UICharacterDrama drama_wnd = null;
 
@@ -131,7 +131,7 @@ public class UICharacterDrama : WindowBase
 		}
 	}
 
-	public static void Play(int drama_id, int drama_index, System.Func<string, UICharacterDrama, bool> analysis)
+	public static void Play(int drama_id, int drama_index, System.Func<string, UICharacterDrama, bool> analysis = null)
 	{
 		WindowManager.PerformedToCreateAndWindow<UICharacterDrama>((wnd) =>
 		{
