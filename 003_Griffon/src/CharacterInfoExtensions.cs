@@ -28,7 +28,7 @@ public static class CharacterInfoExtensions
 		return (JOB)Enum.Parse(typeof(JOB), jobCode);
 	}
 
-	public static JOB_CATEGORY JobCategory(JOB jobType)
+	public static JOB_CATEGORY JobCategory(this JOB jobType)
 	{
         var data = JobTableHelper.GetJobData(jobType);
         return data.Category;
@@ -44,7 +44,7 @@ public static class CharacterInfoExtensions
 		return JobDataID(JobType(jobCode));
 	}
 
-	public static int JobDataID(JOB jobType)
+	public static int JobDataID(this JOB jobType)
 	{
         var data = JobTableHelper.GetJobData(jobType);
 	    if (data == null)
