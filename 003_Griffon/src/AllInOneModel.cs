@@ -16,6 +16,14 @@ public class AllInOneModel : ModelBase
 		variation = _variation;
 	}
 	
+	protected override bool GetCacheKey(out MODEL_TYPE type, out short category, out short _variation)
+	{
+		type = (MODEL_TYPE)modelType;
+		category = (short)modelCategory;
+		_variation = (short)variation;
+		return true;
+	}
+
 	protected GameObject MakeModel(UnityEngine.Object loadObject)
 	{
 		// The cast throws if the loaded asset is not a GameObject.

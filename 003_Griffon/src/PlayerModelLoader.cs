@@ -61,14 +61,14 @@ public class PlayerModelLoader : MonoBehaviour
     /// Steps the load inside the caller's coroutine instead of starting a new one, then waits until
     /// IsLoadOK is set.
     /// </summary>
-    public IEnumerator MakeModelViaEmptyForLoadSync(uint objectID, PlayerModelData modelData, Action<MotionController> onLoadMotion)
+    public IEnumerator MakeModelViaEmptyForLoadSync(uint assetObjectID, PlayerModelData modelData, Action<MotionController> onLoadMotion)
     {
         if (isLoading)
         {
             yield break;
         }
 
-        IEnumerator waitLoading = _MakeModelViaEmpty(objectID, modelData, onLoadMotion);
+        IEnumerator waitLoading = _MakeModelViaEmpty(assetObjectID, modelData, onLoadMotion);
         // Each step of the inner enumerator costs the caller one frame.
         while (waitLoading.MoveNext())
         {
@@ -85,9 +85,9 @@ public class PlayerModelLoader : MonoBehaviour
     /// Runs the load on this component, and destroys the component after the motion callback has
     /// run.
     /// </summary>
-    public void MakeModelViaEmpty(uint objectID, PlayerModelData modelData, Action<MotionController> onLoadMotion)
+    public void MakeModelViaEmpty(uint assetObjectID, PlayerModelData modelData, Action<MotionController> onLoadMotion)
     {
-        StartCoroutine(_MakeModelViaEmpty(objectID, modelData, (motionCtrl) =>
+        StartCoroutine(_MakeModelViaEmpty(assetObjectID, modelData, (motionCtrl) =>
         {
             onLoadMotion(motionCtrl);
             Destroy(this);

@@ -102,6 +102,12 @@ namespace Game.NewResources
 			}
 		}
 
+		/// <summary>The object's model is built; its bundle is no longer needed.</summary>
+		public void UnloadCharacterModelAssetBundle(uint objectId)
+		{
+			UnloadCharacterAssetBundle(objectId);
+		}
+
 		public void UnloadAll()
 		{
 			foreach (AssetBundle bundle in bundles.Values)

@@ -102,7 +102,7 @@ namespace Game.NewResources
 		public void LoadVoice(int id, LoadNotification notification) { Request(string.Format("Sound/Voice/VO_{0:d5}", id), notification); }
 		public void LoadQuestIcon(int atlasId, LoadNotification notification) { Request(string.Format("UI/QuestIcon/QuestIcon_{0:d3}", atlasId), notification); }
 		public void LoadQuestBackground(int fileNo, LoadNotification notification) { Request(string.Format("UI/QuestBackground/QuestBg_{0:d3}", fileNo), notification); }
-		public void LoadQuestAreaRoad(uint areaId, LoadNotification notification) { Request(string.Format("UI/QuestAreaRoad/AreaRoad_{0:d3}", areaId), notification); }
+		public void LoadQuestAreaRoad(QuestAreaIdentifier areaId, LoadNotification notification) { Request(string.Format("UI/QuestAreaRoad/AreaRoad_{0:d3}", areaId.code), notification); }
 		public void LoadQuestAreaDetail(int backgroundId, LoadNotification notification) { Request(string.Format("UI/QuestAreaDetail/AreaDetail_{0:d3}", backgroundId), notification); }
 		public void LoadMiniMap(int mapId, LoadNotification notification) { Request(string.Format("UI/MiniMap/MiniMap_{0:d3}", mapId), notification); }
 		public void LoadSkillIconAtlas(int iconId, LoadNotification notification) { Request(string.Format("UI/SkillIcon/SkillIcon_{0:d3}", iconId), notification); }
@@ -111,8 +111,8 @@ namespace Game.NewResources
 		public void LoadPictureDescriptionDisplay(int pictureId, LoadNotification notification) { Request(string.Format("Picture/Description/Description_{0:d5}", pictureId), notification); }
 		public void LoadPictureAllianceImage(int pictureId, LoadNotification notification) { Request(string.Format("Picture/Alliance/Alliance_{0:d5}", pictureId), notification); }
 		public void LoadLoadingImage(int pictureId, LoadNotification notification) { Request(string.Format("Picture/Loading/Loading_{0:d5}", pictureId), notification); }
-		public void LoadMonsterIcon(int pictureId, LoadNotification notification) { Request(string.Format("Picture/MonsterIcon/MonsterIcon_{0:d5}", pictureId), notification); }
-		public void LoadMonsterMIcon(int pictureId, LoadNotification notification) { Request(string.Format("Picture/MonsterIconM/MonsterIconM_{0:d5}", pictureId), notification); }
+		public void LoadMonsterIcon(uint pictureId, LoadNotification notification) { Request(string.Format("Picture/MonsterIcon/MonsterIcon_{0:d5}", pictureId), notification); }
+		public void LoadMonsterMIcon(uint pictureId, LoadNotification notification) { Request(string.Format("Picture/MonsterIconM/MonsterIconM_{0:d5}", pictureId), notification); }
 		public void LoadIconItemAtlas(int texId, LoadNotification notification) { Request(string.Format("UI/ItemIcon/ItemIconAtlas_{0:d3}", texId), notification); }
 		public void LoadIconItemTex(int texId, LoadNotification notification) { Request(string.Format("UI/ItemIcon/ItemIconTex_{0:d3}", texId), notification); }
 		public void LoadIconStackItemAtlas(int texId, LoadNotification notification) { Request(string.Format("UI/StackItemIcon/StackItemIconAtlas_{0:d3}", texId), notification); }
@@ -137,7 +137,7 @@ namespace Game.NewResources
 			return string.Format("Chara/{0:d3}/anim/CA_{0:d3}_{1:d2}{2:d3}", modelType, modelCategory, motionID);
 		}
 
-		public static string AllInOneMotionPath(int modelType, int modelCategory, uint motionID)
+		public static string AllInOneMotionPath(uint modelType, uint modelCategory, uint motionID)
 		{
 			return string.Format("AllInOne/{0:d3}/anim/AM_{0:d3}_{1:d3}_{2:d3}", modelType, modelCategory, motionID);
 		}
@@ -152,7 +152,7 @@ namespace Game.NewResources
 			return LoadNow(AllInOneModelPath(modelType, modelCategory, variation));
 		}
 
-		public AnimationClip LoadAllInOneAnimationClip(string path, int variation)
+		public AnimationClip LoadAllInOneAnimationClip(string path, uint variation)
 		{
 			return LoadNow(path) as AnimationClip;
 		}
