@@ -37,6 +37,17 @@ public class PlayerModelData
 		SetPlayerInfo(info);
 	}
 
+	/// <summary>A chat room member: looks and equipment laid out as in a battle player record.</summary>
+	public PlayerModelData(ChatRoomMemberInfo info)
+	{
+		playerinformation player = new playerinformation();
+		player.objectid = info.ObjectID;
+		player.avatar.avatar = info.Avatar;
+		player.avatar.visibleflag = info.VisibleFlag;
+		player.equip_item = info.EquipItem;
+		SetPlayerInfo(player);
+	}
+
 	public MODEL_TYPE ModelType()
 	{
 		// As CharacterInfoExtensions.ModelType: every gender but MALE gets the FEMALE model.
