@@ -1,5 +1,8 @@
 using System;
+using System.Collections.Generic;
 using Game.Manager;
+using Griffon.mission_protocol;
+using UnityEngine;
 using Solleren.Griffon.Network;
 using Solleren.IteratorTasks;
 
@@ -18,12 +21,37 @@ namespace Griffon.Models
 			WantedGuildRoom,
 		}
 
+		/// <summary>A guild trophy standing in the room: the server's record and its model in the scene.</summary>
+		public class ChatRoomTrophyInfo
+		{
+			public guilditem_trophy_struct Info;
+			public GameObject Model;
+		}
+
 		public ChatRoomMode RoomMode { get; private set; }
+
+		/// <summary>The trophies set up in the room.</summary>
+		public List<ChatRoomTrophyInfo> TrophyList { get; private set; }
 
 		/// <summary>The channel whose room server the chat room scene connects to next; null once used.</summary>
 		public ChannelInfo TargetRoomServer { get; private set; }
 
 		public string ConnectRoomToken { get; private set; }
+
+		public ChatRoomModel()
+		{
+			TrophyList = new List<ChatRoomTrophyInfo>();
+		}
+
+		public void AddTrophy(guilditem_trophy_struct info, GameObject model)
+		{
+			TrophyList.Add(new ChatRoomTrophyInfo { Info = info, Model = model });
+		}
+
+		public void ClearTrophy()
+		{
+			TrophyList.Clear();
+		}
 
 		public static ChatRoomModel Get()
 		{
