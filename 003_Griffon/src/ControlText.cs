@@ -4,6 +4,7 @@ using System.Collections.Generic;
 using System.IO;
 using System.Text;
 using UnityEngine;
+using Game.NewResources;
 
 /// <summary>
 /// Static helpers that read and write line-based text files, either as UTF-8 files on disk or as

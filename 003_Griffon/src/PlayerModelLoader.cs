@@ -61,14 +61,14 @@ public class PlayerModelLoader : MonoBehaviour
     /// Steps the load inside the caller's coroutine instead of starting a new one, then waits until
     /// IsLoadOK is set.
     /// </summary>
-    public IEnumerator MakeModelViaEmptyForLoadSync(uint assetObjectID, PlayerModelData modelData, Action<MotionController> onLoadMotion)
+    public IEnumerator MakeModelViaEmptyForLoadSync(uint assetObjectID, PlayerModelData modelData, Action<MotionController> OnMake)
     {
         if (isLoading)
         {
             yield break;
         }
 
-        IEnumerator waitLoading = _MakeModelViaEmpty(assetObjectID, modelData, onLoadMotion);
+        IEnumerator waitLoading = _MakeModelViaEmpty(assetObjectID, modelData, OnMake);
         // Each step of the inner enumerator costs the caller one frame.
         while (waitLoading.MoveNext())
         {
@@ -85,11 +85,11 @@ public class PlayerModelLoader : MonoBehaviour
     /// Runs the load on this component, and destroys the component after the motion callback has
     /// run.
     /// </summary>
-    public void MakeModelViaEmpty(uint assetObjectID, PlayerModelData modelData, Action<MotionController> onLoadMotion)
+    public void MakeModelViaEmpty(uint assetObjectID, PlayerModelData modelData, Action<MotionController> OnMake)
     {
         StartCoroutine(_MakeModelViaEmpty(assetObjectID, modelData, (motionCtrl) =>
         {
-            onLoadMotion(motionCtrl);
+            OnMake(motionCtrl);
             Destroy(this);
         }));
     }
