@@ -32,6 +32,19 @@ public static class PlayerInformationExtensions
     /// </summary>
     private const float EvasionAddPrefixLimit = 450f;              //回避強化上限450
 
+    /// <summary>The player's idle and move actions (as a player without a record gets them).</summary>
+    public const uint IDLE_ACTION_ID = 0;
+    public const uint MOVE_ACTION_ID = 10;
+
+    /// <summary>The skill-list slots of the four skills a player sets (PLAYER_SKILL_SLOT.SKILL_SLOT1 to 4).</summary>
+    public static class SkillArryNo
+    {
+        public const uint SKILL01 = (uint)PLAYER_SKILL_SLOT.SKILL_SLOT1;
+        public const uint SKILL02 = (uint)PLAYER_SKILL_SLOT.SKILL_SLOT2;
+        public const uint SKILL03 = (uint)PLAYER_SKILL_SLOT.SKILL_SLOT3;
+        public const uint SKILL04 = (uint)PLAYER_SKILL_SLOT.SKILL_SLOT4;
+    }
+
     /// <summary>
     /// PassiveSkillParamクラスからTriggerTable.Functions.Numを取得する処理を注入するためのデリゲート
     /// 具体的には課金要素を取得するための処理
