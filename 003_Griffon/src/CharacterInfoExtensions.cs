@@ -147,7 +147,7 @@ public static class CharacterInfoExtensions
 		return jobData.NormalSkillSlot;
 	}
 
-    public static JOB_CATEGORY JobCategory(CharacterInfo characterInfo)
+    public static JOB_CATEGORY JobCategory(this CharacterInfo characterInfo)
     {
         if (characterInfo.JobCategory.HasValue)
         {

@@ -63,9 +63,9 @@ public class EventPlayerCharacter : PlayerCharacter
 		public override void LoadAction()
 		{
 			// Loads the job's usual player actions first, then adds the event action file.
-			LoadPlayerAction((uint)modelData.ModelType(), 
-			                 (uint)modelData.ModelCategory(), 
-			                 (uint)modelData.job.JobDataID());
+			LoadPlayerAction(modelData.ModelType(), 
+			                 modelData.ModelCategory(), 
+			                 modelData.job.JobDataID());
 			
 			LoadActionFile("Action/ACT_CHARA_EVENT");
 		}
