@@ -28,10 +28,12 @@ namespace Game.NewResources
 		{
 			loadingCount++;
 			WWW www = WWW.LoadFromCacheOrDownload(bundleName, 0, 0);
-			while (!www.isDone)
+			// As in Unity, a bundle arrives a frame after it is asked for at the earliest.
+			do
 			{
 				yield return null;
 			}
+			while (!www.isDone);
 			loadingCount--;
 			AssetBundle bundle = www.assetBundle;
 			if (bundle != null)
