@@ -940,7 +940,7 @@ public class AIBase : MonoBehaviour
 	/// Any add, even one that leaves the value unchanged, marks the entry changed so the next
 	/// Update sends the hate list.
 	/// </summary>
-	public void AddHate(uint objectid, int param) {
+	public void AddHate(uint objectid, int param = 1) { // default 1 (guessed: the value most callers pass; some callers omit it)
         HateData result = GetHateData(objectid);
 		result.IsChange = true;
 		// Volatile hate is clamped to 0 to HateMax (500), so repeated adds saturate and negative
@@ -1185,7 +1185,7 @@ public class AIBase : MonoBehaviour
 		hateComp.AddHateControl (control);
 	}
 
-	protected void AddUpdateHateForRange(float update_time, int addParam)
+	protected void AddUpdateHateForRange(float update_time, int addParam = 1) // default 1 (guessed, as AddHate; some callers omit it)
 	{
 		var control = new AIUpdateHateForRange (this);
 		control.Init (update_time, addParam, mobData.SensingAreaFront, mobData.SensingAreaBack, mobData.SensingAreaWidth);

@@ -1066,7 +1066,7 @@ public partial class BattleScene : MonoInstance<BattleScene>
         {
             ctrltype = OBJECT_CONTROL_TYPE.REMOTE;
         }
-        BattleData objData = CharaManager.GetInstance().CreateBattlePlayer(member.PlayerInfo.objectid, member.PlayerInfo, ctrltype, isStandbyRoom: false, isJoin: isJoin);
+        BattleData objData = CharaManager.GetInstance().CreateBattlePlayer(member.PlayerInfo.objectid, member.PlayerInfo, ctrltype, isWaitingRoom: false, isJoin: isJoin);
         if (objData == null)
         {
             yield break;
@@ -1270,7 +1270,7 @@ public partial class BattleScene : MonoInstance<BattleScene>
             SoundManager.PlayStateBGM(stageID);
 
             isEnableEvent = true;
-            yield return StartCoroutine(battleEventController.CreateAndWaitEndBattleStartEvent(eventScriptName, eventtime));
+            yield return StartCoroutine(battleEventController.CreateAndWaitEndBattleStartEvent(eventScriptName, eventtime, null, null));
         }
 
         // リソースをリロードする前にステージパラメータを再度取得する
@@ -2189,7 +2189,7 @@ public partial class BattleScene : MonoInstance<BattleScene>
 
         OBJECT_CONTROL_TYPE ctrlType
             = isSelf ? OBJECT_CONTROL_TYPE.MANUAL : OBJECT_CONTROL_TYPE.REMOTE;
-        BattleData objData = CharaManager.GetInstance().CreateBattlePlayer(member.PlayerInfo.objectid, member.PlayerInfo, ctrlType, isStandbyRoom: true, isJoin: isJoin);
+        BattleData objData = CharaManager.GetInstance().CreateBattlePlayer(member.PlayerInfo.objectid, member.PlayerInfo, ctrlType, isWaitingRoom: true, isJoin: isJoin);
         if (objData == null)
         {
             yield break;
@@ -2847,7 +2847,7 @@ public partial class BattleScene : MonoInstance<BattleScene>
         {
             // Runs when the bundle has loaded: it creates the player character, places it at the
             // start point, and starts QuestInitEnd at once.
-            BattleData selfData = CharaManager.GetInstance().CreateBattlePlayer(pi.objectid, pi, OBJECT_CONTROL_TYPE.MANUAL, isStandbyRoom: false, isJoin: false);
+            BattleData selfData = CharaManager.GetInstance().CreateBattlePlayer(pi.objectid, pi, OBJECT_CONTROL_TYPE.MANUAL, isWaitingRoom: false, isJoin: false);
             selfData.gameObject.layer = LayerMask.NameToLayer("MyCharacter");
             SingletonClass<ResourcesManager>.GetInstance().characterDataloader.UnloadCharacterModelAssetBundle(pi.objectid);
 

@@ -112,11 +112,11 @@ public partial class BattleScene : MonoInstance<BattleScene>
             {
                 ctrltype = OBJECT_CONTROL_TYPE.REMOTE;
             }
-            BattleData objData = CharaManager.GetInstance().CreateBattlePlayer(member.PlayerInfo.objectid, member.PlayerInfo, ctrltype, isStandbyRoom: false, isJoin: false);
+            BattleData objData = CharaManager.GetInstance().CreateBattlePlayer(member.PlayerInfo.objectid, member.PlayerInfo, ctrltype, isWaitingRoom: false, isJoin: false);
 
             CharaManager.GetInstance().ResetTransform(objData.gameObject, ref member.PlayerInfo.baseinfo.position);
 
-            Griffon.Utility.AppearCharachter(objData.gameObject, appearEffect: false);
+            Griffon.Utility.AppearCharachter(objData.gameObject, isAppear: false);
 
             // Unused assets are released after each character, to keep peak memory lower.
             Resources.UnloadUnusedAssets();

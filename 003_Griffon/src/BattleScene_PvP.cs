@@ -267,7 +267,7 @@ public partial class BattleScene : MonoInstance<BattleScene>
         StackItemModelInfo continueCoin =
                    StackItemModel.Get().GetInfo(STACKED_ITEM_CODE.PENALTYPOINT);
 
-        MonoInstance<BtlUIMain>.GetInstance().CreateStandbyPvPRoomUI(team.teamguildname, team.teamname, startok, players, (uint)continueCoin.Count);
+        MonoInstance<BtlUIMain>.GetInstance().CreateStandbyPvPRoomUI(team.teamguildname, team.teamname, startok, players, (uint)continueCoin.Count, null);
 
         ShopModel.Get().TalkType = ClerkTalkType.Pvp;
 
@@ -305,7 +305,7 @@ public partial class BattleScene : MonoInstance<BattleScene>
         StackItemModelInfo continueCoin =
                    StackItemModel.Get().GetInfo(STACKED_ITEM_CODE.PENALTYPOINT);
 
-        MonoInstance<BtlUIMain>.GetInstance().CreateStandbyPvPRoomUI(team.teamguildname, team.teamname, startok, players, (uint)continueCoin.Count);
+        MonoInstance<BtlUIMain>.GetInstance().CreateStandbyPvPRoomUI(team.teamguildname, team.teamname, startok, players, (uint)continueCoin.Count, null);
 
         ShopModel.Get().TalkType = ClerkTalkType.Pvp;
 
@@ -411,7 +411,7 @@ public partial class BattleScene : MonoInstance<BattleScene>
 
         StackItemModelInfo continueCoin =
                    StackItemModel.Get().GetInfo(STACKED_ITEM_CODE.PENALTYPOINT);
-        MonoInstance<BtlUIMain>.GetInstance().CreateStandbyPvPRoomUI(team.teamguildname, team.teamname, startok, players, (uint)continueCoin.Count);
+        MonoInstance<BtlUIMain>.GetInstance().CreateStandbyPvPRoomUI(team.teamguildname, team.teamname, startok, players, (uint)continueCoin.Count, null);
 
         ShopModel.Get().TalkType = ClerkTalkType.Pvp;
 

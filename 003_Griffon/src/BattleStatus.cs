@@ -174,7 +174,7 @@ public class BattleStatus
     public void Calclate(CharacterInfo charaInfo)
     {
         // 基礎データ
-        Griffon.mission_protocol.playerinformation pi = charaInfo.Convert();
+        Griffon.mission_protocol.playerinformation pi = PlayerInformationExtensions.Convert(charaInfo);
         // One prefix cache is built from the equipped items and shared by every stat calculation
         // below, so all stats see the same prefix data.
         PlayerPrefixCache prefixParamCache = new PlayerPrefixCache(pi.equip_item);

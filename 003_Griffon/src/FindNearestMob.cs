@@ -27,7 +27,7 @@ public class FindNearestMob : FindObjectBase
 	
 	public override BattleData FindObject()
 	{
-		BattleData result = m_objAI.GetNearestMob(Network.MOB_TYPE.MOB_TYPE_CHARA, m_objAI.battleData.TeamId, m_limitSqrDistance, m_conditionFunc);
+		BattleData result = m_objAI.GetNearestMob(Solleren.Griffon.Network.MOB_TYPE.MOB, m_objAI.battleData.TeamId, m_limitSqrDistance, m_conditionFunc);
 		return result;
 	}
 }

@@ -96,7 +96,7 @@ public class MOB_200172105 : AIBase
             if (Random.Range(0, 100) <= 50)
             {
                 //左
-                SetActiveAction(new AIArcMove(TargetObject.CachedTransform.position, 2.0f));
+                SetActiveAction(new AIArcMove(TargetObject.CachedTransform.position, 2.0f, false));
             }
             else
             {

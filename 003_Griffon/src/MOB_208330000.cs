@@ -299,7 +299,7 @@ public class MOB_208330000 : AIBase
 
     public override void OnFireSummonSkill(GriffonData.SKILL_ACTION_DATA summonSkill, Vector3 summonPos)
     {
-        OnSummon(summonSkill, summonPos, 206031300);
+        OnSummon(summonSkill, summonPos, new uint[] { 206031300 });
     }
 
     private void SetActState(int state)

@@ -54,22 +54,22 @@ public class MOB_AssassinPhantom_1 : AIBase
 			break;
 		case 1:
 			ActivateWaitAI(m_SpeeachWaitTime);
-			ShowSpeechBalloon(29106000u);
+			ShowSpeechBalloon(29106000);
 			SetactState(2);
 			break;
 		case 2:
 			ActivateWaitAI(m_SpeeachWaitTime);
-			ShowSpeechBalloon(29106001u);
+			ShowSpeechBalloon(29106001);
 			SetactState(3);
 			break;
 		case 3:
 			ActivateWaitAI(m_SpeeachWaitTime);
-			ShowSpeechBalloon(29106002u);
+			ShowSpeechBalloon(29106002);
 			SetactState(4);
 			break;
 		case 4:
 			ActivateWaitAI(m_SpeeachWaitTime);
-			ShowSpeechBalloon(29106003u);
+			ShowSpeechBalloon(29106003);
 			SetactState(5);
 			break;
 		case 5:

@@ -314,7 +314,7 @@ public class RemoteObjectController : MonoBehaviour
 			BulletController.CreateBullet(battleData, bulletObjectID + 1, attackParam, popPosition, false, new SwitchBackBulletMovement(actionData, moveAngle, true, popPosition));
             BulletController.CreateBullet(battleData, bulletObjectID + 2, attackParam, popPosition, false, new SwitchBackBulletMovement(actionData, moveAngle, false, popPosition));
         } else if (SkillActionTableHelper.IsPutinSkillAction(actionData)) {
-            PutinSkillController.CreateObject(battleData, bulletObjectID, attackParam, popPosition, moveAngle);
+            PutinSkillController.CreateObject(battleData, bulletObjectID, attackParam, popPosition, moveAngle, null); // a remote shot carries no target object
         } else if (actionData.skillType == SKILL_ACTION_TYPE.RAMPART) {
 			// Remote walls are not re-broadcast, so the result is ignored.
 			RampartController.CreateRampart(battleData, bulletObjectID, attackParam, popPosition, obj => { });

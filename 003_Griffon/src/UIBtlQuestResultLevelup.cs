@@ -119,7 +119,7 @@ public class UIBtlQuestResultLevelup : WindowBase
 
         IEnumerator ResultUIRendition()
         {
-                this.effectRoot.CreateEffect(this.levelupEffectID, false, new Vector3(0f, 0f, 0f));
+                this.effectRoot.CreateEffect(this.levelupEffectID, false, new Vector3(0f, 0f, 0f), null);
                 this._HelperOpen();
 
                 yield break;
@@ -155,7 +155,7 @@ public class UIBtlQuestResultLevelup : WindowBase
 
                 // Each skill's description is shown in turn, waiting until it is dismissed.
                 foreach (uint skillID in learningSkillList) {
-                        DescriptionDisplay.OpenWindow((int)skillID);
+                        DescriptionDisplay.OpenWindow(new int[] { (int)skillID });
                         while (DescriptionDisplay.IsActive()) {
                                 yield return 0;
                         }

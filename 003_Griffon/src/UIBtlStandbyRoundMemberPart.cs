@@ -1,4 +1,5 @@
 using Solleren.Griffon.Network;
+using Griffon.Models;
 using Griffon.mission_protocol;
 using UnityEngine;
 
@@ -94,7 +95,7 @@ public class UIBtlStandbyRoundMemberPart : GriffonBehaviour
     private bool IsLimited(ref playerinformation pi)
     {
         PvPStandbyRound round = PvPStandbyRound.Myself;
-        int limitRank = round.ParameterLimitRank;
+        uint limitRank = round.ParameterLimitRank;
         // The limit rank comes from the current standby round, so PvPStandbyRound.Myself must
         // exist when a member is set.
         return UIBtlStandbyRound.IsLimited(pi, limitRank);

@@ -567,7 +567,7 @@ namespace Game.Blocks
                     onError("MobData not found " + npc.masterid);
                     yield break;
                 }
-                CharaManager.GetInstance().InstallAI(npc, mobData.aiName);
+                CharaManager.GetInstance().InstallAI(npc, mobData.aiName, false);
             }
         }
 
@@ -625,7 +625,7 @@ namespace Game.Blocks
                     {
                         if (charaData.mobData != null)
                         {
-                            CharaManager.GetInstance().InstallAI(ni, charaData.mobData.aiName);
+                            CharaManager.GetInstance().InstallAI(ni, charaData.mobData.aiName, false);
                         }
                     }
 
@@ -650,7 +650,7 @@ namespace Game.Blocks
                         continue;
                     }
 
-                    CharaManager.GetInstance().InstallAI(npc, mobData.aiName);
+                    CharaManager.GetInstance().InstallAI(npc, mobData.aiName, false);
                 }
                 else
                 {

@@ -27,7 +27,7 @@ namespace Griffon.ObjectState {
 			// then stops itself at once, so firing it does nothing.
 			if (battleData != null && battleData.MultipleSkillCtrl != null && this.AttackParam.SkillData != null) {
 	            SKILL_ACTION_DATA data = this.AttackParam.SkillActionData;
-	            int serverSkillId = SkillTableHelper.IdForServer(this.AttackParam.SkillData);
+	            uint serverSkillId = SkillTableHelper.IdForServer(this.AttackParam.SkillData);
 		        battleData.MultipleSkillCtrl.AddTimeLimitMultipleSkillAction(serverSkillId, data.nextSkillActionData, data.limitTime);
 			}
             // 自身は無効にする
