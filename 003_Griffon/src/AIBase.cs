@@ -11,7 +11,6 @@ using Solleren.Griffon.Network;
 using Griffon.mission_protocol;
 using DAMAGE_DATA = GriffonData.DAMAGE_DATA;
 
-using DatabaseAsset = IngameDatabase.DatabaseAsset;
 
 using Object = UnityEngine.Object;
 

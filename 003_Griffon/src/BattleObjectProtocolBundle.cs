@@ -437,7 +437,7 @@ public class BattleObjectProtocolBundle : MonoBehaviour
         // does not affect what was handed over.
         SetConditionStatusStructList(addAbnormalConditionList);
 
-        networkManager.GetSender().condition += m_conditionStatusStructList.ToArray();
+        networkManager.GetSender().update_condition(m_conditionStatusStructList.ToArray());
 
         addAbnormalConditionList.Clear();
     }

@@ -1054,7 +1054,7 @@ public partial class BattleScene : MonoInstance<BattleScene>
         OBJECT_CONTROL_TYPE ctrltype;
         // Mercenaries are remote even when they belong to this player; they are AI-installed only
         // when the member says so.
-        if (member.PlayerInfo.playertype == (uint)CharacterType.MERCENARY)
+        if (member.PlayerInfo.playertype == (uint)MISSION_PLAYER_TYPE.BOT)
         {
             ctrltype = member.IsAIInstall ? OBJECT_CONTROL_TYPE.REMOTE_AI_INSTALLED : OBJECT_CONTROL_TYPE.REMOTE;
         }

@@ -14,6 +14,14 @@ public class ScrollStopController : MonoBehaviour {
 	ActionController actionCtrl;
 	MODE nowMode;
 
+	/// <summary>
+	/// Called by the block manager as the stopper is placed: it starts closed while its event
+	/// location is active, else open.
+	/// </summary>
+	public void SetEventLocationInstance(Griffon.mission_protocol.eventlocation el) {
+		SetDefaultActive(el.active);
+	}
+
 	public void SetDefaultActive(bool isActive) {
 		if(isActive) {
 			OnCloseEnd();

@@ -38,7 +38,7 @@ public class UIBtlQuestResultBountyItem : WindowBase {
         isPenaltyShow = (bounty.PenaltyValue != 0);
         Penalty.text = string.Format("-{0:d}", bounty.PenaltyValue);
 
-        if (bounty.Type == QuestResultModel.BountyItemType.EXP) {
+        if (bounty.Type == QuestResultModel.Bounty.BountyType.Exp) {
             ExpUI.SetupModel();
         }
 
