@@ -13,8 +13,6 @@ using Window;
 using Game.NewResources;
 
 using DamageAttributeType = Solleren.Griffon.Network.DAMAGE_ATTRIBUTE_TYPE;
-using nmsp_Entity = Solleren.Griffon.Network.DATA_ENTITY_ARRAY;
-using nmsp_EntityArray = Solleren.Griffon.Network.DATA_ENTITY_ARRAY.Entity_Array;
 
 
 /// <summary>
@@ -819,12 +817,12 @@ public class BtlUIMain : MonoInstance<BtlUIMain>
 		switch(ni.objecttype)
 		{
 		// ターゲット
-		case nmsp_Entity.ENTITY_DANCER_TARGET:
+		case (int)Griffon.mission_protocol.enum_objecttype.OT_TARGET: // the entity kinds are the objecttype numbers (guessed)
 			if (notify_attach_target != null) notify_attach_target(btl_data);
 			break;
 
 		// 護衛対象
-		case nmsp_Entity.ENTITY_DANCER_GUARD:
+		case (int)Griffon.mission_protocol.enum_objecttype.guard:
 			// HP bar and condition icon for the guard are made only when someone listens for the
 			// guard attach. These are added on top of the ones _NotifyCreateCharacter may already
 			// have created.

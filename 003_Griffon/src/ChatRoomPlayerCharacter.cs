@@ -59,7 +59,7 @@ public class ChatRoomPlayerCharacter : PlayerCharacter
 		
 		character.name = "Player_" + objectID;
 		
-		var baseModelLoader = AttachModelLoader(parent:character);
+		var baseModelLoader = AttachModelLoader(character);
 		if (isSelf == false) {
 			ChatRoomModelController chatRoomModelCtrl = Griffon.Utility.AddSingleComponent<ChatRoomModelController>(character);
 			chatRoomModelCtrl.Initialize(battleData, modelData);

@@ -417,7 +417,7 @@ public class ChatRoomScene : MonoInstance<ChatRoomScene>
 		//トークンの更新
 		yield return StartCoroutine(AccountModel.Get().UpdateToken());
 		//設定の更新
-		yield return StartCoroutine(SettingsModel.Get().RequestAndWait());
+		yield return StartCoroutine(SettingsModel.Get().RequestAndWait(null));
 		//通知の取得
 		yield return StartCoroutine(NotificationModel.Get().WaitNotificationUpdate());
 		//ギルド自動退去確認のための待機

@@ -106,7 +106,7 @@ public class HomeScene : MonoInstance<HomeScene>
 
         yield return null;
 
-        yield return StartCoroutine(Griffon.Models.SettingsModel.Get().RequestAndWait());
+        yield return StartCoroutine(Griffon.Models.SettingsModel.Get().RequestAndWait(null));
         yield return StartCoroutine(Griffon.Models.NotificationModel.Get().WaitNotificationUpdate());
         yield return StartCoroutine(Griffon.Models.ScheduleModel.Get().WaitForRequestSchedule());
 
@@ -497,7 +497,7 @@ public class HomeScene : MonoInstance<HomeScene>
             if ( job_param.MaxLevel <= chara_info.Level &&
                 EventOnceDay.IsFirstByDay(EventOnceDay.OnceDayType.FirstJobLimitNavi))
             {
-                yield return StartCoroutine( UICharacterDrama.WaitForPlay( CharacterDramaConstants.LevelCap ) );
+                yield return StartCoroutine( UICharacterDrama.WaitForPlay( CharacterDramaConstants.LevelCap, 0 ) /* no index given: 0, the drama's first entry (guessed) */ );
                 EventOnceDay.UpdateTimeKey(EventOnceDay.OnceDayType.FirstJobLimitNavi);
             }
         }

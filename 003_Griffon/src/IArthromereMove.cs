@@ -208,12 +208,12 @@ public class ArthromereControl
             return;
         }
 
-        this.arthromeres[0].actionCtrl.StartAction( 10 );
+        this.arthromeres[0].actionCtrl.StartAction( 10, null );
         for( int index = 1; index < nodeCount; ++index )
         {
             // The head gets 10, and segments cycle through 10 to 17. Index 1 gets 10, index 8 gets
             // 17, and index 9 gets 10 again.
-            this.arthromeres[index].actionCtrl.StartAction( ( uint )( 10 + ( index - 1 ) % 8 ) );
+            this.arthromeres[index].actionCtrl.StartAction( ( uint )( 10 + ( index - 1 ) % 8 ), null );
         }
     }
 
@@ -227,7 +227,7 @@ public class ArthromereControl
             return;
         }
 
-        this.arthromeres[0].actionCtrl.StartAction( 210 );
+        this.arthromeres[0].actionCtrl.StartAction( 210, null );
         for( int index = 1; index < nodeCount; ++index )
         {
             uint uiActionID = 210;
@@ -235,7 +235,7 @@ public class ArthromereControl
             {
                 uiActionID = 211;
             }
-            this.arthromeres[index].actionCtrl.StartAction( uiActionID );
+            this.arthromeres[index].actionCtrl.StartAction( uiActionID, null );
         }
     }
 

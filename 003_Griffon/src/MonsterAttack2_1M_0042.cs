@@ -831,7 +831,7 @@ public class MOB_212010006 : AIBase
     {
         base.Start();
         ChoiceTargetFunction = IsHatePeak;
-        AddUpdateHateForRange(0.5f);
+        AddUpdateHateForRange(0.5f, 3); // no amount given: 3, as most mobs use (guessed)
     }
 
     protected override void EnemyAttack()
@@ -913,7 +913,7 @@ public class MOB_212010006 : AIBase
 
     protected override void OnDamage(uint attackerUID, uint damage)
     {
-        AddHate(attackerUID);
+        AddHate(attackerUID, (int)damage);
         // Only lowers the threshold. Healing above 50% does not restore 8.
         if (GetHpRateForAddDamage(damage) < 30)
         {

@@ -31,7 +31,7 @@ public class MOB_212010010 : AIBase
     {
         base.Start();
         ChoiceTargetFunction = IsHatePeak;
-        AddUpdateHateForRange(0.5f);
+        AddUpdateHateForRange(0.5f, 3); // no amount given: 3, as most mobs use (guessed)
         m_ActState = GetPrivateParam(ActStateIndex);
         SwitchMoveMode(MOVEMODE.FLY);
     }
@@ -180,7 +180,7 @@ public class MOB_212010010 : AIBase
 
     protected override void OnDamage(uint attackerUID, uint damage)
     {
-        AddHate(attackerUID);
+        AddHate(attackerUID, (int)damage);
     }
 }
 

@@ -26,7 +26,7 @@ public class NpcAIBase : AIBase
         {
             // The skill table is chosen by job and battle level. If no entry exists, skill motions
             // are not loaded and the attack event is not subscribed.
-            int potentialLevel = (int)battleData.PlayerInformation.GetBattleLevel();
+            int potentialLevel = (int)((PlayerBattleData)battleData).PlayerInformation.GetBattleLevel();
             npcAiData = MercenaryAiTableHelper.GetMercenaryAiData(battleData.Job.Value, potentialLevel);
             if (npcAiData == null)
 	        {

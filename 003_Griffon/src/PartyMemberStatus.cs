@@ -374,7 +374,7 @@ public class PartyMemberStatus : GriffonBehaviour
 			return;
 		}
 
-		this.NPCIcon.SetActive(this.targetMemberInfo.PlayerInfo.playertype == (uint)PlayerType.PLAYERTYPE_NPC);
+		this.NPCIcon.SetActive(this.targetMemberInfo.PlayerInfo.playertype == (uint)enum_playertype.npc);
 	}
 
 	/// <summary>

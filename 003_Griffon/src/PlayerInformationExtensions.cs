@@ -158,7 +158,7 @@ public static class PlayerInformationExtensions
         if (playerinfo.equip_item.Length <= offset) return 0.0f;
 
         float supRate = 1.0f;
-        bool isSupport = position.IsSupport();
+        bool isSupport = Item.Utility.IsSupport(position);
         
         float value = 0.0f;
         var items = playerinfo.equip_item[offset];
@@ -170,7 +170,7 @@ public static class PlayerInformationExtensions
             if (prefix == null)
             {
                 var pref = items.prefix;
-                Griffon.Logger.CriticalError(string.Format("PrefixParam is not found:{0},{1},{2}", items.masterid, pref[i].masterid, pref[i].level));
+                global::Logger.CriticalError(string.Format("PrefixParam is not found:{0},{1},{2}", items.masterid, pref[i].masterid, pref[i].level));
                 continue;
             }
 
@@ -233,7 +233,7 @@ public static class PlayerInformationExtensions
 
         for (int i = 0; i < pi.equip_item.Length; i++)
         {
-            var isSupport = ((EQUIPPED_POSITION)i).IsSupport();
+            var isSupport = Item.Utility.IsSupport((EQUIPPED_POSITION)i);
             prefix_struct[] prefix = pi.equip_item[i].prefix;
             for (int j = 0; j < prefix.Length; j++)
             {
@@ -271,7 +271,7 @@ public static class PlayerInformationExtensions
         RARITY highestRarity = RARITY.NORMAL;
         for (int i = 0; i < pi.equip_item.Length; i++)
         {
-            var isSupport = ((EQUIPPED_POSITION)i).IsSupport();
+            var isSupport = Item.Utility.IsSupport((EQUIPPED_POSITION)i);
             prefix_struct[] prefix = pi.equip_item[i].prefix;
             for (int j = 0; j < prefix.Length; j++)
             {
@@ -307,7 +307,7 @@ public static class PlayerInformationExtensions
         RARITY highestRarity = RARITY.NORMAL;
         for (int i = 0; i < pi.equip_item.Length; i++)
         {
-            var isSupport = ((EQUIPPED_POSITION)i).IsSupport();
+            var isSupport = Item.Utility.IsSupport((EQUIPPED_POSITION)i);
             prefix_struct[] prefix = pi.equip_item[i].prefix;
             for (int j = 0; j < prefix.Length; j++)
             {
@@ -381,7 +381,7 @@ public static class PlayerInformationExtensions
             var param = new ItemBattleParameter();
             param.param = EquipmentItemTableHelper.GetTotalArmorParam(info, (int)enhancedLevel, job);
             param.isVisible = info.is_visible;
-            param.isSupport = ((EQUIPPED_POSITION)pos).IsSupport();
+            param.isSupport = Item.Utility.IsSupport((EQUIPPED_POSITION)pos);
 
             if (param.isSupport)
             {
@@ -764,7 +764,7 @@ public static class PlayerInformationExtensions
                 passiveSkillSlotLv = info.PassiveSkillSlot5Lv;
                 break;
             default:
-                Griffon.Logger.Error("unknown passive skill index");
+                global::Logger.Error("unknown passive skill index");
                 break;
         }
 

@@ -202,7 +202,7 @@ public class QuestScene : WindowBase
         if (QuestManager.GetInstance().OpenAreaType != QuestManager.OPEN_AREA_TYPE.NPC_BATTLE_QUEST)
         {
             var areaData = QuestAreaLocationTableHelper.GetQuestAreaLocationData(QuestManager.GetInstance().AreaId);
-            if (areaData != null && areaData.difficulty == GriffonData.QuestDifficulty.Normal)
+            if (areaData != null && areaData.difficulty == Solleren.Griffon.Network.DIFFICULTY.NORMAL)
             {
                 isQuestList = false;
             }

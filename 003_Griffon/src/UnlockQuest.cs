@@ -125,7 +125,7 @@ public class UnlockQuest : WindowBase
         // Both lists are instantiated up front; InitializeQuestList later opens the one that
         // matches IsCampaign and closes the other.
         InstantiateObject.Instantiate(ref campaignQuestListInstance);
-        campaignQuestList = campaignQuestListInstance.GetInstanceComponent<CampaignQuestList>();
+        campaignQuestList = UIUtility.GetInstanceComponent<CampaignQuestList>(campaignQuestListInstance);
         campaignQuestList.IsUnlockMode = true;
         campaignQuestList.ScrollLimit = false;
 
@@ -135,7 +135,7 @@ public class UnlockQuest : WindowBase
         } );
         
         InstantiateObject.Instantiate(ref questListInstance);
-        questList = questListInstance.GetInstanceComponent<QuestList>();
+        questList = UIUtility.GetInstanceComponent<QuestList>(questListInstance);
         questList.IsUnlockMode = true;
 		questList.ScrollLimit = false;
 

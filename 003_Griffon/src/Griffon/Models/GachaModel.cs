@@ -234,7 +234,7 @@ namespace Griffon.Models
             // playerCharacter without a null check, unlike ResetLineupSelect.
             if (EventTutorialConstants.TutorialProgress_3 <= playerCharacter.StateId)
             {
-                var result = LotteryTableHelper.GetLotteryDataFromPosition(position, playerCharacter.JobType());
+                var result = LotteryTableHelper.GetLotteryDataFromPosition(position, playerCharacter.JobType(), false);
 
                 if (result != null)
                 {
@@ -260,7 +260,7 @@ namespace Griffon.Models
             {
                 var charData = UserInfoModel.Get().GetSelectedCharacter();
 
-                var data = LotteryTableHelper.GetLotteryDataFromPosition(position, charData.JobType());
+                var data = LotteryTableHelper.GetLotteryDataFromPosition(position, charData.JobType(), false);
 
                 if (data != null)
                 {
@@ -699,7 +699,7 @@ namespace Griffon.Models
                             obj.PlayStandby();
                             fade.RequestAction(() =>
                                 {
-                                    fade._FadeIn();
+                                    fade._FadeIn(delegate { });
                                     // Draws stay blocked until this fade-in callback runs.
                                     isInPreparation = false;
                                 }
@@ -725,7 +725,7 @@ namespace Griffon.Models
                             {
                                 production.gameObject.SetActive(false);
                                 fade.RequestAction(
-                                    () => { fade._FadeIn(); }
+                                    () => { fade._FadeIn(delegate { }); }
                                 );
                             }
                         );
@@ -748,7 +748,7 @@ namespace Griffon.Models
                       {
                           production.gameObject.SetActive(false);
                           fade.RequestAction(
-                              () => { fade._FadeIn(); }
+                              () => { fade._FadeIn(delegate { }); }
                           );
                       }
                   );

@@ -80,7 +80,7 @@ namespace Griffon.Models
 
                         // The TRANSFER_CANCEL notification for this applicant is cleared so it no
                         // longer shows once the request is handled.
-                        NotificationModel.Get().RemoveNotifycation(Solleren.Griffon.Network.NOTIFICATION_KIND.TRANSFER_CANCEL, user_id);
+                        NotificationModel.Get().RemoveNotifycation(Solleren.Griffon.Network.NOTIFICATION_KIND.TRANSFER_CANCEL, user_id, null);
 
                         if (OnComplete != null)
                         {
@@ -112,7 +112,7 @@ namespace Griffon.Models
                         GuildJoinRequestModel model = GuildJoinRequestModel.Get();
                         model.RemoveMember(user_id);
 
-                        NotificationModel.Get().RemoveNotifycation(Solleren.Griffon.Network.NOTIFICATION_KIND.TRANSFER_CANCEL, user_id);
+                        NotificationModel.Get().RemoveNotifycation(Solleren.Griffon.Network.NOTIFICATION_KIND.TRANSFER_CANCEL, user_id, null);
                         
                         if (OnComplete != null)
                         {

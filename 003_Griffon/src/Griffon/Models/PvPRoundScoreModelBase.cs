@@ -90,6 +90,17 @@ namespace Griffon.Models
                 }
             }
 
+            /// <summary>
+            /// Appends the server's score parts after the total slot, in DisplayParamType order.
+            /// </summary>
+            void makeScore(int[] _score)
+            {
+                if (_score != null)
+                {
+                    Score.AddRange(_score);
+                }
+            }
+
             public uint ObjectID { get; private set; }
             public bool IsSelf { get; private set; }
             public bool IsHelper { get; private set; }

@@ -404,7 +404,7 @@ namespace Griffon.Models
             {
                 level = (uint)info.level,
                 max_hp = (uint)info.maxHp,
-                newskills = new mission_protocol.skillid_and_slotno_struct() { skillid = 0, slotno = 0 },
+                newskills = new mission_protocol.lerning_skill_struct() { skillid = 0, slotno = 0 },
                 required_exp = (uint)info.needExp,
                 skill_point = (uint)info.skillPoint,
                 total_exp = (uint)info.totalExp,

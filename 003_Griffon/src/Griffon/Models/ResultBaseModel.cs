@@ -190,11 +190,11 @@ namespace Griffon.Models
 
 				// Master rarity bands: below 10 Normal, 10 to 19 Silver or Gold, 20 to 29 Rainbow,
 				// 30 and up Doragon.
-				if (EquipmentItemData.rarity < 10)
+				if ((int)EquipmentItemData.rarity < 10)
 				{
 					Rarity = TreasureBoxRarity.Normal;
 				}
-				else if (EquipmentItemData.rarity < 20)
+				else if ((int)EquipmentItemData.rarity < 20)
 				{
 					// In the 10 to 19 band only the first prefix decides; a prefix of rarity 10 or
 					// more lifts the box to Gold.
@@ -205,7 +205,7 @@ namespace Griffon.Models
 					else
 					{
 						PrefixData prefix = PrefixTableHelper.GetPrefixInfo((int)equipitem.prefix[0].masterid);
-						if (prefix != null && PrefixTableHelper.GetParam(prefix).rarity >= 10)
+						if (prefix != null && (int)PrefixTableHelper.GetParam(prefix).rarity >= 10)
 						{
 							Rarity = TreasureBoxRarity.Gold;
 						}
@@ -215,7 +215,7 @@ namespace Griffon.Models
 						}
 					}
 				}
-				else if (EquipmentItemData.rarity < 30)
+				else if ((int)EquipmentItemData.rarity < 30)
 				{
 					Rarity = TreasureBoxRarity.Rainbow;
 				}

@@ -201,6 +201,17 @@ namespace Griffon.Models
 		}
 
 		/// <summary>
+		/// The PvP schedule in session, its time left and its code (the round); null when none is.
+		/// </summary>
+		public SCHEDULE_KIND? IsInPvpSession( out TimeSpan rest, out int code )
+		{
+			ScheduleModelInfo info = PvpInfos.Find( (ScheduleModelInfo obj) => obj.IsInSession() );
+			rest = info != null ? info.GetRemainingTimeTillEnd() : TimeSpan.Zero;
+			code = info != null ? info.Code : 0;
+			return info != null ? info.Kind : (SCHEDULE_KIND?)null;
+		}
+
+		/// <summary>
 		/// 現在のスケジュールのコードを取得する
 		/// </summary>
 		/// <returns>The code in session.</returns>
