@@ -1,5 +1,4 @@
 using System;
-using GLOBAL = GLOBAL;
 
 using Solleren.Griffon.Network;
 

@@ -84,7 +84,7 @@ namespace Griffon.Models
                 // Score[0].
                 Score.Add(0);
                 this.makeScore(_score);
-                foreach (var s in Score)
+                foreach (var s in Score.ToArray()) // a copy: setting TotalScore writes Score[0] while it is walked
                 {
                     TotalScore += s;
                 }
