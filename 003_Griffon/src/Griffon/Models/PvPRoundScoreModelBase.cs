@@ -84,9 +84,20 @@ namespace Griffon.Models
                 // Score[0].
                 Score.Add(0);
                 this.makeScore(_score);
-                foreach (var s in Score)
+                foreach (var s in Score.ToArray()) // a copy: setting TotalScore writes Score[0] while it is walked
                 {
                     TotalScore += s;
+                }
+            }
+
+            /// <summary>
+            /// Appends the server's score parts after the total slot, in DisplayParamType order.
+            /// </summary>
+            void makeScore(int[] _score)
+            {
+                if (_score != null)
+                {
+                    Score.AddRange(_score);
                 }
             }
 
