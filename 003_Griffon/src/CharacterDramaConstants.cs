@@ -44,4 +44,16 @@ public static class CharacterDramaConstants
 	public static readonly int ShopDiamond = 100310000;
 	public static readonly int SP1Quest = 100320000;
 	public static readonly int SP2Quest = 100330000;
+	/// <summary>
+	/// Drama indexes inside LoginBonus, as UILoginBonus and UIRookieBonus play them; the values are
+	/// guessed from the names (nothing gives them).
+	/// </summary>
+	public enum LoginBonusEvent
+	{
+		CC0 = 0,
+		CC10 = 10,
+		CC20 = 20,
+		CC100 = 100,
+		CC110 = 110,
+	}
 }

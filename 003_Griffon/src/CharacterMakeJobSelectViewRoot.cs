@@ -105,7 +105,7 @@ public class CharacterMakeJobSelectViewRoot : GriffonBehaviour {
 		float angle = 0.0f;
 		float angleDef = 360.0f / categoryObjects.Count;
 		foreach (var obj in categoryObjects) {
-			var translate = new Vector3(Mathf.Sin(angle*Griffon.DEGREE_TO_RADIAN), 0.0f, Mathf.Cos(angle*Griffon.DEGREE_TO_RADIAN));
+			var translate = new Vector3(Mathf.Sin(angle*Mathf.Deg2Rad), 0.0f, Mathf.Cos(angle*Mathf.Deg2Rad));
 			var model = obj.Value.categoryObject.transform;
 			model.localPosition = PositionRadius * translate;
 			model.localRotation = Quaternion.Euler(0, angleDef, 0);

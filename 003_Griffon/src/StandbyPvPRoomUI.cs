@@ -589,7 +589,7 @@ public class StandbyPvPRoomUI : StandbyRoomUIBase
             task = gw_api.MatchMakeAsync().OnComplete((t) =>
             {
                 if (t.Error != null) ErrorAction(t.Error);
-                else ResponseAction(t.Result.MatchToken, t.Result.Host, t.Result.Port, null);
+                else ResponseAction(t.Result.MatchToken, t.Result.Host, (uint)t.Result.Port, null);
             });
             break;
         }
@@ -792,7 +792,7 @@ public class StandbyPvPRoomUI : StandbyRoomUIBase
     {
         if (BtlUIMain.IsShowRoomRank)
         {
-            this.roomRank.UpdateRoomRank(ActionPartyManager.GetInstance().GetPvPBattleRank());
+            this.roomRank.UpdateRoomRank(ActionPartyManager.GetInstance().GetPvPBattleRank(ActionPartyManager.GetInstance().CurrentStageID));
         }
     }
 

@@ -105,7 +105,7 @@ public class UICharacterDrama : WindowBase
 	/// Yields until the window was created and has closed again, then runs after. The null check
 	/// keeps the loop alive while the window is still being created asynchronously.
 	/// </summary>
-	public static IEnumerator WaitForPlay(int drama_id, int drama_index, System.Func<string, UICharacterDrama, bool> analysis = null, System.Action after = null)
+	public static IEnumerator WaitForPlay(int drama_id, int drama_index, System.Func<string, UICharacterDrama, bool> analysis = null, System.Action<UICharacterDrama> after = null)
 	{
 		UICharacterDrama drama_wnd = null;
 
@@ -127,7 +127,7 @@ public class UICharacterDrama : WindowBase
 
 		if (after != null)
 		{
-			after();
+			after(drama_wnd);
 		}
 	}
 

@@ -405,7 +405,7 @@ public class UICreateMail : WindowBase
 				{
 					OnComplete();
 				}
-			});
+			}, null);
 		}
 		else
 		{

@@ -132,7 +132,7 @@ public class UIFeedDetail : WindowBase
 				&& model.IconType == Griffon.Models.FeedIconType.Item)
 		{
             if (model.MasterItemCode != null) {
-                ItemInfo = EquipmentItemTableHelper.GetEquipItem((uint)model.MasterItemCode);
+                ItemInfo = EquipmentItemTableHelper.GetEquipItem((int)model.MasterItemCode);
 				itemIconRoot.SetItem(ItemInfo);
 				itemIconRoot.SetIconActivate(true);
                 isNeedDetail = true;

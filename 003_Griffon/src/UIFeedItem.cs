@@ -133,7 +133,7 @@ public class UIFeedItem : UIListItemBase
                 if (model.MasterItemCode != null)
                 {
                     itemIconRoot.SetIconActivate(true);
-                    GriffonData.EquipmentItem eqItem = EquipmentItemTableHelper.GetEquipItem((uint)model.MasterItemCode);
+                    GriffonData.EquipmentItem eqItem = EquipmentItemTableHelper.GetEquipItem((int)model.MasterItemCode);
                     itemIconRoot.SetItem(eqItem);
                     UIUtility.SetLabelText(this.nameLabel, eqItem.name);
                     bActive = true;
@@ -255,10 +255,10 @@ public class UIFeedItem : UIListItemBase
         else if(model.MasterItemCode != null)
         {
 			GriffonData.EquipmentItem item
-                = EquipmentItemTableHelper.GetEquipItem((uint)model.MasterItemCode);
+                = EquipmentItemTableHelper.GetEquipItem((int)model.MasterItemCode);
 			if (item != null)
 			{
-				ItemBasic.SetRaritySprite((uint)item.rarity, (uint)item.rarityPlus
+				ItemBasic.SetRaritySprite((Solleren.Griffon.Network.RARITY)item.rarity, (int)item.rarityPlus
                   , sprite, sub1, sub2);
 				// Rarity sprites manage the sub sprites themselves, so hiding them below is
 				// skipped.

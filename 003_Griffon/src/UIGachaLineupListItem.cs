@@ -62,7 +62,7 @@ public class UIGachaLineupListItem : UIListItemBase
 
 		// Only equipment and stack items are drawn; any other type leaves the previous labels and
 		// icons as they were.
-		switch (ItemType)
+		switch ((GriffonData.LotteryLineupData.ITEM_TYPE)ItemType)
 		{
 		case GriffonData.LotteryLineupData.ITEM_TYPE.EQUIPMENT:
 			{ // 装備.
@@ -129,7 +129,7 @@ public class UIGachaLineupListItem : UIListItemBase
 	{
 		// ItemType and ItemCode saved by SetItem decide which detail view opens, so the click
 		// needs no reference to the lineup entry.
-		switch (ItemType)
+		switch ((GriffonData.LotteryLineupData.ITEM_TYPE)ItemType)
 		{
 		case GriffonData.LotteryLineupData.ITEM_TYPE.EQUIPMENT:
 			{ // 装備アイテム.

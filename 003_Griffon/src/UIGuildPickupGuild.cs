@@ -143,7 +143,7 @@ public class UIGuildPickupGuild : WindowBase
 				UIGuildMenu.Get(window => window.OpenByType(UIGuildMenu.GuildDisplayType.Top));
 				Close();
 				UICharacterDrama.Play(CharacterDramaConstants.GuildMessage, 110, null);
-			}));
+			}), null);
 	}
 
 	/// <summary>

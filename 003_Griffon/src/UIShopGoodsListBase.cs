@@ -6,6 +6,7 @@ using System.Linq;
 using Game.NewResources;
 using Griffon;
 using Griffon.Models;
+using Griffon.Configs;
 using Solleren.Griffon.Network;
 
 /// <summary>

@@ -60,7 +60,7 @@ public class UISimpleCampaignQuestRanking : GriffonBehaviour
             rankingButton.SetButtonLock(MonoInstance<BattleScene>.isValid());
 
             // The request is keyed by the running area's campaign code.
-            CampaignQuestRankingModel.Get().RequestRanking(AreaData.campaignCode);
+            CampaignQuestRankingModel.Get().RequestRanking(AreaData.campaignCode, null);
         }
         else
         {

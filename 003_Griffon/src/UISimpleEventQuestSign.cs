@@ -28,7 +28,7 @@ public class UISimpleEventQuestSign : GriffonBehaviour
         {
             eventQuestSign.Open();
 
-            EventQuestStatusModel.Get().RequestStatus(AreaData.campaignCode);
+            EventQuestStatusModel.Get().RequestStatus(AreaData.campaignCode, null);
         }
         else
         {

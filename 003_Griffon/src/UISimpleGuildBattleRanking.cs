@@ -37,7 +37,7 @@ public class UISimpleGuildBattleRanking : GriffonBehaviour
             guildRankingLabel.text = string.Empty;
             userRankingLabel.text = string.Empty;
 
-            GuildBattleStatusModel.Get().RequestRanking(null);
+            GuildBattleStatusModel.Get().RequestRanking(null, null);
 
             rankingButton.SetButtonLock(MonoInstance<BattleScene>.isValid());
         }

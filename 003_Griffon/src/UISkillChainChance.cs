@@ -377,7 +377,7 @@ public class UISkillChainChance : UIBattle3Dto2D
 
         // The sprites are hidden while the target is off screen, and the object stays active so
         // tracking goes on.
-        if (spritesRoot.activeSelf != BtlUIMain.IsInsideScreenFrom2d(result))
+        if (spritesRoot.activeSelf != BtlUIMain.IsInsideScreenFrom2d(result, 0f, 0f))
         {
             spritesRoot.SetActive(!spritesRoot.activeSelf);
         }

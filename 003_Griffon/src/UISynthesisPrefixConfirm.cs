@@ -120,7 +120,7 @@ public class UISynthesisPrefixConfirm : WindowBase {
     // through.
     if ( is_tutorial == false &&
          EventOnceDay.IsFirstByDay( EventOnceDay.OnceDayType.SynthesisPrefixNavi ) &&
-         item.ItemData.rarity >= 10 &&
+         (int)item.ItemData.rarity >= 10 &&
          !selectSupportItem.HasValue ) {
       //選択できる場合で経験値ブースター未選択の場合、ナビゲーションを表示する。
       StartCoroutine( UICharacterDrama.WaitForPlay( CharacterDramaConstants.Daily, 0

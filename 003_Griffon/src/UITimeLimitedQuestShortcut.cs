@@ -53,7 +53,7 @@ public class UITimeLimitedQuestShortcut : GriffonBehaviour
 		var model = ScheduleModel.Get();
 		while(true)
 		{
-			model.RequestSchedule();
+			model.RequestSchedule(null);
 			yield return new WaitForSeconds(requestTime);
 		}
 	}

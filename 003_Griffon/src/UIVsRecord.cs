@@ -104,7 +104,7 @@ public class UIVsRecord : WindowBase
 
         var model = PvpTeamRecordModel.Get();
         model.OnChange += UpdateGameList;
-        model.Request();
+        model.Request(null);
     }
 
     void OnDestroy()

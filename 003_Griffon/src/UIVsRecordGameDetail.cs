@@ -77,7 +77,7 @@ public class UIVsRecordGameDetail : WindowBase
 
         var model = PvpRecordModelInfo.Get();
         model.OnChange += UpdateRecordList;
-        model.Request(this.GameIndex, this.SessionHour);
+        model.Request(this.GameIndex, this.SessionHour, null);
     }
 
     void OnDestroy()

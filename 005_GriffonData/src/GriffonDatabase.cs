@@ -432,6 +432,15 @@ namespace GriffonData
 		public Int32 ratioFrom;
 		[ProtoMember(7)]
 		public Int32 ratioTo;
+		/// <summary>
+		/// What itemType holds, as UIGachaLineupListItem reads it; the values follow the network's
+		/// ITEM_TYPE (nothing else gives them).
+		/// </summary>
+		public enum ITEM_TYPE
+		{
+			EQUIPMENT = 1,
+			STACK = 2,
+		}
 	}
 
     [ProtoContract]

@@ -67,5 +67,10 @@ namespace UnityEngine
 		public AssetBundle assetBundle { get; private set; }
 
 		public ThreadPriority threadPriority { get; set; }
+
+		public WWW(string url) : this(url, null, null) { }
+
+		/// <summary>Images are not decoded: always null, as for a failed download.</summary>
+		public Texture2D texture { get { return null; } }
 	}
 }

@@ -410,6 +410,15 @@ namespace Griffon.Models
 			});
 		}
 
+		/// <summary>The characters the player can switch to, as UIJobSwitch lists them.</summary>
+		public static void GetSwitchableCharacterInfos(Action<List<CharacterInfo>> onComplete)
+		{
+			Send(Api.GetSwitchableCharacterInfosAsync(), r =>
+			{
+				if (onComplete != null) onComplete(r.CharacterInfos);
+			});
+		}
+
 		/// <summary>The selected character's learnt skills; the caller starts the task.</summary>
 		public static Task GetSkillsInfoAsync(Action onComplete)
 		{
