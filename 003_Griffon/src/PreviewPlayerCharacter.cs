@@ -22,6 +22,11 @@ public class PreviewModelData : PlayerModelData
         this.gender = gender;
     }
     
+    public void SetJob(JOB job)
+    {
+        this.job = job;
+    }
+
     public GENDER GenderType()
     {
         return gender;

@@ -160,7 +160,7 @@ public class UICampaignBountyPointRendition : GriffonBehaviour{
 	/// </summary>
 	string GetCampaignName()
 	{
-		Griffon.Models.Webview.RoomInfo roomInfo = Griffon.Models.UserInfoModel.Get().WebRoomInfo;
+		Griffon.Models.RoomInfoModel roomInfo = Griffon.Models.UserInfoModel.Get().WebRoomInfo;
 
 		QuestTableItem questInfo = QuestTableHelper.GetQuestInfo( roomInfo.MasterQuestId );
 		if( questInfo == null ) {

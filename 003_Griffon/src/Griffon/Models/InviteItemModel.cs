@@ -7,7 +7,7 @@ namespace Griffon.Models
 	/// What an invitation code earned the player, as the server last sent it, in the form the
 	/// acquired-items list shows: the equipment, the stacked items and the gold.
 	/// </summary>
-	public class InviteItemModel
+	public partial class InviteItemModel
 	{
 		public List<AcquisitionItemInfo> AcquisitionInviteItemList { get; private set; }
 
