@@ -124,7 +124,7 @@ public class UISynthesisPrefixConfirm : WindowBase {
          !selectSupportItem.HasValue ) {
       //選択できる場合で経験値ブースター未選択の場合、ナビゲーションを表示する。
       StartCoroutine( UICharacterDrama.WaitForPlay( CharacterDramaConstants.Daily, 0
-                      , null, () => { } ) );
+                      , null, (wnd) => { } ) );
       EventOnceDay.UpdateTimeKey( EventOnceDay.OnceDayType.SynthesisPrefixNavi );
       return;
     }
