@@ -120,11 +120,11 @@ public class UISynthesisPrefixConfirm : WindowBase {
     // through.
     if ( is_tutorial == false &&
          EventOnceDay.IsFirstByDay( EventOnceDay.OnceDayType.SynthesisPrefixNavi ) &&
-         item.ItemData.rarity >= 10 &&
+         (int)item.ItemData.rarity >= 10 &&
          !selectSupportItem.HasValue ) {
       //選択できる場合で経験値ブースター未選択の場合、ナビゲーションを表示する。
       StartCoroutine( UICharacterDrama.WaitForPlay( CharacterDramaConstants.Daily, 0
-                      , null, () => { } ) );
+                      , null, (wnd) => { } ) );
       EventOnceDay.UpdateTimeKey( EventOnceDay.OnceDayType.SynthesisPrefixNavi );
       return;
     }
