@@ -243,7 +243,7 @@ public class UIVsRoomList : WindowBase
         System.TimeSpan rest;
         // A null result means no session is running; the countdown then shows zeros and the round
         // title is left as it was.
-        bool? result = model.IsInPvpSession(out rest, out round);
+        var result = model.IsInPvpSession(out rest, out round);
 
         if (result != null)
         {
