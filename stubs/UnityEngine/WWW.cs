@@ -1,6 +1,6 @@
 // Stand-in for UnityEngine.WWW (Unity engine): an HTTP request sent with System.Net.Http when it is
 // made (a POST when it has a body, else a GET), whose isDone, error and text can be read each
-// frame; a coroutine that yields it waits until it is done. An asset bundle request downloads
+// frame (a URL without a scheme goes over http); a coroutine that yields it waits until it is done. An asset bundle request downloads
 // nothing and gives an empty bundle. Not Unity's code.
 using System;
 using System.Collections.Generic;
@@ -17,6 +17,8 @@ namespace UnityEngine
 
 		public WWW(string url, byte[] postData, Dictionary<string, string> headers)
 		{
+			// A URL without a scheme (e.g. "localhost:3000/v1/...") is sent over http.
+			if (!url.Contains("://")) url = "http://" + url;
 			var message = new HttpRequestMessage(postData == null ? HttpMethod.Get : HttpMethod.Post, url);
 			if (postData != null) message.Content = new ByteArrayContent(postData);
 			if (headers != null)
