@@ -35,7 +35,7 @@ public class BattlePlayerTest : MonoBehaviour
 		Griffon.Models.UserInfoModel.Get().WebRoomInfo.MasterQuestId = GriffonData.QuestIdentifier.Default;
 
 		Solleren.Griffon.Network.CharacterInfo charainfo = UserInfoModel.Get().GetSelectedCharacter();
-		var pi = charainfo.Convert();
+		var pi = PlayerInformationExtensions.Convert( charainfo );
 		//バトルプレイヤー作ったりする
 
 		CharaManager chara_manager = new CharaManager();
