@@ -922,4 +922,14 @@ public class PlayerBattleData : BattleData
             return this.invisibleArmorEvasion * later;
         }
     }
+
+    /// <summary>
+    /// Slot kinds outside PLAYER_SKILL_SLOT. WING is not named elsewhere; its value is chosen
+    /// here as PLAYER_SKILL_SLOT.MAX, the slot GetSkillSlotFromServerId gives for a skill that
+    /// none of the player's slots holds.
+    /// </summary>
+    public enum SKILL_SLOT_TYPE
+    {
+        WING = (int)PLAYER_SKILL_SLOT.MAX,
+    }
 }

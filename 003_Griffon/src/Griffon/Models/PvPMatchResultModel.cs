@@ -301,6 +301,64 @@ namespace Griffon.Models
         public GuildBattleFame GuildBattleFameResult{get;private set;}
 
         public event Action<PvPMatchResultModel> OnChange;
+
+        /// <summary>
+        /// Fills the model from response_match_result. A team's base guild experience for a round
+        /// is the sum of its members' points, as the round score's GExp; the handicap rate is
+        /// this side's, so the enemy gets none. The match bonus is the self bonus, which the
+        /// rate does not touch. The guild battle results are kept only in a guild battle.
+        /// </summary>
+        public void Setup(uint selfObjectID, uint selfTeamID, uint enemyTeamID, float handicap, uint matchbonus, uint beforePvpPoint, roundresult_struct[] result, equip_item_struct[] bountyEquip, equip_item_struct[] dropEquip, result_stacked_item_struct[] bountyStacked, result_stacked_item_struct[] dropStacked, bool isOverflow, guildbattleresult_struct guildbattle, guildbattlefameresult_struct rateresult)
+        {
+            MyTeam.Setup(selfTeamID, handicap);
+            EnemyTeam.Setup(enemyTeamID, 0f);
+            if (result != null)
+            {
+                foreach (roundresult_struct round in result)
+                {
+                    MyTeam.AddRoundScore(round.winteamid == selfTeamID, GetTeamRoundScore(round, selfTeamID), 0);
+                    EnemyTeam.AddRoundScore(round.winteamid == enemyTeamID, GetTeamRoundScore(round, enemyTeamID), 0);
+                }
+            }
+            WinnerTeamID = MyTeam.WinCount > EnemyTeam.WinCount ? selfTeamID : (EnemyTeam.WinCount > MyTeam.WinCount ? enemyTeamID : 0);
+
+            MyMatchBonus = matchbonus;
+            SelfBaseGuildExp = MyTeam.TotalBaseGuildExp;
+            SelfHandicapGuildExp = MyTeam.TotalHandicapGuildExp;
+            SelfBonusGuildExp = matchbonus;
+            SelfBonusPvpPoint = matchbonus;
+
+            SetupResultItem(DropItemList, dropEquip, dropStacked);
+            SetupResultItem(BountyItemList, bountyEquip, bountyStacked);
+            IsItemOverflow = isOverflow;
+
+            GuildBattleResult = null;
+            if (guildbattle.isguildbattle)
+            {
+                GuildBattleResult = new GuildBattleScore();
+                GuildBattleResult.Setup(ref guildbattle);
+            }
+            GuildBattleFameResult = rateresult.isguildbattle ? new GuildBattleFame(ref rateresult) : null;
+        }
+
+        /// <summary>
+        /// Sum of the points of the team's members in the round; a negative sum counts as 0.
+        /// </summary>
+        private static uint GetTeamRoundScore(roundresult_struct round, uint teamID)
+        {
+            int score = 0;
+            if (round.results != null)
+            {
+                foreach (round_result_character member in round.results)
+                {
+                    if (member.teamid == teamID && member.point != null)
+                    {
+                        foreach (int point in member.point) { score += point; }
+                    }
+                }
+            }
+            return (uint)Math.Max(score, 0);
+        }
         
         
         public override void Refresh()
