@@ -10,6 +10,10 @@ public static class StringTable
         public const uint DATA = 0;
         // As with DATA: 7 is a category that no caller uses by number.
         public const uint QUESTRESULT = 7;
+        // StandbyRoomUI's common and quest strings; 13 and 14 are chosen here, as categories that
+        // no caller uses by number.
+        public const uint UI_COMMON = 13;
+        public const uint UI_QUEST = 14;
     }
 
     /// <summary>

@@ -163,7 +163,7 @@ public class StandbyRoomUI : StandbyRoomUIBase
 				{
 					OnUpdateSetting(new SortedList<int, SelectUserInfo>(), null);
 
-					string massage = StringTableHelper.GetStringData((uint)String.Types.UI_COMMON, 41);
+					string massage = StringTableHelper.GetStringData(StringTable.ID.UI_COMMON, 41);
 					if (!string.IsNullOrEmpty(massage))
 					{
 						CommonDialog.Open_Ok(massage);
@@ -184,7 +184,7 @@ public class StandbyRoomUI : StandbyRoomUIBase
 							OnUpdateSetting(new SortedList<int, SelectUserInfo>(), window);
 						};
 
-						window.Title = StringTableHelper.GetStringData((uint)String.Types.UI_COMMON, 40);
+						window.Title = StringTableHelper.GetStringData(StringTable.ID.UI_COMMON, 40);
 						window.RequestOpen(member_list, slot_setting.NpcList, 1);
 					}, Window.WindowIndex.CommonSimpleMultipleUsersList);
 				}
@@ -276,7 +276,7 @@ public class StandbyRoomUI : StandbyRoomUIBase
 
 				/// 間に合わなかった人はキャンセル（戻れないやつ）
 				const int TimeOverId = 302;
-				string text = StringTableHelper.GetStringData((uint)String.Types.UI_QUEST, TimeOverId);
+				string text = StringTableHelper.GetStringData(StringTable.ID.UI_QUEST, TimeOverId);
 
 				CommonDialog.Open_Ok(text, (CommonDialog.Result result, CommonDialog.ButtonType select_btn, CommonDialog dialog) =>
 				{
@@ -448,7 +448,7 @@ public class StandbyRoomUI : StandbyRoomUIBase
 		var isHelpable = this.questInfo.MasterData.helpable;
 
 		/// 文字
-		this.helpQuestLabel.text = string.Format(StringTableHelper.GetStringData((uint)String.Types.UI_QUEST, (uint)300), remainingCount);
+		this.helpQuestLabel.text = string.Format(StringTableHelper.GetStringData(StringTable.ID.UI_QUEST, (uint)300), remainingCount);
 		/// ボタン
 		this.helpQuestButton.gameObject.SetActive(isRoomMaster && isHelpable);
 		// Locked once the room is already a help quest or when no help-room uses remain. A missing
@@ -493,7 +493,7 @@ public class StandbyRoomUI : StandbyRoomUIBase
 	private void OnClickTemporaryLeave()
 	{
 		CommonDialog.Open_OkCancel(
-			StringTableHelper.GetStringData((uint)String.Types.UI_QUEST , 5),
+			StringTableHelper.GetStringData(StringTable.ID.UI_QUEST , 5),
 			(result, select, dialog) =>
 			{
 				switch (select)

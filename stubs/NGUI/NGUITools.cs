@@ -41,6 +41,13 @@ public static class NGUITools
 			if ((cam.cullingMask & (1 << layer)) != 0) return cam;
 		return null;
 	}
+
+	/// <summary>Back to no rotation and unit scale; the position stays.</summary>
+	public static void ResetTransform(GameObject go)
+	{
+		go.transform.localRotation = Quaternion.identity;
+		go.transform.localScale = Vector3.one;
+	}
 }
 
 public static class NGUIMath

@@ -326,5 +326,8 @@ namespace Game.NewResources
 		UI_SKILL_ICON_IN = 1011,
 		UI_SKILL_ICON_MUTATE_OUT_EXE = 1012,
 		UI_SKILL_ICON_MUTATE_IN_EXE = 1013,
+
+		// The effect on a stamp just got (UIStampSheet); the number is chosen here, the next unused one.
+		StampGetEffect = 1014,
 	}
 }

@@ -259,6 +259,15 @@ namespace Griffon.Models
 			return RewardList.Find (obj => obj.Index == AchievementCount.Value);
 		}
 
+		/// <summary>The list position of the stamp just got (RewardList order); -1 when none is.</summary>
+		public int GetLastAchievementRewardIndex()
+		{
+			if (IsValidSheet () == false) {
+				return -1;
+			}
+			return RewardList.FindIndex (obj => obj.Index == AchievementCount.Value);
+		}
+
 		public StampRewardInfo GetNextStampResult()
 		{
 			if (IsValidSheet () == false) {
