@@ -27,12 +27,17 @@ namespace Griffon.Tests
 			public readonly List<(string path, string body, string authorization)> Requests = new List<(string, string, string)>();
 			public readonly string Url;
 
-			public ApiServer()
+			/// <summary>On a free loopback port, or on localhost:<paramref name="port"/> (the game's LocalServer access point is localhost:3000).</summary>
+			public ApiServer(int port = 0)
 			{
-				var probe = new TcpListener(IPAddress.Loopback, 0);
-				probe.Start();
-				Url = "http://127.0.0.1:" + ((IPEndPoint)probe.LocalEndpoint).Port;
-				probe.Stop();
+				if (port == 0)
+				{
+					var probe = new TcpListener(IPAddress.Loopback, 0);
+					probe.Start();
+					Url = "http://127.0.0.1:" + ((IPEndPoint)probe.LocalEndpoint).Port;
+					probe.Stop();
+				}
+				else Url = "http://localhost:" + port;
 				_listener.Prefixes.Add(Url + "/");
 				_listener.Start();
 				new Thread(Serve) { IsBackground = true }.Start();
