@@ -1,0 +1,124 @@
+using System.Collections.Generic;
+using Game.NewResources;
+using Griffon.Models;
+using GriffonData;
+using Solleren.Griffon.Network;
+using UnityEngine;
+using Xunit;
+
+namespace Griffon.Tests
+{
+	/// <summary>Part 003's events: triggers raised by the scenes, the tutorial state scripts, the battle event prefabs.</summary>
+	public class EventTests : EngineTest
+	{
+		public new void Dispose()
+		{
+			GameButton.RemoveFunctionLock(ButtonEventID.ToAll);
+			UserInfoModel.Get().SelectActiveCharacter(0);
+			base.Dispose();
+		}
+
+		// As GameMainObject's GlobalSetUp adds it.
+		static EventManager MakeEventManager()
+		{
+			return new GameObject("GameMainObject").AddComponent<EventManager>();
+		}
+
+		[Fact]
+		public void SceneTriggerWithNoScriptRunningFiresItsResult()
+		{
+			MakeEventManager();
+			int results = 0;
+
+			EventTriggerExtensions.Event_Scene_Enter_Title(new EventTrigger().SetOnResult(() => results++));
+
+			Assert.Equal(1, results);
+		}
+
+		[Fact]
+		public void TutorialStateScriptGivesWayToTheNextStateAndLeavesAtTheTitle()
+		{
+			var manager = MakeEventManager();
+			var chara = new CharacterInfo { Id = 77, JobCode = (int)JOB.SWORDMASTER, StateId = 0, SwitchableJobCodes = new List<int?>() };
+			UserInfoModel.Get().UpdateCharacterInfo(chara);
+			UserInfoModel.Get().SelectActiveCharacter(chara.Id);
+
+			// Choosing the character starts the script of its tutorial state, which locks what that state keeps shut.
+			EventTriggerExtensions.Event_CharacterSelect_ToSelect(new EventTrigger());
+			Assert.IsType<EVT_Tuto_State_0>(Assert.Single(manager.m_ctrlEventScripts));
+			Assert.True(GameButton.IsFunctionLocked(ButtonEventID.Permanent_Vs));
+
+			// The server raised the state (as UpdateTutorial's answer does): state 20 starts, state 0 hears of it and leaves.
+			chara.StateId = EventTutorialConstants.TutorialProgress_2;
+			int results = 0;
+			EventTriggerExtensions.Event_Tutorial_Update(new EventTrigger().SetOnResult(() => results++));
+			EventTriggerExtensions.Event_Tutorial_Update(new EventTrigger().SetOnResult(() => results++));
+			EngineLoop.Step();
+
+			Assert.Equal(2, results);
+			var state20 = Assert.IsType<EVT_Tuto_State_20>(Assert.Single(manager.GetComponents<EventScriptBase>()));
+			Assert.False(GameButton.IsFunctionLocked(ButtonEventID.Permanent_Vs));
+			Assert.True(GameButton.IsFunctionLocked(ButtonEventID.Synthesis_TopEvolution));
+
+			// Back at the title the tutorial script leaves, and the title goes on.
+			EventTriggerExtensions.Event_Scene_Enter_Title(new EventTrigger().SetOnResult(() => results++));
+			EngineLoop.Step();
+			Assert.Equal(3, results);
+			Assert.False(state20);
+		}
+
+		// A camera rig: its component over a child camera of that tag.
+		static T Rig<T>(GameObject root, string cameraTag) where T : Component
+		{
+			var rig = new GameObject(cameraTag + "Root");
+			rig.transform.parent = root.transform;
+			var camera = new GameObject(cameraTag) { tag = cameraTag };
+			camera.AddComponent<Camera>();
+			camera.transform.parent = rig.transform;
+			return rig.AddComponent<T>();
+		}
+
+		[Fact]
+		public void BattleEventPrefabPlaysItsStagesThroughToEventDone()
+		{
+			// What the battle scene holds for its events: the camera root with its event camera, the
+			// effect root, the sound manager, the mob's master row and (blank) model.
+			var cameraRoot = new GameObject("CameraRoot");
+			cameraRoot.SetActive(false);
+			var cameras = cameraRoot.AddComponent<CameraRootComponent>();
+			cameras.NormalCameraRoot = Rig<CameraComponent>(cameraRoot, "MainCamera");
+			cameras.EventCameraRoot = Rig<EventCameraComponent>(cameraRoot, "EventCamera");
+			cameraRoot.SetActive(true);
+			new GameObject("EffectRoot") { tag = "EffectRoot" }.AddComponent<EffectRootController>();
+			var sound = new GameObject("SoundManager").AddComponent<SoundManager>();
+			sound.VolumeRate = 0.5f;
+			DatabaseAsset.GetInstance().Database = new GriffonDatabase
+			{
+				MobTable = new Dictionary<uint, MOB_DATA> { { 201030000, new MOB_DATA { id = 201030000, status = new[] { 900 }, modelType = 1, modelCategory = 3, modelScale = 1f } } },
+			};
+			Resources.Register("AllInOne/001/model/AO_001_003_00", new GameObject("AO_001_003_00"));
+
+			// The prefab: the event script, its effect id and camera path.
+			var script = new GameObject("BattleEvent_Sentinel21").AddComponent<BattleEvent_Sentinel21>();
+			script.effectIDs = new[] { 5001 };
+			var path = new GameObject("Camera0");
+			path.AddComponent<CameraPathBezierAnimator>().playOnStart = true;
+			script.cameraPaths = new[] { path.AddComponent<CameraPathController>() };
+
+			// GameMainObject.Update hands the resource loads on each frame.
+			float lowest = 1f;
+			Assert.True(EngineLoop.RunUntil(() =>
+			{
+				ResourcesManager.GetInstance().Update();
+				lowest = Mathf.Min(lowest, sound.VolumeRate);
+				return script.IsEventDone;
+			}, 1000));
+
+			Assert.InRange(Time.time, 5.6f, 6f);                // its stages: 1 s music fade, 0.1 + 2.5 + 1 s, 1 s fade back
+			Assert.Equal(0.35f, lowest, 3);                      // the music lowered to 0.7 during the event,
+			Assert.Equal(0.5f, sound.VolumeRate, 3);             // and back at the end
+			Assert.Same(script.transform, script.GetComponentInChildren<EventCharacterController>().transform.parent);
+			Assert.True(cameras.EventCameraRoot.gameObject.activeSelf);
+		}
+	}
+}
