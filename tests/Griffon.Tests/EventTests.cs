@@ -24,6 +24,14 @@ namespace Griffon.Tests
 			return new GameObject("GameMainObject").AddComponent<EventManager>();
 		}
 
+		static CharacterInfo SelectCharacter(int state_id)
+		{
+			var chara = new CharacterInfo { Id = 77, JobCode = (int)JOB.SWORDMASTER, StateId = state_id, SwitchableJobCodes = new List<int?>() };
+			UserInfoModel.Get().UpdateCharacterInfo(chara);
+			UserInfoModel.Get().SelectActiveCharacter(chara.Id);
+			return chara;
+		}
+
 		[Fact]
 		public void SceneTriggerWithNoScriptRunningFiresItsResult()
 		{
@@ -39,9 +47,7 @@ namespace Griffon.Tests
 		public void TutorialStateScriptGivesWayToTheNextStateAndLeavesAtTheTitle()
 		{
 			var manager = MakeEventManager();
-			var chara = new CharacterInfo { Id = 77, JobCode = (int)JOB.SWORDMASTER, StateId = 0, SwitchableJobCodes = new List<int?>() };
-			UserInfoModel.Get().UpdateCharacterInfo(chara);
-			UserInfoModel.Get().SelectActiveCharacter(chara.Id);
+			var chara = SelectCharacter(EventTutorialConstants.TutorialProgress_Init);
 
 			// Choosing the character starts the script of its tutorial state, which locks what that state keeps shut.
 			EventTriggerExtensions.Event_CharacterSelect_ToSelect(new EventTrigger());
@@ -65,6 +71,25 @@ namespace Griffon.Tests
 			EngineLoop.Step();
 			Assert.Equal(3, results);
 			Assert.False(state20);
+		}
+
+		[Fact]
+		public void CharacterSelectDropsTheCharacterTutorialButKeepsTheHomeEvent()
+		{
+			var manager = MakeEventManager();
+			SelectCharacter(EventTutorialConstants.TutorialProgress_1);
+			EventTriggerExtensions.Event_CharacterSelect_ToSelect(new EventTrigger());
+			var flag = TutorialProgressionModel.Get().GetFlag(ONLY_ONCE_TUTORIAL.UPDATE_DESCRIPTION);
+			flag.IsInitial = true;                              // the server says it was never shown
+			EventTriggerExtensions.Event_Scene_HomeUpdateDescription(new EventTrigger());
+			Assert.Equal(2, manager.m_ctrlEventScripts.Length);
+
+			EventTriggerExtensions.Event_CharacterSelect_Enter(new EventTrigger());
+			EngineLoop.Step();
+
+			Assert.IsType<EVT_UpdateDescription>(Assert.Single(manager.GetComponents<EventScriptBase>()));
+			Assert.Equal(-1, UserInfoModel.Get().SelectCharacterStateID);
+			flag.IsInitial = false;
 		}
 
 		// A camera rig: its component over a child camera of that tag.
