@@ -92,6 +92,25 @@ namespace Griffon.Tests
 			flag.IsInitial = false;
 		}
 
+		[Fact]
+		public void TutorialStateHoldsTheResultOfALostBattleForItsRetryDrama()
+		{
+			MakeEventManager();
+			SelectCharacter(EventTutorialConstants.TutorialProgress_1);
+			EventTriggerExtensions.Event_CharacterSelect_ToSelect(new EventTrigger());
+			int results = 0;
+
+			// As BtlUIMain and QuestResultController raise them: a won battle goes on to the result screen at once...
+			EventTriggerExtensions.Event_Battle_Result(new EventTrigger(new EventBattleQuestResult { isClear = true }));
+			EventTriggerExtensions.Event_Battle_QuestResultAfter(new EventTrigger().SetOnResult(() => results++));
+			Assert.Equal(1, results);
+
+			// ...a lost one waits for the quest-failure drama.
+			EventTriggerExtensions.Event_Battle_Result(new EventTrigger(new EventBattleQuestResult { isClear = false }));
+			EventTriggerExtensions.Event_Battle_QuestResultAfter(new EventTrigger().SetOnResult(() => results++));
+			Assert.Equal(1, results);
+		}
+
 		// A camera rig: its component over a child camera of that tag.
 		static T Rig<T>(GameObject root, string cameraTag) where T : Component
 		{
