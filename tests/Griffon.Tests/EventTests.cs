@@ -9,7 +9,7 @@ using Xunit;
 namespace Griffon.Tests
 {
 	/// <summary>Part 003's events: triggers raised by the scenes, the tutorial state scripts, the battle event prefabs.</summary>
-	public class EventTests : EngineTest
+	public class EventTests : EngineTest, System.IDisposable
 	{
 		public new void Dispose()
 		{

@@ -165,7 +165,12 @@ namespace Game.NewResources
 		public GameObject LoadShadow() { return LoadNow("Chara/Common/Shadow") as GameObject; }
 		public UnityEngine.Object LoadBlankPlayer() { return LoadNow("Chara/Common/BlankPlayer"); }
 		public UnityEngine.Object MakeDebugBattleCharacterInfo() { return LoadNow("Debug/DebugBattleCharacterInfo"); }
-		public GameObject LoadBattleEvent(string eventObjectName) { return LoadNow("BattleEvent/" + eventObjectName) as GameObject; }
+		/// <summary>A copy of the battle event's prefab, which the event controller parents and destroys; null when there is none.</summary>
+		public GameObject LoadBattleEvent(string eventObjectName)
+		{
+			UnityEngine.Object prefab = LoadNow("BattleEvent/" + eventObjectName);
+			return prefab != null ? UnityEngine.Object.Instantiate(prefab) as GameObject : null;
+		}
 		public UnityEngine.Object LoadActionData(string fileName) { return LoadNow(fileName); }
 		public UnityEngine.Object LoadRouteData(string fileName) { return LoadNow(fileName); }
 
