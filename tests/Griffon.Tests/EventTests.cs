@@ -111,6 +111,28 @@ namespace Griffon.Tests
 			Assert.Equal(1, results);
 		}
 
+		[Fact]
+		public void OrderingAStoryQuestStartsItsStoryScriptInPlaceOfTheLastOne()
+		{
+			var manager = MakeEventManager();
+			DatabaseAsset.GetInstance().Database = new GriffonDatabase
+			{
+				QuestTable = new List<QuestTableItem>
+				{
+					new QuestTableItem { questId = new QuestIdentifier(1), is_story = true, storyType = STORY_TYPE.STORY_HOME },
+					new QuestTableItem { questId = new QuestIdentifier(2), is_story = true, storyType = STORY_TYPE.STORY_AREA_OPEN },
+				},
+			};
+
+			// As the quest room and quest detail screens order them.
+			EventTriggerExtensions.Event_Quest_Order(new EventTrigger(new EventQuestParam(new QuestIdentifier(1))));
+			Assert.IsType<EVT_STORY_HOME>(Assert.Single(manager.m_ctrlEventScripts));
+			EventTriggerExtensions.Event_Quest_Order(new EventTrigger(new EventQuestParam(new QuestIdentifier(2))));
+			EngineLoop.Step();
+
+			Assert.IsType<EVT_STORY_AREA_OPEN>(Assert.Single(manager.GetComponents<EventScriptBase>()));
+		}
+
 		// A camera rig: its component over a child camera of that tag.
 		static T Rig<T>(GameObject root, string cameraTag) where T : Component
 		{
