@@ -1333,6 +1333,23 @@ public partial class ConditionController : MonoBehaviour {
             case ConditionAction.TectonicShieldExtend_2:
             case ConditionAction.BurnDamage:
             case ConditionAction.TectonicRetribution:
+            // Read as rates to take off or as attribute bonuses, where no buff means none.
+            case ConditionAction.CREEP_DAMAGE_REDUCE:
+            case ConditionAction.CREEP_DAMAGE_REDUCE_MAGICAL:
+            case ConditionAction.HP_RATE_DAMAGE_REDUCE:
+            case ConditionAction.DAMAGE_REDUCE:
+            case ConditionAction.ATTRIBUTE_BUFF_EARTH_04:
+            case ConditionAction.ATTRIBUTE_BUFF_FIRE_04:
+            case ConditionAction.ATTRIBUTE_BUFF_WATER_04:
+            case ConditionAction.ATTRIBUTE_BUFF_WIND_04:
+            case ConditionAction.ATTRIBUTE_BUFF_LIGHT_04:
+            case ConditionAction.ATTRIBUTE_BUFF_DARK_04:
+            case ConditionAction.ATTRIBUTE_REDUCE_EARTH_04:
+            case ConditionAction.ATTRIBUTE_REDUCE_FIRE_04:
+            case ConditionAction.ATTRIBUTE_REDUCE_WATER_04:
+            case ConditionAction.ATTRIBUTE_REDUCE_WIND_04:
+            case ConditionAction.ATTRIBUTE_REDUCE_LIGHT_04:
+            case ConditionAction.ATTRIBUTE_REDUCE_DARK_04:
                 return 0.0f;
             case ConditionAction.Fury:
             case ConditionAction.Fury_Less:

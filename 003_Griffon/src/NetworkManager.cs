@@ -353,6 +353,11 @@ public class NetworkManager : ManagerBase<NetworkManager>
             return;
         }
         m_conn.SendQueueFunction();
+        // Offline, the in-process server's sends wait in its own connection's queue the same way.
+        if (m_sendServer != null)
+        {
+            m_sendServer.Connection.SendQueueFunction();
+        }
     }
 
     /// <summary>

@@ -442,6 +442,9 @@ namespace UnityEngine
 						foreach (object e in list) copy.Add(e != null && map.TryGetValue(e, out object m) ? m : e);
 						f.SetValue(c, copy);
 					}
+					// Unity serializes no dictionary: a copy never shares the original's.
+					else if (v is IDictionary dict && v.GetType().IsGenericType && v.GetType().GetGenericTypeDefinition() == typeof(Dictionary<,>))
+						f.SetValue(c, Activator.CreateInstance(v.GetType(), dict));
 				}
 		}
 	}

@@ -1,12 +1,112 @@
+using System;
+using System.Collections.Generic;
 using System.Linq;
+using System.Threading;
+using Game.Manager;
+using Griffon.mission_protocol;
+using GriffonData;
 using SimpleAI.Navigation;
+using Solleren.Griffon.Network;
 using UnityEngine;
 using Xunit;
 
 namespace Griffon.Tests
 {
-	public class BattleTests : EngineTest
+	public class BattleTests : EngineTest, IDisposable
 	{
+		const uint MobId = 100, ActionId = 51, StoneId = 7;
+
+		readonly GriffonDatabase _db = new GriffonDatabase
+		{
+			StringTable = new Dictionary<uint, Dictionary<uint, string>>(),
+			ClientSettings = new ClientSettingsData { Common = new ClientSettingsData.CommonSettings() },
+			JobTable = new Dictionary<JOB, JobData> { { JOB.WARRIOR, new JobData { NormalSkillSlot = new List<uint>() } } },
+			LevelParamTable = new Dictionary<JOB, JobInfo> { { JOB.WARRIOR, new JobInfo { Params = new List<LevelParamInfo> { new LevelParamInfo { level = 10, strength = 50, dexterity = 25 } } } } },
+			// status: max HP, strength, magic attack, vitality, magic defence, dexterity, agility.
+			MobTable = new Dictionary<uint, MOB_DATA> { { MobId, new MOB_DATA { id = MobId, modelType = 1, modelCategory = 2, variation = 3, status = new[] { 300, 20, 0, 20, 0, 0, 10 },
+				resistanceAttribute = new int[7], skilSlot = new List<MOB_DATA.SkillData> { new MOB_DATA.SkillData { id = 9, level = 1 } }, conditionResistParams = new Dictionary<BATTLE_CONDITION_KIND, uint>(), physicalDamageReduce = 1f, magicalDamageReduce = 1f, bodyRadius = 0.5f, height = 2f, WalkSpeed = 3f } } },
+			SkillTable = new Dictionary<long, SKILL_DATA> { { SkillTableHelper.MakeSkillDataKey(9, 1), new SKILL_DATA { id = 9, level = 1, skillActions = new List<SKILL_ACTION_DATA>() } } },
+			ConditionVisualTable = new Dictionary<ConditionAction, ConditionVisualData> { { ConditionAction.STONE, new ConditionVisualData { id = ConditionAction.STONE, switchableEffectID = new int[2] } } },
+			SkillActionTable = new Dictionary<uint, SKILL_ACTION_DATA> { { ActionId, new SKILL_ACTION_DATA { id = ActionId, PhysicalAttack = 8f, condition = new SkillActionDataCondition() } } },
+			ConditionTable = new Dictionary<uint, ConditionData> { { StoneId, new ConditionData { id = StoneId, kind = BATTLE_CONDITION_KIND.STONE, lifetime = 1f,
+				conditions = new List<ConditionEffectData> { new ConditionEffectData { type = BATTLE_CONDITION.STONE, actionType = ConditionAction.CORE_EVENT_DAMAGE_STONE } } } } },
+			AttributeResistanceTable = new List<AttributeResistanceData>(),
+		};
+
+		CharaManager _chara;
+
+		// What the battle scene holds and starts before its characters come: the game's main object
+		// (offline, so its action server is the in-process one), the effect root, the character manager.
+		void StartBattle()
+		{
+			DatabaseAsset.GetInstance().Database = _db;
+			Resources.Register("Chara/Common/Shadow", new GameObject("Shadow"));
+			Resources.Register(Game.NewResources.ResourcesManager.AllInOneModelPath(1, 2, 3), new GameObject("AO_001_002_03"));
+			new GameObject("EffectRoot") { tag = "EffectRoot" }.AddComponent<EffectRootController>();
+			var main = new GameObject("GameMainObject").AddComponent<GameMainObject>();
+			main.OfflineMode = true;
+			main.UpdateAccessPoint(GameMainObject.AccessPointType.LocalServer);
+			EngineLoop.Run(1);
+			_chara = new CharaManager();
+			ManagerBase<CharaManager>.SetInstance(_chara);
+			_chara.InitializeManager();
+		}
+
+		PlayerBattleData Player(Vector3 position)
+		{
+			var pi = new playerinformation { objectid = 1, personaldata = { name = "p" }, skills = new uint[8], passiveskills = new passiveskill_struct[0], equip_item = new equip_item_struct[35] };
+			pi.avatar.avatar = new uint[12];
+			pi.avatar.avatar[(int)avatar_info_type.JOB] = (uint)JOB.WARRIOR;
+			for (int i = 0; i < pi.equip_item.Length; i++) pi.equip_item[i].prefix = new prefix_struct[0];
+			pi.baseinfo = new baseinformation { level = 10, hp = 500, maxhp = 500, battlestatus = new status_value_struct[32], privateflag = new uint[4] };
+			var player = (PlayerBattleData)_chara.CreateBattlePlayer(pi.objectid, pi, OBJECT_CONTROL_TYPE.REMOTE, false, false);
+			player.CachedTransform.position = position;
+			return player;
+		}
+
+		MobBattleData Mob(uint objectId, Vector3 position)
+		{
+			var ni = new npcinformation { objectid = objectId, masterid = MobId, hates = new hatevalue_struct[0], levelbuilduprate = 1f };
+			ni.baseinfo = new baseinformation { level = 1, teamid = 1, hp = 300, maxhp = 300, battlestatus = new status_value_struct[32], privateflag = new uint[4] };
+			var mob = (MobBattleData)_chara.CreateBattleMob(ni, null, false);
+			mob.CachedTransform.position = position;
+			return mob;
+		}
+
+		// The player lands the skill action on the mob, as a bullet or a hit box does, and the frame runs.
+		void Hit(PlayerBattleData player, MobBattleData mob)
+		{
+			CharaManager.SetupClientControlComponent(player);
+			EngineLoop.Run(1);
+			player.HitCtrl.RequestAddDamage(new SKILL_DATA { id = 5, level = 1 }, _db.SkillActionTable[ActionId], player.CachedTransform.position, mob);
+			EngineLoop.Run(1);
+		}
+
+		public new void Dispose()
+		{
+			NetworkManager.GetInstance()?.DisconnectServer();
+			ManagerBase<CharaManager>.SetInstance(null);
+			DatabaseAsset.GetInstance().Database = null;
+			base.Dispose();
+		}
+
+		[Fact]
+		public void PlayerHitLowersTheMobsHpByThePhysicalFormula()
+		{
+			StartBattle();
+			var player = Player(Vector3.zero);
+			var mob = Mob(2, new Vector3(1f, 0f, 0f));
+			EngineLoop.Run(2);
+
+			Hit(player, mob);
+			EngineLoop.Run(1);
+
+			// D = weapon 0 + (strength 50 - vitality 20) / 2 held to the level, 10; stabiliser
+			// max(0 / 6, 5) / vitality 20; skill 8; accuracy (25 + 5 + 0) / 3 over agility 10 is 1.
+			// The magical part, nothing here, is rounded by the rules to 0 or 1 at random.
+			Assert.InRange(mob.NowHp, 300 - 20 - 1, 300 - 20);
+			Assert.Equal(500, player.NowHp);
+		}
 		// Receives the kit's answer by message, as AISimplePath does.
 		class PathReceiver : MonoBehaviour
 		{
@@ -14,6 +114,62 @@ namespace Griffon.Tests
 			public bool Failed;
 			void OnPathRequestSucceeded(IPathRequestQuery request) { Answer = request; }
 			void OnPathRequestFailed() { Failed = true; }
+		}
+
+		[Fact]
+		public void StoneFromAHitHoldsTheMobUntilItsTimeIsUp()
+		{
+			StartBattle();
+			var player = Player(Vector3.zero);
+			var mob = Mob(2, new Vector3(1f, 0f, 0f));
+			_db.SkillActionTable[ActionId].condition = new SkillActionDataCondition { data = _db.ConditionTable[StoneId], probabilityOfCondition = 100 };
+			EngineLoop.Run(2);
+
+			Hit(player, mob);
+			EngineLoop.Run(1);
+			Assert.True(mob.ConditionCtrl.IsActive(ConditionAction.CORE_EVENT_DAMAGE_STONE));
+			Assert.True(mob.ConditionCtrl.IsImmobilized());
+
+			// The server's clock passes the condition's one second.
+			ServerTime clock = NetworkManager.GetInstance().ServerTime;
+			clock.SetNowServerTime(clock.Now + 1500);
+			EngineLoop.Run(2);
+			Assert.False(mob.ConditionCtrl.IsActive(ConditionAction.CORE_EVENT_DAMAGE_STONE));
+			Assert.False(mob.ConditionCtrl.IsImmobilized());
+		}
+
+		[Fact]
+		public void MobAIsTreeAttacksCloseTargetsApproachesFarOnesAndWandersWithoutOne()
+		{
+			StartBattle();
+			Player(Vector3.zero);
+			var chosen = new List<AIACTION>();
+			uint id = 2;
+			foreach (float distance in new[] { 1.5f, 6f, 30f })
+			{
+				var mob = Mob(id, new Vector3(distance, 0f, 0f));
+				// As the server's call_game_ai hands a mob to this client.
+				_chara.InstallAI(id++, "MOB_MysteriousPerson", new hatevalue_struct[0], false);
+				// Its first attack waits out the three-second attack interval.
+				EngineLoop.Run(200);
+				chosen.Add(mob.AI.m_nowAction);
+			}
+			Assert.Equal(new[] { AIACTION.SKILLATTACK, AIACTION.KEEPRANGE, AIACTION.MOVE }, chosen);
+		}
+
+		[Fact]
+		public void MoveCommandFromTheOfflineServerMovesTheCharacter()
+		{
+			StartBattle();
+			var player = Player(Vector3.zero);
+			NetworkManager network = NetworkManager.GetInstance();
+			Assert.True(network.ConnectServer());
+			Assert.True(EngineLoop.RunUntil(() => { Thread.Sleep(1); return network.GetSenderServer() != null; }, 5000));
+
+			network.GetSenderServer().Sendmove_notify(new[] { new move_struct { objectid = player.ObjectID, position = new vector2_xz_direction { x = 5f, z = 2f },
+				privateflag = new uint[4], conditions = new battle_condition_struct[0] } });
+
+			Assert.True(EngineLoop.RunUntil(() => { Thread.Sleep(1); return player.CachedTransform.position == new Vector3(5f, 0f, 2f); }, 5000));
 		}
 
 		[Fact]
