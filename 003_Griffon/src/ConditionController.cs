@@ -1333,7 +1333,14 @@ public partial class ConditionController : MonoBehaviour {
             case ConditionAction.TectonicShieldExtend_2:
             case ConditionAction.BurnDamage:
             case ConditionAction.TectonicRetribution:
-            // Read as rates to take off or as attribute bonuses, where no buff means none.
+            // Read as rates to take off or as attribute bonuses and resistances to add, where no
+            // buff means none.
+            case ConditionAction.RESISTANCE_ATTRIBUTE_FIRE:
+            case ConditionAction.RESISTANCE_ATTRIBUTE_ICE:
+            case ConditionAction.RESISTANCE_ATTRIBUTE_LIGHT:
+            case ConditionAction.RESISTANCE_ATTRIBUTE_EARTH:
+            case ConditionAction.RESISTANCE_ATTRIBUTE_SHADOW:
+            case ConditionAction.RESISTANCE_ATTRIBUTE_DARKNESS:
             case ConditionAction.CREEP_DAMAGE_REDUCE:
             case ConditionAction.CREEP_DAMAGE_REDUCE_MAGICAL:
             case ConditionAction.HP_RATE_DAMAGE_REDUCE:

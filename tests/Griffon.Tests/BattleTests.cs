@@ -24,7 +24,7 @@ namespace Griffon.Tests
 			LevelParamTable = new Dictionary<JOB, JobInfo> { { JOB.WARRIOR, new JobInfo { Params = new List<LevelParamInfo> { new LevelParamInfo { level = 10, strength = 50, dexterity = 25 } } } } },
 			// status: max HP, strength, magic attack, vitality, magic defence, dexterity, agility.
 			MobTable = new Dictionary<uint, MOB_DATA> { { MobId, new MOB_DATA { id = MobId, modelType = 1, modelCategory = 2, variation = 3, status = new[] { 300, 20, 0, 20, 0, 0, 10 },
-				resistanceAttribute = new int[7], skilSlot = new List<MOB_DATA.SkillData> { new MOB_DATA.SkillData { id = 9, level = 1 } }, conditionResistParams = new Dictionary<BATTLE_CONDITION_KIND, uint>(), physicalDamageReduce = 1f, magicalDamageReduce = 1f, bodyRadius = 0.5f, height = 2f, WalkSpeed = 3f } } },
+				resistanceAttribute = new[] { 0, 0, 0, 10, 0, 0, 0 }, skilSlot = new List<MOB_DATA.SkillData> { new MOB_DATA.SkillData { id = 9, level = 1 } }, conditionResistParams = new Dictionary<BATTLE_CONDITION_KIND, uint>(), physicalDamageReduce = 1f, magicalDamageReduce = 1f, bodyRadius = 0.5f, height = 2f, WalkSpeed = 3f } } },
 			SkillTable = new Dictionary<long, SKILL_DATA> { { SkillTableHelper.MakeSkillDataKey(9, 1), new SKILL_DATA { id = 9, level = 1, skillActions = new List<SKILL_ACTION_DATA>() } } },
 			ConditionVisualTable = new Dictionary<ConditionAction, ConditionVisualData> { { ConditionAction.STONE, new ConditionVisualData { id = ConditionAction.STONE, switchableEffectID = new int[2] } } },
 			SkillActionTable = new Dictionary<uint, SKILL_ACTION_DATA> { { ActionId, new SKILL_ACTION_DATA { id = ActionId, PhysicalAttack = 8f, condition = new SkillActionDataCondition() } } },
@@ -74,12 +74,15 @@ namespace Griffon.Tests
 		}
 
 		// The player lands the skill action on the mob, as a bullet or a hit box does, and the frame runs.
-		void Hit(PlayerBattleData player, MobBattleData mob)
+		void Hit(PlayerBattleData player, MobBattleData mob, SKILL_ACTION_DATA action = null)
 		{
-			CharaManager.SetupClientControlComponent(player);
-			EngineLoop.Run(1);
-			player.HitCtrl.RequestAddDamage(new SKILL_DATA { id = 5, level = 1 }, _db.SkillActionTable[ActionId], player.CachedTransform.position, mob);
-			EngineLoop.Run(1);
+			if (player.HitCtrl == null)
+			{
+				CharaManager.SetupClientControlComponent(player);
+				EngineLoop.Run(1);
+			}
+			player.HitCtrl.RequestAddDamage(new SKILL_DATA { id = 5, level = 1 }, action ?? _db.SkillActionTable[ActionId], player.CachedTransform.position, mob);
+			EngineLoop.Run(2);
 		}
 
 		public new void Dispose()
@@ -99,7 +102,6 @@ namespace Griffon.Tests
 			EngineLoop.Run(2);
 
 			Hit(player, mob);
-			EngineLoop.Run(1);
 
 			// D = weapon 0 + (strength 50 - vitality 20) / 2 held to the level, 10; stabiliser
 			// max(0 / 6, 5) / vitality 20; skill 8; accuracy (25 + 5 + 0) / 3 over agility 10 is 1.
@@ -126,7 +128,6 @@ namespace Griffon.Tests
 			EngineLoop.Run(2);
 
 			Hit(player, mob);
-			EngineLoop.Run(1);
 			Assert.True(mob.ConditionCtrl.IsActive(ConditionAction.CORE_EVENT_DAMAGE_STONE));
 			Assert.True(mob.ConditionCtrl.IsImmobilized());
 
@@ -136,6 +137,48 @@ namespace Griffon.Tests
 			EngineLoop.Run(2);
 			Assert.False(mob.ConditionCtrl.IsActive(ConditionAction.CORE_EVENT_DAMAGE_STONE));
 			Assert.False(mob.ConditionCtrl.IsImmobilized());
+		}
+
+		[Fact]
+		public void FireSkillAddsAttributeDamageOverTheResistanceAndAMobsReduceCutsThePhysicalPart()
+		{
+			StartBattle();
+			var player = Player(Vector3.zero);
+			var burnt = Mob(2, new Vector3(1f, 0f, 0f));
+			_db.MobTable[MobId].physicalDamageReduce = 0.5f;
+			var armoured = Mob(3, new Vector3(-1f, 0f, 0f));
+			EngineLoop.Run(2);
+
+			// Fire 30 against the mob's fire resistance 10: the attribute part is twice the
+			// physical and magical base (20, and the magical 0 rounded to 0 or 1).
+			Hit(player, burnt, new SKILL_ACTION_DATA { id = ActionId, PhysicalAttack = 8f, attributeType = ATTRIBUTE.FIRE, attributeValue = 30, condition = new SkillActionDataCondition() });
+			Assert.Contains(burnt.NowHp, new[] { 300 - 20 - 40, 300 - 21 - 42 });
+
+			// A physical reduce of 0.5 halves the physical part only.
+			Hit(player, armoured);
+			Assert.InRange(armoured.NowHp, 300 - 10 - 1, 300 - 10);
+		}
+
+		[Fact]
+		public void StoneTheServerDropsEndsAndAFullResistanceKeepsItOff()
+		{
+			StartBattle();
+			var player = Player(Vector3.zero);
+			var mob = Mob(2, new Vector3(1f, 0f, 0f));
+			_db.SkillActionTable[ActionId].condition = new SkillActionDataCondition { data = _db.ConditionTable[StoneId], probabilityOfCondition = 100 };
+			EngineLoop.Run(2);
+			Hit(player, mob);
+			Assert.True(mob.ConditionCtrl.IsActive(ConditionAction.CORE_EVENT_DAMAGE_STONE));
+
+			// The server's condition list no longer holds it, as update_condition_notify hands it on.
+			mob.ConditionCtrl.RecvAbnormalStatusUpdate(new battle_condition_struct[0]);
+			EngineLoop.Run(2);
+			Assert.False(mob.ConditionCtrl.IsActive(ConditionAction.CORE_EVENT_DAMAGE_STONE));
+
+			// A resistance of 100 leaves no chance at all.
+			_db.MobTable[MobId].conditionResistParams[BATTLE_CONDITION_KIND.STONE] = 100;
+			Hit(player, mob);
+			Assert.False(mob.ConditionCtrl.IsActive(ConditionAction.CORE_EVENT_DAMAGE_STONE));
 		}
 
 		[Fact]
