@@ -109,6 +109,7 @@ namespace Griffon.Tests
 			Assert.InRange(mob.NowHp, 300 - 20 - 1, 300 - 20);
 			Assert.Equal(500, player.NowHp);
 		}
+
 		// Receives the kit's answer by message, as AISimplePath does.
 		class PathReceiver : MonoBehaviour
 		{
@@ -172,6 +173,7 @@ namespace Griffon.Tests
 
 			// The server's condition list no longer holds it, as update_condition_notify hands it on.
 			mob.ConditionCtrl.RecvAbnormalStatusUpdate(new battle_condition_struct[0]);
+			Thread.Sleep(5);   // its end is set to now, and it ends once the clock is past that
 			EngineLoop.Run(2);
 			Assert.False(mob.ConditionCtrl.IsActive(ConditionAction.CORE_EVENT_DAMAGE_STONE));
 
