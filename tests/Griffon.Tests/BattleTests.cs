@@ -21,13 +21,13 @@ namespace Griffon.Tests
 			StringTable = new Dictionary<uint, Dictionary<uint, string>>(),
 			ClientSettings = new ClientSettingsData { Common = new ClientSettingsData.CommonSettings() },
 			JobTable = new Dictionary<JOB, JobData> { { JOB.WARRIOR, new JobData { NormalSkillSlot = new List<uint>() } } },
-			LevelParamTable = new Dictionary<JOB, JobInfo> { { JOB.WARRIOR, new JobInfo { Params = new List<LevelParamInfo> { new LevelParamInfo { level = 10, strength = 50, dexterity = 25 } } } } },
+			LevelParamTable = new Dictionary<JOB, JobInfo> { { JOB.WARRIOR, new JobInfo { Params = new List<LevelParamInfo> { new LevelParamInfo { level = 10, strength = 50, intelligence = 40, dexterity = 25 } } } } },
 			// status: max HP, strength, magic attack, vitality, magic defence, dexterity, agility.
-			MobTable = new Dictionary<uint, MOB_DATA> { { MobId, new MOB_DATA { id = MobId, modelType = 1, modelCategory = 2, variation = 3, status = new[] { 300, 20, 0, 20, 0, 0, 10 },
+			MobTable = new Dictionary<uint, MOB_DATA> { { MobId, new MOB_DATA { id = MobId, modelType = 1, modelCategory = 2, variation = 3, status = new[] { 300, 20, 0, 20, 20, 0, 10 },
 				resistanceAttribute = new[] { 0, 0, 0, 10, 0, 0, 0 }, skilSlot = new List<MOB_DATA.SkillData> { new MOB_DATA.SkillData { id = 9, level = 1 } }, conditionResistParams = new Dictionary<BATTLE_CONDITION_KIND, uint>(), physicalDamageReduce = 1f, magicalDamageReduce = 1f, bodyRadius = 0.5f, height = 2f, WalkSpeed = 3f } } },
 			SkillTable = new Dictionary<long, SKILL_DATA> { { SkillTableHelper.MakeSkillDataKey(9, 1), new SKILL_DATA { id = 9, level = 1, skillActions = new List<SKILL_ACTION_DATA>() } } },
 			ConditionVisualTable = new Dictionary<ConditionAction, ConditionVisualData> { { ConditionAction.STONE, new ConditionVisualData { id = ConditionAction.STONE, switchableEffectID = new int[2] } } },
-			SkillActionTable = new Dictionary<uint, SKILL_ACTION_DATA> { { ActionId, new SKILL_ACTION_DATA { id = ActionId, PhysicalAttack = 8f, condition = new SkillActionDataCondition() } } },
+			SkillActionTable = new Dictionary<uint, SKILL_ACTION_DATA> { { ActionId, new SKILL_ACTION_DATA { id = ActionId, PhysicalAttack = 8f, MagicAttack = 4f, condition = new SkillActionDataCondition() } } },
 			ConditionTable = new Dictionary<uint, ConditionData> { { StoneId, new ConditionData { id = StoneId, kind = BATTLE_CONDITION_KIND.STONE, lifetime = 1f,
 				conditions = new List<ConditionEffectData> { new ConditionEffectData { type = BATTLE_CONDITION.STONE, actionType = ConditionAction.CORE_EVENT_DAMAGE_STONE } } } } },
 			AttributeResistanceTable = new List<AttributeResistanceData>(),
@@ -40,6 +40,7 @@ namespace Griffon.Tests
 		void StartBattle()
 		{
 			DatabaseAsset.GetInstance().Database = _db;
+			System.IO.Directory.CreateDirectory(Application.temporaryCachePath);   // as the player makes it; Config keeps its files there
 			Resources.Register("Chara/Common/Shadow", new GameObject("Shadow"));
 			Resources.Register(Game.NewResources.ResourcesManager.AllInOneModelPath(1, 2, 3), new GameObject("AO_001_002_03"));
 			new GameObject("EffectRoot") { tag = "EffectRoot" }.AddComponent<EffectRootController>();
@@ -103,10 +104,10 @@ namespace Griffon.Tests
 
 			Hit(player, mob);
 
-			// D = weapon 0 + (strength 50 - vitality 20) / 2 held to the level, 10; stabiliser
-			// max(0 / 6, 5) / vitality 20; skill 8; accuracy (25 + 5 + 0) / 3 over agility 10 is 1.
-			// The magical part, nothing here, is rounded by the rules to 0 or 1 at random.
-			Assert.InRange(mob.NowHp, 300 - 20 - 1, 300 - 20);
+			// Physical: D = weapon 0 + (strength 50 - vitality 20) / 2 held to the level, 10; stabiliser
+			// max(0 / 6, 5) / vitality 20; skill 8; accuracy (25 + 5 + 0) / 3 over agility 10 is 1: 20.
+			// Magical the same way over intelligence 40, magic defence 20 and skill 4: 10.
+			Assert.Equal(300 - 20 - 10, mob.NowHp);
 			Assert.Equal(500, player.NowHp);
 		}
 
@@ -151,13 +152,13 @@ namespace Griffon.Tests
 			EngineLoop.Run(2);
 
 			// Fire 30 against the mob's fire resistance 10: the attribute part is twice the
-			// physical and magical base (20, and the magical 0 rounded to 0 or 1).
-			Hit(player, burnt, new SKILL_ACTION_DATA { id = ActionId, PhysicalAttack = 8f, attributeType = ATTRIBUTE.FIRE, attributeValue = 30, condition = new SkillActionDataCondition() });
-			Assert.Contains(burnt.NowHp, new[] { 300 - 20 - 40, 300 - 21 - 42 });
+			// physical and magical base (20 + 10).
+			Hit(player, burnt, new SKILL_ACTION_DATA { id = ActionId, PhysicalAttack = 8f, MagicAttack = 4f, attributeType = ATTRIBUTE.FIRE, attributeValue = 30, condition = new SkillActionDataCondition() });
+			Assert.Equal(300 - 30 - 60, burnt.NowHp);
 
 			// A physical reduce of 0.5 halves the physical part only.
 			Hit(player, armoured);
-			Assert.InRange(armoured.NowHp, 300 - 10 - 1, 300 - 10);
+			Assert.Equal(300 - 10 - 10, armoured.NowHp);
 		}
 
 		[Fact]
