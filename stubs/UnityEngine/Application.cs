@@ -21,8 +21,11 @@ namespace UnityEngine
 		public static string unityVersion { get { return "stand-in"; } }
 		public static SystemLanguage systemLanguage { get; set; } = SystemLanguage.Japanese;
 		public static NetworkReachability internetReachability { get; set; } = NetworkReachability.ReachableViaLocalAreaNetwork;
-		public static string persistentDataPath { get; set; } = System.IO.Path.Combine(System.IO.Path.GetTempPath(), "griffon-persistent");
-		public static string temporaryCachePath { get; set; } = System.IO.Path.Combine(System.IO.Path.GetTempPath(), "griffon-cache");
+		// The player makes both folders before the game runs.
+		static string s_persistentDataPath = System.IO.Path.Combine(System.IO.Path.GetTempPath(), "griffon-persistent");
+		static string s_temporaryCachePath = System.IO.Path.Combine(System.IO.Path.GetTempPath(), "griffon-cache");
+		public static string persistentDataPath { get { System.IO.Directory.CreateDirectory(s_persistentDataPath); return s_persistentDataPath; } set { s_persistentDataPath = value; } }
+		public static string temporaryCachePath { get { System.IO.Directory.CreateDirectory(s_temporaryCachePath); return s_temporaryCachePath; } set { s_temporaryCachePath = value; } }
 		public static string dataPath { get; set; } = AppContext.BaseDirectory;
 		public static string streamingAssetsPath { get { return System.IO.Path.Combine(dataPath, "StreamingAssets"); } }
 		public static string loadedLevelName { get { return EngineLoop.LoadedLevelName; } }

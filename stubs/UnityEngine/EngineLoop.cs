@@ -105,8 +105,11 @@ namespace UnityEngine
 
 		internal static void OnComponentAdded(Component c)
 		{
-			if (c is MonoBehaviour b && c.gameObject.activeInHierarchy) Wake(b);
+			if (c is MonoBehaviour b && c.gameObject.activeInHierarchy && Objects.Contains(c.gameObject)) Wake(b);
 		}
+
+		/// <summary>A prefab (an asset, as the editor holds it): outside the scene, its behaviours get no messages; Instantiate copies it into the scene.</summary>
+		public static GameObject NewPrefab(string name) { return new GameObject(name, false); }
 
 		static void Wake(MonoBehaviour b)
 		{

@@ -67,11 +67,26 @@ namespace UnityEngine
 				foreach (Type need in new[] { req.m_Type0, req.m_Type1, req.m_Type2 })
 					if (need != null && GetComponent(need) == null) AddComponentInternal(need, lifecycle);
 			var c = (Component)Activator.CreateInstance(type, true);
+			if (c is MonoBehaviour) InitSerializedFields(c);
 			c.m_gameObject = this;
 			c.name = name;
 			m_components.Add(c);
 			if (lifecycle) EngineLoop.OnComponentAdded(c);
 			return c;
+		}
+
+		// As Unity's serializer does for a new script: its serialized strings, arrays and lists are empty, never null.
+		static void InitSerializedFields(Component c)
+		{
+			for (Type t = c.GetType(); t != typeof(MonoBehaviour); t = t.BaseType)
+				foreach (System.Reflection.FieldInfo f in t.GetFields(System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.Public | System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.DeclaredOnly))
+				{
+					if (f.IsInitOnly || f.IsNotSerialized || !(f.IsPublic || f.IsDefined(typeof(SerializeField), false)) || f.GetValue(c) != null) continue;
+					Type ft = f.FieldType;
+					if (ft == typeof(string)) f.SetValue(c, "");
+					else if (ft.IsArray && ft.GetArrayRank() == 1) f.SetValue(c, Array.CreateInstance(ft.GetElementType(), 0));
+					else if (ft.IsGenericType && ft.GetGenericTypeDefinition() == typeof(List<>)) f.SetValue(c, Activator.CreateInstance(ft));
+				}
 		}
 
 		public T GetComponent<T>() { return (T)(object)GetComponent(typeof(T)); }
