@@ -1,5 +1,7 @@
 using System;
+using System.Collections;
 using System.Collections.Generic;
+using System.Linq;
 using System.Threading;
 using Solleren.Griffon.Network;
 using UnityEngine;
@@ -63,6 +65,81 @@ namespace Griffon.Tests
 
 			var error = Assert.Single(reported);
 			Assert.Equal(("RESTART", "maintenance"), (error.ErrorType, error.Message));
+		}
+
+		// The start as examples/Start runs it: the launch scene's objects, the same frame budget.
+		static GameMainObject StartToTitle()
+		{
+			GameMainObject game = LaunchScene.Create();
+			Assert.True(EngineLoop.RunUntil(() => EngineLoop.LoadedLevels.Contains("TitleScene"), LaunchScene.Frames));
+			return game;
+		}
+
+		[Fact]
+		public void StartReachesTheTitleSceneWithTheStringTableAndTheManagersUp()
+		{
+			GameMainObject game = StartToTitle();
+
+			Assert.Equal(new[] { "IntervalScene", "TitleScene" }, EngineLoop.LoadedLevels);
+			Assert.False(string.IsNullOrEmpty(StringTableHelper.GetStringData(108, 1)));
+			Assert.True(MonoInstance<SceneManager>.GetInstance().IsInitialized);
+			Assert.NotNull(NetworkManager.GetInstance().Web);
+			Assert.NotNull(game.GetComponent<EventManager>());
+			Assert.Same(game.transform, MonoInstance<WindowManager>.GetInstance().transform.parent);
+		}
+
+		// Login from the title, as TitleScene runs it, against the API stand-in at the LocalServer access point.
+		static IEnumerator Login(GameMainObject game, NetworkApiTests.ApiServer server, (int major, int minor, int revision) serverVersion, Func<bool> until)
+		{
+			server.Answers["/v1/common/version"] = (200, "{\"major\":" + serverVersion.major + ",\"minor\":" + serverVersion.minor + ",\"revision\":" + serverVersion.revision + ",\"e\":false}");
+			server.Answers["/v1/common/settings"] = (200, "{\"sameBonusRatio\":0,\"materialBonusRatio\":0,\"linkableToTnk\":false,\"maintenance\":false,\"settingInfos\":[]}");
+			server.Answers["/v1/users/register"] = (200, "{\"accountToken\":\"acc-1\"}");
+			server.Answers["/v1/sessions/gettoken"] = (200, "{\"sessionToken\":\"ses-1\",\"expiredAt\":0}");
+			server.Answers["/v1/users/login"] = (200, "{}");
+			server.Answers["/v1/users/info"] = (200, "{\"userInfo\":{\"id\":42,\"characterIds\":[7],\"itemIds\":[],\"gold\":1200,\"cp\":30,\"rank\":5},\"lotteryProbabilityUpCoefficient\":0}");
+			server.Answers["/v1/characters/info"] = (200, "{\"characterInfos\":[{\"id\":7,\"userId\":42}]}");
+			game.UpdateAccessPoint(GameMainObject.AccessPointType.LocalServer);
+			bool failed = false;
+			IEnumerator login = Griffon.Models.AccountModel.LoginProcess(null, () => failed = true);
+			game.StartCoroutine(login);
+			// Stops once the user's characters are in: the asset bundle step after them goes to the access point's download host.
+			Assert.True(EngineLoop.RunUntil(() => { Thread.Sleep(1); return failed || until(); }, 3000));
+			yield return failed;
+		}
+
+		[Fact]
+		public void LoginLeavesTheUserInfoModelHoldingWhatTheServerSent()
+		{
+			PlayerPrefs.DeleteAll();
+			Griffon.Models.Database.GetInstance().ResetModelAll();
+			GameMainObject game = StartToTitle();
+			var user = Griffon.Models.UserInfoModel.Get();
+			using (var server = new NetworkApiTests.ApiServer(3000))
+			{
+				IEnumerator login = Login(game, server, (2, 10, 0), () => user.CharacterList != null && user.CharacterList.Count == 1);
+				login.MoveNext();
+
+				Assert.False((bool)login.Current);
+				Assert.Equal(new[] { "/v1/common/version", "/v1/common/settings", "/v1/users/register", "/v1/sessions/gettoken", "/v1/users/login", "/v1/users/info", "/v1/characters/info" }, server.Requests.Select(r => r.path));
+				Assert.Contains("\"account_token\":\"acc-1\"", server.Requests[3].body);
+				Assert.Equal("Bearer ses-1", server.Requests[4].authorization);
+				Assert.Equal((42, 1200, 30, 5), (user.Id, user.Gold, user.Cp, user.Rank));
+				Assert.Equal(7, user.CharacterList[0].Id);
+			}
+		}
+
+		[Fact]
+		public void VersionMismatchStopsTheLogin()
+		{
+			GameMainObject game = StartToTitle();
+			using (var server = new NetworkApiTests.ApiServer(3000))
+			{
+				IEnumerator login = Login(game, server, (2, 11, 0), () => false);
+				login.MoveNext();
+
+				Assert.True((bool)login.Current);
+				Assert.Equal("/v1/common/version", Assert.Single(server.Requests).path);
+			}
 		}
 	}
 }
