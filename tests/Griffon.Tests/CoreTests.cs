@@ -92,7 +92,7 @@ namespace Griffon.Tests
 		static IEnumerator Login(GameMainObject game, NetworkApiTests.ApiServer server, (int major, int minor, int revision) serverVersion, Func<bool> until)
 		{
 			server.Answers["/v1/common/version"] = (200, "{\"major\":" + serverVersion.major + ",\"minor\":" + serverVersion.minor + ",\"revision\":" + serverVersion.revision + ",\"e\":false}");
-			server.Answers["/v1/common/settings"] = (200, "{\"sameBonusRatio\":0,\"materialBonusRatio\":0,\"linkableToTnk\":false,\"maintenance\":false,\"settingInfos\":[]}");
+			server.Answers["/v1/common/settings"] = (200, "{\"sameBonusRatio\":0,\"materialBonusRatio\":0,\"linkableToTnk\":false,\"maintenance\":false,\"settingInfos\":[{\"key\":\"stamina_max\",\"type\":\"int\",\"value\":\"120\"},{\"key\":\"stamina_recovery_interval\",\"type\":\"int\",\"value\":\"300\"}]}");
 			server.Answers["/v1/users/register"] = (200, "{\"accountToken\":\"acc-1\"}");
 			server.Answers["/v1/sessions/gettoken"] = (200, "{\"sessionToken\":\"ses-1\",\"expiredAt\":0}");
 			server.Answers["/v1/users/login"] = (200, "{}");
@@ -125,6 +125,8 @@ namespace Griffon.Tests
 				Assert.Equal("Bearer ses-1", server.Requests[4].authorization);
 				Assert.Equal((42, 1200, 30, 5), (user.Id, user.Gold, user.Cp, user.Rank));
 				Assert.Equal(7, user.CharacterList[0].Id);
+				var settings = Griffon.Models.SettingsModel.Get();
+				Assert.Equal((120, 5f), (settings.StaminaMax, settings.StaminaRecoveryIntervalMinutes));
 			}
 		}
 
