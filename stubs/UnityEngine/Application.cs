@@ -22,7 +22,9 @@ namespace UnityEngine
 		public static SystemLanguage systemLanguage { get; set; } = SystemLanguage.Japanese;
 		public static NetworkReachability internetReachability { get; set; } = NetworkReachability.ReachableViaLocalAreaNetwork;
 		public static string persistentDataPath { get; set; } = System.IO.Path.Combine(System.IO.Path.GetTempPath(), "griffon-persistent");
-		public static string temporaryCachePath { get; set; } = System.IO.Path.Combine(System.IO.Path.GetTempPath(), "griffon-cache");
+		// The folder exists once asked for, as a player's cache folder does.
+		public static string temporaryCachePath { get { return System.IO.Directory.CreateDirectory(s_temporaryCachePath).FullName; } set { s_temporaryCachePath = value; } }
+		static string s_temporaryCachePath = System.IO.Path.Combine(System.IO.Path.GetTempPath(), "griffon-cache");
 		public static string dataPath { get; set; } = AppContext.BaseDirectory;
 		public static string streamingAssetsPath { get { return System.IO.Path.Combine(dataPath, "StreamingAssets"); } }
 		public static string loadedLevelName { get { return EngineLoop.LoadedLevelName; } }

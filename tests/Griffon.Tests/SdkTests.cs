@@ -1,0 +1,75 @@
+using System.Reflection;
+using System.Threading;
+using UnityEngine;
+using Xunit;
+
+namespace Griffon.Tests
+{
+	/// <summary>Part 003's developer tools and SDK hooks: the connection select scene and the analytics notified at start.</summary>
+	public class SdkTests : EngineTest
+	{
+		// The launch scene of the developers' builds as the scene file holds it: the inactive main
+		// object, the scene pointing at it, a LocalServer item under the selector and an OK button.
+		static (GameMainObject main, GameObject localServerItem, GameObject ok) ConnectionScene()
+		{
+			var mainObject = new GameObject("GameMainObject");
+			mainObject.SetActive(false);
+			var main = mainObject.AddComponent<GameMainObject>();
+
+			var sceneObject = new GameObject("ConnectionStartScene");
+			sceneObject.SetActive(false);
+			var scene = sceneObject.AddComponent<ConnectionStartScene>();
+			scene.m_gameMainObject = main;
+			scene.m_ConnectionSelect = new GameObject("ConnectionSelect");
+			scene.m_ConnectionSelectKr = new GameObject("ConnectionSelectKr");
+			sceneObject.SetActive(true);
+
+			var item = new GameObject("LocalServer");
+			item.transform.parent = scene.m_ConnectionSelect.transform;
+			var select = item.AddComponent<ConnectionSelectItem>();
+			select.m_type = GameMainObject.AccessPointType.LocalServer;
+			select.m_checkbox = item.AddComponent<UICheckbox>();
+
+			var ok = new GameObject("OK");
+			var button = ok.AddComponent<UIButtonMessage>();
+			button.target = sceneObject;
+			button.functionName = "Btn_ConnectionSelected";
+			EngineLoop.Run(1);
+			return (main, item, ok);
+		}
+
+		[Fact]
+		public void SelectingLocalServerStartsTheGameAgainstLocalhost3000()
+		{
+			using var server = new NetworkApiTests.ApiServer(3000);
+			server.Answers["/v1/common/version"] = (200, "{\"major\":2,\"minor\":10,\"revision\":0,\"e\":false}");
+			var (main, item, ok) = ConnectionScene();
+
+			item.SendMessage("OnActivate", true);   // the checkbox ticked
+			ok.SendMessage("OnClick");               // then OK
+			EngineLoop.Run(2);
+			Assert.True(main.gameObject.activeSelf);
+
+			bool versionMatched = false;
+			Griffon.Models.AccountModel.Get().VersionCheck(() => versionMatched = true, null);
+			Assert.True(EngineLoop.RunUntil(() => { Thread.Sleep(1); return versionMatched; }, 5000));
+			Assert.Equal("/v1/common/version", Assert.Single(server.Requests).path);
+		}
+
+		[Fact]
+		public void StartNotifiesTheAnalyticsThreeSecondsLater()
+		{
+			// Analytics is made on its first use, so its slot tells whether the notification came.
+			FieldInfo slot = typeof(SingletonClass<Analytics>).GetField("_instance", BindingFlags.NonPublic | BindingFlags.Static);
+			slot.SetValue(null, null);
+			ConnectionScene().ok.SendMessage("OnClick");   // the default server: no call is made
+
+			EngineLoop.RunUntil(() => Time.time >= 2.9f, 1000);
+			Assert.Null(slot.GetValue(null));
+			Assert.True(EngineLoop.RunUntil(() => slot.GetValue(null) != null, 30));
+			object notified = typeof(Analytics).GetField("analytics", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(slot.GetValue(null));
+			Assert.IsType<UnityAnalytics>(notified);   // a desktop player's
+			Assert.DoesNotContain(Debug.Lines, line => line.StartsWith("Exception"));
+		}
+	}
+}
