@@ -1,4 +1,6 @@
 using System.Reflection;
+using Griffon.Models;
+using Solleren.Griffon.Network;
 using System.Threading;
 using UnityEngine;
 using Xunit;
@@ -70,6 +72,24 @@ namespace Griffon.Tests
 			object notified = typeof(Analytics).GetField("analytics", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(slot.GetValue(null));
 			Assert.IsType<UnityAnalytics>(notified);   // a desktop player's
 			Assert.DoesNotContain(Debug.Lines, line => line.StartsWith("Exception"));
+		}
+	
+		[Fact]
+		public void DebugQuestSceneMakesThePlayerTheOfflineBattleReads()
+		{
+			// Without a battle scene beside it, the debug scene sets up at its Start.
+			var scene = new GameObject("_DebugQuestScene").AddComponent<_DebugQuestScene>();
+			scene.QuestID = 5;
+			scene.m_gender = GENDER.FEMALE;
+			scene.m_job = JOB.WIZARD;
+			scene.m_level = 7;
+			EngineLoop.Run(1);
+
+			// As BattleScene.OfflineBoot reads its player and quest.
+			var player = PlayerInformationExtensions.Convert(UserInfoModel.Get().GetSelectedCharacter());
+			Assert.Equal(("self", 7, (uint)JOB.WIZARD, (uint)GENDER.FEMALE),
+				(player.personaldata.name, (int)player.baseinfo.level, player.avatar.avatar[(uint)ITEM_TYPE.GOLD], player.avatar.avatar[(uint)ITEM_TYPE.CP]));
+			Assert.Equal(5, UserInfoModel.Get().WebRoomInfo.MasterQuestId.code);
 		}
 	}
 }
