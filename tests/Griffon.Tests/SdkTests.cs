@@ -7,12 +7,13 @@ using Xunit;
 
 namespace Griffon.Tests
 {
-	/// <summary>Part 003's developer tools and SDK hooks: the connection select scene and the analytics notified at start.</summary>
+	/// <summary>Part 003's developer tools and SDK hooks: the connection select scene, the analytics notified at start, the debug quest scene.</summary>
 	public class SdkTests : EngineTest
 	{
 		// The launch scene of the developers' builds as the scene file holds it: the inactive main
-		// object, the scene pointing at it, a LocalServer item under the selector and an OK button.
-		static (GameMainObject main, GameObject localServerItem, GameObject ok) ConnectionScene()
+		// object, the scene pointing at it, the items for LocalServer and Inhouse (the scene's
+		// default) under the selector, and an OK button.
+		static (GameMainObject main, GameObject localServer, GameObject inhouse, GameObject ok) ConnectionScene()
 		{
 			var mainObject = new GameObject("GameMainObject");
 			mainObject.SetActive(false);
@@ -26,26 +27,34 @@ namespace Griffon.Tests
 			scene.m_ConnectionSelectKr = new GameObject("ConnectionSelectKr");
 			sceneObject.SetActive(true);
 
-			var item = new GameObject("LocalServer");
-			item.transform.parent = scene.m_ConnectionSelect.transform;
-			var select = item.AddComponent<ConnectionSelectItem>();
-			select.m_type = GameMainObject.AccessPointType.LocalServer;
-			select.m_checkbox = item.AddComponent<UICheckbox>();
+			GameObject Item(GameMainObject.AccessPointType type)
+			{
+				var item = new GameObject(type.ToString());
+				item.transform.parent = scene.m_ConnectionSelect.transform;
+				var select = item.AddComponent<ConnectionSelectItem>();
+				select.m_type = type;
+				select.m_checkbox = item.AddComponent<UICheckbox>();
+				return item;
+			}
+			var localServer = Item(GameMainObject.AccessPointType.LocalServer);
+			var inhouse = Item(GameMainObject.AccessPointType.Inhouse);
 
 			var ok = new GameObject("OK");
 			var button = ok.AddComponent<UIButtonMessage>();
 			button.target = sceneObject;
 			button.functionName = "Btn_ConnectionSelected";
 			EngineLoop.Run(1);
-			return (main, item, ok);
+			return (main, localServer, inhouse, ok);
 		}
+
+		static bool Checked(GameObject item) { return item.GetComponent<UICheckbox>().isChecked; }
 
 		[Fact]
 		public void SelectingLocalServerStartsTheGameAgainstLocalhost3000()
 		{
 			using var server = new NetworkApiTests.ApiServer(3000);
 			server.Answers["/v1/common/version"] = (200, "{\"major\":2,\"minor\":10,\"revision\":0,\"e\":false}");
-			var (main, item, ok) = ConnectionScene();
+			var (main, item, _, ok) = ConnectionScene();
 
 			item.SendMessage("OnActivate", true);   // the checkbox ticked
 			ok.SendMessage("OnClick");               // then OK
@@ -56,6 +65,20 @@ namespace Griffon.Tests
 			Griffon.Models.AccountModel.Get().VersionCheck(() => versionMatched = true, null);
 			Assert.True(EngineLoop.RunUntil(() => { Thread.Sleep(1); return versionMatched; }, 5000));
 			Assert.Equal("/v1/common/version", Assert.Single(server.Requests).path);
+		}
+
+		[Fact]
+		public void OneServerStaysTickedInTheSelector()
+		{
+			var (_, localServer, inhouse, _) = ConnectionScene();
+			Assert.Equal((false, true), (Checked(localServer), Checked(inhouse)));
+
+			localServer.SendMessage("OnActivate", true);
+			Assert.Equal((true, false), (Checked(localServer), Checked(inhouse)));
+			localServer.GetComponent<UICheckbox>().isChecked = false;   // the player unticks it
+			localServer.SendMessage("OnActivate", false);
+			Assert.True(Checked(localServer));
+			Assert.Equal(GameMainObject.AccessPointType.LocalServer, MonoInstance<ConnectionStartScene>.GetInstance().AccessPoint);
 		}
 
 		[Fact]
