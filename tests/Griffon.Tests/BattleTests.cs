@@ -40,7 +40,6 @@ namespace Griffon.Tests
 		void StartBattle()
 		{
 			DatabaseAsset.GetInstance().Database = _db;
-			System.IO.Directory.CreateDirectory(Application.temporaryCachePath);   // as the player makes it; Config keeps its files there
 			Resources.Register("Chara/Common/Shadow", new GameObject("Shadow"));
 			Resources.Register(Game.NewResources.ResourcesManager.AllInOneModelPath(1, 2, 3), new GameObject("AO_001_002_03"));
 			new GameObject("EffectRoot") { tag = "EffectRoot" }.AddComponent<EffectRootController>();
