@@ -164,12 +164,16 @@ namespace Griffon.Tests
 			};
 			Resources.Register("AllInOne/001/model/AO_001_003_00", new GameObject("AO_001_003_00"));
 
-			// The prefab: the event script, its effect id and camera path.
-			var script = new GameObject("BattleEvent_Sentinel21").AddComponent<BattleEvent_Sentinel21>();
-			script.effectIDs = new[] { 5001 };
-			var path = new GameObject("Camera0");
+			// The prefab, with its effect id and camera path, loaded as BattleEventController.BeginEvent loads it.
+			GameObject prefab = EngineLoop.NewPrefab("BattleEvent_Sentinel21");
+			var path = EngineLoop.NewPrefab("Camera0");
+			path.transform.parent = prefab.transform;
 			path.AddComponent<CameraPathBezierAnimator>().playOnStart = true;
-			script.cameraPaths = new[] { path.AddComponent<CameraPathController>() };
+			var prefabScript = prefab.AddComponent<BattleEvent_Sentinel21>();
+			prefabScript.effectIDs = new[] { 5001 };
+			prefabScript.cameraPaths = new[] { path.AddComponent<CameraPathController>() };
+			Resources.Register("BattleEvent/BattleEvent_Sentinel21", prefab);
+			var script = ResourcesManager.GetInstance().LoadBattleEvent("BattleEvent_Sentinel21").GetComponent<BattleEventScriptBase>();
 
 			// GameMainObject.Update hands the resource loads on each frame.
 			float lowest = 1f;
@@ -184,6 +188,7 @@ namespace Griffon.Tests
 			Assert.Equal(0.35f, lowest, 3);                      // the music lowered to 0.7 during the event,
 			Assert.Equal(0.5f, sound.VolumeRate, 3);             // and back at the end
 			Assert.Same(script.transform, script.GetComponentInChildren<EventCharacterController>().transform.parent);
+			Assert.False(prefabScript.IsEventDone);              // the prefab itself stays as it was
 			Assert.True(cameras.EventCameraRoot.gameObject.activeSelf);
 		}
 	}
