@@ -1,4 +1,5 @@
 using System.Collections.Generic;
+using System.Threading;
 using Game.NewResources;
 using Griffon.Models;
 using GriffonData;
@@ -15,6 +16,7 @@ namespace Griffon.Tests
 		{
 			GameButton.RemoveFunctionLock(ButtonEventID.ToAll);
 			UserInfoModel.Get().SelectActiveCharacter(0);
+			DatabaseAsset.GetInstance().Database = null;        // as before the start loads it
 			base.Dispose();
 		}
 
@@ -44,33 +46,49 @@ namespace Griffon.Tests
 		}
 
 		[Fact]
-		public void TutorialStateScriptGivesWayToTheNextStateAndLeavesAtTheTitle()
+		public void TutorialStateRaisesTheStateOnTheServerOnceItsQuestIsClearedAndGivesWay()
 		{
-			var manager = MakeEventManager();
-			var chara = SelectCharacter(EventTutorialConstants.TutorialProgress_Init);
+			// The start as examples/Start runs it, up to the title, with the API stand-in at the LocalServer access point.
+			GameMainObject game = LaunchScene.Create();
+			Assert.True(EngineLoop.RunUntil(() => EngineLoop.LoadedLevels.Contains("TitleScene"), LaunchScene.Frames));
+			game.UpdateAccessPoint(GameMainObject.AccessPointType.LocalServer);
+			var manager = game.GetComponent<EventManager>();
+			var chara = SelectCharacter(EventTutorialConstants.TutorialProgress_2);
+			var quest = new QuestTableItem { questId = new QuestIdentifier(1201021), is_story = true, storyType = STORY_TYPE.MAIN };
+			DatabaseAsset.GetInstance().Database = new GriffonDatabase { QuestTable = new List<QuestTableItem> { quest } };
+			QuestParamManager.GetInstance().Register();
 
 			// Choosing the character starts the script of its tutorial state, which locks what that state keeps shut.
 			EventTriggerExtensions.Event_CharacterSelect_ToSelect(new EventTrigger());
-			Assert.IsType<EVT_Tuto_State_0>(Assert.Single(manager.m_ctrlEventScripts));
-			Assert.True(GameButton.IsFunctionLocked(ButtonEventID.Permanent_Vs));
+			Assert.IsType<EVT_Tuto_State_20>(Assert.Single(manager.m_ctrlEventScripts));
+			Assert.True(GameButton.IsFunctionLocked(ButtonEventID.Permanent_Guild));
 
-			// The server raised the state (as UpdateTutorial's answer does): state 20 starts, state 0 hears of it and leaves.
-			chara.StateId = EventTutorialConstants.TutorialProgress_2;
-			int results = 0;
-			EventTriggerExtensions.Event_Tutorial_Update(new EventTrigger().SetOnResult(() => results++));
-			EventTriggerExtensions.Event_Tutorial_Update(new EventTrigger().SetOnResult(() => results++));
+			using (var server = new NetworkApiTests.ApiServer(3000))
+			{
+				server.Answers["/v1/characters/update_state"] = (200, "{}");
+				int results = 0;
+				// Home before the story quest is cleared: nothing to do, home goes on.
+				EventTriggerExtensions.Event_Scene_Enter_Home(new EventTrigger().SetOnResult(() => results++));
+				Assert.Equal(1, results);
+
+				// Home after it: the state holds home until the server has raised the tutorial state.
+				QuestParamManager.GetInstance().Params[quest.questId]._serverData = new QuestInfo { Unexplored = 0 };
+				EventTriggerExtensions.Event_Scene_Enter_Home(new EventTrigger().SetOnResult(() => results++));
+				Assert.Equal(1, results);
+				Assert.True(EngineLoop.RunUntil(() => { Thread.Sleep(1); return results == 2; }, 3000));
+
+				Assert.Contains("\"state_id\":30", Assert.Single(server.Requests).body);
+			}
+			Assert.Equal(EventTutorialConstants.TutorialProgress_3, chara.StateId);
+			EventTriggerExtensions.Event_Tutorial_Update(new EventTrigger());   // a repeated update starts no second state 30
 			EngineLoop.Step();
+			var state30 = Assert.IsType<EVT_Tuto_State_30>(Assert.Single(manager.GetComponents<EventScriptBase>()));
+			Assert.False(GameButton.IsFunctionLocked(ButtonEventID.Permanent_Guild));
 
-			Assert.Equal(2, results);
-			var state20 = Assert.IsType<EVT_Tuto_State_20>(Assert.Single(manager.GetComponents<EventScriptBase>()));
-			Assert.False(GameButton.IsFunctionLocked(ButtonEventID.Permanent_Vs));
-			Assert.True(GameButton.IsFunctionLocked(ButtonEventID.Synthesis_TopEvolution));
-
-			// Back at the title the tutorial script leaves, and the title goes on.
-			EventTriggerExtensions.Event_Scene_Enter_Title(new EventTrigger().SetOnResult(() => results++));
+			// Back at the title the tutorial script leaves.
+			EventTriggerExtensions.Event_Scene_Enter_Title(new EventTrigger());
 			EngineLoop.Step();
-			Assert.Equal(3, results);
-			Assert.False(state20);
+			Assert.False(state30);
 		}
 
 		[Fact]
