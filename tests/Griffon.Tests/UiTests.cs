@@ -1,12 +1,177 @@
+using System;
+using System.Collections.Generic;
+using System.Linq;
 using System.Reflection;
+using System.Threading;
+using Game.NewResources;
+using Griffon.Models;
+using GriffonData;
 using UnityEngine;
 using Xunit;
+using Solleren.Griffon.Network;
 
 namespace Griffon.Tests
 {
 	/// <summary>The game's screens as the engine stand-in runs them.</summary>
-	public class UiTests : EngineTest
+	public class UiTests : EngineTest, IDisposable
 	{
+		// The game's LocalServer access point (localhost:3000).
+		readonly NetworkApiTests.ApiServer _server = new NetworkApiTests.ApiServer(3000);
+
+		public new void Dispose()
+		{
+			Database.GetInstance().ResetModelAll();
+			DatabaseAsset.GetInstance().Database = null;
+			_server.Dispose();
+			base.Dispose();
+		}
+
+		// As the scene or a prefab sets a [SerializeField] field.
+		static void Set(object target, string field, object value)
+		{
+			for (Type t = target.GetType(); t != null; t = t.BaseType)
+			{
+				FieldInfo f = t.GetField(field, BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.DeclaredOnly);
+				if (f != null) { f.SetValue(target, value); return; }
+			}
+			throw new MissingFieldException(target.GetType().Name, field);
+		}
+
+		// Built inactive in the scene, then made a prefab: taken out of the scene and set active, so
+		// only its copies live.
+		static T Prefab<T>(string name) where T : Component
+		{
+			var go = new GameObject(name);
+			go.SetActive(false);
+			return go.AddComponent<T>();
+		}
+
+		// As the editor holds a prefab at a Resources path (ResourcesManager.DataLoad's WindowIndex/ and ResourceID/ paths).
+		static void Register(string path, Component prefab)
+		{
+			var scene = (List<GameObject>)typeof(EngineLoop).GetField("Objects", BindingFlags.Static | BindingFlags.NonPublic).GetValue(null);
+			foreach (Transform t in prefab.GetComponentsInChildren<Transform>(true)) scene.Remove(t.gameObject);
+			typeof(GameObject).GetMethod("SetActiveSilently", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(prefab.gameObject, new object[] { true });
+			if (path != null) Resources.Register(path, prefab.gameObject);
+		}
+
+		static T Child<T>(Component parent, string name) where T : Component
+		{
+			var go = new GameObject(name);
+			go.transform.parent = parent.transform;
+			return go.AddComponent<T>();
+		}
+
+		// The game as the screens find it: the master data loaded (given here), the launch scene's
+		// game object (with the billing plug-in's listener) on the LocalServer access point, its
+		// common UI root holding the WindowManager, and the waiting windows' prefabs where
+		// ResourcesManager.DataLoad looks for them.
+		static GameMainObject StartGame(GriffonDatabase master)
+		{
+			master.StringTable = new Dictionary<uint, Dictionary<uint, string>>();
+			DatabaseAsset.GetInstance().Database = master;
+			var windows = Prefab<WindowManager>("CommonUIRoot");
+			windows.m_initMakeWindow = new Window.WindowIndex[0];
+			windows.m_initOpenWindow = new Window.WindowIndex[0];
+			foreach (var waiting in new WindowBase[] { Prefab<WaitUI>("WaitUI"), Prefab<CommunicationWaiting>("CommunicationWaiting") })
+			{
+				Set(waiting, "tweens", new TweenAlpha[0]);
+				Set(waiting, "widgets", new UIWidget[0]);
+				Register("WindowIndex/" + waiting.name, waiting);
+			}
+			var main = new GameObject("GameMainObject");
+			main.SetActive(false);
+			var game = main.AddComponent<GameMainObject>();
+			main.AddComponent<InAppPurchaseListener>();
+			Set(game, "commonUIRootPrefab", windows.gameObject);
+			Register(null, windows);
+			main.SetActive(true);
+			game.UpdateAccessPoint(GameMainObject.AccessPointType.LocalServer);
+			EngineLoop.Run(2);
+			return game;
+		}
+
+		static void RunUntil(Func<bool> condition)
+		{
+			Assert.True(EngineLoop.RunUntil(() => { Thread.Sleep(1); return condition(); }, 3000));
+		}
+
+		[Fact]
+		public void CpShop_ListsOnlyTheProductsTheServerAndBillingTableAllow_AndABuyStaysUnpaid()
+		{
+			_server.Answers["/v1/billing/get_available_billings_for_android"] = (200, "{\"productIds\":[\"cp_b\",\"cp_a\",\"cp_off\",\"cp_unknown\"]}");
+			var master = new GriffonDatabase { AndroidBillingTable = new Dictionary<string, AndroidBillingData>
+			{
+				["cp_a"] = new AndroidBillingData { product_id = "cp_a", cp = 10, available = true, comment = "ten" },
+				["cp_b"] = new AndroidBillingData { product_id = "cp_b", cp = 50, bonus_cp = 5, available = true, comment = "fifty" },
+				["cp_off"] = new AndroidBillingData { product_id = "cp_off", cp = 99, available = false },
+			} };
+			var row = Prefab<UIShopCpListItem>("ShopCpListItem");
+			foreach (string label in new[] { "commentLabel", "bonusCpLabel", "bonusDaiaLabel" }) Set(row, label, Child<UILabel>(row, label));
+			foreach (string root in new[] { "bonusDaiaRoot", "bonusCpRoot", "bonusCollectRoot" }) Set(row, root, Child<UIWidget>(row, root).gameObject);
+			Set(row, "cpSprite", Child<UISprite>(row, "cp"));
+			var rowLineUp = row.gameObject.AddComponent<UILineUpItem>();
+			rowLineUp.m_height = 40;
+			Set(row, "lineUpItem", rowLineUp);
+			var button = Child<GameButton>(row, "buy");
+			button.m_messageTarget = row.gameObject;
+			button.m_functionName = "OnSelectItem";
+			Set(row, "selectButton", button);
+			Register("ResourceID/ShopCpListItem", row);
+			StartGame(master);
+			UserInfoModel.Get().Cp = 7;
+
+			var list = new GameObject("ShopCpList").AddComponent<UIShopCpList>();
+			var lineUp = Child<UILineUp>(list, "lineup");
+			lineUp.m_maxPerLine = 1;
+			Set(list, "itemList", new List<UIShopCpListItem>());
+			Set(list, "lineUp", lineUp);
+			Set(list, "dragPanel", Child<UIDraggablePanel>(list, "drag"));
+			Set(list, "cpLabel", Child<UILabel>(list, "cp"));
+			list.gameObject.SetActive(false);
+			WindowBase.OpenWnd(list);
+			RunUntil(() => lineUp.GetComponentsInChildren<UIShopCpListItem>().Count(r => r.IsOpen()) == 2);
+
+			var rows = lineUp.GetComponentsInChildren<UIShopCpListItem>().OrderBy(r => r.transform.localPosition.y).Reverse().ToArray();
+			Assert.Equal(new[] { ("fifty", 0f), ("ten", -40f) }, rows.Select(r => (r.GetComponentsInChildren<UILabel>()[0].text, r.transform.localPosition.y)));
+
+			rows[1].GetComponentInChildren<GameButton>().SendMessage("OnClick");
+			EngineLoop.Run(3);
+
+			Assert.False(CommunicationWaiting.IsWaiting);
+			Assert.Equal(7, UserInfoModel.Get().Cp);
+			Assert.DoesNotContain(_server.Requests, r => r.path.Contains("provision"));
+		}
+
+		[Fact]
+		public void GuildInvitations_ArriveWithTheUserInfo_AndFillTheInvitationListOpenedThroughWindowManager()
+		{
+			_server.Answers["/v1/users/info"] = (200, "{\"userInfo\":{\"id\":1,\"name\":\"me\"},\"invitationGuildInfos\":[{\"id\":5,\"name\":\"Wolves\",\"masterId\":50},{\"id\":6,\"name\":\"Owls\",\"masterId\":60}],\"invitationGuildMasterInfos\":[{\"id\":50,\"name\":\"Alpha\"},{\"id\":60,\"name\":\"Hoot\"}],\"lotteryProbabilityUpCoefficient\":0}");
+			_server.Answers["/v1/characters/info"] = (200, "{\"characterInfos\":[]}");
+			var row = Prefab<UIListGuildInfo>("InvitationGuildListItem");
+			Set(row, "guildNameLabel", Child<UILabel>(row, "guild"));
+			Set(row, "masterNameLabel", Child<UILabel>(row, "master"));
+			Set(row, "lineUpItem", row.gameObject.AddComponent<UILineUpItem>());
+			Register("ResourceID/InvitationGuildListItem", row);
+			var list = Prefab<UIInvitationGuildList>("InvitationGuildList");
+			Set(list, "itemList", new List<UIListGuildInfo>());
+			Set(list, "lineUp", Child<UILineUp>(list, "lineup"));
+			Set(list, "dragPanel", Child<UIDraggablePanel>(list, "drag"));
+			Register("WindowIndex/InvitationGuildList", list);
+			StartGame(new GriffonDatabase());
+
+			WindowManager.CreateAndOpen(Window.WindowIndex.InvitationGuildList);
+			RunUntil(() => WindowManager.IsActiveWindow(Window.WindowIndex.InvitationGuildList) && WindowManager.GetWindow(Window.WindowIndex.InvitationGuildList) != null);
+			bool done = false;
+			UserInfoModel.Get().Request(user => done = true);
+			RunUntil(() => done);
+			UIListGuildInfo[] rows = null;
+			RunUntil(() => (rows = WindowManager.GetWindow(Window.WindowIndex.InvitationGuildList).GetComponentsInChildren<UIListGuildInfo>()).Count(r => r.IsOpen()) == 2);
+
+			Assert.Equal(new[] { "Wolves Alpha", "Owls Hoot" }, rows.Select(r => string.Join(" ", r.GetComponentsInChildren<UILabel>().Select(l => l.text))));
+			Assert.Equal(new[] { 5, 6 }, rows.Select(r => r.GuildID));
+		}
+
 		[Fact]
 		public void FirstDownloadPanels_ClickShowsOnlyTheNextPanel_SkippingAnEmptySlot()
 		{

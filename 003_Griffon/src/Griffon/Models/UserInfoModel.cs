@@ -772,6 +772,14 @@ namespace Griffon.Models
 						UpdateGuild(null, filed, t.Result.TransferGuildMasterInfo);
 					}
 					JoinGuildFiledID = filed != null ? filed.Id : 0;
+					// The guilds that invite the player come with the user info.
+					GuildInvitationModel invitations = GuildInvitationModel.Get();
+					invitations.RemoveGuild();
+					if (t.Result.InvitationGuildInfos != null)
+					{
+						invitations.UpdateList(t.Result.InvitationGuildInfos, t.Result.InvitationGuildMasterInfos);
+					}
+					invitations.Refresh();
 					RequestUpdateForUserInfoInHome = false;
 					UpdateUserInfo(t.Result.UserInfo);
 					RequestCharacterInfos(characterId, onComplete, onError);
