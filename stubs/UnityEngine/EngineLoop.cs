@@ -420,10 +420,11 @@ namespace UnityEngine
 			return go;
 		}
 
-		// Points a copied component's references into the copied hierarchy, copying lists and arrays.
-		static void RemapFields(Component c, Dictionary<object, object> map)
+		// Points a copied component's references into the copied hierarchy, copying lists and arrays,
+		// and the [Serializable] classes they hold (Unity's serializer copies those by value).
+		static void RemapFields(object c, Dictionary<object, object> map)
 		{
-			for (Type t = c.GetType(); t != null && t != typeof(Component); t = t.BaseType)
+			for (Type t = c.GetType(); t != null && t != typeof(Component) && t != typeof(object); t = t.BaseType)
 				foreach (FieldInfo f in t.GetFields(BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.DeclaredOnly))
 				{
 					if (f.IsInitOnly || f.FieldType.IsValueType || f.FieldType == typeof(string)) continue;
@@ -433,16 +434,29 @@ namespace UnityEngine
 					else if (v is Array arr && arr.Rank == 1)
 					{
 						var copy = (Array)arr.Clone();
-						for (int i = 0; i < copy.Length; ++i) { object e = copy.GetValue(i); if (e != null && map.TryGetValue(e, out object m)) copy.SetValue(m, i); }
+						for (int i = 0; i < copy.Length; ++i) copy.SetValue(Copied(copy.GetValue(i), map), i);
 						f.SetValue(c, copy);
 					}
 					else if (v is IList list && v.GetType().IsGenericType && v.GetType().GetGenericTypeDefinition() == typeof(List<>))
 					{
 						var copy = (IList)Activator.CreateInstance(v.GetType());
-						foreach (object e in list) copy.Add(e != null && map.TryGetValue(e, out object m) ? m : e);
+						foreach (object e in list) copy.Add(Copied(e, map));
 						f.SetValue(c, copy);
 					}
+					else f.SetValue(c, Copied(v, map));
 				}
+		}
+
+		static object Copied(object v, Dictionary<object, object> map)
+		{
+			if (v == null) return null;
+			if (map.TryGetValue(v, out object mapped)) return mapped;
+			Type t = v.GetType();
+			if (v is Object || v is Delegate || !t.IsClass || !t.IsDefined(typeof(SerializableAttribute), false) || t.Assembly == typeof(object).Assembly) return v;
+			object copy = s_memberwiseClone.Invoke(v, null);
+			map[v] = copy;
+			RemapFields(copy, map);
+			return copy;
 		}
 	}
 }

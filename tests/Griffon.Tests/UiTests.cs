@@ -173,6 +173,29 @@ namespace Griffon.Tests
 		}
 
 		[Fact]
+		public void ItemSortMenu_OpenedAsTheWarehouseOpensIt_ShowsOnlyItsPage_AndHandsOnThePickedSort()
+		{
+			var menu = Prefab<UIItemSortMenu>("ItemSortMenu");
+			var pages = new[] { Child<UIWidget>(menu, "warehouse1").gameObject, null, Child<UIWidget>(menu, "synthesis1").gameObject };
+			Set(menu, "pages", pages);
+			var buttons = new[] { ItemSortType.HighRarity, ItemSortType.New }.Select(type => new UIItemSortMenu.SortButton { button = Child<GameButton>(pages[0].transform, type.ToString()), type = type }).ToArray();
+			Set(menu, "buttons", buttons);
+			Register("WindowIndex/ItemSortMenu", menu);
+			StartGame(new GriffonDatabase());
+			var picked = new List<ItemSortType>();
+
+			WindowManager.PerformedToCreateAndWindow<UIItemSortMenu>(window => window.OpenSort1_Warehouse(picked.Add), Window.WindowIndex.ItemSortMenu);
+			UIItemSortMenu opened = null;
+			RunUntil(() => (opened = WindowManager.GetWindow(Window.WindowIndex.ItemSortMenu) as UIItemSortMenu) != null && opened.IsOpen());
+			Assert.Equal(new[] { true, false }, new[] { "warehouse1", "synthesis1" }.Select(name => opened.transform.Find(name).gameObject.activeSelf));
+
+			opened.GetComponentsInChildren<GameButton>().Single(b => b.name == "New").SendMessage("OnClick");
+
+			Assert.Equal(new[] { ItemSortType.New }, picked);
+			Assert.False(opened.IsOpen());
+		}
+
+		[Fact]
 		public void FirstDownloadPanels_ClickShowsOnlyTheNextPanel_SkippingAnEmptySlot()
 		{
 			var root = new GameObject("FirstDownload");
