@@ -196,6 +196,45 @@ namespace Griffon.Tests
 		}
 
 		[Fact]
+		public void FriendList_ShowsTheServersFriendsAPageAtATime_AndTheSearchKeepsThoseWhoseNameStartsWithIt()
+		{
+			_server.Answers["/v1/friends/list"] = (200, "{\"friendInfos\":[{\"id\":1,\"name\":\"Alice\"},{\"id\":2,\"name\":\"Bob\"},{\"id\":3,\"name\":\"Alan\"},{\"id\":4,\"name\":\"Cleo\"}]}");
+			var row = Prefab<UIFriendMemberListItem>("FriendMemberListItem");
+			foreach (string label in new[] { "nameLabel", "totalPowerLabel", "potentialLabel", "stateLabel", "commentLabel" }) Set(row, label, Child<UILabel>(row, label));
+			Set(row, "memberFace", Child<UIMemberFace>(row, "face"));
+			Set(row, "allianceImageSprite", Child<UISprite>(row, "alliance"));
+			var job = Child<UIJobIcon>(row, "job");
+			Set(job, "icon", Child<UISprite>(job, "icon"));
+			Set(row, "jobIcon", job);
+			Set(row, "typeObjects", new List<GameObject>());
+			var rowLineUp = row.gameObject.AddComponent<UILineUpItem>();
+			rowLineUp.m_height = 30;
+			Set(row, "lineUpItem", rowLineUp);
+			Register("ResourceID/FriendMemberListItem", row);
+			StartGame(new GriffonDatabase());
+
+			var list = new GameObject("FriendMemberList").AddComponent<UIFriendMemberList>();
+			list.gameObject.SetActive(false);
+			var lineUp = Child<UILineUp>(list, "lineup");
+			lineUp.m_maxPerLine = 1;
+			Set(list, "itemList", new List<UIFriendMemberListItem>());
+			Set(list, "lineUp", lineUp);
+			Set(list, "dragPanel", Child<UIDraggablePanel>(list, "drag"));
+			Set(list, "requestCountText", Child<UITextFrame>(list, "requests"));
+			var search = Child<UIInput>(list, "search");
+			Set(list, "searchNameInput", search);
+			Set(list, "pageItemMax", 3);
+			WindowBase.OpenWnd(list);
+			Func<string[]> shown = () => lineUp.GetComponentsInChildren<UIFriendMemberListItem>().Where(r => r.IsOpen()).OrderByDescending(r => r.transform.localPosition.y).Select(r => r.UserName).ToArray();
+			RunUntil(() => shown().Length == 3);
+
+			Assert.Equal(new[] { "Alice", "Bob", "Alan" }, shown());
+			search.text = "Al";
+			list.SendMessage("OnSearch", search.gameObject);
+			Assert.Equal(new[] { "Alice", "Alan" }, shown());
+		}
+
+		[Fact]
 		public void FirstDownloadPanels_ClickShowsOnlyTheNextPanel_SkippingAnEmptySlot()
 		{
 			var root = new GameObject("FirstDownload");
