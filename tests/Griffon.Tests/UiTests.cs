@@ -234,6 +234,54 @@ namespace Griffon.Tests
 			Assert.Equal(new[] { "Alice", "Alan" }, shown());
 		}
 
+		// The common dialog as its prefab holds it: OK and Cancel in the normal button row.
+		static void RegisterCommonDialog()
+		{
+			var dialog = Prefab<CommonDialog>("CommonDialog");
+			foreach (string parent in new[] { "m_btnParent", "m_cpbtnParent", "m_customParent", "m_board" }) Set(dialog, parent, Child<UIWidget>(dialog, parent).gameObject);
+			foreach (string lineUp in new[] { "buttonLineup", "cpBtnLineup", "customBtnLineup" }) Set(dialog, lineUp, Child<UILineUp>(dialog, lineUp));
+			foreach (string label in new[] { "m_mainTextLabel", "m_customOK", "m_customCancel" }) Set(dialog, label, Child<UILabel>(dialog, label));
+			var row = dialog.transform.Find("m_btnParent").GetComponent<UIWidget>();
+			foreach (var type in new[] { CommonDialog.ButtonType.OK, CommonDialog.ButtonType.CANCEL })
+			{
+				var button = Child<GameButton>(row, type.ToString());
+				button.m_messageTarget = dialog.gameObject;
+				button.m_functionName = "Btn_Click";
+				var dialogButton = button.gameObject.AddComponent<CommonDialogBtn>();
+				dialogButton.m_type = type;
+				Set(dialogButton, "button", button);
+			}
+			Register("WindowIndex/CommonDialog", dialog);
+		}
+
+		[Fact]
+		public void SimpleCharacterMake_AfterTheDialogsOk_CreatesTheCharacterInTheChosenSlotAndPlaysIt()
+		{
+			_server.Answers["/v1/characters/create"] = (200, "{\"characterId\":42}");
+			_server.Answers["/v1/characters/select"] = (200, "{}");
+			_server.Answers["/v1/users/info"] = (200, "{\"userInfo\":{\"id\":1,\"name\":\"me\"},\"lotteryProbabilityUpCoefficient\":0}");
+			_server.Answers["/v1/characters/info"] = (200, "{\"characterInfos\":[{\"id\":42,\"slot\":2}]}");
+			RegisterCommonDialog();
+			var make = Prefab<UISimpleCharacterMake>("SimpleCharacterMake");
+			Set(make, "viewModelParent", Child<UIWidget>(make, "view").gameObject);
+			Register("WindowIndex/SimpleCharacterMake", make);
+			StartGame(new GriffonDatabase());
+			UserInfoModel.Get().CharacterMakeSlot = 2;
+
+			WindowManager.CreateAndOpen(Window.WindowIndex.SimpleCharacterMake);
+			RunUntil(() => WindowManager.GetWindow(Window.WindowIndex.SimpleCharacterMake) != null);
+			WindowManager.GetWindow(Window.WindowIndex.SimpleCharacterMake).SendMessage("OnFemaleButton");
+			RunUntil(() => WindowManager.GetWindow(Window.WindowIndex.CommonDialog) != null && WindowManager.GetWindow(Window.WindowIndex.CommonDialog).IsOpen());
+			Assert.Empty(_server.Requests);
+			WindowManager.GetWindow(Window.WindowIndex.CommonDialog).GetComponentsInChildren<GameButton>().Single(b => b.name == "OK").SendMessage("OnClick");
+			RunUntil(() => UserInfoModel.Get().SelectedCharacterId == 42);
+
+			Assert.Equal(new[] { "/v1/characters/create", "/v1/characters/select", "/v1/users/info", "/v1/characters/info" }, _server.Requests.Select(r => r.path));
+			Assert.Matches("\"gender\":1,\"slot\":2", _server.Requests[0].body);
+			Assert.Equal(2, UserInfoModel.Get().GetSelectedCharacter().Slot);
+			Assert.False(WindowManager.GetWindow(Window.WindowIndex.CommonDialog).IsOpen());
+		}
+
 		[Fact]
 		public void FirstDownloadPanels_ClickShowsOnlyTheNextPanel_SkippingAnEmptySlot()
 		{
