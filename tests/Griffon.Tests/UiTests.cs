@@ -18,12 +18,13 @@ namespace Griffon.Tests
 		// The game's LocalServer access point (localhost:3000).
 		readonly NetworkApiTests.ApiServer _server = new NetworkApiTests.ApiServer(3000);
 
+		// The models go after the objects: windows destroyed with the scene still reach for theirs.
 		public new void Dispose()
 		{
+			base.Dispose();
 			Database.GetInstance().ResetModelAll();
 			DatabaseAsset.GetInstance().Database = null;
 			_server.Dispose();
-			base.Dispose();
 		}
 
 		// As the scene or a prefab sets a [SerializeField] field.
@@ -96,16 +97,10 @@ namespace Griffon.Tests
 			Assert.True(EngineLoop.RunUntil(() => { Thread.Sleep(1); return condition(); }, 3000));
 		}
 
-		[Fact]
-		public void CpShop_ListsOnlyTheProductsTheServerAndBillingTableAllow_AndABuyStaysUnpaid()
+		// The CP shop's list and its rows as their prefabs hold them, opened as the shop menu opens it
+		// once the game runs with this billing table and this store.
+		UILineUp OpenCpShopList(Action<AndroidInAppPurchase> store, params AndroidBillingData[] billing)
 		{
-			_server.Answers["/v1/billing/get_available_billings_for_android"] = (200, "{\"productIds\":[\"cp_b\",\"cp_a\",\"cp_off\",\"cp_unknown\"]}");
-			var master = new GriffonDatabase { AndroidBillingTable = new Dictionary<string, AndroidBillingData>
-			{
-				["cp_a"] = new AndroidBillingData { product_id = "cp_a", cp = 10, available = true, comment = "ten" },
-				["cp_b"] = new AndroidBillingData { product_id = "cp_b", cp = 50, bonus_cp = 5, available = true, comment = "fifty" },
-				["cp_off"] = new AndroidBillingData { product_id = "cp_off", cp = 99, available = false },
-			} };
 			var row = Prefab<UIShopCpListItem>("ShopCpListItem");
 			foreach (string label in new[] { "commentLabel", "bonusCpLabel", "bonusDaiaLabel" }) Set(row, label, Child<UILabel>(row, label));
 			foreach (string root in new[] { "bonusDaiaRoot", "bonusCpRoot", "bonusCollectRoot" }) Set(row, root, Child<UIWidget>(row, root).gameObject);
@@ -118,21 +113,40 @@ namespace Griffon.Tests
 			button.m_functionName = "OnSelectItem";
 			Set(row, "selectButton", button);
 			Register("ResourceID/ShopCpListItem", row);
-			StartGame(master);
+			RegisterCommonDialog();
+			StartGame(new GriffonDatabase { AndroidBillingTable = billing.ToDictionary(b => b.product_id) });
 			UserInfoModel.Get().Cp = 7;
+			store(GameMainObject.GetInstance().GetComponent<InAppPurchaseListener>().InAppPurchase);
 
 			var list = new GameObject("ShopCpList").AddComponent<UIShopCpList>();
+			list.gameObject.SetActive(false);
 			var lineUp = Child<UILineUp>(list, "lineup");
 			lineUp.m_maxPerLine = 1;
 			Set(list, "itemList", new List<UIShopCpListItem>());
 			Set(list, "lineUp", lineUp);
 			Set(list, "dragPanel", Child<UIDraggablePanel>(list, "drag"));
 			Set(list, "cpLabel", Child<UILabel>(list, "cp"));
-			list.gameObject.SetActive(false);
 			WindowBase.OpenWnd(list);
+			return lineUp;
+		}
+
+		static void ClickOk()
+		{
+			RunUntil(() => WindowManager.GetWindow(Window.WindowIndex.CommonDialog) != null && WindowManager.GetWindow(Window.WindowIndex.CommonDialog).IsOpen());
+			WindowManager.GetWindow(Window.WindowIndex.CommonDialog).GetComponentsInChildren<GameButton>().Single(b => b.name == "OK").SendMessage("OnClick");
+		}
+
+		[Fact]
+		public void CpShop_ListsOnlyTheProductsTheServerAndBillingTableAllow_AndABuyStaysUnpaid()
+		{
+			_server.Answers["/v1/billing/get_available_billings_for_android"] = (200, "{\"productIds\":[\"cp_b\",\"cp_a\",\"cp_off\",\"cp_unknown\"]}");
+			var lineUp = OpenCpShopList(held => { },
+				new AndroidBillingData { product_id = "cp_a", cp = 10, available = true, comment = "ten" },
+				new AndroidBillingData { product_id = "cp_b", cp = 50, bonus_cp = 5, available = true, comment = "fifty" },
+				new AndroidBillingData { product_id = "cp_off", cp = 99, available = false });
 			RunUntil(() => lineUp.GetComponentsInChildren<UIShopCpListItem>().Count(r => r.IsOpen()) == 2);
 
-			var rows = lineUp.GetComponentsInChildren<UIShopCpListItem>().OrderBy(r => r.transform.localPosition.y).Reverse().ToArray();
+			var rows = lineUp.GetComponentsInChildren<UIShopCpListItem>().OrderByDescending(r => r.transform.localPosition.y).ToArray();
 			Assert.Equal(new[] { ("fifty", 0f), ("ten", -40f) }, rows.Select(r => (r.GetComponentsInChildren<UILabel>()[0].text, r.transform.localPosition.y)));
 
 			rows[1].GetComponentInChildren<GameButton>().SendMessage("OnClick");
@@ -141,6 +155,26 @@ namespace Griffon.Tests
 			Assert.False(CommunicationWaiting.IsWaiting);
 			Assert.Equal(7, UserInfoModel.Get().Cp);
 			Assert.DoesNotContain(_server.Requests, r => r.path.Contains("provision"));
+		}
+
+		[Fact]
+		public void CpShop_APurchaseTheStoreHolds_IsProvisionedOnceThePlayerAgrees_ThenConsumed()
+		{
+			_server.Answers["/v1/billing/get_available_billings_for_android"] = (200, "{\"productIds\":[\"cp_a\"]}");
+			_server.Answers["/v1/billing/provision_for_android"] = (200, "{\"userInfo\":{\"id\":1,\"cp\":17},\"purchaseTokens\":[\"token\"]}");
+			AccountModel.Get().SessionToken = "session";
+			CPShopModel.IsAgreeTransferThisWorld = false;
+
+			AndroidInAppPurchase store = null;
+			OpenCpShopList(held => (store = held).AddPurchase(new InAppPurchaseInfo { ProductId = "cp_a", OriginalJson = "{\"order\":1}", Signature = "signed" }),
+				new AndroidBillingData { product_id = "cp_a", cp = 10, available = true });
+			Assert.DoesNotContain(_server.Requests, r => r.path.Contains("provision"));
+			ClickOk();
+			RunUntil(() => UserInfoModel.Get().Cp == 17);
+
+			var provision = Assert.Single(_server.Requests, r => r.path == "/v1/billing/provision_for_android");
+			Assert.Equal("{\"purchase_data\":[\"{\\\"order\\\":1}\"],\"signatures\":[\"signed\"]}", provision.body);
+			Assert.Equal("", store.GetPurchaseSignature("cp_a"));
 		}
 
 		[Fact]
@@ -271,9 +305,9 @@ namespace Griffon.Tests
 			WindowManager.CreateAndOpen(Window.WindowIndex.SimpleCharacterMake);
 			RunUntil(() => WindowManager.GetWindow(Window.WindowIndex.SimpleCharacterMake) != null);
 			WindowManager.GetWindow(Window.WindowIndex.SimpleCharacterMake).SendMessage("OnFemaleButton");
-			RunUntil(() => WindowManager.GetWindow(Window.WindowIndex.CommonDialog) != null && WindowManager.GetWindow(Window.WindowIndex.CommonDialog).IsOpen());
+			EngineLoop.Run(3);
 			Assert.Empty(_server.Requests);
-			WindowManager.GetWindow(Window.WindowIndex.CommonDialog).GetComponentsInChildren<GameButton>().Single(b => b.name == "OK").SendMessage("OnClick");
+			ClickOk();
 			RunUntil(() => UserInfoModel.Get().SelectedCharacterId == 42);
 
 			Assert.Equal(new[] { "/v1/characters/create", "/v1/characters/select", "/v1/users/info", "/v1/characters/info" }, _server.Requests.Select(r => r.path));
