@@ -3,7 +3,6 @@ using System.Collections.Generic;
 using System.Linq;
 using System.Reflection;
 using System.Threading;
-using Game.NewResources;
 using Griffon.Models;
 using GriffonData;
 using UnityEngine;
@@ -56,6 +55,16 @@ namespace Griffon.Tests
 			if (path != null) Resources.Register(path, prefab.gameObject);
 		}
 
+		// A list row's prefab: the row and the line-up item that places it, this high.
+		static T Row<T>(string name, int height) where T : UIListItemBase
+		{
+			T row = Prefab<T>(name);
+			var item = row.gameObject.AddComponent<UILineUpItem>();
+			item.m_height = height;
+			Set(row, "lineUpItem", item);
+			return row;
+		}
+
 		static T Child<T>(Component parent, string name) where T : Component
 		{
 			var go = new GameObject(name);
@@ -67,7 +76,7 @@ namespace Griffon.Tests
 		// game object (with the billing plug-in's listener) on the LocalServer access point, its
 		// common UI root holding the WindowManager, and the waiting windows' prefabs where
 		// ResourcesManager.DataLoad looks for them.
-		static GameMainObject StartGame(GriffonDatabase master)
+		static void StartGame(GriffonDatabase master)
 		{
 			master.StringTable = new Dictionary<uint, Dictionary<uint, string>>();
 			DatabaseAsset.GetInstance().Database = master;
@@ -89,7 +98,6 @@ namespace Griffon.Tests
 			main.SetActive(true);
 			game.UpdateAccessPoint(GameMainObject.AccessPointType.LocalServer);
 			EngineLoop.Run(2);
-			return game;
 		}
 
 		static void RunUntil(Func<bool> condition)
@@ -101,13 +109,10 @@ namespace Griffon.Tests
 		// once the game runs with this billing table and this store.
 		UILineUp OpenCpShopList(Action<AndroidInAppPurchase> store, params AndroidBillingData[] billing)
 		{
-			var row = Prefab<UIShopCpListItem>("ShopCpListItem");
+			var row = Row<UIShopCpListItem>("ShopCpListItem", 40);
 			foreach (string label in new[] { "commentLabel", "bonusCpLabel", "bonusDaiaLabel" }) Set(row, label, Child<UILabel>(row, label));
 			foreach (string root in new[] { "bonusDaiaRoot", "bonusCpRoot", "bonusCollectRoot" }) Set(row, root, Child<UIWidget>(row, root).gameObject);
 			Set(row, "cpSprite", Child<UISprite>(row, "cp"));
-			var rowLineUp = row.gameObject.AddComponent<UILineUpItem>();
-			rowLineUp.m_height = 40;
-			Set(row, "lineUpItem", rowLineUp);
 			var button = Child<GameButton>(row, "buy");
 			button.m_messageTarget = row.gameObject;
 			button.m_functionName = "OnSelectItem";
@@ -182,10 +187,9 @@ namespace Griffon.Tests
 		{
 			_server.Answers["/v1/users/info"] = (200, "{\"userInfo\":{\"id\":1,\"name\":\"me\"},\"invitationGuildInfos\":[{\"id\":5,\"name\":\"Wolves\",\"masterId\":50},{\"id\":6,\"name\":\"Owls\",\"masterId\":60}],\"invitationGuildMasterInfos\":[{\"id\":50,\"name\":\"Alpha\"},{\"id\":60,\"name\":\"Hoot\"}],\"lotteryProbabilityUpCoefficient\":0}");
 			_server.Answers["/v1/characters/info"] = (200, "{\"characterInfos\":[]}");
-			var row = Prefab<UIListGuildInfo>("InvitationGuildListItem");
+			var row = Row<UIListGuildInfo>("InvitationGuildListItem", 30);
 			Set(row, "guildNameLabel", Child<UILabel>(row, "guild"));
 			Set(row, "masterNameLabel", Child<UILabel>(row, "master"));
-			Set(row, "lineUpItem", row.gameObject.AddComponent<UILineUpItem>());
 			Register("ResourceID/InvitationGuildListItem", row);
 			var list = Prefab<UIInvitationGuildList>("InvitationGuildList");
 			Set(list, "itemList", new List<UIListGuildInfo>());
@@ -233,7 +237,7 @@ namespace Griffon.Tests
 		public void FriendList_ShowsTheServersFriendsAPageAtATime_AndTheSearchKeepsThoseWhoseNameStartsWithIt()
 		{
 			_server.Answers["/v1/friends/list"] = (200, "{\"friendInfos\":[{\"id\":1,\"name\":\"Alice\"},{\"id\":2,\"name\":\"Bob\"},{\"id\":3,\"name\":\"Alan\"},{\"id\":4,\"name\":\"Cleo\"}]}");
-			var row = Prefab<UIFriendMemberListItem>("FriendMemberListItem");
+			var row = Row<UIFriendMemberListItem>("FriendMemberListItem", 30);
 			foreach (string label in new[] { "nameLabel", "totalPowerLabel", "potentialLabel", "stateLabel", "commentLabel" }) Set(row, label, Child<UILabel>(row, label));
 			Set(row, "memberFace", Child<UIMemberFace>(row, "face"));
 			Set(row, "allianceImageSprite", Child<UISprite>(row, "alliance"));
@@ -241,9 +245,6 @@ namespace Griffon.Tests
 			Set(job, "icon", Child<UISprite>(job, "icon"));
 			Set(row, "jobIcon", job);
 			Set(row, "typeObjects", new List<GameObject>());
-			var rowLineUp = row.gameObject.AddComponent<UILineUpItem>();
-			rowLineUp.m_height = 30;
-			Set(row, "lineUpItem", rowLineUp);
 			Register("ResourceID/FriendMemberListItem", row);
 			StartGame(new GriffonDatabase());
 
