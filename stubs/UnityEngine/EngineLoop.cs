@@ -424,7 +424,7 @@ namespace UnityEngine
 		}
 
 		// Points a copied component's references into the copied hierarchy, copying lists and arrays,
-		// and the [Serializable] classes they hold (Unity's serializer copies those by value).
+		// and the [Serializable] classes its serialized fields hold (Unity's serializer copies those by value).
 		static void RemapFields(object c, Dictionary<object, object> map)
 		{
 			for (Type t = c.GetType(); t != null && t != typeof(Component) && t != typeof(object); t = t.BaseType)
@@ -433,32 +433,33 @@ namespace UnityEngine
 					if (f.IsInitOnly || f.FieldType.IsValueType || f.FieldType == typeof(string)) continue;
 					object v = f.GetValue(c);
 					if (v == null) continue;
+					bool serialized = (f.IsPublic || f.IsDefined(typeof(SerializeField), false)) && !f.IsNotSerialized;
 					if (map.TryGetValue(v, out object mapped)) f.SetValue(c, mapped);
 					else if (v is Array arr && arr.Rank == 1)
 					{
 						var copy = (Array)arr.Clone();
-						for (int i = 0; i < copy.Length; ++i) copy.SetValue(Copied(copy.GetValue(i), map), i);
+						for (int i = 0; i < copy.Length; ++i) copy.SetValue(Copied(copy.GetValue(i), map, serialized), i);
 						f.SetValue(c, copy);
 					}
 					else if (v is IList list && v.GetType().IsGenericType && v.GetType().GetGenericTypeDefinition() == typeof(List<>))
 					{
 						var copy = (IList)Activator.CreateInstance(v.GetType());
-						foreach (object e in list) copy.Add(Copied(e, map));
+						foreach (object e in list) copy.Add(Copied(e, map, serialized));
 						f.SetValue(c, copy);
 					}
 					// Unity serializes no dictionary: a copy never shares the original's.
 					else if (v is IDictionary dict && v.GetType().IsGenericType && v.GetType().GetGenericTypeDefinition() == typeof(Dictionary<,>))
 						f.SetValue(c, Activator.CreateInstance(v.GetType(), dict));
-					else f.SetValue(c, Copied(v, map));
+					else f.SetValue(c, Copied(v, map, serialized));
 				}
 		}
 
-		static object Copied(object v, Dictionary<object, object> map)
+		static object Copied(object v, Dictionary<object, object> map, bool serialized)
 		{
 			if (v == null) return null;
 			if (map.TryGetValue(v, out object mapped)) return mapped;
 			Type t = v.GetType();
-			if (v is Object || v is Delegate || !t.IsClass || !t.IsDefined(typeof(SerializableAttribute), false) || t.Assembly == typeof(object).Assembly) return v;
+			if (!serialized || v is Object || v is Delegate || !t.IsClass || !t.IsDefined(typeof(SerializableAttribute), false) || (t.Namespace ?? "").StartsWith("System")) return v;
 			object copy = s_memberwiseClone.Invoke(v, null);
 			map[v] = copy;
 			RemapFields(copy, map);

@@ -81,14 +81,8 @@ namespace Griffon.Tests
 			master.StringTable = new Dictionary<uint, Dictionary<uint, string>>();
 			DatabaseAsset.GetInstance().Database = master;
 			var windows = Prefab<WindowManager>("CommonUIRoot");
-			windows.m_initMakeWindow = new Window.WindowIndex[0];
-			windows.m_initOpenWindow = new Window.WindowIndex[0];
 			foreach (var waiting in new WindowBase[] { Prefab<WaitUI>("WaitUI"), Prefab<CommunicationWaiting>("CommunicationWaiting") })
-			{
-				Set(waiting, "tweens", new TweenAlpha[0]);
-				Set(waiting, "widgets", new UIWidget[0]);
 				Register("WindowIndex/" + waiting.name, waiting);
-			}
 			var main = new GameObject("GameMainObject");
 			main.SetActive(false);
 			var game = main.AddComponent<GameMainObject>();
@@ -127,7 +121,6 @@ namespace Griffon.Tests
 			list.gameObject.SetActive(false);
 			var lineUp = Child<UILineUp>(list, "lineup");
 			lineUp.m_maxPerLine = 1;
-			Set(list, "itemList", new List<UIShopCpListItem>());
 			Set(list, "lineUp", lineUp);
 			Set(list, "dragPanel", Child<UIDraggablePanel>(list, "drag"));
 			Set(list, "cpLabel", Child<UILabel>(list, "cp"));
@@ -192,7 +185,6 @@ namespace Griffon.Tests
 			Set(row, "masterNameLabel", Child<UILabel>(row, "master"));
 			Register("ResourceID/InvitationGuildListItem", row);
 			var list = Prefab<UIInvitationGuildList>("InvitationGuildList");
-			Set(list, "itemList", new List<UIListGuildInfo>());
 			Set(list, "lineUp", Child<UILineUp>(list, "lineup"));
 			Set(list, "dragPanel", Child<UIDraggablePanel>(list, "drag"));
 			Register("WindowIndex/InvitationGuildList", list);
@@ -244,7 +236,6 @@ namespace Griffon.Tests
 			var job = Child<UIJobIcon>(row, "job");
 			Set(job, "icon", Child<UISprite>(job, "icon"));
 			Set(row, "jobIcon", job);
-			Set(row, "typeObjects", new List<GameObject>());
 			Register("ResourceID/FriendMemberListItem", row);
 			StartGame(new GriffonDatabase());
 
@@ -252,7 +243,6 @@ namespace Griffon.Tests
 			list.gameObject.SetActive(false);
 			var lineUp = Child<UILineUp>(list, "lineup");
 			lineUp.m_maxPerLine = 1;
-			Set(list, "itemList", new List<UIFriendMemberListItem>());
 			Set(list, "lineUp", lineUp);
 			Set(list, "dragPanel", Child<UIDraggablePanel>(list, "drag"));
 			Set(list, "requestCountText", Child<UITextFrame>(list, "requests"));
