@@ -128,6 +128,26 @@ namespace Griffon.Tests
 			return lineUp;
 		}
 
+		// The common dialog as its prefab holds it: OK and Cancel in the normal button row.
+		static void RegisterCommonDialog()
+		{
+			var dialog = Prefab<CommonDialog>("CommonDialog");
+			foreach (string parent in new[] { "m_btnParent", "m_cpbtnParent", "m_customParent", "m_board" }) Set(dialog, parent, Child<UIWidget>(dialog, parent).gameObject);
+			foreach (string lineUp in new[] { "buttonLineup", "cpBtnLineup", "customBtnLineup" }) Set(dialog, lineUp, Child<UILineUp>(dialog, lineUp));
+			foreach (string label in new[] { "m_mainTextLabel", "m_customOK", "m_customCancel" }) Set(dialog, label, Child<UILabel>(dialog, label));
+			var row = dialog.transform.Find("m_btnParent").GetComponent<UIWidget>();
+			foreach (var type in new[] { CommonDialog.ButtonType.OK, CommonDialog.ButtonType.CANCEL })
+			{
+				var button = Child<GameButton>(row, type.ToString());
+				button.m_messageTarget = dialog.gameObject;
+				button.m_functionName = "Btn_Click";
+				var dialogButton = button.gameObject.AddComponent<CommonDialogBtn>();
+				dialogButton.m_type = type;
+				Set(dialogButton, "button", button);
+			}
+			Register("WindowIndex/CommonDialog", dialog);
+		}
+
 		static void ClickOk()
 		{
 			RunUntil(() => WindowManager.GetWindow(Window.WindowIndex.CommonDialog) != null && WindowManager.GetWindow(Window.WindowIndex.CommonDialog).IsOpen());
@@ -257,26 +277,6 @@ namespace Griffon.Tests
 			search.text = "Al";
 			list.SendMessage("OnSearch", search.gameObject);
 			Assert.Equal(new[] { "Alice", "Alan" }, shown());
-		}
-
-		// The common dialog as its prefab holds it: OK and Cancel in the normal button row.
-		static void RegisterCommonDialog()
-		{
-			var dialog = Prefab<CommonDialog>("CommonDialog");
-			foreach (string parent in new[] { "m_btnParent", "m_cpbtnParent", "m_customParent", "m_board" }) Set(dialog, parent, Child<UIWidget>(dialog, parent).gameObject);
-			foreach (string lineUp in new[] { "buttonLineup", "cpBtnLineup", "customBtnLineup" }) Set(dialog, lineUp, Child<UILineUp>(dialog, lineUp));
-			foreach (string label in new[] { "m_mainTextLabel", "m_customOK", "m_customCancel" }) Set(dialog, label, Child<UILabel>(dialog, label));
-			var row = dialog.transform.Find("m_btnParent").GetComponent<UIWidget>();
-			foreach (var type in new[] { CommonDialog.ButtonType.OK, CommonDialog.ButtonType.CANCEL })
-			{
-				var button = Child<GameButton>(row, type.ToString());
-				button.m_messageTarget = dialog.gameObject;
-				button.m_functionName = "Btn_Click";
-				var dialogButton = button.gameObject.AddComponent<CommonDialogBtn>();
-				dialogButton.m_type = type;
-				Set(dialogButton, "button", button);
-			}
-			Register("WindowIndex/CommonDialog", dialog);
 		}
 
 		[Fact]
