@@ -1,12 +1,312 @@
+using System;
+using System.Collections.Generic;
+using System.Linq;
 using System.Reflection;
+using System.Threading;
+using Griffon.Models;
+using GriffonData;
 using UnityEngine;
 using Xunit;
+using Solleren.Griffon.Network;
 
 namespace Griffon.Tests
 {
 	/// <summary>The game's screens as the engine stand-in runs them.</summary>
-	public class UiTests : EngineTest
+	public class UiTests : EngineTest, IDisposable
 	{
+		// The game's LocalServer access point (localhost:3000).
+		readonly NetworkApiTests.ApiServer _server = new NetworkApiTests.ApiServer(3000);
+
+		// The models go after the objects: windows destroyed with the scene still reach for theirs.
+		public new void Dispose()
+		{
+			base.Dispose();
+			Database.GetInstance().ResetModelAll();
+			DatabaseAsset.GetInstance().Database = null;
+			_server.Dispose();
+		}
+
+		// As the scene or a prefab sets a [SerializeField] field.
+		static void Set(object target, string field, object value)
+		{
+			for (Type t = target.GetType(); t != null; t = t.BaseType)
+			{
+				FieldInfo f = t.GetField(field, BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.DeclaredOnly);
+				if (f != null) { f.SetValue(target, value); return; }
+			}
+			throw new MissingFieldException(target.GetType().Name, field);
+		}
+
+		// Built inactive in the scene, then made a prefab: taken out of the scene and set active, so
+		// only its copies live.
+		static T Prefab<T>(string name) where T : Component
+		{
+			var go = new GameObject(name);
+			go.SetActive(false);
+			return go.AddComponent<T>();
+		}
+
+		// As the editor holds a prefab at a Resources path (ResourcesManager.DataLoad's WindowIndex/ and ResourceID/ paths).
+		static void Register(string path, Component prefab)
+		{
+			var scene = (List<GameObject>)typeof(EngineLoop).GetField("Objects", BindingFlags.Static | BindingFlags.NonPublic).GetValue(null);
+			foreach (Transform t in prefab.GetComponentsInChildren<Transform>(true)) scene.Remove(t.gameObject);
+			typeof(GameObject).GetMethod("SetActiveSilently", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(prefab.gameObject, new object[] { true });
+			if (path != null) Resources.Register(path, prefab.gameObject);
+		}
+
+		// A list row's prefab: the row and the line-up item that places it, this high.
+		static T Row<T>(string name, int height) where T : UIListItemBase
+		{
+			T row = Prefab<T>(name);
+			var item = row.gameObject.AddComponent<UILineUpItem>();
+			item.m_height = height;
+			Set(row, "lineUpItem", item);
+			return row;
+		}
+
+		static T Child<T>(Component parent, string name) where T : Component
+		{
+			var go = new GameObject(name);
+			go.transform.parent = parent.transform;
+			return go.AddComponent<T>();
+		}
+
+		// The game as the screens find it: the master data loaded (given here), the launch scene's
+		// game object (with the billing plug-in's listener) on the LocalServer access point, its
+		// common UI root holding the WindowManager, and the waiting windows' prefabs where
+		// ResourcesManager.DataLoad looks for them.
+		static void StartGame(GriffonDatabase master)
+		{
+			master.StringTable = new Dictionary<uint, Dictionary<uint, string>>();
+			DatabaseAsset.GetInstance().Database = master;
+			var windows = Prefab<WindowManager>("CommonUIRoot");
+			foreach (var waiting in new WindowBase[] { Prefab<WaitUI>("WaitUI"), Prefab<CommunicationWaiting>("CommunicationWaiting") })
+				Register("WindowIndex/" + waiting.name, waiting);
+			var main = new GameObject("GameMainObject");
+			main.SetActive(false);
+			var game = main.AddComponent<GameMainObject>();
+			main.AddComponent<InAppPurchaseListener>();
+			Set(game, "commonUIRootPrefab", windows.gameObject);
+			Register(null, windows);
+			main.SetActive(true);
+			game.UpdateAccessPoint(GameMainObject.AccessPointType.LocalServer);
+			EngineLoop.Run(2);
+		}
+
+		static void RunUntil(Func<bool> condition)
+		{
+			Assert.True(EngineLoop.RunUntil(() => { Thread.Sleep(1); return condition(); }, 3000));
+		}
+
+		// The CP shop's list and its rows as their prefabs hold them, opened as the shop menu opens it
+		// once the game runs with this billing table and this store.
+		UILineUp OpenCpShopList(Action<AndroidInAppPurchase> store, params AndroidBillingData[] billing)
+		{
+			var row = Row<UIShopCpListItem>("ShopCpListItem", 40);
+			foreach (string label in new[] { "commentLabel", "bonusCpLabel", "bonusDaiaLabel" }) Set(row, label, Child<UILabel>(row, label));
+			foreach (string root in new[] { "bonusDaiaRoot", "bonusCpRoot", "bonusCollectRoot" }) Set(row, root, Child<UIWidget>(row, root).gameObject);
+			Set(row, "cpSprite", Child<UISprite>(row, "cp"));
+			var button = Child<GameButton>(row, "buy");
+			button.m_messageTarget = row.gameObject;
+			button.m_functionName = "OnSelectItem";
+			Set(row, "selectButton", button);
+			Register("ResourceID/ShopCpListItem", row);
+			RegisterCommonDialog();
+			StartGame(new GriffonDatabase { AndroidBillingTable = billing.ToDictionary(b => b.product_id) });
+			UserInfoModel.Get().Cp = 7;
+			store(GameMainObject.GetInstance().GetComponent<InAppPurchaseListener>().InAppPurchase);
+
+			var list = new GameObject("ShopCpList").AddComponent<UIShopCpList>();
+			list.gameObject.SetActive(false);
+			var lineUp = Child<UILineUp>(list, "lineup");
+			lineUp.m_maxPerLine = 1;
+			Set(list, "lineUp", lineUp);
+			Set(list, "dragPanel", Child<UIDraggablePanel>(list, "drag"));
+			Set(list, "cpLabel", Child<UILabel>(list, "cp"));
+			WindowBase.OpenWnd(list);
+			return lineUp;
+		}
+
+		// The common dialog as its prefab holds it: OK and Cancel in the normal button row.
+		static void RegisterCommonDialog()
+		{
+			var dialog = Prefab<CommonDialog>("CommonDialog");
+			foreach (string parent in new[] { "m_btnParent", "m_cpbtnParent", "m_customParent", "m_board" }) Set(dialog, parent, Child<UIWidget>(dialog, parent).gameObject);
+			foreach (string lineUp in new[] { "buttonLineup", "cpBtnLineup", "customBtnLineup" }) Set(dialog, lineUp, Child<UILineUp>(dialog, lineUp));
+			foreach (string label in new[] { "m_mainTextLabel", "m_customOK", "m_customCancel" }) Set(dialog, label, Child<UILabel>(dialog, label));
+			var row = dialog.transform.Find("m_btnParent").GetComponent<UIWidget>();
+			foreach (var type in new[] { CommonDialog.ButtonType.OK, CommonDialog.ButtonType.CANCEL })
+			{
+				var button = Child<GameButton>(row, type.ToString());
+				button.m_messageTarget = dialog.gameObject;
+				button.m_functionName = "Btn_Click";
+				var dialogButton = button.gameObject.AddComponent<CommonDialogBtn>();
+				dialogButton.m_type = type;
+				Set(dialogButton, "button", button);
+			}
+			Register("WindowIndex/CommonDialog", dialog);
+		}
+
+		static void ClickOk()
+		{
+			RunUntil(() => WindowManager.GetWindow(Window.WindowIndex.CommonDialog) != null && WindowManager.GetWindow(Window.WindowIndex.CommonDialog).IsOpen());
+			WindowManager.GetWindow(Window.WindowIndex.CommonDialog).GetComponentsInChildren<GameButton>().Single(b => b.name == "OK").SendMessage("OnClick");
+		}
+
+		[Fact]
+		public void CpShop_ListsOnlyTheProductsTheServerAndBillingTableAllow_AndABuyStaysUnpaid()
+		{
+			_server.Answers["/v1/billing/get_available_billings_for_android"] = (200, "{\"productIds\":[\"cp_b\",\"cp_a\",\"cp_off\",\"cp_unknown\"]}");
+			var lineUp = OpenCpShopList(held => { },
+				new AndroidBillingData { product_id = "cp_a", cp = 10, available = true, comment = "ten" },
+				new AndroidBillingData { product_id = "cp_b", cp = 50, bonus_cp = 5, available = true, comment = "fifty" },
+				new AndroidBillingData { product_id = "cp_off", cp = 99, available = false });
+			RunUntil(() => lineUp.GetComponentsInChildren<UIShopCpListItem>().Count(r => r.IsOpen()) == 2);
+
+			var rows = lineUp.GetComponentsInChildren<UIShopCpListItem>().OrderByDescending(r => r.transform.localPosition.y).ToArray();
+			Assert.Equal(new[] { ("fifty", 0f), ("ten", -40f) }, rows.Select(r => (r.GetComponentsInChildren<UILabel>()[0].text, r.transform.localPosition.y)));
+
+			rows[1].GetComponentInChildren<GameButton>().SendMessage("OnClick");
+			EngineLoop.Run(3);
+
+			Assert.False(CommunicationWaiting.IsWaiting);
+			Assert.Equal(7, UserInfoModel.Get().Cp);
+			Assert.DoesNotContain(_server.Requests, r => r.path.Contains("provision"));
+		}
+
+		[Fact]
+		public void CpShop_APurchaseTheStoreHolds_IsProvisionedOnceThePlayerAgrees_ThenConsumed()
+		{
+			_server.Answers["/v1/billing/get_available_billings_for_android"] = (200, "{\"productIds\":[\"cp_a\"]}");
+			_server.Answers["/v1/billing/provision_for_android"] = (200, "{\"userInfo\":{\"id\":1,\"cp\":17},\"purchaseTokens\":[\"token\"]}");
+			AccountModel.Get().SessionToken = "session";
+			CPShopModel.IsAgreeTransferThisWorld = false;
+
+			AndroidInAppPurchase store = null;
+			OpenCpShopList(held => (store = held).AddPurchase(new InAppPurchaseInfo { ProductId = "cp_a", OriginalJson = "{\"order\":1}", Signature = "signed" }),
+				new AndroidBillingData { product_id = "cp_a", cp = 10, available = true });
+			Assert.DoesNotContain(_server.Requests, r => r.path.Contains("provision"));
+			ClickOk();
+			RunUntil(() => UserInfoModel.Get().Cp == 17);
+
+			var provision = Assert.Single(_server.Requests, r => r.path == "/v1/billing/provision_for_android");
+			Assert.Equal("{\"purchase_data\":[\"{\\\"order\\\":1}\"],\"signatures\":[\"signed\"]}", provision.body);
+			Assert.Equal("", store.GetPurchaseSignature("cp_a"));
+		}
+
+		[Fact]
+		public void GuildInvitations_ArriveWithTheUserInfo_AndFillTheInvitationListOpenedThroughWindowManager()
+		{
+			_server.Answers["/v1/users/info"] = (200, "{\"userInfo\":{\"id\":1,\"name\":\"me\"},\"invitationGuildInfos\":[{\"id\":5,\"name\":\"Wolves\",\"masterId\":50},{\"id\":6,\"name\":\"Owls\",\"masterId\":60}],\"invitationGuildMasterInfos\":[{\"id\":50,\"name\":\"Alpha\"},{\"id\":60,\"name\":\"Hoot\"}],\"lotteryProbabilityUpCoefficient\":0}");
+			_server.Answers["/v1/characters/info"] = (200, "{\"characterInfos\":[]}");
+			var row = Row<UIListGuildInfo>("InvitationGuildListItem", 30);
+			Set(row, "guildNameLabel", Child<UILabel>(row, "guild"));
+			Set(row, "masterNameLabel", Child<UILabel>(row, "master"));
+			Register("ResourceID/InvitationGuildListItem", row);
+			var list = Prefab<UIInvitationGuildList>("InvitationGuildList");
+			Set(list, "lineUp", Child<UILineUp>(list, "lineup"));
+			Set(list, "dragPanel", Child<UIDraggablePanel>(list, "drag"));
+			Register("WindowIndex/InvitationGuildList", list);
+			StartGame(new GriffonDatabase());
+
+			WindowManager.CreateAndOpen(Window.WindowIndex.InvitationGuildList);
+			RunUntil(() => WindowManager.IsActiveWindow(Window.WindowIndex.InvitationGuildList) && WindowManager.GetWindow(Window.WindowIndex.InvitationGuildList) != null);
+			bool done = false;
+			UserInfoModel.Get().Request(user => done = true);
+			RunUntil(() => done);
+			UIListGuildInfo[] rows = null;
+			RunUntil(() => (rows = WindowManager.GetWindow(Window.WindowIndex.InvitationGuildList).GetComponentsInChildren<UIListGuildInfo>()).Count(r => r.IsOpen()) == 2);
+
+			Assert.Equal(new[] { "Wolves Alpha", "Owls Hoot" }, rows.Select(r => string.Join(" ", r.GetComponentsInChildren<UILabel>().Select(l => l.text))));
+			Assert.Equal(new[] { 5, 6 }, rows.Select(r => r.GuildID));
+		}
+
+		[Fact]
+		public void ItemSortMenu_OpenedAsTheWarehouseOpensIt_ShowsOnlyItsPage_AndHandsOnThePickedSort()
+		{
+			var menu = Prefab<UIItemSortMenu>("ItemSortMenu");
+			var pages = new[] { Child<UIWidget>(menu, "warehouse1").gameObject, null, Child<UIWidget>(menu, "synthesis1").gameObject };
+			Set(menu, "pages", pages);
+			var buttons = new[] { ItemSortType.HighRarity, ItemSortType.New }.Select(type => new UIItemSortMenu.SortButton { button = Child<GameButton>(pages[0].transform, type.ToString()), type = type }).ToArray();
+			Set(menu, "buttons", buttons);
+			Register("WindowIndex/ItemSortMenu", menu);
+			StartGame(new GriffonDatabase());
+			var picked = new List<ItemSortType>();
+
+			WindowManager.PerformedToCreateAndWindow<UIItemSortMenu>(window => window.OpenSort1_Warehouse(picked.Add), Window.WindowIndex.ItemSortMenu);
+			UIItemSortMenu opened = null;
+			RunUntil(() => (opened = WindowManager.GetWindow(Window.WindowIndex.ItemSortMenu) as UIItemSortMenu) != null && opened.IsOpen());
+			Assert.Equal(new[] { true, false }, new[] { "warehouse1", "synthesis1" }.Select(name => opened.transform.Find(name).gameObject.activeSelf));
+
+			opened.GetComponentsInChildren<GameButton>().Single(b => b.name == "New").SendMessage("OnClick");
+
+			Assert.Equal(new[] { ItemSortType.New }, picked);
+			Assert.False(opened.IsOpen());
+		}
+
+		[Fact]
+		public void FriendList_ShowsTheServersFriendsAPageAtATime_AndTheSearchKeepsThoseWhoseNameStartsWithIt()
+		{
+			_server.Answers["/v1/friends/list"] = (200, "{\"friendInfos\":[{\"id\":1,\"name\":\"Alice\"},{\"id\":2,\"name\":\"Bob\"},{\"id\":3,\"name\":\"Alan\"},{\"id\":4,\"name\":\"Cleo\"}]}");
+			var row = Row<UIFriendMemberListItem>("FriendMemberListItem", 30);
+			foreach (string label in new[] { "nameLabel", "totalPowerLabel", "potentialLabel", "stateLabel", "commentLabel" }) Set(row, label, Child<UILabel>(row, label));
+			Set(row, "memberFace", Child<UIMemberFace>(row, "face"));
+			Set(row, "allianceImageSprite", Child<UISprite>(row, "alliance"));
+			var job = Child<UIJobIcon>(row, "job");
+			Set(job, "icon", Child<UISprite>(job, "icon"));
+			Set(row, "jobIcon", job);
+			Register("ResourceID/FriendMemberListItem", row);
+			StartGame(new GriffonDatabase());
+
+			var list = new GameObject("FriendMemberList").AddComponent<UIFriendMemberList>();
+			list.gameObject.SetActive(false);
+			var lineUp = Child<UILineUp>(list, "lineup");
+			lineUp.m_maxPerLine = 1;
+			Set(list, "lineUp", lineUp);
+			Set(list, "dragPanel", Child<UIDraggablePanel>(list, "drag"));
+			Set(list, "requestCountText", Child<UITextFrame>(list, "requests"));
+			var search = Child<UIInput>(list, "search");
+			Set(list, "searchNameInput", search);
+			Set(list, "pageItemMax", 3);
+			WindowBase.OpenWnd(list);
+			Func<string[]> shown = () => lineUp.GetComponentsInChildren<UIFriendMemberListItem>().Where(r => r.IsOpen()).OrderByDescending(r => r.transform.localPosition.y).Select(r => r.UserName).ToArray();
+			RunUntil(() => shown().Length == 3);
+
+			Assert.Equal(new[] { "Alice", "Bob", "Alan" }, shown());
+			search.text = "Al";
+			list.SendMessage("OnSearch", search.gameObject);
+			Assert.Equal(new[] { "Alice", "Alan" }, shown());
+		}
+
+		[Fact]
+		public void SimpleCharacterMake_AfterTheDialogsOk_CreatesTheCharacterInTheChosenSlotAndPlaysIt()
+		{
+			_server.Answers["/v1/characters/create"] = (200, "{\"characterId\":42}");
+			_server.Answers["/v1/characters/select"] = (200, "{}");
+			_server.Answers["/v1/users/info"] = (200, "{\"userInfo\":{\"id\":1,\"name\":\"me\"},\"lotteryProbabilityUpCoefficient\":0}");
+			_server.Answers["/v1/characters/info"] = (200, "{\"characterInfos\":[{\"id\":42,\"slot\":2}]}");
+			RegisterCommonDialog();
+			var make = Prefab<UISimpleCharacterMake>("SimpleCharacterMake");
+			Set(make, "viewModelParent", Child<UIWidget>(make, "view").gameObject);
+			Register("WindowIndex/SimpleCharacterMake", make);
+			StartGame(new GriffonDatabase());
+			UserInfoModel.Get().CharacterMakeSlot = 2;
+
+			WindowManager.CreateAndOpen(Window.WindowIndex.SimpleCharacterMake);
+			RunUntil(() => WindowManager.GetWindow(Window.WindowIndex.SimpleCharacterMake) != null);
+			WindowManager.GetWindow(Window.WindowIndex.SimpleCharacterMake).SendMessage("OnFemaleButton");
+			EngineLoop.Run(3);
+			Assert.Empty(_server.Requests);
+			ClickOk();
+			RunUntil(() => UserInfoModel.Get().SelectedCharacterId == 42);
+
+			Assert.Equal(new[] { "/v1/characters/create", "/v1/characters/select", "/v1/users/info", "/v1/characters/info" }, _server.Requests.Select(r => r.path));
+			Assert.Matches("\"gender\":1,\"slot\":2", _server.Requests[0].body);
+			Assert.Equal(2, UserInfoModel.Get().GetSelectedCharacter().Slot);
+			Assert.False(WindowManager.GetWindow(Window.WindowIndex.CommonDialog).IsOpen());
+		}
+
 		[Fact]
 		public void FirstDownloadPanels_ClickShowsOnlyTheNextPanel_SkippingAnEmptySlot()
 		{
