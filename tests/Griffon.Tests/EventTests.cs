@@ -182,7 +182,8 @@ namespace Griffon.Tests
 			};
 			Resources.Register("AllInOne/001/model/AO_001_003_00", new GameObject("AO_001_003_00"));
 
-			// The prefab, with its effect id and camera path, loaded as BattleEventController.BeginEvent loads it.
+			// The prefab, with its effect id and camera path, loaded through the call BattleEventController.BeginEvent
+			// makes (BeginEvent itself also needs the battle UI and the character manager).
 			GameObject prefab = EngineLoop.NewPrefab("BattleEvent_Sentinel21");
 			var path = EngineLoop.NewPrefab("Camera0");
 			path.transform.parent = prefab.transform;

@@ -223,7 +223,7 @@ namespace Griffon.Tests
 		}
 
 		[Fact]
-		public void ItemSortMenu_OpenedAsTheWarehouseOpensIt_ShowsOnlyItsPage_AndHandsOnThePickedSort()
+		public void WarehouseSortButton_OpensTheSortMenuOnItsPageOnly_AndTheWarehouseKeepsThePickedSort()
 		{
 			var menu = Prefab<UIItemSortMenu>("ItemSortMenu");
 			var pages = new[] { Child<UIWidget>(menu, "warehouse1").gameObject, null, Child<UIWidget>(menu, "synthesis1").gameObject };
@@ -232,17 +232,19 @@ namespace Griffon.Tests
 			Set(menu, "buttons", buttons);
 			Register("WindowIndex/ItemSortMenu", menu);
 			StartGame(new GriffonDatabase());
-			var picked = new List<ItemSortType>();
+			var warehouse = new GameObject("Warehouse").AddComponent<WarehouseWindow>();
 
-			WindowManager.PerformedToCreateAndWindow<UIItemSortMenu>(window => window.OpenSort1_Warehouse(picked.Add), Window.WindowIndex.ItemSortMenu);
+			warehouse.SendMessage("OnBtnSort1", warehouse.gameObject);
 			UIItemSortMenu opened = null;
 			RunUntil(() => (opened = WindowManager.GetWindow(Window.WindowIndex.ItemSortMenu) as UIItemSortMenu) != null && opened.IsOpen());
 			Assert.Equal(new[] { true, false }, new[] { "warehouse1", "synthesis1" }.Select(name => opened.transform.Find(name).gameObject.activeSelf));
 
 			opened.GetComponentsInChildren<GameButton>().Single(b => b.name == "New").SendMessage("OnClick");
 
-			Assert.Equal(new[] { ItemSortType.New }, picked);
 			Assert.False(opened.IsOpen());
+			UnityEngine.Object.Destroy(warehouse.gameObject);
+			EngineLoop.Step();
+			Assert.Equal((int)ItemSortType.New, Config.GetGameConfig().warehouseSortType1);
 		}
 
 		[Fact]
