@@ -1,5 +1,6 @@
 using System.Collections.Generic;
 using System.Threading;
+using Game.Manager;
 using Game.NewResources;
 using Griffon.Models;
 using GriffonData;
@@ -17,6 +18,8 @@ namespace Griffon.Tests
 			GameButton.RemoveFunctionLock(ButtonEventID.ToAll);
 			UserInfoModel.Get().SelectActiveCharacter(0);
 			DatabaseAsset.GetInstance().Database = null;        // as before the start loads it
+			InputControl.deleteInstance();
+			ManagerBase<CharaManager>.SetInstance(null);
 			base.Dispose();
 		}
 
@@ -209,6 +212,64 @@ namespace Griffon.Tests
 			Assert.Same(script.transform, script.GetComponentInChildren<EventCharacterController>().transform.parent);
 			Assert.False(prefabScript.IsEventDone);              // the prefab itself stays as it was
 			Assert.True(cameras.EventCameraRoot.gameObject.activeSelf);
+		}
+
+		[Fact]
+		public void TutorialBattlePlaysTheDramasItsStageQueuesOneAtATimeUntilTheRoundResultDeletesIt()
+		{
+			using var server = new NetworkApiTests.ApiServer(3000);
+			// The drama window's prefab, and the battle tutorial's dramas: one line each, held 2 s.
+			var window = UiTests.Prefab<UICharacterDrama>("CharacterDrama");
+			foreach (string field in new[] { "colliderParent", "pleaseTapObject", "productionSkipObject" }) UiTests.Set(window, field, UiTests.Child<Transform>(window, field).gameObject);
+			foreach (string field in new[] { "leftCharacter", "rightCharacter" }) UiTests.Set(window, field, UiTests.Child<UICharacterDramaPart>(window, field));
+			UiTests.Set(window, "filterSprite", UiTests.Child<UISprite>(window, "filter"));
+			UiTests.Register("WindowIndex/CharacterDrama", window);
+			var lines = new List<CharacterDramaData>();
+			foreach (int index in new[] { 1, 2 }) lines.Add(new CharacterDramaData { index = index, target = CharacterDramaTarget.AnalysisOnly, text = "", tapDelay = 2f });
+			UiTests.StartGame(new GriffonDatabase { CharacterDramaTable = new Dictionary<int, List<CharacterDramaData>> { { CharacterDramaConstants.BattleTutorialEvent, lines } } });
+			new GameObject("EffectRoot") { tag = "EffectRoot" }.AddComponent<EffectRootController>();   // the battle scene's, for its character manager
+			var charas = new CharaManager();
+			ManagerBase<CharaManager>.SetInstance(charas);
+			charas.InitializeManager();
+			InputControl.makeInstance();
+			var load = BattleTutorialEventController.CreateControl();    // the battle scene's loading, in a tutorial quest
+			while (load.MoveNext()) { }
+
+			// The stage's two tutorial rects: one waits for the player's character, the other for an allied creep.
+			var player = new GameObject("Player") { layer = LayerMask.NameToLayer("MyCharacter") }.AddComponent<BoxCollider>();
+			var creep = new GameObject("Creep") { layer = LayerMask.NameToLayer("Friend") }.AddComponent<BoxCollider>();
+			var rects = new GameObject[2];
+			for (int i = 0; i < 2; i++)
+			{
+				rects[i] = new GameObject("TutorialRect" + i);
+				rects[i].AddComponent<BoxCollider>();
+				var rect = rects[i].AddComponent<BattleTutorialRect>();
+				UiTests.Set(rect, "dramaId", i + 1);
+				UiTests.Set(rect, "triggerObject", (BattleTutorialRect.TriggerObject)i);
+				UiTests.Set(rect, i == 0 ? "IsPausePlayer" : "IsPauseAI", true);
+			}
+			EngineLoop.Step();
+			// As the physics engine reports them, in one frame: each rect sees what it waits for.
+			rects[0].SendMessage("OnTriggerStay", player);
+			rects[1].SendMessage("OnTriggerStay", creep);
+			EngineLoop.Step();
+			Assert.False(rects[0] || rects[1]);                            // each rect fires once and goes
+
+			UICharacterDrama drama = null;
+			Assert.True(EngineLoop.RunUntil(() => (drama = Object.FindObjectOfType<UICharacterDrama>()) != null && drama.IsOpen(), 100));
+			float opened = Time.time;
+			Assert.True(InputControl.GetInstance().Pause);                // the player's input held while the first drama plays
+			Assert.False(charas.IsPauseAllAI);
+			Assert.True(EngineLoop.RunUntil(() => charas.IsPauseAllAI, 300));
+			Assert.InRange(Time.time - opened, 2.6f, 2.8f);                // the second starts once the first has closed (2 s, and 0.6 s to close)
+			Assert.False(InputControl.GetInstance().Pause);
+			Assert.True(drama.IsOpen());
+
+			// The round result deletes the controller mid-drama: the drama closes, the AI runs again.
+			BattleTutorialEventController.DeleteControl();
+			Assert.False(charas.IsPauseAllAI);
+			EngineLoop.Run(60);                                             // 1 s: closed (0.6 s) well before its 2 s were over
+			Assert.False(drama.IsOpen() || charas.IsPauseAllAI);
 		}
 	}
 }

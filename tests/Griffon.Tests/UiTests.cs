@@ -27,7 +27,7 @@ namespace Griffon.Tests
 		}
 
 		// As the scene or a prefab sets a [SerializeField] field.
-		static void Set(object target, string field, object value)
+		internal static void Set(object target, string field, object value)
 		{
 			for (Type t = target.GetType(); t != null; t = t.BaseType)
 			{
@@ -39,7 +39,7 @@ namespace Griffon.Tests
 
 		// Built inactive in the scene, then made a prefab: taken out of the scene and set active, so
 		// only its copies live.
-		static T Prefab<T>(string name) where T : Component
+		internal static T Prefab<T>(string name) where T : Component
 		{
 			var go = new GameObject(name);
 			go.SetActive(false);
@@ -47,7 +47,7 @@ namespace Griffon.Tests
 		}
 
 		// As the editor holds a prefab at a Resources path (ResourcesManager.DataLoad's WindowIndex/ and ResourceID/ paths).
-		static void Register(string path, Component prefab)
+		internal static void Register(string path, Component prefab)
 		{
 			var scene = (List<GameObject>)typeof(EngineLoop).GetField("Objects", BindingFlags.Static | BindingFlags.NonPublic).GetValue(null);
 			foreach (Transform t in prefab.GetComponentsInChildren<Transform>(true)) scene.Remove(t.gameObject);
@@ -65,7 +65,7 @@ namespace Griffon.Tests
 			return row;
 		}
 
-		static T Child<T>(Component parent, string name) where T : Component
+		internal static T Child<T>(Component parent, string name) where T : Component
 		{
 			var go = new GameObject(name);
 			go.transform.parent = parent.transform;
@@ -76,7 +76,7 @@ namespace Griffon.Tests
 		// game object (with the billing plug-in's listener) on the LocalServer access point, its
 		// common UI root holding the WindowManager, and the waiting windows' prefabs where
 		// ResourcesManager.DataLoad looks for them.
-		static void StartGame(GriffonDatabase master)
+		internal static void StartGame(GriffonDatabase master)
 		{
 			master.StringTable = new Dictionary<uint, Dictionary<uint, string>>();
 			DatabaseAsset.GetInstance().Database = master;
