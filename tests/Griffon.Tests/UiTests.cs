@@ -316,7 +316,7 @@ namespace Griffon.Tests
 			var panels = new[] { new GameObject("p0"), null, new GameObject("p2") };
 			panels[2].SetActive(false);
 			var control = root.AddComponent<UIDownloadFirstItemControl>();
-			typeof(UIDownloadFirstItemControl).GetField("FirstDonwloadInfoObjects", BindingFlags.Instance | BindingFlags.NonPublic).SetValue(control, panels);
+			Set(control, "FirstDonwloadInfoObjects", panels);
 			EngineLoop.Step();
 
 			root.SendMessage("OnClick");
@@ -333,7 +333,7 @@ namespace Griffon.Tests
 			var go = new GameObject("Anchor");
 			var anchor = go.AddComponent<UIAnchor>();
 			var helper = go.AddComponent<AnchorHelper>();
-			typeof(LinkCameraHelper).GetField("m_cameraName", BindingFlags.Instance | BindingFlags.NonPublic).SetValue(helper, "UICamera");
+			Set(helper, "m_cameraName", "UICamera");
 			new GameObject("Main Camera").AddComponent<Camera>();
 			var uiCamera = new GameObject("UICamera").AddComponent<Camera>();
 
