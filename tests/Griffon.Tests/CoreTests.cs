@@ -68,7 +68,7 @@ namespace Griffon.Tests
 		}
 
 		// The start as examples/Start runs it: the launch scene's objects, the same frame budget.
-		static GameMainObject StartToTitle()
+		internal static GameMainObject StartToTitle()
 		{
 			GameMainObject game = LaunchScene.Create();
 			Assert.True(EngineLoop.RunUntil(() => EngineLoop.LoadedLevels.Contains("TitleScene"), LaunchScene.Frames));

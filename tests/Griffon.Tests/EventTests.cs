@@ -52,8 +52,7 @@ namespace Griffon.Tests
 		public void TutorialStateRaisesTheStateOnTheServerOnceItsQuestIsClearedAndGivesWay()
 		{
 			// The start as examples/Start runs it, up to the title, with the API stand-in at the LocalServer access point.
-			GameMainObject game = LaunchScene.Create();
-			Assert.True(EngineLoop.RunUntil(() => EngineLoop.LoadedLevels.Contains("TitleScene"), LaunchScene.Frames));
+			GameMainObject game = CoreTests.StartToTitle();
 			game.UpdateAccessPoint(GameMainObject.AccessPointType.LocalServer);
 			var manager = game.GetComponent<EventManager>();
 			var chara = SelectCharacter(EventTutorialConstants.TutorialProgress_2);
