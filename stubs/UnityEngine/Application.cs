@@ -22,10 +22,11 @@ namespace UnityEngine
 		public static SystemLanguage systemLanguage { get; set; } = SystemLanguage.Japanese;
 		public static NetworkReachability internetReachability { get; set; } = NetworkReachability.ReachableViaLocalAreaNetwork;
 		// The player makes both folders before the game runs.
-		static string s_persistentDataPath = System.IO.Path.Combine(System.IO.Path.GetTempPath(), "griffon-persistent");
-		static string s_temporaryCachePath = System.IO.Path.Combine(System.IO.Path.GetTempPath(), "griffon-cache");
-		public static string persistentDataPath { get { System.IO.Directory.CreateDirectory(s_persistentDataPath); return s_persistentDataPath; } set { s_persistentDataPath = value; } }
-		public static string temporaryCachePath { get { System.IO.Directory.CreateDirectory(s_temporaryCachePath); return s_temporaryCachePath; } set { s_temporaryCachePath = value; } }
+		static string s_persistentDataPath = Folder(System.IO.Path.Combine(System.IO.Path.GetTempPath(), "griffon-persistent"));
+		static string s_temporaryCachePath = Folder(System.IO.Path.Combine(System.IO.Path.GetTempPath(), "griffon-cache"));
+		static string Folder(string path) { System.IO.Directory.CreateDirectory(path); return path; }
+		public static string persistentDataPath { get { return s_persistentDataPath; } set { s_persistentDataPath = Folder(value); } }
+		public static string temporaryCachePath { get { return s_temporaryCachePath; } set { s_temporaryCachePath = Folder(value); } }
 		public static string dataPath { get; set; } = AppContext.BaseDirectory;
 		public static string streamingAssetsPath { get { return System.IO.Path.Combine(dataPath, "StreamingAssets"); } }
 		public static string loadedLevelName { get { return EngineLoop.LoadedLevelName; } }
