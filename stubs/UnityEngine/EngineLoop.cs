@@ -105,7 +105,7 @@ namespace UnityEngine
 
 		internal static void OnComponentAdded(Component c)
 		{
-			if (c is MonoBehaviour b && c.gameObject.activeInHierarchy && Objects.Contains(c.gameObject)) Wake(b);
+			if (c is MonoBehaviour b && c.gameObject.activeInHierarchy && c.gameObject.m_inScene) Wake(b);
 		}
 
 		/// <summary>A prefab (an asset, as the editor holds it): outside the scene, its behaviours get no messages; Instantiate copies it into the scene.</summary>

@@ -10,6 +10,8 @@ namespace UnityEngine
 	{
 		internal readonly List<Component> m_components = new List<Component>();
 		internal bool m_dontDestroyOnLoad;
+		/// <summary>False for a prefab (EngineLoop.NewPrefab), which stands outside the scene.</summary>
+		internal readonly bool m_inScene;
 		bool m_activeSelf = true;
 
 		public GameObject() : this("New Game Object") { }
@@ -22,6 +24,7 @@ namespace UnityEngine
 		{
 			this.name = name;
 			AddComponentInternal(typeof(Transform), false);
+			m_inScene = register;
 			if (register) EngineLoop.Register(this);
 		}
 
