@@ -30,7 +30,7 @@ public static class NetworkStringParseHelper
         }
     }
     /// <summary>
-    /// Empty or unparsable input falls back to NORMAL, and only a parse failure is
+    /// Empty or unparsable input falls back to ATTRIBUTE_NORMAL, and only a parse failure is
     /// logged.
     /// </summary>
     public static ATTRIBUTE Read_Attribute(string line) {

@@ -41,7 +41,7 @@ public static class PrefixTableHelper
     /// </summary>
     public static float GetSupportEffectiveRate(this PrefixParam prefix, int itemId)
     {
-        // INEFFECTIVE gives 0, FULL gives 1, and PARTIAL takes the rate from the item's
+        // NONE gives 0, NO_AFFECT gives 1, and AFFECT_BY_RARITY takes the rate from the item's
         // rarity row.
         switch (prefix.supportEffectiveness)
         {

@@ -4,7 +4,7 @@ using BehaviourTreeAI;
 namespace BehaviourTreeAI;
 
 /// <summary>
-/// Runs one AI action to completion: starts it once, then reports SUCCESS when the AI's active
+/// Runs one AI action to completion: starts it once, then reports Succeed when the AI's active
 /// action is no longer this one.
 /// </summary>
 public class ActionBehaviour : BehaviourTreeAI.ActionNode 

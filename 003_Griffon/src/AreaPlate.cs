@@ -198,7 +198,7 @@ public class AreaPlate : GriffonBehaviour
 
     private void SetAttribute(AreaParam param)
     {
-        // A missing param uses ATTRIBUTE.ATTRIBUTE_MAX, and the same sprite is set on both the normal
+        // A missing param uses ATTRIBUTE.Invalid, and the same sprite is set on both the normal
         // and daily plates.
         ATTRIBUTE attribute = param != null ? param.masterData.attribute : ATTRIBUTE.ATTRIBUTE_MAX;
         string spriteName = ResourcesManager.GetAttributeSpriteName(attribute);

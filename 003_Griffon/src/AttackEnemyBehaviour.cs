@@ -88,7 +88,7 @@ public abstract class AttackEnemyBehaviour : BehaviourTreeAI.ActionNode
 	
 	/// <summary>
 	/// attackSqrDist is squared; zThreshold is not. Too close or off the z band means leave, too
-	/// far means approach, otherwise attack on cooldown. Always returns RUNNING.
+	/// far means approach, otherwise attack on cooldown. Always returns Running.
 	/// </summary>
 	protected BehaviourTreeStatus MoveOrAttack(BattleData target, float attackSqrDist, float zThreshold)
 	{

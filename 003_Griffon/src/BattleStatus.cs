@@ -194,7 +194,7 @@ public class BattleStatus
         this.MagicAttackParam.mainEquipment = pi.GetVisibleWeaponMagicAttack(ibm, prefixParamCache);
         this.MagicAttackParam.subEquipment = pi.GetInvisibleWeaponMagicAttack(ibm, prefixParamCache);
         // Magic attack and magic defence read MAttack and MDefence from the character rather than
-        // an Intelligence or Mind field, though they pass the INTELLIGENCE and M_DEFENCE status kinds.
+        // an Intelligence or Mind field, though they pass the INTELLIGENCE and MIND status kinds.
         this.MagicAttackParam.charaStatus = pi.CalculateStatus(STATUS.INTELLIGENCE, charaInfo.MAttack, prefixParamCache);
 
         // DEF

@@ -1085,7 +1085,7 @@ public class BtlUIMain : MonoInstance<BtlUIMain>
 	{
 		Griffon.EventBattleQuestResult result = new Griffon.EventBattleQuestResult();
 		result.QuestID = UserInfoModel.Get().WebRoomInfo.MasterQuestId;
-		// Any rank other than RANK_TYPE_NONE counts as a clear.
+		// Any rank other than ERROR counts as a clear.
 		result.isClear = model.ResultRank != ranktype.RANK_TYPE_NONE;	// 失敗以外はクリアしたことにする
 		result.Passive.SkillCode = model.InspirationSkill.code;
 		result.Passive.IsFirstLearning = model.InspirationSkill.isFirstLearning;

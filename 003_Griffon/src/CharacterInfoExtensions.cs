@@ -120,7 +120,7 @@ public static class CharacterInfoExtensions
 
 	public static MODEL_TYPE ModelType(GENDER genderType)
 	{
-		// Every value other than MALE gets the FEMALE model.
+		// Every value other than MALE gets the FLDX model.
 		return genderType == GENDER.MALE ? MODEL_TYPE.MLDX : MODEL_TYPE.FEMALE;
 	}
 

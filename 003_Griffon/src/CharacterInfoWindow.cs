@@ -375,7 +375,7 @@ public class CharacterInfoWindow : WindowBase
     }
 
     /// <summary>
-    /// The WEAPON_RIGHT group, ACCESSORY_1 and the SUPPORT_1 slots return null, so they open with no animation.
+    /// The R1 group, ACCESSORY and the SUPPORT_1 slots return null, so they open with no animation.
     /// The other support lines share the left-hand, head and body clips.
     /// </summary>
     public static string GetOpenOrCloseEquipmentListAnimName(EQUIPPED_POSITION equipPos)

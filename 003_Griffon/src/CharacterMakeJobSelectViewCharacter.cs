@@ -7,7 +7,7 @@ using Solleren.Griffon.Network;
 public class CharacterMakeJobSelectViewCharacter : GriffonBehaviour {
 	private GameObject viewModel = null;
 	[SerializeField]
-	public JOB Job = JOB.NONE;
+	public JOB Job = JOB.JOB_NUM;
 	private string playMotionName = "FREE";
 
 	/// <summary>

@@ -1102,7 +1102,7 @@ public static class DamageCalculation
 			//付与される属性の取得
 			ATTRIBUTE generatedAttribute = GetGeneratedAttribute(attacker, defender);
 
-			// The damage attribute is set even when NORMAL is generated; the mapping then returns
+			// The damage attribute is set even when NONE is generated; the mapping then returns
 			// null and no attribute is attached.
 			attribute = GetDamageAttributeFromAttribute(generatedAttribute);
 

@@ -66,7 +66,7 @@ public class EquipmentMenu : WindowBase
 
 		foreach(EQUIPPED_POSITION position in Item.Utility.SupportPositions)
 		{
-			// The offset is counted from SUPPORT_1, so SP1 maps to 0 and event 700.
+			// The offset is counted from EQUIP_SP1, so SP1 maps to 0 and event 700.
 			int num = (int)position - (int)EQUIPPED_POSITION.SUPPORT_1;
 			// サポート１のボタンは700からの連番としてボタンイベントを定義してある。
 			ButtonEventID eventID = (ButtonEventID)(700 + num);

@@ -158,7 +158,7 @@ public class EquipmentToggleShow : WindowBase
 			case ItemIndex.Accessory2: return EQUIPPED_POSITION.ACCESSORY_2;
 		}
 		// Unreachable for the three defined indexes; it only gives the switch a return value.
-		return EQUIPPED_POSITION.NONE;
+		return EQUIPPED_POSITION.HAND_RHR;
 	}
 
 	/// <summary>

@@ -580,8 +580,8 @@ public class EventScriptBase : GriffonBehaviour {
             return false;
         }
 
-        // Each base job and its advanced form map to one switch job, e.g. WIZARD may switch only to
-        // ALCHEMIST.
+        // Each base job and its advanced form map to one switch job, e.g. KING may switch only to
+        // DEATH_KNIGHT.
         switch (selectChara.JobType())
         {
             case JOB.WARLOCK:

@@ -152,7 +152,7 @@ public abstract class JobControlBase : System.IDisposable
         }
 
         // The AI component is created lazily on first toggle and reused; its type follows the job
-        // category, with WARRIOR_CATEGORY as fallback.
+        // category, with WARRIOR as fallback.
         AIBase ai = battleData.gameObject.GetComponent<AIBase>();
         if( null == ai )
         {

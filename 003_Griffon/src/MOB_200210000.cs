@@ -209,7 +209,7 @@ public class MOB_200210000 : AIBase
 			}
 		}
 
-		// Only a SUCCESS result moves the state machine on; a running or failed tree stays in its
+		// Only a Success result moves the state machine on; a running or failed tree stays in its
 		// current state.
 		BehaviourTreeAI.BehaviourTreeResult result = m_behaviourTrees[m_curAIState].ResetAndUpdateBehaviour();
 		if (result.Status == BehaviourTreeAI.BehaviourTreeStatus.SUCCESS)

@@ -221,7 +221,7 @@ public class PlayerBattleData : BattleData
         {
             OnAdventSkillObject.Invoke(summonSkillObject);
         }
-        // TWOSTEP skills additionally raise the two-step event with the slot that summoned the
+        // TWO_STEP skills additionally raise the two-step event with the slot that summoned the
         // object.
         UInt32 skillSlot = summonSkillObject.GetCallSkillSlot();
         BattleSkillParam param = this.GetSkill(skillSlot);
@@ -674,8 +674,8 @@ public class PlayerBattleData : BattleData
             default:
                 break;
         }
-        // This is also stored as a multiplier. For a WARRIOR_CATEGORY with a prefix of 30, the rate 0.3 is
-        // capped to 0.2, giving 0.8. For a MAGICIAN_CATEGORY with a prefix of 10, it gives 0.9.
+        // This is also stored as a multiplier. For a SOLDIER with a prefix of 30, the rate 0.3 is
+        // capped to 0.2, giving 0.8. For a WIZARD with a prefix of 10, it gives 0.9.
         this.HpRateDamageReduce = 1.0f - Mathf.Min(this.HpRateDamageReduce, hpDamageReductionLimit);
         //ザコ特攻リジェクト上限は30％
         this.CreepDamageReduce = Mathf.Clamp01(GetAllPrefixValue(PREFIX_GROUP.MOB_REJECT_DAMAGE_TYPE, 0) / 100.0f);

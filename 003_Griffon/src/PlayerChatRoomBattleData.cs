@@ -28,7 +28,7 @@ public class PlayerChatRoomBattleData : BattleData
 		privateFlag.idle = ACTION_ID.CHAT_IDLE;
 		privateFlag.move = ACTION_ID.CHAT_MOVE;
 		// The action IDs are read back from the flag, so they hold what the flag getters resolve
-		// to: CHAT_IDLE and CHAT_MOVE.
+		// to: IDLE_CHAT and MOVE_CHAT.
 		IdleActionID = (uint)privateFlag.idle;
 		MoveActionID = (uint)privateFlag.move;
 		ObjectType = ObjectType.Player;

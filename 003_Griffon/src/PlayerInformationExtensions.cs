@@ -96,7 +96,7 @@ public static class PlayerInformationExtensions
 
     /// <summary>
     /// Total addition is base * conversion% / 100 + min(cap, STATUS_ADD sum) + passive sum; for
-    /// example base 200 with 10% conversion and 300 added on a non-MAX_HP status gives 20 + 180 +
+    /// example base 200 with 10% conversion and 300 added on a non-HP status gives 20 + 180 +
     /// passive.
     /// </summary>
     public static StatusParameter CalculateStatus(this playerinformation playerinfo, STATUS status, int baseValue, PlayerPrefixCache prefixCache)
@@ -630,8 +630,8 @@ public static class PlayerInformationExtensions
         info.avatar.avatar[2] = (uint)ci.Haircolor;
         // The job and sex entries are written through ITEM_TYPE indexes; GetItemBattleParameters
         // reads the job back from index 3.
-        info.avatar.avatar[(uint)ITEM_TYPE.GOLD] = (uint)ci.JobType();
-        info.avatar.avatar[(uint)ITEM_TYPE.CP] = (uint)ci.GenderType();
+        info.avatar.avatar[(uint)ITEM_TYPE.JOB] = (uint)ci.JobType();
+        info.avatar.avatar[(uint)ITEM_TYPE.SEX] = (uint)ci.GenderType();
 
         // Only four skill slots come from CharacterInfo; the rest stay 0.
         info.skills = new uint[8];
@@ -688,10 +688,10 @@ public static class PlayerInformationExtensions
         }
 
         //見た目服を見た目セットにする
-        info.avatar.avatar[(uint)ITEM_TYPE.FREE_CP]      = GetCostumeItemId(ci, EQUIPPED_POSITION.CAPE_COSTUME, inv);
+        info.avatar.avatar[(uint)ITEM_TYPE.HEAD_ITEM]      = GetCostumeItemId(ci, EQUIPPED_POSITION.CAPE_COSTUME, inv);
         // Each costume position is written to its own avatar entry; the pairs are not matched by
-        // name, for example CAPE_COSTUME goes to FREE_CP.
-        info.avatar.avatar[(uint)ITEM_TYPE.GUILD_STACKED]      = GetCostumeItemId(ci, EQUIPPED_POSITION.HEAD_COSTUME, inv);
+        // name, for example CAPE_COSTUME goes to HEAD_ITEM.
+        info.avatar.avatar[(uint)ITEM_TYPE.FACE_ITEM]      = GetCostumeItemId(ci, EQUIPPED_POSITION.HEAD_COSTUME, inv);
         info.avatar.avatar[(uint)ITEM_TYPE.BODY]           = GetCostumeItemId(ci, EQUIPPED_POSITION.REPLACEMENT_CLOTH, inv);
         info.avatar.avatar[(uint)ITEM_TYPE.ARHM_L]         = GetCostumeItemId(ci, EQUIPPED_POSITION.LEFT_REPLACEMENT_ARM, inv);
         info.avatar.avatar[(uint)ITEM_TYPE.ARHM_R]         = GetCostumeItemId(ci, EQUIPPED_POSITION.RIGHT_REPLACEMENT_ARM, inv);

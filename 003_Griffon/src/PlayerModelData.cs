@@ -97,13 +97,13 @@ public class PlayerModelData
 	public void SetPlayerInfo(playerinformation info)
 	{
 		uint[] avatar = info.avatar.avatar;
-		if (avatar != null && avatar.Length > (int)ITEM_TYPE.CP)
+		if (avatar != null && avatar.Length > (int)ITEM_TYPE.SEX)
 		{
 			face = (int)avatar[0];
 			hairstyle = (int)avatar[1];
 			haircolor = (int)avatar[2];
 			job = (JOB)avatar[(int)avatar_info_type.JOB];
-			gender = (GENDER)avatar[(int)ITEM_TYPE.CP];
+			gender = (GENDER)avatar[(int)ITEM_TYPE.SEX];
 		}
 		showFlags = info.avatar.visibleflag;
 		head = EquipModelID(info, EQUIPPED_POSITION.HEAD);

@@ -3,7 +3,7 @@ using BehaviourTreeAI;
 
 /// <summary>
 /// Action node that keeps the fighter walking in a random direction, picking a new direction every
-/// timeToChangeDir seconds and always reporting RUNNING.
+/// timeToChangeDir seconds and always reporting Running.
 /// </summary>
 public class RandomMoveBehaviour : BehaviourTreeAI.ActionNode 
 {

@@ -727,7 +727,7 @@ public class StandbyPvPRoomUI : StandbyRoomUIBase
         foreach (var player in ActionPartyManager.GetInstance().Members)
         {
             // The self slot is skipped because the room master does not toggle ready. Every other
-            // member must be in ready.
+            // member must be in S_READY.
             if (player.IsSelf())
             { continue; }
 
@@ -747,7 +747,7 @@ public class StandbyPvPRoomUI : StandbyRoomUIBase
 		{
 			var status = QuestRoomModel.Get().GetSlotStatus(player.PlayerInfo.slotno);
             // In mock battle every member, including self, must be in S_STANDBY rather than
-            // ready.
+            // S_READY.
             if (status != enum_slotstatus.S_STANDBY)
             {
                 //誰か一人でも準備できていなかったらやめちゃう

@@ -141,7 +141,7 @@ public class UICharacterDrama : WindowBase
 	}
 
 	/// <summary>
-	/// Loads the portrait for the first LeftChara or RightChara entry at drama_index and then calls
+	/// Loads the portrait for the first LEFT or RIGHT entry at drama_index and then calls
 	/// OnComplete. OnComplete is called exactly once: directly when there is no such entry or no
 	/// character data, otherwise by SetCharacter.
 	/// </summary>

@@ -26,7 +26,7 @@ public class UIGachaLineupSelectJob : WindowBase
 	/// <summary>
 	/// 選択職業
 	/// </summary>
-	private Solleren.Griffon.Network.JOB SelectJob = Solleren.Griffon.Network.JOB.NONE;
+	private Solleren.Griffon.Network.JOB SelectJob = Solleren.Griffon.Network.JOB.MAX;
 	
 	/// <summary>
 	/// サブ職業

@@ -136,8 +136,8 @@ public class UIGachaProductionController : UIProductionController
 
                 GriffonData.EquipmentItem master_item = item_info.ItemData;
                 Solleren.Griffon.Network.RARITY rarity = master_item.rarity;
-                // Thresholds rely on the RARITY enum order; for example, a rarity between ULTRA_RARE
-                // and GREAT_RARE gives index 3, so clips 33 and 43 play.
+                // Thresholds rely on the RARITY enum order; for example, a rarity between RARE2
+                // and SR gives index 3, so clips 33 and 43 play.
                 if(rarity < Solleren.Griffon.Network.RARITY.RARE)
                 {
                     //	UC以下
@@ -155,12 +155,12 @@ public class UIGachaProductionController : UIProductionController
                 }
                 else if(rarity < Solleren.Griffon.Network.RARITY.GREAT_RARE)
                 {
-                    //	GREAT_RARE
+                    //	SR
                     rarity_index = 3;
                 }
                 else if(rarity < Solleren.Griffon.Network.RARITY.LEGEND)
                 {
-                    //	LEGEND
+                    //	SSR
                     rarity_index = 4;
                 }
                 else

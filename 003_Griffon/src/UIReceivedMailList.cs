@@ -21,7 +21,7 @@ public class UIReceivedMailList : UIMailListBase
     }
     [SerializeField]
     private RadioButtonControl tabControl;
-    private Solleren.Griffon.Network.MAIL_CATEGORY receivedMailCategory = Solleren.Griffon.Network.MAIL_CATEGORY.CONTACTS;
+    private Solleren.Griffon.Network.MAIL_CATEGORY receivedMailCategory = Solleren.Griffon.Network.MAIL_CATEGORY.COMMON;
     private ReceivedMailFilter receivedMailFilter;
     private List<string> receivedMailFilterList;
 
@@ -217,14 +217,14 @@ public class UIReceivedMailList : UIMailListBase
         {
             case MAIL_CATEGORY.ALL:
                 return 0;
-            case MAIL_CATEGORY.CONTACTS:
+            case MAIL_CATEGORY.COMMON:
                 return 1;
             case MAIL_CATEGORY.ADMINISTRATION:
                 return 2;
-            case MAIL_CATEGORY.REWARDS:
+            case MAIL_CATEGORY.SHOP:
                 return 3;
         }
-        // Any category not listed here shows tab 0; ConvTabToCategory sends unknown tabs to CONTACTS
+        // Any category not listed here shows tab 0; ConvTabToCategory sends unknown tabs to COMMON
         // instead.
         return 0;
     }
@@ -236,12 +236,12 @@ public class UIReceivedMailList : UIMailListBase
             case 0:
                 return MAIL_CATEGORY.ALL;
             case 1:
-                return MAIL_CATEGORY.CONTACTS;
+                return MAIL_CATEGORY.COMMON;
             case 2:
                 return MAIL_CATEGORY.ADMINISTRATION;
             case 3:
-                return MAIL_CATEGORY.REWARDS;
+                return MAIL_CATEGORY.SHOP;
         }
-        return MAIL_CATEGORY.CONTACTS;
+        return MAIL_CATEGORY.COMMON;
     }
 }

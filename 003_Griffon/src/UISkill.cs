@@ -95,7 +95,7 @@ public class UISkill : WindowBase
 		model.ResetAllNodeNowViewingStatus();
 		// The initial selection is always the Attack root; it may be null, and Setup is still
 		// called with null.
-		this.activeSkillNode = model.GetRootSkill(SkillTreeNode.AncestryType.Gaurd);
+		this.activeSkillNode = model.GetRootSkill(SkillTreeNode.AncestryType.Attack);
 		if (this.activeSkillNode != null)
 		{
 			this.activeSkillNode.IsNowViewing = true;

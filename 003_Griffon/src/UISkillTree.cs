@@ -37,7 +37,7 @@ public class UISkillTree : GriffonBehaviour
 		int count = 0;
 		// Order matters: the position in this array selects AncestryRootObjects and
 		// AncestryTitles, so both lists need at least three entries.
-		var dispList = new SkillTreeNode.AncestryType[] {SkillTreeNode.AncestryType.Normal, SkillTreeNode.AncestryType.Special, SkillTreeNode.AncestryType.Gaurd};
+		var dispList = new SkillTreeNode.AncestryType[] {SkillTreeNode.AncestryType.AW_Hazard, SkillTreeNode.AncestryType.AW_Affinity, SkillTreeNode.AncestryType.ATTACK};
 		foreach (var type in dispList)
 		{
 			var root = model.GetRootSkill(type);

@@ -43,11 +43,11 @@ public class UIWantedGuildList : WindowBase
     private SortedList<GUILD_RECRUITMENT_SORT_KEY, string> sortItemList = new SortedList<GUILD_RECRUITMENT_SORT_KEY, string>()
     {
         { GUILD_RECRUITMENT_SORT_KEY.UPDATED_AT_DESC, StringTableHelper.GetStringData(74, 54) },
-        { GUILD_RECRUITMENT_SORT_KEY.POPULATION_DESC, StringTableHelper.GetStringData(74, 55) },
-        { GUILD_RECRUITMENT_SORT_KEY.CONTRIBUTION_ASC, StringTableHelper.GetStringData(74, 56) },
+        { GUILD_RECRUITMENT_SORT_KEY.TOTAL_POWER, StringTableHelper.GetStringData(74, 55) },
+        { GUILD_RECRUITMENT_SORT_KEY.AVERAGE_LEVEL, StringTableHelper.GetStringData(74, 56) },
     };
 
-    private GUILD_RECRUITMENT_SORT_KEY sortKey = GUILD_RECRUITMENT_SORT_KEY.POPULATION_DESC;
+    private GUILD_RECRUITMENT_SORT_KEY sortKey = GUILD_RECRUITMENT_SORT_KEY.TOTAL_POWER;
 
     public override void Open()
     {

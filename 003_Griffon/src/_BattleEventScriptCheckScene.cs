@@ -31,7 +31,7 @@ public class _BattleEventScriptCheckScene : MonoBehaviour
     private DebugScenarioEvent scenarioEvent = null;
 
     [SerializeField]
-    private JOB SelfJob = JOB.NONE;
+    private JOB SelfJob = JOB.EVENT;
 
     // Use this for initialization
     void Start ()

@@ -42,6 +42,11 @@ namespace Solleren.Griffon.Network
 		SUPPORT_12,
 		END,
 		NONE = 100,
+		/// <summary>
+		/// The position EquipmentToggleShow gives an index it does not know (none of its three); it
+		/// holds NONE's 100.
+		/// </summary>
+		HAND_RHR = 100,
 		BACK = 101,
 		SARI = 102,
 		HALF_SARI = 103,

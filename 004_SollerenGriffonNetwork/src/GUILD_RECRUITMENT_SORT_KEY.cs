@@ -7,6 +7,9 @@ namespace Solleren.Griffon.Network
 		/// </summary>
 		UPDATED_AT_DESC = 1,
 		POPULATION_DESC,
-		CONTRIBUTION_ASC
+		CONTRIBUTION_ASC,
+		// The recruitment list's own sort keys (total power, average level), sent as these codes.
+		TOTAL_POWER = 2,
+		AVERAGE_LEVEL = 3,
 	}
 }

@@ -14,6 +14,12 @@ namespace Solleren.Griffon.Network
         CP = 4,         // 課金アイテム
         FREE_CP = 5,    // フリーコイン
         GUILD_STACKED = 6, //ギルド個数で数えるアイテム
+        // Indexes into a player's avatar array (face, hairstyle and hair colour at 0 to 2): the job at 3,
+        // where the standby screens and the battle data read it back, then sex and the costume entries.
+        JOB = 3,
+        SEX = 4,
+        HEAD_ITEM = 5,
+        FACE_ITEM = 6,
         BODY = 7,
         ARHM_L = 8,
         ARHM_R = 9,

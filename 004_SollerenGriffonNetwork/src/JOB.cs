@@ -26,5 +26,12 @@ namespace Solleren.Griffon.Network
         WIZARD = 302,
         ALCHEMIST = 303,
         NONE = 0,
+        /// <summary>
+        /// Defaults that name no job (a debug scene's event player, selections not made yet); they
+        /// hold NONE's 0.
+        /// </summary>
+        EVENT = 0,
+        JOB_NUM = 0,
+        MAX = 0,
     }
 }

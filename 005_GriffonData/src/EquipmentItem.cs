@@ -179,7 +179,7 @@ namespace GriffonData
             return item == null || item.icon_id == ItemIconData.EmptyItemIconID;
         }
         /// <summary>
-        /// Ties go to WEAPON: atk 10 + matk 0 against def 5 + mdef 5 gives 10 &gt;= 10, so WEAPON.
+        /// Ties go to ATTACK: atk 10 + matk 0 against def 5 + mdef 5 gives 10 &gt;= 10, so ATTACK.
         /// A null base_param throws.
         /// </summary>
         public static DISP_PARAM_TYPE? Read_DispParamType(EquipmentItem item)

@@ -44,6 +44,12 @@ namespace GriffonData
 			Normal = 1,
 			Special = 2,
 			Gaurd = 3,//見た目はアクティブスキルの表示
+			// The skill screen's names for the three trees it shows (the attack tree it opens on, the
+			// hazard and affinity trees), at the trees it opens; no data gives their numbers.
+			AW_Hazard = 1,
+			AW_Affinity = 2,
+			ATTACK = 3,
+			Attack = 3,
 		}
 
 		/// <summary>

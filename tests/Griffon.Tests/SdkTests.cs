@@ -111,7 +111,7 @@ namespace Griffon.Tests
 			// As BattleScene.OfflineBoot reads its player and quest.
 			var player = PlayerInformationExtensions.Convert(UserInfoModel.Get().GetSelectedCharacter());
 			Assert.Equal(("self", 7, (uint)JOB.WIZARD, (uint)GENDER.FEMALE),
-				(player.personaldata.name, (int)player.baseinfo.level, player.avatar.avatar[(uint)ITEM_TYPE.GOLD], player.avatar.avatar[(uint)ITEM_TYPE.CP]));
+				(player.personaldata.name, (int)player.baseinfo.level, player.avatar.avatar[(uint)ITEM_TYPE.JOB], player.avatar.avatar[(uint)ITEM_TYPE.SEX]));
 			Assert.Equal(5, UserInfoModel.Get().WebRoomInfo.MasterQuestId.code);
 		}
 	}

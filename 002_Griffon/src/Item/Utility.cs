@@ -47,7 +47,7 @@ namespace Item{
         }
 
         /// <summary>
-        /// Relies on the enum values from SUPPORT_1 to SUPPORT_12 being
+        /// Relies on the enum values from SUPPORT_ATTRIBUTE_EFFECT_UP to SUPPORT_DARK_BAN being
         /// contiguous; any value added between them counts as support.
         /// </summary>
         public static bool IsSupport(EQUIPPED_POSITION position)

@@ -21,7 +21,7 @@ namespace Griffon.Models
         /// The field starts as USER but the constructor sets NoticeCategory, so USER is never
         /// observed after construction.
         /// </summary>
-        private MAIL_CATEGORY _selectReceivedMailCategory = MAIL_CATEGORY.CONTACTS;
+        private MAIL_CATEGORY _selectReceivedMailCategory = MAIL_CATEGORY.USER;
         public MAIL_CATEGORY SelectReceivedMailCategory
         {
             get
@@ -72,10 +72,10 @@ namespace Griffon.Models
 
             // These four are the only receive categories; lookups for any other category return
             // null.
-            AddReceivedMailModel(MAIL_CATEGORY.ALL);
-            AddReceivedMailModel(MAIL_CATEGORY.CONTACTS);
+            AddReceivedMailModel(MAIL_CATEGORY.NoticeCategory);
+            AddReceivedMailModel(MAIL_CATEGORY.USER);
             AddReceivedMailModel(MAIL_CATEGORY.ADMINISTRATION);
-            AddReceivedMailModel(MAIL_CATEGORY.REWARDS);
+            AddReceivedMailModel(MAIL_CATEGORY.RepaireItem);
 
 
             // 送信済みメールのモデルを生成
@@ -86,7 +86,7 @@ namespace Griffon.Models
             // 初期選択値を代入
             SelectSendMailCategory = SEND_MAIL_CATEGORY.ALL;
             // 初期選択値を代入
-            SelectReceivedMailCategory = MAIL_CATEGORY.ALL;
+            SelectReceivedMailCategory = MAIL_CATEGORY.NoticeCategory;
         }
 
         public event Action<MailModel> OnChange;
@@ -142,12 +142,12 @@ namespace Griffon.Models
         {
             // Fetching NoticeCategory resets every other category; fetching any other category
             // resets only NoticeCategory.
-            if (model.Category == MAIL_CATEGORY.ALL)
+            if (model.Category == MAIL_CATEGORY.NoticeCategory)
             {
                 // NoticeCategoryの場合、一度に全取得する。
                 foreach (var item in ReceivedMailModels)
                 {
-                    if (item.Key != MAIL_CATEGORY.ALL)
+                    if (item.Key != MAIL_CATEGORY.NoticeCategory)
                     {
                         item.Value.Reset();
                     }
@@ -157,7 +157,7 @@ namespace Griffon.Models
             {
                 // The indexer throws if NoticeCategory is absent, which only happens after Dispose
                 // has cleared the list.
-                ReceivedMailModels[MAIL_CATEGORY.ALL].Reset();
+                ReceivedMailModels[MAIL_CATEGORY.NoticeCategory].Reset();
             }
         }
 

@@ -188,9 +188,9 @@ namespace Griffon.Models
         {
             switch (state)
             {
-				case PLAY_STATE.WITHIN_1_DAY:	// 対人戦中
-				case PLAY_STATE.WITHIN_3_DAY:		// ＮＰＣ戦中
-				case PLAY_STATE.MORE_3_DAY:  // 外周戦中
+				case PLAY_STATE.IN_BATTLE_WITH_PLAYER:	// 対人戦中
+				case PLAY_STATE.IN_BATTLE_WITH_NPC:		// ＮＰＣ戦中
+				case PLAY_STATE.OUT_GUILD_LYTTON_AREA:  // 外周戦中
 					{
 						DateTime now = DateTime.UtcNow;
 						// Compared with UtcNow, so lastAccessedAt must be in UTC for the span to

@@ -239,7 +239,7 @@ namespace Griffon.Models
 		}
 
 		/// <summary>
-		/// Counts PLAYER, NPC, ready and NOTREADY slots as occupied; every other status, including
+		/// Counts PLAYER, NPC, READY and NOTREADY slots as occupied; every other status, including
 		/// CLOSED, is left out.
 		/// </summary>
 		public int GetRoomPlayerCount()

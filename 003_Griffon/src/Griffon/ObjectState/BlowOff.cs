@@ -102,7 +102,7 @@ namespace Griffon.ObjectState
             {
                 battleData.MoveCtrl.UpdateForceMove(velocityH);
             }
-            // DOWN_ED is timed to finish as remainTime reaches 0. It is held back while the
+            // DOWN_END is timed to finish as remainTime reaches 0. It is held back while the
             // object is fainted.
             if (remainTime <= downEndMotionTime && !battleData.ConditionCtrl.IsActiveFaint())
             {
