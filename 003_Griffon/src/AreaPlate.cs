@@ -200,7 +200,7 @@ public class AreaPlate : GriffonBehaviour
     {
         // A missing param uses ATTRIBUTE.Invalid, and the same sprite is set on both the normal
         // and daily plates.
-        ATTRIBUTE attribute = param != null ? param.masterData.attribute : ATTRIBUTE.ATTRIBUTE_MAX;
+        ATTRIBUTE attribute = param != null ? param.masterData.attribute : ATTRIBUTE.Invalid;
         string spriteName = ResourcesManager.GetAttributeSpriteName(attribute);
         this.attributeSprite.spriteName = spriteName;
         this.dailyAttributeSprite.spriteName = spriteName;

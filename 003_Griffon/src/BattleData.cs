@@ -119,7 +119,7 @@ public class BattleData : MonoBehaviour
             case Solleren.Griffon.Network.ATTRIBUTE.EARTH:
                 return ConditionCtrl.GetBuffParameter(ConditionAction.RESISTANCE_ATTRIBUTE_EARTH);
 
-            case Solleren.Griffon.Network.ATTRIBUTE.WIND:
+            case Solleren.Griffon.Network.ATTRIBUTE.SHADOW:
                 return ConditionCtrl.GetBuffParameter(ConditionAction.RESISTANCE_ATTRIBUTE_SHADOW);
 
             case Solleren.Griffon.Network.ATTRIBUTE.DARK:

@@ -73,7 +73,7 @@ public class BattlePlayerCharacter : PlayerCharacter {
 
         // Rangers get RAPID states in place of DASH, matching the charge file loaded in
         // PlayerAction.
-        if (battleData.JobCategory != JOB_CATEGORY.FIGHTER_CATEGORY)
+        if (battleData.JobCategory != JOB_CATEGORY.RANGER)
         {
             stateCtrl.AddObjectState(Griffon.ObjectState.OBJECT_STATE.DASH);
         }

@@ -30,7 +30,7 @@ public class BattlePlayerTest : MonoBehaviour
 		}
 
 		//初期化
-		DebugSetup.MakePlayer( "self", GENDER.MALE, JOB.WARRIOR, 1 );
+		DebugSetup.MakePlayer( "self", GENDER.MALE, JOB.BLADE, 1 );
 
 		Griffon.Models.UserInfoModel.Get().WebRoomInfo.MasterQuestId = GriffonData.QuestIdentifier.Default;
 

@@ -1322,9 +1322,9 @@ public static class DamageCalculation
 				// The matchup forms a cycle: vanguard is weak against rear guard, rear guard
 				// against tricks, and tricks against vanguard. A null on either side never
 				// matches.
-				case JOB_CATEGORY.WARRIOR_CATEGORY:	return target.GetValueOrDefault() == JOB_CATEGORY.MAGICIAN_CATEGORY && target.HasValue;
-				case JOB_CATEGORY.FIGHTER_CATEGORY:	return target.GetValueOrDefault() == JOB_CATEGORY.WARRIOR_CATEGORY && target.HasValue;
-				case JOB_CATEGORY.MAGICIAN_CATEGORY:	return target.GetValueOrDefault() == JOB_CATEGORY.FIGHTER_CATEGORY && target.HasValue;
+				case JOB_CATEGORY.VANGUARD:	return target.GetValueOrDefault() == JOB_CATEGORY.REAR_GUARD && target.HasValue;
+				case JOB_CATEGORY.TRICKS:	return target.GetValueOrDefault() == JOB_CATEGORY.VANGUARD && target.HasValue;
+				case JOB_CATEGORY.REAR_GUARD:	return target.GetValueOrDefault() == JOB_CATEGORY.TRICKS && target.HasValue;
 			}
 		}
 
@@ -1339,9 +1339,9 @@ public static class DamageCalculation
 			{
 				// This is the inverse of the weak cycle. Every class is strong against exactly one
 				// other.
-				case JOB_CATEGORY.WARRIOR_CATEGORY:	return target.GetValueOrDefault() == JOB_CATEGORY.FIGHTER_CATEGORY && target.HasValue;
-				case JOB_CATEGORY.FIGHTER_CATEGORY:	return target.GetValueOrDefault() == JOB_CATEGORY.MAGICIAN_CATEGORY && target.HasValue;
-				case JOB_CATEGORY.MAGICIAN_CATEGORY:	return target.GetValueOrDefault() == JOB_CATEGORY.WARRIOR_CATEGORY && target.HasValue;
+				case JOB_CATEGORY.VANGUARD:	return target.GetValueOrDefault() == JOB_CATEGORY.TRICKS && target.HasValue;
+				case JOB_CATEGORY.TRICKS:	return target.GetValueOrDefault() == JOB_CATEGORY.REAR_GUARD && target.HasValue;
+				case JOB_CATEGORY.REAR_GUARD:	return target.GetValueOrDefault() == JOB_CATEGORY.VANGUARD && target.HasValue;
 			}
 		}
 
@@ -1456,21 +1456,21 @@ public static class DamageCalculation
 			//	エリア特効
 			case	EX_ATTACK_TYPE.BUILDING						:return	(target.IsBuilding == true);
 			//	プレイヤー特効
-			case	EX_ATTACK_TYPE.BASE_WARRIOR				:return	(target.JobCategory == JOB_CATEGORY.WARRIOR_CATEGORY);
-			case	EX_ATTACK_TYPE.BASE_FIGHTER				:return	(target.JobCategory == JOB_CATEGORY.FIGHTER_CATEGORY);
-			case	EX_ATTACK_TYPE.BASE_MAGICIAN			:return	(target.JobCategory == JOB_CATEGORY.MAGICIAN_CATEGORY);
-			case	EX_ATTACK_TYPE.WARRIOR				:return	(target.Job == JOB.WARRIOR);
-			case	EX_ATTACK_TYPE.SWORDMASTER				:return	(target.Job == JOB.SWORDMASTER);
-			case	EX_ATTACK_TYPE.PALADIN				:return	(target.Job == JOB.PALADIN);
-			case	EX_ATTACK_TYPE.BERSERKER			:return	(target.Job == JOB.BERSERKER);
-			case	EX_ATTACK_TYPE.FIGHTER			:return	(target.Job == JOB.FIGHTER);
-			case	EX_ATTACK_TYPE.MONK				:return	(target.Job == JOB.MONK);
-			case	EX_ATTACK_TYPE.ASSASSIN			:return	(target.Job == JOB.ASSASSIN);
-			case	EX_ATTACK_TYPE.NINJA				:return	(target.Job == JOB.NINJA);
-			case	EX_ATTACK_TYPE.MAGICIAN					:return	(target.Job == JOB.MAGICIAN);
-			case	EX_ATTACK_TYPE.WARLOCK		:return	(target.Job == JOB.WARLOCK);
-			case	EX_ATTACK_TYPE.WIZARD		:return	(target.Job == JOB.WIZARD);
-			case	EX_ATTACK_TYPE.ALCHEMIST		:return	(target.Job == JOB.ALCHEMIST);
+			case	EX_ATTACK_TYPE.PLAYER_VANGUARD				:return	(target.JobCategory == JOB_CATEGORY.VANGUARD);
+			case	EX_ATTACK_TYPE.PLAYER_TRICKS				:return	(target.JobCategory == JOB_CATEGORY.TRICKS);
+			case	EX_ATTACK_TYPE.PLAYER_REAR_GUARD			:return	(target.JobCategory == JOB_CATEGORY.REAR_GUARD);
+			case	EX_ATTACK_TYPE.PLAYER_ATTACKER				:return	(target.Job == JOB.ATTACKER);
+			case	EX_ATTACK_TYPE.PLAYER_DEFENDER				:return	(target.Job == JOB.DEFENDER);
+			case	EX_ATTACK_TYPE.PLAYER_TANKER				:return	(target.Job == JOB.TANKER);
+			case	EX_ATTACK_TYPE.PLAYER_MAGE_WHITE			:return	(target.Job == JOB.MAGE_WHITE);
+			case	EX_ATTACK_TYPE.PLAYER_MAGE_BLACK			:return	(target.Job == JOB.MAGE_BLACK);
+			case	EX_ATTACK_TYPE.PLAYER_MAGE_BURN				:return	(target.Job == JOB.MAGE_BURN);
+			case	EX_ATTACK_TYPE.PLAYER_MAGE_FROZEN			:return	(target.Job == JOB.MAGE_FROZEN);
+			case	EX_ATTACK_TYPE.PLAYER_MAGE_ELEC				:return	(target.Job == JOB.MAGE_ELEC);
+			case	EX_ATTACK_TYPE.PLAYER_THIEF					:return	(target.Job == JOB.THIEF);
+			case	EX_ATTACK_TYPE.PLAYER_MAGEKNIGHT_MUSIN		:return	(target.Job == JOB.MAGICSOLDIER_WU);
+			case	EX_ATTACK_TYPE.PLAYER_MAGEKNIGHT_DOKUMU		:return	(target.Job == JOB.MAGICSOLDIER_WI);
+			case	EX_ATTACK_TYPE.PLAYER_MAGEKNIGHT_HYOUMU		:return	(target.Job == JOB.MAGICSOLDIER_WC);
 		}
 
 		return false;

@@ -584,17 +584,17 @@ public class EventScriptBase : GriffonBehaviour {
         // DEATH_KNIGHT.
         switch (selectChara.JobType())
         {
-            case JOB.WARLOCK:
-            case JOB.WIZARD:
-                if (job == JOB.ALCHEMIST) return true;
+            case JOB.KNIGHT:
+            case JOB.KING:
+                if (job == JOB.DEATH_KNIGHT) return true;
                 break;
-            case JOB.SWORDMASTER:
-            case JOB.PALADIN:
+            case JOB.AXE_MAN:
+            case JOB.CHAMPION:
                 if (job == JOB.BERSERKER) return true;
                 break;
-            case JOB.MONK:
-            case JOB.ASSASSIN:
-                if (job == JOB.NINJA) return true;
+            case JOB.SWORD_MAN:
+            case JOB.HERO:
+                if (job == JOB.ZENKAI_WARRIOR) return true;
                 break;
         }
         return false;
@@ -609,18 +609,18 @@ public class EventScriptBase : GriffonBehaviour {
         // Throws when no character is selected.
         switch (info.JobType())
         {
-            case JOB.WARLOCK:
-            case JOB.WIZARD:
-                return info.SwitchableJobCodes.Exists((obj) => { return obj.HasValue && obj.Value == (int)JOB.ALCHEMIST; });
-            case JOB.SWORDMASTER:
-            case JOB.PALADIN:
+            case JOB.KNIGHT:
+            case JOB.KING:
+                return info.SwitchableJobCodes.Exists((obj) => { return obj.HasValue && obj.Value == (int)JOB.DEATH_KNIGHT; });
+            case JOB.AXE_MAN:
+            case JOB.CHAMPION:
                 return info.SwitchableJobCodes.Exists((obj) => { return obj.HasValue && obj.Value == (int)JOB.BERSERKER; });
-            case JOB.MONK:
-            case JOB.ASSASSIN:
-                return info.SwitchableJobCodes.Exists((obj) => { return obj.HasValue && obj.Value == (int)JOB.NINJA; });
-            case JOB.ALCHEMIST:
+            case JOB.SWORD_MAN:
+            case JOB.HERO:
+                return info.SwitchableJobCodes.Exists((obj) => { return obj.HasValue && obj.Value == (int)JOB.ZENKAI_WARRIOR; });
+            case JOB.DEATH_KNIGHT:
             case JOB.BERSERKER:
-            case JOB.NINJA:
+            case JOB.ZENKAI_WARRIOR:
                 // A character already on a switch job counts as completed.
                 return true;
         }

@@ -362,33 +362,33 @@ public class ItemIcon : UIItemIconBase
         {
             switch (equip_jobs[i])
             {
-                case Solleren.Griffon.Network.JOB.WARRIOR:
+                case Solleren.Griffon.Network.JOB.ATTACKER_1st:
                     make_num |= 1;
                     break;
-                case Solleren.Griffon.Network.JOB.SWORDMASTER:
+                case Solleren.Griffon.Network.JOB.ATTACKER_SECOND_1:
                     make_num |= 2;
                     break;
-                case Solleren.Griffon.Network.JOB.PALADIN:
+                case Solleren.Griffon.Network.JOB.ATTACKER_SECOND_2:
                     make_num |= 4;
                     break;
 
-                case Solleren.Griffon.Network.JOB.FIGHTER:
+                case Solleren.Griffon.Network.JOB.DEFENDER_1st:
                     make_num |= 16;
                     break;
-                case Solleren.Griffon.Network.JOB.MONK:
+                case Solleren.Griffon.Network.JOB.DEFENDER_SECOND_1:
                     make_num |= 32;
                     break;
-                case Solleren.Griffon.Network.JOB.ASSASSIN:
+                case Solleren.Griffon.Network.JOB.DEFENDER_SECOND_2:
                     make_num |= 64;
                     break;
 
-                case Solleren.Griffon.Network.JOB.MAGICIAN:
+                case Solleren.Griffon.Network.JOB.CHARGER_1st:
                     make_num |= 256;
                     break;
-                case Solleren.Griffon.Network.JOB.WARLOCK:
+                case Solleren.Griffon.Network.JOB.CHARGER_SECOND_1:
                     make_num |= 512;
                     break;
-                case Solleren.Griffon.Network.JOB.WIZARD:
+                case Solleren.Griffon.Network.JOB.CHARGER_SECOND_2:
                     make_num |= 1024;
                     break;
 

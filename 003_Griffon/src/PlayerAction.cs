@@ -37,7 +37,7 @@ public class PlayerAction : ActionBase {
 		LoadActionFile ("Action/ACT_STATUS");
 		// Rangers get the charge action file in place of dash; this matches the RAPID states given
 		// to rangers in BattlePlayerCharacter.
-		if (modelData.job.JobCategory () != JOB_CATEGORY.FIGHTER_CATEGORY) {
+		if (modelData.job.JobCategory () != JOB_CATEGORY.RANGER) {
 			LoadActionFile ("Action/ACT_DASH");
 		} else {
 			LoadActionFile ("Action/ACT_CHARGE");

@@ -662,13 +662,13 @@ public class PlayerBattleData : BattleData
         float hpDamageReductionLimit = 0.0f;
         switch (JobCategory)
         {
-            case JOB_CATEGORY.WARRIOR_CATEGORY:
+            case JOB_CATEGORY.SOLDIER:
                 hpDamageReductionLimit = 0.20f;
                 break;
-            case JOB_CATEGORY.MAGICIAN_CATEGORY:
+            case JOB_CATEGORY.WIZARD:
                 hpDamageReductionLimit = 0.25f;
                 break;
-            case JOB_CATEGORY.FIGHTER_CATEGORY:
+            case JOB_CATEGORY.AMBUSHER:
                 hpDamageReductionLimit = 0.25f;
                 break;
             default:

@@ -12,7 +12,7 @@ public class PlayerController : MonoBehaviour
 	{
 		// Ranged jobs get the long-range control; every other category, including an unknown one,
 		// falls back to short-range control.
-		if (playerData.JobCategory() == Solleren.Griffon.Network.JOB_CATEGORY.MAGICIAN_CATEGORY)
+		if (playerData.JobCategory() == Solleren.Griffon.Network.JOB_CATEGORY.RANGED_ATTACK)
 		{
 			jobControl = new LongRangeJobControl();
 		}

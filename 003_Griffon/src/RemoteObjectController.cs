@@ -269,7 +269,7 @@ public class RemoteObjectController : MonoBehaviour
 
             // Defence-category players fire normal attacks directly without a state change, so
             // they keep moving while attacking.
-            if(this.battleData.JobCategory == JOB_CATEGORY.MAGICIAN_CATEGORY && IsNormalAttackSkill(actionID)) {
+            if(this.battleData.JobCategory == JOB_CATEGORY.DEFENCE && IsNormalAttackSkill(actionID)) {
                 FireStandAloneSkill(skillData, skillActionData);
             } else {
                 // Fixed-control trajectories keep the object where it is; all others snap movement

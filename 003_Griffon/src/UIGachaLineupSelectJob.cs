@@ -81,15 +81,15 @@ public class UIGachaLineupSelectJob : WindowBase
 		// page.
 		switch (category)
 		{
-		case Solleren.Griffon.Network.JOB_CATEGORY.WARRIOR_CATEGORY:
+		case Solleren.Griffon.Network.JOB_CATEGORY.ATTACK:
 			{
 				return 0;
 			}
-		case Solleren.Griffon.Network.JOB_CATEGORY.FIGHTER_CATEGORY:
+		case Solleren.Griffon.Network.JOB_CATEGORY.DEFINE:
 			{
 				return 1;
 			}
-		case Solleren.Griffon.Network.JOB_CATEGORY.MAGICIAN_CATEGORY:
+		case Solleren.Griffon.Network.JOB_CATEGORY.SUPPORT:
 			{
 				return 2;
 			}

@@ -138,27 +138,27 @@ public class UIGachaProductionController : UIProductionController
                 Solleren.Griffon.Network.RARITY rarity = master_item.rarity;
                 // Thresholds rely on the RARITY enum order; for example, a rarity between RARE2
                 // and SR gives index 3, so clips 33 and 43 play.
-                if(rarity < Solleren.Griffon.Network.RARITY.RARE)
+                if(rarity < Solleren.Griffon.Network.RARITY.COMMON2)
                 {
                     //	UC以下
                     rarity_index = 0;
                 }
-                else if(rarity < Solleren.Griffon.Network.RARITY.SUPER_RARE)
+                else if(rarity < Solleren.Griffon.Network.RARITY.RARE1)
                 {
                     //	C
                     rarity_index = 1;
                 }
-                else if(rarity < Solleren.Griffon.Network.RARITY.ULTRA_RARE)
+                else if(rarity < Solleren.Griffon.Network.RARITY.RARE2)
                 {
                     //	R
                     rarity_index = 2;
                 }
-                else if(rarity < Solleren.Griffon.Network.RARITY.GREAT_RARE)
+                else if(rarity < Solleren.Griffon.Network.RARITY.SR)
                 {
                     //	SR
                     rarity_index = 3;
                 }
-                else if(rarity < Solleren.Griffon.Network.RARITY.LEGEND)
+                else if(rarity < Solleren.Griffon.Network.RARITY.SSR)
                 {
                     //	SSR
                     rarity_index = 4;

@@ -119,12 +119,12 @@ public class UIJobIcon : GriffonBehaviour
 
 		switch(jobCategory)
 		{
-		case JOB_CATEGORY.WARRIOR_CATEGORY:
-			return JOB.WARRIOR;
-		case JOB_CATEGORY.MAGICIAN_CATEGORY:
-			return JOB.MAGICIAN;
-		case JOB_CATEGORY.FIGHTER_CATEGORY:
-			return JOB.FIGHTER;
+		case JOB_CATEGORY.SWORDS:
+			return JOB.SWORDS;
+		case JOB_CATEGORY.MAGICSWORDS:
+			return JOB.MAGIC_SWORDS;
+		case JOB_CATEGORY.LANCER:
+			return JOB.LANCER;
 		}
 
 		return job;

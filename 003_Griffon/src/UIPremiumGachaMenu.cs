@@ -118,21 +118,21 @@ public class UIPremiumGachaMenu : WindowBase
 		{
 			// This is kept as the fallback when the category is null or is none of the three cases
 			// below.
-			Solleren.Griffon.Network.JOB jobType = Solleren.Griffon.Network.JOB.WARRIOR;
+			Solleren.Griffon.Network.JOB jobType = Solleren.Griffon.Network.JOB.LORD_GALLIARD_MASTER;
 			
 			Solleren.Griffon.Network.JOB_CATEGORY? job_cate = Griffon.Models.UserInfoModel.Get().GetSelectedCharacter().JobCategory;
 			if( job_cate != null )
 			{
 				switch( ( Solleren.Griffon.Network.JOB_CATEGORY )job_cate )
 				{
-				case Solleren.Griffon.Network.JOB_CATEGORY.WARRIOR_CATEGORY:
-					jobType = Solleren.Griffon.Network.JOB.WARRIOR;
+				case Solleren.Griffon.Network.JOB_CATEGORY.LORD_GALLIARD:
+					jobType = Solleren.Griffon.Network.JOB.LORD_GALLIARD_MASTER;
 					break;
-				case Solleren.Griffon.Network.JOB_CATEGORY.FIGHTER_CATEGORY:
-					jobType = Solleren.Griffon.Network.JOB.FIGHTER;
+				case Solleren.Griffon.Network.JOB_CATEGORY.WIZARD:
+					jobType = Solleren.Griffon.Network.JOB.WIZARD_MASTER;
 					break;
-				case Solleren.Griffon.Network.JOB_CATEGORY.MAGICIAN_CATEGORY:
-					jobType = Solleren.Griffon.Network.JOB.MAGICIAN;
+				case Solleren.Griffon.Network.JOB_CATEGORY.ENCHANTER_ALCHEMIST:
+					jobType = Solleren.Griffon.Network.JOB.ENCHANTER_ALCHEMIST_MASTER;
 					break;
 				}
 			}

@@ -31,7 +31,7 @@ public class _DebugQuestScene : MonoBehaviour
 {
     public int QuestID = 1;
     public GENDER m_gender = GENDER.MALE;
-    public JOB m_job = JOB.WARRIOR;
+    public JOB m_job = JOB.SOLDIER;
 
     public int m_level = 1;
 

@@ -9,7 +9,7 @@ public class _EventScriptEditScene : MonoBehaviour
     public int index = 1;
 
     public GENDER m_gender = GENDER.MALE;
-    public JOB m_job = JOB.WARRIOR;
+    public JOB m_job = JOB.SOLDIER;
 
     public int m_level = 1;
 

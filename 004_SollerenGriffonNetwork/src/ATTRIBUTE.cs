@@ -12,6 +12,13 @@ namespace Solleren.Griffon.Network
 		WIND,
 		LIGHT,
 		DARK,
-		ATTRIBUTE_MAX
+		ATTRIBUTE_MAX,
+		/// <summary>
+		/// Invalid marks no attribute (an area plate without data), at ATTRIBUTE_MAX's number; SHADOW,
+		/// the battle data's name beside the shadow resistance, holds the WIND it was matched with by
+		/// elimination.
+		/// </summary>
+		Invalid = ATTRIBUTE_MAX,
+		SHADOW = WIND,
 	}
 }

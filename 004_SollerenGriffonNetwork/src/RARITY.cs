@@ -26,5 +26,23 @@ namespace Solleren.Griffon.Network
         /// Highest tier, with no plus steps.
         /// </summary>
         LEGEND = 50,
+        /// <summary>
+        /// The gacha production's tier thresholds, the equipment's colour steps and the feed's
+        /// purple rarity: other scales than the tiers above. Nothing shows their numbers; each holds
+        /// the tier it was matched with by its place in its file.
+        /// </summary>
+        COMMON2 = 10,
+        RARE1 = 20,
+        RARE2 = 30,
+        SR = 40,
+        SSR = 50,
+        RARE_YELLOW = 23,
+        RARE_EMERALD = 33,
+        RARE_GOLD = 43,
+        TRANCE = 16,
+        TRANCE_YELLOW = 26,
+        TRANCE_EMERALD = 36,
+        TRANCE_GOLD = 46,
+        RARITY_PURPLE_1 = 30,
     }
 }

@@ -196,14 +196,14 @@ namespace GriffonData
             switch (rarity)
             {
                 case RARITY.RARE:
-                case RARITY.SUPER_RARE_PLUS:
-                case RARITY.ULTRA_RARE_PLUS:
-                case RARITY.GREAT_RARE_PLUS:
+                case RARITY.RARE_YELLOW:
+                case RARITY.RARE_EMERALD:
+                case RARITY.RARE_GOLD:
                     return 1;
-                case RARITY.RARE_PLUS_PLUS:
-                case RARITY.SUPER_RARE_PLUS_PLUS:
-                case RARITY.ULTRA_RARE_PLUS_PLUS:
-                case RARITY.GREAT_RARE_PLUS_PLUS:
+                case RARITY.TRANCE:
+                case RARITY.TRANCE_YELLOW:
+                case RARITY.TRANCE_EMERALD:
+                case RARITY.TRANCE_GOLD:
                     return 2;
                 default:
                     return 0;

@@ -562,7 +562,7 @@ namespace Griffon.Models
                         {
                             // One item of purple rarity or higher is enough to expire both feed
                             // caches, so the loop stops at the first one.
-                            if (workEq.ItemData.rarity >= RARITY.ULTRA_RARE)
+                            if (workEq.ItemData.rarity >= RARITY.RARITY_PURPLE_1)
                             {                                
                                 FeedModel.Get().GetDicFeedModel(FeedFilterType.All).ResetRequestTime();
                                 FeedModel.Get().GetDicFeedModel(FeedFilterType.Item).ResetRequestTime();
