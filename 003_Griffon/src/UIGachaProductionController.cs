@@ -136,31 +136,31 @@ public class UIGachaProductionController : UIProductionController
 
                 GriffonData.EquipmentItem master_item = item_info.ItemData;
                 Solleren.Griffon.Network.RARITY rarity = master_item.rarity;
-                // Thresholds rely on the RARITY enum order; for example, a rarity between ULTRA_RARE
-                // and GREAT_RARE gives index 3, so clips 33 and 43 play.
-                if(rarity < Solleren.Griffon.Network.RARITY.RARE)
+                // Thresholds rely on the RARITY enum order; for example, a rarity between RARE2
+                // and SR gives index 3, so clips 33 and 43 play.
+                if(rarity < Solleren.Griffon.Network.RARITY.COMMON2)
                 {
                     //	UC以下
                     rarity_index = 0;
                 }
-                else if(rarity < Solleren.Griffon.Network.RARITY.SUPER_RARE)
+                else if(rarity < Solleren.Griffon.Network.RARITY.RARE1)
                 {
                     //	C
                     rarity_index = 1;
                 }
-                else if(rarity < Solleren.Griffon.Network.RARITY.ULTRA_RARE)
+                else if(rarity < Solleren.Griffon.Network.RARITY.RARE2)
                 {
                     //	R
                     rarity_index = 2;
                 }
-                else if(rarity < Solleren.Griffon.Network.RARITY.GREAT_RARE)
+                else if(rarity < Solleren.Griffon.Network.RARITY.SR)
                 {
-                    //	GREAT_RARE
+                    //	SR
                     rarity_index = 3;
                 }
-                else if(rarity < Solleren.Griffon.Network.RARITY.LEGEND)
+                else if(rarity < Solleren.Griffon.Network.RARITY.SSR)
                 {
-                    //	LEGEND
+                    //	SSR
                     rarity_index = 4;
                 }
                 else

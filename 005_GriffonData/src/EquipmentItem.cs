@@ -179,7 +179,7 @@ namespace GriffonData
             return item == null || item.icon_id == ItemIconData.EmptyItemIconID;
         }
         /// <summary>
-        /// Ties go to WEAPON: atk 10 + matk 0 against def 5 + mdef 5 gives 10 &gt;= 10, so WEAPON.
+        /// Ties go to ATTACK: atk 10 + matk 0 against def 5 + mdef 5 gives 10 &gt;= 10, so ATTACK.
         /// A null base_param throws.
         /// </summary>
         public static DISP_PARAM_TYPE? Read_DispParamType(EquipmentItem item)
@@ -196,14 +196,14 @@ namespace GriffonData
             switch (rarity)
             {
                 case RARITY.RARE:
-                case RARITY.SUPER_RARE_PLUS:
-                case RARITY.ULTRA_RARE_PLUS:
-                case RARITY.GREAT_RARE_PLUS:
+                case RARITY.RARE_YELLOW:
+                case RARITY.RARE_EMERALD:
+                case RARITY.RARE_GOLD:
                     return 1;
-                case RARITY.RARE_PLUS_PLUS:
-                case RARITY.SUPER_RARE_PLUS_PLUS:
-                case RARITY.ULTRA_RARE_PLUS_PLUS:
-                case RARITY.GREAT_RARE_PLUS_PLUS:
+                case RARITY.TRANCE:
+                case RARITY.TRANCE_YELLOW:
+                case RARITY.TRANCE_EMERALD:
+                case RARITY.TRANCE_GOLD:
                     return 2;
                 default:
                     return 0;
