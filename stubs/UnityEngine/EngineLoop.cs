@@ -384,7 +384,7 @@ namespace UnityEngine
 			var map = new Dictionary<object, object>();
 			GameObject clone = CopyHierarchy(source, map);
 			clone.name = source.name + "(Clone)";
-			foreach (Component c in map.Values.OfType<Component>().ToArray()) RemapFields(c, map);
+			foreach (var pair in map.Where(p => p.Value is Component && !(p.Value is Transform)).ToArray()) CopyFields(pair.Key, pair.Value, map);
 			Transform ct = clone.transform;
 			if (parent != null) ct.SetParent(parent, false);
 			if (position.HasValue) ct.position = position.Value;
@@ -396,6 +396,8 @@ namespace UnityEngine
 
 		static readonly MethodInfo s_memberwiseClone = typeof(object).GetMethod("MemberwiseClone", BindingFlags.Instance | BindingFlags.NonPublic);
 
+		// Each component of the copy is made new, as Unity makes it: its class's field initializers and
+		// constructor run; CopyFields then sets what the serializer copies.
 		static GameObject CopyHierarchy(GameObject source, Dictionary<object, object> map)
 		{
 			var go = new GameObject(source.name, true) { tag = source.tag, layer = source.layer };
@@ -407,10 +409,8 @@ namespace UnityEngine
 			foreach (Component c in source.m_components)
 			{
 				if (c is Transform) continue;
-				var copy = (Component)s_memberwiseClone.Invoke(c, null);
-				copy.m_instanceID = Object.NextID();
+				var copy = (Component)NewInstance(c.GetType());
 				copy.m_gameObject = go;
-				if (copy is MonoBehaviour b) { b.m_awoken = b.m_started = b.m_onEnableSent = false; }
 				go.m_components.Add(copy);
 				map[c] = copy;
 			}
@@ -423,47 +423,68 @@ namespace UnityEngine
 			return go;
 		}
 
-		// Points a copied component's references into the copied hierarchy, copying lists and arrays,
-		// and the [Serializable] classes its serialized fields hold (Unity's serializer copies those by value).
-		static void RemapFields(object c, Dictionary<object, object> map)
+		static object NewInstance(Type t)
 		{
-			for (Type t = c.GetType(); t != null && t != typeof(Component) && t != typeof(object); t = t.BaseType)
-				foreach (FieldInfo f in t.GetFields(BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.DeclaredOnly))
-				{
-					if (f.IsInitOnly || f.FieldType.IsValueType || f.FieldType == typeof(string)) continue;
-					object v = f.GetValue(c);
-					if (v == null) continue;
-					bool serialized = (f.IsPublic || f.IsDefined(typeof(SerializeField), false)) && !f.IsNotSerialized;
-					if (map.TryGetValue(v, out object mapped)) f.SetValue(c, mapped);
-					else if (v is Array arr && arr.Rank == 1)
-					{
-						var copy = (Array)arr.Clone();
-						for (int i = 0; i < copy.Length; ++i) copy.SetValue(Copied(copy.GetValue(i), map, serialized), i);
-						f.SetValue(c, copy);
-					}
-					else if (v is IList list && v.GetType().IsGenericType && v.GetType().GetGenericTypeDefinition() == typeof(List<>))
-					{
-						var copy = (IList)Activator.CreateInstance(v.GetType());
-						foreach (object e in list) copy.Add(Copied(e, map, serialized));
-						f.SetValue(c, copy);
-					}
-					// Unity serializes no dictionary: a copy never shares the original's.
-					else if (v is IDictionary dict && v.GetType().IsGenericType && v.GetType().GetGenericTypeDefinition() == typeof(Dictionary<,>))
-						f.SetValue(c, Activator.CreateInstance(v.GetType(), dict));
-					else f.SetValue(c, Copied(v, map, serialized));
-				}
+			return t.GetConstructor(BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic, null, Type.EmptyTypes, null) != null
+				? Activator.CreateInstance(t, true) : System.Runtime.CompilerServices.RuntimeHelpers.GetUninitializedObject(t);
 		}
 
-		static object Copied(object v, Dictionary<object, object> map, bool serialized)
+		// Copies what Unity's serializer copies into a copy made by NewInstance: of a game class, the public
+		// and [SerializeField] fields (not [NonSerialized] or readonly) of a type the serializer takes; of the
+		// stand-ins' own classes (the engine's and NGUI's state) every field but the engine's bookkeeping.
+		// References into the copied hierarchy point into the copy; lists and arrays are new, dictionaries
+		// are never shared, and the [Serializable] classes a game's serialized field holds are copied by value.
+		static void CopyFields(object source, object copy, Dictionary<object, object> map)
 		{
-			if (v == null) return null;
+			for (Type t = source.GetType(); t != null && t != typeof(Component) && t != typeof(object); t = t.BaseType)
+			{
+				if (t == typeof(MonoBehaviour)) continue;
+				bool game = t.Assembly != typeof(Object).Assembly;
+				foreach (FieldInfo f in t.GetFields(BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.DeclaredOnly))
+				{
+					if (game && (f.IsInitOnly || f.IsNotSerialized || !(f.IsPublic || f.IsDefined(typeof(SerializeField), false)) || !Serializable(f.FieldType))) continue;
+					f.SetValue(copy, Copied(f.GetValue(source), map, game));
+				}
+			}
+		}
+
+		// The field types Unity's serializer takes: primitives, enums, strings, engine objects and value
+		// types, [Serializable] classes and structs that are not generic, and one-dimensional arrays and
+		// lists of these.
+		static bool Serializable(Type t)
+		{
+			if (t.IsArray) t = t.GetArrayRank() == 1 ? t.GetElementType() : typeof(Array);
+			else if (t.IsGenericType && t.GetGenericTypeDefinition() == typeof(List<>)) t = t.GetGenericArguments()[0];
+			return t.IsPrimitive || t.IsEnum || t == typeof(string) || typeof(Object).IsAssignableFrom(t) || (t.IsValueType && t.Assembly == typeof(Object).Assembly)
+				|| (!t.IsAbstract && !t.IsGenericType && !typeof(Delegate).IsAssignableFrom(t) && t.IsDefined(typeof(SerializableAttribute), false) && !(t.Namespace ?? "").StartsWith("System"));
+		}
+
+		static object Copied(object v, Dictionary<object, object> map, bool game)
+		{
+			if (v == null || v is string || v.GetType().IsValueType) return v;
 			if (map.TryGetValue(v, out object mapped)) return mapped;
 			Type t = v.GetType();
-			if (!serialized || v is Object || v is Delegate || !t.IsClass || !t.IsDefined(typeof(SerializableAttribute), false) || (t.Namespace ?? "").StartsWith("System")) return v;
-			object copy = s_memberwiseClone.Invoke(v, null);
-			map[v] = copy;
-			RemapFields(copy, map);
-			return copy;
+			if (v is Array arr && arr.Rank == 1)
+			{
+				var copy = Array.CreateInstance(t.GetElementType(), arr.Length);
+				for (int i = 0; i < copy.Length; ++i) copy.SetValue(Copied(arr.GetValue(i), map, game), i);
+				return copy;
+			}
+			if (t.IsGenericType && t.GetGenericTypeDefinition() == typeof(List<>))
+			{
+				var copy = (IList)Activator.CreateInstance(t);
+				foreach (object e in (IList)v) copy.Add(Copied(e, map, game));
+				return copy;
+			}
+			if (t.IsGenericType && t.GetGenericTypeDefinition() == typeof(Dictionary<,>)) return Activator.CreateInstance(t, v);
+			if (game && !(v is Object) && Serializable(t))
+			{
+				object copy = NewInstance(t);
+				map[v] = copy;
+				CopyFields(v, copy, map);
+				return copy;
+			}
+			return v;
 		}
 	}
 }

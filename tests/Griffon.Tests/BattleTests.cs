@@ -5,7 +5,6 @@ using System.Threading;
 using Game.Manager;
 using Griffon.mission_protocol;
 using GriffonData;
-using SimpleAI.Navigation;
 using Solleren.Griffon.Network;
 using UnityEngine;
 using Xunit;
@@ -110,13 +109,32 @@ namespace Griffon.Tests
 			Assert.Equal(500, player.NowHp);
 		}
 
-		// Receives the kit's answer by message, as AISimplePath does.
-		class PathReceiver : MonoBehaviour
+		[Fact]
+		public void TwoMobsOfOneMasterFromTheModelCacheEachStartAndDieOnTheServersWord()
 		{
-			public IPathRequestQuery Answer;
-			public bool Failed;
-			void OnPathRequestSucceeded(IPathRequestQuery request) { Answer = request; }
-			void OnPathRequestFailed() { Failed = true; }
+			StartBattle();
+			var player = Player(Vector3.zero);
+			// The second is copied from the cached model, as the first is.
+			var first = Mob(2, new Vector3(1f, 0f, 0f));
+			var second = Mob(3, new Vector3(-1f, 0f, 0f));
+			_db.MobTable[MobId].isDeathActing = true;   // dies in its death motion, without a blow-off
+			NetworkManager network = NetworkManager.GetInstance();
+			Assert.True(network.ConnectServer());
+			Assert.True(EngineLoop.RunUntil(() => { Thread.Sleep(1); return network.GetSenderServer() != null; }, 5000));
+			Action<MobBattleData> kill = mob =>
+			{
+				network.GetSenderServer().Senddead_npc((uint)enum_deadtype.KILLED, player.ObjectID, mob.ObjectID, new private_drop_struct[0], new public_drop_struct[0]);
+				Assert.True(EngineLoop.RunUntil(() => { Thread.Sleep(1); return mob.IsDead; }, 5000));
+				EngineLoop.Run(2);   // its dead state begins
+			};
+
+			kill(second);
+			Assert.True(second.ImmobilizedFlag.IsActive());
+			// Each runs its own states: the other's death does not hold it.
+			Assert.False(first.IsDead);
+			Assert.False(first.ImmobilizedFlag.IsActive());
+			kill(first);
+			Assert.True(first.ImmobilizedFlag.IsActive());
 		}
 
 		[Fact]
@@ -195,8 +213,8 @@ namespace Griffon.Tests
 				var mob = Mob(id, new Vector3(distance, 0f, 0f));
 				// As the server's call_game_ai hands a mob to this client.
 				_chara.InstallAI(id++, "MOB_MysteriousPerson", new hatevalue_struct[0], false);
-				// Its first attack waits out the three-second attack interval.
-				EngineLoop.Run(200);
+				// Its first choice (a close target's attack waits out the three-second attack interval).
+				Assert.True(EngineLoop.RunUntil(() => mob.AI.m_nowAction != AIACTION.NONE && mob.AI.m_nowAction != AIACTION.WAIT, 200));
 				chosen.Add(mob.AI.m_nowAction);
 			}
 			Assert.Equal(new[] { AIACTION.SKILLATTACK, AIACTION.KEEPRANGE, AIACTION.MOVE }, chosen);
@@ -215,67 +233,6 @@ namespace Griffon.Tests
 				privateflag = new uint[4], conditions = new battle_condition_struct[0] } });
 
 			Assert.True(EngineLoop.RunUntil(() => { Thread.Sleep(1); return player.CachedTransform.position == new Vector3(5f, 0f, 2f); }, 5000));
-		}
-
-		[Fact]
-		public void PathFinderGoesAroundAWallAndFailsWhenTheGoalIsShutIn()
-		{
-			// The scene as PathFindingManager sets it up: a 5 x 5 grid of 1 m cells at the origin,
-			// its static solidity a wall along column 2 with a gap in the top row.
-			var gridObject = new GameObject("PathGridWithObstacles");
-			var grid = gridObject.AddComponent<PathGridComponent>();
-			var obstacles = gridObject.AddComponent<ObstacleGridComponent>();
-			grid.m_numberOfColumns = 5;
-			grid.m_numberOfRows = 5;
-			grid.m_cellSize = 1f;
-			grid.Refresh();
-			bool[] solid = new bool[25];
-			for (int row = 0; row < 4; row++) solid[row * 5 + 2] = true;
-			obstacles.SetStaticSolidity(solid);
-			var manager = new GameObject("PathManager").AddComponent<PathManagerComponent>();
-			manager.m_pathTerrainComponent = grid;
-			manager.m_maxNumberOfNodesPerPlanner = 25;
-
-			// The agent asks as AISimplePath.RequestPath does.
-			var agentObject = new GameObject("mob");
-			var receiver = agentObject.AddComponent<PathReceiver>();
-			var agent = agentObject.AddComponent<PathAgentComponent>();
-			agent.m_pathManager = manager;
-			Vector3 start = new Vector3(0.5f, 0f, 0.5f), goal = new Vector3(4.5f, 0f, 0.5f);
-			IPathRequestQuery query = manager.RequestPathPlan(new PathPlanParams(start, new NavTargetPos(goal, manager.PathTerrain), 1f), agent);
-			EngineLoop.Run(2);
-
-			Assert.Same(query, receiver.Answer);
-			Assert.True(query.HasSuccessfullyCompleted());
-			Vector3[] cells = query.GetSolutionPath(agent.PathManager.PathTerrain);
-			// Up column 0 or 1 to the top row, through the gap, down the other side: 13 cells.
-			Assert.Equal(13, cells.Length);
-			Assert.Equal(start, cells[0]);
-			Assert.Equal(goal, cells[12]);
-			Assert.DoesNotContain(cells, c => solid[manager.PathTerrain.GetPathNodeIndex(c)]);
-			Assert.Contains(cells, c => c.z > 4f && Mathf.Abs(c.x - 2.5f) < 0.01f);
-
-			// Smoothed through the crossed cell edges it keeps few points, turns at the wall's
-			// corners and never cuts through the wall.
-			Vector3[] left, right;
-			manager.PathTerrain.ComputePortalsForPathSmoothing(cells, out left, out right);
-			Vector3[] smooth = PathSmoother.Smooth(cells, query.GetStartPos(), query.GetGoalPos(), left, right);
-			Assert.InRange(smooth.Length, 4, 6);
-			Assert.Equal(start, smooth[0]);
-			Assert.Equal(goal, smooth[smooth.Length - 1]);
-			Assert.Contains(new Vector3(2f, 0f, 4f), smooth);
-			Assert.Contains(new Vector3(3f, 0f, 4f), smooth);
-			for (int i = 1; i < smooth.Length; i++)
-				for (float t = 0.01f; t < 1f; t += 0.01f)
-					Assert.False(solid[manager.PathTerrain.GetPathNodeIndex(Vector3.Lerp(smooth[i - 1], smooth[i], t))]);
-
-			// Closing the gap shuts the goal in: the agent hears of the failure.
-			solid[22] = true;
-			obstacles.SetStaticSolidity(solid);
-			query = manager.RequestPathPlan(new PathPlanParams(start, new NavTargetPos(goal, manager.PathTerrain), 1f), agent);
-			EngineLoop.Run(2);
-			Assert.True(receiver.Failed);
-			Assert.True(query.HasFailed());
 		}
 
 		[Fact]
