@@ -1,7 +1,9 @@
 // Stand-in for NGUI's ActiveAnimation (the UI widget kit, 2.x API): plays an Animation clip and
 // reports its end. Nothing is animated, so a clip ends once its length has passed (at the next
 // frame for a clip of no length): then the finished callbacks are called and, if the disable
-// condition matches the direction played, the animated object is deactivated. Not NGUI's code.
+// condition matches the direction played, the animated object is deactivated. An inactive object
+// played with EnableThenPlay is switched on as NGUI does it: with its children, when none of them
+// is on. Not NGUI's code.
 //
 // The direction and conditions are NGUI's AnimationOrTween enums, which this build holds in the
 // game's own part (002); the stand-in can't name them, so Play takes them as any enum and reads
@@ -45,7 +47,7 @@ public class ActiveAnimation : MonoBehaviour
 		if (!anim.gameObject.activeInHierarchy)
 		{
 			if (enableBeforePlay != 1) return null;
-			anim.gameObject.SetActive(true);
+			Activate(anim.transform);
 		}
 		ActiveAnimation aa = anim.GetComponent<ActiveAnimation>();
 		if (aa == null) aa = anim.gameObject.AddComponent<ActiveAnimation>();
@@ -59,6 +61,15 @@ public class ActiveAnimation : MonoBehaviour
 		aa.m_direction = direction != 0 ? direction : -aa.m_direction;
 		aa.m_elapsed = 0f;
 		return aa;
+	}
+
+	// As NGUI's activation (NGUITools.SetActive) does: the object is switched on, and if none of its
+	// children is on, each child is switched on the same way.
+	static void Activate(Transform t)
+	{
+		t.gameObject.SetActive(true);
+		for (int i = 0; i < t.childCount; ++i) if (t.GetChild(i).gameObject.activeSelf) return;
+		for (int i = 0; i < t.childCount; ++i) Activate(t.GetChild(i));
 	}
 
 	/// <summary>Back to the start of the clip.</summary>

@@ -310,6 +310,39 @@ namespace Griffon.Tests
 		}
 
 		[Fact]
+		public void QuestMenu_OpenedFromTheStandbyRoom_ShowsTheQuestListWithTheOrderListOnItsAnimatedChild()
+		{
+			// The quest menu as its prefab holds it: the scene and its three screens, each a child; the
+			// quest list opens by playing its body's clip, and the body holds the order list.
+			_server.Answers["/v1/quests/infos"] = (200, "{\"questInfos\":[]}");
+			var menu = Prefab<QuestScene>("QuestMenu");
+			var list = Child<QuestList>(menu, "QuestList");
+			var body = Child<Animation>(list, "body");
+			list.m_animTarget = body;
+			list.m_openAnimClipName = "open";
+			var orders = Child<OrdersQuestList>(body, "orders");
+			Set(orders, "_listRoot", Child<UILineUp>(orders, "lineup"));
+			Set(orders, "_listItemMax", 0);
+			Set(list, "ordersList", orders);
+			Set(list, "bgSprite", Child<UISprite>(body, "bg"));
+			Set(menu, "questListInstance", list.gameObject);
+			Set(menu, "campaignQuestListInstance", Child<CampaignQuestList>(menu, "CampaignQuestList").gameObject);
+			Set(menu, "_areaSceneInstance", Child<AreaMapScene>(menu, "AreaMapScene").gameObject);
+			Register("WindowIndex/QuestMenu", menu);
+			StartGame(new GriffonDatabase { QuestTable = new List<QuestTableItem>(), QuestAreaLocationTable = new List<QuestAreaLocationData>(), QuestAreaMapTable = new List<QuestAreaMapTableItem>() });
+
+			// As the standby room's quest button opens it.
+			WindowManager.PerformedToCreateAndWindow<QuestScene>(window =>
+			{
+				QuestManager.GetInstance().OpenAreaType = QuestManager.OPEN_AREA_TYPE.FROM_STANDBYROOM;
+				WindowBase.OpenWnd(window);
+			}, Window.WindowIndex.QuestMenu);
+			RunUntil(() => QuestScene.GetInstance() != null && QuestScene.GetInstance().questList != null && QuestScene.GetInstance().questList.IsOpen());
+
+			Assert.True(QuestScene.GetInstance().questList.GetComponentInChildren<OrdersQuestList>(true).gameObject.activeInHierarchy);
+		}
+
+		[Fact]
 		public void FirstDownloadPanels_ClickShowsOnlyTheNextPanel_SkippingAnEmptySlot()
 		{
 			var root = new GameObject("FirstDownload");
