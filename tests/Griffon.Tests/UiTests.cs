@@ -248,6 +248,48 @@ namespace Griffon.Tests
 		}
 
 		[Fact]
+		public void WarehouseSale_SendsThePickedItems_WhichLeaveTheInventoryForTheGoldTheServerPays()
+		{
+			_server.Answers["/v1/users/info"] = (200, "{\"userInfo\":{\"id\":1,\"gold\":100},\"lotteryProbabilityUpCoefficient\":0}");
+			_server.Answers["/v1/characters/info"] = (200, "{\"characterInfos\":[]}");
+			_server.Answers["/v1/inventory/list"] = (200, "{\"itemInfos\":[{\"id\":1,\"masterItemCode\":10},{\"id\":2,\"masterItemCode\":10},{\"id\":3,\"masterItemCode\":10}]}");
+			_server.Answers["/v1/inventory/sell"] = (200, "{\"salePrice\":80}");
+			var row = Row<DetailItemListItem>("DetailItemListItem", 30);
+			foreach (string sprite in new[] { "selectFilter", "selectFilterWhite", "selectIcon", "selectIconBase" }) Set(row, sprite, Child<UISprite>(row, sprite));
+			foreach (string part in new[] { "buildupBonusObject", "alertObject" }) Set(row, part, Child<UIWidget>(row, part).gameObject);
+			Register(null, row);
+			var warehouse = Prefab<WarehouseWindow>("Warehouse");
+			Set(warehouse, "listItemPrefab", row.gameObject);
+			Set(warehouse, "lineUp", Child<UILineUp>(warehouse, "lineup"));
+			Set(warehouse, "dragPanel", Child<UIDraggablePanel>(warehouse, "drag"));
+			Set(warehouse, "pageItemMax", 3);
+			foreach (string label in new[] { "totalSalePriceLable", "money", "saleCheckWindowSalePriceLabel", "saleCheckText" }) Set(warehouse, label, Child<UILabel>(warehouse, label));
+			foreach (string part in new[] { "itemTotal", "saleNavigationBalloon", "totalInfo" }) Set(warehouse, part, Child<UILabel>(warehouse, part).gameObject);
+			foreach (string button in new[] { "saleModeButton", "saleModeOKButton" }) Set(warehouse, button, Child<GameButton>(warehouse, button));
+			foreach (string window in new[] { "totalInfoWindowBase", "saleCheckWindow" }) Set(warehouse, window, Child<WindowBase>(warehouse, window));
+			Set(warehouse, "lockCheckBox", Child<BoxCollider>(warehouse, "lock"));
+			Set(warehouse, "lockBackGroundSprite", Child<UISprite>(warehouse, "lockBackGround"));
+			Register("WindowIndex/Warehouse", warehouse);
+			StartGame(new GriffonDatabase { EquipItemTable = new Dictionary<int, EquipmentItem> { { 10, new EquipmentItem { sellable = true, sale_price = 40 } } } });
+			bool done = false;
+			UserInfoModel.Get().Request(user => done = true);
+			RunUntil(() => done);
+
+			GameMainObject.GoToWarehouse();
+			DetailItemListItem[] rows = null;
+			RunUntil(() => WindowManager.GetWindow(Window.WindowIndex.Warehouse) != null && (rows = WindowManager.GetWindow(Window.WindowIndex.Warehouse).GetComponentsInChildren<DetailItemListItem>()).Count(r => r.IsOpen()) == 3);
+			GameObject opened = WindowManager.GetWindow(Window.WindowIndex.Warehouse).gameObject;
+			opened.SendMessage("PushSaleModeButton", opened);
+			foreach (var picked in rows.Where(r => r.itemInfo.Info.Id != 2)) picked.SendMessage("OnClick");
+			opened.SendMessage("PushOkInSaleMode", opened);
+			opened.SendMessage("PushOkInSaleCheckWindow", opened);
+			RunUntil(() => UserInfoModel.Get().Gold == 180);
+
+			Assert.Equal("{\"item_ids\":[1,3]}", Assert.Single(_server.Requests, r => r.path == "/v1/inventory/sell").body);
+			Assert.Equal(new[] { 2 }, ItemInventoryModel.Get().EquipItemList.Select(item => item.Info.Id));
+		}
+
+		[Fact]
 		public void FriendList_ShowsTheServersFriendsAPageAtATime_AndTheSearchKeepsThoseWhoseNameStartsWithIt()
 		{
 			_server.Answers["/v1/friends/list"] = (200, "{\"friendInfos\":[{\"id\":1,\"name\":\"Alice\"},{\"id\":2,\"name\":\"Bob\"},{\"id\":3,\"name\":\"Alan\"},{\"id\":4,\"name\":\"Cleo\"}]}");

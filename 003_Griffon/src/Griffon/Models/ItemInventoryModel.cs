@@ -281,10 +281,18 @@ namespace Griffon.Models
 			});
 		}
 
-		/// <summary>The server has no call to sell items: the sale is refused and the selection stays (onSuccess is not called).</summary>
+		/// <summary>Sells the items: the server pays their price, and they leave the inventory before onSuccess runs.</summary>
 		public void SellInventory(List<int> itemIds, Action onSuccess)
 		{
-			Logger.Error("ItemInventoryModel.SellInventory: the API has no sale call; " + itemIds.Count + " items not sold");
+			Send(Web.Interface.SellInventoryAsync(itemIds), response =>
+			{
+				UserInfoModel.Get().Gold += response.SalePrice;
+				RemoveItems(itemIds);
+				if (onSuccess != null)
+				{
+					onSuccess();
+				}
+			});
 		}
 
 		/// <summary>The master item code of the inventory item with the given id; 0 when the inventory holds none.</summary>
@@ -360,10 +368,17 @@ namespace Griffon.Models
 			}
 		}
 
-		/// <summary>The server has no call to sell the result items chosen for sale: the sort-out is refused and stays open.</summary>
+		/// <summary>Sells the result items chosen for sale, then ends the sort-out.</summary>
 		public void RequestResultSortOutFinish()
 		{
-			Logger.Error("ItemInventoryModel.RequestResultSortOutFinish: the API has no sale call; the sort-out is not finished");
+			SellInventory(BattleResultItemList.FindAll(item => item.isSaleSelected).ConvertAll(item => item.Info.Id), () =>
+			{
+				ResultSalePlannedAmount = 0;
+				if (notify_sortout_finish != null)
+				{
+					notify_sortout_finish("Success");
+				}
+			});
 		}
 
 		#endregion
@@ -533,10 +548,7 @@ namespace Griffon.Models
 			});
 		}
 
-		/// <summary>
-		/// Sets which toggleable equipment the selected character shows. The API has no call for it,
-		/// so the flags are kept on the character as held here.
-		/// </summary>
+		/// <summary>Sets which toggleable equipment the selected character shows.</summary>
 		public void RequestToggleEquipment(int showFlags, Action onComplete)
 		{
 			CharacterInfo chara = UserInfoModel.Get().GetSelectedCharacter();
@@ -544,15 +556,18 @@ namespace Griffon.Models
 			{
 				return;
 			}
-			chara.ShowToggleableEquipment = showFlags;
-			if (NotifyToggleEquipment != null)
+			Send(Web.Interface.ToggleEquipmentAsync(showFlags), response =>
 			{
-				NotifyToggleEquipment();
-			}
-			if (onComplete != null)
-			{
-				onComplete();
-			}
+				chara.ShowToggleableEquipment = showFlags;
+				if (NotifyToggleEquipment != null)
+				{
+					NotifyToggleEquipment();
+				}
+				if (onComplete != null)
+				{
+					onComplete();
+				}
+			});
 		}
 
 		#endregion
@@ -903,10 +918,33 @@ namespace Griffon.Models
 			}
 		}
 
-		/// <summary>The server has no call to grant a prefix: the synthesis is refused (no result follows).</summary>
+		/// <summary>Grants the material item's prefix in the slot to the base item, spending the material (and the support item, if any).</summary>
 		public void RequestPrefixSynthesis(int slot, int? supportItemCode, bool production)
 		{
-			Logger.Error("ItemInventoryModel.RequestPrefixSynthesis: the API has no prefix synthesis call; slot " + slot + " not granted");
+			PossessionItemInfo baseItem = synthesisPrefixBaseItem;
+			PossessionItemInfo materialItem = synthesisPrefixMaterialItem;
+			if (baseItem == null || materialItem == null)
+			{
+				return;
+			}
+			Send(Web.Interface.GrantPrefixAsync(baseItem.Info.Id, materialItem.Info.Id, slot, supportItemCode), response =>
+			{
+				Synthesis.PrefixResultInfo result = new Synthesis.PrefixResultInfo();
+				Synthesis.ResultSuccess success;
+				result.success = Enum.TryParse(response.Goodness, true, out success) ? success : Synthesis.ResultSuccess.Normal;
+				result.target_prefix = materialItem.GetSlotPrefixData(slot);
+				UserInfoModel.Get().Gold -= response.PaymentGold;
+				RemoveItems(new List<int> { materialItem.Info.Id });
+				SynthesisPrefixMaterialItem = null;
+				result.item = UpdateOneItem(response.ItemInfo);
+				result.result_prefix_slot = result.success == Synthesis.ResultSuccess.Failure ? -1 : result.item.FindPrefixSlot(result.target_prefix.id);
+				result.result_prefix_lv = result.result_prefix_slot < 0 ? 0 : result.item.Info.GetPrefixLevel(result.result_prefix_slot);
+				StartProduction(production);
+				if (notify_synthesis_prefix_finish != null)
+				{
+					notify_synthesis_prefix_finish(result);
+				}
+			});
 		}
 
 		/// <summary>Deletes the prefix in the slot of the item; NotifyRemovePrefix tells the views when notify is true.</summary>
