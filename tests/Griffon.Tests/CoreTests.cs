@@ -96,7 +96,7 @@ namespace Griffon.Tests
 			server.Answers["/v1/users/register"] = (200, "{\"accountToken\":\"acc-1\"}");
 			server.Answers["/v1/sessions/gettoken"] = (200, "{\"sessionToken\":\"ses-1\",\"expiredAt\":0}");
 			server.Answers["/v1/users/login"] = (200, "{}");
-			server.Answers["/v1/users/info"] = (200, "{\"userInfo\":{\"id\":42,\"characterIds\":[7],\"itemIds\":[],\"gold\":1200,\"cp\":30,\"rank\":5},\"lotteryProbabilityUpCoefficient\":0}");
+			server.Answers["/v1/users/info"] = (200, "{\"userInfo\":{\"id\":42,\"characterIds\":[7],\"itemIds\":[],\"gold\":1200,\"cp\":30,\"rank\":5},\"stackeItemInfos\":[{\"code\":9022,\"count\":3}],\"lotteryProbabilityUpCoefficient\":0}");
 			server.Answers["/v1/characters/info"] = (200, "{\"characterInfos\":[{\"id\":7,\"userId\":42}]}");
 			game.UpdateAccessPoint(GameMainObject.AccessPointType.LocalServer);
 			bool failed = false;
@@ -108,7 +108,7 @@ namespace Griffon.Tests
 		}
 
 		[Fact]
-		public void LoginLeavesTheUserInfoModelHoldingWhatTheServerSent()
+		public void LoginLeavesTheModelsHoldingWhatTheServerSent()
 		{
 			PlayerPrefs.DeleteAll();
 			Griffon.Models.Database.GetInstance().ResetModelAll();
@@ -125,6 +125,7 @@ namespace Griffon.Tests
 				Assert.Equal("Bearer ses-1", server.Requests[4].authorization);
 				Assert.Equal((42, 1200, 30, 5), (user.Id, user.Gold, user.Cp, user.Rank));
 				Assert.Equal(7, user.CharacterList[0].Id);
+				Assert.Equal(3, Griffon.Models.StackItemModel.Get().GetInfo(STACKED_ITEM_CODE.FREE_GACHA_TICKET).Count);
 				var settings = Griffon.Models.SettingsModel.Get();
 				Assert.Equal((120, 5f), (settings.StaminaMax, settings.StaminaRecoveryIntervalMinutes));
 			}

@@ -782,6 +782,7 @@ namespace Griffon.Models
 					invitations.Refresh();
 					RequestUpdateForUserInfoInHome = false;
 					UpdateUserInfo(t.Result.UserInfo);
+					StackItemModel.UpdateFromOutside(t.Result.StackeItemInfos);
 					RequestCharacterInfos(characterId, onComplete, onError);
 				})
 				.OnErrorAsOne(errors =>
