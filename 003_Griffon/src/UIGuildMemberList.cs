@@ -75,6 +75,7 @@ public class UIGuildMemberList : WindowBase
         {
             model.OnChange += UpdateMemberList;
             UpdatePage(rankingType);
+            model.Request(null);
         }
     }
 

@@ -1,8 +1,12 @@
 using System;
 using System.Collections.Generic;
 using System.Linq;
+using System.Net;
+using System.Net.Sockets;
 using System.Reflection;
 using System.Threading;
+using Griffon.Lorlavik;
+using Griffon.mission_protocol;
 using Griffon.Models;
 using GriffonData;
 using UnityEngine;
@@ -321,6 +325,69 @@ namespace Griffon.Tests
 			search.text = "Al";
 			list.SendMessage("OnSearch", search.gameObject);
 			Assert.Equal(new[] { "Alice", "Alan" }, shown());
+		}
+
+		[Fact]
+		public void GuildMemberList_AsksTheServerForTheGuildsMembers_AndShowsThemByTotalPower()
+		{
+			_server.Answers["/v1/users/info"] = (200, "{\"userInfo\":{\"id\":1,\"guildId\":3,\"guildJoinedState\":1},\"lotteryProbabilityUpCoefficient\":0}");
+			_server.Answers["/v1/characters/info"] = (200, "{\"characterInfos\":[]}");
+			_server.Answers["/v1/guilds/members"] = (200, "{\"memberInfos\":[{\"id\":1,\"name\":\"me\",\"totalPower\":10},{\"id\":5,\"name\":\"Wolf\",\"totalPower\":50}]}");
+			var row = Row<UIGuildMemberListItem>("GuildMemberListItem", 30);
+			foreach (string label in new[] { "rankLabel", "nameLabel", "postLabel", "contributionValuesLabel", "totalPowerLabel", "stateLabel", "potentialLabel" }) Set(row, label, Child<UILabel>(row, label));
+			Set(row, "rankSprite", Child<UISprite>(row, "rank"));
+			Set(row, "memberFace", Child<UIMemberFace>(row, "face"));
+			var job = Child<UIJobIcon>(row, "job");
+			Set(job, "icon", Child<UISprite>(job, "icon"));
+			Set(row, "jobIcon", job);
+			Register("ResourceID/GuildMemberListItem", row);
+			StartGame(new GriffonDatabase());
+			bool done = false;
+			UserInfoModel.Get().Request(user => done = true);
+			RunUntil(() => done);
+
+			var list = new GameObject("GuildMemberList").AddComponent<UIGuildMemberList>();
+			list.gameObject.SetActive(false);
+			var lineUp = Child<UILineUp>(list, "lineup");
+			lineUp.m_maxPerLine = 1;
+			Set(list, "lineUp", lineUp);
+			Set(list, "dragPanel", Child<UIDraggablePanel>(list, "drag"));
+			Set(list, "pageBtns", new GameButton[0]);
+			Set(list, "titleLabel", Child<UILabel>(list, "title"));
+			WindowBase.OpenWnd(list);
+			Func<string[]> shown = () => lineUp.GetComponentsInChildren<UIGuildMemberListItem>().Where(r => r.IsOpen()).OrderByDescending(r => r.transform.localPosition.y).Select(r => r.UserName).ToArray();
+			RunUntil(() => shown().Length == 2);
+
+			Assert.Equal(new[] { "Wolf", "me" }, shown());
+		}
+
+		[Fact]
+		public void ChatLobbyAuth_ReachesTheRoomServer_WithTheSessionAndAnEmptyRoomToken()
+		{
+			var probe = new TcpListener(IPAddress.Loopback, 0);
+			probe.Start();
+			int port = ((IPEndPoint)probe.LocalEndpoint).Port;
+			probe.Stop();
+			var dispatcher = new DispatcherServer();
+			auth_param? auth = null;
+			dispatcher.response_auth_param += (major, minor, sent) => auth = sent;
+			StartGame(new GriffonDatabase());
+			AccountModel.Get().SessionToken = "ses-1";
+			using (new Listener(new IPEndPoint(IPAddress.Loopback, port), con =>
+			{
+				con.StartReceive(e => { }, dispatcher.Call);
+				new SenderServer(con).request_auth_param(210, 1, 9);
+				con.SendQueueFunction();
+			}))
+			{
+				// As ChatRoomScene.ConnectAndAuth connects to the lobby channel the server picked.
+				NetworkManager.GetInstance().isChatConnect = true;
+				Assert.True(NetworkManager.GetInstance().ConnectServer("127.0.0.1", port));
+				RunUntil(() => auth != null);
+				NetworkManager.GetInstance().DisconnectServer();
+			}
+
+			Assert.Equal(("", "ses-1", ""), (auth.Value.roomtoken, auth.Value.charactertoken, auth.Value.passcode));
 		}
 
 		[Fact]

@@ -41,6 +41,8 @@ namespace Griffon.Models
 		public ChatRoomModel()
 		{
 			TrophyList = new List<ChatRoomTrophyInfo>();
+			// The channel join answers carry no room token: the lobby auth sends the empty one, as its passcode.
+			ConnectRoomToken = string.Empty;
 		}
 
 		public void AddTrophy(guilditem_trophy_struct info, GameObject model)
