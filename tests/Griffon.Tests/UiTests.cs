@@ -1,8 +1,12 @@
 using System;
 using System.Collections.Generic;
 using System.Linq;
+using System.Net;
+using System.Net.Sockets;
 using System.Reflection;
 using System.Threading;
+using Griffon.Lorlavik;
+using Griffon.mission_protocol;
 using Griffon.Models;
 using GriffonData;
 using UnityEngine;
@@ -248,6 +252,48 @@ namespace Griffon.Tests
 		}
 
 		[Fact]
+		public void WarehouseSale_SendsThePickedItems_WhichLeaveTheInventoryForTheGoldTheServerPays()
+		{
+			_server.Answers["/v1/users/info"] = (200, "{\"userInfo\":{\"id\":1,\"gold\":100},\"lotteryProbabilityUpCoefficient\":0}");
+			_server.Answers["/v1/characters/info"] = (200, "{\"characterInfos\":[]}");
+			_server.Answers["/v1/inventory/list"] = (200, "{\"itemInfos\":[{\"id\":1,\"masterItemCode\":10},{\"id\":2,\"masterItemCode\":10},{\"id\":3,\"masterItemCode\":10}]}");
+			_server.Answers["/v1/inventory/sell"] = (200, "{\"salePrice\":80}");
+			var row = Row<DetailItemListItem>("DetailItemListItem", 30);
+			foreach (string sprite in new[] { "selectFilter", "selectFilterWhite", "selectIcon", "selectIconBase" }) Set(row, sprite, Child<UISprite>(row, sprite));
+			foreach (string part in new[] { "buildupBonusObject", "alertObject" }) Set(row, part, Child<UIWidget>(row, part).gameObject);
+			Register(null, row);
+			var warehouse = Prefab<WarehouseWindow>("Warehouse");
+			Set(warehouse, "listItemPrefab", row.gameObject);
+			Set(warehouse, "lineUp", Child<UILineUp>(warehouse, "lineup"));
+			Set(warehouse, "dragPanel", Child<UIDraggablePanel>(warehouse, "drag"));
+			Set(warehouse, "pageItemMax", 3);
+			foreach (string label in new[] { "totalSalePriceLable", "money", "saleCheckWindowSalePriceLabel", "saleCheckText" }) Set(warehouse, label, Child<UILabel>(warehouse, label));
+			foreach (string part in new[] { "itemTotal", "saleNavigationBalloon", "totalInfo" }) Set(warehouse, part, Child<UILabel>(warehouse, part).gameObject);
+			foreach (string button in new[] { "saleModeButton", "saleModeOKButton" }) Set(warehouse, button, Child<GameButton>(warehouse, button));
+			foreach (string window in new[] { "totalInfoWindowBase", "saleCheckWindow" }) Set(warehouse, window, Child<WindowBase>(warehouse, window));
+			Set(warehouse, "lockCheckBox", Child<BoxCollider>(warehouse, "lock"));
+			Set(warehouse, "lockBackGroundSprite", Child<UISprite>(warehouse, "lockBackGround"));
+			Register("WindowIndex/Warehouse", warehouse);
+			StartGame(new GriffonDatabase { EquipItemTable = new Dictionary<int, EquipmentItem> { { 10, new EquipmentItem { sellable = true, sale_price = 40 } } } });
+			bool done = false;
+			UserInfoModel.Get().Request(user => done = true);
+			RunUntil(() => done);
+
+			GameMainObject.GoToWarehouse();
+			DetailItemListItem[] rows = null;
+			RunUntil(() => WindowManager.GetWindow(Window.WindowIndex.Warehouse) != null && (rows = WindowManager.GetWindow(Window.WindowIndex.Warehouse).GetComponentsInChildren<DetailItemListItem>()).Count(r => r.IsOpen()) == 3);
+			GameObject opened = WindowManager.GetWindow(Window.WindowIndex.Warehouse).gameObject;
+			opened.SendMessage("PushSaleModeButton", opened);
+			foreach (var picked in rows.Where(r => r.itemInfo.Info.Id != 2)) picked.SendMessage("OnClick");
+			opened.SendMessage("PushOkInSaleMode", opened);
+			opened.SendMessage("PushOkInSaleCheckWindow", opened);
+			RunUntil(() => UserInfoModel.Get().Gold == 180);
+
+			Assert.Equal("{\"item_ids\":[1,3]}", Assert.Single(_server.Requests, r => r.path == "/v1/inventory/sell").body);
+			Assert.Equal(new[] { 2 }, ItemInventoryModel.Get().EquipItemList.Select(item => item.Info.Id));
+		}
+
+		[Fact]
 		public void FriendList_ShowsTheServersFriendsAPageAtATime_AndTheSearchKeepsThoseWhoseNameStartsWithIt()
 		{
 			_server.Answers["/v1/friends/list"] = (200, "{\"friendInfos\":[{\"id\":1,\"name\":\"Alice\"},{\"id\":2,\"name\":\"Bob\"},{\"id\":3,\"name\":\"Alan\"},{\"id\":4,\"name\":\"Cleo\"}]}");
@@ -279,6 +325,69 @@ namespace Griffon.Tests
 			search.text = "Al";
 			list.SendMessage("OnSearch", search.gameObject);
 			Assert.Equal(new[] { "Alice", "Alan" }, shown());
+		}
+
+		[Fact]
+		public void GuildMemberList_AsksTheServerForTheGuildsMembers_AndShowsThemByTotalPower()
+		{
+			_server.Answers["/v1/users/info"] = (200, "{\"userInfo\":{\"id\":1,\"guildId\":3,\"guildJoinedState\":1},\"lotteryProbabilityUpCoefficient\":0}");
+			_server.Answers["/v1/characters/info"] = (200, "{\"characterInfos\":[]}");
+			_server.Answers["/v1/guilds/members"] = (200, "{\"memberInfos\":[{\"id\":1,\"name\":\"me\",\"totalPower\":10},{\"id\":5,\"name\":\"Wolf\",\"totalPower\":50}]}");
+			var row = Row<UIGuildMemberListItem>("GuildMemberListItem", 30);
+			foreach (string label in new[] { "rankLabel", "nameLabel", "postLabel", "contributionValuesLabel", "totalPowerLabel", "stateLabel", "potentialLabel" }) Set(row, label, Child<UILabel>(row, label));
+			Set(row, "rankSprite", Child<UISprite>(row, "rank"));
+			Set(row, "memberFace", Child<UIMemberFace>(row, "face"));
+			var job = Child<UIJobIcon>(row, "job");
+			Set(job, "icon", Child<UISprite>(job, "icon"));
+			Set(row, "jobIcon", job);
+			Register("ResourceID/GuildMemberListItem", row);
+			StartGame(new GriffonDatabase());
+			bool done = false;
+			UserInfoModel.Get().Request(user => done = true);
+			RunUntil(() => done);
+
+			var list = new GameObject("GuildMemberList").AddComponent<UIGuildMemberList>();
+			list.gameObject.SetActive(false);
+			var lineUp = Child<UILineUp>(list, "lineup");
+			lineUp.m_maxPerLine = 1;
+			Set(list, "lineUp", lineUp);
+			Set(list, "dragPanel", Child<UIDraggablePanel>(list, "drag"));
+			Set(list, "pageBtns", new GameButton[0]);
+			Set(list, "titleLabel", Child<UILabel>(list, "title"));
+			WindowBase.OpenWnd(list);
+			Func<string[]> shown = () => lineUp.GetComponentsInChildren<UIGuildMemberListItem>().Where(r => r.IsOpen()).OrderByDescending(r => r.transform.localPosition.y).Select(r => r.UserName).ToArray();
+			RunUntil(() => shown().Length == 2);
+
+			Assert.Equal(new[] { "Wolf", "me" }, shown());
+		}
+
+		[Fact]
+		public void ChatLobbyAuth_ReachesTheRoomServer_WithTheSessionAndAnEmptyRoomToken()
+		{
+			var probe = new TcpListener(IPAddress.Loopback, 0);
+			probe.Start();
+			int port = ((IPEndPoint)probe.LocalEndpoint).Port;
+			probe.Stop();
+			var dispatcher = new DispatcherServer();
+			auth_param? auth = null;
+			dispatcher.response_auth_param += (major, minor, sent) => auth = sent;
+			StartGame(new GriffonDatabase());
+			AccountModel.Get().SessionToken = "ses-1";
+			using (new Listener(new IPEndPoint(IPAddress.Loopback, port), con =>
+			{
+				con.StartReceive(e => { }, dispatcher.Call);
+				new SenderServer(con).request_auth_param(210, 1, 9);
+				con.SendQueueFunction();
+			}))
+			{
+				// As ChatRoomScene.ConnectAndAuth connects to the lobby channel the server picked.
+				NetworkManager.GetInstance().isChatConnect = true;
+				Assert.True(NetworkManager.GetInstance().ConnectServer("127.0.0.1", port));
+				RunUntil(() => auth != null);
+				NetworkManager.GetInstance().DisconnectServer();
+			}
+
+			Assert.Equal(("", "ses-1", ""), (auth.Value.roomtoken, auth.Value.charactertoken, auth.Value.passcode));
 		}
 
 		[Fact]
