@@ -30,7 +30,7 @@ public partial class BattleScene : MonoInstance<BattleScene>
         Logger.Error("OnLoadError:" + msg);
         // When there is a NetworkManager, it decides how to recover; without one, the player is
         // sent home.
-        NetworkManager nm = SingletonClass<NetworkManager>.GetInstance();
+        NetworkManager nm = NetworkManager.GetInstance();
         if (nm != null)
         {
             nm.OnLoadError(msg);
@@ -304,7 +304,7 @@ public partial class BattleScene : MonoInstance<BattleScene>
         // The flag is set before sending, so a fast reply clears it safely.
         this.IsWaitRecvProtocol = true;
         // Debug時本番鯖なしではエラーとなるので、SenderCLは使わない
-        NetworkManager nm = SingletonClass<NetworkManager>.GetInstance();
+        NetworkManager nm = NetworkManager.GetInstance();
         // With no sender, nothing is sent and the flag stays set, so this loop waits until a reply
         // clears it.
         if (nm != null && nm.GetSender() != null)
@@ -388,7 +388,7 @@ public partial class BattleScene : MonoInstance<BattleScene>
         // 読み込み終了通知.
         Logger.Debug(" => send_end_initialize");
         // Debug時本番鯖なしではエラーとなるので、SenderCLは使わない
-        nm = SingletonClass<NetworkManager>.GetInstance();
+        nm = NetworkManager.GetInstance();
         if (nm != null && nm.GetSender() != null)
         {
             // Tells the server loading is done; the server answers with standbyroom_game_start or

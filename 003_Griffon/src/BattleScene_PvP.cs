@@ -559,7 +559,7 @@ public partial class BattleScene : MonoInstance<BattleScene>
             yield return StartCoroutine(FadeManager.FadeInAndWait());
         }
 
-        NetworkManager nwmgr = SingletonClass<NetworkManager>.GetInstance();
+        NetworkManager nwmgr = NetworkManager.GetInstance();
         if (nwmgr != null && nwmgr.GetSender() != null)
         {
             Logger.Debug(" => end_pvp_standbyround_initialize()");
