@@ -14,7 +14,7 @@ namespace Griffon.Tests
 	{
 		static readonly TimeSpan Timeout = TimeSpan.FromSeconds(10);
 
-		static int FreePort()
+		internal static int FreePort()
 		{
 			var probe = new TcpListener(IPAddress.Loopback, 0);
 			probe.Start();

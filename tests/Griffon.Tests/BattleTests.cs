@@ -1,10 +1,12 @@
 using System;
 using System.Collections.Generic;
 using System.Linq;
+using System.Net;
 using System.Threading;
 using Game.Manager;
 using Griffon.mission_protocol;
 using GriffonData;
+using Griffon.Models;
 using SimpleAI.Navigation;
 using Solleren.Griffon.Network;
 using UnityEngine;
@@ -52,13 +54,20 @@ namespace Griffon.Tests
 			_chara.InitializeManager();
 		}
 
-		PlayerBattleData Player(Vector3 position)
+		// The player's information as the action server sends it: a level 10 warrior.
+		static playerinformation Self()
 		{
 			var pi = new playerinformation { objectid = 1, personaldata = { name = "p" }, skills = new uint[8], passiveskills = new passiveskill_struct[0], equip_item = new equip_item_struct[35] };
 			pi.avatar.avatar = new uint[12];
 			pi.avatar.avatar[(int)avatar_info_type.JOB] = (uint)JOB.WARRIOR;
 			for (int i = 0; i < pi.equip_item.Length; i++) pi.equip_item[i].prefix = new prefix_struct[0];
-			pi.baseinfo = new baseinformation { level = 10, hp = 500, maxhp = 500, battlestatus = new status_value_struct[32], privateflag = new uint[4] };
+			pi.baseinfo = new baseinformation { level = 10, hp = 500, maxhp = 500, condition = new battle_condition_struct[0], battlestatus = new status_value_struct[32], privateflag = new uint[4] };
+			return pi;
+		}
+
+		PlayerBattleData Player(Vector3 position)
+		{
+			var pi = Self();
 			var player = (PlayerBattleData)_chara.CreateBattlePlayer(pi.objectid, pi, OBJECT_CONTROL_TYPE.REMOTE, false, false);
 			player.CachedTransform.position = position;
 			return player;
@@ -297,6 +306,76 @@ namespace Griffon.Tests
 			Assert.Equal(new Vector3(13f, 0f, 6f), backwards[0].Points[0]);
 			Assert.Equal(new Vector3(10f, 0f, 0f), set[0].Points[0]);   // the loaded route stays as it was
 			Assert.Null(routes.GetRouteSet(8, false));
+		}
+
+		// From the start: the login's master-data step loads the shipped database, the room join
+		// answers with the action server's address (this machine), and the action server, played with
+		// part 002's own server classes, sends quest_stage_initialize and answers each request.
+		[Fact]
+		public void QuestBattleFromTheStartAsksTheConnectedActionServerForItsPartyAndPlays()
+		{
+			using var api = new NetworkApiTests.ApiServer(3000);
+			GameMainObject game = CoreTests.StartToTitle();
+			var login = CoreTests.Login(game, api, (2, 10, 0), () => UserInfoModel.Get().GetSelectedCharacter() != null);
+			login.MoveNext();
+			var master = Griffon.Models.AssetBundleModel.Get().DownloadAndLoadMasterData(() => { });
+			while (master.MoveNext()) { }
+
+			int port = ActionProtocolTests.FreePort();
+			var server = new DispatcherServer();
+			SenderServer send = null;
+			var asked = new List<string>();
+			server.response_auth_param += (major, minor, auth) => send.Sendauth_result((uint)enum_auth_resultcode.ENUM_AUTH_RESULTCODE_OK);
+			server.request_ready += id => send.Sendquest_stage_initialize(1, 0, new questid_struct { master_quest_code = 2 }, 1, new eventlocation[0],
+				new[] { new stage_information { stage_noid = 1, background = new backgroundparam_struct { modelid = 1 }, chainstageid = new uint[0] } }, new uint[0]);
+			server.request_party_param += _ => { asked.Add("party"); send.Sendresponse_party_param(1, new[] { Self() }); };
+			server.request_npc_param += stage => { asked.Add("npc"); send.Sendresponse_npc_param(stage, new npcinformation[0]); };
+			server.request_object_param += stage => { asked.Add("object"); send.Sendresponse_object_param(stage, new objectinformation[0]); };
+			server.end_initialize += _ => { asked.Add("end"); send.Sendstandbyroom_game_start(0, 0, "", 0, 0); };
+			using var listener = new Griffon.Lorlavik.Listener(new IPEndPoint(IPAddress.Loopback, port), con =>
+			{
+				con.StartReceive(e => { }, server.Call);
+				send = new SenderServer(con);
+				send.Sendrequest_auth_param(210, 1, 0);
+			});
+			api.Answers["/v1/rooms/join"] = (200, "{\"roomInfo\":{\"id\":3,\"roomType\":" + (int)ROOM_TYPE.MATCH + ",\"masterQuestCode\":2,\"host\":\"localhost\",\"port\":" + port + ",\"token\":\"room-3\"}}");
+			Griffon.Models.QuestRoomModel.RequestJoinRoom(1, null);
+			Assert.True(EngineLoop.RunUntil(() => { Thread.Sleep(1); return EngineLoop.LoadedLevels.Contains("BattleScene"); }, 3000));
+
+			// The battle scene's objects, as the scene holds them, and the prefabs it loads, blank.
+			var effectRoot = UiTests.Prefab<EffectRootController>("EffectRoot");
+			effectRoot.gameObject.tag = "EffectRoot";
+			foreach (string field in new[] { "NormalEffectObject", "DropItemEffectObject", "TransformEffectObject" }) UiTests.Set(effectRoot, field, UiTests.Child<Transform>(effectRoot, field).gameObject);
+			UiTests.Register(null, effectRoot);
+			var ui = UiTests.Prefab<BtlUIMain>("BattleMain");
+			ui.m_active3DUIParent = UiTests.Child<Transform>(ui, "Active3D").gameObject;
+			ui.m_event3DUIParent = UiTests.Child<Transform>(ui, "Event3D").gameObject;
+			ui.m_fixityUIParent = UiTests.Child<Transform>(ui, "Fixity").gameObject;
+			ui.m_recordVideoIndicatorPrefab = EngineLoop.NewPrefab("RecordVideoIndicator");
+			(ui.m_damageNumberPrefab = EngineLoop.NewPrefab("DamageNumber")).AddComponent<DamageNumber>();
+			(ui.m_weaknessDamagePrefab = EngineLoop.NewPrefab("WeaknessDamage")).AddComponent<UIWeaknessDamage>();
+			(ui.m_buffItemNumberPrefab = EngineLoop.NewPrefab("BuffItemNumber")).AddComponent<UIBuffItemNumber>();
+			(ui.m_characterHpPrefab = EngineLoop.NewPrefab("CharacterHP")).AddComponent<BtlCharacterHP>();
+			(ui.m_characterconditionPrefab = EngineLoop.NewPrefab("CharacterCondition")).AddComponent<UIBtlCondition>();
+			(ui.m_skillChainChancePrefab = EngineLoop.NewPrefab("SkillChainChance")).AddComponent<UISkillChainChance>();
+			(ui.m_speechBalloonPrefab = EngineLoop.NewPrefab("SpeechBalloon")).AddComponent<SpeechBalloon>();
+			UiTests.Register("ResourceID/BattleMain", ui);
+			Resources.Register("Chara/Common/Shadow", EngineLoop.NewPrefab("Shadow"));
+			var loading = UiTests.Prefab<UIBattleLoading>("BattleLoading");
+			UiTests.Set(loading, "anim", loading.gameObject.AddComponent<SpriteFrameAnimation>());
+			UiTests.Set(loading, "tips", loading.gameObject.AddComponent<UILabel>());
+			UiTests.Register("WindowIndex/BattleLoading", loading);
+			var cameraRoot = new GameObject("CameraRoot");
+			cameraRoot.AddComponent<CameraComponent>();
+			UiTests.Child<Camera>(cameraRoot.transform, "Main Camera").tag = "MainCamera";
+			var sceneObject = new GameObject("BattleScene");
+			sceneObject.SetActive(false);
+			var scene = sceneObject.AddComponent<BattleScene>();
+			UiTests.Set(scene, "EffectRootObjectPrefab", effectRoot.gameObject);
+			sceneObject.SetActive(true);
+			Func<BattleScene, string> State = b => typeof(BattleScene).GetProperty("InternalState", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic).GetValue(b).ToString();
+			Assert.True(EngineLoop.RunUntil(() => { Thread.Sleep(1); send?.Connection.SendQueueFunction(); return State(scene) == "QuestPlaying"; }, 3000));
+			Assert.Equal(new[] { "party", "npc", "object", "end" }, asked);
 		}
 	}
 }

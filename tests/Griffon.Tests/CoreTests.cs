@@ -89,21 +89,22 @@ namespace Griffon.Tests
 		}
 
 		// Login from the title, as TitleScene runs it, against the API stand-in at the LocalServer access point.
-		static IEnumerator Login(GameMainObject game, NetworkApiTests.ApiServer server, (int major, int minor, int revision) serverVersion, Func<bool> until)
+		internal static IEnumerator Login(GameMainObject game, NetworkApiTests.ApiServer server, (int major, int minor, int revision) serverVersion, Func<bool> until)
 		{
 			server.Answers["/v1/common/version"] = (200, "{\"major\":" + serverVersion.major + ",\"minor\":" + serverVersion.minor + ",\"revision\":" + serverVersion.revision + ",\"e\":false}");
 			server.Answers["/v1/common/settings"] = (200, "{\"sameBonusRatio\":0,\"materialBonusRatio\":0,\"linkableToTnk\":false,\"maintenance\":false,\"settingInfos\":[{\"key\":\"stamina_max\",\"type\":\"int\",\"value\":\"120\"},{\"key\":\"stamina_recovery_interval\",\"type\":\"int\",\"value\":\"300\"}]}");
 			server.Answers["/v1/users/register"] = (200, "{\"accountToken\":\"acc-1\"}");
 			server.Answers["/v1/sessions/gettoken"] = (200, "{\"sessionToken\":\"ses-1\",\"expiredAt\":0}");
 			server.Answers["/v1/users/login"] = (200, "{}");
-			server.Answers["/v1/users/info"] = (200, "{\"userInfo\":{\"id\":42,\"characterIds\":[7],\"itemIds\":[],\"gold\":1200,\"cp\":30,\"rank\":5},\"lotteryProbabilityUpCoefficient\":0}");
-			server.Answers["/v1/characters/info"] = (200, "{\"characterInfos\":[{\"id\":7,\"userId\":42}]}");
+			server.Answers["/v1/users/info"] = (200, "{\"userInfo\":{\"id\":42,\"characterIds\":[7],\"selectedCharacterId\":7,\"itemIds\":[],\"gold\":1200,\"cp\":30,\"rank\":5},\"lotteryProbabilityUpCoefficient\":0}");
+			server.Answers["/v1/characters/info"] = (200, "{\"characterInfos\":[{\"id\":7,\"userId\":42,\"jobCode\":100}]}");
 			game.UpdateAccessPoint(GameMainObject.AccessPointType.LocalServer);
 			bool failed = false;
 			IEnumerator login = Griffon.Models.AccountModel.LoginProcess(null, () => failed = true);
 			game.StartCoroutine(login);
 			// Stops once the user's characters are in: the asset bundle step after them goes to the access point's download host.
 			Assert.True(EngineLoop.RunUntil(() => { Thread.Sleep(1); return failed || until(); }, 3000));
+			game.StopCoroutine(login);
 			yield return failed;
 		}
 
