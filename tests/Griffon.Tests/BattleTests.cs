@@ -2,6 +2,7 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 using System.Net;
+using System.Reflection;
 using System.Threading;
 using Game.Manager;
 using Griffon.mission_protocol;
@@ -73,10 +74,17 @@ namespace Griffon.Tests
 			return player;
 		}
 
+		// A mob's information as the action server sends it.
+		static npcinformation Npc(uint objectId, uint masterId)
+		{
+			var ni = new npcinformation { objectid = objectId, masterid = masterId, hates = new hatevalue_struct[0], partsobject = new uint[0], levelbuilduprate = 1f };
+			ni.baseinfo = new baseinformation { level = 1, teamid = 1, hp = 300, maxhp = 300, condition = new battle_condition_struct[0], battlestatus = new status_value_struct[32], privateflag = new uint[4] };
+			return ni;
+		}
+
 		MobBattleData Mob(uint objectId, Vector3 position)
 		{
-			var ni = new npcinformation { objectid = objectId, masterid = MobId, hates = new hatevalue_struct[0], levelbuilduprate = 1f };
-			ni.baseinfo = new baseinformation { level = 1, teamid = 1, hp = 300, maxhp = 300, battlestatus = new status_value_struct[32], privateflag = new uint[4] };
+			var ni = Npc(objectId, MobId);
 			var mob = (MobBattleData)_chara.CreateBattleMob(ni, null, false);
 			mob.CachedTransform.position = position;
 			return mob;
@@ -308,6 +316,19 @@ namespace Griffon.Tests
 			Assert.Null(routes.GetRouteSet(8, false));
 		}
 
+		// A prefab's or scene object's parts, blank: a child for each serialized field, holding the field's component.
+		static void Parts(Component owner, params string[] fields)
+		{
+			foreach (string field in fields)
+			{
+				Type type = owner.GetType();
+				while (type.GetField(field, BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.DeclaredOnly) == null) type = type.BaseType;
+				Type held = type.GetField(field, BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.DeclaredOnly).FieldType;
+				GameObject part = UiTests.Child<Transform>(owner, field).gameObject;
+				UiTests.Set(owner, field, held == typeof(GameObject) ? part : (object)part.AddComponent(held));
+			}
+		}
+
 		// From the start: the login's master-data step loads the shipped database, the room join
 		// answers with the action server's address (this machine), and the action server, played with
 		// part 002's own server classes, sends quest_stage_initialize and answers each request.
@@ -329,7 +350,7 @@ namespace Griffon.Tests
 			server.request_ready += id => send.Sendquest_stage_initialize(1, 0, new questid_struct { master_quest_code = 2 }, 1, new eventlocation[0],
 				new[] { new stage_information { stage_noid = 1, background = new backgroundparam_struct { modelid = 1 }, chainstageid = new uint[0] } }, new uint[0]);
 			server.request_party_param += _ => { asked.Add("party"); send.Sendresponse_party_param(1, new[] { Self() }); };
-			server.request_npc_param += stage => { asked.Add("npc"); send.Sendresponse_npc_param(stage, new npcinformation[0]); };
+			server.request_npc_param += stage => { asked.Add("npc"); send.Sendresponse_npc_param(stage, new[] { Npc(100, 1) }); };
 			server.request_object_param += stage => { asked.Add("object"); send.Sendresponse_object_param(stage, new objectinformation[0]); };
 			server.end_initialize += _ => { asked.Add("end"); send.Sendstandbyroom_game_start(0, 0, "", 0, 0); };
 			using var listener = new Griffon.Lorlavik.Listener(new IPEndPoint(IPAddress.Loopback, port), con =>
@@ -345,37 +366,42 @@ namespace Griffon.Tests
 			// The battle scene's objects, as the scene holds them, and the prefabs it loads, blank.
 			var effectRoot = UiTests.Prefab<EffectRootController>("EffectRoot");
 			effectRoot.gameObject.tag = "EffectRoot";
-			foreach (string field in new[] { "NormalEffectObject", "DropItemEffectObject", "TransformEffectObject" }) UiTests.Set(effectRoot, field, UiTests.Child<Transform>(effectRoot, field).gameObject);
+			Parts(effectRoot, "NormalEffectObject", "DropItemEffectObject", "TransformEffectObject");
 			UiTests.Register(null, effectRoot);
 			var ui = UiTests.Prefab<BtlUIMain>("BattleMain");
-			ui.m_active3DUIParent = UiTests.Child<Transform>(ui, "Active3D").gameObject;
-			ui.m_event3DUIParent = UiTests.Child<Transform>(ui, "Event3D").gameObject;
-			ui.m_fixityUIParent = UiTests.Child<Transform>(ui, "Fixity").gameObject;
+			Parts(ui, "m_active3DUIParent", "m_event3DUIParent", "m_fixityUIParent");
 			ui.m_recordVideoIndicatorPrefab = EngineLoop.NewPrefab("RecordVideoIndicator");
 			(ui.m_damageNumberPrefab = EngineLoop.NewPrefab("DamageNumber")).AddComponent<DamageNumber>();
 			(ui.m_weaknessDamagePrefab = EngineLoop.NewPrefab("WeaknessDamage")).AddComponent<UIWeaknessDamage>();
 			(ui.m_buffItemNumberPrefab = EngineLoop.NewPrefab("BuffItemNumber")).AddComponent<UIBuffItemNumber>();
-			(ui.m_characterHpPrefab = EngineLoop.NewPrefab("CharacterHP")).AddComponent<BtlCharacterHP>();
+			Parts((ui.m_characterHpPrefab = EngineLoop.NewPrefab("CharacterHP")).AddComponent<BtlCharacterHP>(), "m_name", "spritesRoot", "GaugeRoot", "conditionIconRoot");
 			(ui.m_characterconditionPrefab = EngineLoop.NewPrefab("CharacterCondition")).AddComponent<UIBtlCondition>();
-			(ui.m_skillChainChancePrefab = EngineLoop.NewPrefab("SkillChainChance")).AddComponent<UISkillChainChance>();
+			Parts((ui.m_skillChainChancePrefab = EngineLoop.NewPrefab("SkillChainChance")).AddComponent<UISkillChainChance>(), "chanceObject", "chanceAnim", "comboObject", "comboAnim", "comboCountLabel", "damageObject", "damageLabel", "damageAnim", "spritesRoot");
 			(ui.m_speechBalloonPrefab = EngineLoop.NewPrefab("SpeechBalloon")).AddComponent<SpeechBalloon>();
 			UiTests.Register("ResourceID/BattleMain", ui);
 			Resources.Register("Chara/Common/Shadow", EngineLoop.NewPrefab("Shadow"));
+			Resources.Register(Game.NewResources.ResourcesManager.AllInOneModelPath(200, 1, 0), EngineLoop.NewPrefab("Mob"));
 			var loading = UiTests.Prefab<UIBattleLoading>("BattleLoading");
-			UiTests.Set(loading, "anim", loading.gameObject.AddComponent<SpriteFrameAnimation>());
-			UiTests.Set(loading, "tips", loading.gameObject.AddComponent<UILabel>());
+			Parts(loading, "anim", "tips");
 			UiTests.Register("WindowIndex/BattleLoading", loading);
 			var cameraRoot = new GameObject("CameraRoot");
-			cameraRoot.AddComponent<CameraComponent>();
+			cameraRoot.SetActive(false);
 			UiTests.Child<Camera>(cameraRoot.transform, "Main Camera").tag = "MainCamera";
+			var cameraComponent = cameraRoot.AddComponent<CameraComponent>();
+			Parts(cameraComponent, "cameraStopper");
+			cameraComponent.cameraStopper.gameObject.AddComponent<Rigidbody>();
+			cameraRoot.SetActive(true);
 			var sceneObject = new GameObject("BattleScene");
 			sceneObject.SetActive(false);
 			var scene = sceneObject.AddComponent<BattleScene>();
 			UiTests.Set(scene, "EffectRootObjectPrefab", effectRoot.gameObject);
 			sceneObject.SetActive(true);
-			Func<BattleScene, string> State = b => typeof(BattleScene).GetProperty("InternalState", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic).GetValue(b).ToString();
+			Func<BattleScene, string> State = b => typeof(BattleScene).GetProperty("InternalState", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(b).ToString();
 			Assert.True(EngineLoop.RunUntil(() => { Thread.Sleep(1); send?.Connection.SendQueueFunction(); return State(scene) == "QuestPlaying"; }, 3000));
 			Assert.Equal(new[] { "party", "npc", "object", "end" }, asked);
+			// The shipped mob 1, made from the npc the server sent, with its model's and the common actions.
+			var mob = Assert.IsType<MobBattleData>(CharaManager.GetInstance().GetCharacterData(100));
+			Assert.True(mob.ActionCtrl.ExistAction((uint)ACTION_ID.AT01) && mob.ActionCtrl.ExistAction((uint)ACTION_ID.MOVE));
 		}
 	}
 }
