@@ -72,14 +72,18 @@ namespace Griffon.Tests
 			return go.AddComponent<T>();
 		}
 
-		// The game as the screens find it: the master data loaded (given here), the launch scene's
+		// The game as the screens find it: the master data loaded (given here, or with null the
+		// shipped one, as the login loads it after the asset bundle list), the launch scene's
 		// game object (with the billing plug-in's listener) on the LocalServer access point, its
 		// common UI root holding the WindowManager, and the waiting windows' prefabs where
 		// ResourcesManager.DataLoad looks for them.
 		internal static void StartGame(GriffonDatabase master)
 		{
-			master.StringTable = new Dictionary<uint, Dictionary<uint, string>>();
-			DatabaseAsset.GetInstance().Database = master;
+			if (master != null)
+			{
+				master.StringTable = new Dictionary<uint, Dictionary<uint, string>>();
+				DatabaseAsset.GetInstance().Database = master;
+			}
 			var windows = Prefab<WindowManager>("CommonUIRoot");
 			foreach (var waiting in new WindowBase[] { Prefab<WaitUI>("WaitUI"), Prefab<CommunicationWaiting>("CommunicationWaiting") })
 				Register("WindowIndex/" + waiting.name, waiting);
@@ -92,6 +96,13 @@ namespace Griffon.Tests
 			main.SetActive(true);
 			game.UpdateAccessPoint(GameMainObject.AccessPointType.LocalServer);
 			EngineLoop.Run(2);
+			if (master == null)
+			{
+				bool failed = false;
+				game.StartCoroutine(AssetBundleModel.Get().DownloadAndLoadMasterData(() => failed = true));
+				RunUntil(() => failed || DatabaseAsset.GetInstance().Database != null);
+				Assert.False(failed);
+			}
 		}
 
 		static void RunUntil(Func<bool> condition)
@@ -281,18 +292,48 @@ namespace Griffon.Tests
 			Assert.Equal(new[] { "Alice", "Alan" }, shown());
 		}
 
+		// The character select window as its prefab holds it: three slots, each with its labels and face.
+		static void RegisterCharacterSelect()
+		{
+			var select = Prefab<CharacterSelectWindow>("CharacterSelect");
+			var delete = Child<CharacterDeleteWindow>(select, "delete");
+			Set(select, "deleteWindow", delete);
+			Set(select, "deleteModeButton", Child<GameButton>(select, "deleteMode"));
+			Set(select, "deleteModeLabel", Child<UILabel>(select, "deleteModeLabel"));
+			Set(select, "leaderSelectWindow", Child<WindowBase>(select, "leader"));
+			Set(select, "CPRoot", Child<UIWidget>(select, "cp").gameObject);
+			Set(select, "CPLabel", Child<UILabel>(select, "cpLabel"));
+			Set(select, "selectItemList", Enumerable.Range(1, 3).Select(i =>
+			{
+				var item = Child<UICharacterSelectItem>(select, "slot" + i);
+				foreach (string label in new[] { "characterNameLabel", "characterLevelLabel", "characterWarPotentialLabel" }) Set(item, label, Child<UILabel>(item, label));
+				foreach (string root in new[] { "collectParts", "filterRoot", "expireRoot" }) Set(item, root, Child<UIWidget>(item, root).gameObject);
+				Set(item, "jobNameSprite", Child<UISprite>(item, "job"));
+				var face = Child<UIAvatarFace>(item, "face");
+				Set(face, "sprite", Child<UISprite>(face, "sprite"));
+				Set(face, "sourceAtlas", face.gameObject.AddComponent<UIAtlas>());
+				Set(face, "sourcesMaterial", new Material((Shader)null));
+				Set(item, "avatarFace", face);
+				Set(item, "selectButton", Child<GameButton>(item, "select"));
+				return item;
+			}).ToArray());
+			Register("WindowIndex/CharacterSelect", select);
+		}
+
 		[Fact]
-		public void SimpleCharacterMake_AfterTheDialogsOk_CreatesTheCharacterInTheChosenSlotAndPlaysIt()
+		public void SimpleCharacterMake_OnTheShippedData_CreatesTheCharacterInTheChosenSlotAndPlaysIt_AndTheSelectWindowListsIt()
 		{
 			_server.Answers["/v1/characters/create"] = (200, "{\"characterId\":42}");
 			_server.Answers["/v1/characters/select"] = (200, "{}");
 			_server.Answers["/v1/users/info"] = (200, "{\"userInfo\":{\"id\":1,\"name\":\"me\"},\"lotteryProbabilityUpCoefficient\":0}");
-			_server.Answers["/v1/characters/info"] = (200, "{\"characterInfos\":[{\"id\":42,\"slot\":2}]}");
+			_server.Answers["/v1/characters/info"] = (200, "{\"characterInfos\":[{\"id\":42,\"slot\":2,\"name\":\"Player2\",\"jobCode\":100,\"level\":1}]}");
+			_server.Answers["/v1/quests/infos"] = (200, "{\"questInfos\":[]}");
 			RegisterCommonDialog();
+			RegisterCharacterSelect();
 			var make = Prefab<UISimpleCharacterMake>("SimpleCharacterMake");
 			Set(make, "viewModelParent", Child<UIWidget>(make, "view").gameObject);
 			Register("WindowIndex/SimpleCharacterMake", make);
-			StartGame(new GriffonDatabase());
+			StartGame(null);
 			UserInfoModel.Get().CharacterMakeSlot = 2;
 
 			WindowManager.CreateAndOpen(Window.WindowIndex.SimpleCharacterMake);
@@ -304,9 +345,17 @@ namespace Griffon.Tests
 			RunUntil(() => UserInfoModel.Get().SelectedCharacterId == 42);
 
 			Assert.Equal(new[] { "/v1/characters/create", "/v1/characters/select", "/v1/users/info", "/v1/characters/info" }, _server.Requests.Select(r => r.path));
-			Assert.Matches("\"gender\":1,\"slot\":2", _server.Requests[0].body);
+			Assert.Matches("\"name\":\"[^\"]+2\".*\"gender\":1,\"slot\":2", _server.Requests[0].body);
 			Assert.Equal(2, UserInfoModel.Get().GetSelectedCharacter().Slot);
 			Assert.False(WindowManager.GetWindow(Window.WindowIndex.CommonDialog).IsOpen());
+			// The make goes on into the opening story: its quest's story script takes over.
+			RunUntil(() => UnityEngine.Object.FindObjectOfType<EVT_TUTORIAL_GRIFFON>() != null);
+
+			WindowManager.CreateAndOpen(Window.WindowIndex.CharacterSelect);
+			RunUntil(() => WindowManager.GetWindow(Window.WindowIndex.CharacterSelect) != null && WindowManager.GetWindow(Window.WindowIndex.CharacterSelect).IsOpen());
+			var slots = WindowManager.GetWindow(Window.WindowIndex.CharacterSelect).GetComponentsInChildren<UICharacterSelectItem>();
+			Assert.Equal(new[] { false, true, false }, slots.Select(slot => slot.IsCreatedCharacter));
+			Assert.Equal(new[] { "Player2", "Lv1" }, slots[1].GetComponentsInChildren<UILabel>().Take(2).Select(l => l.text));
 		}
 
 		[Fact]
