@@ -356,6 +356,8 @@ namespace Griffon.Tests
 			var slots = WindowManager.GetWindow(Window.WindowIndex.CharacterSelect).GetComponentsInChildren<UICharacterSelectItem>();
 			Assert.Equal(new[] { false, true, false }, slots.Select(slot => slot.IsCreatedCharacter));
 			Assert.Equal(new[] { "Player2", "Lv1" }, slots[1].GetComponentsInChildren<UILabel>().Take(2).Select(l => l.text));
+			// The made character's model and the select window read the shipped tables without a fault.
+			Assert.DoesNotContain(Debug.Lines, line => line.StartsWith("Exception"));
 		}
 
 		[Fact]
