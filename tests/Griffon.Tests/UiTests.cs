@@ -296,8 +296,7 @@ namespace Griffon.Tests
 		static void RegisterCharacterSelect()
 		{
 			var select = Prefab<CharacterSelectWindow>("CharacterSelect");
-			var delete = Child<CharacterDeleteWindow>(select, "delete");
-			Set(select, "deleteWindow", delete);
+			Set(select, "deleteWindow", Child<CharacterDeleteWindow>(select, "delete"));
 			Set(select, "deleteModeButton", Child<GameButton>(select, "deleteMode"));
 			Set(select, "deleteModeLabel", Child<UILabel>(select, "deleteModeLabel"));
 			Set(select, "leaderSelectWindow", Child<WindowBase>(select, "leader"));
@@ -345,7 +344,10 @@ namespace Griffon.Tests
 			RunUntil(() => UserInfoModel.Get().SelectedCharacterId == 42);
 
 			Assert.Equal(new[] { "/v1/characters/create", "/v1/characters/select", "/v1/users/info", "/v1/characters/info" }, _server.Requests.Select(r => r.path));
-			Assert.Matches("\"name\":\"[^\"]+2\".*\"gender\":1,\"slot\":2", _server.Requests[0].body);
+			Assert.Matches("\"gender\":1,\"slot\":2", _server.Requests[0].body);
+			// The shipped default name (1,10), followed by the slot.
+			Assert.Contains("\"name\":\"" + StringTableHelper.GetStringData(1, 10) + "2\"", _server.Requests[0].body);
+			Assert.DoesNotContain("not found", _server.Requests[0].body);
 			Assert.Equal(2, UserInfoModel.Get().GetSelectedCharacter().Slot);
 			Assert.False(WindowManager.GetWindow(Window.WindowIndex.CommonDialog).IsOpen());
 			// The make goes on into the opening story: its quest's story script takes over.
