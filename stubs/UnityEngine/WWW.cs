@@ -1,17 +1,24 @@
 // Stand-in for UnityEngine.WWW (Unity engine): an HTTP request sent with System.Net.Http when it is
 // made (a POST when it has a body, else a GET), whose isDone, error and text can be read each
 // frame (a URL without a scheme goes over http); a coroutine that yields it waits until it is done. An asset bundle request downloads
-// nothing and gives an empty bundle. Not Unity's code.
+// nothing and gives an empty bundle. Hosts: a host table, like a hosts file, that only a test sets (a
+// host name -> a loopback endpoint), used when a request connects; names not in it resolve as usual.
+// Not Unity's code.
 using System;
 using System.Collections.Generic;
+using System.IO;
+using System.Net;
 using System.Net.Http;
+using System.Net.Sockets;
 using System.Threading;
 
 namespace UnityEngine
 {
 	public class WWW : CustomYieldInstruction, IDisposable
 	{
-		static readonly HttpClient s_client = new HttpClient();
+		/// <summary>Host name -> the endpoint a request to it connects to (set by tests only).</summary>
+		public static readonly Dictionary<string, IPEndPoint> Hosts = new Dictionary<string, IPEndPoint>();
+		static readonly HttpClient s_client = new HttpClient(new SocketsHttpHandler { ConnectCallback = Connect });
 		readonly CancellationTokenSource m_cancel = new CancellationTokenSource();
 		readonly System.Threading.Tasks.Task<(string text, string error)> m_request;
 
@@ -26,6 +33,24 @@ namespace UnityEngine
 					if (!message.Headers.TryAddWithoutValidation(h.Key, h.Value) && message.Content != null)
 						message.Content.Headers.TryAddWithoutValidation(h.Key, h.Value);
 			m_request = Send(message);
+		}
+
+		static async System.Threading.Tasks.ValueTask<Stream> Connect(SocketsHttpConnectionContext context, CancellationToken token)
+		{
+			EndPoint endPoint = context.DnsEndPoint;
+			lock (Hosts)
+				if (Hosts.TryGetValue(context.DnsEndPoint.Host, out IPEndPoint mapped)) endPoint = mapped;
+			var socket = new Socket(SocketType.Stream, ProtocolType.Tcp) { NoDelay = true };
+			try
+			{
+				await socket.ConnectAsync(endPoint, token).ConfigureAwait(false);
+				return new NetworkStream(socket, true);
+			}
+			catch
+			{
+				socket.Dispose();
+				throw;
+			}
 		}
 
 		async System.Threading.Tasks.Task<(string, string)> Send(HttpRequestMessage message)

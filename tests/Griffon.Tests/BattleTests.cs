@@ -286,7 +286,7 @@ namespace Griffon.Tests
 			}
 		}
 
-		// From the start: the login's master-data step loads the shipped database, the room join
+		// From the start: the login loads the shipped database, the room join
 		// answers with the action server's address (this machine), and the action server, played with
 		// part 002's own server classes, sends quest_stage_initialize and answers each request.
 		[Fact]
@@ -294,10 +294,7 @@ namespace Griffon.Tests
 		{
 			using var api = new NetworkApiTests.ApiServer(3000);
 			GameMainObject game = CoreTests.StartToTitle();
-			var login = CoreTests.Login(game, api, (2, 10, 0), () => UserInfoModel.Get().GetSelectedCharacter() != null);
-			login.MoveNext();
-			var master = Griffon.Models.AssetBundleModel.Get().DownloadAndLoadMasterData(() => { });
-			while (master.MoveNext()) { }
+			Assert.False(CoreTests.Login(game, api, (2, 10, 0)));
 
 			int port = ActionProtocolTests.FreePort();
 			var server = new DispatcherServer();

@@ -88,24 +88,31 @@ namespace Griffon.Tests
 			Assert.Same(game.transform, MonoInstance<WindowManager>.GetInstance().transform.parent);
 		}
 
-		// Login from the title, as TitleScene runs it, against the API stand-in at the LocalServer access point.
-		internal static IEnumerator Login(GameMainObject game, NetworkApiTests.ApiServer server, (int major, int minor, int revision) serverVersion, Func<bool> until)
+		// Login from the title, as LoginWindow runs it, against the API stand-in at the LocalServer access point and that access
+		// point's asset host played on this machine, to its end: the asset bundle list, the master data (the shipped database),
+		// the shaders of the common catalog, the first download's catalog (nothing in it). An answer the caller set stays. True when
+		// the login failed.
+		internal static bool Login(GameMainObject game, NetworkApiTests.ApiServer server, (int major, int minor, int revision) serverVersion)
 		{
-			server.Answers["/v1/common/version"] = (200, "{\"major\":" + serverVersion.major + ",\"minor\":" + serverVersion.minor + ",\"revision\":" + serverVersion.revision + ",\"e\":false}");
-			server.Answers["/v1/common/settings"] = (200, "{\"sameBonusRatio\":0,\"materialBonusRatio\":0,\"linkableToTnk\":false,\"maintenance\":false,\"settingInfos\":[{\"key\":\"stamina_max\",\"type\":\"int\",\"value\":\"120\"},{\"key\":\"stamina_recovery_interval\",\"type\":\"int\",\"value\":\"300\"}]}");
-			server.Answers["/v1/users/register"] = (200, "{\"accountToken\":\"acc-1\"}");
-			server.Answers["/v1/sessions/gettoken"] = (200, "{\"sessionToken\":\"ses-1\",\"expiredAt\":0}");
-			server.Answers["/v1/users/login"] = (200, "{}");
-			server.Answers["/v1/users/info"] = (200, "{\"userInfo\":{\"id\":42,\"characterIds\":[7],\"selectedCharacterId\":7,\"itemIds\":[],\"gold\":1200,\"cp\":30,\"rank\":5},\"stackeItemInfos\":[{\"code\":9022,\"count\":3}],\"lotteryProbabilityUpCoefficient\":0}");
-			server.Answers["/v1/characters/info"] = (200, "{\"characterInfos\":[{\"id\":7,\"userId\":42,\"jobCode\":100}]}");
+			server.Answers.TryAdd("/v1/common/version", (200, "{\"major\":" + serverVersion.major + ",\"minor\":" + serverVersion.minor + ",\"revision\":" + serverVersion.revision + ",\"e\":false}"));
+			server.Answers.TryAdd("/v1/common/settings", (200, "{\"sameBonusRatio\":0,\"materialBonusRatio\":0,\"linkableToTnk\":false,\"maintenance\":false,\"settingInfos\":[{\"key\":\"stamina_max\",\"type\":\"int\",\"value\":\"120\"},{\"key\":\"stamina_recovery_interval\",\"type\":\"int\",\"value\":\"300\"}]}"));
+			server.Answers.TryAdd("/v1/users/register", (200, "{\"accountToken\":\"acc-1\"}"));
+			server.Answers.TryAdd("/v1/sessions/gettoken", (200, "{\"sessionToken\":\"ses-1\",\"expiredAt\":0}"));
+			server.Answers.TryAdd("/v1/users/login", (200, "{}"));
+			server.Answers.TryAdd("/v1/users/info", (200, "{\"userInfo\":{\"id\":42,\"characterIds\":[7],\"selectedCharacterId\":7,\"itemIds\":[],\"gold\":1200,\"cp\":30,\"rank\":5},\"stackeItemInfos\":[{\"code\":9022,\"count\":3}],\"lotteryProbabilityUpCoefficient\":0}"));
+			server.Answers.TryAdd("/v1/characters/info", (200, "{\"characterInfos\":[{\"id\":7,\"userId\":42,\"jobCode\":100}]}"));
 			game.UpdateAccessPoint(GameMainObject.AccessPointType.LocalServer);
-			bool failed = false;
-			IEnumerator login = Griffon.Models.AccountModel.LoginProcess(null, () => failed = true);
-			game.StartCoroutine(login);
-			// Stops once the user's characters are in: the asset bundle step after them goes to the access point's download host.
-			Assert.True(EngineLoop.RunUntil(() => { Thread.Sleep(1); return failed || until(); }, 3000));
-			game.StopCoroutine(login);
-			yield return failed;
+			var assetUrl = new Uri(game.SelectingAccessPoint.AssetBundleUrl);
+			using (var assets = new NetworkApiTests.ApiServer(host: assetUrl.Host))
+			{
+				assets.Answers[assetUrl.AbsolutePath + "/AssetBundleDownloadList.txt"] = (200, "# File Version 1\n## assetBundleName,version,CRC\ngriffon_data.asset,1,0\nshader.asset,1,0\n");
+				assets.Answers[assetUrl.AbsolutePath + "DownloadCatalog/CommonDownload.txt"] = (200, "shader.asset\n");
+				assets.Answers[assetUrl.AbsolutePath + "DownloadCatalog/FirstDownload.txt"] = (200, "");
+				bool failed = false, done = false;
+				game.StartCoroutine(Griffon.Models.AccountModel.LoginProcess(() => done = true, () => failed = true));
+				Assert.True(EngineLoop.RunUntil(() => { Thread.Sleep(1); return failed || done; }, 3000));
+				return failed;
+			}
 		}
 
 		[Fact]
@@ -113,14 +120,12 @@ namespace Griffon.Tests
 		{
 			PlayerPrefs.DeleteAll();
 			Griffon.Models.Database.GetInstance().ResetModelAll();
+			DatabaseAsset.GetInstance().Database = null;
 			GameMainObject game = StartToTitle();
 			var user = Griffon.Models.UserInfoModel.Get();
 			using (var server = new NetworkApiTests.ApiServer(3000))
 			{
-				IEnumerator login = Login(game, server, (2, 10, 0), () => user.CharacterList != null && user.CharacterList.Count == 1);
-				login.MoveNext();
-
-				Assert.False((bool)login.Current);
+				Assert.False(Login(game, server, (2, 10, 0)));
 				Assert.Equal(new[] { "/v1/common/version", "/v1/common/settings", "/v1/users/register", "/v1/sessions/gettoken", "/v1/users/login", "/v1/users/info", "/v1/characters/info" }, server.Requests.Select(r => r.path));
 				Assert.Contains("\"account_token\":\"acc-1\"", server.Requests[3].body);
 				Assert.Equal("Bearer ses-1", server.Requests[4].authorization);
@@ -129,6 +134,9 @@ namespace Griffon.Tests
 				Assert.Equal(3, Griffon.Models.StackItemModel.Get().GetInfo(STACKED_ITEM_CODE.FREE_GACHA_TICKET).Count);
 				var settings = Griffon.Models.SettingsModel.Get();
 				Assert.Equal((120, 5f), (settings.StaminaMax, settings.StaminaRecoveryIntervalMinutes));
+				// The asset steps: the shipped database loaded, the common catalog's shader bundle from the list made the shaders.
+				Assert.NotNull(DatabaseAsset.GetInstance().Database);
+				Assert.True(game.IsShaderCreated);
 			}
 		}
 
@@ -138,10 +146,7 @@ namespace Griffon.Tests
 			GameMainObject game = StartToTitle();
 			using (var server = new NetworkApiTests.ApiServer(3000))
 			{
-				IEnumerator login = Login(game, server, (2, 11, 0), () => false);
-				login.MoveNext();
-
-				Assert.True((bool)login.Current);
+				Assert.True(Login(game, server, (2, 11, 0)));
 				Assert.Equal("/v1/common/version", Assert.Single(server.Requests).path);
 			}
 		}

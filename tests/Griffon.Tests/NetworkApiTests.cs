@@ -26,9 +26,11 @@ namespace Griffon.Tests
 			public readonly Dictionary<string, (int status, string json)> Answers = new Dictionary<string, (int, string)>();
 			public readonly List<(string path, string body, string authorization)> Requests = new List<(string, string, string)>();
 			public readonly string Url;
+			readonly string _host;
 
-			/// <summary>On a free loopback port, or on localhost:<paramref name="port"/> (the game's LocalServer access point is localhost:3000).</summary>
-			public ApiServer(int port = 0)
+			/// <summary>On a free loopback port, or on localhost:<paramref name="port"/> (the game's LocalServer access point is localhost:3000);
+			/// given a <paramref name="host"/> name the code names, on a free port that the engine's host table points that name at while it runs.</summary>
+			public ApiServer(int port = 0, string host = null)
 			{
 				if (port == 0)
 				{
@@ -38,8 +40,9 @@ namespace Griffon.Tests
 					probe.Stop();
 				}
 				else Url = "http://localhost:" + port;
-				_listener.Prefixes.Add(Url + "/");
+				_listener.Prefixes.Add((host == null ? Url : "http://+:" + new Uri(Url).Port) + "/");
 				_listener.Start();
+				if ((_host = host) != null) lock (WWW.Hosts) WWW.Hosts[host] = new IPEndPoint(IPAddress.Loopback, new Uri(Url).Port);
 				new Thread(Serve) { IsBackground = true }.Start();
 			}
 
@@ -59,7 +62,11 @@ namespace Griffon.Tests
 				}
 			}
 
-			public void Dispose() { _listener.Close(); }
+			public void Dispose()
+			{
+				if (_host != null) lock (WWW.Hosts) WWW.Hosts.Remove(_host);
+				_listener.Close();
+			}
 		}
 
 		readonly ApiServer _server = new ApiServer();

@@ -77,11 +77,11 @@ namespace Griffon.Tests
 		}
 
 		// The game as the screens find it: the master data loaded (given here, or with null the
-		// shipped one, as the login loads it after the asset bundle list), the launch scene's
+		// shipped one, loaded by the login against the API server given), the launch scene's
 		// game object (with the billing plug-in's listener) on the LocalServer access point, its
 		// common UI root holding the WindowManager, and the waiting windows' prefabs where
 		// ResourcesManager.DataLoad looks for them.
-		internal static void StartGame(GriffonDatabase master)
+		internal static void StartGame(GriffonDatabase master, NetworkApiTests.ApiServer api = null)
 		{
 			if (master != null)
 			{
@@ -100,13 +100,7 @@ namespace Griffon.Tests
 			main.SetActive(true);
 			game.UpdateAccessPoint(GameMainObject.AccessPointType.LocalServer);
 			EngineLoop.Run(2);
-			if (master == null)
-			{
-				bool failed = false;
-				game.StartCoroutine(AssetBundleModel.Get().DownloadAndLoadMasterData(() => failed = true));
-				RunUntil(() => failed || DatabaseAsset.GetInstance().Database != null);
-				Assert.False(failed);
-			}
+			if (master == null) Assert.False(CoreTests.Login(game, api, (2, 10, 0)));
 		}
 
 		static void RunUntil(Func<bool> condition)
@@ -433,15 +427,17 @@ namespace Griffon.Tests
 		{
 			_server.Answers["/v1/characters/create"] = (200, "{\"characterId\":42}");
 			_server.Answers["/v1/characters/select"] = (200, "{}");
-			_server.Answers["/v1/users/info"] = (200, "{\"userInfo\":{\"id\":1,\"name\":\"me\"},\"lotteryProbabilityUpCoefficient\":0}");
-			_server.Answers["/v1/characters/info"] = (200, "{\"characterInfos\":[{\"id\":42,\"slot\":2,\"name\":\"Player2\",\"jobCode\":100,\"level\":1}]}");
 			_server.Answers["/v1/quests/infos"] = (200, "{\"questInfos\":[]}");
 			RegisterCommonDialog();
 			RegisterCharacterSelect();
 			var make = Prefab<UISimpleCharacterMake>("SimpleCharacterMake");
 			Set(make, "viewModelParent", Child<UIWidget>(make, "view").gameObject);
 			Register("WindowIndex/SimpleCharacterMake", make);
-			StartGame(null);
+			_server.Answers["/v1/characters/info"] = (200, "{\"characterInfos\":[]}");   // a newcomer logs in
+			StartGame(null, _server);
+			_server.Requests.Clear();
+			_server.Answers["/v1/users/info"] = (200, "{\"userInfo\":{\"id\":1,\"name\":\"me\"},\"lotteryProbabilityUpCoefficient\":0}");
+			_server.Answers["/v1/characters/info"] = (200, "{\"characterInfos\":[{\"id\":42,\"slot\":2,\"name\":\"Player2\",\"jobCode\":100,\"level\":1}]}");
 			UserInfoModel.Get().CharacterMakeSlot = 2;
 
 			WindowManager.CreateAndOpen(Window.WindowIndex.SimpleCharacterMake);
