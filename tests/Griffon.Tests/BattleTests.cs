@@ -274,7 +274,7 @@ namespace Griffon.Tests
 		}
 
 		// A prefab's or scene object's parts, blank: a child for each serialized field, holding the field's component.
-		static void Parts(Component owner, params string[] fields)
+		internal static void Parts(Component owner, params string[] fields)
 		{
 			foreach (string field in fields)
 			{

@@ -400,6 +400,48 @@ namespace Griffon.Tests
 		}
 
 		[Fact]
+		public void GuildMenu_OfAPlayerInNoGuild_PlaysTheShippedJoinDrama_AndOpensOnTheGuildTheServerMatches()
+		{
+			_server.Answers["/v1/users/info"] = (200, "{\"userInfo\":{\"id\":1,\"characterIds\":[7],\"selectedCharacterId\":7},\"lotteryProbabilityUpCoefficient\":0}");
+			_server.Answers["/v1/characters/info"] = (200, "{\"characterInfos\":[{\"id\":7,\"slot\":1,\"jobCode\":100,\"level\":1}]}");
+			_server.Answers["/v1/users/answer_enquete"] = (200, "{}");
+			_server.Answers["/v1/guilds/match"] = (200, "{\"userInfo\":{\"id\":1,\"characterIds\":[7],\"selectedCharacterId\":7,\"guildId\":3,\"guildJoinedState\":1},\"guildInfo\":{\"id\":3,\"name\":\"Wolves\",\"masterId\":50},\"masterInfo\":{\"id\":50,\"name\":\"Alpha\"}}");
+			var drama = Prefab<UICharacterDrama>("CharacterDrama");
+			BattleTests.Parts(drama, "colliderParent", "leftCharacter", "rightCharacter", "filterSprite", "pleaseTapObject", "productionSkipObject");
+			Register("WindowIndex/CharacterDrama", drama);
+			var question = Prefab<UICommonSelectList>("CharacterDramaQuestion");
+			BattleTests.Parts(question, "lineUp", "dragPanel");
+			Register("ResourceID/CharacterDramaQuestion", question);
+			var answer = Row<UICommonSelectListButton>("CommonFrontSelectListButton", 30);
+			Set(answer, "buttonLabel", Child<UILabel>(answer, "label"));
+			var button = answer.gameObject.AddComponent<GameButton>();
+			button.m_messageTarget = answer.gameObject;
+			button.m_functionName = "OnSelectItem";
+			Register("ResourceID/CommonFrontSelectListButton", answer);
+			var questionnaire = Prefab<UIGuildQuestionnaire>("GuildQuestionnaire");
+			BattleTests.Parts(questionnaire, "questionBoard", "searchGuild", "searchGuildList");
+			Register("WindowIndex/GuildQuestionnaire", questionnaire);
+			var menu = Prefab<UIGuildMenu>("GuildMenu");
+			BattleTests.Parts(menu, "guildTop", "guildSign", "guildNameLabel", "guildMemberNumLabel");
+			Register("WindowIndex/GuildMenu", menu);
+			StartGame(null);
+			bool done = false;
+			UserInfoModel.Get().Request(user => done = true);
+			RunUntil(() => done);
+
+			// The join drama asks first; its third answer goes on into the guild questionnaire, which
+			// answers the survey with its defaults and asks the server for a guild.
+			GameMainObject.GoToGuild(null);
+			UICommonSelectListButton[] answers = null;
+			RunUntil(() => (answers = UnityEngine.Object.FindObjectsOfType<UICommonSelectListButton>().Where(a => a.IsOpen() && a.Index != 0).ToArray()).Length == 3);
+			answers.Single(a => a.Index == 3).SendMessage("OnClick");
+			RunUntil(() => WindowManager.IsActiveWindow(Window.WindowIndex.GuildMenu) && WindowManager.GetWindow(Window.WindowIndex.GuildMenu).IsOpen());
+
+			Assert.Equal(new[] { "/v1/users/answer_enquete", "/v1/guilds/match" }, _server.Requests.Skip(2).Select(r => r.path));
+			Assert.Equal("Wolves", WindowManager.GetWindow(Window.WindowIndex.GuildMenu).transform.Find("guildNameLabel").GetComponent<UILabel>().text);
+		}
+
+		[Fact]
 		public void ChatLobbyAuth_ReachesTheRoomServer_WithTheSessionAndAnEmptyRoomToken()
 		{
 			var probe = new TcpListener(IPAddress.Loopback, 0);
