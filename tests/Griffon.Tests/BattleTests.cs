@@ -360,5 +360,70 @@ namespace Griffon.Tests
 			var mob = Assert.IsType<MobBattleData>(CharaManager.GetInstance().GetCharacterData(100));
 			Assert.True(mob.ActionCtrl.ExistAction((uint)ACTION_ID.AT01) && mob.ActionCtrl.ExistAction((uint)ACTION_ID.MOVE));
 		}
+
+		// From the start, as the home button goes to the lobby: the lobby channel the API server picks
+		// is this machine's action server, which sends the room with the shipped lobby background
+		// (map 2) and the player, who stands in the lobby's own action.
+		[Fact]
+		public void LobbyFromTheStartLoadsItsBackgroundAndThePlayerStandsInTheChatIdle()
+		{
+			using var api = new NetworkApiTests.ApiServer(3000);
+			GameMainObject game = CoreTests.StartToTitle();
+			var login = CoreTests.Login(game, api, (2, 10, 0), () => UserInfoModel.Get().GetSelectedCharacter() != null);
+			login.MoveNext();
+			var master = Griffon.Models.AssetBundleModel.Get().DownloadAndLoadMasterData(() => { });
+			while (master.MoveNext()) { }
+
+			int port = ActionProtocolTests.FreePort();
+			var server = new DispatcherServer();
+			SenderServer send = null;
+			bool initialized = false;
+			server.response_auth_param += (major, minor, auth) => send.Sendauth_result((uint)enum_auth_resultcode.ENUM_AUTH_RESULTCODE_OK);
+			server.request_ready += id =>
+			{
+				var self = new chatroomcharacterinformation { objectid = 5, guildname = "", personaldata = { name = "p" }, equip_item = Self().equip_item, baseinfo = Self().baseinfo };
+				self.avatar.avatar = Self().avatar.avatar;
+				send.Sendchat_standbyroom_initialize(1, 5, new backgroundparam_struct { modelid = 2 }, new[] { self }, new guilditem_trophy_struct[0]);
+			};
+			server.end_standbyroom_initialize += _ => initialized = true;
+			using var listener = new Griffon.Lorlavik.Listener(new IPEndPoint(IPAddress.Loopback, port), con =>
+			{
+				con.StartReceive(e => { }, server.Call);
+				send = new SenderServer(con);
+				send.Sendrequest_auth_param(210, 1, 0);
+			});
+			api.Answers["/v1/chat/join_to_lobby_channel"] = (200, "{\"channelInfo\":{\"kind\":1,\"number\":1,\"host\":\"localhost\",\"port\":" + port + "}}");
+			api.Answers["/v1/feeds/notification_infos"] = (200, "{\"notificationInfos\":[]}");
+			api.Answers["/v1/quests/infos"] = (200, "{\"questInfos\":[]}");
+			GameMainObject.GoToChatLobby();
+			Assert.True(EngineLoop.RunUntil(() => { Thread.Sleep(1); return EngineLoop.LoadedLevels.Contains("ChatRoomScene"); }, 3000));
+
+			// The lobby scene's objects, as the scene holds them, blank.
+			var effectRoot = UiTests.Prefab<EffectRootController>("EffectRoot");
+			effectRoot.gameObject.tag = "EffectRoot";
+			Parts(effectRoot, "NormalEffectObject", "DropItemEffectObject", "TransformEffectObject");
+			UiTests.Register(null, effectRoot);
+			var cameraRoot = new GameObject("CameraRoot");
+			cameraRoot.SetActive(false);
+			var camera = UiTests.Child<Camera>(cameraRoot.transform, "Main Camera");
+			camera.tag = "MainCamera";
+			camera.gameObject.AddComponent<CameraEffectComponent>();
+			var cameraComponent = cameraRoot.AddComponent<CameraComponent>();
+			Parts(cameraComponent, "cameraStopper");
+			cameraComponent.cameraStopper.gameObject.AddComponent<Rigidbody>();
+			cameraRoot.SetActive(true);
+			Resources.Register("Chara/Common/Shadow", EngineLoop.NewPrefab("Shadow"));
+			var sceneObject = new GameObject("ChatRoomScene");
+			sceneObject.SetActive(false);
+			UiTests.Set(sceneObject.AddComponent<ChatRoomScene>(), "EffectRootObjectPrefab", effectRoot.gameObject);
+			sceneObject.SetActive(true);
+			Assert.True(EngineLoop.RunUntil(() => { Thread.Sleep(1); send?.Connection.SendQueueFunction(); return initialized; }, 3000));
+
+			Assert.NotNull(GameObject.Find("FieldRootData"));
+			var player = CharaManager.GetInstance().GetCharacterData(5);
+			Assert.IsType<PlayerChatRoomBattleData>(player);
+			// Once the room's initialization has ended, the player takes up its idle.
+			Assert.True(EngineLoop.RunUntil(() => player.ActionCtrl.IsNowPlayingAction(ACTION_ID.CHAT_IDLE), 100));
+		}
 	}
 }
