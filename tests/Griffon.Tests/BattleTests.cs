@@ -107,6 +107,7 @@ namespace Griffon.Tests
 			ManagerBase<CharaManager>.SetInstance(null);
 			DatabaseAsset.GetInstance().Database = null;
 			base.Dispose();
+			Database.GetInstance().ResetModelAll();
 		}
 
 		[Fact]
@@ -424,6 +425,10 @@ namespace Griffon.Tests
 			Assert.IsType<PlayerChatRoomBattleData>(player);
 			// Once the room's initialization has ended, the player takes up its idle.
 			Assert.True(EngineLoop.RunUntil(() => player.ActionCtrl.IsNowPlayingAction(ACTION_ID.CHAT_IDLE), 100));
+			// Leaving the lobby takes its scene object away while the game still runs.
+			UnityEngine.Object.Destroy(sceneObject);
+			EngineLoop.Step();
+			Assert.Null(MonoInstance<ChatRoomScene>.GetInstance());
 		}
 	}
 }
