@@ -367,10 +367,7 @@ namespace Griffon.Tests
 		{
 			using var api = new NetworkApiTests.ApiServer(3000);
 			GameMainObject game = CoreTests.StartToTitle();
-			var login = CoreTests.Login(game, api, (2, 10, 0), () => UserInfoModel.Get().GetSelectedCharacter() != null);
-			login.MoveNext();
-			var master = Griffon.Models.AssetBundleModel.Get().DownloadAndLoadMasterData(() => { });
-			while (master.MoveNext()) { }
+			Assert.False(CoreTests.Login(game, api, (2, 10, 0)));
 
 			int port = ActionProtocolTests.FreePort();
 			var server = new DispatcherServer();

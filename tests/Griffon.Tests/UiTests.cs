@@ -418,10 +418,8 @@ namespace Griffon.Tests
 			var menu = Prefab<UIGuildMenu>("GuildMenu");
 			BattleTests.Parts(menu, "guildTop", "guildSign", "guildNameLabel", "guildMemberNumLabel");
 			Register("WindowIndex/GuildMenu", menu);
-			StartGame(null);
-			bool done = false;
-			UserInfoModel.Get().Request(user => done = true);
-			RunUntil(() => done);
+			StartGame(null, _server);
+			_server.Requests.Clear();
 
 			// The join drama asks first; its third answer goes on into the guild questionnaire, which
 			// answers the survey with its defaults and asks the server for a guild.
@@ -431,7 +429,7 @@ namespace Griffon.Tests
 			answers.Single(a => a.Index == 3).SendMessage("OnClick");
 			RunUntil(() => WindowManager.IsActiveWindow(Window.WindowIndex.GuildMenu) && WindowManager.GetWindow(Window.WindowIndex.GuildMenu).IsOpen());
 
-			Assert.Equal(new[] { "/v1/users/answer_enquete", "/v1/guilds/match" }, _server.Requests.Skip(2).Select(r => r.path));
+			Assert.Equal(new[] { "/v1/users/answer_enquete", "/v1/guilds/match" }, _server.Requests.Select(r => r.path));
 			Assert.Equal("Wolves", WindowManager.GetWindow(Window.WindowIndex.GuildMenu).transform.Find("guildNameLabel").GetComponent<UILabel>().text);
 		}
 
