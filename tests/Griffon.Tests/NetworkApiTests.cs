@@ -32,14 +32,7 @@ namespace Griffon.Tests
 			/// given a <paramref name="host"/> name the code names, on a free port that the engine's host table points that name at while it runs.</summary>
 			public ApiServer(int port = 0, string host = null)
 			{
-				if (port == 0)
-				{
-					var probe = new TcpListener(IPAddress.Loopback, 0);
-					probe.Start();
-					Url = "http://127.0.0.1:" + ((IPEndPoint)probe.LocalEndpoint).Port;
-					probe.Stop();
-				}
-				else Url = "http://localhost:" + port;
+				Url = port == 0 ? "http://127.0.0.1:" + ActionProtocolTests.FreePort() : "http://localhost:" + port;
 				_listener.Prefixes.Add((host == null ? Url : "http://+:" + new Uri(Url).Port) + "/");
 				_listener.Start();
 				if ((_host = host) != null) lock (WWW.Hosts) WWW.Hosts[host] = new IPEndPoint(IPAddress.Loopback, new Uri(Url).Port);

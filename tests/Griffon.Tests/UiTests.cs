@@ -436,10 +436,7 @@ namespace Griffon.Tests
 		[Fact]
 		public void ChatLobbyAuth_ReachesTheRoomServer_WithTheSessionAndAnEmptyRoomToken()
 		{
-			var probe = new TcpListener(IPAddress.Loopback, 0);
-			probe.Start();
-			int port = ((IPEndPoint)probe.LocalEndpoint).Port;
-			probe.Stop();
+			int port = ActionProtocolTests.FreePort();
 			var dispatcher = new DispatcherServer();
 			auth_param? auth = null;
 			dispatcher.response_auth_param += (major, minor, sent) => auth = sent;
