@@ -298,6 +298,62 @@ namespace Griffon.Tests
 			Assert.Equal(new[] { 2 }, ItemInventoryModel.Get().EquipItemList.Select(item => item.Info.Id));
 		}
 
+		// Two of the shipped swords (5001) the server holds for the player: the second carries the shipped prefix (1) in its slot.
+		const string Swords = "{\"itemInfos\":[{\"id\":1,\"masterItemCode\":5001,\"prefixSlotCount\":1,\"enhanceLevel\":1},{\"id\":2,\"masterItemCode\":5001,\"prefixSlotCount\":1,\"prefixSlot1\":1,\"prefixSlot1Level\":1,\"enhanceLevel\":1}]}";
+
+		// From the start on the shipped data, the inventory as the item screens request it.
+		PossessionItemInfo[] StartWithSwords()
+		{
+			_server.Answers["/v1/inventory/list"] = (200, Swords);
+			StartGame(null, _server);
+			bool done = false;
+			ItemInventoryModel.Get().RequestItemUpdate(result => done = true);
+			RunUntil(() => done);
+			return ItemInventoryModel.Get().EquipItemList.OrderBy(item => item.Info.Id).ToArray();
+		}
+
+		[Fact]
+		public void Enhance_OnTheShippedData_ThePreviewShowsTheLevelTheMaterialRaisesTheSwordTo()
+		{
+			PossessionItemInfo[] swords = StartWithSwords();
+			var view = new GameObject("BuildupBaseItem").AddComponent<SynthesisBuildupBaseItem>();
+			Set(view, "m_itemBasic", Child<ItemBasic>(view, "item"));
+			var addLv = Child<UILabel>(view, "addLv");
+			Set(view, "m_addLvLabel", addLv);
+			EngineLoop.Step();
+
+			ItemInventoryModel.Get().SynthesisBaseItem = swords[0];
+			ItemInventoryModel.Get().Synthesis_NotifyAddMaterialItem(swords[1]);
+
+			// The material's 300 exp takes the sword past levels 1 (100) and 2 (150).
+			Assert.Equal("Lv3", addLv.text);
+		}
+
+		[Fact]
+		public void PrefixGrant_OnTheShippedData_SendsTheGrant_AndTheSwordTakesThePrefixTheServerGave()
+		{
+			_server.Answers["/v1/prefix/grant"] = (200, "{\"itemInfo\":{\"id\":1,\"masterItemCode\":5001,\"prefixSlotCount\":1,\"prefixSlot1\":1,\"prefixSlot1Level\":1,\"enhanceLevel\":1},\"paymentGold\":100,\"goodness\":\"normal\"}");
+			PossessionItemInfo[] swords = StartWithSwords();
+			Assert.True(swords[1].IsCanGrantOfInPrefix(swords[0]));
+			Synthesis.PrefixResultInfo result = null;
+			ItemInventoryModel.Get().notify_synthesis_prefix_finish += done => result = done;
+			ItemInventoryModel.Get().SynthesisPrefixBaseItem = swords[0];
+			ItemInventoryModel.Get().SynthesisPrefixMaterialItem = swords[1];
+			var confirm = new GameObject("SynthesisPrefixConfirm").AddComponent<UISynthesisPrefixConfirm>();
+			Set(confirm, "slotInfo", Child<UISynthesisAddPrefixSlotInfo>(confirm, "slot"));
+			Set(confirm, "prefixNameLabel", Child<UILabel>(confirm, "name"));
+			confirm.SelectSlot = 0;
+			WindowBase.OpenWnd(confirm);
+
+			confirm.SendMessage("OnAddPrefix", confirm.gameObject);
+			RunUntil(() => result != null);
+
+			Assert.Equal("{\"base_item_id\":1,\"material_item_id\":2,\"prefix_slot\":0}", Assert.Single(_server.Requests, r => r.path == "/v1/prefix/grant").body);
+			Assert.Equal((0, 1, "Sturdy"), (result.result_prefix_slot, result.result_prefix_lv, result.item.GetSlotPrefixParam(0).name));
+			Assert.Equal(new[] { 1 }, ItemInventoryModel.Get().EquipItemList.Select(item => item.Info.Id));
+			Assert.Equal(1100, UserInfoModel.Get().Gold);
+		}
+
 		[Fact]
 		public void FriendList_ShowsTheServersFriendsAPageAtATime_AndTheSearchKeepsThoseWhoseNameStartsWithIt()
 		{
