@@ -78,9 +78,9 @@ namespace Griffon.Tests
 
 		// The game as the screens find it: the master data loaded (given here, or with null the
 		// shipped one, loaded by the login against the API server given), the launch scene's
-		// game object (with the billing plug-in's listener) on the LocalServer access point, its
-		// common UI root holding the WindowManager, and the waiting windows' prefabs where
-		// ResourcesManager.DataLoad looks for them.
+		// game object (with the billing plug-in's listener and the Noah handler) on the LocalServer
+		// access point, its common UI root holding the WindowManager, and the waiting windows'
+		// prefabs where ResourcesManager.DataLoad looks for them.
 		internal static void StartGame(GriffonDatabase master, NetworkApiTests.ApiServer api = null)
 		{
 			if (master != null)
@@ -95,6 +95,7 @@ namespace Griffon.Tests
 			main.SetActive(false);
 			var game = main.AddComponent<GameMainObject>();
 			main.AddComponent<InAppPurchaseListener>();
+			game.NoahHandle = main.AddComponent<NoahHandler>();
 			Set(game, "commonUIRootPrefab", windows.gameObject);
 			Register(null, windows);
 			main.SetActive(true);
@@ -202,6 +203,43 @@ namespace Griffon.Tests
 			var provision = Assert.Single(_server.Requests, r => r.path == "/v1/billing/provision_for_android");
 			Assert.Equal("{\"purchase_data\":[\"{\\\"order\\\":1}\"],\"signatures\":[\"signed\"]}", provision.body);
 			Assert.Equal("", store.GetPurchaseSignature("cp_a"));
+		}
+
+		[Fact]
+		public void ShopGoods_FromTheStart_ListTheShippedGoodsPricedInCp_AndOneIsBoughtForItsCp()
+		{
+			_server.Answers["/v1/shop/get_stock_infos"] = (200, "{\"stockInfos\":[{\"code\":1},{\"code\":2},{\"code\":3}]}");
+			_server.Answers["/v1/shop/buy_item"] = (200, "{\"userInfo\":{\"id\":42,\"cp\":20},\"stackeItemInfos\":[{\"code\":9100,\"count\":1}]}");
+			RegisterCommonDialog();
+			var row = Row<UIShopGoodsListItem>("ShopGoodsListItem", 40);
+			BattleTests.Parts(row, "nameLabel", "descriptionLabel", "priceCpLabel", "priceGpLabel", "remainingNumberLabel", "haveNumberLabel", "iconRoot", "costPopup", "costOverSprite", "presentButton", "countLabel", "selectButton");
+			var buy = row.transform.Find("selectButton").GetComponent<GameButton>();
+			buy.m_messageTarget = row.gameObject;
+			buy.m_functionName = "OnSelectItem";
+			Register("ResourceID/ShopGoodsListItem", row);
+			var list = Prefab<UIShopGoodsList>("ShopGoodsList");
+			BattleTests.Parts(list, "cpLabel", "offerButton", "lineUp", "dragPanel", "filterLabel");
+			Register("ResourceID/ShopGoodsList", list);
+			var menu = Prefab<UIShopMenu>("ShopMenu");
+			BattleTests.Parts(menu, "speechBalloon", "top", "clerk", "npc");
+			BattleTests.Parts(menu.transform.Find("speechBalloon").GetComponent<UIShopSpeechBalloon>(), "TextLabel");
+			BattleTests.Parts(menu.transform.Find("npc").GetComponent<UINpc>(), "sprite");
+			Register("WindowIndex/ShopMenu", menu);
+			Register("ResourceID/StackItemIcon", Prefab<UIStackItemIcon>("StackItemIcon"));
+			StartGame(null, _server);
+
+			// The shop opens on its goods list: of the goods the server has in stock, those priced in CP.
+			GameMainObject.GoToShop(null);
+			UIShopGoodsListItem[] rows = null;
+			RunUntil(() => (rows = UnityEngine.Object.FindObjectsOfType<UIShopGoodsListItem>().Where(r => r.IsOpen()).OrderByDescending(r => r.transform.localPosition.y).ToArray()).Length == 2);
+			Assert.Equal(new[] { "Potion 10", "Elixir 25" }, rows.Select(r => r.transform.Find("nameLabel").GetComponent<UILabel>().text + " " + r.NeedCp));
+
+			rows[0].transform.Find("selectButton").SendMessage("OnClick");
+			ClickOk();
+			RunUntil(() => UserInfoModel.Get().Cp == 20);
+
+			Assert.Equal("{\"code\":2,\"count\":1}", Assert.Single(_server.Requests, r => r.path == "/v1/shop/buy_item").body);
+			Assert.Equal(1, StackItemModel.Get().GetInfo(9100).Count);
 		}
 
 		[Fact]
