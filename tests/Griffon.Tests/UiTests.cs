@@ -243,6 +243,53 @@ namespace Griffon.Tests
 		}
 
 		[Fact]
+		public void PremiumGacha_FromTheStart_ShowsThePlayersJobDrawsPrices_AndDrawsOnceAndElevenTimesForCp()
+		{
+			const string user = "\"id\":42,\"characterIds\":[7],\"selectedCharacterId\":7,\"inventorySize\":100";
+			_server.Answers["/v1/users/info"] = (200, "{\"userInfo\":{" + user + ",\"cp\":400},\"lotteryProbabilityUpCoefficient\":1}");
+			RegisterCommonDialog();
+			var gacha = Prefab<UIGachaMenu>("GachaMenu");
+			BattleTests.Parts(gacha, "sign", "top");
+			Register("WindowIndex/GachaMenu", gacha);
+			var premium = Prefab<UIPremiumGachaMenu>("PremiumGachaMenu");
+			BattleTests.Parts(premium, "onceCpGachaButton", "onceTicketGachaButton", "srTicketGachaButton", "continuousGachaButton", "offerButton",
+				"onceCpPriceLabel", "onceTicketPriceLabel", "srTicketPriceLabel", "continuousPriceLabel", "cpLabel", "ticketCountLabel", "srTicketCountLabel", "warehouseCountLabel", "premiumBonusLabel",
+				"campaignSignObj", "premiumBonusObj", "premiumNoBonusObj", "fixednessSrObj", "selectedJobSprite", "selectedJobSubSprite", "selectedPositionSprite", "selectedPositionFontSprite", "premiumMenuWnd");
+			foreach (var (button, draw) in new[] { ("onceCpGachaButton", "OnOnceDrawAtCp"), ("continuousGachaButton", "OnContinuousDraw") })
+			{
+				var gameButton = premium.transform.Find(button).GetComponent<GameButton>();
+				gameButton.m_messageTarget = premium.gameObject;
+				gameButton.m_functionName = draw;
+			}
+			Register("ResourceID/PremiumGachaMenu", premium);
+			Register("WindowIndex/ProductionFade", Prefab<UIProductionFade>("ProductionFade"));
+			var production = Prefab<UIGachaProductionController>("GachaProduction_Premium");
+			BattleTests.Parts(production, "objAnimation", "cameraAnimation", "effectAnimation", "itemAnimation");
+			Register("ResourceID/GachaProduction_Premium", production);
+			StartGame(null, _server);
+
+			// The gacha menu, then its premium tab as the top opens it: the draws for the player's job
+			// (a warrior) at the position the menu starts on.
+			GameMainObject.GoToGacha();
+			RunUntil(() => WindowManager.GetWindow(Window.WindowIndex.GachaMenu) != null && WindowManager.GetWindow(Window.WindowIndex.GachaMenu).IsOpen());
+			((UIGachaMenu)WindowManager.GetWindow(Window.WindowIndex.GachaMenu)).OpenByType(UIGachaMenu.GachaDisplayType.PremiumGacha);
+			UIPremiumGachaMenu menu = null;
+			RunUntil(() => (menu = UnityEngine.Object.FindObjectsOfType<UIPremiumGachaMenu>().FirstOrDefault(m => m.IsOpen())) != null);
+			Func<string, string> label = name => menu.transform.Find(name).GetComponent<UILabel>().text;
+			Assert.Equal(new[] { "30", "300" }, new[] { label("onceCpPriceLabel"), label("continuousPriceLabel") });
+
+			foreach (var (button, lot, cp) in new[] { ("onceCpGachaButton", 30510000, 370), ("continuousGachaButton", 30510010, 70) })
+			{
+				_server.Answers["/v1/lot/draw"] = (200, "{\"userInfo\":{" + user + ",\"cp\":" + cp + "},\"lotResult\":[],\"lotteryProbabilityUpCoefficient\":1,\"normalGold\":0,\"rareGold\":0,\"drewAt\":1}");
+				RunUntil(() => menu.IsOpen() && GachaModel.Get().PremiumGachaProduction.IsCanDraw());
+				menu.transform.Find(button).SendMessage("OnClick");
+				ClickOk();
+				RunUntil(() => UserInfoModel.Get().Cp == cp);
+				Assert.Equal("{\"code\":" + lot + ",\"count\":1}", _server.Requests.Last(r => r.path == "/v1/lot/draw").body);
+			}
+		}
+
+		[Fact]
 		public void GuildInvitations_ArriveWithTheUserInfo_AndFillTheInvitationListOpenedThroughWindowManager()
 		{
 			_server.Answers["/v1/users/info"] = (200, "{\"userInfo\":{\"id\":1,\"name\":\"me\"},\"invitationGuildInfos\":[{\"id\":5,\"name\":\"Wolves\",\"masterId\":50},{\"id\":6,\"name\":\"Owls\",\"masterId\":60}],\"invitationGuildMasterInfos\":[{\"id\":50,\"name\":\"Alpha\"},{\"id\":60,\"name\":\"Hoot\"}],\"lotteryProbabilityUpCoefficient\":0}");
