@@ -78,9 +78,9 @@ namespace Griffon.Tests
 
 		// The game as the screens find it: the master data loaded (given here, or with null the
 		// shipped one, loaded by the login against the API server given), the launch scene's
-		// game object (with the billing plug-in's listener) on the LocalServer access point, its
-		// common UI root holding the WindowManager, and the waiting windows' prefabs where
-		// ResourcesManager.DataLoad looks for them.
+		// game object (with the billing plug-in's listener and the Noah handler) on the LocalServer
+		// access point, its common UI root holding the WindowManager, and the waiting windows'
+		// prefabs where ResourcesManager.DataLoad looks for them.
 		internal static void StartGame(GriffonDatabase master, NetworkApiTests.ApiServer api = null)
 		{
 			if (master != null)
@@ -95,6 +95,7 @@ namespace Griffon.Tests
 			main.SetActive(false);
 			var game = main.AddComponent<GameMainObject>();
 			main.AddComponent<InAppPurchaseListener>();
+			game.NoahHandle = main.AddComponent<NoahHandler>();
 			Set(game, "commonUIRootPrefab", windows.gameObject);
 			Register(null, windows);
 			main.SetActive(true);
@@ -202,6 +203,90 @@ namespace Griffon.Tests
 			var provision = Assert.Single(_server.Requests, r => r.path == "/v1/billing/provision_for_android");
 			Assert.Equal("{\"purchase_data\":[\"{\\\"order\\\":1}\"],\"signatures\":[\"signed\"]}", provision.body);
 			Assert.Equal("", store.GetPurchaseSignature("cp_a"));
+		}
+
+		[Fact]
+		public void ShopGoods_FromTheStart_ListTheShippedGoodsPricedInCp_AndOneIsBoughtForItsCp()
+		{
+			_server.Answers["/v1/shop/get_stock_infos"] = (200, "{\"stockInfos\":[{\"code\":1},{\"code\":2},{\"code\":3}]}");
+			_server.Answers["/v1/shop/buy_item"] = (200, "{\"userInfo\":{\"id\":42,\"cp\":20},\"stackeItemInfos\":[{\"code\":9100,\"count\":1}]}");
+			RegisterCommonDialog();
+			var row = Row<UIShopGoodsListItem>("ShopGoodsListItem", 40);
+			BattleTests.Parts(row, "nameLabel", "descriptionLabel", "priceCpLabel", "priceGpLabel", "remainingNumberLabel", "haveNumberLabel", "iconRoot", "costPopup", "costOverSprite", "presentButton", "countLabel", "selectButton");
+			var buy = row.transform.Find("selectButton").GetComponent<GameButton>();
+			buy.m_messageTarget = row.gameObject;
+			buy.m_functionName = "OnSelectItem";
+			Register("ResourceID/ShopGoodsListItem", row);
+			var list = Prefab<UIShopGoodsList>("ShopGoodsList");
+			BattleTests.Parts(list, "cpLabel", "offerButton", "lineUp", "dragPanel", "filterLabel");
+			Register("ResourceID/ShopGoodsList", list);
+			var menu = Prefab<UIShopMenu>("ShopMenu");
+			BattleTests.Parts(menu, "speechBalloon", "top", "clerk", "npc");
+			BattleTests.Parts(menu.transform.Find("speechBalloon").GetComponent<UIShopSpeechBalloon>(), "TextLabel");
+			BattleTests.Parts(menu.transform.Find("npc").GetComponent<UINpc>(), "sprite");
+			Register("WindowIndex/ShopMenu", menu);
+			Register("ResourceID/StackItemIcon", Prefab<UIStackItemIcon>("StackItemIcon"));
+			StartGame(null, _server);
+
+			// The shop opens on its goods list: of the goods the server has in stock, those priced in CP.
+			GameMainObject.GoToShop(null);
+			UIShopGoodsListItem[] rows = null;
+			RunUntil(() => (rows = UnityEngine.Object.FindObjectsOfType<UIShopGoodsListItem>().Where(r => r.IsOpen()).OrderByDescending(r => r.transform.localPosition.y).ToArray()).Length == 2);
+			Assert.Equal(new[] { "Potion 10", "Elixir 25" }, rows.Select(r => r.transform.Find("nameLabel").GetComponent<UILabel>().text + " " + r.NeedCp));
+
+			rows[0].transform.Find("selectButton").SendMessage("OnClick");
+			ClickOk();
+			RunUntil(() => UserInfoModel.Get().Cp == 20);
+
+			Assert.Equal("{\"code\":2,\"count\":1}", Assert.Single(_server.Requests, r => r.path == "/v1/shop/buy_item").body);
+			Assert.Equal(1, StackItemModel.Get().GetInfo(9100).Count);
+		}
+
+		[Fact]
+		public void PremiumGacha_FromTheStart_ShowsThePlayersJobDrawsPrices_AndDrawsOnceAndElevenTimesForCp()
+		{
+			const string user = "\"id\":42,\"characterIds\":[7],\"selectedCharacterId\":7,\"inventorySize\":100";
+			_server.Answers["/v1/users/info"] = (200, "{\"userInfo\":{" + user + ",\"cp\":400},\"lotteryProbabilityUpCoefficient\":1}");
+			RegisterCommonDialog();
+			var gacha = Prefab<UIGachaMenu>("GachaMenu");
+			BattleTests.Parts(gacha, "sign", "top");
+			Register("WindowIndex/GachaMenu", gacha);
+			var premium = Prefab<UIPremiumGachaMenu>("PremiumGachaMenu");
+			BattleTests.Parts(premium, "onceCpGachaButton", "onceTicketGachaButton", "srTicketGachaButton", "continuousGachaButton", "offerButton",
+				"onceCpPriceLabel", "onceTicketPriceLabel", "srTicketPriceLabel", "continuousPriceLabel", "cpLabel", "ticketCountLabel", "srTicketCountLabel", "warehouseCountLabel", "premiumBonusLabel",
+				"campaignSignObj", "premiumBonusObj", "premiumNoBonusObj", "fixednessSrObj", "selectedJobSprite", "selectedJobSubSprite", "selectedPositionSprite", "selectedPositionFontSprite", "premiumMenuWnd");
+			foreach (var (button, draw) in new[] { ("onceCpGachaButton", "OnOnceDrawAtCp"), ("continuousGachaButton", "OnContinuousDraw") })
+			{
+				var gameButton = premium.transform.Find(button).GetComponent<GameButton>();
+				gameButton.m_messageTarget = premium.gameObject;
+				gameButton.m_functionName = draw;
+			}
+			Register("ResourceID/PremiumGachaMenu", premium);
+			Register("WindowIndex/ProductionFade", Prefab<UIProductionFade>("ProductionFade"));
+			var production = Prefab<UIGachaProductionController>("GachaProduction_Premium");
+			BattleTests.Parts(production, "objAnimation", "cameraAnimation", "effectAnimation", "itemAnimation");
+			Register("ResourceID/GachaProduction_Premium", production);
+			StartGame(null, _server);
+
+			// The gacha menu, then its premium tab as the top opens it: the draws for the player's job
+			// (a warrior) at the position the menu starts on.
+			GameMainObject.GoToGacha();
+			RunUntil(() => WindowManager.GetWindow(Window.WindowIndex.GachaMenu) != null && WindowManager.GetWindow(Window.WindowIndex.GachaMenu).IsOpen());
+			((UIGachaMenu)WindowManager.GetWindow(Window.WindowIndex.GachaMenu)).OpenByType(UIGachaMenu.GachaDisplayType.PremiumGacha);
+			UIPremiumGachaMenu menu = null;
+			RunUntil(() => (menu = UnityEngine.Object.FindObjectsOfType<UIPremiumGachaMenu>().FirstOrDefault(m => m.IsOpen())) != null);
+			Func<string, string> label = name => menu.transform.Find(name).GetComponent<UILabel>().text;
+			Assert.Equal(new[] { "30", "300" }, new[] { label("onceCpPriceLabel"), label("continuousPriceLabel") });
+
+			foreach (var (button, lot, cp) in new[] { ("onceCpGachaButton", 30510000, 370), ("continuousGachaButton", 30510010, 70) })
+			{
+				_server.Answers["/v1/lot/draw"] = (200, "{\"userInfo\":{" + user + ",\"cp\":" + cp + "},\"lotResult\":[],\"lotteryProbabilityUpCoefficient\":1,\"normalGold\":0,\"rareGold\":0,\"drewAt\":1}");
+				RunUntil(() => menu.IsOpen() && GachaModel.Get().PremiumGachaProduction.IsCanDraw());
+				menu.transform.Find(button).SendMessage("OnClick");
+				ClickOk();
+				RunUntil(() => UserInfoModel.Get().Cp == cp);
+				Assert.Equal("{\"code\":" + lot + ",\"count\":1}", _server.Requests.Last(r => r.path == "/v1/lot/draw").body);
+			}
 		}
 
 		[Fact]
