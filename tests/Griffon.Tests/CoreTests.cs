@@ -136,6 +136,9 @@ namespace Griffon.Tests
 				// The asset steps: the shipped database loaded, the common catalog's shader bundle from the list made the shaders.
 				Assert.NotNull(DatabaseAsset.GetInstance().Database);
 				Assert.True(game.IsShaderCreated);
+				// Once the database is in, the start table's texts read from its StringTable.
+				Assert.Equal(("A new version is available. Please update the game.", "Your stamina is full.", "Could not connect to the server."),
+					(StringTableHelper.GetStringData(4, 0), StringTableHelper.GetStringData(108, 0), StringTableHelper.GetStringData(1000, 102)));
 			}
 		}
 

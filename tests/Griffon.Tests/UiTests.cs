@@ -109,8 +109,8 @@ namespace Griffon.Tests
 		}
 
 		// The CP shop's list and its rows as their prefabs hold them, opened as the shop menu opens it
-		// once the game runs with this billing table and this store.
-		UILineUp OpenCpShopList(Action<AndroidInAppPurchase> store, params AndroidBillingData[] billing)
+		// once the game runs from the start on the shipped billing table, with this store.
+		UILineUp OpenCpShopList(Action<AndroidInAppPurchase> store)
 		{
 			var row = Row<UIShopCpListItem>("ShopCpListItem", 40);
 			foreach (string label in new[] { "commentLabel", "bonusCpLabel", "bonusDaiaLabel" }) Set(row, label, Child<UILabel>(row, label));
@@ -122,7 +122,7 @@ namespace Griffon.Tests
 			Set(row, "selectButton", button);
 			Register("ResourceID/ShopCpListItem", row);
 			RegisterCommonDialog();
-			StartGame(new GriffonDatabase { AndroidBillingTable = billing.ToDictionary(b => b.product_id) });
+			StartGame(null, _server);
 			UserInfoModel.Get().Cp = 7;
 			store(GameMainObject.GetInstance().GetComponent<InAppPurchaseListener>().InAppPurchase);
 
@@ -166,15 +166,12 @@ namespace Griffon.Tests
 		[Fact]
 		public void CpShop_ListsOnlyTheProductsTheServerAndBillingTableAllow_AndABuyStaysUnpaid()
 		{
-			_server.Answers["/v1/billing/get_available_billings_for_android"] = (200, "{\"productIds\":[\"cp_b\",\"cp_a\",\"cp_off\",\"cp_unknown\"]}");
-			var lineUp = OpenCpShopList(held => { },
-				new AndroidBillingData { product_id = "cp_a", cp = 10, available = true, comment = "ten" },
-				new AndroidBillingData { product_id = "cp_b", cp = 50, bonus_cp = 5, available = true, comment = "fifty" },
-				new AndroidBillingData { product_id = "cp_off", cp = 99, available = false });
+			_server.Answers["/v1/billing/get_available_billings_for_android"] = (200, "{\"productIds\":[\"cp_50\",\"cp_10\",\"cp_unknown\"]}");
+			var lineUp = OpenCpShopList(held => { });
 			RunUntil(() => lineUp.GetComponentsInChildren<UIShopCpListItem>().Count(r => r.IsOpen()) == 2);
 
 			var rows = lineUp.GetComponentsInChildren<UIShopCpListItem>().OrderByDescending(r => r.transform.localPosition.y).ToArray();
-			Assert.Equal(new[] { ("fifty", 0f), ("ten", -40f) }, rows.Select(r => (r.GetComponentsInChildren<UILabel>()[0].text, r.transform.localPosition.y)));
+			Assert.Equal(new[] { ("icon_50", 0f), ("icon_10", -40f) }, rows.Select(r => (r.GetComponentInChildren<UISprite>().spriteName, r.transform.localPosition.y)));
 
 			rows[1].GetComponentInChildren<GameButton>().SendMessage("OnClick");
 			EngineLoop.Run(3);
@@ -187,21 +184,20 @@ namespace Griffon.Tests
 		[Fact]
 		public void CpShop_APurchaseTheStoreHolds_IsProvisionedOnceThePlayerAgrees_ThenConsumed()
 		{
-			_server.Answers["/v1/billing/get_available_billings_for_android"] = (200, "{\"productIds\":[\"cp_a\"]}");
+			_server.Answers["/v1/billing/get_available_billings_for_android"] = (200, "{\"productIds\":[\"cp_10\"]}");
 			_server.Answers["/v1/billing/provision_for_android"] = (200, "{\"userInfo\":{\"id\":1,\"cp\":17},\"purchaseTokens\":[\"token\"]}");
 			AccountModel.Get().SessionToken = "session";
 			CPShopModel.IsAgreeTransferThisWorld = false;
 
 			AndroidInAppPurchase store = null;
-			OpenCpShopList(held => (store = held).AddPurchase(new InAppPurchaseInfo { ProductId = "cp_a", OriginalJson = "{\"order\":1}", Signature = "signed" }),
-				new AndroidBillingData { product_id = "cp_a", cp = 10, available = true });
+			OpenCpShopList(held => (store = held).AddPurchase(new InAppPurchaseInfo { ProductId = "cp_10", OriginalJson = "{\"order\":1}", Signature = "signed" }));
 			Assert.DoesNotContain(_server.Requests, r => r.path.Contains("provision"));
 			ClickOk();
 			RunUntil(() => UserInfoModel.Get().Cp == 17);
 
 			var provision = Assert.Single(_server.Requests, r => r.path == "/v1/billing/provision_for_android");
 			Assert.Equal("{\"purchase_data\":[\"{\\\"order\\\":1}\"],\"signatures\":[\"signed\"]}", provision.body);
-			Assert.Equal("", store.GetPurchaseSignature("cp_a"));
+			Assert.Equal("", store.GetPurchaseSignature("cp_10"));
 		}
 
 		[Fact]
