@@ -434,6 +434,9 @@ public sealed partial class GriffonDataSerializer : TypeModel
 			case STORY_TYPE.STORY_JOB_SWITCH:
 				ProtoWriter.WriteInt32(10004, dest);
 				break;
+			case STORY_TYPE.MAIN:
+				ProtoWriter.WriteInt32(10005, dest);
+				break;
 			default:
 				ProtoWriter.ThrowEnumException(dest, instance.storyType.Value);
 				break;

@@ -809,7 +809,7 @@ public sealed partial class GriffonDataSerializer : ProtoBuf.Meta.TypeModel {
                     instance = created;
                 }
                 int num7 = source.ReadInt32();
-                // The accepted story types are 0 through 10 and 10000 through 10004. Everything
+                // The accepted story types are 0 through 10 and 10000 through 10005. Everything
                 // else, including the gap between 11 and 9999, throws. A new STORY_TYPE member
                 // needs a case here or it cannot be read.
                 switch (num7)
@@ -830,6 +830,7 @@ public sealed partial class GriffonDataSerializer : ProtoBuf.Meta.TypeModel {
                 case 10002:
                 case 10003:
                 case 10004:
+                case 10005:
                     instance.storyType = (GriffonData.STORY_TYPE)num7;
                     break;
                 default:

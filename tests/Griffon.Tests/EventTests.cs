@@ -51,37 +51,40 @@ namespace Griffon.Tests
 		[Fact]
 		public void TutorialStateRaisesTheStateOnTheServerOnceItsQuestIsClearedAndGivesWay()
 		{
-			// The start as examples/Start runs it, up to the title, with the API stand-in at the LocalServer access point.
+			// The start as examples/Start runs it, up to the title, and the login on the shipped data, with the API
+			// stand-in at the LocalServer access point.
 			GameMainObject game = CoreTests.StartToTitle();
-			game.UpdateAccessPoint(GameMainObject.AccessPointType.LocalServer);
 			var manager = game.GetComponent<EventManager>();
-			var chara = SelectCharacter(EventTutorialConstants.TutorialProgress_2);
-			var quest = new QuestTableItem { questId = new QuestIdentifier(1201021), is_story = true, storyType = STORY_TYPE.MAIN };
-			DatabaseAsset.GetInstance().Database = new GriffonDatabase { QuestTable = new List<QuestTableItem> { quest } };
-			QuestParamManager.GetInstance().Register();
-
-			// Choosing the character starts the script of its tutorial state, which locks what that state keeps shut.
-			EventTriggerExtensions.Event_CharacterSelect_ToSelect(new EventTrigger());
-			Assert.IsType<EVT_Tuto_State_20>(Assert.Single(manager.m_ctrlEventScripts));
-			Assert.True(GameButton.IsFunctionLocked(ButtonEventID.Permanent_Guild));
-
 			using (var server = new NetworkApiTests.ApiServer(3000))
 			{
+				Assert.False(CoreTests.Login(game, server, (2, 10, 0)));
+				var chara = SelectCharacter(EventTutorialConstants.TutorialProgress_2);
+				QuestParamManager.GetInstance().Register();
+
+				// Choosing the character starts the script of its tutorial state, which locks what that state keeps shut.
+				EventTriggerExtensions.Event_CharacterSelect_ToSelect(new EventTrigger());
+				Assert.IsType<EVT_Tuto_State_20>(Assert.Single(manager.m_ctrlEventScripts));
+				Assert.True(GameButton.IsFunctionLocked(ButtonEventID.Permanent_Guild));
+
 				server.Answers["/v1/characters/update_state"] = (200, "{}");
 				int results = 0;
 				// Home before the story quest is cleared: nothing to do, home goes on.
 				EventTriggerExtensions.Event_Scene_Enter_Home(new EventTrigger().SetOnResult(() => results++));
 				Assert.Equal(1, results);
 
-				// Home after it: the state holds home until the server has raised the tutorial state.
-				QuestParamManager.GetInstance().Params[quest.questId]._serverData = new QuestInfo { Unexplored = 0 };
+				// Home after it: the server's infos of the shipped MAIN story quest (3) say it is cleared, and the
+				// state holds home until the server has raised the tutorial state.
+				server.Answers["/v1/quests/infos"] = (200, "{\"questInfos\":[{\"masterQuestCode\":3,\"unexplored\":0}]}");
+				game.StartCoroutine(QuestRoomModel.UpdateQuestParam(new List<int?> { 3 }));   // as a story quest's clear updates it
+				Assert.True(EngineLoop.RunUntil(() => { Thread.Sleep(1); return QuestParamManager.FindQuestParam(new QuestIdentifier(3))?._serverData != null; }, 3000));
+				server.Requests.Clear();
 				EventTriggerExtensions.Event_Scene_Enter_Home(new EventTrigger().SetOnResult(() => results++));
 				Assert.Equal(1, results);
 				Assert.True(EngineLoop.RunUntil(() => { Thread.Sleep(1); return results == 2; }, 3000));
 
 				Assert.Contains("\"state_id\":30", Assert.Single(server.Requests).body);
+				Assert.Equal(EventTutorialConstants.TutorialProgress_3, chara.StateId);
 			}
-			Assert.Equal(EventTutorialConstants.TutorialProgress_3, chara.StateId);
 			EventTriggerExtensions.Event_Tutorial_Update(new EventTrigger());   // a repeated update starts no second state 30
 			EngineLoop.Step();
 			var state30 = Assert.IsType<EVT_Tuto_State_30>(Assert.Single(manager.GetComponents<EventScriptBase>()));
@@ -167,8 +170,11 @@ namespace Griffon.Tests
 		[Fact]
 		public void BattleEventPrefabPlaysItsStagesThroughToEventDone()
 		{
+			// From the start: the login loads the shipped database.
+			GameMainObject game = CoreTests.StartToTitle();
+			using (var api = new NetworkApiTests.ApiServer(3000)) Assert.False(CoreTests.Login(game, api, (2, 10, 0)));
 			// What the battle scene holds for its events: the camera root with its event camera, the
-			// effect root, the sound manager, the mob's master row and (blank) model.
+			// effect root, the sound manager (the launch scene's), the mob's (blank) model and shadow.
 			var cameraRoot = new GameObject("CameraRoot");
 			cameraRoot.SetActive(false);
 			var cameras = cameraRoot.AddComponent<CameraRootComponent>();
@@ -176,25 +182,25 @@ namespace Griffon.Tests
 			cameras.EventCameraRoot = Rig<EventCameraComponent>(cameraRoot, "EventCamera");
 			cameraRoot.SetActive(true);
 			new GameObject("EffectRoot") { tag = "EffectRoot" }.AddComponent<EffectRootController>();
-			var sound = new GameObject("SoundManager").AddComponent<SoundManager>();
+			var sound = MonoInstance<SoundManager>.GetInstance();
 			sound.VolumeRate = 0.5f;
-			DatabaseAsset.GetInstance().Database = new GriffonDatabase
-			{
-				MobTable = new Dictionary<uint, MOB_DATA> { { 201030000, new MOB_DATA { id = 201030000, status = new[] { 900 }, modelType = 1, modelCategory = 3, modelScale = 1f } } },
-			};
-			Resources.Register("AllInOne/001/model/AO_001_003_00", new GameObject("AO_001_003_00"));
+			Resources.Register(ResourcesManager.AllInOneModelPath(201, 3, 0), new GameObject("AO_201_003_00"));
+			Resources.Register("Chara/Common/Shadow", EngineLoop.NewPrefab("Shadow"));
 
-			// The prefab, with its effect id and camera path, loaded through the call BattleEventController.BeginEvent
+			// The end event the shipped quest 5 names (BattleScene reads it when the room's quest ends): its
+			// prefab, with its effect id and camera path, loaded through the call BattleEventController.BeginEvent
 			// makes (BeginEvent itself also needs the battle UI and the character manager).
-			GameObject prefab = EngineLoop.NewPrefab("BattleEvent_Sentinel21");
+			string name = QuestTableHelper.GetQuestInfo(new QuestIdentifier(5)).endeventName;
+			GameObject prefab = EngineLoop.NewPrefab(name);
 			var path = EngineLoop.NewPrefab("Camera0");
 			path.transform.parent = prefab.transform;
 			path.AddComponent<CameraPathBezierAnimator>().playOnStart = true;
-			var prefabScript = prefab.AddComponent<BattleEvent_Sentinel21>();
+			var prefabScript = (BattleEventScriptBase)prefab.AddComponent(System.Type.GetType(name + ", Griffon"));
 			prefabScript.effectIDs = new[] { 5001 };
 			prefabScript.cameraPaths = new[] { path.AddComponent<CameraPathController>() };
-			Resources.Register("BattleEvent/BattleEvent_Sentinel21", prefab);
-			var script = ResourcesManager.GetInstance().LoadBattleEvent("BattleEvent_Sentinel21").GetComponent<BattleEventScriptBase>();
+			Resources.Register("BattleEvent/" + name, prefab);
+			var script = ResourcesManager.GetInstance().LoadBattleEvent(name).GetComponent<BattleEventScriptBase>();
+			float start = Time.time;
 
 			// GameMainObject.Update hands the resource loads on each frame.
 			float lowest = 1f;
@@ -205,7 +211,7 @@ namespace Griffon.Tests
 				return script.IsEventDone;
 			}, 1000));
 
-			Assert.InRange(Time.time, 5.6f, 6f);                // its stages: 1 s music fade, 0.1 + 2.5 + 1 s, 1 s fade back
+			Assert.InRange(Time.time - start, 5.6f, 6f);        // its stages: 1 s music fade, 0.1 + 2.5 + 1 s, 1 s fade back
 			Assert.Equal(0.35f, lowest, 3);                      // the music lowered to 0.7 during the event,
 			Assert.Equal(0.5f, sound.VolumeRate, 3);             // and back at the end
 			Assert.Same(script.transform, script.GetComponentInChildren<EventCharacterController>().transform.parent);
