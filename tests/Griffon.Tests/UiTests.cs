@@ -538,6 +538,43 @@ namespace Griffon.Tests
 		}
 
 		[Fact]
+		public void QuestMenu_OnTheShippedData_RefusesTheLockedNormalTabOfTheAreaMapWithItsDialog()
+		{
+			// The quest menu's area map as its prefab holds it: the map block and area marker prefabs, the tabs.
+			_server.Answers["/v1/quests/infos"] = (200, "{\"questInfos\":[]}");
+			RegisterCommonDialog();
+			var location = Prefab<AreaLocation>("AreaLocation");
+			BattleTests.Parts(location, "rootObject");
+			Register(null, location);
+			var block = Prefab<AreaMapBlock>("AreaMapBlock");
+			BattleTests.Parts(block, "_bgSprite", "_rootLocation", "backgroundRoot");
+			Set(block, "_locationPrefab", location.gameObject);
+			Register(null, block);
+			var menu = Prefab<QuestScene>("QuestMenu");
+			var map = Child<AreaMapScene>(menu, "AreaMapScene");
+			BattleTests.Parts(map, "_rootMapBlock", "_specialQuestMenuRoot", "_specialQuestLineup", "noneButton", "easyTab", "normalTab", "hardTab", "roadRoot");
+			foreach (string tab in new[] { "easyTab", "normalTab", "hardTab" }) BattleTests.Parts(map.transform.Find(tab).GetComponent<GriffonBehaviour>(), "button", "grayName", "lockIcon");
+			map.transform.Find("normalTab/lockIcon").GetComponent<UISprite>().enabled = false;
+			Set(map, "_mapBlockPrefab", block.gameObject);
+			Set(menu, "_areaSceneInstance", map.gameObject);
+			Set(menu, "questListInstance", Child<QuestList>(menu, "QuestList").gameObject);
+			Set(menu, "campaignQuestListInstance", Child<CampaignQuestList>(menu, "CampaignQuestList").gameObject);
+			Register("WindowIndex/QuestMenu", menu);
+			StartGame(null, _server);
+
+			WindowManager.PerformedToCreateAndWindow<QuestScene>(window =>
+			{
+				QuestManager.GetInstance().OpenAreaType = QuestManager.OPEN_AREA_TYPE.NORMAL;
+				WindowBase.OpenWnd(window);
+			}, Window.WindowIndex.QuestMenu);
+			RunUntil(() => QuestScene.GetInstance() != null && QuestScene.GetInstance()._areaScene != null && QuestScene.GetInstance()._areaScene.transform.Find("normalTab/lockIcon").GetComponent<UISprite>().enabled);
+			QuestScene.GetInstance()._areaScene.SendMessage("OnClickDifficultyNormal");   // as the tab's button sends it
+
+			// The shipped NORMAL quest's parent, the EASY first quest, is not cleared: the tab stays shut and says so.
+			RunUntil(() => WindowManager.GetWindow(Window.WindowIndex.CommonDialog) != null && WindowManager.GetWindow(Window.WindowIndex.CommonDialog).IsOpen());
+		}
+
+		[Fact]
 		public void FirstDownloadPanels_ClickShowsOnlyTheNextPanel_SkippingAnEmptySlot()
 		{
 			var root = new GameObject("FirstDownload");
