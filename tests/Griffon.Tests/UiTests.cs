@@ -296,6 +296,7 @@ namespace Griffon.Tests
 
 			Assert.Equal("{\"item_ids\":[1,3]}", Assert.Single(_server.Requests, r => r.path == "/v1/inventory/sell").body);
 			Assert.Equal(new[] { 2 }, ItemInventoryModel.Get().EquipItemList.Select(item => item.Info.Id));
+			Assert.Equal("180", opened.transform.Find("money").GetComponent<UILabel>().text);
 		}
 
 		[Fact]
@@ -465,6 +466,8 @@ namespace Griffon.Tests
 			_server.Answers["/v1/characters/create"] = (200, "{\"characterId\":42}");
 			_server.Answers["/v1/characters/select"] = (200, "{}");
 			_server.Answers["/v1/quests/infos"] = (200, "{\"questInfos\":[]}");
+			_server.Answers["/v1/characters/skill_info"] = (200, "{\"skillInfos\":[]}");
+			_server.Answers["/v1/skills/learn"] = (200, "{\"skillInfo\":{\"characterId\":42,\"masterSkillCode\":100101,\"masterSkillLevel\":1}}");
 			RegisterCommonDialog();
 			RegisterCharacterSelect();
 			var make = Prefab<UISimpleCharacterMake>("SimpleCharacterMake");
@@ -473,7 +476,7 @@ namespace Griffon.Tests
 			_server.Answers["/v1/characters/info"] = (200, "{\"characterInfos\":[]}");   // a newcomer logs in
 			StartGame(null, _server);
 			_server.Requests.Clear();
-			_server.Answers["/v1/users/info"] = (200, "{\"userInfo\":{\"id\":1,\"name\":\"me\"},\"lotteryProbabilityUpCoefficient\":0}");
+			_server.Answers["/v1/users/info"] = (200, "{\"userInfo\":{\"id\":1,\"name\":\"me\",\"selectedCharacterId\":42},\"lotteryProbabilityUpCoefficient\":0}");
 			_server.Answers["/v1/characters/info"] = (200, "{\"characterInfos\":[{\"id\":42,\"slot\":2,\"name\":\"Player2\",\"jobCode\":100,\"level\":1}]}");
 			UserInfoModel.Get().CharacterMakeSlot = 2;
 
@@ -485,7 +488,8 @@ namespace Griffon.Tests
 			ClickOk();
 			RunUntil(() => UserInfoModel.Get().SelectedCharacterId == 42);
 
-			Assert.Equal(new[] { "/v1/characters/create", "/v1/characters/select", "/v1/users/info", "/v1/characters/info" }, _server.Requests.Select(r => r.path));
+			RunUntil(() => _server.Requests.Count >= 5);
+			Assert.Equal(new[] { "/v1/characters/create", "/v1/characters/select", "/v1/users/info", "/v1/characters/info", "/v1/characters/skill_info" }, _server.Requests.Take(5).Select(r => r.path));
 			Assert.Matches("\"gender\":1,\"slot\":2", _server.Requests[0].body);
 			// The shipped default name (1,10), followed by the slot.
 			Assert.Contains("\"name\":\"" + StringTableHelper.GetStringData(1, 10) + "2\"", _server.Requests[0].body);
@@ -494,6 +498,14 @@ namespace Griffon.Tests
 			Assert.False(WindowManager.GetWindow(Window.WindowIndex.CommonDialog).IsOpen());
 			// The make goes on into the opening story: its quest's story script takes over.
 			RunUntil(() => UnityEngine.Object.FindObjectOfType<EVT_TUTORIAL_GRIFFON>() != null);
+			// The made character's skill tree, as the skill window builds it, stands on the skills the
+			// make fetched, and learns its shipped first skill.
+			SkillTreeBuildModel tree = SkillTreeBuildModel.Myself;
+			tree.Refresh();
+			BuildupSkillNode skill = tree.GetRootSkill(SkillTreeNode.AncestryType.Normal);
+			LearntSkillModel.Myself.RequestLevelup(skill.masterSkillCode, 1, null, null);
+			RunUntil(() => skill.IsLearnt);
+			SkillTreeBuildModel.DeleteMyself();   // as the title scene does on the way back to the select window
 
 			WindowManager.CreateAndOpen(Window.WindowIndex.CharacterSelect);
 			RunUntil(() => WindowManager.GetWindow(Window.WindowIndex.CharacterSelect) != null && WindowManager.GetWindow(Window.WindowIndex.CharacterSelect).IsOpen());

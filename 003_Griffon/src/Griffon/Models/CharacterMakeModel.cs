@@ -69,8 +69,8 @@ namespace Griffon.Models
 		}
 
 		/// <summary>
-		/// Creates the character on the server, selects it, and fetches the user info and the new
-		/// character, which then is the one played.
+		/// Creates the character on the server, selects it, and fetches the user info, the new
+		/// character, which then is the one played, and its learnt skills.
 		/// </summary>
 		public void SendCreateCharacterAndLogin(Action OnComplete, Action OnError)
 		{
@@ -96,10 +96,7 @@ namespace Griffon.Models
 					user.RequestUserInfo(character_id, model =>
 					{
 						user.SelectActiveCharacter(character_id);
-						if (OnComplete != null)
-						{
-							OnComplete();
-						}
+						web.StartTask(UserInfoModel.GetSkillsInfoAsync(OnComplete));
 					}, OnError);
 				})
 				.OnErrorAsOne(errors =>

@@ -287,6 +287,7 @@ namespace Griffon.Models
 			Send(Web.Interface.SellInventoryAsync(itemIds), response =>
 			{
 				UserInfoModel.Get().Gold += response.SalePrice;
+				UserInfoModel.Get().Refresh();
 				RemoveItems(itemIds);
 				if (onSuccess != null)
 				{
@@ -773,6 +774,7 @@ namespace Griffon.Models
 				Synthesis.ResultSuccess success;
 				result.success = Enum.TryParse(response.Goodness, true, out success) ? success : Synthesis.ResultSuccess.Normal;
 				UserInfoModel.Get().Gold -= response.PaymentGold;
+				UserInfoModel.Get().Refresh();
 				RemoveItems(materialIds);
 				materialItems.Clear();
 				result.after_item = UpdateOneItem(response.ItemInfo);
@@ -874,6 +876,7 @@ namespace Griffon.Models
 				Synthesis.EvolutionResultInfo result = new Synthesis.EvolutionResultInfo();
 				result.before_item = CopyOf(baseItem);
 				UserInfoModel.Get().Gold -= response.PaymentGold;
+				UserInfoModel.Get().Refresh();
 				if (response.StackedItemInfos != null)
 				{
 					StackItemModel.Get().UpdateStackedList(response.StackedItemInfos);
@@ -934,6 +937,7 @@ namespace Griffon.Models
 				result.success = Enum.TryParse(response.Goodness, true, out success) ? success : Synthesis.ResultSuccess.Normal;
 				result.target_prefix = materialItem.GetSlotPrefixData(slot);
 				UserInfoModel.Get().Gold -= response.PaymentGold;
+				UserInfoModel.Get().Refresh();
 				RemoveItems(new List<int> { materialItem.Info.Id });
 				SynthesisPrefixMaterialItem = null;
 				result.item = UpdateOneItem(response.ItemInfo);
