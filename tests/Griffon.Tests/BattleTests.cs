@@ -1,4 +1,5 @@
 using System;
+using System.Collections;
 using System.Collections.Generic;
 using System.Linq;
 using System.Net;
@@ -289,7 +290,9 @@ namespace Griffon.Tests
 
 		// From the start: the login loads the shipped database, the room join
 		// answers with the action server's address (this machine), and the action server, played with
-		// part 002's own server classes, sends quest_stage_initialize and answers each request.
+		// part 002's own server classes, opens the quest room's standby room with the player in it,
+		// lets a second player join, then (as the host's start) sends quest_stage_initialize and
+		// answers each request.
 		[Fact]
 		public void QuestBattleFromTheStartAsksTheConnectedActionServerForItsPartyAndPlays()
 		{
@@ -302,8 +305,14 @@ namespace Griffon.Tests
 			SenderServer send = null;
 			var asked = new List<string>();
 			server.response_auth_param += (major, minor, auth) => send.Sendauth_result((uint)enum_auth_resultcode.ENUM_AUTH_RESULTCODE_OK);
-			server.request_ready += id => send.Sendquest_stage_initialize(1, 0, new questid_struct { master_quest_code = 2 }, 1, new eventlocation[0],
-				new[] { new stage_information { stage_noid = 1, background = new backgroundparam_struct { modelid = 1 }, chainstageid = new uint[0] } }, new uint[0]);
+			server.request_ready += id => send.Sendstandbyroom_initialize(1, 1, new questid_struct { master_quest_code = 2 }, 0, new roomslotdetail_struct[4], new backgroundparam_struct { modelid = 1 }, 0, false, new[] { Self() });
+			server.end_standbyroom_initialize += _ =>
+			{
+				asked.Add("standby");
+				var joiner = Self();
+				(joiner.objectid, joiner.slotno, joiner.personaldata.name) = (2, 1, "q");
+				send.Sendjoin_newplayer(joiner);
+			};
 			server.request_party_param += _ => { asked.Add("party"); send.Sendresponse_party_param(1, new[] { Self() }); };
 			server.request_npc_param += stage => { asked.Add("npc"); send.Sendresponse_npc_param(stage, new[] { Npc(100, 1) }); };
 			server.request_object_param += stage => { asked.Add("object"); send.Sendresponse_object_param(stage, new objectinformation[0]); };
@@ -314,7 +323,11 @@ namespace Griffon.Tests
 				send = new SenderServer(con);
 				send.Sendrequest_auth_param(210, 1, 0);
 			});
-			api.Answers["/v1/rooms/join"] = (200, "{\"roomInfo\":{\"id\":3,\"roomType\":" + (int)ROOM_TYPE.MATCH + ",\"masterQuestCode\":2,\"host\":\"localhost\",\"port\":" + port + ",\"token\":\"room-3\"}}");
+			api.Answers["/v1/rooms/join"] = (200, "{\"roomInfo\":{\"id\":3,\"roomType\":" + (int)ROOM_TYPE.QUEST + ",\"masterQuestCode\":2,\"host\":\"localhost\",\"port\":" + port + ",\"token\":\"room-3\"}}");
+			// The quest list the player picks the quest from sets up the quests first.
+			api.Answers["/v1/quests/infos"] = (200, "{\"questInfos\":[]}");
+			IEnumerator setup = Griffon.Models.QuestRoomModel.SetupQuestParam();
+			Assert.True(EngineLoop.RunUntil(() => { Thread.Sleep(1); return !setup.MoveNext(); }, 3000));
 			Griffon.Models.QuestRoomModel.RequestJoinRoom(1, null);
 			Assert.True(EngineLoop.RunUntil(() => { Thread.Sleep(1); return EngineLoop.LoadedLevels.Contains("BattleScene"); }, 3000));
 
@@ -335,13 +348,39 @@ namespace Griffon.Tests
 			(ui.m_speechBalloonPrefab = EngineLoop.NewPrefab("SpeechBalloon")).AddComponent<SpeechBalloon>();
 			UiTests.Register("ResourceID/BattleMain", ui);
 			Resources.Register("Chara/Common/Shadow", EngineLoop.NewPrefab("Shadow"));
+			Resources.Register("Chara/Common/BlankPlayer", EngineLoop.NewPrefab("BlankPlayer"));
 			Resources.Register(Game.NewResources.ResourcesManager.AllInOneModelPath(200, 1, 0), EngineLoop.NewPrefab("Mob"));
+			// The standby room, its member slots and its quest card.
+			var room = UiTests.Prefab<StandbyRoomUI>("StandbyRoomUI");
+			Parts(room, "m_gameStartBtn", "m_characterInfoRoot", "CoinDisplay", "backButton", "ChatLog", "questInfoRoot", "m_questSelectBtn", "m_countDownParts", "m_countDownNumber",
+				"leaveRoot", "leaveAnim", "tempLeaveButton", "m_StaminaLowButton", "campaignComboRestTime", "helpQuestLabel", "helpQuestButton", "helpQuestRoomSign", "sharedMonsterLimitTime");
+			UiTests.Set(room, "m_characterNameListOverHead", Enumerable.Range(0, 4).Select(i => UiTests.Child<UILabel>(room, "overhead" + i)).ToArray());
+			Parts(room.GetComponentInChildren<StandbyCharacterInfoRoot>(true), "characterInfoRootLineup");
+			Parts(room.GetComponentInChildren<StandbyRoomChatLogRoot>(true), "ChatLogList", "chatLogWindow");
+			Parts(room.GetComponentInChildren<StandbyRoomCoinDisplay>(true), "CoinLabel");
+			var card = UiTests.Prefab<OrdersListItem>("OrdersListItem");
+			card.gameObject.AddComponent<UIQuestNavigationControl>();
+			Parts(card, "nameLabel", "completeGauge", "roomStateScript", "collectClear", "collectNew", "collectOnceBounty", "collectUnlockDifficulty", "collectPopulation", "populationLabel",
+				"collectPotential", "potentialPosNormal", "potentialLabel", "dangerous", "staminaLabel", "button", "typeSprite", "collectBattleRank", "battleRankSprite", "lowerLineup");
+			Parts(card.GetComponentInChildren<QuestListRoomState>(true), "roomStateRoot");
+			Parts(card.GetComponentInChildren<OrdersListItemComplete>(true), "itemRoot", "collectReward", "stoneIcon", "othersIcon");
+			UiTests.Register(null, card);
+			UiTests.Set(room, "questInfoPrefab", card.gameObject);
+			UiTests.Register("WindowIndex/StandbyRoomUI", room);
+			var slot = UiTests.Prefab<StandbyRoomCharacterInfoUI>("StandbyRoomCharacterInfo");
+			slot.gameObject.AddComponent<UILineUpItem>();
+			Parts(slot, "charaName", "level", "jobIcon", "roomMaster", "stamina", "recruit", "recruitNormalSprite", "recruitHelpQuestSprite", "powerLabel", "FamePointLabel", "state", "stateSprite", "eventButton", "helpObject");
+			Parts(slot.GetComponentInChildren<UIJobIcon>(true), "icon");
+			Parts(slot.GetComponentInChildren<UIStaminaGauge>(true), "m_gaugeSprite", "staminaLabel");
+			UiTests.Register("ResourceID/StandbyRoomCharacterInfo", slot);
 			var loading = UiTests.Prefab<UIBattleLoading>("BattleLoading");
 			Parts(loading, "anim", "tips");
 			UiTests.Register("WindowIndex/BattleLoading", loading);
 			var cameraRoot = new GameObject("CameraRoot");
 			cameraRoot.SetActive(false);
-			UiTests.Child<Camera>(cameraRoot.transform, "Main Camera").tag = "MainCamera";
+			var camera = UiTests.Child<Camera>(cameraRoot.transform, "Main Camera");
+			camera.tag = "MainCamera";
+			camera.gameObject.AddComponent<CameraEffectComponent>();
 			var cameraComponent = cameraRoot.AddComponent<CameraComponent>();
 			Parts(cameraComponent, "cameraStopper");
 			cameraComponent.cameraStopper.gameObject.AddComponent<Rigidbody>();
@@ -352,8 +391,14 @@ namespace Griffon.Tests
 			UiTests.Set(scene, "EffectRootObjectPrefab", effectRoot.gameObject);
 			sceneObject.SetActive(true);
 			Func<BattleScene, string> State = b => typeof(BattleScene).GetProperty("InternalState", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(b).ToString();
+			// The standby room names the room's own member and the one who joined over their heads.
+			Func<string[]> names = () => UnityEngine.Object.FindObjectOfType<StandbyRoomUI>()?.GetComponentsInChildren<UILabel>(true).Where(l => l.name.StartsWith("overhead")).Select(l => l.text).ToArray();
+			Assert.True(EngineLoop.RunUntil(() => { Thread.Sleep(1); send?.Connection.SendQueueFunction(); return names()?[1] == "q"; }, 3000));
+			Assert.Equal(new[] { "p", "q", "", "" }, names());
+			send.Sendquest_stage_initialize(1, 0, new questid_struct { master_quest_code = 2 }, 1, new eventlocation[0],
+				new[] { new stage_information { stage_noid = 1, background = new backgroundparam_struct { modelid = 1 }, chainstageid = new uint[0] } }, new uint[0]);
 			Assert.True(EngineLoop.RunUntil(() => { Thread.Sleep(1); send?.Connection.SendQueueFunction(); return State(scene) == "QuestPlaying"; }, 3000));
-			Assert.Equal(new[] { "party", "npc", "object", "end" }, asked);
+			Assert.Equal(new[] { "standby", "party", "npc", "object", "end" }, asked);
 			// The shipped mob 1, made from the npc the server sent, with its model's and the common actions.
 			var mob = Assert.IsType<MobBattleData>(CharaManager.GetInstance().GetCharacterData(100));
 			Assert.True(mob.ActionCtrl.ExistAction((uint)ACTION_ID.AT01) && mob.ActionCtrl.ExistAction((uint)ACTION_ID.MOVE));
