@@ -288,6 +288,19 @@ namespace Griffon.Tests
 			}
 		}
 
+		// A quest card (the quest list's row, the standby room's quest) as its prefab holds it.
+		internal static OrdersListItem QuestCard()
+		{
+			var card = UiTests.Prefab<OrdersListItem>("OrdersListItem");
+			card.gameObject.AddComponent<UIQuestNavigationControl>();
+			Parts(card, "nameLabel", "completeGauge", "roomStateScript", "collectClear", "collectNew", "collectOnceBounty", "collectUnlockDifficulty", "collectPopulation", "populationLabel",
+				"collectPotential", "potentialPosNormal", "potentialLabel", "dangerous", "staminaLabel", "button", "typeSprite", "collectBattleRank", "battleRankSprite", "lowerLineup");
+			Parts(card.GetComponentInChildren<QuestListRoomState>(true), "roomStateRoot");
+			Parts(card.GetComponentInChildren<OrdersListItemComplete>(true), "itemRoot", "collectReward", "stoneIcon", "othersIcon");
+			UiTests.Register(null, card);
+			return card;
+		}
+
 		// From the start: the login loads the shipped database, the room join
 		// answers with the action server's address (this machine), and the action server, played with
 		// part 002's own server classes, opens the quest room's standby room with the player in it,
@@ -358,14 +371,7 @@ namespace Griffon.Tests
 			Parts(room.GetComponentInChildren<StandbyCharacterInfoRoot>(true), "characterInfoRootLineup");
 			Parts(room.GetComponentInChildren<StandbyRoomChatLogRoot>(true), "ChatLogList", "chatLogWindow");
 			Parts(room.GetComponentInChildren<StandbyRoomCoinDisplay>(true), "CoinLabel");
-			var card = UiTests.Prefab<OrdersListItem>("OrdersListItem");
-			card.gameObject.AddComponent<UIQuestNavigationControl>();
-			Parts(card, "nameLabel", "completeGauge", "roomStateScript", "collectClear", "collectNew", "collectOnceBounty", "collectUnlockDifficulty", "collectPopulation", "populationLabel",
-				"collectPotential", "potentialPosNormal", "potentialLabel", "dangerous", "staminaLabel", "button", "typeSprite", "collectBattleRank", "battleRankSprite", "lowerLineup");
-			Parts(card.GetComponentInChildren<QuestListRoomState>(true), "roomStateRoot");
-			Parts(card.GetComponentInChildren<OrdersListItemComplete>(true), "itemRoot", "collectReward", "stoneIcon", "othersIcon");
-			UiTests.Register(null, card);
-			UiTests.Set(room, "questInfoPrefab", card.gameObject);
+			UiTests.Set(room, "questInfoPrefab", QuestCard().gameObject);
 			UiTests.Register("WindowIndex/StandbyRoomUI", room);
 			var slot = UiTests.Prefab<StandbyRoomCharacterInfoUI>("StandbyRoomCharacterInfo");
 			slot.gameObject.AddComponent<UILineUpItem>();

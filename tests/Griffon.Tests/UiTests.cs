@@ -517,11 +517,12 @@ namespace Griffon.Tests
 		}
 
 		[Fact]
-		public void QuestMenu_OpenedFromTheStandbyRoom_ShowsTheQuestListWithTheOrderListOnItsAnimatedChild()
+		public void QuestMenu_OpenedFromTheStandbyRoom_ShowsTheQuestListWithTheOrderListOnItsAnimatedChild_AndARowOpensItsDetail()
 		{
 			// The quest menu as its prefab holds it: the scene and its three screens, each a child; the
 			// quest list opens by playing its body's clip, and the body holds the order list.
-			_server.Answers["/v1/quests/infos"] = (200, "{\"questInfos\":[]}");
+			_server.Answers["/v1/quests/infos"] = (200, "{\"questInfos\":[{\"id\":1,\"masterQuestCode\":1},{\"id\":2,\"masterQuestCode\":2}]}");
+			_server.Answers["/v1/rooms/search/"] = (200, "{\"roomInfos\":[]}");
 			var menu = Prefab<QuestScene>("QuestMenu");
 			var list = Child<QuestList>(menu, "QuestList");
 			var body = Child<Animation>(list, "body");
@@ -529,14 +530,37 @@ namespace Griffon.Tests
 			list.m_openAnimClipName = "open";
 			var orders = Child<OrdersQuestList>(body, "orders");
 			Set(orders, "_listRoot", Child<UILineUp>(orders, "lineup"));
-			Set(orders, "_listItemMax", 0);
+			Set(orders, "_listItemMax", 2);
+			Set(orders, "_listItemPrefab", BattleTests.QuestCard().gameObject);
 			Set(list, "ordersList", orders);
 			Set(list, "bgSprite", Child<UISprite>(body, "bg"));
+			BattleTests.Parts(list, "areaIcon", "completeGauge", "collectAttributes", "attributeSprite", "antiAttributeLineup");
+			Set(list, "antiAttributeIcons", new GameObject[7]);
+			BattleTests.Parts(list.GetComponentInChildren<UIQuestAreaIcon>(true), "areaIconSprite");
 			Set(menu, "questListInstance", list.gameObject);
 			Set(menu, "campaignQuestListInstance", Child<CampaignQuestList>(menu, "CampaignQuestList").gameObject);
 			Set(menu, "_areaSceneInstance", Child<AreaMapScene>(menu, "AreaMapScene").gameObject);
 			Register("WindowIndex/QuestMenu", menu);
-			StartGame(new GriffonDatabase { QuestTable = new List<QuestTableItem>(), QuestAreaLocationTable = new List<QuestAreaLocationData>(), QuestAreaMapTable = new List<QuestAreaMapTableItem>() });
+			// The quest detail: its texts, four reward slots and the completion part.
+			var detail = Prefab<UIQuestDetail>("QuestDetail");
+			BattleTests.Parts(detail, "titleLabel", "clientNameLabel", "descriptionLabel", "questTypeLabel", "collectComplete", "collectStamina", "costStaminaLabel", "rewardLineup", "rewardGoldLabel",
+				"collectCampaign", "collectCampaignBonus", "eventQuestIcon", "guildQuestIcon");
+			Set(detail, "displayTypeObjects", new GameObject[0]);
+			Set(detail, "rewardItems", Enumerable.Range(0, 4).Select(i => Child<UIQuestDetailRewardItem>(detail, "reward" + i)).ToArray());
+			foreach (var reward in detail.GetComponentsInChildren<UIQuestDetailRewardItem>(true)) { reward.gameObject.AddComponent<UILineUpItem>(); BattleTests.Parts(reward, "nameLabel", "countLabel"); }
+			var complete = detail.GetComponentInChildren<UIQuestDetailComplete>(true);
+			BattleTests.Parts(complete, "collectCompleteRate", "completeRateLabel", "rankSprite", "collectRankComplete", "starMob1", "starMob2", "starMob3");
+			foreach (var star in complete.GetComponentsInChildren<UIQuestDetailStarMob>(true))
+			{
+				BattleTests.Parts(star, "frameSprite", "icon", "collectEmpty", "collectCompleted", "collectHint");
+				var icon = star.GetComponentInChildren<UIMonsterIcon>(true);
+				BattleTests.Parts(icon, "sprite");
+				Set(icon, "sourceAtlas", icon.gameObject.AddComponent<UIAtlas>());
+				Set(icon, "sourcesMaterial", new Material((Shader)null));
+			}
+			Set(complete, "completeRewardItems", Enumerable.Range(0, 2).Select(i => { var r = Child<UIQuestDetailRewardItem>(complete, "reward" + i); BattleTests.Parts(r, "nameLabel", "countLabel"); return r; }).ToArray());
+			Register("WindowIndex/QuestDetail", detail);
+			StartGame(null, _server);
 
 			// As the standby room's quest button opens it.
 			WindowManager.PerformedToCreateAndWindow<QuestScene>(window =>
@@ -547,6 +571,17 @@ namespace Griffon.Tests
 			RunUntil(() => QuestScene.GetInstance() != null && QuestScene.GetInstance().questList != null && QuestScene.GetInstance().questList.IsOpen());
 
 			Assert.True(QuestScene.GetInstance().questList.GetComponentInChildren<OrdersQuestList>(true).gameObject.activeInHierarchy);
+			// The shipped area's quests, a row each; the plain quest's row opens its detail.
+			OrdersListItem[] rows = null;
+			RunUntil(() => (rows = QuestScene.GetInstance().questList.GetComponentsInChildren<OrdersListItem>()).Length == 2);
+			Assert.Equal(new[] { "Opening", "First quest" }, rows.Select(r => r.transform.Find("nameLabel").GetComponent<UILabel>().text));
+			rows[1].BtnClick();
+			UIQuestDetail opened = null;
+			RunUntil(() => (opened = WindowManager.GetWindow(Window.WindowIndex.QuestDetail) as UIQuestDetail) != null && opened.IsOpen());
+			Assert.Equal("First quest", opened.transform.Find("titleLabel").GetComponent<UILabel>().text);
+			// Its rewards (read after the completion part and the reward slots) and no fault on the way.
+			Assert.Equal("100", opened.transform.Find("rewardGoldLabel").GetComponent<UILabel>().text);
+			Assert.DoesNotContain(Debug.Lines, line => line.StartsWith("Exception"));
 		}
 
 		[Fact]
