@@ -69,8 +69,8 @@ namespace Griffon.Models
 		}
 
 		/// <summary>
-		/// Creates the character on the server, selects it, and fetches the user info, the new
-		/// character, which then is the one played, and its learnt skills.
+		/// Creates the character on the server, selects it, fetches the user info and the new
+		/// character, which then is the one played, and then its learnt skills.
 		/// </summary>
 		public void SendCreateCharacterAndLogin(Action OnComplete, Action OnError)
 		{
