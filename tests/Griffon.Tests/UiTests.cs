@@ -158,10 +158,16 @@ namespace Griffon.Tests
 			Register("WindowIndex/CommonDialog", dialog);
 		}
 
+		// The window of this index, once it is open.
+		static WindowBase OpenedWindow(Window.WindowIndex index)
+		{
+			RunUntil(() => WindowManager.GetWindow(index) != null && WindowManager.GetWindow(index).IsOpen());
+			return WindowManager.GetWindow(index);
+		}
+
 		static void ClickOk()
 		{
-			RunUntil(() => WindowManager.GetWindow(Window.WindowIndex.CommonDialog) != null && WindowManager.GetWindow(Window.WindowIndex.CommonDialog).IsOpen());
-			WindowManager.GetWindow(Window.WindowIndex.CommonDialog).GetComponentsInChildren<GameButton>().Single(b => b.name == "OK").SendMessage("OnClick");
+			OpenedWindow(Window.WindowIndex.CommonDialog).GetComponentsInChildren<GameButton>().Single(b => b.name == "OK").SendMessage("OnClick");
 		}
 
 		[Fact]
@@ -267,8 +273,7 @@ namespace Griffon.Tests
 			// The gacha menu, then its premium tab as the top opens it: the draws for the player's job
 			// (a warrior) at the position the menu starts on.
 			GameMainObject.GoToGacha();
-			RunUntil(() => WindowManager.GetWindow(Window.WindowIndex.GachaMenu) != null && WindowManager.GetWindow(Window.WindowIndex.GachaMenu).IsOpen());
-			((UIGachaMenu)WindowManager.GetWindow(Window.WindowIndex.GachaMenu)).OpenByType(UIGachaMenu.GachaDisplayType.PremiumGacha);
+			((UIGachaMenu)OpenedWindow(Window.WindowIndex.GachaMenu)).OpenByType(UIGachaMenu.GachaDisplayType.PremiumGacha);
 			UIPremiumGachaMenu menu = null;
 			RunUntil(() => (menu = UnityEngine.Object.FindObjectsOfType<UIPremiumGachaMenu>().FirstOrDefault(m => m.IsOpen())) != null);
 			Func<string, string> label = name => menu.transform.Find(name).GetComponent<UILabel>().text;
@@ -325,8 +330,7 @@ namespace Griffon.Tests
 			var warehouse = new GameObject("Warehouse").AddComponent<WarehouseWindow>();
 
 			warehouse.SendMessage("OnBtnSort1", warehouse.gameObject);
-			UIItemSortMenu opened = null;
-			RunUntil(() => (opened = WindowManager.GetWindow(Window.WindowIndex.ItemSortMenu) as UIItemSortMenu) != null && opened.IsOpen());
+			var opened = Assert.IsType<UIItemSortMenu>(OpenedWindow(Window.WindowIndex.ItemSortMenu));
 			Assert.Equal(new[] { true, false }, new[] { "warehouse1", "synthesis1" }.Select(name => opened.transform.Find(name).gameObject.activeSelf));
 
 			opened.GetComponentsInChildren<GameButton>().Single(b => b.name == "New").SendMessage("OnClick");
@@ -645,8 +649,7 @@ namespace Griffon.Tests
 			SkillTreeBuildModel.DeleteMyself();   // as the title scene does on the way back to the select window
 
 			WindowManager.CreateAndOpen(Window.WindowIndex.CharacterSelect);
-			RunUntil(() => WindowManager.GetWindow(Window.WindowIndex.CharacterSelect) != null && WindowManager.GetWindow(Window.WindowIndex.CharacterSelect).IsOpen());
-			var slots = WindowManager.GetWindow(Window.WindowIndex.CharacterSelect).GetComponentsInChildren<UICharacterSelectItem>();
+			var slots = OpenedWindow(Window.WindowIndex.CharacterSelect).GetComponentsInChildren<UICharacterSelectItem>();
 			Assert.Equal(new[] { false, true, false }, slots.Select(slot => slot.IsCreatedCharacter));
 			Assert.Equal(new[] { "Player2", "Lv1" }, slots[1].GetComponentsInChildren<UILabel>().Take(2).Select(l => l.text));
 			// The made character's model and the select window read the shipped tables without a fault.
@@ -713,8 +716,7 @@ namespace Griffon.Tests
 			RunUntil(() => (rows = QuestScene.GetInstance().questList.GetComponentsInChildren<OrdersListItem>()).Length == 2);
 			Assert.Equal(new[] { "Opening", "First quest" }, rows.Select(r => r.transform.Find("nameLabel").GetComponent<UILabel>().text));
 			rows[1].BtnClick();
-			UIQuestDetail opened = null;
-			RunUntil(() => (opened = WindowManager.GetWindow(Window.WindowIndex.QuestDetail) as UIQuestDetail) != null && opened.IsOpen());
+			var opened = Assert.IsType<UIQuestDetail>(OpenedWindow(Window.WindowIndex.QuestDetail));
 			Assert.Equal("First quest", opened.transform.Find("titleLabel").GetComponent<UILabel>().text);
 			// Its rewards (read after the completion part and the reward slots) and no fault on the way.
 			Assert.Equal("100", opened.transform.Find("rewardGoldLabel").GetComponent<UILabel>().text);
@@ -755,8 +757,7 @@ namespace Griffon.Tests
 			QuestScene.GetInstance()._areaScene.SendMessage("OnClickDifficultyNormal");   // as the tab's button sends it
 
 			// The shipped NORMAL quest's parent, the EASY first quest, is not cleared: the tab stays shut and says so.
-			RunUntil(() => WindowManager.GetWindow(Window.WindowIndex.CommonDialog) != null && WindowManager.GetWindow(Window.WindowIndex.CommonDialog).IsOpen());
-			Assert.StartsWith("Clear First quest (Easy) in ", WindowManager.GetWindow(Window.WindowIndex.CommonDialog).transform.Find("m_mainTextLabel").GetComponent<UILabel>().text);
+			Assert.StartsWith("Clear First quest (Easy) in ", OpenedWindow(Window.WindowIndex.CommonDialog).transform.Find("m_mainTextLabel").GetComponent<UILabel>().text);
 		}
 
 		[Fact]
