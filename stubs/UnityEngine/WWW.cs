@@ -1,6 +1,6 @@
 // Stand-in for UnityEngine.WWW (Unity engine): an HTTP request sent with System.Net.Http when it is
 // made (a POST when it has a body, else a GET), whose isDone, error and text can be read each
-// frame (a URL without a scheme goes over http); a coroutine that yields it waits until it is done. An asset bundle request downloads
+// frame from the frame after it is made, as in Unity (a URL without a scheme goes over http); a coroutine that yields it waits until it is done. An asset bundle request downloads
 // nothing and gives an empty bundle. Hosts: a host table, like a hosts file, that only a test sets (a
 // host name -> a loopback endpoint), used when a request connects; names not in it resolve as usual.
 // Not Unity's code.
@@ -21,6 +21,7 @@ namespace UnityEngine
 		static readonly HttpClient s_client = new HttpClient(new SocketsHttpHandler { ConnectCallback = Connect });
 		readonly CancellationTokenSource m_cancel = new CancellationTokenSource();
 		readonly System.Threading.Tasks.Task<(string text, string error)> m_request;
+		readonly int m_frame = Time.frameCount;
 
 		public WWW(string url, byte[] postData, Dictionary<string, string> headers)
 		{
@@ -69,7 +70,8 @@ namespace UnityEngine
 			}
 		}
 
-		public bool isDone { get { return m_request.IsCompleted; } }
+		/// <summary>As in Unity, an answer is read no earlier than the frame after the one that made the request.</summary>
+		public bool isDone { get { return m_request.IsCompleted && Time.frameCount != m_frame; } }
 		public float progress { get { return isDone ? 1f : 0f; } }
 		/// <summary>Null unless the request failed (no answer, or an HTTP error status).</summary>
 		public string error { get { return isDone ? m_request.Result.error : null; } }
@@ -85,6 +87,7 @@ namespace UnityEngine
 		WWW(AssetBundle bundle)
 		{
 			m_request = System.Threading.Tasks.Task.FromResult(("", (string)null));
+			m_frame = -1;
 			assetBundle = bundle;
 		}
 

@@ -441,6 +441,10 @@ namespace Griffon.Tests
 			api.Answers["/v1/chat/join_to_lobby_channel"] = (200, "{\"channelInfo\":{\"kind\":1,\"number\":1,\"host\":\"localhost\",\"port\":" + port + "}}");
 			api.Answers["/v1/feeds/notification_infos"] = (200, "{\"notificationInfos\":[]}");
 			api.Answers["/v1/quests/infos"] = (200, "{\"questInfos\":[]}");
+			// The lobby's other requests: an error answer would open the restart dialog and take the game back to the title.
+			api.Answers["/v1/billing/get_available_billings_for_android"] = (200, "{\"productIds\":[]}");
+			api.Answers["/v1/common/get_schedules"] = (200, "{\"schedules\":[]}");
+			api.Answers["/v1/npcrental/rented_status"] = (200, "{\"rentalCount\":0,\"rarePoint\":0}");
 			GameMainObject.GoToChatLobby();
 			Assert.True(EngineLoop.RunUntil(() => { Thread.Sleep(1); return EngineLoop.LoadedLevels.Contains("ChatRoomScene"); }, 3000));
 

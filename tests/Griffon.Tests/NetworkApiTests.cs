@@ -1,5 +1,6 @@
 using System;
 using System.Collections;
+using System.Collections.Concurrent;
 using System.Collections.Generic;
 using System.IO;
 using System.Linq;
@@ -23,8 +24,8 @@ namespace Griffon.Tests
 		internal sealed class ApiServer : IDisposable
 		{
 			readonly HttpListener _listener = new HttpListener();
-			public readonly Dictionary<string, (int status, string json)> Answers = new Dictionary<string, (int, string)>();
-			public readonly List<(string path, string body, string authorization)> Requests = new List<(string, string, string)>();
+			public readonly ConcurrentDictionary<string, (int status, string json)> Answers = new ConcurrentDictionary<string, (int, string)>();
+			public readonly RequestLog Requests = new RequestLog();
 			public readonly string Url;
 			readonly string _host;
 
@@ -46,13 +47,25 @@ namespace Griffon.Tests
 					HttpListenerContext context;
 					try { context = _listener.GetContext(); } catch (HttpListenerException) { return; } catch (ObjectDisposedException) { return; }
 					string body = new StreamReader(context.Request.InputStream).ReadToEnd();
-					lock (Requests) Requests.Add((context.Request.Url.AbsolutePath, body, context.Request.Headers["Authorization"]));
+					Requests.Add((context.Request.Url.AbsolutePath, body, context.Request.Headers["Authorization"]));
 					(int status, string json) answer = Answers.TryGetValue(context.Request.Url.AbsolutePath, out var a) ? a : (404, "");
 					byte[] bytes = Encoding.UTF8.GetBytes(answer.json);
 					context.Response.StatusCode = answer.status;
 					context.Response.OutputStream.Write(bytes, 0, bytes.Length);
 					context.Response.Close();
 				}
+			}
+
+			/// <summary>What the server was sent, added on its own thread: the tests read a copy taken under the lock.</summary>
+			internal sealed class RequestLog : IEnumerable<(string path, string body, string authorization)>
+			{
+				readonly List<(string path, string body, string authorization)> _list = new List<(string, string, string)>();
+				public void Add((string, string, string) request) { lock (_list) _list.Add(request); }
+				public void Clear() { lock (_list) _list.Clear(); }
+				public int Count { get { lock (_list) return _list.Count; } }
+				public (string path, string body, string authorization) this[int index] { get { lock (_list) return _list[index]; } }
+				public IEnumerator<(string path, string body, string authorization)> GetEnumerator() { lock (_list) return _list.ToList().GetEnumerator(); }
+				IEnumerator IEnumerable.GetEnumerator() { return GetEnumerator(); }
 			}
 
 			public void Dispose()
