@@ -341,13 +341,9 @@ namespace Griffon.Tests
 			Assert.Equal((int)ItemSortType.New, Config.GetGameConfig().warehouseSortType1);
 		}
 
-		[Fact]
-		public void WarehouseSale_SendsThePickedItems_WhichLeaveTheInventoryForTheGoldTheServerPays()
+		// The warehouse as its prefab holds it: its list, sale parts and the detail panel of the picked item.
+		static void RegisterWarehouse()
 		{
-			_server.Answers["/v1/users/info"] = (200, "{\"userInfo\":{\"id\":1,\"gold\":100},\"lotteryProbabilityUpCoefficient\":0}");
-			_server.Answers["/v1/characters/info"] = (200, "{\"characterInfos\":[]}");
-			_server.Answers["/v1/inventory/list"] = (200, "{\"itemInfos\":[{\"id\":1,\"masterItemCode\":10},{\"id\":2,\"masterItemCode\":10},{\"id\":3,\"masterItemCode\":10}]}");
-			_server.Answers["/v1/inventory/sell"] = (200, "{\"salePrice\":80}");
 			var row = Row<DetailItemListItem>("DetailItemListItem", 30);
 			foreach (string sprite in new[] { "selectFilter", "selectFilterWhite", "selectIcon", "selectIconBase" }) Set(row, sprite, Child<UISprite>(row, sprite));
 			foreach (string part in new[] { "buildupBonusObject", "alertObject" }) Set(row, part, Child<UIWidget>(row, part).gameObject);
@@ -363,7 +359,21 @@ namespace Griffon.Tests
 			foreach (string window in new[] { "totalInfoWindowBase", "saleCheckWindow" }) Set(warehouse, window, Child<WindowBase>(warehouse, window));
 			Set(warehouse, "lockCheckBox", Child<BoxCollider>(warehouse, "lock"));
 			Set(warehouse, "lockBackGroundSprite", Child<UISprite>(warehouse, "lockBackGround"));
+			Set(warehouse, "itemDetailSalePriceLabel", Child<UILabel>(warehouse, "itemDetailSalePrice"));
+			var detail = Child<ItemBasic>(warehouse, "itemDetail");
+			BattleTests.Parts(detail, "m_nameLabel", "m_protectCheckBox");
+			Set(warehouse, "itemDetail", detail);
 			Register("WindowIndex/Warehouse", warehouse);
+		}
+
+		[Fact]
+		public void WarehouseSale_SendsThePickedItems_WhichLeaveTheInventoryForTheGoldTheServerPays()
+		{
+			_server.Answers["/v1/users/info"] = (200, "{\"userInfo\":{\"id\":1,\"gold\":100},\"lotteryProbabilityUpCoefficient\":0}");
+			_server.Answers["/v1/characters/info"] = (200, "{\"characterInfos\":[]}");
+			_server.Answers["/v1/inventory/list"] = (200, "{\"itemInfos\":[{\"id\":1,\"masterItemCode\":10},{\"id\":2,\"masterItemCode\":10},{\"id\":3,\"masterItemCode\":10}]}");
+			_server.Answers["/v1/inventory/sell"] = (200, "{\"salePrice\":80}");
+			RegisterWarehouse();
 			StartGame(new GriffonDatabase { EquipItemTable = new Dictionary<int, EquipmentItem> { { 10, new EquipmentItem { sellable = true, sale_price = 40 } } } });
 			bool done = false;
 			UserInfoModel.Get().Request(user => done = true);
@@ -396,6 +406,63 @@ namespace Griffon.Tests
 			ItemInventoryModel.Get().RequestItemUpdate(result => done = true);
 			RunUntil(() => done);
 			return ItemInventoryModel.Get().EquipItemList.OrderBy(item => item.Info.Id).ToArray();
+		}
+
+		[Fact]
+		public void Warehouse_OnTheShippedData_ThePickedItemFillsTheDetail_WhoseLockCheckboxLocksIt()
+		{
+			_server.Answers["/v1/inventory/list"] = (200, Swords);
+			_server.Answers["/v1/inventory/lock"] = (200, "{}");
+			RegisterWarehouse();
+			StartGame(null, _server);
+
+			GameMainObject.GoToWarehouse();
+			DetailItemListItem[] rows = null;
+			RunUntil(() => WindowManager.GetWindow(Window.WindowIndex.Warehouse) != null && (rows = WindowManager.GetWindow(Window.WindowIndex.Warehouse).GetComponentsInChildren<DetailItemListItem>()).Count(r => r.IsOpen()) == 2);
+			rows.Single(r => r.itemInfo.Info.Id == 2).SendMessage("OnClick");
+			Transform detail = WindowManager.GetWindow(Window.WindowIndex.Warehouse).transform.Find("itemDetail");
+			Assert.Equal((true, "Tempered sword", "20"), (detail.gameObject.activeSelf, detail.Find("m_nameLabel").GetComponent<UILabel>().text, detail.parent.Find("itemDetailSalePrice").GetComponent<UILabel>().text));
+
+			detail.SendMessage("OnActivate_Protect", true);   // as its checkbox sends it once checked
+			RunUntil(() => ItemInventoryModel.Get().EquipItemList.Single(item => item.Info.Id == 2).IsProtection);
+
+			Assert.Equal("{\"item_id\":2,\"locked\":true}", Assert.Single(_server.Requests, r => r.path == "/v1/inventory/lock").body);
+			Assert.True(detail.Find("m_protectCheckBox").GetComponent<UICheckbox>().isChecked);
+		}
+
+		[Fact]
+		public void SortOut_AfterABattle_ThePickedWonItemUnlocksTheSale_AndIsSoldAtTheEnd()
+		{
+			_server.Answers["/v1/inventory/list"] = (200, "{\"itemInfos\":[{\"id\":1,\"masterItemCode\":5001}]}");
+			_server.Answers["/v1/inventory/sell"] = (200, "{\"salePrice\":20}");
+			// The sort-out as its prefab holds it: one slot, the picked item's detail and the buttons of the single sale.
+			var sortOut = Prefab<SortOutItemWindow>("SortOutItem");
+			BattleTests.Parts(sortOut, "m_main", "m_sign");
+			SortOutItemMain main = sortOut.m_main;
+			BattleTests.Parts(main, "selectItemDetail", "switchTogetherBtn", "saleTogetherBtn", "saleBtn", "moveSlotAnimation");
+			main.equipItemSlot = new[] { Child<EquipItemSlot>(main, "slot") };
+			main.saleBtn.m_messageTarget = main.gameObject;
+			main.saleBtn.m_functionName = "Btn_Sale";
+			foreach (WindowBase closed in new WindowBase[] { main, sortOut.m_sign }) closed.gameObject.SetActive(false);
+			Register("WindowIndex/SortOutItem", sortOut);
+			StartGame(null, _server);
+			// A battle, as the battle scene tells the model, in which the sword 2 is won: the inventory before and after it.
+			Action update = () => { bool done = false; ItemInventoryModel.Get().RequestItemUpdate(result => done = true); RunUntil(() => done); };
+			update();
+			ItemInventoryModel.Get().OnBattleStart();
+			_server.Answers["/v1/inventory/list"] = (200, Swords);
+			ItemInventoryModel.Get().OnBattleExit();
+			update();
+
+			WindowManager.CreateAndOpen(Window.WindowIndex.SortOutItem);
+			Transform opened = OpenedWindow(Window.WindowIndex.SortOutItem).transform.Find("m_main");
+			opened.Find("slot").SendMessage("OnClick");
+			opened.Find("saleBtn").SendMessage("OnClick");
+			opened.SendMessage("Btn_Completion", opened.gameObject);
+			RunUntil(() => UserInfoModel.Get().Gold == 1220);
+
+			Assert.Equal("{\"item_ids\":[2]}", Assert.Single(_server.Requests, r => r.path == "/v1/inventory/sell").body);
+			Assert.Equal(new[] { 1 }, ItemInventoryModel.Get().EquipItemList.Select(item => item.Info.Id));
 		}
 
 		[Fact]

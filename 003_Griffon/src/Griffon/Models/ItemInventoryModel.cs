@@ -174,8 +174,21 @@ namespace Griffon.Models
 		/// <summary>The item being dragged between the item windows' slots.</summary>
 		public static PossessionItemInfo DragDropItem;
 
-		/// <summary>The item chosen in a list; its detail is shown and equip requests take it.</summary>
-		public static PossessionItemInfo SelectedItem;
+		/// <summary>The item chosen in a list; its detail is shown and equip requests take it. Setting it tells the views (notify_slot_select_item_update).</summary>
+		public static PossessionItemInfo SelectedItem
+		{
+			get { return selectedItem; }
+			set
+			{
+				selectedItem = value;
+				if (Get().notify_slot_select_item_update != null)
+				{
+					Get().notify_slot_select_item_update(value);
+				}
+			}
+		}
+
+		private static PossessionItemInfo selectedItem;
 
 		/// <summary>Set when SelectedItem changed and the detail view must show it again.</summary>
 		public static bool isNeedUpdateItemDetail;
