@@ -398,9 +398,9 @@ namespace Griffon.Tests
 		const string Swords = "{\"itemInfos\":[{\"id\":1,\"masterItemCode\":5001,\"prefixSlotCount\":1,\"enhanceLevel\":1},{\"id\":2,\"masterItemCode\":5001,\"prefixSlotCount\":1,\"prefixSlot1\":1,\"prefixSlot1Level\":1,\"enhanceLevel\":1}]}";
 
 		// From the start on the shipped data, the inventory as the item screens request it.
-		PossessionItemInfo[] StartWithSwords()
+		PossessionItemInfo[] StartWithSwords(string inventory = Swords)
 		{
-			_server.Answers["/v1/inventory/list"] = (200, Swords);
+			_server.Answers["/v1/inventory/list"] = (200, inventory);
 			StartGame(null, _server);
 			bool done = false;
 			ItemInventoryModel.Get().RequestItemUpdate(result => done = true);
@@ -505,6 +505,33 @@ namespace Griffon.Tests
 			Assert.Equal((0, 1, "Sturdy"), (result.result_prefix_slot, result.result_prefix_lv, result.item.GetSlotPrefixParam(0).name));
 			Assert.Equal(new[] { 1 }, ItemInventoryModel.Get().EquipItemList.Select(item => item.Info.Id));
 			Assert.Equal(1100, UserInfoModel.Get().Gold);
+		}
+
+		[Fact]
+		public void PrefixEffects_OnTheShippedData_ListThePrefixWithItsSumOverTheEquippedSword()
+		{
+			_server.Answers["/v1/characters/info"] = (200, "{\"characterInfos\":[{\"id\":7,\"userId\":42,\"jobCode\":100,\"equipWeaponRight\":2,\"equipWeaponLeft\":1}]}");
+			// The capability detail as its prefab holds it: the tab buttons, and the effects tab with its rows.
+			var root = Prefab<EquipmentCapabilityDetailRoot>("EquipmentCapabilityDetailRoot");
+			BattleTests.Parts(root, "basicParamButton", "prefixListButton", "prefixEffectButton");
+			Register("WindowIndex/EquipmentCapabilityDetailRoot", root);
+			var row = Prefab<EquipmentPrefixEffectItem>("EquipmentPrefixEffectItem");
+			row.gameObject.AddComponent<UILineUpItem>();
+			BattleTests.Parts(row, "iconSprite", "prefixNameLabel", "effectDescLeftLabel", "effectDescRightLabel", "background");
+			Register(null, row);
+			var effects = Prefab<EquipmentPrefixEffects>("EquipmentPrefixEffects");
+			BattleTests.Parts(effects, "attribute", "itemRoot");
+			Set(effects, "itemPrefab", row.gameObject);
+			Register("WindowIndex/EquipmentPrefixEffects", effects);
+			// Both swords in hand, the first with the prefix at level 2.
+			StartWithSwords(Swords.Replace("\"prefixSlotCount\":1,\"enhanceLevel\"", "\"prefixSlotCount\":1,\"prefixSlot1\":1,\"prefixSlot1Level\":2,\"enhanceLevel\""));
+
+			// As the character screen's ability button opens it, then its effects tab.
+			WindowManager.PerformedToCreateAndWindow<EquipmentCapabilityDetailRoot>(window => window.Open(), Window.WindowIndex.EquipmentCapabilityDetailRoot);
+			OpenedWindow(Window.WindowIndex.EquipmentCapabilityDetailRoot).SendMessage("OnClickPrefixEffect");
+			EquipmentPrefixEffectItem shown = OpenedWindow(Window.WindowIndex.EquipmentPrefixEffects).GetComponentInChildren<EquipmentPrefixEffectItem>();
+
+			Assert.Equal((true, "Sturdy", "ATK", "+3"), (shown.IsEquipped, shown.transform.Find("prefixNameLabel").GetComponent<UILabel>().text, shown.transform.Find("effectDescLeftLabel").GetComponent<UILabel>().text, shown.transform.Find("effectDescRightLabel").GetComponent<UILabel>().text));
 		}
 
 		[Fact]
