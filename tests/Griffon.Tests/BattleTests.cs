@@ -105,9 +105,9 @@ namespace Griffon.Tests
 		public new void Dispose()
 		{
 			NetworkManager.GetInstance()?.DisconnectServer();
+			base.Dispose();
 			ManagerBase<CharaManager>.SetInstance(null);
 			DatabaseAsset.GetInstance().Database = null;
-			base.Dispose();
 			Database.GetInstance().ResetModelAll();
 		}
 
@@ -301,50 +301,11 @@ namespace Griffon.Tests
 			return card;
 		}
 
-		// From the start: the login loads the shipped database, the room join
-		// answers with the action server's address (this machine), and the action server, played with
-		// part 002's own server classes, opens the quest room's standby room with the player in it,
-		// lets a second player join, then (as the host's start) sends quest_stage_initialize and
-		// answers each request.
-		[Fact]
-		public void QuestBattleFromTheStartAsksTheConnectedActionServerForItsPartyAndPlays()
+		// The battle scene's objects, as the scene holds them, and the prefabs it loads, blank; among
+		// them the battle menu (in the status bar) and the option menu it opens, whose bar's buttons
+		// call their handlers on the menu.
+		static BattleScene SceneObjects()
 		{
-			using var api = new NetworkApiTests.ApiServer(3000);
-			GameMainObject game = CoreTests.StartToTitle();
-			Assert.False(CoreTests.Login(game, api, (2, 10, 0)));
-
-			int port = ActionProtocolTests.FreePort();
-			var server = new DispatcherServer();
-			SenderServer send = null;
-			var asked = new List<string>();
-			server.response_auth_param += (major, minor, auth) => send.Sendauth_result((uint)enum_auth_resultcode.ENUM_AUTH_RESULTCODE_OK);
-			server.request_ready += id => send.Sendstandbyroom_initialize(1, 1, new questid_struct { master_quest_code = 2 }, 0, new roomslotdetail_struct[4], new backgroundparam_struct { modelid = 1 }, 0, false, new[] { Self() });
-			server.end_standbyroom_initialize += _ =>
-			{
-				asked.Add("standby");
-				var joiner = Self();
-				(joiner.objectid, joiner.slotno, joiner.personaldata.name) = (2, 1, "q");
-				send.Sendjoin_newplayer(joiner);
-			};
-			server.request_party_param += _ => { asked.Add("party"); send.Sendresponse_party_param(1, new[] { Self() }); };
-			server.request_npc_param += stage => { asked.Add("npc"); send.Sendresponse_npc_param(stage, new[] { Npc(100, 1) }); };
-			server.request_object_param += stage => { asked.Add("object"); send.Sendresponse_object_param(stage, new objectinformation[0]); };
-			server.end_initialize += _ => { asked.Add("end"); send.Sendstandbyroom_game_start(0, 0, "", 0, 0); };
-			using var listener = new Griffon.Lorlavik.Listener(new IPEndPoint(IPAddress.Loopback, port), con =>
-			{
-				con.StartReceive(e => { }, server.Call);
-				send = new SenderServer(con);
-				send.Sendrequest_auth_param(210, 1, 0);
-			});
-			api.Answers["/v1/rooms/join"] = (200, "{\"roomInfo\":{\"id\":3,\"roomType\":" + (int)ROOM_TYPE.QUEST + ",\"masterQuestCode\":2,\"host\":\"localhost\",\"port\":" + port + ",\"token\":\"room-3\"}}");
-			// The quest list the player picks the quest from sets up the quests first.
-			api.Answers["/v1/quests/infos"] = (200, "{\"questInfos\":[]}");
-			IEnumerator setup = Griffon.Models.QuestRoomModel.SetupQuestParam();
-			Assert.True(EngineLoop.RunUntil(() => { Thread.Sleep(1); return !setup.MoveNext(); }, 3000));
-			Griffon.Models.QuestRoomModel.RequestJoinRoom(1, null);
-			Assert.True(EngineLoop.RunUntil(() => { Thread.Sleep(1); return EngineLoop.LoadedLevels.Contains("BattleScene"); }, 3000));
-
-			// The battle scene's objects, as the scene holds them, and the prefabs it loads, blank.
 			var effectRoot = UiTests.Prefab<EffectRootController>("EffectRoot");
 			effectRoot.gameObject.tag = "EffectRoot";
 			Parts(effectRoot, "NormalEffectObject", "DropItemEffectObject", "TransformEffectObject");
@@ -382,6 +343,25 @@ namespace Griffon.Tests
 			var loading = UiTests.Prefab<UIBattleLoading>("BattleLoading");
 			Parts(loading, "anim", "tips");
 			UiTests.Register("WindowIndex/BattleLoading", loading);
+			var status = UiTests.Prefab<BtlMenu>("BattleStatus");
+			Parts(status, "autoBattleSwitchBtn", "quickScoreButton", "exitQuestButton");
+			UiTests.Register("ResourceID/BattleStatus", status);
+			var menu = UiTests.Prefab<UIBattleOptionMenu>("BattleOptionMenu");
+			Parts(menu, "optionTop");
+			var bar = menu.GetComponentInChildren<UIBattleOptionTop>(true);
+			Parts(bar, "lineup", "battleCommonParts", "questParts", "pvpParts", "standbyRoomMasterParts", "surrenderLabel", "recordVideoButton", "DropItem");
+			Func<string, string, string, GameButton> button = (parent, name, handler) =>
+			{
+				var b = UiTests.Child<GameButton>(parent == null ? (Component)bar : bar.transform.Find(parent), name);
+				(b.m_messageTarget, b.m_functionName) = (menu.gameObject, handler);
+				return b;
+			};
+			button(null, "back", "OnBackButton");
+			button(null, "sound", "OnSound");
+			button("questParts", "giveUp", "OnExitBattle");
+			UiTests.Set(bar, "surrenderButton", button("pvpParts", "surrender", "OnSurrender"));
+			UiTests.Set(bar, "roomSettingButton", button("standbyRoomMasterParts", "roomSetting", "OnRoomSetting").gameObject);
+			UiTests.Register("WindowIndex/BattleOptionMenu", menu);
 			var cameraRoot = new GameObject("CameraRoot");
 			cameraRoot.SetActive(false);
 			var camera = UiTests.Child<Camera>(cameraRoot.transform, "Main Camera");
@@ -396,11 +376,80 @@ namespace Griffon.Tests
 			var scene = sceneObject.AddComponent<BattleScene>();
 			UiTests.Set(scene, "EffectRootObjectPrefab", effectRoot.gameObject);
 			sceneObject.SetActive(true);
+			return scene;
+		}
+
+		// From the start: the login loads the shipped database, the room join
+		// answers with the action server's address (this machine), and the action server, played with
+		// part 002's own server classes, opens the quest room's standby room with the player in it,
+		// lets a second player join, then (as the host's start) sends quest_stage_initialize and
+		// answers each request; the option menu, opened in the room and in the quest, acts.
+		[Fact]
+		public void QuestBattleFromTheStartAsksTheConnectedActionServerForItsPartyAndPlaysAndItsOptionMenuSetsTheRoomAndGivesUp()
+		{
+			using var api = new NetworkApiTests.ApiServer(3000);
+			GameMainObject game = CoreTests.StartToTitle();
+			Assert.False(CoreTests.Login(game, api, (2, 10, 0)));
+
+			int port = ActionProtocolTests.FreePort();
+			var server = new DispatcherServer();
+			SenderServer send = null;
+			var asked = new List<string>();
+			server.response_auth_param += (major, minor, auth) => send.Sendauth_result((uint)enum_auth_resultcode.ENUM_AUTH_RESULTCODE_OK);
+			server.request_ready += id => send.Sendstandbyroom_initialize(1, 1, new questid_struct { master_quest_code = 2 }, 0, new roomslotdetail_struct[4], new backgroundparam_struct { modelid = 1 }, 0, false, new[] { Self() });
+			server.end_standbyroom_initialize += _ =>
+			{
+				asked.Add("standby");
+				var joiner = Self();
+				(joiner.objectid, joiner.slotno, joiner.personaldata.name) = (2, 1, "q");
+				send.Sendjoin_newplayer(joiner);
+			};
+			server.request_party_param += _ => { asked.Add("party"); send.Sendresponse_party_param(1, new[] { Self() }); };
+			server.request_npc_param += stage => { asked.Add("npc"); send.Sendresponse_npc_param(stage, new[] { Npc(100, 1) }); };
+			server.request_object_param += stage => { asked.Add("object"); send.Sendresponse_object_param(stage, new objectinformation[0]); };
+			server.end_initialize += _ => { asked.Add("end"); send.Sendstandbyroom_game_start(0, 0, "", 0, 0); };
+			server.request_quest_retire += _ => asked.Add("retire");
+			using var listener = new Griffon.Lorlavik.Listener(new IPEndPoint(IPAddress.Loopback, port), con =>
+			{
+				con.StartReceive(e => { }, server.Call);
+				send = new SenderServer(con);
+				send.Sendrequest_auth_param(210, 1, 0);
+			});
+			api.Answers["/v1/rooms/join"] = (200, "{\"roomInfo\":{\"id\":3,\"roomType\":" + (int)ROOM_TYPE.QUEST + ",\"masterQuestCode\":2,\"host\":\"localhost\",\"port\":" + port + ",\"token\":\"room-3\"}}");
+			// The quest list the player picks the quest from sets up the quests first.
+			api.Answers["/v1/quests/infos"] = (200, "{\"questInfos\":[]}");
+			IEnumerator setup = Griffon.Models.QuestRoomModel.SetupQuestParam();
+			Assert.True(EngineLoop.RunUntil(() => { Thread.Sleep(1); return !setup.MoveNext(); }, 3000));
+			Griffon.Models.QuestRoomModel.RequestJoinRoom(1, null);
+			Assert.True(EngineLoop.RunUntil(() => { Thread.Sleep(1); return EngineLoop.LoadedLevels.Contains("BattleScene"); }, 3000));
+
+			var scene = SceneObjects();
 			Func<BattleScene, string> State = b => typeof(BattleScene).GetProperty("InternalState", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(b).ToString();
 			// The standby room names the room's own member and the one who joined over their heads.
 			Func<string[]> names = () => UnityEngine.Object.FindObjectOfType<StandbyRoomUI>()?.GetComponentsInChildren<UILabel>(true).Where(l => l.name.StartsWith("overhead")).Select(l => l.text).ToArray();
 			Assert.True(EngineLoop.RunUntil(() => { Thread.Sleep(1); send?.Connection.SendQueueFunction(); return names()?[1] == "q"; }, 3000));
 			Assert.Equal(new[] { "p", "q", "", "" }, names());
+			// The room master's option menu, from the standby room's menu button: its room setting
+			// opens on the room's quest, and its back closes the menu.
+			var setting = UiTests.Prefab<UIQuestRoomSetting>("QuestRoomSetting");
+			Parts(setting, "mainView", "filterObject", "disableObject", "titleLabel", "aloneButtonTitleLabel", "withHelpButton", "withHelpLabel");
+			UiTests.Register("WindowIndex/QuestRoomSetting", setting);
+			UnityEngine.Object.FindObjectOfType<StandbyRoomUI>().SendMessage("MenuBtn_Click");
+			WindowBase menu = UiTests.OpenedWindow(Window.WindowIndex.BattleOptionMenu);
+			UiTests.Click(menu, "roomSetting");
+			Assert.Equal(2, ((UIQuestRoomSetting)UiTests.OpenedWindow(Window.WindowIndex.QuestRoomSetting)).QuestID.code);
+			WindowManager.GetWindow(Window.WindowIndex.QuestRoomSetting).SendMessage("OnCancle");
+			// Its sound opens the home menu's sound window in place of the bar, whose back returns to the bar.
+			var sound = UiTests.Prefab<UIOptionSound>("OptionSound");
+			Parts(sound, "muteSwitchButton", "muteSwitchLabel", "seVolumeSlider", "seVolumeLabel", "bgmVolumeSlider", "bgmVolumeLabel", "voiceVolumeSlider", "voiceVolumeLabel");
+			UiTests.Register("ResourceID/OptionSound", sound);
+			UiTests.Click(menu, "sound");
+			Assert.True(EngineLoop.RunUntil(() => { Thread.Sleep(1); return menu.GetComponentInChildren<UIOptionSound>() != null; }, 3000));
+			Assert.False(menu.GetComponentInChildren<UIBattleOptionTop>(true).IsOpen());
+			menu.GetComponentInChildren<UIOptionSound>().SendMessage("OnBack");
+			Assert.False(menu.GetComponentInChildren<UIOptionSound>(true).IsOpen());
+			UiTests.Click(menu, "back");
+			Assert.False(menu.IsOpen());
 			send.Sendquest_stage_initialize(1, 0, new questid_struct { master_quest_code = 2 }, 1, new eventlocation[0],
 				new[] { new stage_information { stage_noid = 1, background = new backgroundparam_struct { modelid = 1 }, chainstageid = new uint[0] } }, new uint[0]);
 			Assert.True(EngineLoop.RunUntil(() => { Thread.Sleep(1); send?.Connection.SendQueueFunction(); return State(scene) == "QuestPlaying"; }, 3000));
@@ -408,6 +457,49 @@ namespace Griffon.Tests
 			// The shipped mob 1, made from the npc the server sent, with its model's and the common actions.
 			var mob = Assert.IsType<MobBattleData>(CharaManager.GetInstance().GetCharacterData(100));
 			Assert.True(mob.ActionCtrl.ExistAction((uint)ACTION_ID.AT01) && mob.ActionCtrl.ExistAction((uint)ACTION_ID.MOVE));
+			// The battle menu's option menu gives the quest up: it closes and the retire goes to the action server.
+			UnityEngine.Object.FindObjectOfType<BtlMenu>().SendMessage("OnMenuClick");
+			UiTests.Click(menu = UiTests.OpenedWindow(Window.WindowIndex.BattleOptionMenu), "giveUp");
+			Assert.False(menu.IsOpen());
+			Assert.True(EngineLoop.RunUntil(() => { Thread.Sleep(1); return asked.Contains("retire"); }, 3000));
+		}
+
+		// From the start, as a row of the PvP room list joins its room: this machine's action server
+		// starts the round and allows a surrender, which the battle menu's option menu proposes.
+		[Fact]
+		public void PvPBattleFromTheStartProposesTheSurrenderToTheActionServerFromItsOptionMenu()
+		{
+			using var api = new NetworkApiTests.ApiServer(3000);
+			GameMainObject game = CoreTests.StartToTitle();
+			Assert.False(CoreTests.Login(game, api, (2, 10, 0)));
+
+			int port = ActionProtocolTests.FreePort();
+			var server = new DispatcherServer();
+			SenderServer send = null;
+			bool proposed = false;
+			server.response_auth_param += (major, minor, auth) => send.Sendauth_result((uint)enum_auth_resultcode.ENUM_AUTH_RESULTCODE_OK);
+			server.request_ready += id => send.Sendpvp_stage_initialize(1, 1, 1, 0, new teaminformation { teamid = 1, teamname = "", teamguildname = "" }, new teaminformation { teamid = 2, teamname = "", teamguildname = "" }, new eventlocation[0],
+				new[] { new stage_information { stage_noid = 1, background = new backgroundparam_struct { modelid = 1 }, chainstageid = new uint[0] } }, new uint[0]);
+			server.request_party_param += _ => send.Sendresponse_party_param(1, new[] { Self() });
+			server.request_npc_param += stage => send.Sendresponse_npc_param(stage, new npcinformation[0]);
+			server.request_object_param += stage => send.Sendresponse_object_param(stage, new objectinformation[0]);
+			server.end_initialize += _ => { send.Sendstandbyroom_round_start(0, 0); send.Sendupdate_surrender_button(1); };
+			server.suggestion_surrender += _ => proposed = true;
+			using var listener = new Griffon.Lorlavik.Listener(new IPEndPoint(IPAddress.Loopback, port), con =>
+			{
+				con.StartReceive(e => { }, server.Call);
+				send = new SenderServer(con);
+				send.Sendrequest_auth_param(210, 1, 0);
+			});
+			api.Answers["/v1/pvp/join"] = (200, "{\"roomInfo\":{\"id\":3,\"roomType\":" + (int)ROOM_TYPE.P_V_P + ",\"host\":\"localhost\",\"port\":" + port + ",\"token\":\"room-3\"}}");
+			PvpRoomModel.RequestJoinRoom(3, room => GameMainObject.GoToBattle());
+			Assert.True(EngineLoop.RunUntil(() => { Thread.Sleep(1); return EngineLoop.LoadedLevels.Contains("BattleScene"); }, 3000));
+			SceneObjects();
+			Assert.True(EngineLoop.RunUntil(() => { Thread.Sleep(1); send?.Connection.SendQueueFunction(); return SurrenderModel.Get().IsEnableSuggestion; }, 3000));
+
+			UnityEngine.Object.FindObjectOfType<BtlMenu>().SendMessage("OnMenuClick");
+			UiTests.Click(UiTests.OpenedWindow(Window.WindowIndex.BattleOptionMenu), "surrender");
+			Assert.True(EngineLoop.RunUntil(() => { Thread.Sleep(1); return proposed; }, 3000));
 		}
 
 		// From the start, as the home button goes to the lobby: the lobby channel the API server picks

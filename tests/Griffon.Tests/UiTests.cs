@@ -159,15 +159,21 @@ namespace Griffon.Tests
 		}
 
 		// The window of this index, once it is open.
-		static WindowBase OpenedWindow(Window.WindowIndex index)
+		internal static WindowBase OpenedWindow(Window.WindowIndex index)
 		{
 			RunUntil(() => WindowManager.GetWindow(index) != null && WindowManager.GetWindow(index).IsOpen());
 			return WindowManager.GetWindow(index);
 		}
 
+		// A tap on the window's button of this name, which is shown.
+		internal static void Click(WindowBase window, string button)
+		{
+			window.GetComponentsInChildren<GameButton>().Single(b => b.name == button).SendMessage("OnClick");
+		}
+
 		static void ClickOk()
 		{
-			OpenedWindow(Window.WindowIndex.CommonDialog).GetComponentsInChildren<GameButton>().Single(b => b.name == "OK").SendMessage("OnClick");
+			Click(OpenedWindow(Window.WindowIndex.CommonDialog), "OK");
 		}
 
 		[Fact]
