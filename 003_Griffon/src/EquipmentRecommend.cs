@@ -163,13 +163,14 @@ public partial class EquipmentRecommend
 				return found;
 			}
 		}
-		return items;
+		// None: an empty list ends GetRecommendItem's filters with no recommendation.
+		return null;
 	}
 
 	private List<PossessionItemInfo> SelectHighestCostItems(List<PossessionItemInfo> items)
 	{
-		// Sorts the caller's list in place and reads items[0], so an empty list throws. Callers
-		// may pass an empty list, and this method does not guard against it.
+		// Sorts the caller's list in place and reads items[0]: the rarity filter before it leaves
+		// no empty list.
 		items.Sort((PossessionItemInfo x, PossessionItemInfo y) => y.ItemData.cost - x.ItemData.cost);
 		int value = items[0].ItemData.cost;
 		return items.FindAll((PossessionItemInfo obj) => (obj.ItemData.cost == value) ? true : false);

@@ -440,6 +440,100 @@ namespace Griffon.Tests
 			Assert.Equal(1100, UserInfoModel.Get().Gold);
 		}
 
+		// The warrior (7) wears the shipped warrior weapon (101, 1001) and cloth (103, 4001); the inventory also holds the shipped sword (102, 5001).
+		const string Warrior = "{\"id\":7,\"userId\":42,\"jobCode\":100,\"level\":1,\"equipWeaponRight\":101,\"equipBody\":103";
+
+		// From the start on the shipped data, the character screen as its prefab holds it, opened as the
+		// equipment top menu opens it: the equipment menu and its character window, whose slots each spawn
+		// the item unit, with its status detail and its multi-equip window, one row per slot.
+		CharacterInfoWindow OpenCharacterScreen()
+		{
+			_server.Answers["/v1/characters/info"] = (200, "{\"characterInfos\":[" + Warrior + "}]}");
+			_server.Answers["/v1/inventory/list"] = (200, "{\"itemInfos\":[{\"id\":101,\"masterItemCode\":1001,\"enhanceLevel\":1},{\"id\":102,\"masterItemCode\":5001,\"prefixSlotCount\":1,\"enhanceLevel\":1},{\"id\":103,\"masterItemCode\":4001,\"enhanceLevel\":1}]}");
+			_server.Answers["/v1/inventory/multi_equip"] = (200, "{\"characterInfo\":" + Warrior.Replace("101", "102") + "}}");
+			var unit = Prefab<EquipmentItemUnit>("EquipmentItemUnit");
+			BattleTests.Parts(unit, "underIconRoot", "button", "iconRoot", "icon", "overIconRoot", "collectStatus", "lostIconObj", "statusSprite", "physicsLabel", "magicLabel", "overlayLabel");
+			Register(null, unit);
+			var menu = Prefab<EquipmentMenu>("EquipmentMenu");
+			var info = Child<CharacterInfoWindow>(menu, "CharacterInfo");
+			Set(menu, "m_characterInfo", info);
+			foreach (var (slots, count) in new[] { ("RightHand", 4), ("LeftHand", 4), ("Head", 4), ("Body", 4), ("Leg", 4), ("Line1", 4), ("Line2", 3), ("Line3", 4), ("Line4", 3) })
+				Set(info, "equipmentItems" + slots, Enumerable.Range(0, count).Select(i => { var slot = Child<EquipmentItemDummy>(info, slots + i); Set(slot, "prefab", unit.gameObject); return slot; }).ToArray());
+			BattleTests.Parts(info, "m_statusDetail", "itemListAnim", "filterItemList", "subEquipmentFilter", "supportItemListAnim", "supportWindow", "filterSupportItemList", "m_viewModelParent", "m_snapshotCamera", "multiEquipmentWnd");
+			var status = info.GetComponentInChildren<StatusDetail>(true);
+			BattleTests.Parts(status, "levelLabel", "jobIcon", "battlePowerParam", "warPotentialParam", "atkParam", "matkParam", "defParam", "mdefParam", "dexParam", "agiParam", "expGauge");
+			foreach (var param in status.GetComponentsInChildren<StatusDetailParameter>(true)) BattleTests.Parts(param, "label", "upArrow", "downArrow");
+			BattleTests.Parts(status.GetComponentInChildren<UIJobIcon>(true), "icon");
+			BattleTests.Parts(status.GetComponentInChildren<StatusDetailExpGauge>(true), "m_expLabel", "m_gaugeBGSprite", "m_gaugeSprite");
+			var multi = info.GetComponentInChildren<EquipmentMultiConfirm>(true);
+			Set(multi, "items", ItemInventoryModel.MultiEquipPositions.Select(pos => { var row = Child<EquipmentMultiItem>(multi, pos.ToString()); BattleTests.Parts(row, "itemRoot", "blinkAnimRoot", "icon"); return row; }).ToArray());
+			Register("WindowIndex/EquipmentMenu", menu);
+			Register("ResourceID/ItemIcon", Prefab<ItemIcon>("ItemIcon"));
+			StartGame(null, _server);
+			bool done = false;
+			ItemInventoryModel.Get().RequestItemUpdate(result => done = true);
+			RunUntil(() => done);
+
+			WindowManager.CreateAndOpen(Window.WindowIndex.EquipmentMenu);
+			var screen = OpenedWindow(Window.WindowIndex.EquipmentMenu).GetComponentInChildren<CharacterInfoWindow>();
+			EngineLoop.Step();   // a frame before the first tap: the screen's Start listens to the model
+			return screen;
+		}
+
+		// The item the character screen shows in its right hand, and the attack its status shows.
+		static (int, string) RightHandAndAttack(CharacterInfoWindow screen)
+		{
+			PossessionItemInfo item = screen.transform.Find("RightHand0").GetComponent<EquipmentItemDummy>().ItemUnit.ItemInfo;
+			return (item == null ? 0 : item.Info.Id, screen.transform.Find("m_statusDetail/atkParam/label").GetComponent<UILabel>().text);
+		}
+
+		[Fact]
+		public void MultiEquip_FromTheStart_TheSwordPickedForTheRightHandIsSentWithTheOtherSlots_AndTheScreenShowsTheAnswer()
+		{
+			CharacterInfoWindow screen = OpenCharacterScreen();
+			string attack = RightHandAndAttack(screen).Item2;
+			screen.SendMessage("MultiBtn_Click");
+			var multi = screen.GetComponentInChildren<EquipmentMultiConfirm>();
+
+			// As the equipment list's pick and the comparing window's equip button do.
+			ItemInventoryModel.SelectedItem = ItemInventoryModel.Get().EquipItemList.Single(item => item.Info.Id == 102);
+			ItemInventoryModel.Get().RequestEquip(EQUIPPED_POSITION.WEAPON_RIGHT);
+			string compared = screen.transform.Find("m_statusDetail/atkParam/label").GetComponent<UILabel>().text;
+			Assert.NotEqual(attack, compared);
+			multi.SendMessage("OnOK");
+			RunUntil(() => !multi.IsOpen());
+
+			Assert.Equal("{\"weapon_right\":102,\"body\":103}", Assert.Single(_server.Requests, r => r.path == "/v1/inventory/multi_equip").body);
+			Assert.Equal((102, compared), RightHandAndAttack(screen));
+		}
+
+		[Fact]
+		public void RecommendedEquipment_FromTheStart_RecommendsTheShippedSwordForTheRightHand_AndTheScreenShowsTheAnswer()
+		{
+			var confirm = Prefab<EquipmentRecommendConfirm>("EquipmentRecommendConfirm");
+			Set(confirm, "items", ItemInventoryModel.MultiEquipPositions.Take(20).Select(pos =>
+			{
+				var row = Child<EquipmentRecommendItem>(confirm, pos.ToString());
+				BattleTests.Parts(row, "itemRoot", "blinkAnimRoot", "icon");
+				return row;
+			}).ToArray());
+			Register("WindowIndex/EquipmentRecommendConfirm", confirm);
+			CharacterInfoWindow screen = OpenCharacterScreen();
+			bool recommended = false;
+			ItemInventoryModel.Get().NotifyEquippedRecommendedItems += () => recommended = true;
+
+			screen.SendMessage("RecommendBtn_Click");
+			var opened = OpenedWindow(Window.WindowIndex.EquipmentRecommendConfirm);
+			// The right hand's row shows the sword it recommends; the status compares with it.
+			Assert.Equal(new[] { "WEAPON_RIGHT" }, opened.GetComponentsInChildren<EquipmentRecommendItem>().Where(row => row.transform.Find("itemRoot").gameObject.activeSelf).Select(row => row.name));
+			string compared = screen.transform.Find("m_statusDetail/atkParam/label").GetComponent<UILabel>().text;
+			opened.SendMessage("OnOK");
+			RunUntil(() => recommended);
+
+			Assert.Equal("{\"weapon_right\":102,\"body\":103}", Assert.Single(_server.Requests, r => r.path == "/v1/inventory/multi_equip").body);
+			Assert.Equal((102, compared), RightHandAndAttack(screen));
+		}
+
 		[Fact]
 		public void FriendList_ShowsTheServersFriendsAPageAtATime_AndTheSearchKeepsThoseWhoseNameStartsWithIt()
 		{

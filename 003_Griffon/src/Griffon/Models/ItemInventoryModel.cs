@@ -534,17 +534,37 @@ namespace Griffon.Models
 			});
 		}
 
+		/// <summary>The slots of the multi-equip request, in its order.</summary>
+		public static readonly EQUIPPED_POSITION[] MultiEquipPositions =
+		{
+			EQUIPPED_POSITION.WEAPON_RIGHT, EQUIPPED_POSITION.WEAPON_RIGHT_1, EQUIPPED_POSITION.WEAPON_RIGHT_2, EQUIPPED_POSITION.WEAPON_RIGHT_3,
+			EQUIPPED_POSITION.WEAPON_LEFT, EQUIPPED_POSITION.WEAPON_LEFT_1, EQUIPPED_POSITION.WEAPON_LEFT_2, EQUIPPED_POSITION.WEAPON_LEFT_3,
+			EQUIPPED_POSITION.HEAD, EQUIPPED_POSITION.HEAD_1, EQUIPPED_POSITION.HEAD_2, EQUIPPED_POSITION.HEAD_3,
+			EQUIPPED_POSITION.BODY, EQUIPPED_POSITION.BODY_1, EQUIPPED_POSITION.BODY_2, EQUIPPED_POSITION.BODY_3,
+			EQUIPPED_POSITION.LEG, EQUIPPED_POSITION.LEG_1, EQUIPPED_POSITION.LEG_2, EQUIPPED_POSITION.LEG_3,
+			EQUIPPED_POSITION.ACCESSORY_1, EQUIPPED_POSITION.ACCESSORY_2,
+			EQUIPPED_POSITION.SUPPORT_1, EQUIPPED_POSITION.SUPPORT_2, EQUIPPED_POSITION.SUPPORT_3, EQUIPPED_POSITION.SUPPORT_4, EQUIPPED_POSITION.SUPPORT_5, EQUIPPED_POSITION.SUPPORT_6,
+			EQUIPPED_POSITION.SUPPORT_7, EQUIPPED_POSITION.SUPPORT_8, EQUIPPED_POSITION.SUPPORT_9, EQUIPPED_POSITION.SUPPORT_10, EQUIPPED_POSITION.SUPPORT_11, EQUIPPED_POSITION.SUPPORT_12,
+		};
+
+		/// <summary>Equips every slot at once, the ids in MultiEquipPositions' order; a recommendation's answer raises NotifyEquippedRecommendedItems.</summary>
+		public void RequestMultiEquipItems(int?[] ids, bool isRecommended)
+		{
+			RequestMultiEquipItems(ids[0], ids[1], ids[2], ids[3], ids[4], ids[5], ids[6], ids[7], ids[8], ids[9], ids[10], ids[11], ids[12], ids[13], ids[14], ids[15], ids[16], ids[17], ids[18], ids[19], ids[20], ids[21], ids[22], ids[23], ids[24], ids[25], ids[26], ids[27], ids[28], ids[29], ids[30], ids[31], ids[32], ids[33], isRecommended);
+		}
+
 		/// <summary>Equips every slot at once (null leaves a slot empty), in MultiEquipItemAsync's order.</summary>
-		public void RequestMultiEquipItems(int? weaponRight, int? weaponRight1, int? weaponRight2, int? weaponRight3, int? weaponLeft, int? weaponLeft1, int? weaponLeft2, int? weaponLeft3, int? head, int? head1, int? head2, int? head3, int? body, int? body1, int? body2, int? body3, int? leg, int? leg1, int? leg2, int? leg3, int? accessory1, int? accessory2, int? support1, int? support2, int? support3, int? support4, int? support5, int? support6, int? support7, int? support8, int? support9, int? support10, int? support11, int? support12)
+		public void RequestMultiEquipItems(int? weaponRight, int? weaponRight1, int? weaponRight2, int? weaponRight3, int? weaponLeft, int? weaponLeft1, int? weaponLeft2, int? weaponLeft3, int? head, int? head1, int? head2, int? head3, int? body, int? body1, int? body2, int? body3, int? leg, int? leg1, int? leg2, int? leg3, int? accessory1, int? accessory2, int? support1, int? support2, int? support3, int? support4, int? support5, int? support6, int? support7, int? support8, int? support9, int? support10, int? support11, int? support12, bool isRecommended = false)
 		{
 			Send(Web.Interface.MultiEquipItemAsync(weaponRight, weaponRight1, weaponRight2, weaponRight3, weaponLeft, weaponLeft1, weaponLeft2, weaponLeft3, head, head1, head2, head3, body, body1, body2, body3, leg, leg1, leg2, leg3, accessory1, accessory2, support1, support2, support3, support4, support5, support6, support7, support8, support9, support10, support11, support12), response =>
 			{
 				UserInfoModel.Get().UpdateCharacterInfo(response.CharacterInfo);
 				ClearTemporaryEquip();
 				isMultiEquipmentMode = false;
-				if (NotifyMultiEquippedItems != null)
+				Action notify = isRecommended ? NotifyEquippedRecommendedItems : NotifyMultiEquippedItems;
+				if (notify != null)
 				{
-					NotifyMultiEquippedItems();
+					notify();
 				}
 			});
 		}
