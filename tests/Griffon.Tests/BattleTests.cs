@@ -37,6 +37,7 @@ namespace Griffon.Tests
 		};
 
 		CharaManager _chara;
+		Griffon.Lorlavik.Listener _listener;
 
 		// What the battle scene holds and starts before its characters come: the game's main object
 		// (offline, so its action server is the in-process one), the effect root, the character manager.
@@ -105,6 +106,7 @@ namespace Griffon.Tests
 		public new void Dispose()
 		{
 			NetworkManager.GetInstance()?.DisconnectServer();
+			_listener?.Dispose();
 			ManagerBase<CharaManager>.SetInstance(null);
 			DatabaseAsset.GetInstance().Database = null;
 			base.Dispose();
@@ -305,11 +307,10 @@ namespace Griffon.Tests
 		// answers with the action server's address (this machine), and the action server, played with
 		// part 002's own server classes, opens the quest room's standby room with the player in it,
 		// lets a second player join, then (as the host's start) sends quest_stage_initialize and
-		// answers each request.
-		[Fact]
-		public void QuestBattleFromTheStartAsksTheConnectedActionServerForItsPartyAndPlays()
+		// answers each request. Once the quest plays, it hands back the action server's sender.
+		SenderServer PlayQuestFromTheStart(NetworkApiTests.ApiServer api)
 		{
-			using var api = new NetworkApiTests.ApiServer(3000);
+			UiTests.RegisterWaitingWindows();
 			GameMainObject game = CoreTests.StartToTitle();
 			Assert.False(CoreTests.Login(game, api, (2, 10, 0)));
 
@@ -330,7 +331,7 @@ namespace Griffon.Tests
 			server.request_npc_param += stage => { asked.Add("npc"); send.Sendresponse_npc_param(stage, new[] { Npc(100, 1) }); };
 			server.request_object_param += stage => { asked.Add("object"); send.Sendresponse_object_param(stage, new objectinformation[0]); };
 			server.end_initialize += _ => { asked.Add("end"); send.Sendstandbyroom_game_start(0, 0, "", 0, 0); };
-			using var listener = new Griffon.Lorlavik.Listener(new IPEndPoint(IPAddress.Loopback, port), con =>
+			_listener = new Griffon.Lorlavik.Listener(new IPEndPoint(IPAddress.Loopback, port), con =>
 			{
 				con.StartReceive(e => { }, server.Call);
 				send = new SenderServer(con);
@@ -405,6 +406,14 @@ namespace Griffon.Tests
 				new[] { new stage_information { stage_noid = 1, background = new backgroundparam_struct { modelid = 1 }, chainstageid = new uint[0] } }, new uint[0]);
 			Assert.True(EngineLoop.RunUntil(() => { Thread.Sleep(1); send?.Connection.SendQueueFunction(); return State(scene) == "QuestPlaying"; }, 3000));
 			Assert.Equal(new[] { "standby", "party", "npc", "object", "end" }, asked);
+			return send;
+		}
+
+		[Fact]
+		public void QuestBattleFromTheStartAsksTheConnectedActionServerForItsPartyAndPlays()
+		{
+			using var api = new NetworkApiTests.ApiServer(3000);
+			PlayQuestFromTheStart(api);
 			// The shipped mob 1, made from the npc the server sent, with its model's and the common actions.
 			var mob = Assert.IsType<MobBattleData>(CharaManager.GetInstance().GetCharacterData(100));
 			Assert.True(mob.ActionCtrl.ExistAction((uint)ACTION_ID.AT01) && mob.ActionCtrl.ExistAction((uint)ACTION_ID.MOVE));
@@ -412,11 +421,11 @@ namespace Griffon.Tests
 
 		// From the start, as the home button goes to the lobby: the lobby channel the API server picks
 		// is this machine's action server, which sends the room with the shipped lobby background
-		// (map 2) and the player, who stands in the lobby's own action.
-		[Fact]
-		public void LobbyFromTheStartLoadsItsBackgroundAndThePlayerStandsInTheChatIdle()
+		// (map 2) and the player. Once the room is initialized, it hands back the action server's
+		// sender and the lobby scene's object.
+		(SenderServer, GameObject) EnterLobbyFromTheStart(NetworkApiTests.ApiServer api)
 		{
-			using var api = new NetworkApiTests.ApiServer(3000);
+			UiTests.RegisterWaitingWindows();
 			GameMainObject game = CoreTests.StartToTitle();
 			Assert.False(CoreTests.Login(game, api, (2, 10, 0)));
 
@@ -432,7 +441,9 @@ namespace Griffon.Tests
 				send.Sendchat_standbyroom_initialize(1, 5, new backgroundparam_struct { modelid = 2 }, new[] { self }, new guilditem_trophy_struct[0]);
 			};
 			server.end_standbyroom_initialize += _ => initialized = true;
-			using var listener = new Griffon.Lorlavik.Listener(new IPEndPoint(IPAddress.Loopback, port), con =>
+			// It answers the client's pings, which drop the connection after 20 seconds of silence.
+			server.ping_up += time => send.Sendpong_down(time, time);
+			_listener = new Griffon.Lorlavik.Listener(new IPEndPoint(IPAddress.Loopback, port), con =>
 			{
 				con.StartReceive(e => { }, server.Call);
 				send = new SenderServer(con);
@@ -440,6 +451,13 @@ namespace Griffon.Tests
 			});
 			api.Answers["/v1/chat/join_to_lobby_channel"] = (200, "{\"channelInfo\":{\"kind\":1,\"number\":1,\"host\":\"localhost\",\"port\":" + port + "}}");
 			api.Answers["/v1/feeds/notification_infos"] = (200, "{\"notificationInfos\":[]}");
+			// What the lobby asks on its way to the chat room window: an unanswered one opens the
+			// restart dialog, when its prefab is there.
+			api.Answers["/v1/sharedmonster/campaign_time/"] = (200, "{}");
+			api.Answers["/v1/billing/get_available_billings_for_android"] = (200, "{\"productIds\":[]}");
+			api.Answers["/v1/common/get_schedules"] = (200, "{\"schedules\":[]}");
+			api.Answers["/v1/npcrental/rented_status"] = (200, "{\"rentalCount\":0,\"rarePoint\":0}");
+			api.Answers["/v1/loginannouncements/infos"] = (200, "{\"loginAnnouncements\":[],\"itemLoginAnnouncements\":[]}");
 			api.Answers["/v1/quests/infos"] = (200, "{\"questInfos\":[]}");
 			GameMainObject.GoToChatLobby();
 			Assert.True(EngineLoop.RunUntil(() => { Thread.Sleep(1); return EngineLoop.LoadedLevels.Contains("ChatRoomScene"); }, 3000));
@@ -464,6 +482,15 @@ namespace Griffon.Tests
 			UiTests.Set(sceneObject.AddComponent<ChatRoomScene>(), "EffectRootObjectPrefab", effectRoot.gameObject);
 			sceneObject.SetActive(true);
 			Assert.True(EngineLoop.RunUntil(() => { Thread.Sleep(1); send?.Connection.SendQueueFunction(); return initialized; }, 3000));
+			return (send, sceneObject);
+		}
+
+		// The player stands in the lobby's own action.
+		[Fact]
+		public void LobbyFromTheStartLoadsItsBackgroundAndThePlayerStandsInTheChatIdle()
+		{
+			using var api = new NetworkApiTests.ApiServer(3000);
+			var (_, sceneObject) = EnterLobbyFromTheStart(api);
 
 			Assert.NotNull(GameObject.Find("FieldRootData"));
 			var player = CharaManager.GetInstance().GetCharacterData(5);

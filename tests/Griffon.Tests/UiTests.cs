@@ -89,8 +89,7 @@ namespace Griffon.Tests
 				DatabaseAsset.GetInstance().Database = master;
 			}
 			var windows = Prefab<WindowManager>("CommonUIRoot");
-			foreach (var waiting in new WindowBase[] { Prefab<WaitUI>("WaitUI"), Prefab<CommunicationWaiting>("CommunicationWaiting") })
-				Register("WindowIndex/" + waiting.name, waiting);
+			RegisterWaitingWindows();
 			var main = new GameObject("GameMainObject");
 			main.SetActive(false);
 			var game = main.AddComponent<GameMainObject>();
@@ -102,6 +101,13 @@ namespace Griffon.Tests
 			game.UpdateAccessPoint(GameMainObject.AccessPointType.LocalServer);
 			EngineLoop.Run(2);
 			if (master == null) Assert.False(CoreTests.Login(game, api, (2, 10, 0)));
+		}
+
+		// The waiting windows' prefabs, which every window's creation waits on.
+		internal static void RegisterWaitingWindows()
+		{
+			foreach (var waiting in new WindowBase[] { Prefab<WaitUI>("WaitUI"), Prefab<CommunicationWaiting>("CommunicationWaiting") })
+				Register("WindowIndex/" + waiting.name, waiting);
 		}
 
 		static void RunUntil(Func<bool> condition)
@@ -159,7 +165,7 @@ namespace Griffon.Tests
 		}
 
 		// The window of this index, once it is open.
-		static WindowBase OpenedWindow(Window.WindowIndex index)
+		internal static WindowBase OpenedWindow(Window.WindowIndex index)
 		{
 			RunUntil(() => WindowManager.GetWindow(index) != null && WindowManager.GetWindow(index).IsOpen());
 			return WindowManager.GetWindow(index);
