@@ -1,11 +1,13 @@
 using UnityEngine;
 using System.Collections;
 using Griffon.Models;
+using Solleren.Griffon.Network;
 
 /// <summary>
 /// The quest result window. Opening it plays the result in order: the evaluation (with the
-/// progress), the three bounties (experience, money, jewels), then the loot window when anything
-/// was won. It stays open until closed, or until the result's time limit forces it shut.
+/// progress), the three bounties (experience, money, jewels), the campaign's points and the
+/// help-quest points when the result carries them, then the loot window when anything was won.
+/// It stays open until closed, or until the result's time limit forces it shut.
 /// </summary>
 public class UIBtlQuestResult : WindowBase
 {
@@ -21,6 +23,10 @@ public class UIBtlQuestResult : WindowBase
 	private string BuffFormat = null;
 
 	private UIBtlResultTreasureBox treasureBox;
+
+	/// <summary>The campaign or help-quest point window being shown, and its index.</summary>
+	private WindowBase pointWindow;
+	private Window.WindowIndex pointWindowIndex;
 
 	public override void Open()
 	{
@@ -53,6 +59,40 @@ public class UIBtlQuestResult : WindowBase
 			}
 		}
 
+		// A NORMAL quest has no campaign; a guild quest's points have their own window.
+		CAMPAIGN_TYPE campaign = model.CampaignPoint.campaignType;
+		if (campaign != CAMPAIGN_TYPE.NORMAL)
+		{
+			pointWindowIndex = campaign == CAMPAIGN_TYPE.GUILD_QUEST ? Window.WindowIndex.QuestResultGuildQuestPoint : Window.WindowIndex.QuestResultEvent;
+			WindowManager.PerformedToCreateAndWindow<UIBtlQuestResultCampaignBase>(window => pointWindow = window, pointWindowIndex);
+			while (pointWindow == null)
+			{
+				yield return null;
+			}
+			((UIBtlQuestResultCampaignBase)pointWindow).Open(model);
+			while (pointWindow.IsOpen())
+			{
+				yield return null;
+			}
+			ClosePointWindow();
+		}
+
+		if (model.HelpQuest.addPoint != 0)
+		{
+			pointWindowIndex = Window.WindowIndex.QuestResultHelpEvent;
+			WindowManager.PerformedToCreateAndWindow<UIBtlQuestResultHelpEvent>(window => pointWindow = window, pointWindowIndex);
+			while (pointWindow == null)
+			{
+				yield return null;
+			}
+			((UIBtlQuestResultHelpEvent)pointWindow).Open(model);
+			while (pointWindow.IsOpen())
+			{
+				yield return null;
+			}
+			ClosePointWindow();
+		}
+
 		if (!model.IsGetItemNothing())
 		{
 			WindowManager.PerformedToCreateAndWindow<UIBtlResultTreasureBox>(window => treasureBox = window, Window.WindowIndex.ResultTreasureBox);
@@ -71,11 +111,12 @@ public class UIBtlQuestResult : WindowBase
 	}
 
 	/// <summary>
-	/// The result's time limit ran out: the rendition stops and the loot window and this one close.
+	/// The result's time limit ran out: the rendition stops and the point, loot and this window close.
 	/// </summary>
 	public void RequestForceClose()
 	{
 		StopCoroutine("ResultUIRendition");
+		ClosePointWindow();
 		CloseTreasureBox();
 		if (IsOpen())
 		{
@@ -95,6 +136,20 @@ public class UIBtlQuestResult : WindowBase
 		}
 		WindowManager.Delete(Window.WindowIndex.ResultTreasureBox);
 		treasureBox = null;
+	}
+
+	private void ClosePointWindow()
+	{
+		if (pointWindow == null)
+		{
+			return;
+		}
+		if (pointWindow.IsOpen())
+		{
+			pointWindow.Close();
+		}
+		WindowManager.Delete(pointWindowIndex);
+		pointWindow = null;
 	}
 
 	/// <summary>Closing stops whatever of the rendition is left, as the time limit does.</summary>

@@ -419,6 +419,67 @@ namespace Griffon.Tests
 			Assert.True(mob.ActionCtrl.ExistAction((uint)ACTION_ID.AT01) && mob.ActionCtrl.ExistAction((uint)ACTION_ID.MOVE));
 		}
 
+		// From the start, the action server ends the quest with a result carrying campaign points and
+		// help-quest points: after the bounties, the result shows the campaign's point window (a guild
+		// quest's own, or the event one), then, once that is closed, the help quest's. The result's
+		// prefabs stand blank.
+		[Theory]
+		[InlineData(CAMPAIGN_TYPE.GUILD_QUEST, Window.WindowIndex.QuestResultGuildQuestPoint)]
+		[InlineData(CAMPAIGN_TYPE.EVENT_QUEST, Window.WindowIndex.QuestResultEvent)]
+		public void QuestResultFromTheStartShowsItsCampaignThenItsHelpQuestPointsAfterTheBounties(CAMPAIGN_TYPE campaign, Window.WindowIndex campaignWindow)
+		{
+			using var api = new NetworkApiTests.ApiServer(3000);
+			UiTests.Register("ResourceID/BattleQuestResult", UiTests.Prefab<QuestResultController>("BattleQuestResult"));
+			foreach (WindowBase window in new WindowBase[] { UiTests.Prefab<UIBtlResult3DFilter>("QuestResult3DFilter"), UiTests.Prefab<UIBtlResultExitCountDown>("ResultExitCountDown") })
+				UiTests.Register("WindowIndex/" + window.name, window);
+			var result = UiTests.Prefab<UIBtlQuestResult>("QuestResult");
+			Parts(result, "Evaluation");
+			Parts(result.GetComponentInChildren<UIBtlQuestResultEvaluation>(true), "LineupRoot", "RankSprite", "RankAnim");
+			Parts(result.GetComponentInChildren<UIBtlQuestRank>(true), "rankSprite");
+			var bounties = Enumerable.Range(0, 3).Select(i => UiTests.Child<UIBtlQuestResultBountyItem>(result, "bounty" + i)).ToArray();
+			foreach (var bounty in bounties) Parts(bounty, "Bounty", "Drop", "Rank", "Sum", "Penalty", "PenaltyRoot");
+			Parts(bounties[0], "ExpUI");
+			Parts(bounties[0].GetComponentInChildren<UIBtlQuestResultBountyItemExp>(true), "Gauge", "ExpBalance");
+			Parts(bounties[0].GetComponentInChildren<LevelUpGauge>(true), "GaugeSprite");
+			UiTests.Set(result, "BountyItems", bounties);
+			UiTests.Register("WindowIndex/QuestResult", result);
+			var guild = UiTests.Prefab<UIBtlQuestResultGuildQuestPoint>("QuestResultGuildQuestPoint");
+			Parts(guild, "collectRate", "rateLabel");
+			var eventPoints = UiTests.Prefab<UIBtlQuestResultEvent>("QuestResultEvent");
+			Parts(eventPoints, "ticketLabel");
+			foreach (UIBtlQuestResultCampaignBase window in new UIBtlQuestResultCampaignBase[] { guild, eventPoints })
+			{
+				Parts(window, "basePointLabel", "bonusPointLabel", "totalPointLabel", "pointRendition");
+				Parts(window.GetComponentInChildren<UICampaignBountyPointRendition>(true), "levelupGauge", "expLabel");
+				Parts(window.GetComponentInChildren<LevelUpGauge>(true), "GaugeSprite");
+				UiTests.Register("WindowIndex/" + window.name, window);
+			}
+			var help = UiTests.Prefab<UIBtlQuestResultHelpEvent>("QuestResultHelpEvent");
+			Parts(help, "basePointLabel", "totalPointLabel");
+			UiTests.Register("WindowIndex/QuestResultHelpEvent", help);
+			SenderServer send = PlayQuestFromTheStart(api);
+
+			var items = new result_items_struct { drop_stacked_item = new result_stacked_item_struct[0], bounty_stacked_item = new result_stacked_item_struct[0], drop_equip_item = new equip_item_struct[0], bounty_equip_item = new equip_item_struct[0] };
+			send.Sendquest_result_success((uint)ranktype.rank_A, new questresultbase_struct { evaluations = new quest_evaluation_struct[0], bounty = new bounty_data_struct[3], conditions = new battle_condition_struct[0],
+				progress = new quest_progress_struct { old_stars = new uint[0], new_stars = new uint[0] }, resultitem = items,
+				campaign = new result_campaign_point { campaign_type = (uint)campaign, basepoint = 100, getpoint = 30, leveldata = new campaign_bounty_struct[0] },
+				helpquest = new result_help_quest_struct { ishelpquest = true, havepoint = 5, addpoint = 2 } }, 0, new inspiration_skill_struct { inspirationskill = new passiveskill_struct() });
+			send.Connection.SendQueueFunction();
+
+			WindowBase points = UiTests.OpenedWindow(campaignWindow);
+			var shownBounties = WindowManager.GetWindow(Window.WindowIndex.QuestResult).GetComponentsInChildren<UIBtlQuestResultBountyItem>();
+			Assert.Equal(new[] { true, true, true }, shownBounties.Select(bounty => bounty.IsOpen() && bounty.IsRenditionDone));
+			Assert.Null(WindowManager.GetWindow(Window.WindowIndex.QuestResultHelpEvent));
+			Assert.Equal("130 pt", points.transform.Find("totalPointLabel").GetComponent<UILabel>().text);
+			points.SendMessage("OnClickClose");
+			Assert.Equal("7 pt", UiTests.OpenedWindow(Window.WindowIndex.QuestResultHelpEvent).transform.Find("totalPointLabel").GetComponent<UILabel>().text);
+			Assert.Null(WindowManager.GetWindow(campaignWindow));
+			// The result's time limit runs out: the point window goes with the result.
+			((UIBtlQuestResult)WindowManager.GetWindow(Window.WindowIndex.QuestResult)).RequestForceClose();
+			Assert.Null(WindowManager.GetWindow(Window.WindowIndex.QuestResultHelpEvent));
+			Assert.DoesNotContain(Debug.Lines, line => line.StartsWith("Exception"));
+		}
+
 		// From the start, as the home button goes to the lobby: the lobby channel the API server picks
 		// is this machine's action server, which sends the room with the shipped lobby background
 		// (map 2) and the player. Once the room is initialized, it hands back the action server's
