@@ -102,6 +102,27 @@ public class UIChatRoomChatLogRoot : GriffonBehaviour
 		this.RefreshChatLog();
 	}
 
+	/// <summary>The tabs' buttons, one a filter.</summary>
+	private void OnTabAll(GameObject gameobject)
+	{
+		this.ManualTabSwitch(ChatFilter.All);
+	}
+
+	private void OnTabRoom(GameObject gameobject)
+	{
+		this.ManualTabSwitch(ChatFilter.Room);
+	}
+
+	private void OnTabShout(GameObject gameobject)
+	{
+		this.ManualTabSwitch(ChatFilter.Shout);
+	}
+
+	private void OnTabDirect(GameObject gameobject)
+	{
+		this.ManualTabSwitch(ChatFilter.Direct);
+	}
+
 	private void SetAlert(ChatFilter filter, bool active)
 	{
 		if (this.alertObjects != null && (int)filter < this.alertObjects.Length)

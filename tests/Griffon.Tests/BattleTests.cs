@@ -563,5 +563,59 @@ namespace Griffon.Tests
 			EngineLoop.Step();
 			Assert.Null(MonoInstance<ChatRoomScene>.GetInstance());
 		}
+
+		// From the start, in the lobby's chat room window: a member's talk and a shout come in while
+		// the log shows all; the shout lights the Shout tab's alert, and a tap on that tab shows only
+		// the shout and clears the alert. The window's and the log's prefabs stand blank.
+		[Fact]
+		public void LobbyChatLogsShoutTabShowsOnlyTheShoutsAndClearsItsAlert()
+		{
+			using var api = new NetworkApiTests.ApiServer(3000);
+			var window = UiTests.Prefab<ChatRoomWindow>("ChatRoom");
+			Parts(window, "ChatLog", "backButton", "shopButton", "playerNameRoot", "balloonRoot", "guildNotifyCountFrame", "guildBoardUpdateCountFrame", "friendRequestCountFrame");
+			var log = window.GetComponentInChildren<UIChatRoomChatLogRoot>(true);
+			Parts(log, "ChatLogList");
+			// Each tab's alert, hidden until lit.
+			UiTests.Set(log, "alertObjects", new[] { "all", "room", "shout", "direct" }.Select(tab =>
+			{
+				GameObject alert = UiTests.Child<Transform>(log, tab + "Alert").gameObject;
+				alert.SetActive(false);
+				return alert;
+			}).ToArray());
+			var shoutTab = UiTests.Child<GameButton>(log, "shoutTab");
+			shoutTab.m_messageTarget = log.gameObject;
+			shoutTab.m_functionName = "OnTabShout";
+			var row = UiTests.Prefab<StandbyChatLogListItem>("ChatLogRow");
+			Parts(row, "NickName", "Message1");
+			UiTests.Register(null, row);
+			UiTests.Set(log.GetComponentInChildren<InfiniteList>(true), "itemPrefab", row.gameObject);
+			var balloon = UiTests.Prefab<SpeechBalloon>("SpeechBalloon");
+			Parts(balloon, "m_speechFrame");
+			UiTests.Register(null, balloon);
+			UiTests.Set(window, "balloonPrefab", balloon.gameObject);
+			var name = UiTests.Prefab<ChatRoomCharacterName>("ChatRoomCharacterName");
+			Parts(name, "RootObj", "playerName", "guildName", "AllianceIcon");
+			UiTests.Register(null, name);
+			UiTests.Set(window, "playerNamePrefab", name.gameObject);
+			UiTests.Register("WindowIndex/ChatRoom", window);
+			var (send, sceneObject) = EnterLobbyFromTheStart(api);
+			Assert.True(EngineLoop.RunUntil(() => { Thread.Sleep(1); send.Connection.SendQueueFunction(); return WindowManager.GetWindow(Window.WindowIndex.ChatRoom)?.IsOpen() == true; }, 3000));
+			log = UnityEngine.Object.FindObjectOfType<UIChatRoomChatLogRoot>();
+			Func<string[]> shown = () => log.GetComponentsInChildren<StandbyChatLogListItem>().Select(r => r.transform.Find("Message1").GetComponent<UILabel>().text).ToArray();
+
+			send.Sendpop_message((uint)enum_message_type.MSG_CHAT, 5, "hello");
+			send.Sendpop_shout(new[] { new shout_message_struct { target = 9, name = "s", message = "help!" } });
+			Assert.True(EngineLoop.RunUntil(() => { Thread.Sleep(1); send.Connection.SendQueueFunction(); return shown().Length == 2; }, 3000));
+			GameObject shoutAlert = log.transform.Find("shoutAlert").gameObject;
+			Assert.True(shoutAlert.activeSelf);
+			log.transform.Find("shoutTab").SendMessage("OnClick");
+
+			Assert.Equal(new[] { "[ffc000]help!" }, shown());
+			Assert.False(shoutAlert.activeSelf);
+			Assert.DoesNotContain(Debug.Lines, line => line.StartsWith("Exception"));
+			// Leaving the lobby takes its scene object away while the game still runs.
+			UnityEngine.Object.Destroy(sceneObject);
+			EngineLoop.Step();
+		}
 	}
 }
