@@ -37,6 +37,7 @@ namespace Griffon.Tests
 		};
 
 		CharaManager _chara;
+		Griffon.Lorlavik.Listener _listener;
 
 		// What the battle scene holds and starts before its characters come: the game's main object
 		// (offline, so its action server is the in-process one), the effect root, the character manager.
@@ -105,6 +106,7 @@ namespace Griffon.Tests
 		public new void Dispose()
 		{
 			NetworkManager.GetInstance()?.DisconnectServer();
+			_listener?.Dispose();
 			base.Dispose();
 			ManagerBase<CharaManager>.SetInstance(null);
 			DatabaseAsset.GetInstance().Database = null;
@@ -382,19 +384,18 @@ namespace Griffon.Tests
 		// From the start: the login loads the shipped database, the room join
 		// answers with the action server's address (this machine), and the action server, played with
 		// part 002's own server classes, opens the quest room's standby room with the player in it,
-		// lets a second player join, then (as the host's start) sends quest_stage_initialize and
-		// answers each request; the option menu, opened in the room and in the quest, acts.
-		[Fact]
-		public void QuestBattleFromTheStartAsksTheConnectedActionServerForItsPartyAndPlaysAndItsOptionMenuSetsTheRoomAndGivesUp()
+		// lets a second player join (then inTheRoom runs), then (as the host's start) sends
+		// quest_stage_initialize and answers each request, each noted in asked. Once the quest plays,
+		// it hands back the action server's sender.
+		SenderServer PlayQuestFromTheStart(NetworkApiTests.ApiServer api, List<string> asked, Action inTheRoom)
 		{
-			using var api = new NetworkApiTests.ApiServer(3000);
+			UiTests.RegisterWaitingWindows();
 			GameMainObject game = CoreTests.StartToTitle();
 			Assert.False(CoreTests.Login(game, api, (2, 10, 0)));
 
 			int port = ActionProtocolTests.FreePort();
 			var server = new DispatcherServer();
 			SenderServer send = null;
-			var asked = new List<string>();
 			server.response_auth_param += (major, minor, auth) => send.Sendauth_result((uint)enum_auth_resultcode.ENUM_AUTH_RESULTCODE_OK);
 			server.request_ready += id => send.Sendstandbyroom_initialize(1, 1, new questid_struct { master_quest_code = 2 }, 0, new roomslotdetail_struct[4], new backgroundparam_struct { modelid = 1 }, 0, false, new[] { Self() });
 			server.end_standbyroom_initialize += _ =>
@@ -409,7 +410,7 @@ namespace Griffon.Tests
 			server.request_object_param += stage => { asked.Add("object"); send.Sendresponse_object_param(stage, new objectinformation[0]); };
 			server.end_initialize += _ => { asked.Add("end"); send.Sendstandbyroom_game_start(0, 0, "", 0, 0); };
 			server.request_quest_retire += _ => asked.Add("retire");
-			using var listener = new Griffon.Lorlavik.Listener(new IPEndPoint(IPAddress.Loopback, port), con =>
+			_listener = new Griffon.Lorlavik.Listener(new IPEndPoint(IPAddress.Loopback, port), con =>
 			{
 				con.StartReceive(e => { }, server.Call);
 				send = new SenderServer(con);
@@ -429,31 +430,46 @@ namespace Griffon.Tests
 			Func<string[]> names = () => UnityEngine.Object.FindObjectOfType<StandbyRoomUI>()?.GetComponentsInChildren<UILabel>(true).Where(l => l.name.StartsWith("overhead")).Select(l => l.text).ToArray();
 			Assert.True(EngineLoop.RunUntil(() => { Thread.Sleep(1); send?.Connection.SendQueueFunction(); return names()?[1] == "q"; }, 3000));
 			Assert.Equal(new[] { "p", "q", "", "" }, names());
-			// The room master's option menu, from the standby room's menu button: its room setting
-			// opens on the room's quest, and its back closes the menu.
-			var setting = UiTests.Prefab<UIQuestRoomSetting>("QuestRoomSetting");
-			Parts(setting, "mainView", "filterObject", "disableObject", "titleLabel", "aloneButtonTitleLabel", "withHelpButton", "withHelpLabel");
-			UiTests.Register("WindowIndex/QuestRoomSetting", setting);
-			UnityEngine.Object.FindObjectOfType<StandbyRoomUI>().SendMessage("MenuBtn_Click");
-			WindowBase menu = UiTests.OpenedWindow(Window.WindowIndex.BattleOptionMenu);
-			UiTests.Click(menu, "roomSetting");
-			Assert.Equal(2, ((UIQuestRoomSetting)UiTests.OpenedWindow(Window.WindowIndex.QuestRoomSetting)).QuestID.code);
-			WindowManager.GetWindow(Window.WindowIndex.QuestRoomSetting).SendMessage("OnCancle");
-			// Its sound opens the home menu's sound window in place of the bar, whose back returns to the bar.
-			var sound = UiTests.Prefab<UIOptionSound>("OptionSound");
-			Parts(sound, "muteSwitchButton", "muteSwitchLabel", "seVolumeSlider", "seVolumeLabel", "bgmVolumeSlider", "bgmVolumeLabel", "voiceVolumeSlider", "voiceVolumeLabel");
-			UiTests.Register("ResourceID/OptionSound", sound);
-			UiTests.Click(menu, "sound");
-			Assert.True(EngineLoop.RunUntil(() => { Thread.Sleep(1); return menu.GetComponentInChildren<UIOptionSound>() != null; }, 3000));
-			Assert.False(menu.GetComponentInChildren<UIBattleOptionTop>(true).IsOpen());
-			menu.GetComponentInChildren<UIOptionSound>().SendMessage("OnBack");
-			Assert.False(menu.GetComponentInChildren<UIOptionSound>(true).IsOpen());
-			UiTests.Click(menu, "back");
-			Assert.False(menu.IsOpen());
+			inTheRoom?.Invoke();
 			send.Sendquest_stage_initialize(1, 0, new questid_struct { master_quest_code = 2 }, 1, new eventlocation[0],
 				new[] { new stage_information { stage_noid = 1, background = new backgroundparam_struct { modelid = 1 }, chainstageid = new uint[0] } }, new uint[0]);
 			Assert.True(EngineLoop.RunUntil(() => { Thread.Sleep(1); send?.Connection.SendQueueFunction(); return State(scene) == "QuestPlaying"; }, 3000));
 			Assert.Equal(new[] { "standby", "party", "npc", "object", "end" }, asked);
+			return send;
+		}
+
+		// The quest battle plays on the shipped mob; the option menu, opened in the room and in the
+		// quest, acts.
+		[Fact]
+		public void QuestBattleFromTheStartAsksTheConnectedActionServerForItsPartyAndPlaysAndItsOptionMenuSetsTheRoomAndGivesUp()
+		{
+			using var api = new NetworkApiTests.ApiServer(3000);
+			var asked = new List<string>();
+			WindowBase menu = null;
+			PlayQuestFromTheStart(api, asked, () =>
+			{
+				// The room master's option menu, from the standby room's menu button: its room setting
+				// opens on the room's quest, and its back closes the menu.
+				var setting = UiTests.Prefab<UIQuestRoomSetting>("QuestRoomSetting");
+				Parts(setting, "mainView", "filterObject", "disableObject", "titleLabel", "aloneButtonTitleLabel", "withHelpButton", "withHelpLabel");
+				UiTests.Register("WindowIndex/QuestRoomSetting", setting);
+				UnityEngine.Object.FindObjectOfType<StandbyRoomUI>().SendMessage("MenuBtn_Click");
+				menu = UiTests.OpenedWindow(Window.WindowIndex.BattleOptionMenu);
+				UiTests.Click(menu, "roomSetting");
+				Assert.Equal(2, ((UIQuestRoomSetting)UiTests.OpenedWindow(Window.WindowIndex.QuestRoomSetting)).QuestID.code);
+				WindowManager.GetWindow(Window.WindowIndex.QuestRoomSetting).SendMessage("OnCancle");
+				// Its sound opens the home menu's sound window in place of the bar, whose back returns to the bar.
+				var sound = UiTests.Prefab<UIOptionSound>("OptionSound");
+				Parts(sound, "muteSwitchButton", "muteSwitchLabel", "seVolumeSlider", "seVolumeLabel", "bgmVolumeSlider", "bgmVolumeLabel", "voiceVolumeSlider", "voiceVolumeLabel");
+				UiTests.Register("ResourceID/OptionSound", sound);
+				UiTests.Click(menu, "sound");
+				Assert.True(EngineLoop.RunUntil(() => { Thread.Sleep(1); return menu.GetComponentInChildren<UIOptionSound>() != null; }, 3000));
+				Assert.False(menu.GetComponentInChildren<UIBattleOptionTop>(true).IsOpen());
+				menu.GetComponentInChildren<UIOptionSound>().SendMessage("OnBack");
+				Assert.False(menu.GetComponentInChildren<UIOptionSound>(true).IsOpen());
+				UiTests.Click(menu, "back");
+				Assert.False(menu.IsOpen());
+			});
 			// The shipped mob 1, made from the npc the server sent, with its model's and the common actions.
 			var mob = Assert.IsType<MobBattleData>(CharaManager.GetInstance().GetCharacterData(100));
 			Assert.True(mob.ActionCtrl.ExistAction((uint)ACTION_ID.AT01) && mob.ActionCtrl.ExistAction((uint)ACTION_ID.MOVE));
@@ -502,13 +518,74 @@ namespace Griffon.Tests
 			Assert.True(EngineLoop.RunUntil(() => { Thread.Sleep(1); return proposed; }, 3000));
 		}
 
-		// From the start, as the home button goes to the lobby: the lobby channel the API server picks
-		// is this machine's action server, which sends the room with the shipped lobby background
-		// (map 2) and the player, who stands in the lobby's own action.
-		[Fact]
-		public void LobbyFromTheStartLoadsItsBackgroundAndThePlayerStandsInTheChatIdle()
+		// From the start, the action server ends the quest with a result carrying campaign points and
+		// help-quest points: after the bounties, the result shows the campaign's point window (a guild
+		// quest's own, or the event one), then, once that is closed, the help quest's. The result's
+		// prefabs stand blank.
+		[Theory]
+		[InlineData(CAMPAIGN_TYPE.GUILD_QUEST, Window.WindowIndex.QuestResultGuildQuestPoint)]
+		[InlineData(CAMPAIGN_TYPE.EVENT_QUEST, Window.WindowIndex.QuestResultEvent)]
+		public void QuestResultFromTheStartShowsItsCampaignThenItsHelpQuestPointsAfterTheBounties(CAMPAIGN_TYPE campaign, Window.WindowIndex campaignWindow)
 		{
 			using var api = new NetworkApiTests.ApiServer(3000);
+			UiTests.Register("ResourceID/BattleQuestResult", UiTests.Prefab<QuestResultController>("BattleQuestResult"));
+			foreach (WindowBase window in new WindowBase[] { UiTests.Prefab<UIBtlResult3DFilter>("QuestResult3DFilter"), UiTests.Prefab<UIBtlResultExitCountDown>("ResultExitCountDown") })
+				UiTests.Register("WindowIndex/" + window.name, window);
+			var result = UiTests.Prefab<UIBtlQuestResult>("QuestResult");
+			Parts(result, "Evaluation");
+			Parts(result.GetComponentInChildren<UIBtlQuestResultEvaluation>(true), "LineupRoot", "RankSprite", "RankAnim");
+			Parts(result.GetComponentInChildren<UIBtlQuestRank>(true), "rankSprite");
+			var bounties = Enumerable.Range(0, 3).Select(i => UiTests.Child<UIBtlQuestResultBountyItem>(result, "bounty" + i)).ToArray();
+			foreach (var bounty in bounties) Parts(bounty, "Bounty", "Drop", "Rank", "Sum", "Penalty", "PenaltyRoot");
+			Parts(bounties[0], "ExpUI");
+			Parts(bounties[0].GetComponentInChildren<UIBtlQuestResultBountyItemExp>(true), "Gauge", "ExpBalance");
+			Parts(bounties[0].GetComponentInChildren<LevelUpGauge>(true), "GaugeSprite");
+			UiTests.Set(result, "BountyItems", bounties);
+			UiTests.Register("WindowIndex/QuestResult", result);
+			var guild = UiTests.Prefab<UIBtlQuestResultGuildQuestPoint>("QuestResultGuildQuestPoint");
+			Parts(guild, "collectRate", "rateLabel");
+			var eventPoints = UiTests.Prefab<UIBtlQuestResultEvent>("QuestResultEvent");
+			Parts(eventPoints, "ticketLabel");
+			foreach (UIBtlQuestResultCampaignBase window in new UIBtlQuestResultCampaignBase[] { guild, eventPoints })
+			{
+				Parts(window, "basePointLabel", "bonusPointLabel", "totalPointLabel", "pointRendition");
+				Parts(window.GetComponentInChildren<UICampaignBountyPointRendition>(true), "levelupGauge", "expLabel");
+				Parts(window.GetComponentInChildren<LevelUpGauge>(true), "GaugeSprite");
+				UiTests.Register("WindowIndex/" + window.name, window);
+			}
+			var help = UiTests.Prefab<UIBtlQuestResultHelpEvent>("QuestResultHelpEvent");
+			Parts(help, "basePointLabel", "totalPointLabel");
+			UiTests.Register("WindowIndex/QuestResultHelpEvent", help);
+			SenderServer send = PlayQuestFromTheStart(api, new List<string>(), null);
+
+			var items = new result_items_struct { drop_stacked_item = new result_stacked_item_struct[0], bounty_stacked_item = new result_stacked_item_struct[0], drop_equip_item = new equip_item_struct[0], bounty_equip_item = new equip_item_struct[0] };
+			send.Sendquest_result_success((uint)ranktype.rank_A, new questresultbase_struct { evaluations = new quest_evaluation_struct[0], bounty = new bounty_data_struct[3], conditions = new battle_condition_struct[0],
+				progress = new quest_progress_struct { old_stars = new uint[0], new_stars = new uint[0] }, resultitem = items,
+				campaign = new result_campaign_point { campaign_type = (uint)campaign, basepoint = 100, getpoint = 30, leveldata = new campaign_bounty_struct[0] },
+				helpquest = new result_help_quest_struct { ishelpquest = true, havepoint = 5, addpoint = 2 } }, 0, new inspiration_skill_struct { inspirationskill = new passiveskill_struct() });
+			send.Connection.SendQueueFunction();
+
+			WindowBase points = UiTests.OpenedWindow(campaignWindow);
+			var shownBounties = WindowManager.GetWindow(Window.WindowIndex.QuestResult).GetComponentsInChildren<UIBtlQuestResultBountyItem>();
+			Assert.Equal(new[] { true, true, true }, shownBounties.Select(bounty => bounty.IsOpen() && bounty.IsRenditionDone));
+			Assert.Null(WindowManager.GetWindow(Window.WindowIndex.QuestResultHelpEvent));
+			Assert.Equal("130 pt", points.transform.Find("totalPointLabel").GetComponent<UILabel>().text);
+			points.SendMessage("OnClickClose");
+			Assert.Equal("7 pt", UiTests.OpenedWindow(Window.WindowIndex.QuestResultHelpEvent).transform.Find("totalPointLabel").GetComponent<UILabel>().text);
+			Assert.Null(WindowManager.GetWindow(campaignWindow));
+			// The result's time limit runs out: the point window goes with the result.
+			((UIBtlQuestResult)WindowManager.GetWindow(Window.WindowIndex.QuestResult)).RequestForceClose();
+			Assert.Null(WindowManager.GetWindow(Window.WindowIndex.QuestResultHelpEvent));
+			Assert.DoesNotContain(Debug.Lines, line => line.StartsWith("Exception"));
+		}
+
+		// From the start, as the home button goes to the lobby: the lobby channel the API server picks
+		// is this machine's action server, which sends the room with the shipped lobby background
+		// (map 2) and the player. Once the room is initialized, it hands back the action server's
+		// sender and the lobby scene's object.
+		(SenderServer, GameObject) EnterLobbyFromTheStart(NetworkApiTests.ApiServer api)
+		{
+			UiTests.RegisterWaitingWindows();
 			GameMainObject game = CoreTests.StartToTitle();
 			Assert.False(CoreTests.Login(game, api, (2, 10, 0)));
 
@@ -524,7 +601,9 @@ namespace Griffon.Tests
 				send.Sendchat_standbyroom_initialize(1, 5, new backgroundparam_struct { modelid = 2 }, new[] { self }, new guilditem_trophy_struct[0]);
 			};
 			server.end_standbyroom_initialize += _ => initialized = true;
-			using var listener = new Griffon.Lorlavik.Listener(new IPEndPoint(IPAddress.Loopback, port), con =>
+			// It answers the client's pings, which drop the connection after 20 seconds of silence.
+			server.ping_up += time => send.Sendpong_down(time, time);
+			_listener = new Griffon.Lorlavik.Listener(new IPEndPoint(IPAddress.Loopback, port), con =>
 			{
 				con.StartReceive(e => { }, server.Call);
 				send = new SenderServer(con);
@@ -532,11 +611,14 @@ namespace Griffon.Tests
 			});
 			api.Answers["/v1/chat/join_to_lobby_channel"] = (200, "{\"channelInfo\":{\"kind\":1,\"number\":1,\"host\":\"localhost\",\"port\":" + port + "}}");
 			api.Answers["/v1/feeds/notification_infos"] = (200, "{\"notificationInfos\":[]}");
-			api.Answers["/v1/quests/infos"] = (200, "{\"questInfos\":[]}");
-			// The lobby's other requests: an error answer would open the restart dialog and take the game back to the title.
+			// What the lobby asks on its way to the chat room window: an unanswered one opens the
+			// restart dialog, when its prefab is there.
+			api.Answers["/v1/sharedmonster/campaign_time/"] = (200, "{}");
 			api.Answers["/v1/billing/get_available_billings_for_android"] = (200, "{\"productIds\":[]}");
 			api.Answers["/v1/common/get_schedules"] = (200, "{\"schedules\":[]}");
 			api.Answers["/v1/npcrental/rented_status"] = (200, "{\"rentalCount\":0,\"rarePoint\":0}");
+			api.Answers["/v1/loginannouncements/infos"] = (200, "{\"loginAnnouncements\":[],\"itemLoginAnnouncements\":[]}");
+			api.Answers["/v1/quests/infos"] = (200, "{\"questInfos\":[]}");
 			GameMainObject.GoToChatLobby();
 			Assert.True(EngineLoop.RunUntil(() => { Thread.Sleep(1); return EngineLoop.LoadedLevels.Contains("ChatRoomScene"); }, 3000));
 
@@ -560,6 +642,15 @@ namespace Griffon.Tests
 			UiTests.Set(sceneObject.AddComponent<ChatRoomScene>(), "EffectRootObjectPrefab", effectRoot.gameObject);
 			sceneObject.SetActive(true);
 			Assert.True(EngineLoop.RunUntil(() => { Thread.Sleep(1); send?.Connection.SendQueueFunction(); return initialized; }, 3000));
+			return (send, sceneObject);
+		}
+
+		// The player stands in the lobby's own action.
+		[Fact]
+		public void LobbyFromTheStartLoadsItsBackgroundAndThePlayerStandsInTheChatIdle()
+		{
+			using var api = new NetworkApiTests.ApiServer(3000);
+			var (_, sceneObject) = EnterLobbyFromTheStart(api);
 
 			Assert.NotNull(GameObject.Find("FieldRootData"));
 			var player = CharaManager.GetInstance().GetCharacterData(5);
@@ -570,6 +661,60 @@ namespace Griffon.Tests
 			UnityEngine.Object.Destroy(sceneObject);
 			EngineLoop.Step();
 			Assert.Null(MonoInstance<ChatRoomScene>.GetInstance());
+		}
+
+		// From the start, in the lobby's chat room window: a member's talk and a shout come in while
+		// the log shows all; the shout lights the Shout tab's alert, and a tap on that tab shows only
+		// the shout and clears the alert. The window's and the log's prefabs stand blank.
+		[Fact]
+		public void LobbyChatLogsShoutTabShowsOnlyTheShoutsAndClearsItsAlert()
+		{
+			using var api = new NetworkApiTests.ApiServer(3000);
+			var window = UiTests.Prefab<ChatRoomWindow>("ChatRoom");
+			Parts(window, "ChatLog", "backButton", "shopButton", "playerNameRoot", "balloonRoot", "guildNotifyCountFrame", "guildBoardUpdateCountFrame", "friendRequestCountFrame");
+			var log = window.GetComponentInChildren<UIChatRoomChatLogRoot>(true);
+			Parts(log, "ChatLogList");
+			// Each tab's alert, hidden until lit.
+			UiTests.Set(log, "alertObjects", new[] { "all", "room", "shout", "direct" }.Select(tab =>
+			{
+				GameObject alert = UiTests.Child<Transform>(log, tab + "Alert").gameObject;
+				alert.SetActive(false);
+				return alert;
+			}).ToArray());
+			var shoutTab = UiTests.Child<GameButton>(log, "shoutTab");
+			shoutTab.m_messageTarget = log.gameObject;
+			shoutTab.m_functionName = "OnTabShout";
+			var row = UiTests.Prefab<StandbyChatLogListItem>("ChatLogRow");
+			Parts(row, "NickName", "Message1");
+			UiTests.Register(null, row);
+			UiTests.Set(log.GetComponentInChildren<InfiniteList>(true), "itemPrefab", row.gameObject);
+			var balloon = UiTests.Prefab<SpeechBalloon>("SpeechBalloon");
+			Parts(balloon, "m_speechFrame");
+			UiTests.Register(null, balloon);
+			UiTests.Set(window, "balloonPrefab", balloon.gameObject);
+			var name = UiTests.Prefab<ChatRoomCharacterName>("ChatRoomCharacterName");
+			Parts(name, "RootObj", "playerName", "guildName", "AllianceIcon");
+			UiTests.Register(null, name);
+			UiTests.Set(window, "playerNamePrefab", name.gameObject);
+			UiTests.Register("WindowIndex/ChatRoom", window);
+			var (send, sceneObject) = EnterLobbyFromTheStart(api);
+			Assert.True(EngineLoop.RunUntil(() => { Thread.Sleep(1); send.Connection.SendQueueFunction(); return WindowManager.GetWindow(Window.WindowIndex.ChatRoom)?.IsOpen() == true; }, 3000));
+			log = UnityEngine.Object.FindObjectOfType<UIChatRoomChatLogRoot>();
+			Func<string[]> shown = () => log.GetComponentsInChildren<StandbyChatLogListItem>().Select(r => r.transform.Find("Message1").GetComponent<UILabel>().text).ToArray();
+
+			send.Sendpop_message((uint)enum_message_type.MSG_CHAT, 5, "hello");
+			send.Sendpop_shout(new[] { new shout_message_struct { target = 9, name = "s", message = "help!" } });
+			Assert.True(EngineLoop.RunUntil(() => { Thread.Sleep(1); send.Connection.SendQueueFunction(); return shown().Length == 2; }, 3000));
+			GameObject shoutAlert = log.transform.Find("shoutAlert").gameObject;
+			Assert.True(shoutAlert.activeSelf);
+			log.transform.Find("shoutTab").SendMessage("OnClick");
+
+			Assert.Equal(new[] { "[ffc000]help!" }, shown());
+			Assert.False(shoutAlert.activeSelf);
+			Assert.DoesNotContain(Debug.Lines, line => line.StartsWith("Exception"));
+			// Leaving the lobby takes its scene object away while the game still runs.
+			UnityEngine.Object.Destroy(sceneObject);
+			EngineLoop.Step();
 		}
 	}
 }
