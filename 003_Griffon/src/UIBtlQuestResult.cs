@@ -63,34 +63,21 @@ public class UIBtlQuestResult : WindowBase
 		CAMPAIGN_TYPE campaign = model.CampaignPoint.campaignType;
 		if (campaign != CAMPAIGN_TYPE.NORMAL)
 		{
-			pointWindowIndex = campaign == CAMPAIGN_TYPE.GUILD_QUEST ? Window.WindowIndex.QuestResultGuildQuestPoint : Window.WindowIndex.QuestResultEvent;
-			WindowManager.PerformedToCreateAndWindow<UIBtlQuestResultCampaignBase>(window => pointWindow = window, pointWindowIndex);
-			while (pointWindow == null)
+			IEnumerator show = ShowPointWindow(campaign == CAMPAIGN_TYPE.GUILD_QUEST ? Window.WindowIndex.QuestResultGuildQuestPoint : Window.WindowIndex.QuestResultEvent,
+				window => ((UIBtlQuestResultCampaignBase)window).Open(model));
+			while (show.MoveNext())
 			{
-				yield return null;
+				yield return show.Current;
 			}
-			((UIBtlQuestResultCampaignBase)pointWindow).Open(model);
-			while (pointWindow.IsOpen())
-			{
-				yield return null;
-			}
-			ClosePointWindow();
 		}
 
 		if (model.HelpQuest.addPoint != 0)
 		{
-			pointWindowIndex = Window.WindowIndex.QuestResultHelpEvent;
-			WindowManager.PerformedToCreateAndWindow<UIBtlQuestResultHelpEvent>(window => pointWindow = window, pointWindowIndex);
-			while (pointWindow == null)
+			IEnumerator show = ShowPointWindow(Window.WindowIndex.QuestResultHelpEvent, window => ((UIBtlQuestResultHelpEvent)window).Open(model));
+			while (show.MoveNext())
 			{
-				yield return null;
+				yield return show.Current;
 			}
-			((UIBtlQuestResultHelpEvent)pointWindow).Open(model);
-			while (pointWindow.IsOpen())
-			{
-				yield return null;
-			}
-			ClosePointWindow();
 		}
 
 		if (!model.IsGetItemNothing())
@@ -136,6 +123,23 @@ public class UIBtlQuestResult : WindowBase
 		}
 		WindowManager.Delete(Window.WindowIndex.ResultTreasureBox);
 		treasureBox = null;
+	}
+
+	/// <summary>Opens a campaign or help-quest point window and waits until it is closed.</summary>
+	private IEnumerator ShowPointWindow(Window.WindowIndex index, System.Action<WindowBase> open)
+	{
+		pointWindowIndex = index;
+		WindowManager.PerformedToCreateAndWindow<WindowBase>(window => pointWindow = window, index);
+		while (pointWindow == null)
+		{
+			yield return null;
+		}
+		open(pointWindow);
+		while (pointWindow.IsOpen())
+		{
+			yield return null;
+		}
+		ClosePointWindow();
 	}
 
 	private void ClosePointWindow()
