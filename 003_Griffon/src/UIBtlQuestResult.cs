@@ -22,11 +22,9 @@ public class UIBtlQuestResult : WindowBase
 	[SerializeField]
 	private string BuffFormat = null;
 
-	private UIBtlResultTreasureBox treasureBox;
-
-	/// <summary>The campaign or help-quest point window being shown, and its index.</summary>
-	private WindowBase pointWindow;
-	private Window.WindowIndex pointWindowIndex;
+	/// <summary>The point or loot window being shown after the bounties, and its index.</summary>
+	private WindowBase shownWindow;
+	private Window.WindowIndex shownWindowIndex;
 
 	public override void Open()
 	{
@@ -63,7 +61,7 @@ public class UIBtlQuestResult : WindowBase
 		CAMPAIGN_TYPE campaign = model.CampaignPoint.campaignType;
 		if (campaign != CAMPAIGN_TYPE.NORMAL)
 		{
-			IEnumerator show = ShowPointWindow(campaign == CAMPAIGN_TYPE.GUILD_QUEST ? Window.WindowIndex.QuestResultGuildQuestPoint : Window.WindowIndex.QuestResultEvent,
+			IEnumerator show = ShowWindow(campaign == CAMPAIGN_TYPE.GUILD_QUEST ? Window.WindowIndex.QuestResultGuildQuestPoint : Window.WindowIndex.QuestResultEvent,
 				window => ((UIBtlQuestResultCampaignBase)window).Open(model));
 			while (show.MoveNext())
 			{
@@ -73,7 +71,7 @@ public class UIBtlQuestResult : WindowBase
 
 		if (model.HelpQuest.addPoint != 0)
 		{
-			IEnumerator show = ShowPointWindow(Window.WindowIndex.QuestResultHelpEvent, window => ((UIBtlQuestResultHelpEvent)window).Open(model));
+			IEnumerator show = ShowWindow(Window.WindowIndex.QuestResultHelpEvent, window => ((UIBtlQuestResultHelpEvent)window).Open(model));
 			while (show.MoveNext())
 			{
 				yield return show.Current;
@@ -82,18 +80,15 @@ public class UIBtlQuestResult : WindowBase
 
 		if (!model.IsGetItemNothing())
 		{
-			WindowManager.PerformedToCreateAndWindow<UIBtlResultTreasureBox>(window => treasureBox = window, Window.WindowIndex.ResultTreasureBox);
-			while (treasureBox == null)
+			IEnumerator show = ShowWindow(Window.WindowIndex.ResultTreasureBox, window =>
 			{
-				yield return null;
-			}
-			treasureBox.SetupModel(model);
-			treasureBox.Open();
-			while (treasureBox.IsOpen())
+				((UIBtlResultTreasureBox)window).SetupModel(model);
+				window.Open();
+			});
+			while (show.MoveNext())
 			{
-				yield return null;
+				yield return show.Current;
 			}
-			CloseTreasureBox();
 		}
 	}
 
@@ -103,57 +98,42 @@ public class UIBtlQuestResult : WindowBase
 	public void RequestForceClose()
 	{
 		StopCoroutine("ResultUIRendition");
-		ClosePointWindow();
-		CloseTreasureBox();
+		CloseShownWindow();
 		if (IsOpen())
 		{
 			Close();
 		}
 	}
 
-	private void CloseTreasureBox()
+	/// <summary>Opens a point or loot window and waits until it is closed.</summary>
+	private IEnumerator ShowWindow(Window.WindowIndex index, System.Action<WindowBase> open)
 	{
-		if (treasureBox == null)
-		{
-			return;
-		}
-		if (treasureBox.IsOpen())
-		{
-			treasureBox.Close();
-		}
-		WindowManager.Delete(Window.WindowIndex.ResultTreasureBox);
-		treasureBox = null;
-	}
-
-	/// <summary>Opens a campaign or help-quest point window and waits until it is closed.</summary>
-	private IEnumerator ShowPointWindow(Window.WindowIndex index, System.Action<WindowBase> open)
-	{
-		pointWindowIndex = index;
-		WindowManager.PerformedToCreateAndWindow<WindowBase>(window => pointWindow = window, index);
-		while (pointWindow == null)
+		shownWindowIndex = index;
+		WindowManager.PerformedToCreateAndWindow<WindowBase>(window => shownWindow = window, index);
+		while (shownWindow == null)
 		{
 			yield return null;
 		}
-		open(pointWindow);
-		while (pointWindow.IsOpen())
+		open(shownWindow);
+		while (shownWindow.IsOpen())
 		{
 			yield return null;
 		}
-		ClosePointWindow();
+		CloseShownWindow();
 	}
 
-	private void ClosePointWindow()
+	private void CloseShownWindow()
 	{
-		if (pointWindow == null)
+		if (shownWindow == null)
 		{
 			return;
 		}
-		if (pointWindow.IsOpen())
+		if (shownWindow.IsOpen())
 		{
-			pointWindow.Close();
+			shownWindow.Close();
 		}
-		WindowManager.Delete(pointWindowIndex);
-		pointWindow = null;
+		WindowManager.Delete(shownWindowIndex);
+		shownWindow = null;
 	}
 
 	/// <summary>Closing stops whatever of the rendition is left, as the time limit does.</summary>
