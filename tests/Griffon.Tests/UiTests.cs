@@ -528,7 +528,6 @@ namespace Griffon.Tests
 		CharacterInfoWindow OpenCharacterScreen()
 		{
 			_server.Answers["/v1/characters/info"] = (200, "{\"characterInfos\":[" + Warrior + "}]}");
-			_server.Answers["/v1/inventory/list"] = (200, "{\"itemInfos\":[{\"id\":101,\"masterItemCode\":1001,\"enhanceLevel\":1},{\"id\":102,\"masterItemCode\":5001,\"prefixSlotCount\":1,\"enhanceLevel\":1},{\"id\":103,\"masterItemCode\":4001,\"enhanceLevel\":1}]}");
 			_server.Answers["/v1/inventory/multi_equip"] = (200, "{\"characterInfo\":" + Warrior.Replace("101", "102") + "}}");
 			var unit = Prefab<EquipmentItemUnit>("EquipmentItemUnit");
 			BattleTests.Parts(unit, "underIconRoot", "button", "iconRoot", "icon", "overIconRoot", "collectStatus", "lostIconObj", "statusSprite", "physicsLabel", "magicLabel", "overlayLabel");
@@ -548,10 +547,7 @@ namespace Griffon.Tests
 			Set(multi, "items", ItemInventoryModel.MultiEquipPositions.Select(pos => { var row = Child<EquipmentMultiItem>(multi, pos.ToString()); BattleTests.Parts(row, "itemRoot", "blinkAnimRoot", "icon"); return row; }).ToArray());
 			Register("WindowIndex/EquipmentMenu", menu);
 			Register("ResourceID/ItemIcon", Prefab<ItemIcon>("ItemIcon"));
-			StartGame(null, _server);
-			bool done = false;
-			ItemInventoryModel.Get().RequestItemUpdate(result => done = true);
-			RunUntil(() => done);
+			StartWithSwords("{\"itemInfos\":[{\"id\":101,\"masterItemCode\":1001,\"enhanceLevel\":1},{\"id\":102,\"masterItemCode\":5001,\"prefixSlotCount\":1,\"enhanceLevel\":1},{\"id\":103,\"masterItemCode\":4001,\"enhanceLevel\":1}]}");
 
 			WindowManager.CreateAndOpen(Window.WindowIndex.EquipmentMenu);
 			var screen = OpenedWindow(Window.WindowIndex.EquipmentMenu).GetComponentInChildren<CharacterInfoWindow>();
