@@ -4,7 +4,7 @@ using Griffon;
 
 /// <summary>
 /// Gauge that slides from Now to Target in AnimationTime seconds for a full-range sweep, and
-/// invokes a callback each frame while it sits at MaxRange.
+/// invokes a callback on the frame it reaches MaxRange.
 /// </summary>
 public class LevelUpGauge : GriffonBehaviour
 {
@@ -81,11 +81,11 @@ public class LevelUpGauge : GriffonBehaviour
 		if (addNumberPerSeconds < 0.0f) {
 			// Clamping onto the target and zeroing the speed ends the animation, so it never
 			// overshoots.
-			if (this.Now < this.Target) {
+			if (this.Now <= this.Target) {
 				this.Now = this.Target;
 				this.addNumberPerSeconds = 0.0f;
 			}
-		} else if (this.Now > this.Target) {
+		} else if (this.Now >= this.Target) {
 			this.Now = this.Target;
 			this.addNumberPerSeconds = 0.0f;
 		}

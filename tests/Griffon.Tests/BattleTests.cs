@@ -518,16 +518,11 @@ namespace Griffon.Tests
 			Assert.True(EngineLoop.RunUntil(() => { Thread.Sleep(1); return proposed; }, 3000));
 		}
 
-		// From the start, the action server ends the quest with a result carrying campaign points and
-		// help-quest points: after the bounties, the result shows the campaign's point window (a guild
-		// quest's own, or the event one), then, once that is closed, the help quest's. The result's
-		// prefabs stand blank.
-		[Theory]
-		[InlineData(CAMPAIGN_TYPE.GUILD_QUEST, Window.WindowIndex.QuestResultGuildQuestPoint)]
-		[InlineData(CAMPAIGN_TYPE.EVENT_QUEST, Window.WindowIndex.QuestResultEvent)]
-		public void QuestResultFromTheStartShowsItsCampaignThenItsHelpQuestPointsAfterTheBounties(CAMPAIGN_TYPE campaign, Window.WindowIndex campaignWindow)
+		// The quest result's prefabs, blank: the result's object, its 3D filter and exit countdown,
+		// and the result window with its evaluation and its three bounties, the first with the
+		// experience gauge.
+		static void ResultPrefabs()
 		{
-			using var api = new NetworkApiTests.ApiServer(3000);
 			UiTests.Register("ResourceID/BattleQuestResult", UiTests.Prefab<QuestResultController>("BattleQuestResult"));
 			foreach (WindowBase window in new WindowBase[] { UiTests.Prefab<UIBtlResult3DFilter>("QuestResult3DFilter"), UiTests.Prefab<UIBtlResultExitCountDown>("ResultExitCountDown") })
 				UiTests.Register("WindowIndex/" + window.name, window);
@@ -542,6 +537,27 @@ namespace Griffon.Tests
 			Parts(bounties[0].GetComponentInChildren<LevelUpGauge>(true), "GaugeSprite");
 			UiTests.Set(result, "BountyItems", bounties);
 			UiTests.Register("WindowIndex/QuestResult", result);
+		}
+
+		// A quest's result as the action server sends it: no evaluation, bounty or campaign, nothing won.
+		static questresultbase_struct Result()
+		{
+			var items = new result_items_struct { drop_stacked_item = new result_stacked_item_struct[0], bounty_stacked_item = new result_stacked_item_struct[0], drop_equip_item = new equip_item_struct[0], bounty_equip_item = new equip_item_struct[0] };
+			return new questresultbase_struct { evaluations = new quest_evaluation_struct[0], bounty = new bounty_data_struct[3], conditions = new battle_condition_struct[0],
+				progress = new quest_progress_struct { old_stars = new uint[0], new_stars = new uint[0] }, resultitem = items, campaign = new result_campaign_point { leveldata = new campaign_bounty_struct[0] } };
+		}
+
+		// From the start, the action server ends the quest with a result carrying campaign points and
+		// help-quest points: after the bounties, the result shows the campaign's point window (a guild
+		// quest's own, or the event one), then, once that is closed, the help quest's. The result's
+		// prefabs stand blank.
+		[Theory]
+		[InlineData(CAMPAIGN_TYPE.GUILD_QUEST, Window.WindowIndex.QuestResultGuildQuestPoint)]
+		[InlineData(CAMPAIGN_TYPE.EVENT_QUEST, Window.WindowIndex.QuestResultEvent)]
+		public void QuestResultFromTheStartShowsItsCampaignThenItsHelpQuestPointsAfterTheBounties(CAMPAIGN_TYPE campaign, Window.WindowIndex campaignWindow)
+		{
+			using var api = new NetworkApiTests.ApiServer(3000);
+			ResultPrefabs();
 			var guild = UiTests.Prefab<UIBtlQuestResultGuildQuestPoint>("QuestResultGuildQuestPoint");
 			Parts(guild, "collectRate", "rateLabel");
 			var eventPoints = UiTests.Prefab<UIBtlQuestResultEvent>("QuestResultEvent");
@@ -558,11 +574,10 @@ namespace Griffon.Tests
 			UiTests.Register("WindowIndex/QuestResultHelpEvent", help);
 			SenderServer send = PlayQuestFromTheStart(api, new List<string>(), null);
 
-			var items = new result_items_struct { drop_stacked_item = new result_stacked_item_struct[0], bounty_stacked_item = new result_stacked_item_struct[0], drop_equip_item = new equip_item_struct[0], bounty_equip_item = new equip_item_struct[0] };
-			send.Sendquest_result_success((uint)ranktype.rank_A, new questresultbase_struct { evaluations = new quest_evaluation_struct[0], bounty = new bounty_data_struct[3], conditions = new battle_condition_struct[0],
-				progress = new quest_progress_struct { old_stars = new uint[0], new_stars = new uint[0] }, resultitem = items,
-				campaign = new result_campaign_point { campaign_type = (uint)campaign, basepoint = 100, getpoint = 30, leveldata = new campaign_bounty_struct[0] },
-				helpquest = new result_help_quest_struct { ishelpquest = true, havepoint = 5, addpoint = 2 } }, 0, new inspiration_skill_struct { inspirationskill = new passiveskill_struct() });
+			questresultbase_struct result = Result();
+			result.campaign = new result_campaign_point { campaign_type = (uint)campaign, basepoint = 100, getpoint = 30, leveldata = new campaign_bounty_struct[0] };
+			result.helpquest = new result_help_quest_struct { ishelpquest = true, havepoint = 5, addpoint = 2 };
+			send.Sendquest_result_success((uint)ranktype.rank_A, result, 0, new inspiration_skill_struct { inspirationskill = new passiveskill_struct() });
 			send.Connection.SendQueueFunction();
 
 			WindowBase points = UiTests.OpenedWindow(campaignWindow);
@@ -576,6 +591,38 @@ namespace Griffon.Tests
 			// The result's time limit runs out: the point window goes with the result.
 			((UIBtlQuestResult)WindowManager.GetWindow(Window.WindowIndex.QuestResult)).RequestForceClose();
 			Assert.Null(WindowManager.GetWindow(Window.WindowIndex.QuestResultHelpEvent));
+			Assert.DoesNotContain(Debug.Lines, line => line.StartsWith("Exception"));
+		}
+
+		// From the start, the warrior holds 345 exp, at level 3 on the shipped table (level 3 from 300
+		// with 300 to go, level 4 from 600 with 400 to go), and the quest's result grants 345: the
+		// gauge fills level 3, the level-up window shows 3 -> 4 once (a second level-up would set it
+		// up again), and once it is closed the result plays to its end. The level-up window's prefab
+		// stands blank.
+		[Fact]
+		public void QuestResultFromTheStartShowsOneLevelUpWhenTheExpFillsALevel()
+		{
+			using var api = new NetworkApiTests.ApiServer(3000);
+			ResultPrefabs();
+			var levelup = UiTests.Prefab<UIBtlQuestResultLevelup>("QuestResultLevelup");
+			Parts(levelup, "Level", "SkillPoint", "HP", "Power", "MPower", "Def", "MDef", "Dex", "Agi", "CloseButton");
+			foreach (var item in levelup.GetComponentsInChildren<UIBtlQuestResultLevelupItem>(true)) Parts(item, "Before", "After");
+			foreach (var number in levelup.GetComponentsInChildren<UICountAnimationNumber>(true)) number.gameObject.AddComponent<UILabel>();
+			var close = levelup.GetComponentInChildren<GameButton>(true);
+			(close.m_messageTarget, close.m_functionName) = (levelup.gameObject, "OnClose");
+			UiTests.Register("WindowIndex/QuestResultLevelup", levelup);
+			SenderServer send = PlayQuestFromTheStart(api, new List<string>(), null);
+
+			questresultbase_struct result = Result();
+			result.total_exp = result.bounty[0].totalvalue = 345;
+			send.Sendquest_result_success((uint)ranktype.rank_A, result, 0, new inspiration_skill_struct { inspirationskill = new passiveskill_struct() });
+			send.Connection.SendQueueFunction();
+
+			WindowBase shown = UiTests.OpenedWindow(Window.WindowIndex.QuestResultLevelup);
+			UiTests.Click(shown, "CloseButton");
+			var bounties = WindowManager.GetWindow(Window.WindowIndex.QuestResult).GetComponentsInChildren<UIBtlQuestResultBountyItem>(true);
+			Assert.True(EngineLoop.RunUntil(() => bounties.Count(bounty => bounty.IsOpen() && bounty.IsRenditionDone) == 3, 3000));
+			Assert.Equal(new[] { "3", "4" }, new[] { "Level/Before", "Level/After" }.Select(number => shown.transform.Find(number).GetComponent<UILabel>().text));
 			Assert.DoesNotContain(Debug.Lines, line => line.StartsWith("Exception"));
 		}
 
