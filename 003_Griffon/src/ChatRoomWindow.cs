@@ -3,6 +3,8 @@ using Solleren.Griffon.Network;
 using System.Collections;
 using System.Collections.Generic;
 using Griffon.Models;
+using Griffon.mission_protocol;
+using Game.NewResources;
 
 public class ChatRoomWindow : WindowBase
 {
@@ -35,6 +37,7 @@ public class ChatRoomWindow : WindowBase
 	private UIStaminaGauge staminaGauge;
 
     List<ChatRoomCharacterName> nameList = new List<ChatRoomCharacterName>();
+    private UIBattlePresetChatList presetChatList;
     List<UVTileNumber> trophyUVCounterList = new List<UVTileNumber>();
 
     [SerializeField]
@@ -521,6 +524,17 @@ public class ChatRoomWindow : WindowBase
                 window.Open();
             }, Window.WindowIndex.ChatRoomMemberList);
         });
+    }
+
+    void Btn_Chat(GameObject gameobject)
+    {
+        WindowGenerator.WindowResourceAction<UIBattlePresetChatList>(list => presetChatList = list, list => list.OnOpenChatRoomPresetChat(text =>
+        {
+            // A picked line is whispered to the Direct tab's target while that tab shows one;
+            // otherwise it is the room's talk.
+            uint target = this.ChatLog.GetWhisperTarget();
+            PresetChatModel.Get().RequestTalkForChatRoom(target != 0 ? enum_message_type.wisper : enum_message_type.MSG_CHAT, target, text);
+        }), presetChatList, ResourceID.BattlePresetChatList, gameObject);
     }
 
     void Btn_OpenWantedGuildList(GameObject gameobject)

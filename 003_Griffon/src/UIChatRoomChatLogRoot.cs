@@ -94,6 +94,12 @@ public class UIChatRoomChatLogRoot : GriffonBehaviour
 		this.directChatTarget = objectId;
 	}
 
+	/// <summary>The direct chat target while the Direct tab is shown; 0 (none) otherwise.</summary>
+	public uint GetWhisperTarget()
+	{
+		return this.chatFilter == ChatFilter.Direct ? this.directChatTarget : 0;
+	}
+
 	/// <summary>Shows the tab and clears its alert.</summary>
 	public void ManualTabSwitch(ChatFilter filter)
 	{
@@ -140,7 +146,7 @@ public class UIChatRoomChatLogRoot : GriffonBehaviour
 		switch (filter)
 		{
 		case ChatFilter.Room:
-			return info.GetKind() != ChatLogModelInfo.MessageKind.Shout;
+			return info.GetKind() != ChatLogModelInfo.MessageKind.Shout && info.MessageType != enum_message_type.wisper;
 		case ChatFilter.Shout:
 			return info.GetKind() == ChatLogModelInfo.MessageKind.Shout;
 		case ChatFilter.Direct:

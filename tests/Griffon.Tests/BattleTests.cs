@@ -582,24 +582,20 @@ namespace Griffon.Tests
 		// From the start, as the home button goes to the lobby: the lobby channel the API server picks
 		// is this machine's action server, which sends the room with the shipped lobby background
 		// (map 2) and the player. Once the room is initialized, it hands back the action server's
-		// sender and the lobby scene's object.
-		(SenderServer, GameObject) EnterLobbyFromTheStart(NetworkApiTests.ApiServer api)
+		// sender and the lobby scene's object. The action server's dispatcher may be given, to hear
+		// what the client sends.
+		(SenderServer, GameObject) EnterLobbyFromTheStart(NetworkApiTests.ApiServer api, DispatcherServer server = null)
 		{
 			UiTests.RegisterWaitingWindows();
 			GameMainObject game = CoreTests.StartToTitle();
 			Assert.False(CoreTests.Login(game, api, (2, 10, 0)));
 
 			int port = ActionProtocolTests.FreePort();
-			var server = new DispatcherServer();
+			server = server ?? new DispatcherServer();
 			SenderServer send = null;
 			bool initialized = false;
 			server.response_auth_param += (major, minor, auth) => send.Sendauth_result((uint)enum_auth_resultcode.ENUM_AUTH_RESULTCODE_OK);
-			server.request_ready += id =>
-			{
-				var self = new chatroomcharacterinformation { objectid = 5, guildname = "", personaldata = { name = "p" }, equip_item = Self().equip_item, baseinfo = Self().baseinfo };
-				self.avatar.avatar = Self().avatar.avatar;
-				send.Sendchat_standbyroom_initialize(1, 5, new backgroundparam_struct { modelid = 2 }, new[] { self }, new guilditem_trophy_struct[0]);
-			};
+			server.request_ready += id => send.Sendchat_standbyroom_initialize(1, 5, new backgroundparam_struct { modelid = 2 }, new[] { Member(5, "p") }, new guilditem_trophy_struct[0]);
 			server.end_standbyroom_initialize += _ => initialized = true;
 			// It answers the client's pings, which drop the connection after 20 seconds of silence.
 			server.ping_up += time => send.Sendpong_down(time, time);
@@ -622,7 +618,8 @@ namespace Griffon.Tests
 			GameMainObject.GoToChatLobby();
 			Assert.True(EngineLoop.RunUntil(() => { Thread.Sleep(1); return EngineLoop.LoadedLevels.Contains("ChatRoomScene"); }, 3000));
 
-			// The lobby scene's objects, as the scene holds them, blank.
+			// The lobby scene's objects, as the scene holds them, blank (the model manager the members'
+			// characters register with among them).
 			var effectRoot = UiTests.Prefab<EffectRootController>("EffectRoot");
 			effectRoot.gameObject.tag = "EffectRoot";
 			Parts(effectRoot, "NormalEffectObject", "DropItemEffectObject", "TransformEffectObject");
@@ -639,10 +636,19 @@ namespace Griffon.Tests
 			Resources.Register("Chara/Common/Shadow", EngineLoop.NewPrefab("Shadow"));
 			var sceneObject = new GameObject("ChatRoomScene");
 			sceneObject.SetActive(false);
+			sceneObject.AddComponent<ChatRoomModelDataManager>();
 			UiTests.Set(sceneObject.AddComponent<ChatRoomScene>(), "EffectRootObjectPrefab", effectRoot.gameObject);
 			sceneObject.SetActive(true);
 			Assert.True(EngineLoop.RunUntil(() => { Thread.Sleep(1); send?.Connection.SendQueueFunction(); return initialized; }, 3000));
 			return (send, sceneObject);
+		}
+
+		// A character in the lobby as the action server sends it: a level 10 warrior.
+		static chatroomcharacterinformation Member(uint objectId, string name)
+		{
+			var member = new chatroomcharacterinformation { objectid = objectId, guildname = "", personaldata = { name = name }, equip_item = Self().equip_item, baseinfo = Self().baseinfo };
+			member.avatar.avatar = Self().avatar.avatar;
+			return member;
 		}
 
 		// The player stands in the lobby's own action.
@@ -663,27 +669,30 @@ namespace Griffon.Tests
 			Assert.Null(MonoInstance<ChatRoomScene>.GetInstance());
 		}
 
-		// From the start, in the lobby's chat room window: a member's talk and a shout come in while
-		// the log shows all; the shout lights the Shout tab's alert, and a tap on that tab shows only
-		// the shout and clears the alert. The window's and the log's prefabs stand blank.
-		[Fact]
-		public void LobbyChatLogsShoutTabShowsOnlyTheShoutsAndClearsItsAlert()
+		// The lobby's chat room window and its log as their prefabs hold them, blank: each tab's alert
+		// hidden until lit and its button ("shoutTab", ...) calling its handler on the log, and a
+		// button of each handler's name calling it on the window. From the start (the action server's
+		// dispatcher given or not), once the window is open, it hands back the action server's sender,
+		// the lobby scene's object and the log.
+		(SenderServer, GameObject, UIChatRoomChatLogRoot) ChatRoomFromTheStart(NetworkApiTests.ApiServer api, DispatcherServer server, params string[] handlers)
 		{
-			using var api = new NetworkApiTests.ApiServer(3000);
 			var window = UiTests.Prefab<ChatRoomWindow>("ChatRoom");
 			Parts(window, "ChatLog", "backButton", "shopButton", "playerNameRoot", "balloonRoot", "guildNotifyCountFrame", "guildBoardUpdateCountFrame", "friendRequestCountFrame");
+			foreach (string handler in handlers)
+			{
+				var button = UiTests.Child<GameButton>(window, handler);
+				(button.m_messageTarget, button.m_functionName) = (window.gameObject, handler);
+			}
 			var log = window.GetComponentInChildren<UIChatRoomChatLogRoot>(true);
 			Parts(log, "ChatLogList");
-			// Each tab's alert, hidden until lit.
-			UiTests.Set(log, "alertObjects", new[] { "all", "room", "shout", "direct" }.Select(tab =>
+			UiTests.Set(log, "alertObjects", new[] { "All", "Room", "Shout", "Direct" }.Select(tab =>
 			{
-				GameObject alert = UiTests.Child<Transform>(log, tab + "Alert").gameObject;
+				var button = UiTests.Child<GameButton>(log, tab.ToLower() + "Tab");
+				(button.m_messageTarget, button.m_functionName) = (log.gameObject, "OnTab" + tab);
+				GameObject alert = UiTests.Child<Transform>(log, tab.ToLower() + "Alert").gameObject;
 				alert.SetActive(false);
 				return alert;
 			}).ToArray());
-			var shoutTab = UiTests.Child<GameButton>(log, "shoutTab");
-			shoutTab.m_messageTarget = log.gameObject;
-			shoutTab.m_functionName = "OnTabShout";
 			var row = UiTests.Prefab<StandbyChatLogListItem>("ChatLogRow");
 			Parts(row, "NickName", "Message1");
 			UiTests.Register(null, row);
@@ -697,22 +706,113 @@ namespace Griffon.Tests
 			UiTests.Register(null, name);
 			UiTests.Set(window, "playerNamePrefab", name.gameObject);
 			UiTests.Register("WindowIndex/ChatRoom", window);
-			var (send, sceneObject) = EnterLobbyFromTheStart(api);
+			var (send, sceneObject) = EnterLobbyFromTheStart(api, server);
 			Assert.True(EngineLoop.RunUntil(() => { Thread.Sleep(1); send.Connection.SendQueueFunction(); return WindowManager.GetWindow(Window.WindowIndex.ChatRoom)?.IsOpen() == true; }, 3000));
-			log = UnityEngine.Object.FindObjectOfType<UIChatRoomChatLogRoot>();
-			Func<string[]> shown = () => log.GetComponentsInChildren<StandbyChatLogListItem>().Select(r => r.transform.Find("Message1").GetComponent<UILabel>().text).ToArray();
+			return (send, sceneObject, UnityEngine.Object.FindObjectOfType<UIChatRoomChatLogRoot>());
+		}
+
+		// The log's lines shown.
+		static string[] Shown(UIChatRoomChatLogRoot log) => log.GetComponentsInChildren<StandbyChatLogListItem>().Select(r => r.transform.Find("Message1").GetComponent<UILabel>().text).ToArray();
+
+		// From the start, in the lobby's chat room window: a member's talk and a shout come in while
+		// the log shows all; the shout lights the Shout tab's alert, and a tap on that tab shows only
+		// the shout and clears the alert.
+		[Fact]
+		public void LobbyChatLogsShoutTabShowsOnlyTheShoutsAndClearsItsAlert()
+		{
+			using var api = new NetworkApiTests.ApiServer(3000);
+			var (send, sceneObject, log) = ChatRoomFromTheStart(api, null);
 
 			send.Sendpop_message((uint)enum_message_type.MSG_CHAT, 5, "hello");
 			send.Sendpop_shout(new[] { new shout_message_struct { target = 9, name = "s", message = "help!" } });
-			Assert.True(EngineLoop.RunUntil(() => { Thread.Sleep(1); send.Connection.SendQueueFunction(); return shown().Length == 2; }, 3000));
+			Assert.True(EngineLoop.RunUntil(() => { Thread.Sleep(1); send.Connection.SendQueueFunction(); return Shown(log).Length == 2; }, 3000));
 			GameObject shoutAlert = log.transform.Find("shoutAlert").gameObject;
 			Assert.True(shoutAlert.activeSelf);
 			log.transform.Find("shoutTab").SendMessage("OnClick");
 
-			Assert.Equal(new[] { "[ffc000]help!" }, shown());
+			Assert.Equal(new[] { "[ffc000]help!" }, Shown(log));
 			Assert.False(shoutAlert.activeSelf);
 			Assert.DoesNotContain(Debug.Lines, line => line.StartsWith("Exception"));
 			// Leaving the lobby takes its scene object away while the game still runs.
+			UnityEngine.Object.Destroy(sceneObject);
+			EngineLoop.Step();
+		}
+
+		// From the start, in the lobby's chat room window on the Room tab: a member's whisper is not
+		// listed and lights the Direct tab's alert; the member's talk is listed.
+		[Fact]
+		public void LobbyChatLogsRoomTabLeavesTheWhispersToTheDirectTab()
+		{
+			using var api = new NetworkApiTests.ApiServer(3000);
+			var (send, sceneObject, log) = ChatRoomFromTheStart(api, null);
+			log.transform.Find("roomTab").SendMessage("OnClick");
+
+			send.Sendchat_joinplayer(Member(6, "q"));
+			send.Sendpop_message((uint)enum_message_type.wisper, 6, "psst");
+			send.Sendpop_message((uint)enum_message_type.MSG_CHAT, 6, "hello");
+			Assert.True(EngineLoop.RunUntil(() => { Thread.Sleep(1); send.Connection.SendQueueFunction(); return ChatLogModel.GetStandbyRoomChat().ChatRoomMessageList.Count == 2; }, 3000));
+			Assert.Equal(new[] { "[ffffff]hello" }, Shown(log));
+			Assert.True(log.transform.Find("directAlert").gameObject.activeSelf);
+			Assert.DoesNotContain(Debug.Lines, line => line.StartsWith("Exception"));
+			UnityEngine.Object.Destroy(sceneObject);
+			EngineLoop.Step();
+		}
+
+		// From the start, in the lobby's chat room window: the chat button opens the preset list, and
+		// a line picked there reaches the action server as the room's talk; after the member list's
+		// whisper on a member, a line picked reaches it as a whisper to that member. The lists' and
+		// their rows' prefabs stand blank.
+		[Fact]
+		public void LobbyChatButtonSendsAPickedPresetLineToTheRoomOrWhispersItToTheMemberPicked()
+		{
+			using var api = new NetworkApiTests.ApiServer(3000);
+			var presets = UiTests.Prefab<UIBattlePresetChatList>("BattlePresetChatList");
+			Parts(presets, "lineUp", "dragPanel", "directRoomChatButton", "directRoomChatInput", "directShoutChatButton", "directShoutChatInput", "customButtonLabel");
+			// It opens playing its clip.
+			(presets.m_animTarget, presets.m_openAnimClipName) = (presets.gameObject.AddComponent<Animation>(), "open");
+			var preset = UiTests.Prefab<UIBattlePresetChatListItem>("PresetChatListItem");
+			Parts(preset, "lineUpItem", "buttonLabel", "selectButton");
+			var select = preset.GetComponentInChildren<GameButton>(true);
+			(select.m_messageTarget, select.m_functionName) = (preset.gameObject, "OnSelectItem");
+			UiTests.Register(null, preset);
+			UiTests.Set(presets, "listPrefab", preset.gameObject);
+			UiTests.Register("ResourceID/BattlePresetChatList", presets);
+			var members = UiTests.Prefab<UIChatRoomMemberList>("ChatRoomMemberList");
+			Parts(members, "lineUp", "dragPanel", "filterLabel");
+			UiTests.Register("WindowIndex/ChatRoomMemberList", members);
+			var member = UiTests.Prefab<UIChatRoomMemberListItem>("ChatRoomMemberListItem");
+			Parts(member, "lineUpItem", "nameLabel", "powerLabel", "jobIcon", "allianceIcon");
+			Parts(member.GetComponentInChildren<UIJobIcon>(true), "icon");
+			var whisper = UiTests.Child<GameButton>(member, "whisper");
+			(whisper.m_messageTarget, whisper.m_functionName) = (member.gameObject, "OnBtnWhisper");
+			UiTests.Register("ResourceID/ChatRoomMemberListItem", member);
+			var server = new DispatcherServer();
+			string said = null;
+			server.push_message += (type, target, line) => said = type + " " + target + " " + line;
+			var (send, sceneObject, log) = ChatRoomFromTheStart(api, server, "Btn_Chat", "Btn_MemberList");
+			WindowBase window = WindowManager.GetWindow(Window.WindowIndex.ChatRoom);
+			Action<Func<bool>> until = done => Assert.True(EngineLoop.RunUntil(() => { Thread.Sleep(1); send.Connection.SendQueueFunction(); return done(); }, 3000));
+			// A tap on the chat button, then on the preset list's first line: the line picked.
+			Func<string> pick = () =>
+			{
+				UiTests.Click(window, "Btn_Chat");
+				until(() => window.GetComponentsInChildren<UIBattlePresetChatListItem>().Any());
+				var line = window.GetComponentsInChildren<UIBattlePresetChatListItem>()[0];
+				line.transform.Find("selectButton").SendMessage("OnClick");
+				return line.ButtonText;
+			};
+
+			string picked = pick();
+			until(() => said == "0 0 " + picked);
+			send.Sendchat_joinplayer(Member(6, "q"));
+			until(() => ChatRoomMemberListModel.Get().GetMember(6) != null);
+			UiTests.Click(window, "Btn_MemberList");
+			Func<UIChatRoomMemberListItem> row = () => UnityEngine.Object.FindObjectsOfType<UIChatRoomMemberListItem>().FirstOrDefault(r => r.ObjectID == 6);
+			until(() => row() != null);
+			row().transform.Find("whisper").SendMessage("OnClick");
+			picked = pick();
+			until(() => said == "2 6 " + picked);
+			Assert.DoesNotContain(Debug.Lines, line => line.StartsWith("Exception"));
 			UnityEngine.Object.Destroy(sceneObject);
 			EngineLoop.Step();
 		}
