@@ -530,6 +530,11 @@ public class ChatRoomWindow : WindowBase
     {
         WindowGenerator.WindowResourceAction<UIBattlePresetChatList>(list => presetChatList = list, list => list.OnOpenChatRoomPresetChat(text =>
         {
+            if (string.IsNullOrEmpty(text) == true)
+            {
+                return;
+            }
+
             // A picked line is whispered to the Direct tab's target while that tab shows one;
             // otherwise it is the room's talk.
             uint target = this.ChatLog.GetWhisperTarget();

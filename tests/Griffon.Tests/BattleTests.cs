@@ -806,9 +806,9 @@ namespace Griffon.Tests
 		}
 
 		// From the start, in the lobby's chat room window: the chat button opens the preset list, and
-		// a line picked there reaches the action server as the room's talk; after the member list's
-		// whisper on a member, a line picked reaches it as a whisper to that member. The lists' and
-		// their rows' prefabs stand blank.
+		// a line picked there reaches the action server as the room's talk (a blank one sends
+		// nothing); after the member list's whisper on a member, a line picked reaches it as a
+		// whisper to that member. The lists' and their rows' prefabs stand blank.
 		[Fact]
 		public void LobbyChatButtonSendsAPickedPresetLineToTheRoomOrWhispersItToTheMemberPicked()
 		{
@@ -834,8 +834,8 @@ namespace Griffon.Tests
 			(whisper.m_messageTarget, whisper.m_functionName) = (member.gameObject, "OnBtnWhisper");
 			UiTests.Register("ResourceID/ChatRoomMemberListItem", member);
 			var server = new DispatcherServer();
-			string said = null;
-			server.push_message += (type, target, line) => said = type + " " + target + " " + line;
+			var said = new System.Collections.Concurrent.ConcurrentQueue<string>();
+			server.push_message += (type, target, line) => said.Enqueue(type + " " + target + " " + line);
 			var (send, sceneObject, log) = ChatRoomFromTheStart(api, server, "Btn_Chat", "Btn_MemberList");
 			WindowBase window = WindowManager.GetWindow(Window.WindowIndex.ChatRoom);
 			Action<Func<bool>> until = done => Assert.True(EngineLoop.RunUntil(() => { Thread.Sleep(1); send.Connection.SendQueueFunction(); return done(); }, 3000));
@@ -849,8 +849,16 @@ namespace Griffon.Tests
 				return line.ButtonText;
 			};
 
+			// Custom preset 1 cleared as the preset editor saves it: its pick sends nothing, so the
+			// next line picked is the first the server hears.
+			var custom = Config.GetGameConfig().PresetList;
+			string kept = custom[0];
+			custom[0] = "";
+			Assert.Equal("", pick());
+			custom[0] = kept;
 			string picked = pick();
-			until(() => said == "0 0 " + picked);
+			until(() => said.Count > 0);
+			Assert.Equal(new[] { "0 0 " + picked }, said);
 			send.Sendchat_joinplayer(Member(6, "q"));
 			until(() => ChatRoomMemberListModel.Get().GetMember(6) != null);
 			UiTests.Click(window, "Btn_MemberList");
@@ -858,7 +866,7 @@ namespace Griffon.Tests
 			until(() => row() != null);
 			row().transform.Find("whisper").SendMessage("OnClick");
 			picked = pick();
-			until(() => said == "2 6 " + picked);
+			until(() => said.Last() == "2 6 " + picked);
 			Assert.DoesNotContain(Debug.Lines, line => line.StartsWith("Exception"));
 			UnityEngine.Object.Destroy(sceneObject);
 			EngineLoop.Step();
