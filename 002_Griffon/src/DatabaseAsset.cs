@@ -509,7 +509,7 @@ public class DatabaseAsset : ScriptableObject
     public EnhanceLevelData GetEnhanceLevelData(Solleren.Griffon.Network.RARITY rarity, int level)
     {
         var levelTable = GetEnhanceLevelDataList(this.Database.EnhanceLevelTable, rarity);
-        return levelTable.FirstOrDefault(x => x.level == level);
+        return levelTable != null ? levelTable.FirstOrDefault(x => x.level == level) : null;
     }
 
     /// <summary>
