@@ -162,7 +162,8 @@ namespace Griffon.Tests
 			var dispatcherServer = new DummyDispatcherServer();
 			var messages = new System.Collections.Concurrent.ConcurrentQueue<string>();
 			dispatcherServer.ex_debug_command += messages.Enqueue;
-			using (new Listener(new IPEndPoint(IPAddress.Loopback, port), con => con.StartReceive(e => { }, dispatcherServer.Call)))
+			Exception readError = null;
+			using (new Listener(new IPEndPoint(IPAddress.Loopback, port), con => con.StartReceive(e => readError = e, dispatcherServer.Call)))
 			using (var raw = new TcpClient())
 			{
 				raw.Connect(IPAddress.Loopback, port);
@@ -180,6 +181,10 @@ namespace Griffon.Tests
 				}
 				WaitFor(() => messages.Count == 2);
 				Assert.Equal(new[] { "first", "second" }, messages);
+				Assert.Null(readError);
+				// the peer resets the connection: the read fails and the error is reported
+				raw.Client.Close(0);
+				WaitFor(() => readError != null);
 			}
 		}
 	}

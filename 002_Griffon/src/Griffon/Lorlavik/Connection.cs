@@ -24,8 +24,8 @@ namespace Griffon.Lorlavik
 
 		internal Connection(TcpClient peer) {
 			tcp = peer;
-			ns = tcp.GetStream();
 			queuestream = new List<byte>();
+			ns = tcp.GetStream();
 			SentBytes = new ThroughputValue();
 			ReceivedBytes = new ThroughputValue();
 		}
@@ -166,7 +166,11 @@ namespace Griffon.Lorlavik
 				try {
 					byteLength = conn.ns.EndRead(ae.DequeueAsyncResult());
 					offset += byteLength;
-				} catch (Exception) {
+				} catch (ObjectDisposedException) {
+					onDisconnected();
+					yield break;
+				} catch (Exception e) {
+					onReadError(e);
 					yield break;
 				}
 
@@ -279,7 +283,15 @@ namespace Griffon.Lorlavik
 
 			yield return 1;
 
-			conn.ns.EndWrite(ae.DequeueAsyncResult());
+			try {
+				conn.ns.EndWrite(ae.DequeueAsyncResult());
+			} catch (ObjectDisposedException) {
+				onDisconnected();
+				yield break;
+			} catch (Exception e) {
+				errorCallback(null, e);
+				yield break;
+			}
 
 			conn.SentBytes.Value += stream.Count;
 		}
