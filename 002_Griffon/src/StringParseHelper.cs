@@ -86,7 +86,7 @@ public static class StringParseHelper
 			return 0f;
 		}
 		try{
-			return float.Parse(line);
+			return float.Parse(line, System.Globalization.CultureInfo.InvariantCulture);
 		} catch { Logger.Error( string.Format( "float parse error({0:s}). for {1:s}", line, GetCallerMethodName(3))); return 0f;}
 	}
 
