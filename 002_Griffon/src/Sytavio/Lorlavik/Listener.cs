@@ -21,8 +21,14 @@ namespace Griffon.Lorlavik
             {
                 TcpClient tcp = this.tcpListener.EndAcceptTcpClient(ar);
                 this.onConnect(new Connection(tcp));
-                // Re-armed only after the callback returns; an exception from the callback, or
-                // from EndAcceptTcpClient after Stop, lands in the catch and ends accepting.
+            }
+            catch(Exception)
+            {
+            }
+            // Re-armed after each accept, whether or not it or the callback threw;
+            // once the listener is stopped, BeginAcceptTcpClient throws and accepting ends.
+            try
+            {
                 this.tcpListener.BeginAcceptTcpClient(onAccept, this);
             }
             catch(Exception)
