@@ -816,33 +816,17 @@ public void Sendrequest_generate_npc( object[] a_parentobjectid, object[] a_pare
 {
   object[] new_a_parentobjectid = new object[a_element_count];
   Array.Copy( a_parentobjectid, new_a_parentobjectid, a_element_count );
-  var args = new object[] {
-      new_a_parentobjectid,
-    };
-    this.Send(
-        args,
-        926935388821073926ul,
-        210UL,
-        1UL,
-        (a, e) => { });
   object[] new_a_parentprocessing = new object[a_element_count];
   Array.Copy( a_parentprocessing, new_a_parentprocessing, a_element_count );
-  var args1 = new object[] {
-      new_a_parentprocessing,
-    };
-    this.Send(
-        args1,
-        926935388821073926ul,
-        210UL,
-        1UL,
-        (a, e) => { });
   object[] new_a_generate_npc = new object[a_element_count];
   Array.Copy( a_generate_npc, new_a_generate_npc, a_element_count );
-  var args2 = new object[] {
+  var args = new object[] {
+      new_a_parentobjectid,
+      new_a_parentprocessing,
       new_a_generate_npc,
     };
     this.Send(
-        args2,
+        args,
         926935388821073926ul,
         210UL,
         1UL,
@@ -1095,22 +1079,14 @@ public void Sendpong_up( object[] a_sv_time, object[] a_cl_time, uint a_element_
 {
   object[] new_a_sv_time = new object[a_element_count];
   Array.Copy( a_sv_time, new_a_sv_time, a_element_count );
-  var args = new object[] {
-      new_a_sv_time,
-    };
-    this.Send(
-        args,
-        617032935559938086ul,
-        210UL,
-        1UL,
-        (a, e) => { });
   object[] new_a_cl_time = new object[a_element_count];
   Array.Copy( a_cl_time, new_a_cl_time, a_element_count );
-  var args1 = new object[] {
+  var args = new object[] {
+      new_a_sv_time,
       new_a_cl_time,
     };
     this.Send(
-        args1,
+        args,
         617032935559938086ul,
         210UL,
         1UL,
@@ -1684,22 +1660,14 @@ public void Sendhoming( object[] a_objectid, object[] a_position, uint a_element
 {
   object[] new_a_objectid = new object[a_element_count];
   Array.Copy( a_objectid, new_a_objectid, a_element_count );
-  var args = new object[] {
-      new_a_objectid,
-    };
-    this.Send(
-        args,
-        878312635878718414ul,
-        210UL,
-        1UL,
-        (a, e) => { });
   object[] new_a_position = new object[a_element_count];
   Array.Copy( a_position, new_a_position, a_element_count );
-  var args1 = new object[] {
+  var args = new object[] {
+      new_a_objectid,
       new_a_position,
     };
     this.Send(
-        args1,
+        args,
         878312635878718414ul,
         210UL,
         1UL,
@@ -5240,33 +5208,17 @@ public void Sendrequest_connection_change( object[] a_ipaddress, object[] a_port
 {
   object[] new_a_ipaddress = new object[a_element_count];
   Array.Copy( a_ipaddress, new_a_ipaddress, a_element_count );
-  var args = new object[] {
-      new_a_ipaddress,
-    };
-    this.Send(
-        args,
-        254057751247231856ul,
-        210UL,
-        1UL,
-        (a, e) => { });
   object[] new_a_port = new object[a_element_count];
   Array.Copy( a_port, new_a_port, a_element_count );
-  var args1 = new object[] {
-      new_a_port,
-    };
-    this.Send(
-        args1,
-        254057751247231856ul,
-        210UL,
-        1UL,
-        (a, e) => { });
   object[] new_a_token = new object[a_element_count];
   Array.Copy( a_token, new_a_token, a_element_count );
-  var args2 = new object[] {
+  var args = new object[] {
+      new_a_ipaddress,
+      new_a_port,
       new_a_token,
     };
     this.Send(
-        args2,
+        args,
         254057751247231856ul,
         210UL,
         1UL,
