@@ -12,8 +12,8 @@ public class WebViewMessage
 		Args = new Hashtable();
 		if (pathAndArgs.Length > 1) {
 			foreach (var arg in pathAndArgs[1].Split("&"[0])) {
-				var paramAndValue = arg.Split("="[0]);
-				Args[paramAndValue[0]] = WWW.UnEscapeURL(paramAndValue[1]);
+				var paramAndValue = arg.Split(new[] { "="[0] }, 2);
+				Args[paramAndValue[0]] = paramAndValue.Length > 1 ? WWW.UnEscapeURL(paramAndValue[1]) : "";
 			}
 		}
 	}
