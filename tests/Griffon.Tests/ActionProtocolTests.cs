@@ -71,8 +71,12 @@ namespace Griffon.Tests
 				auth_param auth = default(auth_param);
 				dispatcherServer.request_generate_npc += (parent, processing, data) => { npcArgs = new[] { parent, processing }; npcs = data; };
 				dispatcherServer.response_auth_param += (major, minor, a) => auth = a;
+				string debugMessage = null;
+				dispatcherServer.ex_debug_command += m => debugMessage = m;
 				var position = new vector2_xz_direction { x = 1.5f, z = -2.25f, direction = 90 };
 				senderClient.request_generate_npc(7, 2, new[] { new generate_npcdata_struct { monster_masterid = 501, privateflag = new uint[] { 1, 300, 70000 }, position = position } });
+				// a character outside the basic plane, as a chat text may hold
+				senderClient.ex_debug_command("絵文字\U0001F600");
 				senderClient.response_auth_param(210, 1, new auth_param { roomtoken = "room-1", charactertoken = "キャラ\"x\"", characterprimaryid = 42, passcode = "" });
 				client.SendQueueFunction();
 				WaitFor(() => auth.roomtoken != null);
@@ -81,6 +85,7 @@ namespace Griffon.Tests
 				Assert.Equal(new uint[] { 1, 300, 70000 }, npcs[0].privateflag);
 				Assert.Equal(position, npcs[0].position);
 				Assert.Equal(("room-1", "キャラ\"x\"", 42u, ""), (auth.roomtoken, auth.charactertoken, auth.characterprimaryid, auth.passcode));
+				Assert.Equal("絵文字\U0001F600", debugMessage);
 
 				// server -> client: a struct, a string and 64-bit values, then an array; raised on PollAll
 				object[] moved = null;

@@ -3,6 +3,7 @@ using System.Linq;
 using System.Collections.Generic;
 using System.Text.RegularExpressions;
 using System.Text;
+using System.Globalization;
 using Parseb;
 using Griffon;
 
@@ -40,9 +41,9 @@ namespace YaJson
 		public static Tuple<object, string> Decode(string json_)
 		{
 			var spaceRE = new Regex(@"^\s*(.*)", RegexOptions.Singleline);
-			// A fraction or exponent puts text in group 1; an exponent is only recognised after a
-			// fraction, so "1e5" reads as 1 with "e5" left over.
-			var numberRE = new Regex(@"^[+-]?\d+((?:\.\d+(?:e[+-]?\d+)?)?)", RegexOptions.Singleline);
+			// A fraction or exponent puts text in group 1; an exponent may follow the integer
+			// part directly, so "1e5" reads as 100000.
+			var numberRE = new Regex(@"^[+-]?\d+((?:\.\d+)?(?:[eE][+-]?\d+)?)", RegexOptions.Singleline);
 			// Group 1 is the raw string body and group 2 is whatever follows the closing quote.
 			var stringRE = new Regex(@"^""((?:[^""\\]|\\(?:x[\dABCDEFabcdef]{2}|u[\dABCDEFabcdef]{4}|[""\\/bfnrt]))*)""(.*)", RegexOptions.Singleline);
 			var hexEscapeRE = new Regex(@"^\\x([\dABCDEFabcdef]{2})(.*)", RegexOptions.Singleline);
@@ -65,7 +66,7 @@ namespace YaJson
 			{
 				if (g[1].Value.Length > 0)
 				{
-					return new Griffon.Lorlavik.Tuple<object, string>(double.Parse(str), json.Substring(m.Length));
+					return new Griffon.Lorlavik.Tuple<object, string>(double.Parse(str, CultureInfo.InvariantCulture), json.Substring(m.Length));
 				}
 				// A leading '+' is stripped before the integer parses below.
 				var yaStr = str[0] == '+' ? str.Substring(1) : str;
@@ -446,13 +447,13 @@ namespace YaJson
 			}
 			if (o is float)
 			{
-				// Floats and doubles use ToString, which follows the current culture and may write
-				// a comma as the decimal separator.
-				return ToBytes(o.ToString());
+				// Floats and doubles use ToString with the invariant culture, so the decimal
+				// separator is always a dot.
+				return ToBytes(((float)o).ToString(CultureInfo.InvariantCulture));
 			}
 			if (o is double)
 			{
-				return ToBytes(o.ToString());
+				return ToBytes(((double)o).ToString(CultureInfo.InvariantCulture));
 			}
 			if (o is byte[])
 			{
@@ -463,9 +464,10 @@ namespace YaJson
 			}
 			if (o is string)
 			{
-				// Characters that are not escaped go through UTF-8 one char at a time, so a
-				// surrogate pair is encoded as two separate halves.
-				Func<char, IEnumerable<byte>> f = x =>
+				// Characters that are not escaped go through UTF-8 one char at a time, except that
+				// a surrogate pair is encoded together as one character.
+				var s = o as string;
+				Func<char, int, IEnumerable<byte>> f = (x, i) =>
 					x == '\\' ? ToBytes("\\\\")
 					: x == '"' ? ToBytes("\\\"")
 					: x == '\t' ? ToBytes("\\t")
@@ -473,8 +475,10 @@ namespace YaJson
 					: x == '\b' ? ToBytes("\\b")
 					: x == '\r' ? ToBytes("\\r")
 					: x == '\f' ? ToBytes("\\f")
+					: char.IsHighSurrogate(x) && i + 1 < s.Length && char.IsLowSurrogate(s[i + 1]) ? Encoding.UTF8.GetBytes(s.Substring(i, 2))
+					: char.IsLowSurrogate(x) && i > 0 && char.IsHighSurrogate(s[i - 1]) ? new byte[0]
 					: Encoding.UTF8.GetBytes(new char[] { x });
-				return quot.Concat((o as string).SelectMany(f)).Concat(quot);
+				return quot.Concat(s.SelectMany(f)).Concat(quot);
 			}
 			if (o is Tuple<object, object>[])
 			{
