@@ -71,10 +71,11 @@ namespace AI.Path
 			PathPlanParams  pathPlanParams  = new PathPlanParams(start, navTargetPos, replanInterval);
 			m_query = m_pathManagerComponent.RequestPathPlan(pathPlanParams, m_pathAgentComponent);
 
-            // If no query was created, the flags keep their old values, yet a new ID is still
+            // If no query was created, the request is marked as failed, yet a new ID is still
             // returned.
             if (null == m_query) 
             {
+                OnPathRequestFailed();
                 return m_requestID;
             }
             
