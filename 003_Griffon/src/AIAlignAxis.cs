@@ -117,7 +117,7 @@ public class AIAlignAxis : AIActionBase
         Vector3 moveVector = goalPosition - AICore.battleData.CachedTransform.position;
 
         // 反対方向だった場合ターゲット軸についた状態
-        if (0 > Vector3.Dot(m_moveVector.Value, moveVector))
+        if (0 >= Vector3.Dot(m_moveVector.Value, moveVector))
         {
             return false;
         }
