@@ -18,7 +18,7 @@ public class AIAway : AIMove
         m_distance = distance;
 	    // float.MaxValue acts as no time limit in practice.
 	    m_moveTime = float.MaxValue;
-        m_actionUpdate = new ActionUpdate(UpdateMove);
+        m_actionUpdate = new ActionUpdate(UpdateAwayMove);
     }
 	
     public AIAway( float distance, float moveTime )
