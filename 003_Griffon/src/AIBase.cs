@@ -196,9 +196,11 @@ public class AIBase : MonoBehaviour
 			return false;
 		}
 		
-		// This yields float.MaxValue when this unit's own ObjectType is not Mob, so no candidate
-		// passes then.
-		float distance = GetObjectDistance(battleTargetData.gameObject, ObjectType.Mob);
+		// Only other characters whose ObjectType is Mob are measured.
+		if (battleTargetData.gameObject == gameObject || ObjectType.Mob != battleTargetData.ObjectType) {
+			return false;
+		}
+		float distance = Vector3.Distance(CachedTransform.position, battleTargetData.CachedTransform.position);
 		if (m_nearestDistance < distance) {
 			return false;
 		}
@@ -507,7 +509,7 @@ public class AIBase : MonoBehaviour
 	protected GameObject GetNearestEnemy(ObjectType targetTeam, float limitSqrDistance) 
 	{
 		GameObject returnObject	= null;
-		// The limit is a squared distance, to match GetObjectSqrDistance. Pass 100 for a 10-unit
+		// The limit is a squared distance, to match the sqrMagnitude below. Pass 100 for a 10-unit
 		// radius.
 		float	 minDist		= limitSqrDistance;
 		
@@ -529,9 +531,11 @@ public class AIBase : MonoBehaviour
 				continue;
 			}
 
-			// The team test is applied to this unit's own ObjectType, not to the candidate's. A
-			// mismatch gives float.MaxValue, which never beats the limit.
-			float dist = GetObjectSqrDistance(battleObj.gameObject, targetTeam);
+			// Only other characters of the requested ObjectType are measured.
+			if (battleObj.gameObject == gameObject || battleObj.ObjectType != targetTeam) {
+				continue;
+			}
+			float dist = (CachedTransform.position - battleObj.CachedTransform.position).sqrMagnitude;
 			
 			if (dist < minDist) {
 				
@@ -1059,14 +1063,13 @@ public class AIBase : MonoBehaviour
 	}
 	
 	protected bool IsInTargetRange_Z(float z_distance) {
-		// m_targetVector is a relative offset, yet this subtracts the absolute own position. Keep
-		// that in mind before reusing these range checks.
-		float res_z = m_targetVector.z - GetMyPosition().z;
+		// m_targetVector is already the offset from this unit to the target.
+		float res_z = m_targetVector.z;
 		res_z = (res_z  >= 0) ? res_z : res_z * -1;
 		return (res_z < z_distance);
 	}
 	protected bool IsInTargetRange_X(float x_distance) {
-		float res_x = m_targetVector.x - GetMyPosition().x;
+		float res_x = m_targetVector.x;
 		res_x = (res_x  >= 0) ? res_x : res_x * -1;
 		return (res_x < x_distance);
 	}
