@@ -66,7 +66,7 @@ public class AICreepRouteMoveControl : RouteMoveControl
         // Starts from the nearest route point that lies ahead of the character, if there is one.
         // Otherwise the restored index is kept.
         RouteDistanceInfo info = GetNearestPoint(AICore.CachedTransform.position);
-        if (info != null)
+        if (info != null && !isDoneRouteSetMove)
         {
             SetPresentRoutePointPosition(info.index);
         }
@@ -127,15 +127,13 @@ public class AICreepRouteMoveControl : RouteMoveControl
     private Vector3 GetPreviousRoutePointPosition()
     {
         // The previous point is one step against the current direction. At the ends, PingPong
-        // picks the neighbour in the other direction instead.
+        // picks the neighbour in the other direction where that step leaves the route.
         var index = PresentRoutePointIndex + directionValue * -1;
         if(PresentRoutePointIndex <= 0 || PresentRoutePointIndex >= routeSetList.routeList[0].Points.Count - 1) {
-            if(LoopType == LoopTypes.PingPong) {
+            if(LoopType == LoopTypes.PingPong && (index < 0 || index > routeSetList.routeList[0].Points.Count - 1)) {
                 index = PresentRoutePointIndex + directionValue;
             }
-            else {
-                index = Mathf.Clamp(index, 0, routeSetList.routeList[0].Points.Count - 1);
-            }
+            index = Mathf.Clamp(index, 0, routeSetList.routeList[0].Points.Count - 1);
         }
         return routeSetList.routeList[0].Points[index];
     }
