@@ -22,6 +22,7 @@ public class AIFixedPositionBase : AIBase
 		if (StartPostion.Equals( Vector3.zero))
 		{
 			SetStartPOS();	//現初期ポジ位置を保存
+			StartPostion = GetStartPOS();
 		}
 
 	}
