@@ -26,6 +26,7 @@ public class AIPathMove : AIMoveBase
     public override void Restart()
     {
         m_curPathIndex = 0;
+        m_actionUpdate = SetupMoveVector;
     }
 
     public void ClearPath()
