@@ -155,7 +155,7 @@ public class AIRotateBase : AIBase
 		}
 
 		// While the current target is still in range, any other candidate is rejected so the
-		// sentry does not switch targets; the cone check applies only when there is no target yet.
+		// sentry does not switch targets; the cone check applies to any candidate other than the current target.
 		if (this.TargetObject != null)
 		{
 			var curDist = Vector3.Distance(CachedTransform.position, this.TargetObject.CachedTransform.position);
@@ -167,7 +167,7 @@ public class AIRotateBase : AIBase
 					}
 				}
 		}
-		else
+		if (this.TargetObject != targetBattleData)
 		{
 			// 視野にいるかのチェック
 			if( ! AiView.IsObjectInLineOfSight(targetBattleData.gameObject))
