@@ -180,7 +180,8 @@ public class AIRotateBase_view : AIViewBase
 
 
 		//とりうる角をこえてたらセンサー外
-		if (currentAngle < RotateStartAngle || currentAngle > RotateEndAngle)
+		// The bearing is read in the sweep's own turn, as limits such as 235 to 315 pass 180.
+		if (RotateStartAngle + Mathf.Repeat(angle - RotateStartAngle, 360f) > RotateEndAngle)
 		{
 			return false;
 		}
