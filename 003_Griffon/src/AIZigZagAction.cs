@@ -134,7 +134,7 @@ public class AIZigZagAction : AIActionBase
 			float zPos = isTop ? m_zPositionTop : m_zPositionBottom;
 			// Points step toward the target in x only; y is kept at the start height and z
 			// alternates between the two fixed values.
-			float xPos = m_pos.x > m_targetPosition.x ? num : num * -1;
+			float xPos = m_pos.x > m_targetPosition.x ? num * -1 : num;
 			m_locations.Add(new Vector3(m_pos.x + xPos, m_pos.y, zPos));
 			
 			// ループにするなら帰り道用の頂点をstackしておく
