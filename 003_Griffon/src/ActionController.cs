@@ -65,6 +65,7 @@ public class ActionController : MonoBehaviour {
 	private float					m_directElapsedTime;	//! 直接指定アクションの経過時間
 	private bool					isRequestHitStop;	//! ヒットストップ要求
 	private float					hitstopTime;		//! ヒットストップ残り時間
+	private bool					m_isPlayingDirectData;	//! 直接指定アクションのデータ記載中
 
 	/// <summary>
 	/// 依存しているPopしたEffectAction(EffectControllerや effect名 解決しておきたいので、ActionEffectのオブジェクトにした。)
@@ -677,7 +678,9 @@ public class ActionController : MonoBehaviour {
 			{
 				if ( !m_directActionPlayList[playCheckIndex]){
 					// 記載
+					m_isPlayingDirectData = true;
 					m_directActionPlayList[ playCheckIndex ] = PlayData( data );
+					m_isPlayingDirectData = false;
 				}
 			}
 			++playCheckIndex;
@@ -1014,11 +1017,12 @@ public class ActionController : MonoBehaviour {
         
         // The end check comes first, so once elapsed reaches endTime, armor is requested off even
         // though start is also passed.
-        if (end <= m_elapsedTime)
+        float elapsed = m_isPlayingDirectData ? m_directElapsedTime : m_elapsedTime;
+        if (end <= elapsed)
         {
             m_battleData.StateCtrl.RequestSuperArmorCondition(false);
         }
-        else if(start <= m_elapsedTime)
+        else if(start <= elapsed)
         {
             m_battleData.StateCtrl.RequestSuperArmorCondition(true);
         }
@@ -1072,6 +1076,9 @@ public class ActionController : MonoBehaviour {
 	public void RequestHitStop( float waitTime ){
 		// The stop begins on the next Update, through OnHitstopUpdate. A second request during a
 		// stop restarts the countdown with the new time.
+		if (m_state == ACTIONSTATE.PAUSE || m_state == ACTIONSTATE.END) {
+			return;
+		}
 		m_state = ACTIONSTATE.HITSTOP;
 		isRequestHitStop = true;
 		hitstopTime	= waitTime;
