@@ -11,16 +11,15 @@ public class AllInOneCharacter : CharacterBase {
 
 	//Sample:AllInOneCharacter (1001001001)
 	public AllInOneCharacter(int _modelID){
-		// Splits the ID from the low digits up: 2 for variation, 3 for category, 2 for type.
-		// 1001001001 gives variation 1, category 10, type 0, so the sample is really split that
-		// way.
+		// Splits the ID from the low digits up: 3 for variation, 4 for category, the rest for type.
+		// 1001001001 gives variation 1, category 1001, type 100, matching the sample below.
 		int tmpID = _modelID;
-		this.modelVariation = tmpID%100;
-		tmpID /= 100;
-		this.modelCategory = tmpID%1000;
+		this.modelVariation = tmpID%1000;
 		tmpID /= 1000;
-		// Digits above the type's two are dropped.
-		this.modelType = tmpID%100;
+		this.modelCategory = tmpID%10000;
+		tmpID /= 10000;
+		// All remaining digits form the type.
+		this.modelType = tmpID;
 	}
 	
 	//Sample:AllInOneCharacter( 100,1001,01 )
