@@ -212,8 +212,11 @@ public class AntiSkillSafetyZoneController : MonoBehaviour
                 StayCharacters.Clear();
             }
         }
-        UpdateStayAttack();
-        UpdateEffect();
+        if (battleData != null)
+        {
+            UpdateStayAttack();
+            UpdateEffect();
+        }
     }
 
     private bool IsReverseSign(float oldX, float newX)
