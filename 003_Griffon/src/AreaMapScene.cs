@@ -96,8 +96,7 @@ public class AreaMapScene : WindowBase
 	List<RoadLineInfo> lineList = new List<RoadLineInfo>();
 
 	/// <summary>
-	/// Shared by every CreateRoad coroutine; see CreateRoad for what that means when several roads
-	/// load at once.
+	/// Not used by CreateRoad; each road coroutine there uses its own notification.
 	/// </summary>
 	Game.NewResources.ResourcesManager.LoadNotification loadNotification = new Game.NewResources.ResourcesManager.LoadNotification( );
 
@@ -726,10 +725,10 @@ public class AreaMapScene : WindowBase
 
 		GameObject loadObject = null;
 		bool isLoaded = false;
-		// Every road coroutine overwrites this shared callback, so with several loads in flight
-		// only the latest coroutine receives a result and the earlier ones keep waiting.
-		loadNotification.OnResult = (obj) => { loadObject = obj as GameObject; isLoaded = true; };
-		SingletonClass<Game.NewResources.ResourcesManager>.GetInstance().LoadQuestAreaRoad(area.AreaId, loadNotification);
+		// Each road coroutine uses its own notification, so several loads can be in flight at once.
+		var roadNotification = new Game.NewResources.ResourcesManager.LoadNotification( );
+		roadNotification.OnResult = (obj) => { loadObject = obj as GameObject; isLoaded = true; };
+		SingletonClass<Game.NewResources.ResourcesManager>.GetInstance().LoadQuestAreaRoad(area.AreaId, roadNotification);
 		while (!isLoaded)
 		{
 			yield return null;
