@@ -188,12 +188,12 @@ public class AreaPlate : GriffonBehaviour
 
     private void SetAreaPlate(AreaParam param)
     {
-        // The normal plate shows only when none of the special plates is active. activeInHierarchy
-        // also depends on the parents, so an inactive parent shows the normal plate as well.
+        // The normal plate shows only when none of the special plates is active. activeSelf
+        // ignores the parents, so an inactive parent does not change which plate shows.
         this.normalAreaPlate.SetActive(
-            !this.dailyQuestAreaPlate.activeInHierarchy &&
-            !this.shareMonsterAreaPlate.activeInHierarchy &&
-            !this.timeLimitedQuest.gameObject.activeInHierarchy);
+            !this.dailyQuestAreaPlate.activeSelf &&
+            !this.shareMonsterAreaPlate.activeSelf &&
+            !this.timeLimitedQuest.gameObject.activeSelf);
     }
 
     private void SetAttribute(AreaParam param)
