@@ -73,10 +73,8 @@ public class AreaPlateTimeLimitedQuest : GriffonBehaviour
 
         this.SetLimitTime(time);
 
-        // Only minutes and seconds are checked, so the countdown also stops when time is a whole
-        // number of hours, e.g. 1:00:00.
-        if (time.Minutes == 0 &&
-            time.Seconds == 0)
+        // The countdown stops once less than one second remains.
+        if (time.TotalSeconds < 1.0)
         {
             this.ScheduleInfo = null;
         }
@@ -84,8 +82,8 @@ public class AreaPlateTimeLimitedQuest : GriffonBehaviour
 
     private void SetLimitTime(TimeSpan time)
     {
-        // The format shows only minutes and seconds; hours and days are not shown.
-        string minutesText = string.Format(StringTableHelper.GetStringData(65, 17), time.Minutes, time.Seconds);
+        // The format shows only minutes and seconds; hours and days are counted in the minutes.
+        string minutesText = string.Format(StringTableHelper.GetStringData(65, 17), (int)time.TotalMinutes, time.Seconds);
         this.messageLabel.text = string.Format(StringTableHelper.GetStringData(65, 35), minutesText);
     }
 }
