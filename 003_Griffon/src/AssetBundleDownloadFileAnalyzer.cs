@@ -132,9 +132,8 @@ public class AssetBundleDownloadFileAnalyzer : IFileAnalyzer
                     continue;
                 }
 
-                // Splits the whole line, not the purged code, so a trailing comment ends up in the
-                // last column.
-                string[] param = line.Split(',');
+                // Splits the purged code, so a trailing comment stays out of the last column.
+                string[] param = code.Split(',');
                 string assetName = string.Empty;
                 int version = 0;
                 uint crc = 0;

@@ -88,9 +88,9 @@ namespace Griffon.Tests
 		}
 
 		// Login from the title, as LoginWindow runs it, against the API stand-in at the LocalServer access point and that access
-		// point's asset host played on this machine, to its end: the asset bundle list, the master data (the shipped database),
-		// the shaders of the common catalog, the first download's catalog (nothing in it). An answer the caller set stays. True when
-		// the login failed.
+		// point's asset host played on this machine, to its end: the asset bundle list (a comment after a line), the master data
+		// (the shipped database), the shaders of the common catalog, the first download's catalog (nothing in it). An answer the
+		// caller set stays. True when the login failed.
 		internal static bool Login(GameMainObject game, NetworkApiTests.ApiServer server, (int major, int minor, int revision) serverVersion)
 		{
 			server.Answers.TryAdd("/v1/common/version", (200, "{\"major\":" + serverVersion.major + ",\"minor\":" + serverVersion.minor + ",\"revision\":" + serverVersion.revision + ",\"e\":false}"));
@@ -104,7 +104,7 @@ namespace Griffon.Tests
 			var assetUrl = new Uri(game.SelectingAccessPoint.AssetBundleUrl);
 			using (var assets = new NetworkApiTests.ApiServer(host: assetUrl.Host))
 			{
-				assets.Answers[assetUrl.AbsolutePath + "/AssetBundleDownloadList.txt"] = (200, "# File Version 1\n## assetBundleName,version,CRC\ngriffon_data.asset,1,0\nshader.asset,1,0\n");
+				assets.Answers[assetUrl.AbsolutePath + "/AssetBundleDownloadList.txt"] = (200, "# File Version 1\n## assetBundleName,version,CRC\ngriffon_data.asset,1,0\nshader.asset,1,0 // the shaders\n");
 				assets.Answers[assetUrl.AbsolutePath + "DownloadCatalog/CommonDownload.txt"] = (200, "shader.asset\n");
 				assets.Answers[assetUrl.AbsolutePath + "DownloadCatalog/FirstDownload.txt"] = (200, "");
 				bool failed = false, done = false;
