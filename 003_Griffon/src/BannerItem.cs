@@ -145,6 +145,9 @@ public class BannerItem : GriffonBehaviour
         WWW www = new WWW(url);
         yield return www;
 
+        if ( texture != null ) {
+            Destroy(texture);
+        }
         texture = www.texture;
 
         if ( texture != null ) {
@@ -152,6 +155,9 @@ public class BannerItem : GriffonBehaviour
 
             // マテリアルはそのまま利用してはいけないので
             // 複製してそちらに画像を設定する.
+            if ( material != null ) {
+                Destroy(material);
+            }
             material = new Material(banner.material);
             banner.material = material;
             material.mainTexture = texture;
