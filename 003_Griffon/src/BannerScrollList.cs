@@ -88,8 +88,16 @@ public class BannerScrollList : GriffonBehaviour
 		var bannerItems = itemRoot.GetComponentsInChildren<BannerItem>();
 		for (int i = 0; i < bannerItems.Length; i++)
 		{
-			bannerItems[i].Setup(infos[i]);
 			UILineUpItem item = bannerItems[i].GetComponent<UILineUpItem>();
+			if (i >= infos.Count)
+			{
+				// 余ったバナーは破棄する.
+				itemList.Remove(item);
+				item.transform.parent = null;
+				Destroy(item.gameObject);
+				continue;
+			}
+			bannerItems[i].Setup(infos[i]);
 			item.m_listIndex = i;
 		}
 
