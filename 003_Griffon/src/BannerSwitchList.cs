@@ -58,6 +58,10 @@ public class BannerSwitchList : GriffonBehaviour
 		{
 			// バナーが０件のときは次送りボタンを非表示にする.
 			SetNextButton(false);
+			for (int i = 0; i < bannerList.Count; i++)
+			{
+				bannerList[i].gameObject.SetActive(false);
+			}
 			return;
 		}
 		// The next button appears only when there are at least two banners.
@@ -75,6 +79,17 @@ public class BannerSwitchList : GriffonBehaviour
 		for (int i = 0; i < bannerList.Count && i < infos.Count; i++)
 		{
 			bannerList[i].Setup(infos[i]);
+		}
+
+		// Remove items that no longer have data.
+		for (int i = bannerList.Count - 1; i >= infos.Count; i--)
+		{
+			UnityEngine.Object.Destroy(bannerList[i].gameObject);
+			bannerList.RemoveAt(i);
+		}
+		if (bannerList.Count <= index)
+		{
+			index = 0;
 		}
 
 		// 表示を整理.
