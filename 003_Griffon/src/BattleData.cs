@@ -1097,8 +1097,9 @@ public class BattleData : MonoBehaviour
             case TARGET_TYPE.ENEMY_PLAYER:  // 敵　プレイヤーのみ
                 {
                     var type = targetBattleData.ObjectType;
-                    // Excludes only destruction objects, so mobs on other teams also pass.
-                    if (this.TeamId != targetBattleData.TeamId && type != ObjectType.DestructionObject)
+                    // Only players on other teams pass; destruction objects are excluded.
+                    if (this.TeamId != targetBattleData.TeamId && type != ObjectType.DestructionObject
+                        && (targetBattleData.IsPlayer || targetBattleData.IsNpcPlayer))
                     {
                         result = true;
                     }
