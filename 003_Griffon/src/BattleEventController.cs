@@ -100,9 +100,9 @@ public class BattleEventController : MonoBehaviour
                 yield return null;
             }
 
-            // After the event ends early or on time, the code still holds until endTime, so every
-            // client starts the battle at the same server time.
-            while(GameTime.Now < endTime && !IsForceQuit)
+            // After the event ends early or on time, the code still holds until endTime unless the
+            // battle has ended, so every client starts the battle at the same server time.
+            while(GameTime.Now < endTime && !isBattleEnd && !IsForceQuit)
             {
                 yield return null;
             }
