@@ -41,9 +41,9 @@ public class BattlePlayerCharacter : PlayerCharacter {
         }
         AddHitCollider(root, battleData);
 
-		// Always uses the network info's object ID; built from CharacterInfo, it reads whatever
-		// m_playerInfo holds by default.
-		root.name = "Player_" + m_playerInfo.objectid;
+		// Uses the network info's object ID when present; built from CharacterInfo, it uses the
+		// objectID parameter.
+		root.name = m_isUsePlayerInfo ? "Player_" + m_playerInfo.objectid : "Player_" + objectID;
 
 		//状態登録
 		ObjectStateController stateCtrl = root.GetComponent<ObjectStateController>();
