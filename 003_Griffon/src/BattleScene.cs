@@ -545,7 +545,11 @@ public partial class BattleScene : MonoInstance<BattleScene>
         (fx) =>
         {
         };
-        // selfData is used here without a null check, even though the check above allowed null.
+        if (selfData == null)
+        {
+            return;
+        }
+        // selfData is known to be present here, because a missing character returns above.
         this.effectRoot.CreateTransformEffect(80000361, false, selfData.gameObject, notify);
 
         BtlUIMain.MakeBuffItemNumber((BATTLE_CONDITION)targetStatus, statusUp, selfData);

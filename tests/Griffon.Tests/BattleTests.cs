@@ -317,7 +317,7 @@ namespace Griffon.Tests
 			ui.m_recordVideoIndicatorPrefab = EngineLoop.NewPrefab("RecordVideoIndicator");
 			(ui.m_damageNumberPrefab = EngineLoop.NewPrefab("DamageNumber")).AddComponent<DamageNumber>();
 			(ui.m_weaknessDamagePrefab = EngineLoop.NewPrefab("WeaknessDamage")).AddComponent<UIWeaknessDamage>();
-			(ui.m_buffItemNumberPrefab = EngineLoop.NewPrefab("BuffItemNumber")).AddComponent<UIBuffItemNumber>();
+			Parts((ui.m_buffItemNumberPrefab = EngineLoop.NewPrefab("BuffItemNumber")).AddComponent<UIBuffItemNumber>(), "animationTarget", "numberLabel", "upSprite", "fullSprite", "hpSprite", "physicalAtkSprite", "physicalDefSprite", "magicalAtkSprite", "magicalDefSprite");
 			Parts((ui.m_characterHpPrefab = EngineLoop.NewPrefab("CharacterHP")).AddComponent<BtlCharacterHP>(), "m_name", "spritesRoot", "GaugeRoot", "conditionIconRoot");
 			(ui.m_characterconditionPrefab = EngineLoop.NewPrefab("CharacterCondition")).AddComponent<UIBtlCondition>();
 			Parts((ui.m_skillChainChancePrefab = EngineLoop.NewPrefab("SkillChainChance")).AddComponent<UISkillChainChance>(), "chanceObject", "chanceAnim", "comboObject", "comboAnim", "comboCountLabel", "damageObject", "damageLabel", "damageAnim", "spritesRoot");
@@ -446,7 +446,7 @@ namespace Griffon.Tests
 			using var api = new NetworkApiTests.ApiServer(3000);
 			var asked = new List<string>();
 			WindowBase menu = null;
-			PlayQuestFromTheStart(api, asked, () =>
+			SenderServer send = PlayQuestFromTheStart(api, asked, () =>
 			{
 				// The room master's option menu, from the standby room's menu button: its room setting
 				// opens on the room's quest, and its back closes the menu.
@@ -473,6 +473,13 @@ namespace Griffon.Tests
 			// The shipped mob 1, made from the npc the server sent, with its model's and the common actions.
 			var mob = Assert.IsType<MobBattleData>(CharaManager.GetInstance().GetCharacterData(100));
 			Assert.True(mob.ActionCtrl.ExistAction((uint)ACTION_ID.AT01) && mob.ActionCtrl.ExistAction((uint)ACTION_ID.MOVE));
+			// A potion's max stamina reaches the mob; one for a character no longer here (one already
+			// removed) is passed over.
+			int maxHp = mob.MaxHp;
+			send.Sendadd_potion_condition(1, 99, 0, (uint)BATTLE_CONDITION.MAXSTAMINA, 10, new battle_condition_struct[0]);
+			send.Sendadd_potion_condition(1, 100, 0, (uint)BATTLE_CONDITION.MAXSTAMINA, 10, new battle_condition_struct[0]);
+			Assert.True(EngineLoop.RunUntil(() => { Thread.Sleep(1); send.Connection.SendQueueFunction(); return mob.MaxHp == maxHp + 10; }, 3000));
+			Assert.DoesNotContain(Debug.Lines, line => line.StartsWith("Exception"));
 			// The battle menu's option menu gives the quest up: it closes and the retire goes to the action server.
 			UnityEngine.Object.FindObjectOfType<BtlMenu>().SendMessage("OnMenuClick");
 			UiTests.Click(menu = UiTests.OpenedWindow(Window.WindowIndex.BattleOptionMenu), "giveUp");
