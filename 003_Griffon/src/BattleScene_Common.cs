@@ -133,13 +133,13 @@ public partial class BattleScene : MonoInstance<BattleScene>
     private void NotifyCreateCore(uint stageId)
     {
         BlockManager.StageData stagedata = BlockManager.GetInstance().GetStageData(stageId);
-        // Stops at the first NPC without a character, so cores listed after it are not registered.
+        // Skips NPCs without a character, so cores listed after them are still registered.
         foreach (npcinformation npc2 in stagedata.npc)
         {
             BattleData npc = CharaManager.GetInstance().GetCharacterData(npc2.objectid);
             if (npc == null)
             {
-                break;
+                continue;
             }
             if (npc.TargetMarker == enum_objecttype.OBJECTTYPE_SAFETYSPOT)
             {
