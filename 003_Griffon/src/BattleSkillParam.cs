@@ -215,14 +215,14 @@ public class BattleSkillParam
 	{
 		get
 		{
-			return (!ExistSkill) ? NormalSkill.CoolTimeMax : NormalSkill.CoolTime;
+			return (!ExistSkill) ? 0f : NormalSkill.CoolTime;
 		}
 	}
 	public float ExCoolTime
 	{
 		get
 		{
-			return (!ExistExSkill) ? ExSkill.CoolTimeMax : ExSkill.CoolTime;
+			return (!ExistExSkill) ? 0f : ExSkill.CoolTime;
 		}
 	}
 
