@@ -38,7 +38,7 @@ public class Billboard : GriffonBehaviour
                 forward = -CameraTransform.forward;
                 // Full mode faces directly opposite the camera's forward direction, so the sprite
                 // stays parallel to the view plane.
-                transform.rotation = Quaternion.LookRotation(CameraTransform.up, forward);
+                transform.rotation = Quaternion.LookRotation(forward, CameraTransform.up);
 				break;
 			case AimType.Y_Only:
 				v = CameraTransform.position - transform.position;
