@@ -427,7 +427,7 @@ public class BtlCharacterHP : GaugeBase
 		{
 			this.UpdateCantHit();
 		}
-		else if (!m_isGaugeDisp || !isNameShow)
+		else if (!m_target.IsDead && (!m_isGaugeDisp || !isNameShow))
 		{
 			SetDisp(true);
 		}
