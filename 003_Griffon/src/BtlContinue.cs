@@ -295,6 +295,7 @@ public class BtlContinue : WindowBase {
     public void StartContinue( Griffon.GameTime end, uint coinNum, uint nowStone, uint needStone )
     {
         endTime = end;
+        isTimedOut = false;
         // Fills the totals now, because the change handler only fires on later changes.
         UpdateTreasure( QuestDropItemModel.Get() );
         RegisterItemManagerDelegate();
