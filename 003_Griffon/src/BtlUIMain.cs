@@ -213,10 +213,9 @@ public class BtlUIMain : MonoInstance<BtlUIMain>
 	{
 		if (ScreenSizeObject != null)
 		{
-			// The height margin is added to the x border and the width margin to the y border,
-			// following the parameter names as they are used here.
-			float border_x = ScreenSizeObject.transform.lossyScale.x * 0.5f + screen_ext_height;
-			float border_y = ScreenSizeObject.transform.lossyScale.y * 0.5f + screen_ext_width;
+			// The width margin is added to the x border and the height margin to the y border.
+			float border_x = ScreenSizeObject.transform.lossyScale.x * 0.5f + screen_ext_width;
+			float border_y = ScreenSizeObject.transform.lossyScale.y * 0.5f + screen_ext_height;
 			// Bounds are strict, so a point exactly on the border counts as outside. When no
 			// screen object is found the result is always false.
 			if ((-border_x < pos_2d.x && pos_2d.x < border_x) &&
@@ -531,13 +530,13 @@ public class BtlUIMain : MonoInstance<BtlUIMain>
 			(work, obj) => {return work == null || work.PlayTime < obj.PlayTime;}
 		);
 		characterHpCache = new BtlUICache<BtlCharacterHP>(
-			m_characterHpPrefab, m_characterHpPrefab.name, 0, MakeActive3DUI, null
+			m_characterHpPrefab, m_characterHpPrefab != null ? m_characterHpPrefab.name : null, 0, MakeActive3DUI, null
 		);
 		characterConditionCache = new BtlUICache<UIBtlCondition>(
-			m_characterconditionPrefab, m_characterconditionPrefab.name, 0, MakeActive3DUI, null
+			m_characterconditionPrefab, m_characterconditionPrefab != null ? m_characterconditionPrefab.name : null, 0, MakeActive3DUI, null
 		);
 		skillChainChanceCache = new BtlUICache<UISkillChainChance>(
-			m_skillChainChancePrefab, m_skillChainChancePrefab.name, 0, MakeActive3DUI, null
+			m_skillChainChancePrefab, m_skillChainChancePrefab != null ? m_skillChainChancePrefab.name : null, 0, MakeActive3DUI, null
 		);
 		// Speech balloons go under the event parent and not the active 3D parent, so they follow
 		// that parent's visibility separately from the other pooled UI.
