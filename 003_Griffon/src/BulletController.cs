@@ -354,6 +354,7 @@ public class BulletController : MonoBehaviour , ISkillObject {
     private Rigidbody cachedRigidBody;
 
     ISkillSelfCondition skillSelfCondition;
+    private bool isSkillSelfConditionReleased;
 
     private void InitBullet(BattleData ownerBattleData, uint _bulletObjectID, SKILL_DATA _skillData, SKILL_ACTION_DATA _skillActionData, bool useHitJudge, Vector3 popPosition, ISkillSelfCondition _skillSelfCondition)
     {
@@ -579,8 +580,9 @@ public class BulletController : MonoBehaviour , ISkillObject {
            }
         }
 
-        if (skillSelfCondition != null)
+        if (skillSelfCondition != null && !isSkillSelfConditionReleased)
         {
+            isSkillSelfConditionReleased = true;
             skillSelfCondition.RemoveReference();
         }
 
