@@ -127,8 +127,9 @@ public class CameraComponent : MonoBehaviour
             return;
         m_CameraCtrl.SetTargetObject(target);
         // Snaps the stopper onto the new target so the jump is not read as movement into a wall.
-        // This requires cameraStopper to be assigned.
-        this.cameraStopper.ResetTargetPosition();
+        // This is skipped when no cameraStopper is assigned.
+        if (this.cameraStopper != null)
+            this.cameraStopper.ResetTargetPosition();
     }
 
     /// <summary>
@@ -179,7 +180,8 @@ public class CameraComponent : MonoBehaviour
         if (m_CameraCtrl == null)
             return;
         m_CameraCtrl.CameraTargetPositionOffset = offset;
-        this.cameraStopper.ResetTargetPosition();
+        if (this.cameraStopper != null)
+            this.cameraStopper.ResetTargetPosition();
     }
 
    
