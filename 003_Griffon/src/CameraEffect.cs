@@ -78,12 +78,10 @@ public class DelayCameraEffect : CameraEffect
 		}
 
 		if( m_time != 0 ){
-			m_time = Mathf.Max(0, m_time - Time.smoothDeltaTime);
-			
 			m_differenceCount++;
-			if( m_differenceCount < m_differenceCountMax ){
-				// Table values are divided by the rate, e.g. 16/50 moves 0.32 of the gap per step.
-				m_lastCameraPos.x -= m_differencePos.x * m_difftable[m_differenceCount] / m_difftableRate;
+			// Table values are divided by the rate, e.g. 16/50 moves 0.32 of the gap per step.
+			m_lastCameraPos.x -= m_differencePos.x * m_difftable[m_differenceCount - 1] / m_difftableRate;
+			if( m_differenceCount >= m_differenceCountMax ){
 				m_time = 0;
 				m_differenceCount = 0;
 			}
