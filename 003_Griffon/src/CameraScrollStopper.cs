@@ -143,7 +143,7 @@ public class CameraScrollStopper : MonoBehaviour
     {
         // Width is distance times tan(fov*0.5) times aspect times 0.7. Height and depth stay fixed
         // at 2.
-        float scale = distance * Mathf.Tan(mainCameraData.fieldOfView * 0.5f) * mainCameraData.aspect * alignmentStopperSizeScale;
+        float scale = distance * Mathf.Tan(mainCameraData.fieldOfView * 0.5f * Mathf.Deg2Rad) * mainCameraData.aspect * alignmentStopperSizeScale;
         CachedTransform.localScale  = new Vector3(scale, 2.0f, 2.0f);
     }
 
