@@ -60,17 +60,22 @@ public class CameraSnapshot : GriffonBehaviour
  		Texture2D writeTex	 = new Texture2D(width, height, TextureFormat.ARGB32, false);
 	 	target.Render();
 		
-		// ReadPixels reads from RenderTexture.active, which must be renderTex at this point.
-		writeTex.ReadPixels(new Rect(0, 0, width, height), 0, 0);
-		writeTex.Apply();
-		
-		System.IO.File.WriteAllBytes(filePath, writeTex.EncodeToPNG());
+		try
+		{
+			// ReadPixels reads from RenderTexture.active, which must be renderTex at this point.
+			writeTex.ReadPixels(new Rect(0, 0, width, height), 0, 0);
+			writeTex.Apply();
 
-		RenderTexture.active		= null;
-		target.targetTexture		= tempTex;
-		Destroy(writeTex);
-		RenderTexture.ReleaseTemporary(renderTex);
-		renderTex					= null;
+			System.IO.File.WriteAllBytes(filePath, writeTex.EncodeToPNG());
+		}
+		finally
+		{
+			RenderTexture.active		= null;
+			target.targetTexture		= tempTex;
+			Destroy(writeTex);
+			RenderTexture.ReleaseTemporary(renderTex);
+			renderTex					= null;
+		}
 
 		// OnFinish runs only after the file has been written; if the early checks fail it is never
 		// called.
