@@ -352,8 +352,8 @@ public class CharacterInfoWindow : WindowBase
     }
 
     /// <summary>
-    /// Returns at once if a load is already running. Otherwise it waits half a second, then builds
-    /// with the character's own visibility flags.
+    /// Returns at once if a load is already running. Otherwise it waits half a second and for any
+    /// load started meanwhile, then builds with the character's own visibility flags.
     /// </summary>
     private IEnumerator DelayCreateCharacterModel()
     {
@@ -361,6 +361,9 @@ public class CharacterInfoWindow : WindowBase
             yield break;
         }
         yield return new WaitForSeconds(0.5f);
+        while (isModelLoadingNow) {
+            yield return null;
+        }
         CreateCharacterModel(null);
     }
 
