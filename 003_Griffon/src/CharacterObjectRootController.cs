@@ -43,9 +43,8 @@ public class CharacterObjectRootController : MonoBehaviour
     private void AddObject( GameObject child, GameObject parent )
     {
         child.transform.parent = parent.transform;
-        // The added object's own active flag is set to its group's visibility at the moment it is
-        // added.
-        child.SetActive( parent.IsActiveInHierarchy() );
+        // The added object's own active flag is set on, so its visibility follows its group.
+        child.SetActive( true );
     }
 
     /// <summary>
