@@ -315,8 +315,8 @@ public class CharacterPrivateFlag
 	public void setPrivateFlag(int index, uint param)
 	{
 		// The public index is shifted by one past the system slot, so valid indices are
-		// 0..Length-2; the check admits Length-1, which then indexes past the end.
-		if (flagParams.Length - 1 < index)
+		// 0..Length-2; the check rejects anything higher.
+		if (flagParams.Length - 2 < index)
 		{
 			Logger.Error("AI Private Param Index Over : " + index);
 			return;
@@ -334,7 +334,7 @@ public class CharacterPrivateFlag
 	// setPrivateFlagForBit(0, 1, true) 等の限られたものにしか使わないことを想定しているが、汎用的に使える形にしています
 	public void setPrivateFlagForBit(int flagIndex, int bitIndex, bool on)
 	{
-		if (flagParams.Length - 1 < flagIndex)
+		if (flagParams.Length - 2 < flagIndex)
 		{
 			Logger.Error("AI Private Param flagIndex Over : " + flagIndex);
 			return;
@@ -361,7 +361,7 @@ public class CharacterPrivateFlag
 
 	public void setPrivateFlagForSByte(int flagIndex, int byteIndex, sbyte param)
 	{
-		if (flagParams.Length - 1 < flagIndex)
+		if (flagParams.Length - 2 < flagIndex)
 		{
 			Logger.Error("AI Private Param flagIndex Over : " + flagIndex);
 			return;
@@ -374,9 +374,9 @@ public class CharacterPrivateFlag
 		}
 
 		uint baseFlag = flagParams[flagIndex + 1];
-		// The byte is only ORed in, never cleared first, and a negative sbyte sign-extends into
-		// the higher bytes.
-		flagParams[flagIndex + 1] |= (uint)(param << ((8 * byteIndex) % 32));
+		// The byte is cleared first, then ORed in as an unsigned byte so other bytes stay intact.
+		flagParams[flagIndex + 1] &= ~((uint)0xFF << ((8 * byteIndex) % 32));
+		flagParams[flagIndex + 1] |= ((uint)(byte)param << ((8 * byteIndex) % 32));
 		if (flagParams[flagIndex + 1] != baseFlag)
 		{
 			isDirty = true;
@@ -385,7 +385,7 @@ public class CharacterPrivateFlag
 
 	public void setPrivateFlagForShort(int flagIndex, int shortIndex, short param)
 	{
-		if (flagParams.Length - 1 < flagIndex)
+		if (flagParams.Length - 2 < flagIndex)
 		{
 			Logger.Error("AI Private Param flagIndex Over : " + flagIndex);
 			return;
@@ -398,9 +398,9 @@ public class CharacterPrivateFlag
 		}
 
 		uint baseFlag = flagParams[flagIndex + 1];
-		// Like the byte setter, this ORs without clearing, and a negative short fills the upper
-		// half.
-		flagParams[flagIndex + 1] |= (uint)(param << ((16 * shortIndex) % 32));
+		// Like the byte setter, this clears the half first, then ORs it in as an unsigned short.
+		flagParams[flagIndex + 1] &= ~((uint)0xFFFF << ((16 * shortIndex) % 32));
+		flagParams[flagIndex + 1] |= ((uint)(ushort)param << ((16 * shortIndex) % 32));
 		if (flagParams[flagIndex + 1] != baseFlag)
 		{
 			isDirty = true;
@@ -409,7 +409,7 @@ public class CharacterPrivateFlag
 
 	public uint getPrivateFlag(int index)
 	{
-		if (flagParams.Length - 1 < index)
+		if (flagParams.Length - 2 < index)
 		{
 			Logger.Error("AI Private Param Index Over : " + index);
 			return 0;
@@ -420,7 +420,7 @@ public class CharacterPrivateFlag
 
 	public bool getPrivateFlagForBit(int flagIndex, int bitIndex)
 	{
-		if (flagParams.Length - 1 < flagIndex)
+		if (flagParams.Length - 2 < flagIndex)
 		{
 			Logger.Error("AI Private Param flagIndex Over : " + flagIndex);
 			return false;
@@ -439,7 +439,7 @@ public class CharacterPrivateFlag
 
 	public sbyte getPrivateFlagForSByte(int flagIndex, int byteIndex)
 	{
-		if (flagParams.Length - 1 < flagIndex)
+		if (flagParams.Length - 2 < flagIndex)
 		{
 			Logger.Error("AI Private Param flagIndex Over : " + flagIndex);
 			return 0;
@@ -458,7 +458,7 @@ public class CharacterPrivateFlag
 
 	public short getPrivateFlagForShort(int flagIndex, int shortIndex)
 	{
-		if (flagParams.Length - 1 < flagIndex)
+		if (flagParams.Length - 2 < flagIndex)
 		{
 			Logger.Error("AI Private Param flagIndex Over : " + flagIndex);
 			return 0;
