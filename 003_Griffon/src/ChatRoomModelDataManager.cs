@@ -90,7 +90,7 @@ public class ChatRoomModelDataManager : MonoInstance<ChatRoomModelDataManager>
 	
 	/// <summary>
 	/// Sorts nearest first by squared distance, which avoids a square root. Equal distances return
-	/// -1, so their order between sorts can differ.
+	/// 0, and the sort is not stable, so their order between sorts can differ.
 	/// </summary>
 	private int CompareByDistance(ChatRoomModelController x, ChatRoomModelController y)
 	{
@@ -102,7 +102,7 @@ public class ChatRoomModelDataManager : MonoInstance<ChatRoomModelDataManager>
 		float xd = (x.MyTransform.position - myPos).sqrMagnitude;
 		float yd = (y.MyTransform.position - myPos).sqrMagnitude;
 		
-		return (xd > yd) ? 1 : -1;
+		return xd.CompareTo(yd);
 	}
 	
 	
