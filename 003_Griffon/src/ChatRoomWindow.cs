@@ -135,12 +135,12 @@ public class ChatRoomWindow : WindowBase
             if (item.info.ObjectID == objectID)
             {
                 item.DeleteThisObject();
+                nameList.Remove(item);
                 break;
             }
         }
 
-        // Removes labels Unity already reports as destroyed; one whose destroy is still pending
-        // may stay in the list until it goes null.
+        // Also removes labels Unity already reports as destroyed.
         nameList.RemoveAll(obj => obj == null);
     }
 

@@ -812,6 +812,28 @@ namespace Griffon.Tests
 			EngineLoop.Step();
 		}
 
+		// From the start, in the lobby's chat room window: a member who joins gets a name label over
+		// their character, and one who leaves and comes back gets it again.
+		[Fact]
+		public void LobbyMemberWhoLeavesAndComesBackGetsTheNameLabelAgain()
+		{
+			using var api = new NetworkApiTests.ApiServer(3000);
+			var (send, sceneObject, _) = ChatRoomFromTheStart(api, null);
+			Transform root = WindowManager.GetWindow(Window.WindowIndex.ChatRoom).transform.Find("playerNameRoot");
+			Action<int> labels = count => Assert.True(EngineLoop.RunUntil(() => { Thread.Sleep(1); send.Connection.SendQueueFunction();
+				return root.GetComponentsInChildren<ChatRoomCharacterName>().Count(n => n.info.ObjectID == 6) == count; }, 3000));
+
+			send.Sendchat_joinplayer(Member(6, "q"));
+			labels(1);
+			send.Sendexit_player(6);
+			labels(0);
+			send.Sendchat_joinplayer(Member(6, "q"));
+			labels(1);
+			Assert.DoesNotContain(Debug.Lines, line => line.StartsWith("Exception"));
+			UnityEngine.Object.Destroy(sceneObject);
+			EngineLoop.Step();
+		}
+
 		// From the start, in the lobby's chat room window: the chat button opens the preset list, and
 		// a line picked there reaches the action server as the room's talk (a blank one sends
 		// nothing); after the member list's whisper on a member, a line picked reaches it as a
