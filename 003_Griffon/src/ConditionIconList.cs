@@ -40,9 +40,35 @@ public class ConditionIconList : GriffonBehaviour
 		// events would keep toggling this list.
 		RemoveConditionEvent();
 
+		for (int i = 0; i < m_iconList.Length; i++)
+		{
+			if (m_iconList[i] != null)
+			{
+				m_iconList[i].gameObject.SetActive(false);
+			}
+		}
+
+		if (m_iconLineUp != null)
+		{
+			m_iconLineUp.Reposition();
+		}
+
 		m_target = btl_data.gameObject.GetComponent<ConditionController>();
 
 		AttachConditionEvent();
+
+		// Conditions already active on the new target get their icons now, as their events have
+		// passed.
+		if (m_target != null)
+		{
+			foreach (var condition in m_target.GetConditionActions())
+			{
+				if (condition.Value.IsActive())
+				{
+					ConditionActivate(condition.Key, condition.Value);
+				}
+			}
+		}
 	}
 
 	/// <summary>
