@@ -4,6 +4,7 @@ using System.Linq;
 using UnityEngine;
 using System.Text;
 using System.IO;
+using System.Globalization;
 using Solleren.Griffon.Network;
 using Griffon.Models;
 
@@ -93,11 +94,13 @@ public class Config : SingletonClass<Config>
 			var readbit = new byte[fsinfo.Length];
 			var encode = new UTF8Encoding(true);
 
-			// A single Read fills the buffer sized from the file length and returns straight away;
-			// Close is reached only for an empty file.
+			// A single Read fills the buffer sized from the file length and returns straight away
+			// after closing the stream.
 			while (fs.Read(readbit, 0, readbit.Length) > 0)
 			{
-				return encode.GetString(readbit);
+				var text = encode.GetString(readbit);
+				fs.Close();
+				return text;
 			}
 
 			fs.Close();
@@ -330,12 +333,12 @@ public class Config : SingletonClass<Config>
 		{
 			var sb = new StringBuilder();
 			this.AppendText(sb, "sound");
-			// float.ToString follows the current culture; a comma decimal separator would break
-			// the comma split on read.
-			this.AppendText(sb, this.BGMVolume.ToString());
-			this.AppendText(sb, this.SEVolume.ToString());
+			// Volumes use the invariant culture so a comma decimal separator cannot break the
+			// comma split on read.
+			this.AppendText(sb, this.BGMVolume.ToString(CultureInfo.InvariantCulture));
+			this.AppendText(sb, this.SEVolume.ToString(CultureInfo.InvariantCulture));
 			this.AppendText(sb, IsMute ? "1" : "0");
-			this.AppendText(sb, this.VoiceVolume.ToString());
+			this.AppendText(sb, this.VoiceVolume.ToString(CultureInfo.InvariantCulture));
 
 			this.FsAddText(fs, sb.ToString());
 		}
