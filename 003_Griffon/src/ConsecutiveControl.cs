@@ -280,7 +280,7 @@ public class ConsecutiveControl
 		m_elapsedTime += delta;
 
 		//最終コンボでなければボタン入力を監視する
-		if(m_nowAttackIndex != (MAX_CONT_ATTACK-1))
+		if(m_nowAttackIndex != (MAX_CONT_ATTACK-1) && m_nowAttackIndex + 1 < m_attackParams.Count)
 		{
 			//攻撃入力時間経過中？
 			if( m_attackParams[m_nowAttackIndex].inputStartTime < m_elapsedTime)
