@@ -1,4 +1,5 @@
 using System.Collections.Generic;
+using System.Globalization;
 
 /// <summary>
 /// プレイヤー入力アクション継続時間。
@@ -78,9 +79,8 @@ public class ContinuousDataLoader
 		foreach (string line in dataTextList)
 		{									
 			string[]	words	= line.Split(',');	
-			// A line whose first field is empty makes Substring throw, so blank lines are not
-			// skipped.
-			if (words[0].Substring(0 , 1) != "#")
+			// Lines whose first field is empty are skipped.
+			if (words[0].Length > 0 && words[0].Substring(0 , 1) != "#")
 			{
 				char key 	= char.Parse(words[0].Substring(0 , 1));
 
@@ -95,14 +95,13 @@ public class ContinuousDataLoader
 				case 'p':
 					ContinuousParam	set		= new ContinuousParam();
 					set.actionID			= uint.Parse(words[1]);
-					// float.Parse uses the current culture, so the table's decimal points have to
-					// match it.
-					set.inputStartTime    	= float.Parse(words[2]); 
-					set.inputTime			= float.Parse(words[3]); 
-					set.directInputTime    	= float.Parse(words[4]); 
-					set.autoInputTime    	= float.Parse(words[5]); 
-					set.waitStartTime		= float.Parse(words[6]);
-					set.waitTime    		= float.Parse(words[7]);
+					// float.Parse uses the invariant culture, so the table's decimal points are '.'.
+					set.inputStartTime    	= float.Parse(words[2], CultureInfo.InvariantCulture); 
+					set.inputTime			= float.Parse(words[3], CultureInfo.InvariantCulture); 
+					set.directInputTime    	= float.Parse(words[4], CultureInfo.InvariantCulture); 
+					set.autoInputTime    	= float.Parse(words[5], CultureInfo.InvariantCulture); 
+					set.waitStartTime		= float.Parse(words[6], CultureInfo.InvariantCulture);
+					set.waitTime    		= float.Parse(words[7], CultureInfo.InvariantCulture);
 					instance.list_ContinuousParam.Add(set);
 					// Keys other than 'i' and 'p' are ignored silently.
 					break;
