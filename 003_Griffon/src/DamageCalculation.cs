@@ -734,10 +734,9 @@ public static class DamageCalculation
 	/// <returns>ダメージ</returns>
 	static float GetEvpMagicD(MobBattleData attacker, PlayerBattleData defender)
 	{
-		// Unlike the player-versus-player magic D term, visible armour is divided by 3 and then
-		// the sum is divided by 3 again. For example armour 90 and magic defence 60 give 30, not
-		// 50.
-		float magicDefValue = (defender.VisibleArmorMagicDefence / 3.0f + defender.MagicDefense) / 3.0f;
+		// As in the player-versus-player magic D term, a third of visible armour and a third of
+		// magic defence are summed. For example armour 90 and magic defence 60 give 50.
+		float magicDefValue = (defender.VisibleArmorMagicDefence / 3.0f + defender.MagicDefense / 3.0f);
 		float magicAttackBias = (attacker.MagicAttack - magicDefValue) / 2;
 		magicAttackBias = Mathf.Clamp(magicAttackBias, -defender.PlayerInformation.baseinfo.level, defender.PlayerInformation.baseinfo.level);
 
