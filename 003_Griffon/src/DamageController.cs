@@ -367,7 +367,7 @@ public class DamageController : MonoBehaviour
 
 		// 状態異常発動
 		bool isGeneratedConditionAbnormal = false;
-		if( battleData != null && battleData.ConditionCtrl != null ) {
+		if( battleData != null && battleData.ConditionCtrl != null && skillActionData != null ) {
 			BattleData attackerCharaData = CharaManager.GetInstance().GetCharacterData( m_damageData.attackerUID );
 			isGeneratedConditionAbnormal = battleData.ConditionCtrl.GenerateDamageAbnormalStatuses( skillActionData, m_damageData.attackerUID, attackerCharaData );
 			// Ailments that stop the target only show their effect if this frame's damage so far
