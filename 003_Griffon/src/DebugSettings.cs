@@ -57,13 +57,14 @@ public class DebugSettings : MonoBehaviour {
 	// --------------------------
 	void Awake(){
 		// The last component to wake replaces any earlier instance.
+		DebugSettings previous = instance;
 		instance = this;
 
 		// シーンを跨いでも削除されないオブジェクトに登録
 		DontDestroyOnLoad( this );
 
-		// 自分は削除する（ゲームシーンで自動生成されるので同時には共存できない）
-		Destroy( gameObject );
+		// 以前のインスタンスは削除する（ゲームシーンで自動生成されるので同時には共存できない）
+		if( previous != null && previous != this ) Destroy( previous.gameObject );
 	}
 	
 	
