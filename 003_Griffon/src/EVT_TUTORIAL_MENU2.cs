@@ -104,7 +104,7 @@ public class EVT_TUTORIAL_MENU2 : EventScriptStory
                         ShowUINavigation(NavigationEventID.Synthesis_TopBuildUp);                        
                     }));
                 }
-                else if (step != TutorialStep.End)
+                else if (step == TutorialStep.Buildup)
                 {
                     ShowUINavigation(NavigationEventID.Synthesis_TopBuildUp);
                 }
