@@ -72,6 +72,8 @@ public class EVT_Tuto_SynthesisEvolution : EventScriptTutorial
 		// set.
 		TutorialProgressionModel.IsDuringEvolution = false;
 
+		RemoveEvolutionItems();
+
 		base.OnDeleteThis();
 	}
 
