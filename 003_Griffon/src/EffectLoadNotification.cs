@@ -31,7 +31,7 @@ public class EffectLoadNotification {
 		}
 
 		// Assumes OnResultController is set when the owner is still valid.
-		OnResultController(obj);
+		OnResultController?.Invoke(obj);
 	}
 	/// <summary>GameObject読み込み完了通知.</summary>
 	/// <param name="obj">Object.</param>
@@ -43,7 +43,7 @@ public class EffectLoadNotification {
 		}
 
 		// Assumes OnResultGameObject is set when the owner is still valid.
-		OnResultGameObject(obj);
+		OnResultGameObject?.Invoke(obj);
 	}
 	/// <summary>エフェクトコントローラー登録コールバック.</summary>
 	public System.Action<EffectController>	OnResultController;
