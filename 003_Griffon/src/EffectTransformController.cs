@@ -33,6 +33,8 @@ public class EffectTransformController : MonoBehaviour, IEffectCasheObject
 
     Vector3 localPosition;
 
+    Coroutine attachCoroutine;
+
     public Transform CachedTransform { get; private set; }
     /// <summary>
     /// Without a linked EffectController the object is never counted as dormant, so the pool will
@@ -128,7 +130,11 @@ public class EffectTransformController : MonoBehaviour, IEffectCasheObject
     /// <param name="target"></param>
     public void AttachTarget(GameObject target)
     {
-        StartCoroutine(_AttachTarget(target));
+        if (attachCoroutine != null)
+        {
+            StopCoroutine(attachCoroutine);
+        }
+        attachCoroutine = StartCoroutine(_AttachTarget(target));
     }
 
     /// <summary>
