@@ -51,13 +51,16 @@ public class EquipItemSlot : GriffonBehaviour
 					{
 						var prefab = obj as GameObject;
 						
-						m_itemIcon = ItemIcon.SetupItemIcon(prefab, gameObject, new Vector3(0f, 0f, 0f), new Vector3(m_itemWidth, m_itemHeight, 1f));
+						if (null == m_itemIcon)
+						{
+							m_itemIcon = ItemIcon.SetupItemIcon(prefab, gameObject, new Vector3(0f, 0f, 0f), new Vector3(m_itemWidth, m_itemHeight, 1f));
+						}
 						SetItemIcon();
                         m_itemIcon.gameObject.SetActive(true);
 					};
 
 					// Setting Item again before the load finishes issues another load on the same
-					// notification, and each completion builds a new icon.
+					// notification; a later completion reuses the icon already built.
 					SingletonClass<ResourcesManager>.GetInstance().DataLoad(ResourceID.ItemIcon, loadNotification);
 				}
 				else
