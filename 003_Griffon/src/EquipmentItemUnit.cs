@@ -243,7 +243,7 @@ public class EquipmentItemUnit : GriffonBehaviour{
 			return;
 		}
 
-		if(!item.ItemData.is_visible)
+		if(item.ItemData.is_visible)
 		{
 			string format = string.Format ("{0} {1}", StringTableHelper.GetStringData (52,3), item.ItemData.cost);
 			overlayLabel.text = format;
