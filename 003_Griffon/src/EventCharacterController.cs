@@ -182,6 +182,7 @@ public class EventCharacterController : MonoBehaviour {
 		
 		// 目的地到達
 		if ( movement.IsArrival() ){
+			movement.Update();
 			movement = null;
 		}
 
