@@ -85,7 +85,8 @@ public class Event_Ginkage01 : BattleEventScriptBase
             // nothing, and steps may be skipped or come out of order.
             if (step != eventStep)
             {
-                switch (eventStep)
+                int playingStep = eventStep;
+                switch (playingStep)
                 {
                     case 0:
                         Camera0.Play();
@@ -119,8 +120,8 @@ public class Event_Ginkage01 : BattleEventScriptBase
 
                 // The step is marked as played after any wait inside it, so IsStepPlaying stays
                 // true until the step's animation has finished.
-                step = eventStep;
-                isPlayingStep = false;
+                step = playingStep;
+                isPlayingStep = (step != eventStep);
             }
             else
             {
