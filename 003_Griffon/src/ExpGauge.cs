@@ -173,13 +173,13 @@ public class ExpGauge : GaugeBase
 				int sub = Mathf.Abs((add_lv - 1) % m_afterColors.Length);
 				int wk = Mathf.Abs(add_lv % m_afterColors.Length);
 
-				m_workGauge.color = m_afterColors[sub];
+				if (null != m_workGauge) { m_workGauge.color = m_afterColors[sub]; }
 				m_gaugeSprite.color = m_afterColors[wk];
 			}
 			else
 			{
 				m_gaugeSprite.color = m_beforeColor;
-				m_workGauge.color = m_beforeColor;
+				if (null != m_workGauge) { m_workGauge.color = m_beforeColor; }
 			}
 		}
 
