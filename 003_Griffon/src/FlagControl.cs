@@ -45,8 +45,8 @@ public class FlagControl
 
     public bool IsActive(int mask)
     {
-        // Returns true when none of the masked bits are set.
-        return (m_flags & mask) == 0 ? true : false;
+        // Returns true when any of the masked bits are set.
+        return (m_flags & mask) != 0 ? true : false;
     }
 
     public void On(int flags)
