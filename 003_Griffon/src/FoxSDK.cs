@@ -3,7 +3,7 @@ using Game.Manager;
 
 public static class FoxSDK
 {
-    private const string APP_SCHEME = "com.dorbetor.solleren.griffon:// ";
+    private const string APP_SCHEME = "com.dorbetor.solleren.griffon://";
     private const int CV_ID = 3722;
     private const int TAP_TO_START_ID = 3731;
     private const int FINISHTUTORIAL_ID = 3721;
