@@ -431,7 +431,9 @@ namespace Griffon.Tests
 			Assert.True(EngineLoop.RunUntil(() => { Thread.Sleep(1); send?.Connection.SendQueueFunction(); return names()?[1] == "q"; }, 3000));
 			Assert.Equal(new[] { "p", "q", "", "" }, names());
 			inTheRoom?.Invoke();
-			send.Sendquest_stage_initialize(1, 0, new questid_struct { master_quest_code = 2 }, 1, new eventlocation[0],
+			// The stage has one rect effect, at an event location not yet active.
+			Resources.Register("Effect/EF_07001", EngineLoop.NewPrefab("EF_07001"));
+			send.Sendquest_stage_initialize(1, 0, new questid_struct { master_quest_code = 2 }, 1, new[] { new eventlocation { eventlocid = 1, onstageid = 1, type = "RECT_EFFECT", triggereventid = 7001 } },
 				new[] { new stage_information { stage_noid = 1, background = new backgroundparam_struct { modelid = 1 }, chainstageid = new uint[0] } }, new uint[0]);
 			Assert.True(EngineLoop.RunUntil(() => { Thread.Sleep(1); send?.Connection.SendQueueFunction(); return State(scene) == "QuestPlaying"; }, 3000));
 			Assert.Equal(new[] { "standby", "party", "npc", "object", "end" }, asked);
@@ -470,6 +472,13 @@ namespace Griffon.Tests
 				UiTests.Click(menu, "back");
 				Assert.False(menu.IsOpen());
 			});
+			// The stage's rect effect is made hidden, as its location is inactive, and shows once the
+			// action server switches the location on.
+			GameObject effect = null;
+			Assert.True(EngineLoop.RunUntil(() => (effect = EngineLoop.AllGameObjects.FirstOrDefault(g => g.name == "EF_07001(Clone)")) != null, 100));
+			Assert.False(effect.activeSelf);
+			send.Sendeventrect_status_change(new[] { new eventlocation { eventlocid = 1, onstageid = 1, type = "RECT_EFFECT", triggereventid = 7001, active = true } });
+			Assert.True(EngineLoop.RunUntil(() => { Thread.Sleep(1); send.Connection.SendQueueFunction(); return effect.activeSelf; }, 3000));
 			// The shipped mob 1, made from the npc the server sent, with its model's and the common actions.
 			var mob = Assert.IsType<MobBattleData>(CharaManager.GetInstance().GetCharacterData(100));
 			Assert.True(mob.ActionCtrl.ExistAction((uint)ACTION_ID.AT01) && mob.ActionCtrl.ExistAction((uint)ACTION_ID.MOVE));

@@ -193,7 +193,11 @@ namespace Game.Blocks
                 // エフェクト表示イベントならエフェクトだけ表示する
                 if (IsStageEventType(el.type, STAGEEVENT_TYPE.RECT_EFFECT))
                 {
-                    // RECT_EFFECT entries get only an effect and no RectInfo in m_eventRects.
+                    // RECT_EFFECT entries get an effect and a RectInfo without a collider in m_eventRects.
+                    var effectInfo = new BlockManager.RectInfo();
+                    effectInfo.eventID = el.eventlocid;
+                    effectInfo.isActive = el.active;
+                    m_eventRects.Add(effectInfo);
                     CreateStageEffectForRectEffect(el);
                     continue;
                 }
@@ -444,6 +448,10 @@ namespace Game.Blocks
                     // then GetCharacterData keeps returning null for it.
                     go.StartCoroutine(ResourcesManager.GetInstance().characterDataloader.LoadCharacterAssetBundle(ni, (result) =>
                     {
+                        if (CharaManager.GetInstance().GetCharacterData(ni.objectid) != null)
+                        {
+                            return;
+                        }
                         charaData = CreateStageNpc(ni, sd.npc, false);
                         CharaManager.GetInstance().SetMobLayer(charaData);
                     }));
@@ -517,7 +525,7 @@ namespace Game.Blocks
             var sd = GetStageData(stageid);
 
             // 先にロードを開始しておく
-            foreach (var ni in sd.npc)
+            foreach (var ni in new List<npcinformation>(sd.npc))
             {
                 var waitLoading = ResourcesManager.GetInstance().characterDataloader.LoadCharacterAssetBundle(ni, (result) =>
                 {
@@ -874,7 +882,7 @@ namespace Game.Blocks
             DestroyPoles();
             yield return null;
 
-            var selected = ((IEnumerable<eventlocation>)m_eventLocations).Where(p => p.onstageid == stageID && IsStageEventType(p.type, STAGEEVENT_TYPE.POLE));
+            var selected = ((IEnumerable<eventlocation>)m_eventLocations).Where(p => p.onstageid == stageID && IsStageEventType(p.type, STAGEEVENT_TYPE.POLE)).ToList();
             foreach (var el in selected)
             {
                 var waitLoading = ResourcesManager.GetInstance().characterDataloader.LoadCharacterAssetBundle(el.eventlocid, (int)AssetBundleDefine.ATTACHMENT_TYPE.POLE, 1, 0, b => { });
