@@ -871,7 +871,7 @@ namespace Game.Stage
 			GameObject battleObject = battleData.gameObject;
 			
 			battleObject.transform.localPosition = info.Position;
-			battleObject.transform.localRotation = Quaternion.LookRotation(info.Rotation);
+			battleObject.transform.localRotation = Quaternion.Euler(info.Rotation.x, info.Rotation.y, info.Rotation.z);
 			
 			ObjectStateController controller = battleObject.GetComponent<ObjectStateController>();
 			if (controller != null)
