@@ -644,10 +644,9 @@ public class GameMainObject : MonoBehaviour
     {
         WindowManager.PerformedToCreateAndWindow<UISkillMenu>((window) =>
         {
-            // This excludes SkillSetting rather than SkillMenu, so SkillMenu, which is on the
-            // close list, gets closed here. The window opens at once, without going through
-            // MenuEvent.
-            WindowManager.Close(GetCloseUIList(Window.WindowIndex.SkillSetting));
+            // This excludes SkillMenu, so the window that was just created stays open. The
+            // window opens at once, without going through MenuEvent.
+            WindowManager.Close(GetCloseUIList(Window.WindowIndex.SkillMenu));
             WindowBase.OpenWnd(window);
             SoundManager.CrossFadeBGM(Sound.BGM.Home);
         }, Window.WindowIndex.SkillMenu);
