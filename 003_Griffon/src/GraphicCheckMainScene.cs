@@ -133,10 +133,14 @@ public class GraphicCheckMainScene : MonoBehaviour {
 
         // The player is placed only once, when it is first found: at the camera's x, ground height
         // 0 and z 2. If no object tagged Player exists yet, or no camera root is found, this
-        // dereferences null.
-        if (castMainChara == null)
+        // is retried on a later frame.
+        if (castMainChara == null && castCamera != null)
         {
             castMainChara = GameObject.FindWithTag("Player");
+            if (castMainChara == null)
+            {
+                return;
+            }
             Vector3 camPos = castCamera.transform.position;
             Vector3 startPos = new Vector3(camPos.x,0,2);
             castMainChara.transform.position = startPos;
