@@ -135,9 +135,10 @@ namespace Griffon.AssetBundleControl
                 else
                 {
                     bool waitLoading = true;
-                    // Waits on a flag set by the other caller's download. If Unload replaces
-                    // OnDownload first, the flag is never cleared and this loop never ends.
+                    // Waits on a flag set by the other caller's download. OnFinish also clears it,
+                    // so the loop ends even if Unload replaces OnDownload first.
                     downloader.OnDownload += loader=>{waitLoading = false;OnResult(loader.IsValid() ? loader.assetBundle.Load(RemoveExtension(path)) : null);};
+                    downloader.OnFinish += loader=>{waitLoading = false;};
 
                     while (waitLoading)
                     {
