@@ -130,6 +130,8 @@ namespace Griffon.Condition
         // UIエフェクトのコルーチン
         private IEnumerator ShowUIEffect()
         {
+            // この処理を実行している関数を保持しておく
+            IEnumerator ownerFunc = effectFunc;
             // エフェクト生成通知
             EffectLoadNotification notify = new EffectLoadNotification( battleData.effectOwner );
             // エフェクト受け取りコールバックを設定する
@@ -171,6 +173,16 @@ namespace Griffon.Condition
             {
                 // blindEffect is replaced by the looping effect, which Deactivate and
                 // OnConditionUpdate then use.
+                if( effectFunc != ownerFunc )
+                {
+                    // 既に解除済みの場合は受け取ったエフェクトを休止させる
+                    if( obj != null )
+                    {
+                        obj.OnDormancy();
+                    }
+                    notify = null;
+                    return;
+                }
                 blindEffect = obj;
                 notify = null;
             };
