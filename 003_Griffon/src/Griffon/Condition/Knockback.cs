@@ -47,9 +47,9 @@ namespace Griffon.Condition
         {
             m_actionTimer -= time ;
             // Time counts down. For example, a 1.0 s duration with a 0.3 s end motion switches to
-            // the end motion at 0.3 s left. Once below the threshold this branch runs every frame
-            // and calls PlayAction again.
-            if( m_actionTimer < m_endActionTime ) {
+            // the end motion at 0.3 s left. Once below the threshold the end motion is started
+            // only once.
+            if( m_actionTimer < m_endActionTime && m_nowActionID != ACTION_ID.KNOCK_ED ) {
                 PlayAction( ACTION_ID.KNOCK_ED );
                 m_updateFunc = this.UpdateEndAction;
             }
@@ -79,8 +79,8 @@ namespace Griffon.Condition
         private bool PlayAction( ACTION_ID id )
         {
             m_nowActionID = id;
-            // m_actionCtrl may be null here, unlike in the other helpers.
-            return m_actionCtrl.StartAction( id );
+            // m_actionCtrl may be null here, as in the other helpers.
+            return ( m_actionCtrl != null ) ? m_actionCtrl.StartAction( id ) : false;
         }
 
         private void PauseAction()
