@@ -150,6 +150,10 @@ namespace Griffon.Tests
 			{
 				Assert.True(Login(game, server, (2, 11, 0)));
 				Assert.Equal("/v1/common/version", Assert.Single(server.Requests).path);
+				// A version request that fails ends the login too, rather than leaving it waiting.
+				server.Answers["/v1/common/version"] = (500, "");
+				Assert.True(Login(game, server, (2, 10, 0)));
+				Assert.Equal(new[] { "/v1/common/version", "/v1/common/version" }, server.Requests.Select(r => r.path));
 			}
 		}
 	}

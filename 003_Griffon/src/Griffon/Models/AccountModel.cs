@@ -135,7 +135,7 @@ namespace Griffon.Models {
 			return staticModel;
 		}
 
-		public void VersionCheck( System.Action OnComplete, System.Action OnVersionError ) {
+		public void VersionCheck( System.Action OnComplete, System.Action OnVersionError, System.Action OnError = null ) {
 			var version = GameMainObject.Version;
 			GameMainObject.GameProgressInformation( "VersionAsync" );
 			var task = Game.Manager.ManagerBase<NetworkManager>.GetInstance().Web.Interface.VersionAsync( version.Major, version.Minor, version.Revision )
@@ -155,10 +155,15 @@ namespace Griffon.Models {
 						OnVersionError();
 					}
 				}
-				// The waiting window closes only when a result arrives; an incomplete task returns
-				// early and leaves it open.
+				// The waiting window closes here when a result arrives; on a failure the network
+				// error handler closes it.
 				CommunicationWaiting.CloseWnd();
-			} );
+			} )
+			.OnErrorAsOne( obj => {
+				if ( OnError != null ) {
+					OnError();
+				}
+			});
 
 			Game.Manager.ManagerBase<NetworkManager>.GetInstance().Web.StartTask( task );
 
@@ -374,6 +379,9 @@ namespace Griffon.Models {
 				GameMainObject.GameProgressInformation( "UpdateUserNameAsync" );
 				task = Game.Manager.ManagerBase<NetworkManager>.GetInstance().Web.Interface.UpdateUserNameAsync( name, invitation_code )
 					.OnComplete( t => {
+						if ( t.IsCompleted == false ) {
+							return;
+						}
 						// ユーザー情報
 						UserInfoModel.UpdateFromOutside(t.Result.UserInfo);
 						// アイテム情報
@@ -424,7 +432,7 @@ namespace Griffon.Models {
 					dialog.Close();
 				});
 				on_error();
-			});
+			}, on_error);
 
 			while ( !next ) {
 				if ( error ) {
