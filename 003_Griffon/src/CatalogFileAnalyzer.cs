@@ -25,7 +25,11 @@ public class CatalogFileAnalyzer : IFileAnalyzer
             {
                 continue;
             }
-            // Empty lines are not skipped, so a trailing newline reports an empty name.
+            // Empty lines are skipped, so a trailing newline reports no name.
+            if( string.IsNullOrEmpty( line ) == true )
+            {
+                continue;
+            }
             string[] codes = line.Split(',');
             string assetName = codes[0].Replace( ".asset" , string.Empty );
             OnLoad( assetName );
