@@ -89,9 +89,9 @@ namespace Griffon.Tests
 
 		// Login from the title, as LoginWindow runs it, against the API stand-in at the LocalServer access point and that access
 		// point's asset host played on this machine, to its end: the asset bundle list (a comment after a line), the master data
-		// (the shipped database), the shaders of the common catalog, the first download's catalog (nothing in it). An answer the
-		// caller set stays. True when the login failed.
-		internal static bool Login(GameMainObject game, NetworkApiTests.ApiServer server, (int major, int minor, int revision) serverVersion)
+		// (the shipped database), the shaders of the common catalog (or the one given), the first download's catalog (nothing in
+		// it). An answer the caller set stays. True when the login failed.
+		internal static bool Login(GameMainObject game, NetworkApiTests.ApiServer server, (int major, int minor, int revision) serverVersion, string commonCatalog = "shader.asset\n")
 		{
 			server.Answers.TryAdd("/v1/common/version", (200, "{\"major\":" + serverVersion.major + ",\"minor\":" + serverVersion.minor + ",\"revision\":" + serverVersion.revision + ",\"e\":false}"));
 			server.Answers.TryAdd("/v1/common/settings", (200, "{\"sameBonusRatio\":0,\"materialBonusRatio\":0,\"linkableToTnk\":false,\"maintenance\":false,\"settingInfos\":[{\"key\":\"stamina_max\",\"type\":\"int\",\"value\":\"120\"},{\"key\":\"stamina_recovery_interval\",\"type\":\"int\",\"value\":\"300\"}]}"));
@@ -105,7 +105,7 @@ namespace Griffon.Tests
 			using (var assets = new NetworkApiTests.ApiServer(host: assetUrl.Host))
 			{
 				assets.Answers[assetUrl.AbsolutePath + "/AssetBundleDownloadList.txt"] = (200, "# File Version 1\n## assetBundleName,version,CRC\ngriffon_data.asset,1,0\nshader.asset,1,0 // the shaders\n");
-				assets.Answers[assetUrl.AbsolutePath + "DownloadCatalog/CommonDownload.txt"] = (200, "shader.asset\n");
+				assets.Answers[assetUrl.AbsolutePath + "DownloadCatalog/CommonDownload.txt"] = (200, commonCatalog);
 				assets.Answers[assetUrl.AbsolutePath + "DownloadCatalog/FirstDownload.txt"] = (200, "");
 				bool failed = false, done = false;
 				game.StartCoroutine(Griffon.Models.AccountModel.LoginProcess(() => done = true, () => failed = true));
@@ -154,6 +154,9 @@ namespace Griffon.Tests
 				server.Answers["/v1/common/version"] = (500, "");
 				Assert.True(Login(game, server, (2, 10, 0)));
 				Assert.Equal(new[] { "/v1/common/version", "/v1/common/version" }, server.Requests.Select(r => r.path));
+				// So does a common bundle that the shaders cannot be made from.
+				server.Answers["/v1/common/version"] = (200, "{\"major\":2,\"minor\":10,\"revision\":0,\"e\":false}");
+				Assert.True(Login(game, server, (2, 10, 0), "missing.asset\n"));
 			}
 		}
 	}

@@ -640,12 +640,20 @@ namespace Griffon.Models
 
                 // 未取得のデータをダウンロードしてデータの更新を行う
                 AssetBundleDownloadNotify notify = new AssetBundleDownloadNotify();
-                // The notify has no handlers set, so a failed download here ends silently and
-                // shader creation still runs.
+                // A failed download is reported to the caller and shader creation is skipped.
+                notify.Error = errorMessage =>
+                               {
+                                   isError = true;
+                               };
                 var waitDonwload = DownloadAssetBundles( notify, downloadList );
                 while ( waitDonwload.MoveNext() )
                 {
                     yield return null;
+                }
+                if ( isError )
+                {
+                    OnError();
+                    yield break;
                 }
             }
 
@@ -676,6 +684,10 @@ namespace Griffon.Models
                     {
                         break;
                     }
+                }
+                if ( isError )
+                {
+                    OnError();
                 }
             }
         }
