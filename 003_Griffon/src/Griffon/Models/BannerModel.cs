@@ -131,8 +131,13 @@ namespace Griffon.Models
                 // Scene must be set, usually through Get; casting a null Scene throws.
                 Task task = interface_.BannersAsync((int)Scene).OnComplete(t =>
                 {
-                    UpdateList(t.Result.BannerInfos);
-                    CommunicationWaiting.CloseWnd();
+                    // On a failure the cached list is announced; the network error handler closes
+                    // the waiting window.
+                    if (t.IsCompleted)
+                    {
+                        UpdateList(t.Result.BannerInfos);
+                        CommunicationWaiting.CloseWnd();
+                    }
                     Refresh();
                 });
                 NetworkManager.GetInstance().Web.StartTask(task);
