@@ -112,9 +112,12 @@ namespace Griffon.Models
 				.OnComplete(
 					delegate(Task<GetCampaignRankingResponse> t)
 					{
-						// On failure the handler returns early, so the waiting window is not
-						// closed and OnComplete never runs.
-						if( !t.IsCompleted ) return;
+						// On failure OnComplete runs with the cached Info; the network error
+						// handler closes the waiting window.
+						if( !t.IsCompleted ) {
+							if( OnComplete != null ) OnComplete(this);
+							return;
+						}
 
 						Info.UpdateInfo( t.Result );
 						
