@@ -221,11 +221,12 @@ namespace Griffon.Models
         public void ExchangeItem(int code, Action<ExchangeTypeInfo> OnComplete)
         {
 			var webInterface = Game.Manager.ManagerBase<NetworkManager>.GetInstance().Web.Interface;
-			// The result is used without checking for an error, and the waiting window closes only
-			// inside this callback.
+			// The result is used only when the task completed; on a failure the network error
+			// handler closes the waiting window.
 			var task = webInterface.ExchangeItemAsync((int)code)
 				.OnComplete((t) =>
 				{
+					if (!t.IsCompleted) return;
 					UserInfoModel.UpdateFromOutside(t.Result.UserInfo);
 					StackItemModel.UpdateFromOutside(t.Result.StackedItemInfos);
 					ItemInventoryModel.Get().AddItemList(t.Result.ExchangedItemInfos);
