@@ -68,6 +68,8 @@ namespace Griffon.Models
 					{
 						if( !t.IsCompleted )
 						{
+							if( OnComplete != null )
+								OnComplete( false, this );
 							return;
 						}
 
@@ -95,7 +97,7 @@ namespace Griffon.Models
 					ans = true;
 					res = act;
 				} );
-			// If the request fails the callback never runs and this loop never ends.
+			// Waits until the request reports back, whether it succeeded or not.
 			while( !ans )
 				yield return null;
 
