@@ -150,6 +150,12 @@ namespace Griffon.Models
                             if (OnComplete != null) OnComplete();
                         });
                     }
+                    else
+                    {
+                        CommunicationWaiting.CloseWnd();
+
+                        if (OnComplete != null) OnComplete();
+                    }
                 }).OnErrorAsOne((obj) =>
                 {
                     // On error, the waiting window is closed and only OnError runs.
