@@ -93,12 +93,12 @@ namespace Griffon.Models
                 OrganizedTime = DateTime.Now;
                 OrganizedTime = OrganizedTime.Add(ModelConstants.MemberModelOrganizedTime);
 
-                var target_time = DateTime.Now.Add(ModelConstants.MemberModelRemoveTime);
+                var target_time = DateTime.Now.Subtract(ModelConstants.MemberModelRemoveTime);
 				List<int> removeList = new List<int>();
 				// Removed entries are not disposed here.
 				foreach (var m in MemberInfoList)
 				{
-					if (target_time < m.Value.referenceTime)
+					if (m.Value.referenceTime < target_time)
 					{
 						removeList.Add(m.Key);
 					}
