@@ -646,7 +646,7 @@ namespace Griffon.Tests
 		// is this machine's action server, which sends the room with the shipped lobby background
 		// (map 2) and the player. Once the room is initialized, it hands back the action server's
 		// sender and the lobby scene's object. The action server's dispatcher may be given, to hear
-		// what the client sends.
+		// what the client sends. A notification or support status answer the caller set stays.
 		(SenderServer, GameObject) EnterLobbyFromTheStart(NetworkApiTests.ApiServer api, DispatcherServer server = null)
 		{
 			UiTests.RegisterWaitingWindows();
@@ -669,13 +669,13 @@ namespace Griffon.Tests
 				send.Sendrequest_auth_param(210, 1, 0);
 			});
 			api.Answers["/v1/chat/join_to_lobby_channel"] = (200, "{\"channelInfo\":{\"kind\":1,\"number\":1,\"host\":\"localhost\",\"port\":" + port + "}}");
-			api.Answers["/v1/feeds/notification_infos"] = (200, "{\"notificationInfos\":[]}");
+			api.Answers.TryAdd("/v1/feeds/notification_infos", (200, "{\"notificationInfos\":[]}"));
 			// What the lobby asks on its way to the chat room window: an unanswered one opens the
 			// restart dialog, when its prefab is there.
 			api.Answers["/v1/sharedmonster/campaign_time/"] = (200, "{}");
 			api.Answers["/v1/billing/get_available_billings_for_android"] = (200, "{\"productIds\":[]}");
 			api.Answers["/v1/common/get_schedules"] = (200, "{\"schedules\":[]}");
-			api.Answers["/v1/npcrental/rented_status"] = (200, "{\"rentalCount\":0,\"rarePoint\":0}");
+			api.Answers.TryAdd("/v1/npcrental/rented_status", (200, "{\"rentalCount\":0,\"rarePoint\":0}"));
 			api.Answers["/v1/loginannouncements/infos"] = (200, "{\"loginAnnouncements\":[],\"itemLoginAnnouncements\":[]}");
 			api.Answers["/v1/quests/infos"] = (200, "{\"questInfos\":[]}");
 			GameMainObject.GoToChatLobby();
@@ -772,6 +772,20 @@ namespace Griffon.Tests
 			var (send, sceneObject) = EnterLobbyFromTheStart(api, server);
 			Assert.True(EngineLoop.RunUntil(() => { Thread.Sleep(1); send.Connection.SendQueueFunction(); return WindowManager.GetWindow(Window.WindowIndex.ChatRoom)?.IsOpen() == true; }, 3000));
 			return (send, sceneObject, UnityEngine.Object.FindObjectOfType<UIChatRoomChatLogRoot>());
+		}
+
+		// From the start, the lobby opens its chat room window even when the server answers its
+		// notification and friend support status requests with a retry error (no dialog).
+		[Fact]
+		public void LobbyOpensItsChatRoomWindowWhenTheNotificationAndSupportRequestsFail()
+		{
+			using var api = new NetworkApiTests.ApiServer(3000);
+			string retry = "{\"rpcError\":{\"errorType\":\"RETENTION\",\"message\":\"busy\",\"targetScene\":null}}";
+			api.Answers["/v1/feeds/notification_infos"] = (200, retry);
+			api.Answers["/v1/npcrental/rented_status"] = (200, retry);
+			var (_, sceneObject, _) = ChatRoomFromTheStart(api, null);
+			UnityEngine.Object.Destroy(sceneObject);
+			EngineLoop.Step();
 		}
 
 		// The log's lines shown.

@@ -145,8 +145,8 @@ namespace Griffon.Models {
 		}
 
 		/// <summary>
-		/// OnComplete runs on a cache hit or on success, but not when the task fails. A waiter such
-		/// as WaitNotificationUpdate then never finishes.
+		/// OnComplete runs on a cache hit, on success, and when the task fails. A failure also
+		/// reopens the request window so the next call can retry.
 		/// </summary>
 		public void Request(Action OnComplete)
 		{
@@ -167,7 +167,11 @@ namespace Griffon.Models {
 			IsDuringActionEvent = false;
 
 			Task resp_task = wapi.GetNotificationInfosAsync().OnComplete((Task<GetNotificationInfosResponse> t) => {
-				if( !t.IsCompleted ){ return; }
+				if( !t.IsCompleted ){
+					timeCanBeRequested = DateTime.MinValue;
+					OnComplete();
+					return;
+				}
 
 				UpdateList(t.Result.NotificationInfos);
 
