@@ -136,6 +136,11 @@ namespace Griffon.Models
 
                 NotifyTarget(fromBattleData, fromInfo);
             }
+
+            if (targets.Length > 0)
+            {
+                Refresh();
+            }
         }
 
         /// <summary>
