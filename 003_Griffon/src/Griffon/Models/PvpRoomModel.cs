@@ -397,8 +397,8 @@ namespace Griffon.Models
 					break;
 				case VsMode.MockBattle:
 					{
-						// For MockBattle without a rank, task stays null and still reaches
-						// StartTask, and the wait window still opens.
+						// For MockBattle without a rank, no task starts and the wait window
+						// does not open, so OnComplete is never called.
 						var rank = PvpRoomModel.Get().SelectRank;
 						if (rank.HasValue)
 						{
@@ -406,6 +406,11 @@ namespace Griffon.Models
 							{
 								ResponseAction(t.Result.RoomInfo);
 							});
+						}
+						else
+						{
+							Logger.Error("BattleRankError : null");
+							return;
 						}
 						break;
 					}
