@@ -55,10 +55,19 @@ namespace Griffon.ObjectState
 				if (effectID != 0)
 				{
                     var loadNotification = new EffectLoadNotification(battleData.effectOwner);
+                    int requestId = this.m_effectRequestId;
                     loadNotification.OnResultGameObject = obj =>
                     {
-                        // The load can finish after a later StopEffect, so the loaded object is
-                        // only stored here.
+                        // The load can finish after a later StopEffect, so an outdated result is
+                        // destroyed here.
+                        if (requestId != this.m_effectRequestId)
+                        {
+                            if (obj != null)
+                            {
+                                Object.Destroy(obj);
+                            }
+                            return;
+                        }
                         this.m_ChargeEffect = obj;
                         if (this.m_ChargeEffect != null)
                         {
@@ -84,8 +93,11 @@ namespace Griffon.ObjectState
 
         private GameObject m_ChargeEffect = null;
 
+        private int m_effectRequestId = 0;
+
         private void StopEffect()
         {
+            m_effectRequestId++;
             if (m_ChargeEffect != null)
             {
                 bool isParticle = false;
