@@ -111,7 +111,7 @@ namespace Griffon.ObjectState
 			float dashSpeed = this.battleData.ActualMoveSpeed * AutoAttackSpeedRate;
 
 			Transform t = CachedTransform;
-			float moveDistance = dashSpeed * Time.smoothDeltaTime;
+			float moveDistance = dashSpeed * Time.fixedDeltaTime;
 			m_targetDistance -= moveDistance;
 			// Snaps onto the target once the remaining distance is used up, so the dash never
 			// overshoots.
