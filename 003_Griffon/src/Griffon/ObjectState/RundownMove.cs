@@ -29,7 +29,7 @@ namespace Griffon.ObjectState
 		}
 
 		/// <summary>
-		/// This assumes InitRunDown ran; if the first skill action was null, runDownAction is still
+		/// InitRunDown may not have created the action; if the first skill action was null, runDownAction is still
 		/// null at this point.
 		/// </summary>
 		public override void onStateEnd()
@@ -39,7 +39,10 @@ namespace Griffon.ObjectState
 			// 移動の停止
 			battleData.MoveCtrl.RequestStopMove();
 
-			runDownAction.Dispose();
+			if( runDownAction != null )
+			{
+				runDownAction.Dispose();
+			}
 			runDownAction = null;
 		}
 
