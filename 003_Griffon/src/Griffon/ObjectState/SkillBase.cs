@@ -26,7 +26,7 @@ namespace Griffon.ObjectState
 		public SkillBase( BattleData _battleData, SKILL_DATA _skillData )
 		{
 			// One self condition is created per skill and referenced once. Dispose releases that
-			// reference only when an action is still running.
+			// reference.
 			battleData = _battleData;
 			gameObject = battleData.gameObject;
 			actionCtrl = battleData.ActionCtrl;
@@ -79,11 +79,10 @@ namespace Griffon.ObjectState
 			// スキルアクションの削除
 			if( skillAction != null )
 			{
-				// The self-condition reference is released before EndSkillAction, because
-				// EndSkillAction nulls skillAction.
 				skillAction.IsTimeControl = true;
-				skillAction.AttackParam.SkillSelfCondition.RemoveReference();
 			}
+			// The self-condition reference added in the constructor is released here.
+			AttackParam.SkillSelfCondition.RemoveReference();
 			EndSkillAction();
 
 		}
