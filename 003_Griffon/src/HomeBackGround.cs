@@ -34,6 +34,7 @@ public class HomeBackGround : MonoInstance<HomeBackGround>
 	private Animation animTarget;
 	private SpotInfo nowSpot;
 	private SpotInfo requestSpot;
+	private SpotInfo shownSpot;
 
 
 	private SpotAnimationState spotState = SpotAnimationState.Idle;
@@ -148,7 +149,7 @@ public class HomeBackGround : MonoInstance<HomeBackGround>
 		}
 
 		// The request is taken now so a request made during the animations starts a fresh move.
-		SpotInfo prev = nowSpot;
+		SpotInfo prev = shownSpot;
 		nowSpot = requestSpot;
 		requestSpot = null;
 
@@ -171,6 +172,7 @@ public class HomeBackGround : MonoInstance<HomeBackGround>
 
 
 		nowSpot.HideBackGround(false);
+		shownSpot = nowSpot;
 
 
 		//in
