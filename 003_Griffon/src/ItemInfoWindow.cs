@@ -134,7 +134,7 @@ public class ItemInfoWindow : WindowBase
         }
 
         // 名前
-        SetText(item.ItemData.name, m_nameLabel);
+        SetText(item.ItemData != null ? item.ItemData.name : string.Empty, m_nameLabel);
     }
 
     private void SetText(string text, UILabel label)
