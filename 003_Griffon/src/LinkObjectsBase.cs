@@ -20,10 +20,10 @@ public class LinkObjectsBase : GriffonBehaviour {
 			{
 				obj.SetActive(active);
 				if (m_isReflectedChild) {
-					// GetComponentsInChildren includes obj itself and, by default, only active
-					// children. When deactivating, the parent is already off, so the children are
-					// not reached.
-					Transform[] children = obj.GetComponentsInChildren<Transform>();
+					// GetComponentsInChildren includes obj itself and, with includeInactive set,
+					// inactive children as well, so every child is reached whatever the parent's
+					// state.
+					Transform[] children = obj.GetComponentsInChildren<Transform>(true);
 					foreach (Transform child in children)
 					{
 						if (child.gameObject != null)
