@@ -141,9 +141,9 @@ public class LongRangeJobControl : JobControlBase
             (battleData.ExNormalSkillParam != null) &&
             (battleData.ExNormalSkillParam.prefixGroup == PREFIX_GROUP.GROUP29_1) )
         {
-            // Sniping slot 5 is used only with the GROUP29_1 prefix and when the effect value is
-            // below current HP percentage.
-            beLessThan = ((int)battleData.ExNormalSkillParam.effectValue < battleData.PercentageHP);
+            // Sniping slot 5 is used only with the GROUP29_1 prefix and when current HP percentage is
+            // below the effect value.
+            beLessThan = (battleData.PercentageHP < (int)battleData.ExNormalSkillParam.effectValue);
         }
 
         BattleSkillParam bsp = battleData.GetSkill((uint)(beLessThan ? 5 : 0));
