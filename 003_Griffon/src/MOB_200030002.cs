@@ -148,14 +148,11 @@ public class MOB_200030002 : AIBase
 				BattleData parentAi = GetMobObject("MOB_200030001");
 
 				// Two steps toward the leader's position, then a short wait and state 3; if the
-				// leader is gone the counter never advances and the follower stays here.
-				if (m_actionCount < 2)
+				// leader is gone the steps are skipped and the wait follows at once.
+				if (m_actionCount < 2 && parentAi != null)
 				{
-					if (parentAi != null)
-					{
-						ActivateApproachPointAI(3.5f, parentAi.CachedTransform.position);
-						m_actionCount += 1;
-					}
+					ActivateApproachPointAI(3.5f, parentAi.CachedTransform.position);
+					m_actionCount += 1;
 				}
 				else 
 				{
