@@ -134,7 +134,6 @@ public class MOB_200030041 : AIBase
 							m_actionCount += 1;
 							m_waitRequest = true;
 						}
-						m_actionCount += 1;
 					}
 					else if (this.TargetDistance < 7)
 					{
@@ -144,7 +143,7 @@ public class MOB_200030041 : AIBase
 							m_actionCount += 1;
 							m_waitRequest = true;
 						}
-						else if (seed < 20)
+						else if (seed < 60)
 						{
 							ActivateSkillAttackAI(AISKILL.SLOT_04);
 						}
