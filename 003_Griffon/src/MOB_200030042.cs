@@ -147,9 +147,9 @@ public class MOB_200030042 : AIBase
 				// Looked up each call since the leader may have died.
 				BattleData parentAi = GetMobObject(m_ParentName);
 
-				// Two steps toward the leader, then state 3; with no leader the counter never
-				// advances.
-				if (m_actionCount < 2)
+				// Two steps toward the leader, then state 3; with no leader it goes straight
+				// to state 3.
+				if (m_actionCount < 2 && parentAi != null)
 				{
 					if (parentAi != null)
 					{
