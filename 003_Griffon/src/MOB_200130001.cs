@@ -182,6 +182,7 @@ public class MOB_200130001 : AIBase
 					ActivateWaitAI(UnityEngine.Random.Range(0.3f, 0.5f));
 					m_magicFly2 = false;
 					m_dashAttack = false;
+					m_magicflyCont = 0;
 					
 				}else if(UnityEngine.Random.Range(0, 100) <= 50){
 					ActivateSkillAttackAI(AISKILL.SLOT_01);
