@@ -229,7 +229,7 @@ public class MOB_200130002 : AIBase
 						
 						// 状態変更
 						m_actionCount = 0;
-						if(randVal < 65){		
+						if(randVal >= 25 && randVal < 65){		
 							// 攻撃をリセット
 							SetActionState(2);										
 						}else if(randVal < 25){
