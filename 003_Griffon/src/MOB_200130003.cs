@@ -113,7 +113,7 @@ public class MOB_200130003 : AIBase
 						
 						// 状態変更
 						m_actionCount = 0;
-						if(randVal < 75){		
+						if(randVal >= 25 && randVal < 75){		
 							// 攻撃をリセット
 							SetActionState(2);										
 						}else if(randVal < 25){
