@@ -59,7 +59,7 @@ public class MOB_201020002 : AIBase
 			// wait that follows it.
 			SetHanging(1);
 		}
-		else if (base.TargetDistance < 30f)
+		else if (base.TargetDistance < 3f)
 		{
 			ActivateSkillAttackAI(AISKILL.SLOT_08);
 			m_waitRequest = true;
