@@ -160,8 +160,8 @@ public class MOB_201020101 : AIBase
 	protected override void OnDamage(uint attackerUID, uint damage)
 	{
 		AddHate(attackerUID, (int)damage);
-		// This check has no one-shot guard, so every hit at or below 30% HP starts slot 7 again.
-		if (GetHpRateForAddDamage(damage) <= 30)
+		// While hanging, the first hit that leaves HP at or below 30% starts slot 7 once.
+		if (m_hangingFrag && GetHpRateForAddDamage(damage) <= 30)
 		{
 			ActivateSkillAttackAI(AISKILL.SLOT_07);
 			m_hangingFrag = false;
