@@ -231,17 +231,23 @@ public class MOB_201030000 : AIBase
 		if (!m_restHp20 && GetHpRateForAddDamage(damage) <= 20)
 		{
 			m_restHp20 = true;
+			m_restHp30 = true;
+			m_restHp40 = true;
+			m_restHp60 = true;
 			m_waitTimeComparison = 3f;
 		}
 		else if (!m_restHp30 && GetHpRateForAddDamage(damage) <= 30)
 		{
 			m_restHp30 = true;
+			m_restHp40 = true;
+			m_restHp60 = true;
 			m_diveOver = 2f;
 			m_diveTimeComparison = 5f;
 		}
 		else if (!m_restHp40 && GetHpRateForAddDamage(damage) <= 40)
 		{
 			m_restHp40 = true;
+			m_restHp60 = true;
 			m_waitTimeComparison = 6f;
 			m_diveTimeComparison = 10f;
 		}
