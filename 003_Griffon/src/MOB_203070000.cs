@@ -242,7 +242,7 @@ public class MOB_203070000 : AIBase
         }
 
         // すべての船部分削れ全削れ遷移
-        if (!CheckParts(parts.Ship01) && !CheckParts(parts.Ship02) && !CheckParts(parts.Ship03))
+        if (!CheckParts(parts.Ship01) && !CheckParts(parts.Ship02) && !CheckParts(parts.Ship03) && m_CharacterState != characterState.ShipPartsMissing)
         {
             SwitchMoveMode(MOVEMODE.FLY2);
             SetCharacterState(characterState.ShipPartsMissing);
