@@ -154,7 +154,7 @@ public class MOB_205010000 : AIBase
                 ActivateMoveAI(new Vector3(-3, 0, 0), GetMyPosition(), 1.0f);
             }
         }
-        else if ( position.x < -30 )
+        else if ( position.x <= -9 )
         {
             ActivateMoveAI(new Vector3(5, 0, 0), GetMyPosition(), 5.0f);
             m_actionCount += 3;
