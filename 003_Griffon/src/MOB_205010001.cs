@@ -290,6 +290,10 @@ public class MOB_205010001 : AIBase
                 break;
             case 3:
                 int tailMobCount = GetAliveMobCount(205020000);
+                if (m_mobCount == 0)
+                {
+                    m_mobCount = tailMobCount;
+                }
                 // Wait until a tail part is lost; there is no timeout.
                 if (m_mobCount == tailMobCount)
                 {
@@ -310,6 +314,10 @@ public class MOB_205010001 : AIBase
             case 4:
                 SwitchMoveMode(MOVEMODE.FLY2);
                 ActivateWaitAI(2f);
+                if (m_mobCount == 0)
+                {
+                    m_mobCount = GetAliveMobCount(205020000) + 1;
+                }
                 // With 2 parts counted at the start, losing one sets bit 1.
                 SetTailBreak(m_mobCount - 1);
                 SetTailState(5);
