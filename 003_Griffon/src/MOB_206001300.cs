@@ -55,6 +55,7 @@ public class MOB_206001300 : AIPlayerSummonBase
 		
 		m_remainingTime = GetLimitTime();
 		m_curIdleMoveModeIndex = 0;
+		m_curAIState = DynamiteAIState.FINISH_APPEAR;
 	}
 	
 	protected override void OnActiveActionEnd()
