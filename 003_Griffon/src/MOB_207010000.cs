@@ -101,6 +101,7 @@ public class MOB_207010000 : AIBase
         {
             // 回避発動AI
             ActivateSkillAttackAI(AISKILL.SLOT_04);
+            m_countAvoidance++;
         }
     }
 
