@@ -69,7 +69,7 @@ public class MOB_208010000 : AIBase
 
                 m_attackCount++;
             }
-            else if (m_attackFrag == false && rnd < 35)
+            else if (m_attackFrag == false && rnd >= 20 && rnd < 35)
             {
                 ActivateSkillAttackAI(AISKILL.SLOT_04);
 
@@ -78,7 +78,7 @@ public class MOB_208010000 : AIBase
 
                 m_attackCount   = 0;
             }
-            else if (m_attackFrag == false && rnd < 20)
+            else if (m_attackFrag == false && rnd >= 5 && rnd < 20)
             {
                 if (rnd1 < 50)
                 {
