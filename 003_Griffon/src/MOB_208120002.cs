@@ -181,11 +181,12 @@ public class MOB_208120002 : AIBase
                 }
                 break;
             case 3:
-                // State 3 does not increment m_actionPoint, which is reset to 0 on the way in, so
-                // it uses slot 5 on every call and does not reach the exit below.
+                // State 3 counts its slot 5 uses in m_actionPoint, which is reset to 0 on the way
+                // in, and returns to state 1 through the exit below after two uses.
                 if (m_actionPoint < 2)
                 {
                     ActivateSkillAttackAI(AISKILL.SLOT_05);
+                    m_actionPoint++;
                     break;
                 }
                 m_actionState = 1;
