@@ -37,8 +37,9 @@ public class MOB_208120003 : AIBase
         // The result decides everything in OnActiveActionEnd; without the leader registration this
         // enemy only waits.
         m_parentFrag = SetLeaderOrder("MOB_208330000", OnChildActiveAction);
-        // m_actState is checked here before it is read from private param 0 below, so on this call
-        // it still holds the field's current value, 0 on a new instance.
+        // m_actState is read from private param 0 before the check, so a restored combat phase
+        // is honoured.
+        m_actState = GetPrivateParam(0);
         if (m_actState == 0)
         {
             SetCantHateTarget(value: true);
