@@ -146,6 +146,7 @@ public class MOB_208330000 : AIBase
                 ActivateWaitAI(UnityEngine.Random.Range(0.2f, 0.4f));
                 SetActionState(0);
                 SetActState(2);
+                SetCantHateTarget(false);
                 break;
         }
     }
