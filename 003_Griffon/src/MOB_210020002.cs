@@ -12,7 +12,7 @@ public class MOB_210020002 : AIBase
 	const int ActStateIndex	= 0; //アクションの状態
 	int m_attackCount = 0;
 	int m_moveCount = 0;
-	bool m_hp50Frag = true; //HP50% 戦闘スタイル切り替え
+	bool m_hp50Frag = false; //HP50% 戦闘スタイル切り替え
 	float m_countTime = 0;
 	protected float m_escapeTime = 0 ;
 
