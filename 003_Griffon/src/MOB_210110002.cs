@@ -18,9 +18,10 @@ public class MOB_210110002 : AIBase
 	{
 		if (m_waitRequest)
 		{
-			// This wait does not return, so the skill below is still issued in the same call.
+			// This wait returns, so the skill below is not issued in the same call.
 			ActivateWaitAI(12f);
 			m_waitRequest = false;
+			return;
 		}
 		ActivateSkillAttackAI(AISKILL.SLOT_01);
 		m_waitRequest = true;
