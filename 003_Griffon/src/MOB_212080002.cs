@@ -31,6 +31,7 @@ public class MOB_212080002 : AIBase
         {
             ActivateWaitAI(UnityEngine.Random.Range(1.5f, 1.0f));
             m_waitRequest = false;
+            return;
         }
         else if (TargetDistance < 2.5f)
         {

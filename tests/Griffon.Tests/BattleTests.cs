@@ -239,6 +239,14 @@ namespace Griffon.Tests
 				chosen.Add(mob.AI.m_nowAction);
 			}
 			Assert.Equal(new[] { AIACTION.SKILLATTACK, AIACTION.KEEPRANGE, AIACTION.MOVE }, chosen);
+
+			// A mob whose AI opens with a wait attacks the target in its reach once the wait is over.
+			MOB_DATA data = _db.MobTable[MobId];
+			data.skilSlot = Enumerable.Repeat(data.skilSlot[0], 3).ToList();
+			data.SensingAreaFront = data.SensingAreaBack = data.SensingAreaWidth = 4f;
+			var turtle = Mob(id, new Vector3(0f, 0f, 0.8f));
+			_chara.InstallAI(id, "MOB_212080002", new hatevalue_struct[0], false);
+			Assert.True(EngineLoop.RunUntil(() => turtle.AI.m_nowAction == AIACTION.SKILLATTACK, 300));
 		}
 
 		[Fact]
