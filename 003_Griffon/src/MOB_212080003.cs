@@ -53,11 +53,11 @@ public class MOB_212080003 : AIBase
         UnityEngine.Vector3 leaderPos = GetMyPosition();
 
         // 戦闘不能
-        if (GetMobCount() <= 1)
+        if (m_actState != 10 && GetMobCount() <= 1)
         {
             // 怒り時の行動へ
             SetActState(10);
-            // With one or none of 412080011 left, it enters rage state 10 on every call and clears
+            // With one or none of 412080011 left, it enters rage state 10 once and clears
             // both waits, so it acts at once.
             m_waitRequest = false;
             m_waitRequest2 = false;
