@@ -83,7 +83,7 @@ public class MOB_250010011 : AIBase
     {
         // The distance comes from the closest MOB_200110001, not from the hate target.
         GameObject seyka = GetClosestMobObject("MOB_200110001");
-        float dis = Vector3.Distance(CachedTransform.position, seyka.transform.position);
+        float dis = seyka != null ? Vector3.Distance(CachedTransform.position, seyka.transform.position) : float.MaxValue;
 
         // ライパルスを追っている場合は召喚へ移行
         if (m_downFlag == 1)
