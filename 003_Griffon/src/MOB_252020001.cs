@@ -37,11 +37,12 @@ public class MOB_252020001 : AIBase
                 }
                 break;
             case 1:
-                // m_ActionCount is never increased here, so it stays 0 and this branch keeps
-                // picking slot 1.
+                // m_ActionCount is increased on each slot 1 attack, so after 20 this branch
+                // picks slot 2.
                 if (m_ActionCount < 20)
                 {
                     ActivateSkillAttackAsIsAI(AISKILL.SLOT_01);
+                    m_ActionCount++;
                 }
                 else
                 {
