@@ -82,8 +82,8 @@ public class MOB_333333332 : AIBase
 	{
 		/// 一番近い親を取得して、距離を測る
 		GameObject closestObject = this.GetClosestMobObject("MOB_200110000");
-		// The closest leader object is assumed to exist here.
-		float distance = Vector3.Distance(this.CachedTransform.position, closestObject.transform.position);
+		// With no leader present the distance counts as out of range.
+		float distance = closestObject != null ? Vector3.Distance(this.CachedTransform.position, closestObject.transform.position) : float.MaxValue;
 
 		if(this.m_downFlag == 1)
 		{
