@@ -150,7 +150,7 @@ public class MOB_908410001 : AIBase
 				continue;
 			}
 			BattleData battleData = value;
-			if (!battleData.IsPlayer)
+			if (!battleData.IsPlayer || battleData.IsDead)
 			{
 				continue;
 			}
