@@ -102,7 +102,11 @@ public class MatchResultController : MonoBehaviour
             // The local stone total is increased here before the stone window is shown.
             Griffon.Models.UserInfoModel.Get().Refresh();
 
-            yield return StartCoroutine(UIStoneGet.WaitOpenToClose(model.GetTotalStoneCount()));
+            // The stone window is skipped, or no longer waited on and removed, once the countdown
+            // has run out.
+            var stoneWait = UIStoneGet.WaitOpenToClose(model.GetTotalStoneCount());
+            while (isForceQuitResult == false && stoneWait.MoveNext()) { yield return stoneWait.Current; }
+            if (isForceQuitResult) { WindowManager.Delete(Window.WindowIndex.StoneGetForPlural); }
         }
     }
 
