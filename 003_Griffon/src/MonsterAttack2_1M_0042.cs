@@ -39,7 +39,7 @@ public class MOB_212010000 : AIBase
         {
             m_limitHP = 20;
         }
-        else if (rand < 30)
+        else if (rand >= 40)
         {
             m_limitHP = 10;
         }
