@@ -299,9 +299,8 @@ public class MoveController : MonoBehaviour
 					state.rotation( dir);
 				}
 			}
-		} else {
-			// Zero MoveVector here, e.g. when only external forces move, gives LookRotation a zero
-			// vector.
+		} else if( state.MoveVector.sqrMagnitude > float.Epsilon) {
+			// A zero MoveVector, e.g. when only external forces move, keeps the current facing.
 			var rotation = Quaternion.LookRotation(state.MoveVector);
 
 			// 自由回転モードの場合は移動ベクトルに従って回転
@@ -399,7 +398,7 @@ public class MoveController : MonoBehaviour
 			// Z方向の移動があった場合
 			if( 0.010f < Mathf.Abs( CachedTransform.position.z - saveMove.z)) {
 				// 動かしたい距離に足りているかどうか
-				float diff = (CachedTransform.position.x - prevMove.x) / (move.x);
+				float diff = (Mathf.Abs( move.x) > float.Epsilon) ? (CachedTransform.position.x - prevMove.x) / (move.x) : 1f;
 
 				// 移動前の位置に戻す
 				CachedTransform.position = prevMove;
