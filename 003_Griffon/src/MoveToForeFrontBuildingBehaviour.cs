@@ -5,8 +5,8 @@ using System;
 using Solleren.Griffon;
 
 /// <summary>
-/// Walks to 5 units in front of the chosen building and succeeds once within 4 units and, when
-/// forced, in front per compareFunc.
+/// Walks to 5 units in front of the chosen building and succeeds once within 4 units of that point
+/// and, when forced, in front per compareFunc.
 /// </summary>
 public class MoveToForeFrontBuildingBehaviour : BehaviourTreeAI.ActionNode 
 {
@@ -64,7 +64,7 @@ public class MoveToForeFrontBuildingBehaviour : BehaviourTreeAI.ActionNode
 		m_moveAI.SetTarget(targetPos, myBattleData.CachedTransform.position, 0.3f);
 		m_objAI.StopAndSetActiveAction(m_moveAI);
 		
-		Vector3 toObjVector = m_forefrontBuilding.CachedTransform.position - myBattleData.CachedTransform.position;
+		Vector3 toObjVector = targetPos - myBattleData.CachedTransform.position;
 		if(CheckIsInFront() && (toObjVector.sqrMagnitude <= MIN_SQR_DIST_TO_BUILDING))
 		{
 			return BehaviourTreeStatus.SUCCESS;
