@@ -44,12 +44,9 @@ public class NGUILine : GriffonBehaviour
         // The prefab is stretched so its local x spans the full distance, for example start (0,0)
         // and end (30,40) give length 50.
         float xl = Vector3.Distance(start, end);
-        float yl = Mathf.Max(start.y, end.y) - Mathf.Min(start.y, end.y);
-        // The angle is taken from the vertical distance only, so it lies between 0 and 90 degrees
-        // and the sign is set from the y direction; the x direction is not used. Equal points give
-        // 0/0 and a NaN angle.
-        float angle = Mathf.Asin(yl / xl) * 180.0f / Mathf.PI;
-        localrotate.eulerAngles = new Vector3(0, 0, start.y < end.y ? angle : -angle);
+        // The angle is taken from both the x and y directions, so it covers the full circle.
+        float angle = Mathf.Atan2(end.y - start.y, end.x - start.x) * 180.0f / Mathf.PI;
+        localrotate.eulerAngles = new Vector3(0, 0, angle);
 
 		widget.gameObject.transform.localPosition = start;
 		widget.gameObject.transform.localRotation = localrotate;
