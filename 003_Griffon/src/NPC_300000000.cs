@@ -63,7 +63,7 @@ public class NPC_300000000 : AIBase
 				m_countOver = 8;
 				m_countTime = 0;
 				m_scriptFrag1 = false;
-				m_scriptFrag2 = true;
+				m_scriptFrag2 = !(m_scriptFrag3 || m_scriptFrag4 || m_scriptFrag5);
 				ShowSpeechBalloon(39001000);
 				
 			}
@@ -145,16 +145,19 @@ public class NPC_300000000 : AIBase
 	protected override void OnDamage(uint attackerUID, uint damage, SKILL_ACTION_DATA skill)
 	{
 		// Stage flags are set in order from the lowest HP threshold; damage that drops HP past
-		// several thresholds at once clears only the neighbouring flag.
+		// several thresholds at once clears every earlier stage flag.
 		if(GetHpRateForAddDamage(damage) <= 20)
 		{
 			m_scriptFrag5 = true;
 			m_scriptFrag4 = false;
+			m_scriptFrag3 = false;
+			m_scriptFrag2 = false;
 		}
 		else if(GetHpRateForAddDamage(damage) <= 60)
 		{
 			m_scriptFrag4 = true;
 			m_scriptFrag3 = false;
+			m_scriptFrag2 = false;
 		}
 		else if(GetHpRateForAddDamage(damage) <= 70)
 		{
