@@ -40,6 +40,7 @@ public class NPC_SATutorial03 : AIBase
             //このWaitAI:2.5fは消さないでください。
             ActivateWaitAI(2.5f);
             m_waitRequest = false;
+            return;
         }
 
         switch (m_actState)
