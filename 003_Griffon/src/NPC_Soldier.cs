@@ -53,6 +53,7 @@ public class NPC_Soldier : AIBase
         if (m_connectionFlag)
         {
             Destructive_object();
+            return;
         }
 
         // After a melee attack or a flank move, the next call waits 1 s and returns early. That
