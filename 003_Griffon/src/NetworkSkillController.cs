@@ -54,7 +54,7 @@ public class NetworkSkillController : MonoBehaviour
 		ConditionController condCtrl = battleData.ConditionCtrl;
 		// Any invincibility is dropped before the action is sent, so starting a skill action
 		// always ends it.
-		if (condCtrl.IsInvincible())
+		if (condCtrl != null && condCtrl.IsInvincible())
 		{
 			condCtrl.RemoveInvincible();
 		}
@@ -96,7 +96,7 @@ public class NetworkSkillController : MonoBehaviour
         vector2_xz_direction moveVec = NetworkManager.c2sVectorDirection(CachedTransform.position, angle);
 
 		ConditionController condCtrl = battleData.ConditionCtrl;
-		if (condCtrl.IsInvincible())
+		if (condCtrl != null && condCtrl.IsInvincible())
 		{
 			condCtrl.RemoveInvincible();
 		}
