@@ -38,19 +38,20 @@ public class NormalCameraControl : CameraControl
 		// Field 0 of the line is skipped; values are read from index 1 in this fixed order, so a
 		// line with fewer than 20 fields throws on parse or index.
 		int ln = 1;
-		beforeCameraPosY = float.Parse(split[ln++]);
-		beforeCameraPosZ = float.Parse(split[ln++]);
-		beforeCameraRotX = float.Parse(split[ln++]);
-		depthCameraPosY = float.Parse(split[ln++]);
-		depthCameraPosZ = float.Parse(split[ln++]);
-		depthCameraRotX = float.Parse(split[ln++]);
-		cameraRotY = float.Parse(split[ln++]);
-		cameraRotZ = float.Parse(split[ln++]);
-		AccelerationSpeed = float.Parse(split[ln++]);
-		DecelerationSpeed = float.Parse(split[ln++]);
-		Vector3 castGroundPos = new Vector3(float.Parse(split[ln++]), float.Parse(split[ln++]), float.Parse(split[ln++]));
-		Vector3 castGroundSize = new Vector3(float.Parse(split[ln++]), float.Parse(split[ln++]), float.Parse(split[ln++]));
-		m_directFieldOfView = float.Parse(split[ln++]);
+		System.IFormatProvider inv = System.Globalization.CultureInfo.InvariantCulture;
+		beforeCameraPosY = float.Parse(split[ln++], inv);
+		beforeCameraPosZ = float.Parse(split[ln++], inv);
+		beforeCameraRotX = float.Parse(split[ln++], inv);
+		depthCameraPosY = float.Parse(split[ln++], inv);
+		depthCameraPosZ = float.Parse(split[ln++], inv);
+		depthCameraRotX = float.Parse(split[ln++], inv);
+		cameraRotY = float.Parse(split[ln++], inv);
+		cameraRotZ = float.Parse(split[ln++], inv);
+		AccelerationSpeed = float.Parse(split[ln++], inv);
+		DecelerationSpeed = float.Parse(split[ln++], inv);
+		Vector3 castGroundPos = new Vector3(float.Parse(split[ln++], inv), float.Parse(split[ln++], inv), float.Parse(split[ln++], inv));
+		Vector3 castGroundSize = new Vector3(float.Parse(split[ln++], inv), float.Parse(split[ln++], inv), float.Parse(split[ln++], inv));
+		m_directFieldOfView = float.Parse(split[ln++], inv);
 	
 		// The ground area is shared by name, so loading again moves and resizes the existing
 		// object instead of adding a second one.
