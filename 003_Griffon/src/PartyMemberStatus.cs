@@ -414,7 +414,7 @@ public class PartyMemberStatus : GriffonBehaviour
 
 		// Character objects can be created after the panel is assigned, so the battle data and
 		// conditions are rebound here when the matching member spawns.
-		if (targetMemberInfo.PlayerInfo.objectid != btl_data.PlayerID)
+		if (targetMemberInfo.PlayerInfo.objectid != btl_data.ObjectID)
 		{
 			return;
 		}
