@@ -40,6 +40,12 @@ public class PlayerModelLoader : MonoBehaviour
                 return;
             }
 
+            if (!success)
+            {
+                isLoading = false;
+                return;
+            }
+
             GameObject playerModel = MakePlayerModel(modelData);
             LinkCharacter(playerModel);
             LoadMotion(playerModel, onLoadMotion);
@@ -59,7 +65,7 @@ public class PlayerModelLoader : MonoBehaviour
 
     /// <summary>
     /// Steps the load inside the caller's coroutine instead of starting a new one, then waits until
-    /// IsLoadOK is set.
+    /// the load has ended; IsLoadOK tells whether the model was built.
     /// </summary>
     public IEnumerator MakeModelViaEmptyForLoadSync(uint assetObjectID, PlayerModelData modelData, Action<MotionController> OnMake)
     {
@@ -75,7 +81,7 @@ public class PlayerModelLoader : MonoBehaviour
             yield return null;
         }
 
-        while (!IsLoadOK)
+        while (isLoading)
         {
             yield return null;
         }
@@ -109,7 +115,7 @@ public class PlayerModelLoader : MonoBehaviour
             yield return null;
         }
 
-        if (!error || gameObject != null)
+        if (!error && gameObject != null)
         {
             GameObject playerModel = MakePlayerModel(modelData);
             LinkCharacter(playerModel);
@@ -118,8 +124,8 @@ public class PlayerModelLoader : MonoBehaviour
             SingletonClass<ResourcesManager>.GetInstance().characterDataloader.UnloadCharacterAssetBundle(objectID);
 
             IsLoadOK = true;
-            isLoading = false;
         }
+        isLoading = false;
     }
 
     private void SetupComponent(GameObject modelObject)
