@@ -16,7 +16,7 @@ public class PossessionItemInfo {
 		get { return _info; }
 		set {
             // Resets every cached derived value, so the next read reloads it from the new info.
-            // The display order and the C2 prefix caches are not reset here.
+            // The display order and the C2 prefix caches are reset here as well.
             _info = value;
             isExpUpdate = true;
             isPrefixExpUpdate = true;
@@ -25,6 +25,10 @@ public class PossessionItemInfo {
             prefix1_data = null;
             prefix2_data = null;
             prefix3_data = null;
+            c2_prefix1_data = null;
+            c2_prefix2_data = null;
+            c2_prefix3_data = null;
+            _prefixSlotDisplayOrder = null;
             masterItemID = 0;
             if (null != _info) {
                 masterItemID = _info.MasterItemCode;
@@ -726,8 +730,8 @@ public class PossessionItemInfo {
         isParamUpdate = true;
         isExpUpdate = true;
         isPrefixExpUpdate = true;
-        // Unlike the Info setter, this also drops the display order and the second-category prefix
-        // caches, which the setter leaves alone.
+        // Like the Info setter, this also drops the display order and the second-category prefix
+        // caches.
         _prefixSlotDisplayOrder = null;
         prefix1_data = null;
         prefix2_data = null;
