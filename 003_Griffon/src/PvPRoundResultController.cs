@@ -99,7 +99,10 @@ public class PvPRoundResultController : MonoBehaviour
     {
         BtlUIMain.OnPvPRoundEnd();
         //achievement -- win 1 Round
-        GooglePlayGames.getInstance().UnlockAchievement("YOUR_ACHIEVEMENT_ID");
+        if (PvPRoundResultModel.Myself.WinTeamID == BattleScene.GetInstance().MyTeamID)
+        {
+            GooglePlayGames.getInstance().UnlockAchievement("YOUR_ACHIEVEMENT_ID");
+        }
         
         // The static result model is read before any yield, and the same instance is passed to
         // ShowRoundResultUI.
