@@ -429,7 +429,7 @@ public class QuestDetailed : GriffonBehaviour
 		
 		if ( m_result != null )
 		{
-			m_result.SetActive(false);
+			m_result.SetActive(param.isResultMode);
 
 			if ( param.isResultMode )
 			{
