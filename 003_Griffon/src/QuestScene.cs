@@ -250,8 +250,35 @@ public class QuestScene : WindowBase
             return;
         }
 
-        // += adds to any callback already pending instead of replacing it.
-        instance.m_FadeWaitExecFunc += func;
+        // Chains after any callback already pending instead of replacing it.
+        var pending = instance.m_FadeWaitExecFunc;
+        if (pending == null)
+        {
+            instance.m_FadeWaitExecFunc = func;
+        }
+        else
+        {
+            instance.m_FadeWaitExecFunc = () => RunFadeWaitInOrder(pending, func);
+        }
+    }
+
+    /// <summary>
+    /// Runs two fade-wait callbacks one after the other.
+    /// </summary>
+    private static IEnumerator RunFadeWaitInOrder(FadeWaitFunc first, FadeWaitFunc second)
+    {
+        foreach (var step in new FadeWaitFunc[] { first, second })
+        {
+            if (step == null)
+            {
+                continue;
+            }
+            var it = step();
+            while (it.MoveNext())
+            {
+                yield return it.Current;
+            }
+        }
     }
 
     /// <summary>
