@@ -153,7 +153,7 @@ public class RadioButtonControl : GriffonBehaviour {
 	void RefreshRadioButton()
 	{
 		// Children are rescanned in hierarchy order. The last child reported as selected wins, and
-		// if none is selected the old index is kept.
+		// if none is selected the old index is kept while it is still in range, else it becomes 0.
 		m_RadioButtons = new List<GameButton>();
 		GameButton[] array = this.gameObject.GetComponentsInChildren<GameButton>();
 		
@@ -163,6 +163,9 @@ public class RadioButtonControl : GriffonBehaviour {
 			if (array[i].IsSelected()) {
 				m_SelectedIndex = i;
 			}
+		}
+		if(m_SelectedIndex >= m_RadioButtons.Count) {
+			m_SelectedIndex = 0;
 		}
 		InitializeRadioButtons();
 		
