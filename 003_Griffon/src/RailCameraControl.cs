@@ -34,10 +34,10 @@ public class RailCameraControl : CameraControl
 			return false;
 		}
 
-		// Lines starting with '#' are comments; an empty first field throws on Substring.
+		// Lines starting with '#' are comments; lines with an empty first field are skipped.
 		foreach(string lineCode in stringList) {
 			string[] split = lineCode.Split(',');
-			if (split[0].Substring(0,1) == "#") {
+			if (split[0].Length == 0 || split[0].Substring(0,1) == "#") {
 				continue;
 			}
 			// Only 'f' and 'c' keys are used; any other key is ignored.
