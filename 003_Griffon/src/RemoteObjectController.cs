@@ -209,6 +209,7 @@ public class RemoteObjectController : MonoBehaviour
 		// Move type 1 is an instant warp: position and facing are applied and no interpolated move
 		// is started.
 		if (moveType == 1) { //瞬間移動
+			ResetMove(p);
 			battleData.CachedTransform.position = p;
 			battleData.StateCtrl.DirectRotate((float)position.direction);
 			return;
