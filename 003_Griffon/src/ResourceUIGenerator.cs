@@ -67,7 +67,7 @@ public class ResourceUIGenerator : WaitUIControl
 		attachGameObject = attach_gameobject;
 		// Coroutines need an active object, so it is forced active here and the original state is
 		// restored when creation ends.
-		isParentActive = gameObject.IsActiveInHierarchy();
+		isParentActive = gameObject.activeSelf;
 		if (!isParentActive)
 		{
 			gameObject.SetActive(true);
@@ -91,6 +91,7 @@ public class ResourceUIGenerator : WaitUIControl
 	{
 		base.Restart();
 		StopCoroutine(CreateCoroutineName);
+		num = 0;
 		// Restart re-adds the ready handler because the base restart may drop earlier ones; any
 		// handler still held fires again.
 		OnReady += (WaitUIControl obj) =>
