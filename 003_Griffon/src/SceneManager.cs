@@ -319,9 +319,12 @@ public class SceneManager : MonoInstance<SceneManager>
             m_loading = UIUtility.InstantiateGetComponent<Loading>(this.gameObject, m_loadingPrefab);
         }
 
-        // Open runs unguarded: if m_loadingPrefab is null and no overlay exists yet, m_loading is
-        // null here.
-        m_loading.Open();
+        // If m_loadingPrefab is null and no overlay exists yet, m_loading is null here and no
+        // overlay is opened.
+        if (m_loading != null)
+        {
+            m_loading.Open();
+        }
 	}
 
 
