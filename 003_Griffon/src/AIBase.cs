@@ -1941,7 +1941,7 @@ public class AIBase : MonoBehaviour
 					speechText = DatabaseAsset.GetInstance().GetMobSpeechData(speechId);
 				}
 				
-				speechDetails.Add(new SpeechDetails(float.Parse(hp), float.Parse(rate), speechText));
+				speechDetails.Add(new SpeechDetails(float.Parse(hp, System.Globalization.CultureInfo.InvariantCulture), float.Parse(rate, System.Globalization.CultureInfo.InvariantCulture), speechText));
 			}
 			
 			// This is set before Start, which only falls back to DoWait when nothing has been
