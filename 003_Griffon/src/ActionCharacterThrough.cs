@@ -24,8 +24,8 @@ public class ActionCharacterThrough : ActionDataBase
         // Fields 1 and 2 are skipped, so start time is field 3 and the limit field 4.
         currentIndex++; // ダメージ力に関する補正は現在なし
         currentIndex++; // ヒットストップに関する補正は現在なし
-        this.startTime = float.Parse(codes[currentIndex++]);
-        this.timeLimit = float.Parse(codes[currentIndex++]);
+        this.startTime = float.Parse(codes[currentIndex++], System.Globalization.CultureInfo.InvariantCulture);
+        this.timeLimit = float.Parse(codes[currentIndex++], System.Globalization.CultureInfo.InvariantCulture);
     }
 
 }
