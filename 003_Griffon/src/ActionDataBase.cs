@@ -17,7 +17,7 @@ public class ActionDataBase
     /// <returns></returns>
     protected UnityEngine.Vector3 LoadVector3(string x, string y, string z) 
 	{
-		return new UnityEngine.Vector3(float.Parse (x), float.Parse (y), float.Parse (z));
+		return new UnityEngine.Vector3(float.Parse (x, System.Globalization.CultureInfo.InvariantCulture), float.Parse (y, System.Globalization.CultureInfo.InvariantCulture), float.Parse (z, System.Globalization.CultureInfo.InvariantCulture));
 	}
 
     /// <summary>
