@@ -28,9 +28,9 @@ public class CameraZoomData : ActionDataBase
 
         // A nonzero value means zoom out; fewer than six fields throws.
         IsZoomOut = int.Parse(codes[currentIndex++]) != 0;
-        startTime = float.Parse(codes[currentIndex++]);
-        ZoomTime = float.Parse(codes[currentIndex++]);
-        ZoomDistance = float.Parse(codes[currentIndex++]);
+        startTime = float.Parse(codes[currentIndex++], System.Globalization.CultureInfo.InvariantCulture);
+        ZoomTime = float.Parse(codes[currentIndex++], System.Globalization.CultureInfo.InvariantCulture);
+        ZoomDistance = float.Parse(codes[currentIndex++], System.Globalization.CultureInfo.InvariantCulture);
         ZoomEffectID = int.Parse(codes[currentIndex++]);
     }
 }
