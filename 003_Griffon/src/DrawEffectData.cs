@@ -67,7 +67,7 @@ public class DrawEffectData : ActionDataBase
         }
         else
         {
-            this.timeLimit = float.Parse(limitCode);
+            this.timeLimit = float.Parse(limitCode, System.Globalization.CultureInfo.InvariantCulture);
         }   
         // Read_string never returns null, but an empty field still makes uint.Parse throw.
         this.criterionType = LoadCriterion(codeArray.Read_string(currentIndex++));              // クライテリア
@@ -168,7 +168,7 @@ public class EventData : ActionDataBase
 
         // Fields 1 and 2 are skipped, so start time is field 3.
         currentIndex = 3;
-        this.startTime = float.Parse(codes[currentIndex++]);																// 指定開始時間
+        this.startTime = float.Parse(codes[currentIndex++], System.Globalization.CultureInfo.InvariantCulture);																// 指定開始時間
         this.eventType = (ACTION_EVENTDATA_TYPE)int.Parse(codes[currentIndex++]);   // イベントタイプ
         this.eventID = int.Parse(codes[currentIndex++]);                            // イベントID
     }
