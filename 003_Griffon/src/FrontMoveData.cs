@@ -1,4 +1,5 @@
 using UnityEngine;
+using System.Globalization;
 
 /// <summary>
 /// エフェクトデータ
@@ -24,9 +25,9 @@ public class FrontMoveData : ActionDataBase
 		// Fields 1 and 2 are skipped; start at 3, time at 4, and the move vector in fields 5 to 7.
 		currentIndex++;
 		currentIndex++;
-		moveStartTime = float.Parse (codes[currentIndex++]);												// 指定開始時間
-		moveTime = float.Parse (codes[currentIndex++]);														// 指定終了時間
+		moveStartTime = float.Parse (codes[currentIndex++], CultureInfo.InvariantCulture);												// 指定開始時間
+		moveTime = float.Parse (codes[currentIndex++], CultureInfo.InvariantCulture);														// 指定終了時間
         currentIndex = 5;
-		move = new Vector3 (float.Parse(codes[currentIndex++]), float.Parse(codes[currentIndex++]), float.Parse(codes[currentIndex++]));
+		move = new Vector3 (float.Parse(codes[currentIndex++], CultureInfo.InvariantCulture), float.Parse(codes[currentIndex++], CultureInfo.InvariantCulture), float.Parse(codes[currentIndex++], CultureInfo.InvariantCulture));
 	}
 }
