@@ -217,7 +217,7 @@ namespace Griffon.Models
 		{
 			string _data = StringTableHelper.GetStringData(category, id);
 			float _time = 0;
-			bool _flag = float.TryParse(_data, out _time);
+			bool _flag = float.TryParse(_data, System.Globalization.NumberStyles.Float, System.Globalization.CultureInfo.InvariantCulture, out _time);
 			// A table value that does not parse gives 0, which disables that cooldown.
 			if (_flag) return _time;
 			else return 0;
