@@ -1,4 +1,5 @@
 using UnityEngine;
+using System.Globalization;
 
 /// <summary>
 /// エフェクトデータ
@@ -33,14 +34,14 @@ public class HitData : ActionDataBase
         // field 12.
         currentIndex++;
         currentIndex++;
-		startTime = float.Parse(codes [currentIndex++]);																	// 指定開始時間
-		timeLimit = float.Parse(codes [currentIndex++]);																	// 指定終了時間
+		startTime = float.Parse(codes [currentIndex++], CultureInfo.InvariantCulture);																	// 指定開始時間
+		timeLimit = float.Parse(codes [currentIndex++], CultureInfo.InvariantCulture);																	// 指定終了時間
 		criterionType = LoadCriterion(codes [currentIndex++]);																// クライテリア
 
         offsetPoisiton = LoadVector3(codes[currentIndex++], codes[currentIndex++], codes[currentIndex++]);	//オフセット位置
 
-		sizeWidth = float.Parse(codes [currentIndex++]);																	//横サイズ
-		sizeHeight = float.Parse(codes [currentIndex++]);																	//縦サイズ
+		sizeWidth = float.Parse(codes [currentIndex++], CultureInfo.InvariantCulture);																	//横サイズ
+		sizeHeight = float.Parse(codes [currentIndex++], CultureInfo.InvariantCulture);																	//縦サイズ
         // Expects 0 or 1 and is cast with no range check.
         dataType = (HITDATA_TYPE)uint.Parse(codes [currentIndex++]);									//攻撃か分析情報に使う場合かを０，１で認識		
 	}
