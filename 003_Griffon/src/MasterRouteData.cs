@@ -34,7 +34,7 @@ public class MasterRouteData
 			{
 				continue;
 			}
-			Points.Add(new Vector3(float.Parse(split[0]), float.Parse(split[1]), float.Parse(split[2])));
+			Points.Add(new Vector3(float.Parse(split[0], System.Globalization.CultureInfo.InvariantCulture), float.Parse(split[1], System.Globalization.CultureInfo.InvariantCulture), float.Parse(split[2], System.Globalization.CultureInfo.InvariantCulture)));
 		}
 		return true;
 	}
