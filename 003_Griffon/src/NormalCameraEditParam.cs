@@ -1,5 +1,6 @@
 using UnityEngine;
 using System.Collections;
+using System.Globalization;
 
 /// <summary>
 /// カメラエディターで使うパラメータです
@@ -28,23 +29,23 @@ public class NormalCameraEditParam
 
 	/// <summary>
 	/// Writes ten values in a fixed order, each followed by the separator, including the last. A
-	/// reader must use the same order. FOV is not written. ToString uses the current culture, so
-	/// the decimal mark can clash with a comma separator.
+	/// reader must use the same order. FOV is not written. ToString uses the invariant culture, so
+	/// the decimal mark is always a dot.
 	/// </summary>
 	public string MakeCameraControlCode(string separateWord)
 	{
 		string controlCode = string.Empty;
 
-		controlCode += beforeCameraPosY.ToString() + separateWord;
-		controlCode += beforeCameraPosZ.ToString() + separateWord;
-		controlCode += beforeCameraRotX.ToString() + separateWord;
-		controlCode += depthCameraPosY.ToString() + separateWord;
-		controlCode += depthCameraPosZ.ToString() + separateWord;
-		controlCode += depthCameraRotX.ToString() + separateWord;
-		controlCode += cameraRotY.ToString () + separateWord;
-		controlCode += cameraRotZ.ToString() + separateWord;
-		controlCode += AccelerationSpeed.ToString() + separateWord;
-		controlCode += DecelerationSpeed.ToString() + separateWord;
+		controlCode += beforeCameraPosY.ToString(CultureInfo.InvariantCulture) + separateWord;
+		controlCode += beforeCameraPosZ.ToString(CultureInfo.InvariantCulture) + separateWord;
+		controlCode += beforeCameraRotX.ToString(CultureInfo.InvariantCulture) + separateWord;
+		controlCode += depthCameraPosY.ToString(CultureInfo.InvariantCulture) + separateWord;
+		controlCode += depthCameraPosZ.ToString(CultureInfo.InvariantCulture) + separateWord;
+		controlCode += depthCameraRotX.ToString(CultureInfo.InvariantCulture) + separateWord;
+		controlCode += cameraRotY.ToString(CultureInfo.InvariantCulture) + separateWord;
+		controlCode += cameraRotZ.ToString(CultureInfo.InvariantCulture) + separateWord;
+		controlCode += AccelerationSpeed.ToString(CultureInfo.InvariantCulture) + separateWord;
+		controlCode += DecelerationSpeed.ToString(CultureInfo.InvariantCulture) + separateWord;
 
 		return controlCode;
 	}
