@@ -1,5 +1,6 @@
 using System.Collections.Generic;
 using UnityEngine;
+using System.Globalization;
 
 /// <summary>
 /// Follows three parallel splines (camera, look target, player) built from 'c' lines in file order.
@@ -43,20 +44,20 @@ public class RailCameraControl : CameraControl
 			// Only 'f' and 'c' keys are used; any other key is ignored.
 			char key = char.Parse(split[0].Substring(0,1));
 			if (key == 'f') {
-				m_fieldSize.x = float.Parse(split[1]);
-				m_fieldSize.y = float.Parse(split[2]);
-				SetFOV(float.Parse(split[3]));
-				m_revisedParam.y = float.Parse(split[4]);
-				m_revisedParam.z = float.Parse(split[5]);
-				m_moveRaito = float.Parse(split[6]);
-				m_offsetRaito = float.Parse(split[7]);
+				m_fieldSize.x = float.Parse(split[1], CultureInfo.InvariantCulture);
+				m_fieldSize.y = float.Parse(split[2], CultureInfo.InvariantCulture);
+				SetFOV(float.Parse(split[3], CultureInfo.InvariantCulture));
+				m_revisedParam.y = float.Parse(split[4], CultureInfo.InvariantCulture);
+				m_revisedParam.z = float.Parse(split[5], CultureInfo.InvariantCulture);
+				m_moveRaito = float.Parse(split[6], CultureInfo.InvariantCulture);
+				m_offsetRaito = float.Parse(split[7], CultureInfo.InvariantCulture);
 
 			} else if (key == 'c') {
 				int ln = 1;
 				CameraData cameraData = new CameraData();
-				cameraData.cameraPos = new Vector3( float.Parse(split[ln++]), float.Parse(split[ln++]), float.Parse(split[ln++]) );
-				cameraData.targetPos = new Vector3( float.Parse(split[ln++]), float.Parse(split[ln++]), float.Parse(split[ln++]) );
-				cameraData.playerPos = new Vector3( float.Parse(split[ln++]), float.Parse(split[ln++]), float.Parse(split[ln++]) );
+				cameraData.cameraPos = new Vector3( float.Parse(split[ln++], CultureInfo.InvariantCulture), float.Parse(split[ln++], CultureInfo.InvariantCulture), float.Parse(split[ln++], CultureInfo.InvariantCulture) );
+				cameraData.targetPos = new Vector3( float.Parse(split[ln++], CultureInfo.InvariantCulture), float.Parse(split[ln++], CultureInfo.InvariantCulture), float.Parse(split[ln++], CultureInfo.InvariantCulture) );
+				cameraData.playerPos = new Vector3( float.Parse(split[ln++], CultureInfo.InvariantCulture), float.Parse(split[ln++], CultureInfo.InvariantCulture), float.Parse(split[ln++], CultureInfo.InvariantCulture) );
 				m_listCameraData.Add( cameraData );
 			}
 		}
