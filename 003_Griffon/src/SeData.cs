@@ -24,12 +24,12 @@ public class SeData : ActionDataBase
 
         currentIndex++;
         currentIndex++;
-        this.startTime = float.Parse(codes[currentIndex++]);
+        this.startTime = float.Parse(codes[currentIndex++], System.Globalization.CultureInfo.InvariantCulture);
         this.seID = int.Parse(codes[currentIndex++]);
         // Reset to 5 to fix the layout: volume at field 5, pitch at field 6.
         currentIndex = 5;
-        this.volume = float.Parse(codes[currentIndex++]);
-        this.pitch = float.Parse(codes[currentIndex++]);
+        this.volume = float.Parse(codes[currentIndex++], System.Globalization.CultureInfo.InvariantCulture);
+        this.pitch = float.Parse(codes[currentIndex++], System.Globalization.CultureInfo.InvariantCulture);
     }
 
 }
