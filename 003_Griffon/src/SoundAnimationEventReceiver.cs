@@ -30,8 +30,8 @@ public class SoundAnimationEventReceiver : AnimationEventReceiver
     {
         string[] stringLine = base.GetStringLine(param);
         int id = int.Parse(stringLine[0]);
-        float volume = float.Parse(stringLine[1]);
-        float pitch = float.Parse(stringLine[2]);
+        float volume = float.Parse(stringLine[1], System.Globalization.CultureInfo.InvariantCulture);
+        float pitch = float.Parse(stringLine[2], System.Globalization.CultureInfo.InvariantCulture);
         bool loop = false;
         MonoInstance<SoundManager>.GetInstance().DirectSE(id, volume, pitch, loop, base.gameObject.transform.position, delegate(SEController ctrl)
         {
