@@ -20,8 +20,8 @@ public class SuperArmorData : ActionDataBase
 
         // Fields 1 and 2 are skipped; start at field 3, end at field 4.
         int currentIndex = 3;
-        this.startTime = float.Parse(codes[currentIndex++]);
-        this.endTime = float.Parse(codes[currentIndex++]);
+        this.startTime = float.Parse(codes[currentIndex++], System.Globalization.CultureInfo.InvariantCulture);
+        this.endTime = float.Parse(codes[currentIndex++], System.Globalization.CultureInfo.InvariantCulture);
     }
 
 }
