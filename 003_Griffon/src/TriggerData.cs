@@ -25,7 +25,7 @@ public class TriggerData : ActionDataBase
         currentIndex++;
         // Start at field 3; type and param are stored as raw text, so fewer than six fields
         // throws.
-        startTime = float.Parse(codes[currentIndex++]);
+        startTime = float.Parse(codes[currentIndex++], System.Globalization.CultureInfo.InvariantCulture);
         triggerType = codes[currentIndex++];
         param = codes[currentIndex++];
     }
