@@ -104,9 +104,8 @@ public class UIShareMonsterShortcut : GriffonBehaviour
         if( openLimitTimeLabel == null )
             return;
         var timeSpan = model.GetLimitTime();
-        // Only Minutes and Seconds are shown, so hours are dropped. For example, 1h 05m 30s shows
-        // as 5 and 30.
-        openLimitTimeLabel.text = string.Format( StringTableHelper.GetStringData( 65, 17 ), timeSpan.Minutes, timeSpan.Seconds );
+        // The minutes include whole hours: 1h 05m 30s shows as 65 and 30.
+        openLimitTimeLabel.text = string.Format( StringTableHelper.GetStringData( 65, 17 ), ( int )timeSpan.TotalMinutes, timeSpan.Seconds );
     }
 
     protected virtual void AllClose()
