@@ -32,8 +32,7 @@ public class UIShareMonsterAreaLimitTimer : WindowBase
 		{
 			TimeSpan	diff = model.GetLimitTime();
 			
-			// A negative time shows as 00:00. Only minutes and seconds are shown, so any whole
-			// hours and days left are dropped.
+			// A negative time shows as 00:00. The minutes include any whole hours and days left.
 			if(diff.TotalSeconds < 0)
 			{
 				min = 0;
@@ -41,7 +40,7 @@ public class UIShareMonsterAreaLimitTimer : WindowBase
 			}
 			else
 			{
-				min = diff.Minutes;
+				min = (int)diff.TotalMinutes;
 				second = diff.Seconds;
 			}
 
