@@ -169,12 +169,11 @@ public class UITimeLimitedQuestShortcut : GriffonBehaviour
 
 		if (openedMessageLabel != null)
 		{
-			openedMessageLabel.text = string.Format(StringTableHelper.GetStringData(StringTableHelper.StringType.SystemMessage, (uint)StringTableHelper.SystemMessage.LeftTime), remainigTime.Minutes, remainigTime.Seconds);
+			openedMessageLabel.text = string.Format(StringTableHelper.GetStringData(StringTableHelper.StringType.SystemMessage, (uint)StringTableHelper.SystemMessage.LeftTime), (int)remainigTime.TotalMinutes, remainigTime.Seconds);
 		}
 
-		// Only minutes and seconds are checked; for example 1:00:00 left has Minutes 0 and Seconds
-		// 0 and returns false. Hours are not shown in the label.
-		return (remainigTime.Minutes > 0 || remainigTime.Seconds > 0);
+		// The minutes in the label include whole hours; false once less than one second is left.
+		return (remainigTime.TotalSeconds >= 1.0);
 	}
 	
 	private void OnClickClosed()
