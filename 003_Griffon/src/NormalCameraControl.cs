@@ -162,7 +162,7 @@ public class NormalCameraControl : CameraControl
 
 			// While the stopper reports a hit the camera keeps its X and only the clamp below can
 			// move it.
-			if (!cameraStopper.IsHit()) {
+			if (cameraStopper == null || !cameraStopper.IsHit()) {
 				na.x = targetLocalPos.x;
 			}
 
