@@ -72,7 +72,8 @@ public class Event_Ginkage02 : BattleEventScriptBase
         {
             if (step != eventStep)
             {
-                switch (eventStep)
+                int playingStep = eventStep;
+                switch (playingStep)
                 {
                     case 0:
                         Camera0.Play();
@@ -100,8 +101,8 @@ public class Event_Ginkage02 : BattleEventScriptBase
 
                 // Marking the step as played only after its waits keeps IsStepPlaying true for the
                 // full length of the step.
-                step = eventStep;
-                isPlayingStep = false;
+                step = playingStep;
+                isPlayingStep = (step != eventStep);
             }
             else
             {
