@@ -76,7 +76,8 @@ public class Event_Ginkage03 : BattleEventScriptBase
             {
                 // There is no default case here. Any step outside 0 to 11 falls through, is marked
                 // as played, and does nothing.
-                switch (eventStep)
+                int playingStep = eventStep;
+                switch (playingStep)
                 {
                     case 0:
                         Camera0.Play();
@@ -133,8 +134,8 @@ public class Event_Ginkage03 : BattleEventScriptBase
 
                 // The step is marked as played only after its waits, so the driver sees it as
                 // playing for the full step.
-                step = eventStep;
-                isPlayingStep = false;
+                step = playingStep;
+                isPlayingStep = (step != eventStep);
             }
             else
             {
