@@ -67,7 +67,8 @@ public class Event_Ginkage04 : BattleEventScriptBase
         {
             if (step != eventStep)
             {
-                switch (eventStep)
+                int playingStep = eventStep;
+                switch (playingStep)
                 {
                     case 0:
                         Camera0.Play();
@@ -91,8 +92,8 @@ public class Event_Ginkage04 : BattleEventScriptBase
 
                 // A request made during a step's wait overwrites eventStep, and only the newest
                 // value is handled next.
-                step = eventStep;
-                isPlayingStep = false;
+                step = playingStep;
+                isPlayingStep = (step != eventStep);
             }
             else
             {
