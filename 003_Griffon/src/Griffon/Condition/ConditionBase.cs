@@ -166,7 +166,12 @@ namespace Griffon.Condition
                 notification.OnResultController = ( EffectController obj ) =>
                 {
                     // The effect arrives through this callback, so m_loopFx stays null until
-                    // loading finishes.
+                    // loading finishes. One that arrives after Deactivate is put to rest.
+                    if( !IsActive() && obj != null )
+                    {
+                        obj.OnDormancy();
+                        return;
+                    }
                     m_loopFx = obj;
                 };
                 battleData.EffectRoot.CreateTransformEffectToController( m_loopFxID, true, gameObject, notification );
