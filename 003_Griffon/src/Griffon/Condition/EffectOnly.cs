@@ -59,8 +59,16 @@ namespace Griffon.Condition
             {
                 var now = new EffectLoadNotification(battleData.effectOwner);
                 // The effect loads asynchronously, so faintEffect stays null until this callback
-                // runs.
-                now.OnResultController = (controller) => { faintEffect = controller; };
+                // runs. One that arrives after Deactivate is put to rest.
+                now.OnResultController = (controller) =>
+                {
+                    if( !IsActive() && controller != null )
+                    {
+                        controller.OnDormancy();
+                        return;
+                    }
+                    faintEffect = controller;
+                };
 
                 battleData.EffectRoot.CreateTransformEffectToController( visualData.faintEffectId , true,battleData.gameObject , now );
             }
