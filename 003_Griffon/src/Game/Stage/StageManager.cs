@@ -2,6 +2,7 @@ using System;
 using UnityEngine;
 using System.Collections;
 using System.Collections.Generic;
+using System.Globalization;
 using System.IO;
 using Griffon.mission_protocol;
 using GriffonData;
@@ -236,9 +237,9 @@ namespace Game.Stage
 					// at least 11 fields. A short line throws IndexOutOfRange inside the
 					// coroutine.
 					GameObject emptyObject = new GameObject (cast [paramcount++]);
-					Vector3 pos = new Vector3 (float.Parse (cast [paramcount++]), float.Parse (cast [paramcount++]), float.Parse (cast [paramcount++]));
-					Vector3 rot = new Vector3 (float.Parse (cast [paramcount++]), float.Parse (cast [paramcount++]), float.Parse (cast [paramcount++]));
-					Vector3 scale = new Vector3 (float.Parse (cast [paramcount++]), float.Parse (cast [paramcount++]), float.Parse (cast [paramcount++]));
+					Vector3 pos = new Vector3 (float.Parse (cast [paramcount++], CultureInfo.InvariantCulture), float.Parse (cast [paramcount++], CultureInfo.InvariantCulture), float.Parse (cast [paramcount++], CultureInfo.InvariantCulture));
+					Vector3 rot = new Vector3 (float.Parse (cast [paramcount++], CultureInfo.InvariantCulture), float.Parse (cast [paramcount++], CultureInfo.InvariantCulture), float.Parse (cast [paramcount++], CultureInfo.InvariantCulture));
+					Vector3 scale = new Vector3 (float.Parse (cast [paramcount++], CultureInfo.InvariantCulture), float.Parse (cast [paramcount++], CultureInfo.InvariantCulture), float.Parse (cast [paramcount++], CultureInfo.InvariantCulture));
 
 					Transform tr = emptyObject.transform;
 					tr.parent = m_field.transform;
@@ -260,9 +261,9 @@ namespace Game.Stage
 					int paramcount = 1;
 					// A prefab line is path, position xyz, rotation xyz, scale xyz. The name given
 					// to the new object is the file name without its extension.
-					Vector3 pos = new Vector3 (float.Parse (cast [paramcount++]), float.Parse (cast [paramcount++]), float.Parse (cast [paramcount++]));
-					Vector3 rot = new Vector3 (float.Parse (cast [paramcount++]), float.Parse (cast [paramcount++]), float.Parse (cast [paramcount++]));
-					Vector3 scale = new Vector3 (float.Parse (cast [paramcount++]), float.Parse (cast [paramcount++]), float.Parse (cast [paramcount++]));
+					Vector3 pos = new Vector3 (float.Parse (cast [paramcount++], CultureInfo.InvariantCulture), float.Parse (cast [paramcount++], CultureInfo.InvariantCulture), float.Parse (cast [paramcount++], CultureInfo.InvariantCulture));
+					Vector3 rot = new Vector3 (float.Parse (cast [paramcount++], CultureInfo.InvariantCulture), float.Parse (cast [paramcount++], CultureInfo.InvariantCulture), float.Parse (cast [paramcount++], CultureInfo.InvariantCulture));
+					Vector3 scale = new Vector3 (float.Parse (cast [paramcount++], CultureInfo.InvariantCulture), float.Parse (cast [paramcount++], CultureInfo.InvariantCulture), float.Parse (cast [paramcount++], CultureInfo.InvariantCulture));
 
 					GameObject loadObject = null;
 					IEnumerator waitLoading = null;
@@ -396,11 +397,11 @@ namespace Game.Stage
 			// Field 0 is not read here. Fields 1 to 9 are position, rotation and scale, and field
 			// 10 is the event type as an integer.
 			paramCount = 1; //init_pramCount
-			Vector3 pos = new Vector3(float.Parse(cast[paramCount]), float.Parse(cast[paramCount+1]), float.Parse(cast[paramCount+2]));
+			Vector3 pos = new Vector3(float.Parse(cast[paramCount], CultureInfo.InvariantCulture), float.Parse(cast[paramCount+1], CultureInfo.InvariantCulture), float.Parse(cast[paramCount+2], CultureInfo.InvariantCulture));
 			paramCount += 3;
-			Vector3 rot = new Vector3(float.Parse(cast[paramCount]), float.Parse(cast[paramCount+1]), float.Parse(cast[paramCount+2]));
+			Vector3 rot = new Vector3(float.Parse(cast[paramCount], CultureInfo.InvariantCulture), float.Parse(cast[paramCount+1], CultureInfo.InvariantCulture), float.Parse(cast[paramCount+2], CultureInfo.InvariantCulture));
 			paramCount += 3;
-			Vector3 scale = new Vector3(float.Parse(cast[paramCount]), float.Parse(cast[paramCount+1]), float.Parse(cast[paramCount+2]));
+			Vector3 scale = new Vector3(float.Parse(cast[paramCount], CultureInfo.InvariantCulture), float.Parse(cast[paramCount+1], CultureInfo.InvariantCulture), float.Parse(cast[paramCount+2], CultureInfo.InvariantCulture));
 			paramCount += 3;
 
 			int type_buff = int.Parse(cast[paramCount]);
@@ -530,9 +531,9 @@ namespace Game.Stage
 				foreach (string data in list)
 				{
 					string[] cast = data.Split(',');
-					// A line whose first character is "#" is skipped as a comment. An empty line
-					// makes Substring throw, so the file must have no blank lines.
-					if (cast[0].Substring(0, 1) != "#")
+					// A line whose first character is "#" is skipped as a comment, and so is an
+					// empty line.
+					if (cast[0].Length > 0 && cast[0].Substring(0, 1) != "#")
 					{
 						switch (cast[QUEST_DATA_TAG])
 						{
@@ -766,7 +767,7 @@ namespace Game.Stage
 					}
 					break;
 			}
-			info.BoxSize = new Vector3(float.Parse(cast[paramCount]), float.Parse(cast[paramCount + 1]), float.Parse(cast[paramCount + 2]));
+			info.BoxSize = new Vector3(float.Parse(cast[paramCount], CultureInfo.InvariantCulture), float.Parse(cast[paramCount + 1], CultureInfo.InvariantCulture), float.Parse(cast[paramCount + 2], CultureInfo.InvariantCulture));
 			paramCount += 3;
 
 			return info;
