@@ -112,8 +112,7 @@ public class MOB_200030001 : AIBase
 				break;
 			case 1:	// ノーマルパターン
 
-				// After 8 counted actions the leader plays the show and switches to pattern 2;
-				// some branches count 2 per action, so fewer turns may be needed.
+				// After 8 counted actions the leader plays the show and switches to pattern 2.
 				if (m_actionCount < 8)
 				{
 					if (this.TargetDistance < 4)
@@ -136,7 +135,6 @@ public class MOB_200030001 : AIBase
 							m_actionCount += 1;
 							m_waitRequest = true;
 						}
-						m_actionCount += 1;
 					}
 					else if (this.TargetDistance < 7)
 					{
@@ -146,7 +144,7 @@ public class MOB_200030001 : AIBase
 							m_actionCount += 1;
 							m_waitRequest = true;
 						}
-						else if (seed < 20)
+						else if (seed < 60)
 						{
 							ActivateSkillAttackAI(AISKILL.SLOT_04);
 						}
