@@ -63,6 +63,7 @@ public class MOB_206001000 : AIPlayerSummonBase
 		
 		m_remainingTime = GetLimitTime();
 		m_curIdleMoveModeIndex = 0;
+		m_curAIState = AssassinBombAIState.FINISH_APPEAR;
 	}
 	
 	/// <summary>
