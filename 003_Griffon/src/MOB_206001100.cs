@@ -51,6 +51,7 @@ public class MOB_206001100 : AIPlayerSummonBase
 			// それ以外は複数のターゲットタイプを狙うようにする
 			requiredTargetType	= 3;
 		}
+		m_curAIState = LandMineAIState.FINISH_APPEAR;
 	}
 	
 	/// <summary>
