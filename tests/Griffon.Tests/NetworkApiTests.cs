@@ -50,9 +50,15 @@ namespace Griffon.Tests
 					Requests.Add((context.Request.Url.AbsolutePath, body, context.Request.Headers["Authorization"]));
 					(int status, string json) answer = Answers.TryGetValue(context.Request.Url.AbsolutePath, out var a) ? a : (404, "");
 					byte[] bytes = Encoding.UTF8.GetBytes(answer.json);
-					context.Response.StatusCode = answer.status;
-					context.Response.OutputStream.Write(bytes, 0, bytes.Length);
-					context.Response.Close();
+					// A test that ends while a request is still being answered closes the listener under it.
+					try
+					{
+						context.Response.StatusCode = answer.status;
+						context.Response.OutputStream.Write(bytes, 0, bytes.Length);
+						context.Response.Close();
+					}
+					catch (HttpListenerException) { return; }
+					catch (ObjectDisposedException) { return; }
 				}
 			}
 
