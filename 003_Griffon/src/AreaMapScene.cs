@@ -95,11 +95,6 @@ public class AreaMapScene : WindowBase
 	/// </summary>
 	List<RoadLineInfo> lineList = new List<RoadLineInfo>();
 
-	/// <summary>
-	/// Not used by CreateRoad; each road coroutine there uses its own notification.
-	/// </summary>
-	Game.NewResources.ResourcesManager.LoadNotification loadNotification = new Game.NewResources.ResourcesManager.LoadNotification( );
-
 	// --------------------------------------------------
 	// accessor
 
@@ -612,11 +607,6 @@ public class AreaMapScene : WindowBase
 		{
 			OpenDisalbeDifficultyDialog(unlockHardQuest);
 		}
-	}
-
-	void OnDestroy( )
-	{
-		loadNotification.OnResult = null;
 	}
 
 	/// <summary>
