@@ -151,11 +151,8 @@ public class MOB_200030042 : AIBase
 				// to state 3.
 				if (m_actionCount < 2 && parentAi != null)
 				{
-					if (parentAi != null)
-					{
-						ActivateApproachPointAI(3.5f, parentAi.CachedTransform.position);
-						m_actionCount += 1;
-					}
+					ActivateApproachPointAI(3.5f, parentAi.CachedTransform.position);
+					m_actionCount += 1;
 				}
 				else
 				{
