@@ -44,15 +44,14 @@ namespace Griffon.Tests
 			{
 				while (_listener.IsListening)
 				{
-					HttpListenerContext context;
-					try { context = _listener.GetContext(); } catch (HttpListenerException) { return; } catch (ObjectDisposedException) { return; }
-					string body = new StreamReader(context.Request.InputStream).ReadToEnd();
-					Requests.Add((context.Request.Url.AbsolutePath, body, context.Request.Headers["Authorization"]));
-					(int status, string json) answer = Answers.TryGetValue(context.Request.Url.AbsolutePath, out var a) ? a : (404, "");
-					byte[] bytes = Encoding.UTF8.GetBytes(answer.json);
-					// A test that ends while a request is still being answered closes the listener under it.
+					// A test that ends closes the listener under a request waited for or still being answered.
 					try
 					{
+						HttpListenerContext context = _listener.GetContext();
+						string body = new StreamReader(context.Request.InputStream).ReadToEnd();
+						Requests.Add((context.Request.Url.AbsolutePath, body, context.Request.Headers["Authorization"]));
+						(int status, string json) answer = Answers.TryGetValue(context.Request.Url.AbsolutePath, out var a) ? a : (404, "");
+						byte[] bytes = Encoding.UTF8.GetBytes(answer.json);
 						context.Response.StatusCode = answer.status;
 						context.Response.OutputStream.Write(bytes, 0, bytes.Length);
 						context.Response.Close();
