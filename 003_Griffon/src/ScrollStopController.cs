@@ -88,7 +88,7 @@ public class ScrollStopController : MonoBehaviour {
 			return;
 		}
 		if(nowMode == MODE.ABOUT_TO_CLOSE) {
-			if(!gameObject.IsActiveInHierarchy() && !actionCtrl.IsNowPlayingAction(ACTION_ID.SHUTTER_CLOSE)) {
+			if(gameObject.IsActiveInHierarchy() && !actionCtrl.IsNowPlayingAction(ACTION_ID.SHUTTER_CLOSE)) {
 				OnCloseEnd();
 			}
 			return;
