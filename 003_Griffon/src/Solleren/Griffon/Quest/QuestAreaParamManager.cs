@@ -170,8 +170,8 @@ public class QuestAreaParamManager : SingletonClass<QuestAreaParamManager>
 		AreaParam param = new AreaParam();
 
 		param.areaId = areaId;
-		// masterData stays null when the area has no location data, and IsUnlock and
-		// IsNewOpenDifficulty read it without a null check.
+		// masterData stays null when the area has no location data, and IsUnlock reads it
+		// without a null check.
 		SetAreaTblParams(areaId, ref param );
 		SetAreaQuestList(areaId, ref param );
 
@@ -408,7 +408,7 @@ public class QuestAreaParamManager : SingletonClass<QuestAreaParamManager>
 		{
 			var param = entry.Value;
 
-			if (param != null && param.masterData.difficulty == difficulty && IsUnlock(param))
+			if (param != null && param.masterData != null && param.masterData.difficulty == difficulty && IsUnlock(param))
 			{
 				if (!param._isNew)
 				{
