@@ -300,7 +300,7 @@ public class QuestParamManager : SingletonClass<QuestParamManager>
 	/// </summary>
 	public static int GetRankProgress(QuestParam param)
 	{
-		// Rating multiplied by 10, so ratings 1 to 3 give 10 to 30; this does not check for null,
+		// Rating multiplied by 10, so ranks D to S (1 to 5) give 10 to 50; this does not check for null,
 		// so callers must.
 		return 10 * param._serverData.Rating;
 	}
@@ -336,8 +336,8 @@ public class QuestParamManager : SingletonClass<QuestParamManager>
 		if (param._masterData.starMonsterCount > 0)
 		{	// スターモンスターが設定されている場合
 			progress += GetStarMonsterProgress(param);
-			// With stars the most is 50 + 30 = 80; without stars the rank part is doubled, giving
-			// 60, so MaxProgress of 100 is not reached when ratings stop at 3.
+			// With stars, all stars and rank S give 50 + 50 = 100; without stars the rank part is
+			// doubled. Ranks above S pass 100.
 			progress += GetRankProgress(param);
 		}
 		else
@@ -397,7 +397,7 @@ public class QuestParamManager : SingletonClass<QuestParamManager>
 		{
 			return false;
 		}
-		return GetProgress(param) == MaxProgress;
+		return GetStarNum(param) >= param._masterData.starMonsterCount && GetRankProgress(param) >= 50;
 	}
 
 	/// <summary>
