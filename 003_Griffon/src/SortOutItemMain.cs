@@ -143,6 +143,7 @@ public class SortOutItemMain : WindowBase
 	private void notify_slot_select_item_update(PossessionItemInfo item)
 	{
 		UpdateSlotSelectItem(item);
+		UpdateSaleMoney();
 	}
 
 	//
