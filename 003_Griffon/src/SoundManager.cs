@@ -878,6 +878,12 @@ public class SoundManager : MonoInstance<SoundManager> {
 		if(info != null)
 		{
 			info.Volume = volume;
+			if(info.IsLoading)
+			{
+				// Still loading: lifting the stop lets the load play it when it finishes.
+				info.Stop = false;
+				return;
+			}
 			OnResult(info);
 			return;
 		}
@@ -887,6 +893,11 @@ public class SoundManager : MonoInstance<SoundManager> {
 		info.Volume = volume;
 		info.LoadInfo.OnResult = (object obj) => 
 		{
+			bool cancelled = info.Stop;
+			if(cancelled && !VoicePlayList.Contains( info ))
+			{
+				return;
+			}
 			GameObject resource = obj as GameObject;
 			if(resource == null)
 			{
@@ -912,6 +923,12 @@ public class SoundManager : MonoInstance<SoundManager> {
 			{
 				info.Ctrl = voiceObject.AddComponent<VoiceController>();
 				info.Ctrl.Setup( id );
+			}
+
+			if(cancelled)
+			{
+				info.Stop = true;
+				return;
 			}
 
 			OnResult( info );
