@@ -310,14 +310,15 @@ public class StandbyRoomCharacterInfoUI : GriffonBehaviour
 		{
 			return;
 		}
+		uint targetId = this.ObjectID;
 		switch (this.eventMode.Value)
 		{
 		case EventMode.RemoveMember:
 			CommonDialog.Open_OkCancel(string.Format(StringTableHelper.GetStringData(69u, 300u), this.charaName.text), delegate
 			{
-				// ObjectID is read when OK is pressed, not when the dialog opens, so it targets
-				// whoever holds the slot at that moment.
-				net.GetSender().Sendrequest_remove_character(this.ObjectID);
+				// ObjectID is read when the dialog opens, so it targets the member named in the
+				// dialog.
+				net.GetSender().Sendrequest_remove_character(targetId);
 				MonoInstance<BtlUIMain>.GetInstance().RemoveMemberMode(false);
 			}, delegate
 			{
@@ -327,7 +328,7 @@ public class StandbyRoomCharacterInfoUI : GriffonBehaviour
 		case EventMode.TransferMaster:
 			CommonDialog.Open_OkCancel(string.Format(StringTableHelper.GetStringData(69u, 301u), this.charaName.text), delegate
 			{
-				net.GetSender().Sendstandbyroom_request_hostchange(this.ObjectID);
+				net.GetSender().Sendstandbyroom_request_hostchange(targetId);
 				MonoInstance<BtlUIMain>.GetInstance().TransferMasterMode(false);
 			}, delegate
 			{
