@@ -364,7 +364,8 @@ public class SynthesisCrystalMain : DetailItemList
         // 99%にしようとしたとき、100%になってしまうと納得いかぬのでは。
         else if (add_num < 0)
         {
-            use = num - (num % -add_num);
+            int rem = num % -add_num;
+            use = Mathf.Max(0, num - (rem == 0 ? -add_num : rem));
         }
 
         int rest = num - use;
