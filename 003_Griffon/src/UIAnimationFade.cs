@@ -16,12 +16,15 @@ public class UIAnimationFade : GriffonBehaviour
 	
 	private bool isFadeOut = false;
 	
+	private bool isFadeInStarted = false;
+	
 	public System.Action<UIAnimationFade> OnFadeOutFinished = null;
 	
 	void OnEnable()
 	{
 		// If the object was disabled partway through, the fade restarts from FadeOut when it is
-		// enabled again. FadeOut returns early if already faded out.
+		// enabled again, or from FadeIn if OnFadeOutFinished was already called. FadeOut returns early
+		// if already faded out.
 		if(isFading)
 		{
 			StartCoroutine(FadeProcess());
@@ -56,22 +59,26 @@ public class UIAnimationFade : GriffonBehaviour
 	
 	private IEnumerator FadeProcess()
 	{
-		FadeOut();
-		
-		yield return null;
-		
-		// Waits for the forward clip's onFinished. If Play returns null, isFadeOut never becomes
-		// true and this loop never exits.
-		while(isFadeOut == false)
+		if(isFadeInStarted == false)
 		{
+			FadeOut();
+			
+			yield return null;
+			
+			// Waits for the forward clip's onFinished. If Play returns null, isFadeOut never becomes
+			// true and this loop never exits.
+			while(isFadeOut == false)
+			{
+				yield return null;
+			}
+			if(OnFadeOutFinished != null)
+			{
+				OnFadeOutFinished(this);
+			}
+			isFadeInStarted = true;
+			
 			yield return null;
 		}
-		if(OnFadeOutFinished != null)
-		{
-			OnFadeOutFinished(this);
-		}
-		
-		yield return null;
 		
 		FadeIn();
 		
@@ -80,6 +87,7 @@ public class UIAnimationFade : GriffonBehaviour
 			yield return null;
 		}
 		
+		isFadeInStarted = false;
 		isFading = false;
 	}
 	
