@@ -216,7 +216,7 @@ public class UIBtlQuestResultBountyItemExp : GriffonBehaviour
         UIBtlResultTouch.EnableResultSkip(CallbackTouch);
 
         QuestResultModel resultModel = QuestResultModel.Myself;
-        if (resultModel.IsLevelCap) {
+        if (resultModel.IsLevelCap && DisplayLevel == resultModel.AfterLevel) {
             Solleren.Griffon.Network.CharacterInfo charaInfo = UserInfoModel.Get().GetSelectedCharacter();
             if (EventScriptBase.IsSecondJob(charaInfo)) {
                 // The second job and other characters pass different values to the level-cap
