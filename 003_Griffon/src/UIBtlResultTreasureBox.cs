@@ -107,6 +107,7 @@ public class UIBtlResultTreasureBox : WindowBase
 	private void SetupModel(List<Griffon.Models.ResultBaseModel.ResultItem> _dropItemList, List<Griffon.Models.ResultBaseModel.ResultItem> bountyItemList, bool isItemOverflow)
 	{
 		isDropItemEexist = (_dropItemList != null && 0 < _dropItemList.Count);
+		dropItemList = _dropItemList ?? new List<Griffon.Models.ResultBaseModel.ResultItem>();
 		isBountyItemEexist = (bountyItemList != null && 0 < bountyItemList.Count);
 
 		// This first page is laid out with StartupItemType.None. The icons then stay hidden until
