@@ -172,20 +172,20 @@ public class UIBtlResultTreasureBoxItem : UIBtlResultItem
 		bool result = false;
 		// エフェクト準備が終わるまで待機
 		PlayEffectForPrefab(openBoxEffectID, (obj) => { effectCtrl = obj; result = true; });
-		// When effectID is 0, PlayEffectForPrefab reports null right away, and the isPlaying call
-		// below would then have no controller.
+		// When effectID is 0, PlayEffectForPrefab reports null right away, and the effect wait
+		// below is then skipped.
 		while (result == false)
 		{
 			yield return null;
 		}
 
 		UIBtlResultTouch.HiddenEnableResultSkip(CallbackTouch);
-		while (effectCtrl.isPlaying() && isRequestSkip == false && isRequestForceQuit == false)
+		while (effectCtrl != null && effectCtrl.isPlaying() && isRequestSkip == false && isRequestForceQuit == false)
 		{ 
 			// オクラ中強制オープンに対してお休み
 			yield return null;
 		}
-		effectCtrl.RequestDelete();
+		if (effectCtrl != null) effectCtrl.RequestDelete();
 		UIBtlResultTouch.DisableResultSkip(CallbackTouch);
 
 		ShowItemIcon();
