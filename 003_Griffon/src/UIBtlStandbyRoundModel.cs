@@ -55,6 +55,16 @@ public class UIBtlStandbyRoundModel : GriffonBehaviour
 
 	}
 
+	private void OnDisable()
+	{
+		// Deactivation stops a running load coroutine, so allow the next update to load again.
+		if(this.IsModelLoadingNow)
+		{
+			this.IsModelLoadingNow = false;
+			objectId = 0;
+		}
+	}
+
 	public void Clear()
 	{
 		if(viewModel != null)
