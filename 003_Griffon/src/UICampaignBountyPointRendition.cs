@@ -48,7 +48,7 @@ public class UICampaignBountyPointRendition : GriffonBehaviour{
 	{
 		IsPlaying = true;
 
-		int nowIndex = 0;
+		int nowIndex = levelupDataList.Count;
 
 		bool isLevelup = false;
 		int listMax = levelupDataList.Count;
