@@ -44,7 +44,7 @@ public class UICharacterDrama : WindowBase
 	int playingIndex;
 
 	/// <summary>
-	/// Incremented per DramaProcess run and reset to 0 on Close; a running loop compares its
+	/// Incremented per DramaProcess run and on Close; a running loop compares its
 	/// captured value to detect that it was superseded by a chain or by closing.
 	/// </summary>
 	int playUniqueID = 0;
@@ -229,7 +229,7 @@ public class UICharacterDrama : WindowBase
 
 		// Changes the id any running loop captured, so it exits at its next check instead of
 		// continuing.
-		playUniqueID = 0;
+		++playUniqueID;
 	}
 
 	protected override void Closed()
