@@ -77,6 +77,7 @@ public class UICharacterMakeAvatarSetting : WindowBase
         base.Open();
         // Name input starts hidden; it opens only on OK in model-edit mode.
         m_nameInput.gameObject.SetActive(false);
+        m_nowMode = CHARAMAKEMODE.MODELEDIT;
         m_modelEdit.Open();
 
         m_TitleLabel.text = StringTableHelper.GetStringData(m_ModelEditTitle);
