@@ -89,8 +89,8 @@ public class UICommonUserList : WindowBase
 					 var item = o.GetComponent<UIListUserInfo>();
 					 item.Setup(dragPanel, n+i);
 					 item.OnSelect += this.OnSelectListItem;
-					 // The button text is set when an item is created, so a later RequestOpen with
-					 // other text leaves reused items unchanged.
+					 // The button text is set when an item is created and again in UpdateList,
+					 // so reused items follow a later RequestOpen.
 					 item.SetSelectButtonLabel( ItemButtonText );
 					 itemList.Add(item);
 					 o.SetActive(false);
@@ -120,6 +120,7 @@ public class UICommonUserList : WindowBase
 			WindowBase.OpenWnd( itemList[itemIndex] );
 			
 			// A null button text hides each item's action button.
+			itemList[itemIndex].SetSelectButtonLabel( ItemButtonText );
 			itemList[itemIndex].ButtonHide(ItemButtonText == null);
 			
 			itemIndex++;
