@@ -383,8 +383,11 @@ public class UIDraggablePanelScroller : UITweener
         }
         else
         {
-            // The final frame moves nothing; the remaining distance is not applied once isFinished
-            // is set.
+            // The final frame applies the remaining distance up to the final factor.
+            Vector3 offset = (_tweenOffset * factor) - (_tweenOffset * _prevFactor);
+            _prevFactor = factor;
+            MoveOffset(offset);
+
             if (_onTweenFinish != null)
             {
                 _onTweenFinish();
