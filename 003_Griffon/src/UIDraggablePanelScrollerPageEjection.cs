@@ -303,7 +303,7 @@ public class UIDraggablePanelScrollerPageEjection : GriffonBehaviour
             relatePos -= scrollCenter;
 
             // 最左オブジェクトを見つける
-            if (rightMostItem == null || (clipRight != null && clipRight < relatePos.x && relatePos.x < rightMostItemLocalPos.x))
+            if (rightMostItem == null || (clipRight != null && clipRight < relatePos.x && (relatePos.x < rightMostItemLocalPos.x || rightMostItemLocalPos.x <= clipRight)))
             {
                 rightMostItemLocalPos = relatePos;
                 rightMostItem = item;
