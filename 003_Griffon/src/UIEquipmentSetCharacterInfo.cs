@@ -32,6 +32,13 @@ public class UIEquipmentSetCharacterInfo : WindowBase
         base.Close();
     }
 
+    protected override void OnDisable()
+    {
+        // Coroutines stop with the window, so a pending or unfinished load must not block later requests.
+        isModelLoadingNow = false;
+        base.OnDisable();
+    }
+
     public void Setup(Solleren.Griffon.Network.CharacterInfo chara)
     {
         // A copy is kept so that overwriting it with set gear in SetEquip never changes the
@@ -60,9 +67,10 @@ public class UIEquipmentSetCharacterInfo : WindowBase
 
     private IEnumerator DelayCreateCharacterModel()
     {
-        // While a model is still loading, further requests are dropped rather than queued, so a
-        // change made during loading may not show until the next request.
+        // While a model is pending or still loading, further requests are dropped rather than queued,
+        // so a change made during that time may not show until the next request.
         if (isModelLoadingNow) { yield break; }
+        isModelLoadingNow = true;
         // The half-second delay lets quick successive changes settle before the costly model
         // rebuild.
         yield return new WaitForSeconds(0.5f);
