@@ -267,8 +267,13 @@ public class UIGachaLineup : WindowBase
     {
 		// PageInfo works out the entry range for the current page; the same numbers drive the page
 		// buttons.
+		int dispCount = lineup.Count;
+		if (itemLimitCount != 0)
+		{
+			dispCount = Mathf.Min(dispCount, itemLimitCount);
+		}
 		Griffon.PageInfo pageInfo = new Griffon.PageInfo();
-		pageInfo.Update(lineup.Count, page, pageItemMax);
+		pageInfo.Update(dispCount, page, pageItemMax);
         pageInfo.UpdatePageBtn(pageBtn);
 
         int index = 0;
