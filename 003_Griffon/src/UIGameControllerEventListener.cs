@@ -83,6 +83,7 @@ public class UIGameControllerEventListener : GriffonBehaviour
     // there.
     if ( Application.platform != RuntimePlatform.IPhonePlayer )
     {
+      enabled = false;
       Destroy( this );
     }
     else
