@@ -58,7 +58,7 @@ public class UIGuildBoardCommentListItem : UIListItemBase
         }
         if (likeButton != null)
         {
-            likeButton.gameObject.SetActive(info.Liked);
+            likeButton.gameObject.SetActive(!info.Liked);
         }
     }
 
