@@ -535,8 +535,9 @@ public class UIGuildQuestionnaire : WindowBase
 	/// </summary>
 	IEnumerator RequestSearchGuild()
 	{
-		// Cleared at each search so a cancel from an earlier search does not end this one at once.
+		// Cleared at each search so a cancel or pick from an earlier search does not end this one at once.
 		this.SearchCancel = false;
+		this.SelectGuildID = null;
 
 		// 名前を入力するウィンドウを開く。
 		WindowBase.OpenWnd(searchGuild);
