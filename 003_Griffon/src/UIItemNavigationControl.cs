@@ -39,6 +39,7 @@ public abstract class UIItemNavigationControl : UINavigationControl
 			return false;
 		}
 		requestItemList.Add(itemRequest);
+		workItem = null;
 		isUpdate = true;
 		// Always false, so AddRequest never shows the marker; UpdateItem decides instead.
 		return false;
