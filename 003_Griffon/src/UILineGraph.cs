@@ -120,7 +120,7 @@ public class UILineGraph : GriffonBehaviour
 			
 			float x = -( graphRange.x * 0.5f ) + graphRange.x * dx;
 			
-			float y = -( graphRange.y * 0.5f ) + graphRange.y * dy;
+			float y = ( graphRange.y * 0.5f ) - graphRange.y * dy;
 			
 			point.start = new Vector2( x, y );
 
