@@ -61,9 +61,9 @@ public class UIListItemBase : WindowBase
 
 	public void SetHide(bool is_hide)
 	{
-		// Uses hierarchy state, so a row under an inactive parent already counts as hidden and is
-		// not touched.
-		bool isHidden = !this.gameObject.IsActiveInHierarchy();
+		// Uses the row's own active state, so a row under an inactive parent is still updated and
+		// stays as requested when the parent is reactivated.
+		bool isHidden = !this.gameObject.activeSelf;
 		if (is_hide == isHidden)
 		{
 			return;
