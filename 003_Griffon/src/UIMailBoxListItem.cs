@@ -458,13 +458,14 @@ public class UIMailBoxListItem : UIListItemBase
             // Mail with unclaimed attachments asks with question 1001 instead of 1000 before
             // deleting.
             int questionID = receivedMailInfo.IsRemainedPresents == true ? 1001 : 1000;
+            var receivedMailId = receivedMailInfo.Id;
 
             CommonDialog.Open_OkCancel(StringTableHelper.GetStringData((uint)StringTable.IDSheet.MailWindow, (uint)questionID),
                     () => // Ok
                     {
-                        // The lambda reads receivedMailInfo when Ok is pressed; if the row was
-                        // rebound or closed meanwhile, it refers to another mail or is null.
-                        Griffon.Models.MailModel.Get().SelectReceivedMailModel.RemoveReceivedMail(receivedMailInfo.Id, () =>
+                        // The id is taken when the dialog opens, so the confirmed mail is the one
+                        // deleted even if the row was rebound or closed meanwhile.
+                        Griffon.Models.MailModel.Get().SelectReceivedMailModel.RemoveReceivedMail(receivedMailId, () =>
                                 {
                                 });
                     },
@@ -474,10 +475,11 @@ public class UIMailBoxListItem : UIListItemBase
         if (sendMailInfo != null)
         {
             // 수신자의 동의 없이 보낸상자에서 보낸 메일을 지울 수 있도록 즉시 삭제 팝업을 표시하도록 한다.
+            var sendMailId = sendMailInfo.Id;
             CommonDialog.Open_OkCancel(StringTableHelper.GetStringData((uint)StringTable.IDSheet.MailWindow, (uint)1000),
                     () =>// Ok
                     {
-                        Griffon.Models.MailModel.Get().SelectSendMailModel.RemoveSendMail(sendMailInfo.Id, () =>
+                        Griffon.Models.MailModel.Get().SelectSendMailModel.RemoveSendMail(sendMailId, () =>
                                 {
                                 });
                     },
