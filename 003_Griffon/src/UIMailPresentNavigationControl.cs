@@ -17,7 +17,7 @@ public class UIMailPresentNavigationControl : UINavigationControl
 
 	protected override bool IsHideThisRequest(UINavigationRequest request)
 	{
-		if (!base.IsShowThisRequest(request))
+		if (!base.IsHideThisRequest(request))
 		{
 			return false;
 		}
