@@ -170,6 +170,7 @@ public class UINavigationControl : GriffonBehaviour
 	/// </summary>
 	protected void ShowNavigation(bool show)
 	{
+		isShow = show;
 		if (show)
 		{
 			if (navigationUI == null)
@@ -178,6 +179,10 @@ public class UINavigationControl : GriffonBehaviour
 				// this control and takes this object's layer.
 				loadNotification.OnResult = delegate(object obj)
 				{
+					if (!isShow)
+					{
+						return;
+					}
 					GameObject prefab = obj as GameObject;
 					GameObject instance = UnityEngine.Object.Instantiate(prefab) as GameObject;
 					instance.transform.parent = this.transform;
