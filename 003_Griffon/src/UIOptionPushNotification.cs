@@ -181,8 +181,8 @@ public class UIOptionPushNotification : WindowBase
 
 			SetSwitch(enableStartPvpButton, disableStartPvpButton, enable);
 
-			// This local setting sends the invite PvP server type, not a type of its own.
-			SendOption(PUSH_NOTIFICATION_TYPE.TYPE_INVITE_PVP, enable);
+			// This local setting resends the current invite PvP server value, not a type of its own.
+			SendOption(PUSH_NOTIFICATION_TYPE.TYPE_INVITE_PVP, config.isEnablePushNotificationInvitePvP);
 		}
 	}
 
