@@ -38,11 +38,11 @@ public class UIPositionClampParent : GriffonBehaviour
 		UIPositionClampChild[] children = childList;
 		foreach (UIPositionClampChild child in children)
 		{
-			// Stops at the first null or inactive child instead of skipping it, so the children
-			// after it are not clamped that frame.
+			// Skips a null or inactive child, so the children after it are still clamped that
+			// frame.
 			if (child == null || !child.gameObject.IsActiveInHierarchy())
 			{
-				break;
+				continue;
 			}
 			child.OnUpdateClampParent(clamp_w, clamp_h);
 		}
