@@ -72,7 +72,10 @@ public class UIProductionAnimController : GriffonBehaviour
             animState.time = animEndTime;
         }
 
-        animState = null;
+        if (IsPlay == false)
+        {
+            animState = null;
+        }
     }
 
     /// <summary>
@@ -150,7 +153,7 @@ public class UIProductionAnimController : GriffonBehaviour
         {
             foreach (AnimationState state in anim)
             {
-                if (state.clip.name.CompareTo(name) == 0)
+                if (state.name.CompareTo(name) == 0 || state.clip.name.CompareTo(name) == 0)
                 {
                     return state;
                 }
