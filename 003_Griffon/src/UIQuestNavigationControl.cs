@@ -23,7 +23,7 @@ public class UIQuestNavigationControl : UINavigationControl
 
 	protected override bool IsHideThisRequest(UINavigationRequest request)
 	{
-		if (!base.IsShowThisRequest(request))
+		if (!base.IsHideThisRequest(request))
 		{
 			return false;
 		}
