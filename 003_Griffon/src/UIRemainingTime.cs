@@ -109,6 +109,14 @@ public class UIRemainingTime : GriffonBehaviour
       EndAt = endAt.Value.ToUniversalTime();
 
       IsInitialize = true;
+
+      // Restarts the countdown on an active display, as it may already have stopped at zero.
+      if (this.isActiveAndEnabled)
+      {
+        this.StopCoroutine(this.coroutine);
+        this.coroutine = this.UpdateTime();
+        this.StartCoroutine(this.coroutine);
+      }
     }
 
     // A null end time hides the whole display.
