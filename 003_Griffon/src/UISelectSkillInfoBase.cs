@@ -81,8 +81,7 @@ public abstract class UISelectSkillInfoBase : GriffonBehaviour
             this.MagicalPower.text = this.activeSkillNode.MagicPower.ToString("0.##");
 
             // Only the first ConditionIconNameList.Count slots get a condition; surplus UI slots
-            // are hidden. This path never re-activates a slot, so OnOpen's hiding stays in effect
-            // here.
+            // are hidden. A slot that receives a condition is shown again by SetCondition.
             int limit = levelSkillData.ConditionIconNameList.Count;
             for (int i = 0; i < this.ConditionIconUIList.Count; ++i)
             {
@@ -106,8 +105,8 @@ public abstract class UISelectSkillInfoBase : GriffonBehaviour
     // ウィンドウが開かれたときに呼び出されるイベント
     public void OnOpen()
     {
-        // Every condition icon starts hidden when the window opens; UpdateSelectSkill only hides
-        // the surplus and never turns a slot back on.
+        // Every condition icon starts hidden when the window opens; UpdateSelectSkill shows the
+        // slots it fills and hides the surplus.
         for (int i = 0; i < this.ConditionIconUIList.Count; ++i)
         {
             this.ConditionIconUIList[i].gameObject.SetActive(false);
