@@ -139,10 +139,22 @@ public class UISharedMonsterGachaMenu : WindowBase
 	{
 		int medal_count;
 		LotteryData data = GetMedalGachaInfo( out medal_count, out InfoTargetItemCode, out UserTargetItemCode );
+		int use_count = 0;
+		foreach( StackItemModelInfo info in StackItemModel.Get().GetLineup(STACKED_ITEM_TYPE.MEDAL, false) )
+		{
+			if( info.ID == UserTargetItemCode )
+			{
+				use_count = info.Count;
+			}
+		}
+		if( use_count != 0 )
+		{
+			data = LotteryTableHelper.GetLotteryData( ShareMonsterLotteryID + UserTargetItemCode );
+		}
         int price_once = data.cost;
 		// Capped at 10 draws. For example, 35 medals at a cost of 10 gives 3, and a count below 2
 		// is set to 0. A cost of 0 would divide by zero here.
-		TogetherCount = Mathf.Min( medal_count / price_once, 10 );
+		TogetherCount = Mathf.Min( use_count / price_once, 10 );
 		//2個以上引けないなら全く表示しない
 		if(TogetherCount < 2)
 		{
@@ -159,7 +171,7 @@ public class UISharedMonsterGachaMenu : WindowBase
 
 		//メダルが足りなかったらボタン自体を押せなくする
 
-		onceGachaButton.SetButtonLock( medal_count < price_once );
+		onceGachaButton.SetButtonLock( use_count < price_once );
 		togetherGachaButton.SetButtonLock( TogetherCount == 0 );
 
 		medalLabel.text = medal_count.ToString();
