@@ -126,8 +126,7 @@ public class UISkillLearning : WindowBase
             conditionUI.gameObject.SetActive(false);
         }
 
-        // The button is locked at max level; Open unlocks it again without checking, so the last
-        // Setup before Open decides nothing once it opens.
+        // The button is locked at max level; Open applies the same lock again.
         this.LearningButton.SetButtonLock(this.skillNode.IsMaxLevel);
         if (false == this.skillNode.IsLearnt)
         {
@@ -163,8 +162,8 @@ public class UISkillLearning : WindowBase
     public override void Open()
     {
         base.Open();
-        // Unlocks both buttons unconditionally, which overrides the max-level lock set in Setup.
-        this.LearningButton.SetButtonLock(false);
+        // Unlocks the cancel button, and the learn button unless the skill is at max level.
+        this.LearningButton.SetButtonLock(this.skillNode.IsMaxLevel);
         this.CancelButton.SetButtonLock(false);
         this.NextLevel.VisibleItem(this.skillNode.IsLearnt);
         this.ShowAbnormalStatusIcon();
