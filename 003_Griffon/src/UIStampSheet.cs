@@ -338,9 +338,11 @@ public class UIStampSheet : WindowBase
 				(_) => {
 					// 新規で追加したエフェクトは最前面にしておきたい
 					for (int i = 0; i < this.itemList.Count; ++i) {
-						// All stamp items are turned off once the effect is added so the effect
-						// stays in front.
+						// Each stamp item is toggled off and back to its earlier state once the
+						// effect is added so the effect stays in front.
+						bool wasActive = this.itemList[i].gameObject.activeSelf;
 						this.itemList[i].gameObject.SetActive(false);
+						this.itemList[i].gameObject.SetActive(wasActive);
 					}
 					this.lineUp.Reposition();
 					// Reposition is called twice in a row here.
