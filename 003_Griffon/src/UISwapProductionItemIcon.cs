@@ -11,14 +11,16 @@ public class UISwapProductionItemIcon : UISwapProductionImage
     private UIStackItemIcon stackItemIcon;
 
     /// <summary>
-    /// One notification is shared by both icon kinds; a pending load's OnResult is replaced when
+    /// Each icon kind has its own notification; a pending load's OnResult is cleared when
     /// the other kind is requested before it completes.
     /// </summary>
     private ResourcesManager.LoadNotification loadNotification = new ResourcesManager.LoadNotification();
+    private ResourcesManager.LoadNotification stackLoadNotification = new ResourcesManager.LoadNotification();
 
     private void OnDestroy()
     {
         loadNotification.OnResult = null;
+        stackLoadNotification.OnResult = null;
     }
 
     /// <summary>
@@ -36,6 +38,8 @@ public class UISwapProductionItemIcon : UISwapProductionImage
     /// <param name="item">アイテムマスタデータ</param>
     public void SetItem(EquipmentItem item)
     {
+
+        stackLoadNotification.OnResult = null;
 
         // 装備アイテム
         if(item != null)
@@ -93,12 +97,14 @@ public class UISwapProductionItemIcon : UISwapProductionImage
     public void SetStackItem(StackItem item)
     {
 
+        loadNotification.OnResult = null;
+
         // アイテム
         if(item != null)
         {
             if(stackItemIcon == null)
             {
-                loadNotification.OnResult = delegate (object obj) {
+                stackLoadNotification.OnResult = delegate (object obj) {
                     GameObject iconObj = obj as GameObject;
 
                     stackItemIcon = UIStackItemIcon.SetupStackItemIcon(iconObj, gameObject, new Vector3(0.0f, 0.0f, 0.0f), new Vector3(m_imageWidth, m_imageHeight, 1.0f));
@@ -106,7 +112,7 @@ public class UISwapProductionItemIcon : UISwapProductionImage
                     stackItemIcon.SetItem(item.Icon);
                 };
 
-                ResourcesManager.GetInstance().DataLoad(ResourceID.ProductionStackItemIcon, loadNotification);
+                ResourcesManager.GetInstance().DataLoad(ResourceID.ProductionStackItemIcon, stackLoadNotification);
             }
             else
             {
