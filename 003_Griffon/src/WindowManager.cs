@@ -126,6 +126,7 @@ public class WindowManager : MonoInstance< WindowManager >
 	{
 		// 対象のウィンドウを生成しているかどうか
 		int _index = ( int )index;
+		if ( 157 <= _index ) return;
 		// A window already created is never created again, and generator_action is not called in
 		// that case.
 		if ( m_windowList[ _index ] != null )
