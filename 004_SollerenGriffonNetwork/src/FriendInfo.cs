@@ -411,9 +411,9 @@ namespace Solleren.Griffon.Network
 		{
             List<string> json = new List<string>();
             json.Add("\"id\":" + this.Id.ToString());
-            // Name and Comment are placed between quotes exactly as stored. A null string becomes
-            // an empty pair of quotes, because concatenating null yields no characters.
-            json.Add("\"name\":\"" + this.Name + "\"");
+            // Name and Comment are written as JSON strings, escaped by LitJson. A null string
+            // becomes an empty pair of quotes.
+            json.Add("\"name\":" + new JsonData(this.Name ?? "").ToJson());
             // Nullable members are written as the JSON literal null rather than left out. This
             // keeps every key present in the output, and Create turns such a key back into a null
             // member.
@@ -437,7 +437,7 @@ namespace Solleren.Griffon.Network
             json.Add("\"angle\":" + this.Angle.ToString());
             json.Add("\"playState\":" + this.PlayState.ToString());
             json.Add("\"totalPower\":" + this.TotalPower.ToString());
-            json.Add("\"comment\":\"" + this.Comment + "\"");
+            json.Add("\"comment\":" + new JsonData(this.Comment ?? "").ToJson());
             json.Add("\"friendship\":" + this.Friendship.ToString());
             json.Add("\"masterAllianceCode\":" + ((this.MasterAllianceCode == null) ? "null" : this.MasterAllianceCode.ToString()));
             json.Add("\"mercenaryCount\":" + this.MercenaryCount.ToString());
