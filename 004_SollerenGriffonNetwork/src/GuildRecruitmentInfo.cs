@@ -115,20 +115,20 @@ namespace Solleren.Griffon.Network
         /// </summary>
         public override string ToString()
         {
-            // Builds the JSON text by hand. String fields are wrapped in quotes but never escaped,
-            // so a quote, backslash or line break in Name, MasterName or Comment passes into the
-            // output as it stands. A null string field becomes "" rather than JSON null.
+            // Builds the JSON text by hand. String fields are written as JSON strings escaped by
+            // LitJson, so a quote, backslash or line break in Name, MasterName or Comment is written
+            // as a JSON escape sequence. A null string field becomes "" rather than JSON null.
             string[] strs = new string[] {
                 "\"id\":" + Id.ToString(),
-                "\"name\":\"" + Name + "\"",
-                "\"masterName\":\"" + MasterName + "\"",
+                "\"name\":" + new JsonData(Name ?? "").ToJson(),
+                "\"masterName\":" + new JsonData(MasterName ?? "").ToJson(),
                 "\"rank\":" + Rank.ToString(),
                 "\"population\":" + Population.ToString(),
                 "\"maxPopulation\":" + MaxPopulation.ToString(),
                 "\"masterAllianceCode\":" + MasterAllianceCode.ToString(),
                 "\"contributionRanking\":" + ContributionRanking.ToString(),
                 "\"gexpRanking\":" + GexpRanking.ToString(),
-                "\"comment\":\"" + Comment + "\"",
+                "\"comment\":" + new JsonData(Comment ?? "").ToJson(),
             };
             // Keys are joined with commas in the fixed order above. For Id 5 and Name "A", the
             // output begins {"id":5,"name":"A",...
