@@ -207,11 +207,11 @@ public class UIBtlResultTreasureBox : WindowBase
 
 			// A tap sets isRequestClose. That cuts the effect short but does not skip the steps
 			// after it.
-			while (effec.isPlaying() && !isRequestClose)
+			while (effec != null && effec.isPlaying() && !isRequestClose)
 			{
 				yield return null;
 			}
-			Destroy(effec.gameObject);
+			if (effec != null) Destroy(effec.gameObject);
 
 			// ドロップエフェクト->ボックス更新間の、オクラホママキシマキンGO!スキップ禁止区間を無くするために挿入
 			EnableTapToSkip();
@@ -243,11 +243,11 @@ public class UIBtlResultTreasureBox : WindowBase
 					yield return null;
 				}
 
-				while (effec.isPlaying() && !isRequestClose)
+				while (effec != null && effec.isPlaying() && !isRequestClose)
 				{
 					yield return null;
 				}
-				Destroy(effec.gameObject);
+				if (effec != null) Destroy(effec.gameObject);
 			}
 
 			// ドロップエフェクト->ボックス更新間の、オクラホママキシマキンGO!スキップ禁止区間を無くするために挿入
