@@ -276,5 +276,26 @@ namespace Griffon.Tests
 			EngineLoop.Run(60);                                             // 1 s: closed (0.6 s) well before its 2 s were over
 			Assert.False(drama.IsOpen() || charas.IsPauseAllAI);
 		}
+
+		// A drama closed while its line is held and at once requested again holds the new line its
+		// full 2 s: the closed run stops where it was and does not close the window at its own end.
+		[Fact]
+		public void DramaClosedAndRequestedAgainAtOnceHoldsTheNewLineItsFullTime()
+		{
+			var window = UiTests.Prefab<UICharacterDrama>("CharacterDrama");
+			BattleTests.Parts(window, "colliderParent", "leftCharacter", "rightCharacter", "filterSprite", "pleaseTapObject", "productionSkipObject");
+			UiTests.Register("WindowIndex/CharacterDrama", window);
+			var line = new CharacterDramaData { index = 1, target = CharacterDramaTarget.AnalysisOnly, text = "", tapDelay = 2f };
+			UiTests.StartGame(new GriffonDatabase { CharacterDramaTable = new Dictionary<int, List<CharacterDramaData>> { { 1, new List<CharacterDramaData> { line } } } });
+			UICharacterDrama.Play(1, 1);
+			UICharacterDrama drama = null;
+			Assert.True(EngineLoop.RunUntil(() => (drama = Object.FindObjectOfType<UICharacterDrama>()) != null && drama.IsOpen(), 100));
+			EngineLoop.Run(30);
+			drama.Close();
+			UICharacterDrama.Play(1, 1);
+			float requested = Time.time;
+			Assert.True(EngineLoop.RunUntil(() => !drama.IsOpen(), 300));
+			Assert.InRange(Time.time - requested, 2.5f, 2.7f);             // its 2 s, and 0.6 s to close
+		}
 	}
 }
