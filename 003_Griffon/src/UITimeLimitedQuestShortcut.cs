@@ -77,9 +77,9 @@ public class UITimeLimitedQuestShortcut : GriffonBehaviour
 			QuestAreaLocationData area = QuestAreaLocationTableHelper.GetQuestAreaLocationData(info.Code);
 			if (QuestAreaParamManager.IsUnlockArea(area, null))
 			{
-				SetupOpened(info, area);
 				WindowBase.CloseWnd(closedWindow);
 				WindowBase.OpenWnd(openedWindow);
+				SetupOpened(info, area);
 				Reposition();
 				return;
 			}
