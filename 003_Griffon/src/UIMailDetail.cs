@@ -528,13 +528,15 @@ public class UIMailDetail : WindowBase
         {
             // Unclaimed attachments switch the confirmation to question 1001.
             int questionID = receivedMailInfo.IsRemainedPresents == true ? 1001 : 1000;
+            var receivedMailModel = receivedMailInfo.ParentModel;
+            var receivedMailId = receivedMailInfo.Id;
 
             CommonDialog.Open_OkCancel(StringTableHelper.GetStringData((uint)StringTable.IDSheet.MailWindow, (uint)questionID),
                     () => // Ok
                     {
                         // After a server delete the view returns to the received mailbox, since
                         // this mail no longer exists.
-                        receivedMailInfo.ParentModel.RemoveReceivedMail(receivedMailInfo.Id, () =>
+                        receivedMailModel.RemoveReceivedMail(receivedMailId, () =>
                                 {
                                     UIMailMenu.Get((UIMailMenu window) =>
                                         {
@@ -548,11 +550,13 @@ public class UIMailDetail : WindowBase
         if (sendMailInfo != null)
         {
             // 수신자의 동의 없이 보낸상자에서 보낸 메일을 지울 수 있도록 즉시 삭제 팝업을 표시하도록 한다.
+            var sendMailModel = sendMailInfo.ParentModel;
+            var sendMailId = sendMailInfo.Id;
             CommonDialog.Open_OkCancel(StringTableHelper.GetStringData((uint)StringTable.IDSheet.MailWindow, (uint)1000),
                     () =>// Ok
                     {
                         // After deletion the sent mailbox list is reopened.
-                        sendMailInfo.ParentModel.RemoveSendMail(sendMailInfo.Id, () =>
+                        sendMailModel.RemoveSendMail(sendMailId, () =>
                                 {
                                     UIMailMenu.Get((UIMailMenu window) =>
                                         {
