@@ -1086,11 +1086,12 @@ public class PermanentWindow : WindowBase
 			Vector3 itemPos = scrollerTrans.InverseTransformPoint( lineItem.gameObject.transform.position );
 			itemPos -= scrollCenter;
 
-			// The first item is always taken as a seed, whatever its position.
+			// The first item is taken as a seed, and a visible item replaces it when it lies left
+			// of the clip.
 			if( result == null ||
 
 				( clipLeft.HasValue && clipLeft.Value < itemPos.x &&
-					itemPos.x < resultPos.x )
+					( itemPos.x < resultPos.x || resultPos.x <= clipLeft.Value ) )
 				)
 			{
 				resultPos = itemPos;
