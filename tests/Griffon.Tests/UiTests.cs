@@ -772,6 +772,27 @@ namespace Griffon.Tests
 		}
 
 		[Fact]
+		public void MailBoxRow_DeletesTheMailWhoseDeleteWasConfirmed_ThoughTheListRebindsTheRowMeanwhile()
+		{
+			_server.Answers["/v1/mails/remove_received_mails"] = (200, "{\"receivedMailInfos\":[]}");
+			RegisterCommonDialog();
+			StartGame(new GriffonDatabase());
+			var row = new GameObject("MailBoxListItem").AddComponent<UIMailBoxListItem>();
+			BattleTests.Parts(row, "destinationLabel", "timeLabel", "titleLabel", "deleteButton", "receiveButton", "receiveButtonLabel", "equipItemIconRoot", "stackItemIconRoot",
+				"protectedIcon", "mailIcon", "presentIcon", "replyIcon", "cpIcon", "goldIcon", "presentNameLabel");
+			var mails = MailModel.Get().SelectReceivedMailModel;
+			foreach (int id in new[] { 5, 6 }) mails.AddReceivedMailInfo(new ReceivedMailInfo { Id = id });
+			row.SetInfo(mails.FindMailInfo(5));
+
+			row.SendMessage("OnMailDelete", row.gameObject);   // as its delete button sends it
+			row.SetInfo(mails.FindMailInfo(6));
+			ClickOk();
+			RunUntil(() => _server.Requests.Any(r => r.path == "/v1/mails/remove_received_mails"));
+
+			Assert.Contains("[5]", _server.Requests.Single(r => r.path == "/v1/mails/remove_received_mails").body);
+		}
+
+		[Fact]
 		public void ChatLobbyAuth_ReachesTheRoomServer_WithTheSessionAndAnEmptyRoomToken()
 		{
 			int port = ActionProtocolTests.FreePort();
