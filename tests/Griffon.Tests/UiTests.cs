@@ -772,6 +772,17 @@ namespace Griffon.Tests
 		}
 
 		[Fact]
+		public void GuildBoardComment_NotYetLikedByThePlayer_ShowsItsLikeButton()
+		{
+			var row = new GameObject("GuildBoardCommentListItem").AddComponent<UIGuildBoardCommentListItem>();
+			BattleTests.Parts(row, "commentLabel", "likeButton");
+
+			row.SetItem(new GuildBoardCommentModelInfo(new CommentInfo { Id = 1, BoardId = 2, Body = "hello" }, 1));
+
+			Assert.True(row.transform.Find("likeButton").gameObject.activeSelf);
+		}
+
+		[Fact]
 		public void MailBoxRow_DeletesTheMailWhoseDeleteWasConfirmed_ThoughTheListRebindsTheRowMeanwhile()
 		{
 			_server.Answers["/v1/mails/remove_received_mails"] = (200, "{\"receivedMailInfos\":[]}");
