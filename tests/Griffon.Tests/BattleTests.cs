@@ -346,7 +346,7 @@ namespace Griffon.Tests
 			UiTests.Register("WindowIndex/StandbyRoomUI", room);
 			var slot = UiTests.Prefab<StandbyRoomCharacterInfoUI>("StandbyRoomCharacterInfo");
 			slot.gameObject.AddComponent<UILineUpItem>();
-			Parts(slot, "charaName", "level", "jobIcon", "roomMaster", "stamina", "recruit", "recruitNormalSprite", "recruitHelpQuestSprite", "powerLabel", "FamePointLabel", "state", "stateSprite", "eventButton", "helpObject");
+			Parts(slot, "charaName", "level", "jobIcon", "roomMaster", "stamina", "recruit", "recruitNormalSprite", "recruitHelpQuestSprite", "powerLabel", "FamePointLabel", "state", "stateSprite", "eventButton", "eventButtonLabel", "helpObject");
 			Parts(slot.GetComponentInChildren<UIJobIcon>(true), "icon");
 			Parts(slot.GetComponentInChildren<UIStaminaGauge>(true), "m_gaugeSprite", "staminaLabel");
 			UiTests.Register("ResourceID/StandbyRoomCharacterInfo", slot);
@@ -395,7 +395,7 @@ namespace Griffon.Tests
 		// lets a second player join (then inTheRoom runs), then (as the host's start) sends
 		// quest_stage_initialize and answers each request, each noted in asked. Once the quest plays,
 		// it hands back the action server's sender.
-		SenderServer PlayQuestFromTheStart(NetworkApiTests.ApiServer api, List<string> asked, Action inTheRoom)
+		SenderServer PlayQuestFromTheStart(NetworkApiTests.ApiServer api, List<string> asked, Action<SenderServer, DispatcherServer> inTheRoom)
 		{
 			UiTests.RegisterWaitingWindows();
 			GameMainObject game = CoreTests.StartToTitle();
@@ -438,7 +438,7 @@ namespace Griffon.Tests
 			Func<string[]> names = () => UnityEngine.Object.FindObjectOfType<StandbyRoomUI>()?.GetComponentsInChildren<UILabel>(true).Where(l => l.name.StartsWith("overhead")).Select(l => l.text).ToArray();
 			Assert.True(EngineLoop.RunUntil(() => { Thread.Sleep(1); send?.Connection.SendQueueFunction(); return names()?[1] == "q"; }, 3000));
 			Assert.Equal(new[] { "p", "q", "", "" }, names());
-			inTheRoom?.Invoke();
+			inTheRoom?.Invoke(send, server);
 			// The stage has one rect effect, at an event location not yet active.
 			Resources.Register("Effect/EF_07001", EngineLoop.NewPrefab("EF_07001"));
 			send.Sendquest_stage_initialize(1, 0, new questid_struct { master_quest_code = 2 }, 1, new[] { new eventlocation { eventlocid = 1, onstageid = 1, type = "RECT_EFFECT", triggereventid = 7001 } },
@@ -456,7 +456,7 @@ namespace Griffon.Tests
 			using var api = new NetworkApiTests.ApiServer(3000);
 			var asked = new List<string>();
 			WindowBase menu = null;
-			SenderServer send = PlayQuestFromTheStart(api, asked, () =>
+			SenderServer send = PlayQuestFromTheStart(api, asked, (_, _) =>
 			{
 				// The room master's option menu, from the standby room's menu button: its room setting
 				// opens on the room's quest, and its back closes the menu.
@@ -502,6 +502,32 @@ namespace Griffon.Tests
 			UiTests.Click(menu = UiTests.OpenedWindow(Window.WindowIndex.BattleOptionMenu), "giveUp");
 			Assert.False(menu.IsOpen());
 			Assert.True(EngineLoop.RunUntil(() => { Thread.Sleep(1); return asked.Contains("retire"); }, 3000));
+		}
+
+		// The host hands the room to the member its dialog names, though he leaves and another takes
+		// his slot before OK.
+		[Fact]
+		public void StandbyRoomHostChangeGoesToTheMemberTheDialogNamed()
+		{
+			using var api = new NetworkApiTests.ApiServer(3000);
+			uint? newHost = null;
+			PlayQuestFromTheStart(api, new List<string>(), (send, server) =>
+			{
+				server.standbyroom_request_hostchange += id => newHost = id;
+				UiTests.RegisterCommonDialog();
+				MonoInstance<BtlUIMain>.GetInstance().TransferMasterMode(true);
+				var slot = UnityEngine.Object.FindObjectsOfType<StandbyRoomCharacterInfoUI>().Single(s => s.ObjectID == 2);
+				slot.SendMessage("OnClickEvent", slot.gameObject);
+				var dialog = UiTests.OpenedWindow(Window.WindowIndex.CommonDialog);
+				send.Sendexit_player(2);
+				var joiner = Self();
+				(joiner.objectid, joiner.slotno, joiner.personaldata.name) = (3, 1, "r");
+				send.Sendjoin_newplayer(joiner);
+				Assert.True(EngineLoop.RunUntil(() => { Thread.Sleep(1); send.Connection.SendQueueFunction(); return slot.ObjectID == 3; }, 3000));
+				UiTests.Click(dialog, "OK");
+				Assert.True(EngineLoop.RunUntil(() => { Thread.Sleep(1); return newHost != null; }, 3000));
+			});
+			Assert.Equal(2u, newHost);
 		}
 
 		// From the start, as a row of the PvP room list joins its room: this machine's action server

@@ -145,7 +145,7 @@ namespace Griffon.Tests
 		}
 
 		// The common dialog as its prefab holds it: OK and Cancel in the normal button row.
-		static void RegisterCommonDialog()
+		internal static void RegisterCommonDialog()
 		{
 			var dialog = Prefab<CommonDialog>("CommonDialog");
 			foreach (string parent in new[] { "m_btnParent", "m_cpbtnParent", "m_customParent", "m_board" }) Set(dialog, parent, Child<UIWidget>(dialog, parent).gameObject);
