@@ -206,13 +206,12 @@ namespace Solleren.Griffon.Network
         public override string ToString()
         {
             // The output follows the JSON shape of the reply, with the keys in the order they are
-            // read in Create. Name goes between quotes as it stands and is not escaped, so a quote
-            // or backslash in it gives invalid JSON. A null Name prints as "name":"" because
-            // concatenation turns null into an empty string.
+            // read in Create. Name is written as an escaped JSON string, so a quote or backslash in
+            // it keeps the JSON valid. A null Name prints as "name":"".
             string[] elements = new string[]
             {
                 "\"id\":" + Id.ToString(),
-                "\"name\":\"" + Name + "\"",
+                "\"name\":" + new JsonData(Name ?? "").ToJson(),
                 "\"gender\":" + Gender.ToString(),
                 "\"hairstyle\":" + Hairstyle.ToString(),
                 "\"haircolor\":" + Haircolor.ToString(),
