@@ -37,16 +37,16 @@ namespace Solleren.Griffon.Network
         }
 
         /// <summary>
-        /// All three fields are written as quoted strings with no escaping, so a null value prints
-        /// as "" and a quote in Value breaks the JSON.
+        /// All three fields are written as escaped JSON strings, so a null value prints
+        /// as "" and a quote in Value keeps the JSON valid.
         /// </summary>
         public override string ToString()
         {
             var args = new List<string>
             {
-                "\"key\":\"" + Key + "\"",
-                "\"type\":\"" + Type + "\"",
-                "\"value\":\"" + Value + "\"",
+                "\"key\":" + new JsonData(Key ?? "").ToJson(),
+                "\"type\":" + new JsonData(Type ?? "").ToJson(),
+                "\"value\":" + new JsonData(Value ?? "").ToJson(),
             };
             return "{" + string.Join(",", args.ToArray()) + "}";	
         }
