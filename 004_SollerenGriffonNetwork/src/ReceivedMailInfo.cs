@@ -154,9 +154,8 @@ namespace Solleren.Griffon.Network
 
 		/// <summary>
 		/// Keys are printed in a fixed order. Nullable ints print null when empty, and a null
-		/// string such as SenderName prints as two quotes with nothing between them, because
-		/// concatenating null yields an empty string. String values are inserted between quotes
-		/// exactly as stored.
+		/// string such as SenderName prints as two quotes with nothing between them. String values
+		/// are written as escaped JSON strings.
 		/// </summary>
 		public override string ToString() {
 			string[] elements = {
@@ -164,9 +163,9 @@ namespace Solleren.Griffon.Network
 				"\"sentMailId\":" + (SentMailId.HasValue ? SentMailId.ToString() : "null"),
 				"\"senderId\":" + (SenderId.HasValue ? SenderId.ToString() : "null"),
 				"\"userId\":" + UserId.ToString(),
-				"\"senderName\":\"" + SenderName + "\"",
-				"\"subject\":\"" + Subject + "\"",
-				"\"content\":\"" + Content + "\"",
+				"\"senderName\":" + new JsonData(SenderName ?? "").ToJson(),
+				"\"subject\":" + new JsonData(Subject ?? "").ToJson(),
+				"\"content\":" + new JsonData(Content ?? "").ToJson(),
 				"\"mailCategory\":" + MailCategory.ToString(),
 				"\"masterItemCode\":" + (MasterItemCode.HasValue ? MasterItemCode.ToString() : "null"),
 				"\"prefixSlotCount\":" + (PrefixSlotCount.HasValue ? PrefixSlotCount.ToString() : "null"),
