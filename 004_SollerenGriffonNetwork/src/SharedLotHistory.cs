@@ -85,8 +85,8 @@ namespace Solleren.Griffon.Network
         }
 
         /// <summary>
-        /// Concatenates values without escaping, so a quote in UserName, ItemName or RarityName
-        /// makes the output invalid JSON; null strings print as "".
+        /// Writes strings as escaped JSON strings, so a quote in UserName, ItemName or RarityName
+        /// keeps the output valid JSON; null strings print as "".
         /// </summary>
         public override string ToString()
         {
@@ -94,12 +94,12 @@ namespace Solleren.Griffon.Network
             {
                 "\"id\":" + Id,
                 "\"userId\":" + UserId,
-                "\"userName\":\"" + UserName + "\"",
+                "\"userName\":" + new JsonData(UserName ?? "").ToJson(),
                 "\"itemIconId\":" + ItemIconId,
                 "\"itemCode\":" + ItemCode,
-                "\"itemName\":\"" + ItemName + "\"",
+                "\"itemName\":" + new JsonData(ItemName ?? "").ToJson(),
                 "\"rarity\":" + Rarity,
-                "\"rarityName\":\"" + RarityName + "\"",
+                "\"rarityName\":" + new JsonData(RarityName ?? "").ToJson(),
                 "\"createdAt\":" + CreatedAt,
             };
             return "{" + string.Join(",", args.ToArray()) + "}";	
