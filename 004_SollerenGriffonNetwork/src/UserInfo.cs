@@ -100,9 +100,9 @@ namespace Solleren.Griffon.Network
 		{
 			// Each entry is one "key":value pair. The pairs are joined with commas and wrapped in
 			// braces on return. For example, Id = 7 gives "\"id\":7" and Name = "Ann" gives
-			// "\"name\":\"Ann\"". String fields are placed between quotes exactly as they are,
-			// with no escaping, so a quote or backslash inside Name, InvitationCode, NoahGuid,
-			// TnkId or Comment ends up raw in the output. If a string is null it writes as an
+			// "\"name\":\"Ann\"". String fields are written as JSON strings escaped by LitJson,
+			// so a quote or backslash inside Name, InvitationCode, NoahGuid, TnkId or Comment
+			// is escaped in the output. If a string is null it writes as an
 			// empty quoted value (""), not as JSON null. CharacterIds and ItemIds have to be
 			// non-null here, because the Select calls dereference them.
 			var contents = new [] {
@@ -118,7 +118,7 @@ namespace Solleren.Griffon.Network
 				"\"rank\":" + Rank.ToString(),
 				"\"totalExp\":" + TotalExp.ToString(),
 				"\"fame\":" + Fame.ToString(),
-				"\"name\":\"" + Name + "\"",
+				"\"name\":" + new LitJson.JsonData(Name ?? "").ToJson(),
 				"\"coin\":" + Coin.ToString(),
 				"\"crystal\":" + Crystal.ToString(),
 				"\"guildId\":" + GuildId.ToString(),
@@ -138,19 +138,19 @@ namespace Solleren.Griffon.Network
 				"\"isInitialTemporaryLeave\":" + ((IsInitialTemporaryLeave) ? "true" : "false"),
 				"\"inventorySize\":" + InventorySize.ToString(),
 				"\"maxCharacterSlot\":" + MaxCharacterSlot.ToString(),
-				"\"invitationCode\":\"" + InvitationCode + "\"",
+				"\"invitationCode\":" + new LitJson.JsonData(InvitationCode ?? "").ToJson(),
 				"\"invitationSuccessCount\":" + InvitationSuccessCount.ToString(),
 				"\"bonusFinishTime\":" + BonusFinishTime.ToString(),
 				"\"pushNotification\":" + ((PushNotification) ? "true" : "false"),
 				"\"pvpBuffable\":" + ((PvpBuffable) ? "true" : "false"),
-			 "\"noahGuid\":\"" + NoahGuid + "\"",
-				"\"tnkId\":\"" + TnkId + "\"",
+			 "\"noahGuid\":" + new LitJson.JsonData(NoahGuid ?? "").ToJson(),
+				"\"tnkId\":" + new LitJson.JsonData(TnkId ?? "").ToJson(),
 				"\"firstLottery\":" + (FirstLottery.HasValue ? FirstLottery.ToString() : "null"),
 				"\"reviewed\":" + ((Reviewed) ? "true" : "false"),
 				"\"lokAppInstalled\":" + ((LokAppInstalled) ? "true" : "false"),
 				"\"eventAssets\":" + ((EventAssets) ? "true" : "false"),
 				"\"remainingRookieBonuses\":" + RemainingRookieBonuses.ToString(),
-				"\"comment\":\"" + Comment + "\"",
+				"\"comment\":" + new LitJson.JsonData(Comment ?? "").ToJson(),
 				"\"stamina\":" + Stamina.ToString(),
 				"\"staminaUpdatedAt\":" + StaminaUpdatedAt.ToString(),
 			};
