@@ -99,17 +99,17 @@ public class BannerInfo {
 		}
 
 		/// <summary>
-		/// The two string fields are wrapped in quotes as-is. The numbers are written bare. For
+		/// The two string fields are written as escaped JSON strings. The numbers are written bare. For
 		/// example, {"id":1,"imageUrl":"a.png",...}.
 		/// </summary>
 		public override string ToString()
 		{
 			string[] json = new string [] {
 				"\"id\":" + Id,
-				"\"imageUrl\":\"" + ImageUrl + "\"",
+				"\"imageUrl\":" + new JsonData(ImageUrl ?? "").ToJson(),
 				"\"source\":" + Source,
 				"\"transitionDest\":" + TransitionDest,
-				"\"option\":\"" + Option + "\"",
+				"\"option\":" + new JsonData(Option ?? "").ToJson(),
 				"\"beginAt\":" + BeginAt,
 				"\"endAt\":" + EndAt,
 				"\"bannerTarget\":" + BannerTarget
