@@ -69,15 +69,15 @@ public class UserRankingInfo
 
 
     /// <summary>
-    /// Builds a JSON-like string by hand; the name is not escaped, so a quote in it yields invalid
-    /// JSON.
+    /// Builds a JSON-like string by hand; the name is escaped, so a quote in it keeps the
+    /// JSON valid.
     /// </summary>
     public override string ToString()
     {
         string[] array = new string[]
         {
             "\"userId\":" + this.UserId.ToString(),
-            "\"name\":\"" + this.Name + "\"",
+            "\"name\":" + new JsonData(this.Name ?? "").ToJson(),
             "\"ranking\":" + this.Ranking.ToString(),
             "\"comparison\":" + this.Comparison.ToString(),
             "\"allianceCode\":" + this.AllianceCode.ToString(),
