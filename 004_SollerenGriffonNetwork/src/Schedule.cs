@@ -57,8 +57,8 @@ namespace Solleren.Griffon.Network
         }
 
         /// <summary>
-        /// The description is concatenated without escaping, so quotes in it break the JSON output,
-        /// and a null Description prints as "".
+        /// The description is written as an escaped JSON string, so quotes in it keep the JSON output
+        /// valid, and a null Description prints as "".
         /// </summary>
         public override string ToString()
         {
@@ -69,7 +69,7 @@ namespace Solleren.Griffon.Network
                 "\"code\":" + Code,
                 "\"kind\":" + Kind,
                 "\"effect\":" + Effect,
-                "\"description\":\"" + Description + "\"",
+                "\"description\":" + new JsonData(Description ?? "").ToJson(),
             };
             return "{" + string.Join(",", args.ToArray()) + "}";	
         }
