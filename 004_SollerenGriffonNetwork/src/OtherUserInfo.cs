@@ -245,7 +245,7 @@ namespace Solleren.Griffon.Network
         
         /// <summary>
         /// Produces the same keys Create reads. The three string fields, UserId, Name and
-        /// GuildName, are quoted without escaping, so quotes or backslashes in them break the JSON.
+        /// GuildName, are quoted and escaped, so quotes or backslashes in them keep the JSON valid.
         /// A null in any of them prints as an empty string, so the output cannot be told apart from
         /// a real empty value.
         /// </summary>
@@ -254,9 +254,9 @@ namespace Solleren.Griffon.Network
             string[] elements = new string[]
             {
                 "\"id\":" + Id.ToString(),
-                "\"userId\":\"" + UserId + "\"",
+                "\"userId\":" + new JsonData(UserId ?? "").ToJson(),
                 "\"leaderCharacterId\":" + LeaderCharacterId.ToString(),
-                "\"name\":\"" + Name + "\"",
+                "\"name\":" + new JsonData(Name ?? "").ToJson(),
                 "\"stateId\":" + StateId.ToString(),
                 "\"ranking\":" + Ranking.ToString(),
                 "\"rank\":" + Rank.ToString(),
@@ -264,7 +264,7 @@ namespace Solleren.Griffon.Network
                 "\"totalExp\":" + TotalExp.ToString(),
                 "\"totalPower\":" + TotalPower.ToString(),
                 "\"guildId\":" + GuildId.ToString(),
-                "\"guildName\":\"" + GuildName + "\"",
+                "\"guildName\":" + new JsonData(GuildName ?? "").ToJson(),
                 "\"guildPost\":" + GuildPost.ToString(),
                 "\"guildJoinedState\":" + GuildJoinedState.ToString(),
                 "\"guildJoinedAt\":" + GuildJoinedAt.ToString(),
