@@ -57,11 +57,11 @@ namespace Solleren.Griffon.Network
 		/// <returns>現在の<see cref="LotteryInfo"/>を表すJSONフォーマット文字列</returns>
 		public override string ToString()
 		{
-			// Probability is held as a string and written quoted, unescaped and unparsed, so its
-			// format comes straight from the server.
+			// Probability is held as a string and written as an escaped JSON string, unparsed, so
+			// its format comes straight from the server.
 			List<string> s = new List<string>(){
 				"\"rarity\":" + this.Rarity,
-				"\"probability\":\"" + this.Probability + "\"",
+				"\"probability\":" + new JsonData(this.Probability ?? "").ToJson(),
 			};
 			return "{" + string.Join(",", s) + "}";
 		}
