@@ -96,16 +96,16 @@ namespace Solleren.Griffon.Network
         }
 
         /// <summary>
-        /// Strings are wrapped in quotes without escaping, so a quote or backslash in Subject or
-        /// Body produces invalid JSON, and a null Subject prints as "". Empty nullable fields print
+        /// Strings are written as escaped JSON strings, so a quote or backslash in Subject or
+        /// Body stays valid JSON, and a null Subject prints as "". Empty nullable fields print
         /// as JSON null.
         /// </summary>
         public override string ToString()
         {
             string[] messages =
                 new string[]{
-                    "\"subject\":\"" + this.Subject + "\"", 
-                    "\"body\":\"" + this.Body + "\"", 
+                    "\"subject\":" + new LitJson.JsonData(this.Subject ?? "").ToJson(), 
+                    "\"body\":" + new LitJson.JsonData(this.Body ?? "").ToJson(), 
                     "\"masterItemCode1\":" + (this.MasterItemCode1.HasValue ? this.MasterItemCode1.ToString() : "null"), 
                     "\"masterStackedItemCode1\":" + (this.MasterStackedItemCode1.HasValue ? this.MasterStackedItemCode1.ToString() : "null"), 
                     "\"masterStackedItemCount1\":" + (this.MasterStackedItemCount1.HasValue ? this.MasterStackedItemCount1.ToString() : "null"), 
