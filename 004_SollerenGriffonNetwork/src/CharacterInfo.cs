@@ -672,14 +672,14 @@ namespace Solleren.Griffon.Network
 
 		public override string ToString()
 		{
-			// A hand-built JSON object. Name and RoomToken are put inside quotes without escaping,
-			// so a quote or backslash in them gives output that does not parse. Nullable passive
+			// A hand-built JSON object. Name and RoomToken are written as escaped JSON strings, so a
+			// quote or backslash in them still gives output that parses. Nullable passive
 			// skill values and list entries are written as the literal null.
 			var parameters = new string[] {
 				"\"id\":" + Id,
 				"\"userId\":" + UserId,
 				"\"slot\":" + Slot,
-				"\"name\":\"" + Name + "\"",
+				"\"name\":" + new LitJson.JsonData(Name ?? "").ToJson(),
 				"\"gender\":" + Gender,
 				"\"hairstyle\":" + Hairstyle,
 				"\"haircolor\":" + Haircolor,
@@ -753,7 +753,7 @@ namespace Solleren.Griffon.Network
 				"\"equipSupport11\":" + EquipSupport11,
 				"\"equipSupport12\":" + EquipSupport12,
 				"\"showToggleableEquipment\":" + ShowToggleableEquipment,
-				"\"roomToken\":\"" + RoomToken + "\"",
+				"\"roomToken\":" + new LitJson.JsonData(RoomToken ?? "").ToJson(),
 				"\"isSelectableInPvp\":" + (IsSelectableInPvp ? "true" : "false"),
 				"\"stateId\":" + StateId,
 				"\"isFirst\":" + (IsFirst ? "true" : "false"),
