@@ -113,20 +113,20 @@ public class BoardInfo {
 		}
 
 		/// <summary>
-		/// Title, body and author name are wrapped in quotes as-is. Liked is written as true or
+		/// Title, body and author name are written as escaped JSON strings. Liked is written as true or
 		/// false. For example, {"id":7,"title":"Hi",...,"liked":true,...}.
 		/// </summary>
 		public override string ToString()
 		{
 			string[] json = new string [] {
 				"\"id\":" + Id,
-				"\"title\":\"" + Title + "\"",
-				"\"body\":\"" + Body + "\"",
+				"\"title\":" + new JsonData(Title ?? "").ToJson(),
+				"\"body\":" + new JsonData(Body ?? "").ToJson(),
 				"\"like\":" + Like,
 				"\"liked\":" + (Liked?"true":"false"),
 				"\"commentCount\":" + CommentCount,
 				"\"authorId\":" + AuthorId,
-				"\"authorName\":\"" + AuthorName + "\"",
+				"\"authorName\":" + new JsonData(AuthorName ?? "").ToJson(),
 				"\"commentedAt\":" + CommentedAt
 			};
 
