@@ -90,9 +90,8 @@ namespace Solleren.Griffon.Network
 
         public override string ToString()
         {
-            // Builds JSON by plain concatenation, so Name is written without escaping; a quote or
-            // backslash in it yields invalid JSON, and a null Name becomes an empty string, not
-            // null.
+            // Builds JSON by plain concatenation; Name is written as an escaped JSON string, and a
+            // null Name becomes an empty string, not null.
             var args = new List<string>
             {
                 "\"roomId\":" + RoomId,
@@ -102,7 +101,7 @@ namespace Solleren.Griffon.Network
                 "\"jobCode\":" + JobCode,
                 "\"level\":" + Level,
                 "\"joinedAt\":" + JoinedAt,
-                "\"name\":\"" + Name + "\"",
+                "\"name\":" + new JsonData(Name ?? "").ToJson(),
                 "\"fame\":" + Fame,
                 "\"potential\":" + Potential,
             };
