@@ -77,18 +77,18 @@ namespace Solleren.Griffon.Network
         }
     
         /// <summary>
-        /// Produces JSON-like text in a fixed key order. String fields are placed between quotes as
-        /// they stand, and a null Body or AuthorName concatenates as nothing, giving "body":"".
+        /// Produces JSON-like text in a fixed key order. String fields are written as escaped JSON
+        /// strings, and a null Body or AuthorName is written as "", giving "body":"".
         /// </summary>
         public override String ToString () {
             var s = new String[] {
                 "\"id\":" + Id.ToString(),
                 "\"boardId\":" + BoardId.ToString(),
-                "\"body\":\"" + Body + "\"",
+                "\"body\":" + new JsonData(Body ?? "").ToJson(),
                 "\"like\":" + Like.ToString(),
                 "\"liked\":" + (Liked ? "true" : "false"),
                 "\"authorId\":" + AuthorId.ToString(),
-                "\"authorName\":\"" + AuthorName + "\"",
+                "\"authorName\":" + new JsonData(AuthorName ?? "").ToJson(),
                 "\"createdAt\":" + CreatedAt.ToString(),
             };
             return "{" + String.Join(",", s) + "}";
@@ -418,8 +418,8 @@ namespace Solleren.Griffon.Network
             var s = new String[] {
                 "\"id\":" + Id.ToString(),
                 "\"kind\":" + Kind.ToString(),
-                "\"message\":\"" + Message + "\"",
-                "\"detail\":\"" + Detail + "\"",
+                "\"message\":" + new JsonData(Message ?? "").ToJson(),
+                "\"detail\":" + new JsonData(Detail ?? "").ToJson(),
                 "\"masterItemCode\":" + (MasterItemCode.HasValue ? MasterItemCode.ToString() : "null"),
                 "\"senderUserId\":" + (SenderUserId.HasValue ? SenderUserId.ToString() : "null"),
                 "\"senderGuildId\":" + (SenderGuildId.HasValue ? SenderGuildId.ToString() : "null"),
@@ -531,7 +531,7 @@ namespace Solleren.Griffon.Network
     
         public override String ToString () {
             var s = new String[] {
-                "\"headline\":\"" + Headline + "\"",
+                "\"headline\":" + new JsonData(Headline ?? "").ToJson(),
             };
             return "{" + String.Join(",", s) + "}";
         }
