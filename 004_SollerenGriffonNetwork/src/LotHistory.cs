@@ -83,12 +83,12 @@ namespace Solleren.Griffon.Network
 		/// <returns>現在の<see cref="LotHistory"/>を表すJSONフォーマット文字列</returns>
 		public override string ToString()
 		{
-			// Names are wrapped in quotes without escaping, so quote or backslash characters in
-			// them break the output. CreatedAt is written as a bare number.
+			// Names are written as escaped JSON strings, so quote or backslash characters in
+			// them keep the output valid. CreatedAt is written as a bare number.
 			List<string> s = new List<string>(){
 				"\"id\":" + this.Id,
-				"\"lotName\":\"" + this.LotName + "\"",
-				"\"itemName\":\"" + this.ItemName + "\"",
+				"\"lotName\":" + new JsonData(this.LotName ?? "").ToJson(),
+				"\"itemName\":" + new JsonData(this.ItemName ?? "").ToJson(),
 				"\"createdAt\":" + this.CreatedAt,
 			};
 			return "{" + string.Join(",", s) + "}";
