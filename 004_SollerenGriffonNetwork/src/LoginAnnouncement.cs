@@ -83,13 +83,12 @@ namespace Solleren.Griffon.Network
 		/// <returns>現在の<see cref="LoginAnnouncement"/>を表すJSONフォーマット文字列</returns>
 		public override string ToString()
 		{
-			// Strings are concatenated inside quotes with no escaping, so a title or url holding a
-			// quote or backslash produces invalid JSON. A null string prints as "" rather than
-			// null.
+			// Strings are written as escaped JSON strings, so a title or url holding a quote or
+			// backslash stays valid JSON. A null string prints as "" rather than null.
 			List<string> s = new List<string>(){
 				"\"id\":" + this.Id,
-				"\"title\":\"" + this.Title + "\"",
-				"\"url\":\"" + this.Url + "\"",
+				"\"title\":" + new JsonData(this.Title ?? "").ToJson(),
+				"\"url\":" + new JsonData(this.Url ?? "").ToJson(),
 				"\"showUntilDismissed\":" + (this.ShowUntilDismissed?"true":"false"),
 			};
 			return "{" + string.Join(",", s) + "}";
