@@ -98,7 +98,7 @@ namespace Solleren.Griffon.Network
 
 		/// <summary>
 		/// Same JSON text layout as the other records: nullable values print null. Message is
-		/// quoted as it stands, and a null Message prints as "".
+		/// quoted and escaped, and a null Message prints as "".
 		/// </summary>
 		public override string ToString()
 		{
@@ -107,7 +107,7 @@ namespace Solleren.Griffon.Network
 				"\"type\":" + Type.ToString(),
 				"\"kind\":" + Kind.ToString(),
 				"\"state\":" + (State.HasValue ? State.ToString() : "null"),
-				"\"message\":\"" + Message + "\"",
+				"\"message\":" + new JsonData(Message ?? "").ToJson(),
 				"\"receiveUserId\":" + (ReceiveUserId.HasValue ? ReceiveUserId.ToString() : "null"),
 				"\"receiveGuildId\":" + (ReceiveGuildId.HasValue ? ReceiveGuildId.ToString() : "null"),
 				"\"senderUserId\":" + (SenderUserId.HasValue ? SenderUserId.ToString() : "null"),
