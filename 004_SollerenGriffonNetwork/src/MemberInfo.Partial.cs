@@ -240,7 +240,7 @@ namespace Solleren.Griffon.Network
 
 		/// <summary>
 		/// Prints the record as JSON text in declared field order. Nullable values print the
-		/// literal null. Name is placed between quotes as it stands, so a null Name prints as an
+		/// literal null. Name is written as an escaped JSON string, and a null Name prints as an
 		/// empty string.
 		/// </summary>
 		public override string ToString()
@@ -251,7 +251,7 @@ namespace Solleren.Griffon.Network
 			return "{" + string.Join(",", new string[]{
 				"\"id\":" + Id.ToString(),
 				"\"guildPost\":" + GuildPost.ToString(),
-				"\"name\":\"" + Name + "\"",
+				"\"name\":" + new JsonData(Name ?? "").ToJson(),
 				"\"selectedCharacterId\":" + (SelectedCharacterId.HasValue ? SelectedCharacterId.ToString() : "null"),
 				"\"selectedCharacterJobCode\":" + (SelectedCharacterJobCode.HasValue ? SelectedCharacterJobCode.ToString() : "null"),
 				"\"selectedCharacterLevel\":" + (SelectedCharacterLevel.HasValue ? SelectedCharacterLevel.ToString() : "null"),
