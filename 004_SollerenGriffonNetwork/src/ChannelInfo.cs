@@ -91,7 +91,7 @@ public class ChannelInfo {
 		}
 
 		/// <summary>
-		/// Title and host are wrapped in quotes as-is, and the port is written bare. For example,
+		/// Title and host are written as escaped JSON strings, and the port is written bare. For example,
 		/// {"kind":1,"number":2,"turnout":10,"maxTurnout":50,"title":"A","host":"h","port":9000}.
 		/// </summary>
 		public override string ToString()
@@ -101,8 +101,8 @@ public class ChannelInfo {
 				"\"number\":" + Number,
 				"\"turnout\":" + Turnout,
 				"\"maxTurnout\":" + MaxTurnout,
-				"\"title\":\"" + Title + "\"",
-				"\"host\":\"" + Host + "\"",
+				"\"title\":" + new JsonData(Title ?? "").ToJson(),
+				"\"host\":" + new JsonData(Host ?? "").ToJson(),
 				"\"port\":" + Port
 			};
 
