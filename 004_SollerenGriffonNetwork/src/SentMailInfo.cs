@@ -130,8 +130,8 @@ namespace Solleren.Griffon.Network
         }
 
         /// <summary>
-        /// Nullable fields print as JSON null when they have no value; strings are not escaped, so
-        /// quotes in Subject or Content break the output.
+        /// Nullable fields print as JSON null when they have no value; strings are escaped, so
+        /// quotes in Subject or Content keep the output valid.
         /// </summary>
         public override string ToString()
         {
@@ -139,10 +139,10 @@ namespace Solleren.Griffon.Network
             {
                 "\"id\":" + Id,
                 "\"userId\":" + UserId,
-                "\"receiverName\":\"" + ReceiverName + "\"",
+                "\"receiverName\":" + new JsonData(ReceiverName ?? "").ToJson(),
                 "\"receiverIds\":" + (ReceiverIds == null ? "null" : "[" + string.Join(",", ReceiverIds.Select(i => (!i.HasValue ? "null" : i.ToString())).ToArray()) + "]"),
-                "\"subject\":\"" + Subject + "\"",
-                "\"content\":\"" + Content + "\"",
+                "\"subject\":" + new JsonData(Subject ?? "").ToJson(),
+                "\"content\":" + new JsonData(Content ?? "").ToJson(),
                 "\"presentItemId\":" + (PresentItemId.HasValue ? PresentItemId.ToString() : "null"),
                 "\"presentStackedItemCode\":" + (PresentStackedItemCode.HasValue ? PresentStackedItemCode.ToString() : "null"),
                 "\"presentStackedItemCount\":" + PresentStackedItemCount,
