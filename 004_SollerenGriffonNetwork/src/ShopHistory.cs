@@ -30,14 +30,14 @@ namespace Solleren.Griffon.Network
 		}
 
 		/// <summary>
-		/// ItemName is wrapped in quotes without escaping, so a quote in the name yields invalid
-		/// JSON, and a null name renders as an empty string.
+		/// ItemName is written as an escaped JSON string, so a quote in the name keeps the
+		/// JSON valid, and a null name renders as an empty string.
 		/// </summary>
 		public override string ToString()
 		{
 			var strs = new string[] {
 				"\"" + "id" + "\":" + (this.Id.ToString()),
-				"\"" + "itemName" + "\":\"" + (this.ItemName) + "\"",
+				"\"" + "itemName" + "\":" + new LitJson.JsonData(this.ItemName ?? "").ToJson(),
 				"\"" + "count" + "\":" + (this.Count.ToString()),
 				"\"" + "createdAt" + "\":" + (this.CreatedAt.ToString())
 			};
