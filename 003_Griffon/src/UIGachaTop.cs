@@ -76,8 +76,7 @@ public class UIGachaTop : WindowBase
 	public static int DrawSharedMonsterCount(UITextFrame frame)
 	{
 		int medal_count, info_target_code, use_target_code;
-		UISharedMonsterGachaMenu.GetMedalGachaInfo(out medal_count, out info_target_code, out use_target_code);
-		GriffonData.LotteryData lottery = LotteryTableHelper.GetLotteryData(LotteryID.SharedMonsterGachaID + use_target_code);
+		GriffonData.LotteryData lottery = UISharedMonsterGachaMenu.GetMedalGachaInfo(out medal_count, out info_target_code, out use_target_code);
 		return DrawCount(use_target_code != 0 ? StackItemModel.Get().GetInfo(use_target_code).Count : 0, lottery, frame);
 	}
 

@@ -109,8 +109,9 @@ public class UISharedMonsterGachaMenu : WindowBase
     int InfoTargetItemCode, UserTargetItemCode;
 	/// <summary>
 	/// Adds up all medal stacks. use_target_code ends as the last stack with a count above zero and
-	/// info_target_code as the last stack listed. With no medals both stay 0 and the base ID itself
-	/// is looked up.
+	/// info_target_code as the last stack listed. The lottery is the one the draw pays into, that of
+	/// use_target_code, or of info_target_code when no medal is held. With no medal stacks both stay
+	/// 0 and the base ID itself is looked up.
 	/// </summary>
 	static public LotteryData GetMedalGachaInfo( out int medal_count ,out int info_target_code,out int use_target_code)
 	{
@@ -132,25 +133,15 @@ public class UISharedMonsterGachaMenu : WindowBase
 			}
 		}
 
-		return LotteryTableHelper.GetLotteryData( ShareMonsterLotteryID + info_target_code );
+		return LotteryTableHelper.GetLotteryData( ShareMonsterLotteryID + (use_target_code != 0 ? use_target_code : info_target_code) );
     }
 
     private void UpdateMenu()
 	{
 		int medal_count;
 		LotteryData data = GetMedalGachaInfo( out medal_count, out InfoTargetItemCode, out UserTargetItemCode );
-		int use_count = 0;
-		foreach( StackItemModelInfo info in StackItemModel.Get().GetLineup(STACKED_ITEM_TYPE.MEDAL, false) )
-		{
-			if( info.ID == UserTargetItemCode )
-			{
-				use_count = info.Count;
-			}
-		}
-		if( use_count != 0 )
-		{
-			data = LotteryTableHelper.GetLotteryData( ShareMonsterLotteryID + UserTargetItemCode );
-		}
+		// The draw pays with the UserTargetItemCode stack alone.
+		int use_count = UserTargetItemCode != 0 ? StackItemModel.Get().GetInfo( UserTargetItemCode ).Count : 0;
         int price_once = data.cost;
 		// Capped at 10 draws. For example, 35 medals at a cost of 10 gives 3, and a count below 2
 		// is set to 0. A cost of 0 would divide by zero here.
