@@ -1,5 +1,5 @@
-// The per-type Write/Read methods that the other parts of this class call and that no part
-// held, written from the row classes' [ProtoMember] tags in the same shape as the others:
+// The per-type Write/Read methods for several row types, Vector2, the network enums and the
+// KeyValuePair entries of the tables' dictionaries, in the same shape as the other parts:
 // defaults skipped, enums checked against their declared values, nested rows as sub-items.
 
 public sealed partial class GriffonDataSerializer : ProtoBuf.Meta.TypeModel
