@@ -112,20 +112,20 @@ public class ActionSkillGauge : GriffonBehaviour
 		if (shineObject == null)
 		{
 			ResourceID id = IsExSkill ? ResourceID.UI_SKILL_ICON_OUT : ResourceID.UI_SKILL_ICON_IN;
-			EffectLoad(id, (GameObject obj1) => {
-				shineObject = obj1;
+			EffectLoad(id, (GameObject effect) => {
+				shineObject = effect;
 			});
 		}
 
         if (skillActivateObject == null)
         {
             ResourceID id = IsExSkill ? ResourceID.UI_SKILL_ICON_MUTATE_OUT_EXE : ResourceID.UI_SKILL_ICON_MUTATE_IN_EXE;
-            EffectLoad(id, (GameObject obj1) =>
+            EffectLoad(id, (GameObject effect) =>
             {
-                skillActivateObject = obj1;
-                if (obj1 != null)
+                skillActivateObject = effect;
+                if (effect != null)
                 {
-                    skillActivateAnim = obj1.GetComponent<Animation>();
+                    skillActivateAnim = effect.GetComponent<Animation>();
                 }
             });
         }
