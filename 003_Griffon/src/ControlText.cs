@@ -86,13 +86,13 @@ public class ControlText
         {
             '\n'
         });
-        foreach (string text2 in collection)
+        foreach (string line in collection)
         {
             // Blank lines are dropped everywhere in the file, unlike the readers below, which keep
             // them.
-            if (!string.IsNullOrEmpty(text2))
+            if (!string.IsNullOrEmpty(line))
             {
-                list.Add(text2);
+                list.Add(line);
             }
         }
         return list;
