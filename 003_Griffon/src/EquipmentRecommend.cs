@@ -211,8 +211,7 @@ public partial class EquipmentRecommend
 		// experience. Each one keeps only the items tied for the best value, and the loop stops as
 		// soon as one item remains.
 		List<PossessionItemInfo> list = items;
-		Func<List<PossessionItemInfo>, List<PossessionItemInfo>>[] array2 = array;
-		foreach (Func<List<PossessionItemInfo>, List<PossessionItemInfo>> func in array2)
+		foreach (Func<List<PossessionItemInfo>, List<PossessionItemInfo>> func in array)
 		{
 			if (list == null)
 			{
@@ -380,7 +379,7 @@ public partial class EquipmentRecommend
 
 	private void Execute(bool requireUnequipped, Action<EquipmentRecommend> onComplete)
 	{
-		int[] array = new int[VisibleOrder.Length];
+		int[] mainCosts = new int[VisibleOrder.Length];
 		List<PossessionItemInfo> list = SelectEquippedItems(ItemInventoryModel.Get().EquipItemList, requireUnequipped);
 		CharacterInfo selectedCharacter = UserInfoModel.Get().GetSelectedCharacter();
 		// While the right main weapon button is locked, the right weapon is never swapped: its
@@ -404,7 +403,7 @@ public partial class EquipmentRecommend
 			SetRecommendItem(position, (possessionItemInfo != null) ? new int?(possessionItemInfo.Info.Id) : null);
 			if (possessionItemInfo != null)
 			{
-				array[j] = possessionItemInfo.ItemData.cost;
+				mainCosts[j] = possessionItemInfo.ItemData.cost;
 				// Removing the picked item keeps it from being suggested for a second slot.
 				list.Remove(possessionItemInfo);
 			}
@@ -420,24 +419,24 @@ public partial class EquipmentRecommend
 		{
 			for (int k = 0; k < InvisibleOrders.Length; k++)
 			{
-				EQUIPPED_POSITION[] array2 = InvisibleOrders[k];
+				EQUIPPED_POSITION[] extraPositions = InvisibleOrders[k];
 				// InvisibleOrders and VisibleOrder list the slot groups in the same order, so
 				// index k pairs each group of extra slots with the cost recorded for its main
 				// slot. Reordering either array breaks this pairing.
-				int num = array[k];
-				foreach (EQUIPPED_POSITION position2 in array2)
+				int num = mainCosts[k];
+				foreach (EQUIPPED_POSITION extraPosition in extraPositions)
 				{
-					List<PossessionItemInfo> items2 = SelectEquippedPositionItems(list, position2);
+					List<PossessionItemInfo> extraItems = SelectEquippedPositionItems(list, extraPosition);
 					// Each main slot's cost is a budget for its three extra slots: only items
 					// costing no more than what remains are offered, and each pick lowers it. For
 					// example, a main weapon of cost 10 allows a first extra of 6, then at most 4
 					// for the next two together.
-					PossessionItemInfo possessionItemInfo2 = GetRecommendItem(items2.FindAll((PossessionItemInfo obj) => (obj.ItemData.cost <= num) ? true : false));
-					SetRecommendItem(position2, (possessionItemInfo2 != null) ? new int?(possessionItemInfo2.Info.Id) : null);
-					if (possessionItemInfo2 != null)
+					PossessionItemInfo extraItem = GetRecommendItem(extraItems.FindAll((PossessionItemInfo obj) => (obj.ItemData.cost <= num) ? true : false));
+					SetRecommendItem(extraPosition, (extraItem != null) ? new int?(extraItem.Info.Id) : null);
+					if (extraItem != null)
 					{
-						num -= possessionItemInfo2.ItemData.cost;
-						list.Remove(possessionItemInfo2);
+						num -= extraItem.ItemData.cost;
+						list.Remove(extraItem);
 					}
 				}
 			}
