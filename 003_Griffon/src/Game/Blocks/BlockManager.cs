@@ -709,7 +709,7 @@ namespace Game.Blocks
 
             foreach (var obj in exists)
             {
-                if (controllers.Exists(obj2 => obj2.ObjectId == obj.objectid))
+                if (controllers.Exists(controller => controller.ObjectId == obj.objectid))
                 {
                     continue;
                 }
