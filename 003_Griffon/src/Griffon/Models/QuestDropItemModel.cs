@@ -39,25 +39,25 @@ namespace Griffon.Models
             // Maps each drop type to an effect id getter and a counter; types with an empty
             // counter are shown but not totaled.
             Dictionary<dropitemtype, DropItemInfo> temp = new Dictionary<dropitemtype, DropItemInfo>();
-            temp.Add(dropitemtype.DROPITEM_ZENY,     new DropItemInfo((obj, obj2, obj3) => { return 80000061; },   CountUpGold));
+            temp.Add(dropitemtype.DROPITEM_ZENY,     new DropItemInfo((item_code, drop_type, value) => { return 80000061; },   CountUpGold));
             temp.Add(dropitemtype.DROPITEM_STACKED,  new DropItemInfo(GetStackItemEffect,CountStackItemDrop));
-            temp.Add(dropitemtype.DROPITEM_COIN,     new DropItemInfo((obj, obj2, obj3) => { return 80000041; },   (obj, obj2, obj3) => { }));
-            temp.Add(dropitemtype.DROPITEM_ITEM1,    new DropItemInfo((obj, obj2, obj3) => { return 80000041; },   (obj, obj2, obj3) => { }));
-            temp.Add(dropitemtype.DROPITEM_ITEM2,    new DropItemInfo((obj, obj2, obj3) => { return 80000041; },   (obj, obj2, obj3) => { }));
-            temp.Add(dropitemtype.DROPITEM_ITEM3,    new DropItemInfo((obj, obj2, obj3) => { return 80000041; },   (obj, obj2, obj3) => { }));
-            temp.Add(dropitemtype.DROPITEM_CAPPER,   new DropItemInfo((obj, obj2, obj3) => { return 80000311; },   (obj, obj2, obj3) => { }));
-            temp.Add(dropitemtype.DROPITEM_SILVER,   new DropItemInfo((obj, obj2, obj3) => { return 80000312; },   (obj, obj2, obj3) => { }));
-            temp.Add(dropitemtype.DROPITEM_DRAGON,   new DropItemInfo((obj, obj2, obj3) => { return 80000314; },   (obj, obj2, obj3) => { }));
-            temp.Add(dropitemtype.DROPITEM_GOLD,     new DropItemInfo((obj, obj2, obj3) => { return 80000313; },   (obj, obj2, obj3) => { }));
-            temp.Add(dropitemtype.DROPITEM_RAINBOW,  new DropItemInfo((obj, obj2, obj3) => { return 80000315; },   (obj, obj2, obj3) => { }));
-            temp.Add(dropitemtype.DROPITEM_UR,       new DropItemInfo((obj, obj2, obj3) => { return 80000316; },   (obj, obj2, obj3) => { }));
-            temp.Add(dropitemtype.DROPITEM_HR,       new DropItemInfo((obj, obj2, obj3) => { return 80000317; },   (obj, obj2, obj3) => { }));
-            temp.Add(dropitemtype.DROPITEM_KING,     new DropItemInfo((obj, obj2, obj3) => { return 80000318; },   (obj, obj2, obj3) => { }));
+            temp.Add(dropitemtype.DROPITEM_COIN,     new DropItemInfo((item_code, drop_type, value) => { return 80000041; },   (item_code, drop_type, value) => { }));
+            temp.Add(dropitemtype.DROPITEM_ITEM1,    new DropItemInfo((item_code, drop_type, value) => { return 80000041; },   (item_code, drop_type, value) => { }));
+            temp.Add(dropitemtype.DROPITEM_ITEM2,    new DropItemInfo((item_code, drop_type, value) => { return 80000041; },   (item_code, drop_type, value) => { }));
+            temp.Add(dropitemtype.DROPITEM_ITEM3,    new DropItemInfo((item_code, drop_type, value) => { return 80000041; },   (item_code, drop_type, value) => { }));
+            temp.Add(dropitemtype.DROPITEM_CAPPER,   new DropItemInfo((item_code, drop_type, value) => { return 80000311; },   (item_code, drop_type, value) => { }));
+            temp.Add(dropitemtype.DROPITEM_SILVER,   new DropItemInfo((item_code, drop_type, value) => { return 80000312; },   (item_code, drop_type, value) => { }));
+            temp.Add(dropitemtype.DROPITEM_DRAGON,   new DropItemInfo((item_code, drop_type, value) => { return 80000314; },   (item_code, drop_type, value) => { }));
+            temp.Add(dropitemtype.DROPITEM_GOLD,     new DropItemInfo((item_code, drop_type, value) => { return 80000313; },   (item_code, drop_type, value) => { }));
+            temp.Add(dropitemtype.DROPITEM_RAINBOW,  new DropItemInfo((item_code, drop_type, value) => { return 80000315; },   (item_code, drop_type, value) => { }));
+            temp.Add(dropitemtype.DROPITEM_UR,       new DropItemInfo((item_code, drop_type, value) => { return 80000316; },   (item_code, drop_type, value) => { }));
+            temp.Add(dropitemtype.DROPITEM_HR,       new DropItemInfo((item_code, drop_type, value) => { return 80000317; },   (item_code, drop_type, value) => { }));
+            temp.Add(dropitemtype.DROPITEM_KING,     new DropItemInfo((item_code, drop_type, value) => { return 80000318; },   (item_code, drop_type, value) => { }));
             // Treasure drops count one box per drop; the third argument gives the box type.
-            temp.Add(dropitemtype.DROPITEM_TREASURE, new DropItemInfo(GetTreasuerBoxDropEffect,(obj, obj2, obj3) => { CountTreasuerBoxDrop(obj, obj2, obj3, 1); }));
+            temp.Add(dropitemtype.DROPITEM_TREASURE, new DropItemInfo(GetTreasuerBoxDropEffect,(item_code, drop_type, value) => { CountTreasuerBoxDrop(item_code, drop_type, value, 1); }));
             // Guild points are set through UpdateTotalDropGuildPoint, not counted per drop.
-            temp.Add(dropitemtype.DROPITEM_GUILDPOINT, new DropItemInfo(GetGuildPointDropEffect, (obj, obj2, obj3) => { }));
-            temp.Add(dropitemtype.DROPITEM_EXP,      new DropItemInfo((obj, obj2, obj3) => { return 80000371; },   CountExp));
+            temp.Add(dropitemtype.DROPITEM_GUILDPOINT, new DropItemInfo(GetGuildPointDropEffect, (item_code, drop_type, value) => { }));
+            temp.Add(dropitemtype.DROPITEM_EXP,      new DropItemInfo((item_code, drop_type, value) => { return 80000371; },   CountExp));
             DropItemDic = temp;
         }
 
