@@ -439,8 +439,8 @@ namespace Griffon.Models
 					{
 						int self_userid = UserInfoModel.Get().Id;
 						System.Collections.Generic.List<InstancePartyModel.InstancePartyInfo> list = InstancePartyModel.Get().PartyList.FindAll((InstancePartyModel.InstancePartyInfo obj) => self_userid != obj.UserID);
-						System.Collections.Generic.List<System.Nullable<int>> list2 = list.ConvertAll<System.Nullable<int>>((InstancePartyModel.InstancePartyInfo input) => input.CharaID);
-						task = @interface.CreateRoomFromChannelAsync(quest_id.code, 0, list2, (int)slotSetting.SlotType, slotSetting.GetSendUserList(), helpQuest).OnComplete(delegate(Solleren.IteratorTasks.Task<Solleren.Griffon.Network.CreateRoomFromChannelResponse> t)
+						System.Collections.Generic.List<System.Nullable<int>> partyCharacterIds = list.ConvertAll<System.Nullable<int>>((InstancePartyModel.InstancePartyInfo input) => input.CharaID);
+						task = @interface.CreateRoomFromChannelAsync(quest_id.code, 0, partyCharacterIds, (int)slotSetting.SlotType, slotSetting.GetSendUserList(), helpQuest).OnComplete(delegate(Solleren.IteratorTasks.Task<Solleren.Griffon.Network.CreateRoomFromChannelResponse> t)
 						{
 							CommunicationWaiting.CloseWnd();
 							if (t.IsCompleted)
