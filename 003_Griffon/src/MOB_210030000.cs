@@ -63,8 +63,8 @@ public class MOB_210030000 : AIBase
 			AfterAttackAction();
 			return;
 		}
-		int num = Random.Range(0, 100);
-		int num2 = Random.Range(0, 100);
+		int actionRoll = Random.Range(0, 100);
+		int speechRoll = Random.Range(0, 100);
 		switch (m_actState)
 		{
 		case 0:
@@ -87,18 +87,18 @@ public class MOB_210030000 : AIBase
 			{
 				// Rolls 0-14 wait (15%), 15-34 take the first skill (20%), and 35-99 take the
 				// other (65%).
-				if (num < 15)
+				if (actionRoll < 15)
 				{
 					ActivateWaitAI(1.5f);
 				}
-				else if (num < 35)
+				else if (actionRoll < 35)
 				{
 					ActivateSkillAttackAI(AISKILL.SLOT_02);
 					m_waitRequest = true;
 					m_actionCount++;
 					// Speech fires on a 25% roll. SpeechActionAttack clears m_speechFrag again, so
 					// setting it here never blocks a later line.
-					if (num2 < 25 && !m_speechFrag)
+					if (speechRoll < 25 && !m_speechFrag)
 					{
 						SpeechActionAttack();
 						m_speechFrag = true;
@@ -113,16 +113,16 @@ public class MOB_210030000 : AIBase
 			}
 			else if (base.TargetDistance < 8.5f)
 			{
-				if (num < 15)
+				if (actionRoll < 15)
 				{
 					ActivateWaitAI(1.5f);
 				}
-				else if (num < 35)
+				else if (actionRoll < 35)
 				{
 					ActivateSkillAttackAI(AISKILL.SLOT_03);
 					m_waitRequest = true;
 					m_actionCount++;
-					if (num2 < 25 && !m_speechFrag)
+					if (speechRoll < 25 && !m_speechFrag)
 					{
 						SpeechActionAttack();
 					}
@@ -144,16 +144,16 @@ public class MOB_210030000 : AIBase
 			// state 2, 50% state 3, and 30% state 4, which leads to self-destruct.
 			if (!m_firstMagicAttack)
 			{
-				if (num2 < 25)
+				if (speechRoll < 25)
 				{
 					ShowSpeechBalloon(21003004);
 				}
-				if (num < 20)
+				if (actionRoll < 20)
 				{
 					ActivateWaitAI(1.5f);
 					SetActState(2);
 				}
-				else if (num < 70)
+				else if (actionRoll < 70)
 				{
 					ActivateWaitAI(1.5f);
 					SetActState(3);

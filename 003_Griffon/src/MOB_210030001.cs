@@ -38,8 +38,8 @@ public class MOB_210030001 : AIBase
 			AfterAttackAction();
 			return;
 		}
-		int num = Random.Range(0, 100);
-		int num2 = Random.Range(0, 100);
+		int actionRoll = Random.Range(0, 100);
+		int speechRoll = Random.Range(0, 100);
 		switch (m_actState)
 		{
 		case 0:
@@ -58,16 +58,16 @@ public class MOB_210030001 : AIBase
 			}
 			else if (base.TargetDistance < 6f)
 			{
-				if (num < 15)
+				if (actionRoll < 15)
 				{
 					ActivateWaitAI(1.5f);
 				}
-				else if (num < 35)
+				else if (actionRoll < 35)
 				{
 					ActivateSkillAttackAI(AISKILL.SLOT_02);
 					m_waitRequest = true;
 					m_actionCount++;
-					if (num2 < 25 && !m_speechFrag)
+					if (speechRoll < 25 && !m_speechFrag)
 					{
 						SpeechActionAttack();
 						m_speechFrag = true;
@@ -82,16 +82,16 @@ public class MOB_210030001 : AIBase
 			}
 			else if (base.TargetDistance < 8.5f)
 			{
-				if (num < 15)
+				if (actionRoll < 15)
 				{
 					ActivateWaitAI(1.5f);
 				}
-				else if (num < 35)
+				else if (actionRoll < 35)
 				{
 					ActivateSkillAttackAI(AISKILL.SLOT_03);
 					m_waitRequest = true;
 					m_actionCount++;
-					if (num2 < 25 && !m_speechFrag)
+					if (speechRoll < 25 && !m_speechFrag)
 					{
 						SpeechActionAttack();
 						m_speechFrag = true;
@@ -102,7 +102,7 @@ public class MOB_210030001 : AIBase
 					ActivateSkillAttackAI(AISKILL.SLOT_02);
 					m_waitRequest = true;
 					m_actionCount++;
-					if (num2 < 25 && !m_speechFrag)
+					if (speechRoll < 25 && !m_speechFrag)
 					{
 						SpeechActionAttack();
 						m_speechFrag = true;
@@ -116,7 +116,7 @@ public class MOB_210030001 : AIBase
 			break;
 		case 1:
 			// 25% chance of the magic-phase speech line, then wait 1.5s before the state 3 skill.
-			if (num2 < 25)
+			if (speechRoll < 25)
 			{
 				ShowSpeechBalloon(21003004);
 			}

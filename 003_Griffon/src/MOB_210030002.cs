@@ -61,8 +61,8 @@ public class MOB_210030002 : AIBase
 			AfterAttackAction();
 			return;
 		}
-		int num = Random.Range(0, 100);
-		int num2 = Random.Range(0, 100);
+		int actionRoll = Random.Range(0, 100);
+		int speechRoll = Random.Range(0, 100);
 		switch (m_actState)
 		{
 		case 0:
@@ -82,18 +82,18 @@ public class MOB_210030002 : AIBase
 			}
 			if (base.TargetDistance < 6f)
 			{
-				if (num < 15)
+				if (actionRoll < 15)
 				{
 					ActivateWaitAI(1.5f);
 				}
-				else if (num < 35)
+				else if (actionRoll < 35)
 				{
 					ActivateSkillAttackAI(AISKILL.SLOT_02);
 					m_waitRequest = true;
 					m_actionCount++;
 					// 25% chance of speech. The flag is set after the call, which itself clears
 					// it, so it ends true only here.
-					if (num2 < 25 && !m_speechFrag)
+					if (speechRoll < 25 && !m_speechFrag)
 					{
 						SpeechActionAttack();
 						m_speechFrag = true;
@@ -108,16 +108,16 @@ public class MOB_210030002 : AIBase
 			}
 			else if (base.TargetDistance < 8.5f)
 			{
-				if (num < 15)
+				if (actionRoll < 15)
 				{
 					ActivateWaitAI(1.5f);
 				}
-				else if (num < 35)
+				else if (actionRoll < 35)
 				{
 					ActivateSkillAttackAI(AISKILL.SLOT_03);
 					m_waitRequest = true;
 					m_actionCount++;
-					if (num2 < 25 && !m_speechFrag)
+					if (speechRoll < 25 && !m_speechFrag)
 					{
 						SpeechActionAttack();
 					}
@@ -139,16 +139,16 @@ public class MOB_210030002 : AIBase
 			// 3.
 			if (!m_firstMagicAttack)
 			{
-				if (num2 < 25)
+				if (speechRoll < 25)
 				{
 					ShowSpeechBalloon(21003004);
 				}
-				if (num < 20)
+				if (actionRoll < 20)
 				{
 					ActivateWaitAI(1.5f);
 					SetActState(2);
 				}
-				else if (num < 70)
+				else if (actionRoll < 70)
 				{
 					ActivateWaitAI(1.5f);
 					SetActState(3);
