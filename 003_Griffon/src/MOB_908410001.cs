@@ -142,26 +142,24 @@ public class MOB_908410001 : AIBase
 	private BattleData GetClosestPlayerInPath()
 	{
 		BattleData result = null;
-		float num = float.MaxValue;
-		foreach (BattleData value in Game.Manager.ManagerBase<CharaManager>.GetInstance().CharacterList.Values)
+		float closestDistance = float.MaxValue;
+		foreach (BattleData battleData in Game.Manager.ManagerBase<CharaManager>.GetInstance().CharacterList.Values)
 		{
-			if (value == null)
+			if (battleData == null)
 			{
 				continue;
 			}
-			BattleData battleData = value;
 			if (!battleData.IsPlayer || battleData.IsDead)
 			{
 				continue;
 			}
-			float num2 = Vector3.Distance(CachedTransform.position, battleData.CachedTransform.position);
+			float distance = Vector3.Distance(CachedTransform.position, battleData.CachedTransform.position);
 			// Players beyond 12 units are skipped, so this returns null when none is close enough.
-			if (!(num2 > 12f))
+			if (!(distance > 12f))
 			{
-				float num3 = num2;
-				if (num3 < num)
+				if (distance < closestDistance)
 				{
-					num = num3;
+					closestDistance = distance;
 					result = battleData;
 				}
 			}
