@@ -171,15 +171,15 @@ public class UIAchievementListWindow : WindowBase
     private void UpdatePage()
     {
         // long arithmetic prevents overflow when a large uint page is multiplied by the row count.
-        long num = (long)this.page.Page * (long)this.MaxListCount;
-        long num2 = (long)this.viewDataList.Count - num;
+        long startIndex = (long)this.page.Page * (long)this.MaxListCount;
+        long remaining = (long)this.viewDataList.Count - startIndex;
         for (int i = 0; i < this.listItemObjects.Count; i++)
         {
-            bool flag = (long)i < num2;
+            bool flag = (long)i < remaining;
             this.listItemObjects[i].gameObject.SetActive(flag);
             if (flag)
             {
-                this.listItemObjects[i].Setup(this.viewDataList[i + (int)num]);
+                this.listItemObjects[i].Setup(this.viewDataList[i + (int)startIndex]);
             }
             else
             {
