@@ -108,13 +108,13 @@ public class UIUserRankDetail : WindowBase
 			// start at 6.
 			int offsetIndex = rewardList.Count + 1;
 			ResourceUIGenerator.Add(this.gameObject).Setup( 
-				(obj1, obj2) =>
+				(resource, index) =>
 				{
-					var comp = obj1.GetComponent<UIUserRankReward>();
-					comp.Setup(rewardDragPanel, offsetIndex + obj2);
+					var comp = resource.GetComponent<UIUserRankReward>();
+					comp.Setup(rewardDragPanel, offsetIndex + index);
 					rewardList.Add(comp);
 					
-					obj1.SetActive(false);
+					resource.SetActive(false);
 				}, (string obj) =>
 				{
 					// The list is filled only after the generator finishes, so all new entries are
