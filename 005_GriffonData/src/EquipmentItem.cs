@@ -184,9 +184,9 @@ namespace GriffonData
         /// </summary>
         public static DISP_PARAM_TYPE? Read_DispParamType(EquipmentItem item)
         {
-            int num = item.base_param.atk + item.base_param.matk;
-            int num2 = item.base_param.def + item.base_param.mdef;
-            return new DISP_PARAM_TYPE?((num >= num2) ? DISP_PARAM_TYPE.WEAPON : DISP_PARAM_TYPE.GUARD);
+            int attack = item.base_param.atk + item.base_param.matk;
+            int guard = item.base_param.def + item.base_param.mdef;
+            return new DISP_PARAM_TYPE?((attack >= guard) ? DISP_PARAM_TYPE.WEAPON : DISP_PARAM_TYPE.GUARD);
         }
         /// <summary>
         /// Rare tiers give 1, trance tiers give 2, and every other rarity gives 0.
