@@ -53,10 +53,9 @@ public class MOB_200110000 : AIBase
 		m_treeState = GetPrivateParamForSByte(2, TreeStateIndex);
 		m_jumpState = GetPrivateParamForSByte(2, JumpStateIndex);
 		
-		var aiNames2 = aiNames;
 		// Registers for reports from every named helper. OnReceiveMinionReport only receives
 		// reports after this call.
-		SetMinionsReportListener(aiNames2);
+		SetMinionsReportListener(aiNames);
 	
 		// Only the result for helper 1 is kept. OnActiveActionEnd attacks only while that
 		// registration reports true; otherwise it stays on standby.
