@@ -300,12 +300,12 @@ public class CharacterInfoWindow : WindowBase
         for (var i = 0; i < costumeItems.Length; ++i) {
             EQUIPPED_POSITION position = (EQUIPPED_POSITION)(i + 1);
             int itemID = info.GetCostumeItem(position);
-            var info2 = equipItems.Find((obj) => obj.Info.Id == itemID);
-            if (info2 != null) {
-                costumeItems[i].SetItem(info2, null);
+            var costume = equipItems.Find((obj) => obj.Info.Id == itemID);
+            if (costume != null) {
+                costumeItems[i].SetItem(costume, null);
             }
-            costumeItems[i].SetIconActivate(info2 != null);
-            costumeArrows[i].gameObject.SetActive(info2 != null);
+            costumeItems[i].SetIconActivate(costume != null);
+            costumeArrows[i].gameObject.SetActive(costume != null);
         }
     }
 
