@@ -172,45 +172,45 @@ else
     /// </summary>
     public static bool HandleError(JsonData jsonData, RpcErrorHandler error)
     {
-        JsonData jsonData2;
-        if (!jsonData.TryGetValue("rpcError", out jsonData2))
+        JsonData rpcError;
+        if (!jsonData.TryGetValue("rpcError", out rpcError))
         {
             return false;
         }
 
-        JsonData obj;
-        if (!jsonData2.TryGetValue("errorType", out obj))
+        JsonData errorTypeData;
+        if (!rpcError.TryGetValue("errorType", out errorTypeData))
         {
             return false;
         }
 
-        var errorType = (string) obj;
+        var errorType = (string) errorTypeData;
         // A missing message becomes an empty string, but a missing targetScene is passed to the
         // handler as null.
         var message = string.Empty;
-        JsonData jsonData3;
-        if (jsonData2.TryGetValue("message", out jsonData3))
+        JsonData messageData;
+        if (rpcError.TryGetValue("message", out messageData))
         {
-            message = (string) jsonData3;
+            message = (string) messageData;
         }
 
-        JsonData jsonData4;
-        string strValue = null;
-        if (jsonData2.TryGetValue("targetScene", out jsonData4))
+        JsonData targetSceneData;
+        string targetScene = null;
+        if (rpcError.TryGetValue("targetScene", out targetSceneData))
         {
-            strValue = (string) jsonData4;
+            targetScene = (string) targetSceneData;
         }
 
-        error(errorType, message, strValue);
+        error(errorType, message, targetScene);
         return true;
     }
 
     public static void HandleDebugMessage(JsonData jsonData, Action<string> logger)
     {
-        JsonData jsonData2;
-        if (jsonData.TryGetValue("debugMessage", out jsonData2))
+        JsonData debugMessage;
+        if (jsonData.TryGetValue("debugMessage", out debugMessage))
         {
-            logger((string) jsonData2);
+            logger((string) debugMessage);
         }
     }
 
