@@ -23,7 +23,7 @@ public class MOB_200040020 : AIBase
 	{
 		base.Start();
 		ChoiceTargetFunction = IsHatePeak;
-		this.AddUpdateHateForRange(1.0f, (int)8);
+		this.AddUpdateHateForRange(1.0f, 8);
 	}
 
 	/// <summary>

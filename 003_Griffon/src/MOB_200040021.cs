@@ -22,7 +22,7 @@ public class MOB_200040021 : AIBase
 	{
 		base.Start();
 		ChoiceTargetFunction = IsHatePeak;
-		this.AddUpdateHateForRange(1.0f, (int)8);
+		this.AddUpdateHateForRange(1.0f, 8);
 	}
 
 	protected override void OnActiveActionEnd()

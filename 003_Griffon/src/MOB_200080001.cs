@@ -35,7 +35,7 @@ public class MOB_200080001 : AIBase
 	{
 		base.Start();
 		ChoiceTargetFunction = IsHatePeak;
-		this.AddUpdateHateForRange(1.0f, (int)5);
+		this.AddUpdateHateForRange(1.0f, 5);
 	}
 
 	protected override void Update()

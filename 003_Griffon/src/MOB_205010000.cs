@@ -477,7 +477,7 @@ public class MOB_205010000 : AIBase
                 // orderActiveAction is optional; code 0 is sent here and code 1 after a tail loss.
                 if (orderActiveAction != null)
                 {
-                    orderActiveAction((int)0);
+                    orderActiveAction(0);
                 }
                 m_tailState = 3;
                 break;
@@ -505,7 +505,7 @@ public class MOB_205010000 : AIBase
                 m_tailState = 5;
                 if(orderActiveAction != null)
                 {
-                    orderActiveAction((int)1);
+                    orderActiveAction(1);
                 }
                 break;
             case 5:

@@ -270,7 +270,7 @@ public class MOB_205010001 : AIBase
                 ActivateWaitAI(0.5f);
                 if (orderActiveAction != null)
                 {
-                    orderActiveAction((int)0);
+                    orderActiveAction(0);
                 }
                 SetTailState(3);
                 m_mobCountMob = GetAliveMobCount(212060001);
@@ -306,7 +306,7 @@ public class MOB_205010001 : AIBase
                     ActivateWaitAI(0.3f);
                     if (orderActiveAction != null)
                     {
-                        orderActiveAction((int)1);
+                        orderActiveAction(1);
                     }
                     SetTailState(4);
                 }
