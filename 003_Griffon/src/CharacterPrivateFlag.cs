@@ -347,7 +347,7 @@ public class CharacterPrivateFlag
 		}
 
 		uint baseFlag = flagParams[flagIndex + 1];
-		uint inverseFlag = (uint)(~((uint)1 << bitIndex));
+		uint inverseFlag = ~((uint)1 << bitIndex);
 
 		flagParams[flagIndex + 1] &= inverseFlag;
 		// on is converted to 0 or 1 before shifting, e.g. bitIndex 3 with on=true ORs 0x8 after
@@ -432,7 +432,7 @@ public class CharacterPrivateFlag
 			return false;
 		}
 
-		uint flag = (uint)((uint)1 << bitIndex);
+		uint flag = (uint)1 << bitIndex;
 
 		return ((flagParams[flagIndex + 1] & flag) > 0) ? true : false;
 	}
@@ -493,8 +493,8 @@ public class CharacterPrivateFlag
 
 	public void clearCatchData()
 	{
-		setPrivateFlag(1, (uint)0);
-		setPrivateFlag(2, (uint)0);
+		setPrivateFlag(1, 0);
+		setPrivateFlag(2, 0);
 	}
 
 	/// <summary>変身一覧での変身番号を入れる(1から)</summary>
