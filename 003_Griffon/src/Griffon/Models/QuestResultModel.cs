@@ -335,7 +335,7 @@ namespace Griffon.Models
             // uint addition, so a very large sum wraps around.
             uint afterTotalExp = nowTotalExp + gettingExp;
             var jobLevelTable = LevelParamTableHelper.GetJobLevelTable(job);
-            var prevExp = (short)0;
+            short prevLevel = 0;
             for (int i = 0; i < jobLevelTable.Count; i++)
             {
                 var info = jobLevelTable[i];
@@ -352,10 +352,10 @@ namespace Griffon.Models
                 {
                     // The loop stops at a gap in level numbers, so only an unbroken chain of
                     // levels is recorded.
-                    if (prevExp + 1 != info.level) break;
+                    if (prevLevel + 1 != info.level) break;
                     infoList.Add(new Levelup(info));
                 }
-                prevExp = info.level;
+                prevLevel = info.level;
             }
         }
 
