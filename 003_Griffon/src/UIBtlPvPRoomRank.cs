@@ -12,7 +12,7 @@ public class UIBtlPvPRoomRank : GriffonBehaviour
 		// Sprite index is the number of enum values before the first one at or above rank, so it
 		// follows the enum's declaration order.
 		var sender = Enum.GetValues( typeof( BATTLE_RANK ) ).GetEnumerator();
-		var sprite = (uint)0;
+		uint sprite = 0;
 		while ( sender.MoveNext() )
         {
 			var count = (BATTLE_RANK)sender.Current;
@@ -25,7 +25,7 @@ public class UIBtlPvPRoomRank : GriffonBehaviour
     public void UpdateRoomRank( Griffon.mission_protocol.matchgradetype rank )
     {
 		var sender = Enum.GetValues( typeof( Griffon.mission_protocol.matchgradetype ) ).GetEnumerator();
-		var sprite = (uint)0;
+		uint sprite = 0;
 		while ( sender.MoveNext() )
         {
 			var count = (Griffon.mission_protocol.matchgradetype)sender.Current;
@@ -37,7 +37,7 @@ public class UIBtlPvPRoomRank : GriffonBehaviour
     
     private void UpdateSprite( uint rankIndex )
     {
-        var index = (uint)0;
+        uint index = 0;
         
         // Ranks beyond the sprite list use the last sprite; exactly one sprite is active
         // afterwards.
@@ -46,7 +46,7 @@ public class UIBtlPvPRoomRank : GriffonBehaviour
 		else
             index = rankIndex;
         
-		for ( var i = (uint)0; i < RankSprite.Length; i++ )
+		for ( uint i = 0; i < RankSprite.Length; i++ )
             RankSprite[i].SetActive( i == index );
     }
 }
