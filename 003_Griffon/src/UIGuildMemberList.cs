@@ -127,7 +127,7 @@ public class UIGuildMemberList : WindowBase
         UIUtility.ResetPanelPosition(dragPanel.panel);
 
 
-        int index = (int)0;
+        int index = 0;
         // Page buttons are matched to the ranking by enum value, so the order of pageBtns must
         // follow GuildInRankingType; for example, Campaign selects the button at its numeric
         // index.
