@@ -448,7 +448,7 @@ public class StandbyRoomUI : StandbyRoomUIBase
 		var isHelpable = this.questInfo.MasterData.helpable;
 
 		/// 文字
-		this.helpQuestLabel.text = string.Format(StringTableHelper.GetStringData(StringTable.ID.UI_QUEST, (uint)300), remainingCount);
+		this.helpQuestLabel.text = string.Format(StringTableHelper.GetStringData(StringTable.ID.UI_QUEST, 300), remainingCount);
 		/// ボタン
 		this.helpQuestButton.gameObject.SetActive(isRoomMaster && isHelpable);
 		// Locked once the room is already a help quest or when no help-room uses remain. A missing

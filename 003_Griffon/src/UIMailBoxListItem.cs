@@ -343,7 +343,7 @@ public class UIMailBoxListItem : UIListItemBase
         // Zero means no CP attachment; a negative amount would still be treated as present.
         if (cp != 0)
         {
-            presentNameLabel.text = string.Format(StringTableHelper.GetStringData((uint)StringTable.IDSheet.MailWindow, (uint)35), cp);
+            presentNameLabel.text = string.Format(StringTableHelper.GetStringData((uint)StringTable.IDSheet.MailWindow, 35), cp);
 
             if (received == false)
             {
@@ -363,7 +363,7 @@ public class UIMailBoxListItem : UIListItemBase
     {
         if (gold != 0)
         {
-            presentNameLabel.text = string.Format(StringTableHelper.GetStringData((uint)StringTable.IDSheet.MailWindow, (uint)36), gold);
+            presentNameLabel.text = string.Format(StringTableHelper.GetStringData((uint)StringTable.IDSheet.MailWindow, 36), gold);
 
             if (received == false)
             {
@@ -476,7 +476,7 @@ public class UIMailBoxListItem : UIListItemBase
         {
             // 수신자의 동의 없이 보낸상자에서 보낸 메일을 지울 수 있도록 즉시 삭제 팝업을 표시하도록 한다.
             var sendMailId = sendMailInfo.Id;
-            CommonDialog.Open_OkCancel(StringTableHelper.GetStringData((uint)StringTable.IDSheet.MailWindow, (uint)1000),
+            CommonDialog.Open_OkCancel(StringTableHelper.GetStringData((uint)StringTable.IDSheet.MailWindow, 1000),
                     () =>// Ok
                     {
                         Griffon.Models.MailModel.Get().SelectSendMailModel.RemoveSendMail(sendMailId, () =>

@@ -219,7 +219,7 @@ public class UIMailDetail : WindowBase
         // 받은 메일이라면 보내는 이의 리스트 버튼은 비활성화.
         sendDestinationListButton.gameObject.SetActive(false);
         // String 5 labels the view as received mail; the sent view uses 6.
-        mailTypeLabel.text = StringTableHelper.GetStringData((uint)StringTable.IDSheet.MailWindow, (uint)5);
+        mailTypeLabel.text = StringTableHelper.GetStringData((uint)StringTable.IDSheet.MailWindow, 5);
 
         // 받은 메일이라면 버튼필터 재세팅 및 설정
         receivedMailButtonParent.SetActive(true);
@@ -392,7 +392,7 @@ public class UIMailDetail : WindowBase
         if (cp != 0)
         {
             // String 35 is a format string taking the CP amount as {0}.
-            presentNameLabel.text = string.Format(StringTableHelper.GetStringData((uint)StringTable.IDSheet.MailWindow, (uint)35), cp);
+            presentNameLabel.text = string.Format(StringTableHelper.GetStringData((uint)StringTable.IDSheet.MailWindow, 35), cp);
 
             cpIcon.gameObject.SetActive(true);
             return true;
@@ -410,7 +410,7 @@ public class UIMailDetail : WindowBase
         if (gold != 0)
         {
             // String 36 is a format string taking the gold amount as {0}.
-            presentNameLabel.text = string.Format(StringTableHelper.GetStringData((uint)StringTable.IDSheet.MailWindow, (uint)36), gold);
+            presentNameLabel.text = string.Format(StringTableHelper.GetStringData((uint)StringTable.IDSheet.MailWindow, 36), gold);
 
             goldIcon.gameObject.SetActive(true);
             return true;
@@ -446,7 +446,7 @@ public class UIMailDetail : WindowBase
         receiveButton.gameObject.SetActive(false);
         presentIcon.gameObject.SetActive(false);
 
-        mailTypeLabel.text = StringTableHelper.GetStringData((uint)StringTable.IDSheet.MailWindow, (uint)6);
+        mailTypeLabel.text = StringTableHelper.GetStringData((uint)StringTable.IDSheet.MailWindow, 6);
 
         // Only one of the received and sent button groups is active at a time.
         receivedMailButtonParent.SetActive(false);
@@ -552,7 +552,7 @@ public class UIMailDetail : WindowBase
             // 수신자의 동의 없이 보낸상자에서 보낸 메일을 지울 수 있도록 즉시 삭제 팝업을 표시하도록 한다.
             var sendMailModel = sendMailInfo.ParentModel;
             var sendMailId = sendMailInfo.Id;
-            CommonDialog.Open_OkCancel(StringTableHelper.GetStringData((uint)StringTable.IDSheet.MailWindow, (uint)1000),
+            CommonDialog.Open_OkCancel(StringTableHelper.GetStringData((uint)StringTable.IDSheet.MailWindow, 1000),
                     () =>// Ok
                     {
                         // After deletion the sent mailbox list is reopened.
@@ -602,7 +602,7 @@ public class UIMailDetail : WindowBase
                     {
                         WindowManager.PerformedToCreateAndWindow<UICommonUserList>((UICommonUserList window) =>
                                 {
-                                    window.Title = StringTableHelper.GetStringData((uint)StringTable.IDSheet.MailWindow, (uint)13);
+                                    window.Title = StringTableHelper.GetStringData((uint)StringTable.IDSheet.MailWindow, 13);
                                     window.ListItemResourceID = ResourceID.CommonUserListItem;
                                     window.RequestOpen(obj, null);
                                 }, Window.WindowIndex.CommonUserList);

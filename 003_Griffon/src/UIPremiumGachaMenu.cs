@@ -18,7 +18,7 @@ public class UIPremiumGachaMenu : WindowBase
 			{
 				// The format string takes {0} name, {1} owned CP, {2} cost and {3} the balance
 				// after paying. For example, 500 CP and a cost of 300 shows 200.
-				CommonDialog.Open_OkCancel( string.Format( (string)StringTableHelper.GetStringData( (uint)63 , (uint)1002 ) 
+				CommonDialog.Open_OkCancel( string.Format( StringTableHelper.GetStringData( 63 , 1002 ) 
 					, name
 					, cp
 					, cost
@@ -53,7 +53,7 @@ public class UIPremiumGachaMenu : WindowBase
 		Griffon.Models.GachaModel.OnBuyUseCpItem( false , 
 			(name,cp,cost)=> 
 			{
-				CommonDialog.Open_OkCancel( string.Format( (string)StringTableHelper.GetStringData( (uint)63 , (uint)1002 )
+				CommonDialog.Open_OkCancel( string.Format( StringTableHelper.GetStringData( 63 , 1002 )
 					, name
 					, cp
 					, cost
@@ -93,7 +93,7 @@ public class UIPremiumGachaMenu : WindowBase
 		// matches the button.
 		GriffonData.LotteryData lottery_data = LotteryTableHelper.GetLotteryData( Griffon.Models.GachaModel.Get().PremiumSelect + 2 );
 		// The format string takes {0} ticket name, {1} cost and {2} lot name.
-		CommonDialog.Open_OkCancel( string.Format( (string)StringTableHelper.GetStringData( (uint)63 , (uint)1005 ) , data.name , lottery_data.cost , lottery_data.name ) ,
+		CommonDialog.Open_OkCancel( string.Format( StringTableHelper.GetStringData( 63 , 1005 ) , data.name , lottery_data.cost , lottery_data.name ) ,
 			()=> 
 			{
 				Griffon.Models.GachaModel.DrawPremiumLotAtTicket( Griffon.Models.GachaModel.Get().PremiumSelect + 2 , 1 , 
@@ -666,6 +666,6 @@ public class UIPremiumGachaMenu : WindowBase
 		// Exactly 1 counts as no bonus. Any other value, including 0, shows the bonus display. The
 		// label text is written in both cases.
 		nobonus_obj.SetActive( bonus == 1 );
-		bonus_label.text = string.Format( (string)StringTableHelper.GetStringData( (uint)63 , (uint)48 ),bonus );
+		bonus_label.text = string.Format( StringTableHelper.GetStringData( 63 , 48 ),bonus );
 	}
 }

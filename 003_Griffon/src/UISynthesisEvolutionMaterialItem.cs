@@ -87,13 +87,13 @@ public class UISynthesisEvolutionMaterialItem : GriffonBehaviour
 		// Protected or equipped items are refused with a dialog rather than without a word.
 		if (item.IsProtection)
 		{
-			CommonDialog.Open_Ok(StringTableHelper.GetStringData(StringTableData.DATA_ID.SYSTEM_INFO, (uint)101), null);
+			CommonDialog.Open_Ok(StringTableHelper.GetStringData(StringTableData.DATA_ID.SYSTEM_INFO, 101), null);
 			return false;
 		}
 
 		if (item.IsEquipped())
 		{
-			CommonDialog.Open_Ok(StringTableHelper.GetStringData(StringTableData.DATA_ID.SYSTEM_INFO, (uint)102), null);
+			CommonDialog.Open_Ok(StringTableHelper.GetStringData(StringTableData.DATA_ID.SYSTEM_INFO, 102), null);
 			return false;
 		}
 
