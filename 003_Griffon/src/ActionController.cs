@@ -971,12 +971,12 @@ public class ActionController : MonoBehaviour {
 		    GameObject popSe = (GameObject) Instantiate(obj);
 		    popSe.transform.parent = this.CachedTransform;
 		    popSe.audio.Play();
-		    if (volume != (int)0.0f )
+		    if (volume != 0.0f )
 		    {
 		        popSe.audio.volume = volume;
 		    }
 		
-		    if (pitch != (int)0.0f )
+		    if (pitch != 0.0f )
 		    {
 		        popSe.audio.pitch = pitch;
 		    }

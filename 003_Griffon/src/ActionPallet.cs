@@ -69,7 +69,7 @@ public class ActionPallet : GriffonBehaviour
             // ChangeSpecialSkillIcon relies on this mapping.
             foreach( ActionSkillButton skill_button in m_skillButtons)
             {
-                skill_button.Skill = btl_data.GetSkill( (uint)8 + 2 + index );
+                skill_button.Skill = btl_data.GetSkill( 8 + 2 + index );
                 ++index;
             }
 

@@ -1038,7 +1038,7 @@ public class BattleData : MonoBehaviour
     {
         uint targetType = (uint)this.ObjectType;
         // ObjectType is treated as a bit flag, so any shared bit counts as a match.
-        if ((uint)0 == (targetType & requiredTargetType))
+        if (0 == (targetType & requiredTargetType))
         {
             // 対象外
             return false;

@@ -69,7 +69,7 @@ public class PlayerMotionLoader : IMotionLoader
         // if category 0 has no clip either.
         if(ret == null)
         {
-            ret = LoadMotion(GetMotionPath((uint)0, motionID));
+            ret = LoadMotion(GetMotionPath(0, motionID));
         }//meshだけ後から変更する可能性があるので例外シートも見に行く
         
         return ret;

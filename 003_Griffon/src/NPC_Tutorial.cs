@@ -59,14 +59,14 @@ public class NPC_Tutorial : NpcAIBase
         float a_near = 5.0f;
         // The argument 1 here and 2 in the mob version choose what FindNearestEnemy looks for.
         // Both use a 5 m search radius.
-        FindObjectBase findAttackTarget = new FindNearestEnemy(this, (uint)1, a_near, ObjectStateController.IsAlive);
+        FindObjectBase findAttackTarget = new FindNearestEnemy(this, 1, a_near, ObjectStateController.IsAlive);
         return new SkillAttackEnemyBehaviour(this, findAttackTarget, new RandomSkillSelector(GetNpcAIData()));
     }
 
     private BehaviourTreeAI.BaseNode CreateAttackMobSequence()
     {
         float a_near = 5.0f;
-        FindObjectBase findAttackTarget = new FindNearestEnemy(this, (uint)2, a_near, ObjectStateController.IsAlive);
+        FindObjectBase findAttackTarget = new FindNearestEnemy(this, 2, a_near, ObjectStateController.IsAlive);
         return new SkillAttackEnemyBehaviour(this, findAttackTarget, new RandomSkillSelector(GetNpcAIData()));
     }
 

@@ -613,9 +613,9 @@ public static class PlayerInformationExtensions
         info.slotno = 1;
         info.personaldata.name = ci.Name;
         // The player's own record always uses object id 1.
-        info.objectid = (uint)1;            //プレイヤ自身にはオブジェクトIDをわりふらない
+        info.objectid = 1;            //プレイヤ自身にはオブジェクトIDをわりふらない
         info.personaldata.continuecoinnum = 0;
-        info.playertype = (uint)0;
+        info.playertype = 0;
 
         //属性剣の攻撃に使用するだけなので計算非対応
         info.personaldata.evaluation = 0;

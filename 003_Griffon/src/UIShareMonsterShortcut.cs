@@ -145,7 +145,7 @@ public class UIShareMonsterShortcut : GriffonBehaviour
                 var mobData = MobTableHelper.GetMobData( ( uint )questParam._masterData.sharedMonsterId );
                 StartUpdateLimitTimer();
                 // A missing mob entry falls back to icon ID 0, not to EmptyIconID.
-                openMonsterIcon.SetupPicture( ( mobData != null ) ? mobData.iconID : ( uint )0 );
+                openMonsterIcon.SetupPicture( ( mobData != null ) ? mobData.iconID : 0 );
             }
         }
         else

@@ -316,7 +316,7 @@ public class QuestParamManager : SingletonClass<QuestParamManager>
 		{	// スターモンスターが設定されている場合
 			int num = GetStarNum(param);
 			// Star monsters give up to 50. Example: 2 of 3 stars gives (int)(50 × 0.667) = 33.
-			progress += (int)((float)50.0f * (num / (float)param._masterData.starMonsterCount));
+			progress += (int)(50.0f * (num / (float)param._masterData.starMonsterCount));
 		}
 		return progress;
 	}
