@@ -163,9 +163,6 @@ public class VirtualButton : TouchPanel
 			Logger.Debug("Press Just");
 			m_bPressJust = true;
 			m_TouchType = TouchType.TouchJust;
-			// Fires down on every first press regardless of type, so Default gets a second
-			// OnButtonDown just below.
-			OnButtonDown();
 		}
 		else
 		{
@@ -206,8 +203,8 @@ public class VirtualButton : TouchPanel
 			}
 			break;
 		case ButtonType.Radio:
-			// Radio only turns on here; it is cleared when OnButtonUp runs, from ButtonRelease or
-			// elsewhere.
+			// Radio only turns on here; release leaves it on, and it is cleared when OnButtonUp is
+			// called from elsewhere.
 			if (m_bChecked == false)
 			{
 				if (m_bPressJust)
@@ -227,9 +224,6 @@ public class VirtualButton : TouchPanel
 		{
 			Logger.Debug("Release Just");
 			m_bReleaseJust = true;
-			// Every type gets OnButtonUp on release, which also clears m_bChecked, so Toggle does
-			// not stay on past release.
-			OnButtonUp();
 		}
 		else
 		{
@@ -242,7 +236,8 @@ public class VirtualButton : TouchPanel
 		switch( m_ButtonType )
 		{  
 		case ButtonType.Default:
-			// Default gets OnButtonUp twice per release, matching its double down.
+			// Only Default ends on release; Toggle and Radio stay checked until their next
+			// OnButtonUp.
 			if (m_bReleaseJust)
 			{
 				OnButtonUp();

@@ -1020,5 +1020,33 @@ namespace Griffon.Tests
 
 			Assert.Same(uiCamera, anchor.uiCamera);
 		}
+
+		[Fact]
+		public void VirtualButton_FiresOnceAPress_AndToggleAndRadioStayCheckedPastTheRelease()
+		{
+			int downs = 0, ups = 0;
+			VirtualButton Button(VirtualButton.ButtonType type)
+			{
+				var button = new GameObject(type.ToString()).AddComponent<VirtualButton>();
+				button.m_ButtonType = type;
+				button.m_OnPressCallback = b => downs++;
+				button.m_OnReleaseCallback = b => ups++;
+				return button;
+			}
+
+			var plain = Button(VirtualButton.ButtonType.Default);
+			plain.ButtonPress(); plain.ButtonPress(); plain.ButtonRelease();   // as Update drives a held touch
+			Assert.Equal((1, 1), (downs, ups));
+
+			var toggle = Button(VirtualButton.ButtonType.Toggle);
+			toggle.ButtonPress(); toggle.ButtonRelease();
+			Assert.True(toggle.Checked);
+			toggle.ButtonPress(); toggle.ButtonRelease();
+			Assert.False(toggle.Checked);
+
+			var radio = Button(VirtualButton.ButtonType.Radio);
+			radio.ButtonPress(); radio.ButtonRelease();
+			Assert.True(radio.Checked);
+		}
 	}
 }
