@@ -72,9 +72,9 @@ public class AnimationButton : VirtualButton
 				if (null != tag.createObject)
 				{
 					// 材ル
+					GameObject createObj = (GameObject)Instantiate(tag.createObject, transform.position, transform.rotation);
 					if (tag.createChild)
 					{
-						GameObject createObj = (GameObject)Instantiate(tag.createObject, transform.position, transform.rotation);
 						createObj.transform.parent = transform;
 					}
 				}
@@ -159,9 +159,9 @@ public class AnimationButton : VirtualButton
 				if (null != tag.createObject)
 				{
 					// 材ル
+					GameObject createObj = (GameObject)Instantiate(tag.createObject, transform.position, transform.rotation);
 					if (tag.createChild)
 					{
-						GameObject createObj = (GameObject)Instantiate(tag.createObject, transform.position, transform.rotation);
 						createObj.transform.parent = transform;
 					}
 				}

@@ -72,9 +72,9 @@ public class AnimationStick : VirtualStick
 				if (null != tag.createObject)
 				{
 					// 材ル
+					GameObject createObj = (GameObject)Instantiate(tag.createObject, transform.position, transform.rotation);
 					if (tag.createChild)
 					{
-						GameObject createObj = (GameObject)Instantiate(tag.createObject, transform.position, transform.rotation);
 						createObj.transform.parent = transform;
 					}
 				}
@@ -144,9 +144,9 @@ public class AnimationStick : VirtualStick
 				if (null != tag.createObject)
 				{
 					// 材ル
+					GameObject createObj = (GameObject)Instantiate(tag.createObject, transform.position, transform.rotation);
 					if (tag.createChild)
 					{
-						GameObject createObj = (GameObject)Instantiate(tag.createObject, transform.position, transform.rotation);
 						createObj.transform.parent = transform;
 					}
 				}

@@ -1048,5 +1048,22 @@ namespace Griffon.Tests
 			radio.ButtonPress(); radio.ButtonRelease();
 			Assert.True(radio.Checked);
 		}
+
+		[Fact]
+		public void AnimationButtonAndStick_SpawnACreateEntryThatIsNoChild_AtTheSceneRoot()
+		{
+			var button = new GameObject("Button").AddComponent<AnimationButton>();
+			button.AnimButtonDown = new AnimationButton.AnimationTag[0];
+			button.CreateObjsButtonDown = new[] { new AnimationButton.CreateObjectTag { createObject = new GameObject("ButtonSpark") } };
+			var stick = new GameObject("Stick").AddComponent<AnimationStick>();
+			stick.AnimButtonUp = new AnimationStick.AnimationTag[0];
+			stick.CreateObjsButtonUp = new[] { new AnimationStick.CreateObjectTag { createObject = new GameObject("StickSpark") } };
+
+			button.ButtonDown();
+			stick.SendMessage("OnButtonUp");
+
+			Assert.NotNull(GameObject.Find("/ButtonSpark(Clone)"));
+			Assert.NotNull(GameObject.Find("/StickSpark(Clone)"));
+		}
 	}
 }
