@@ -128,7 +128,7 @@ public class VibrationCameraEffect : CameraEffect
 	{
 		if( m_isVibration ){
 			
-			m_vibrationPassedTime += Time.smoothDeltaTime;
+			m_vibrationPassedTime += Time.fixedDeltaTime;
 			
 			// Falloff runs from 1 to 0 over the shake time and is squared, so the shake fades out
 			// smoothly.
@@ -327,7 +327,7 @@ public class ZoomCameraEffect : CameraEffect
 			switch( NowState )
 			{
 			case ZoomState.ZoomIn:
-				NowDistance += ZoomInSpeed * Time.smoothDeltaTime;
+				NowDistance += ZoomInSpeed * Time.fixedDeltaTime;
 				if( ( ZoomInSpeed > 0 && NowDistance > TargetDistance )||
 				    ( ZoomInSpeed < 0 && NowDistance < TargetDistance )){
 					NowDistance = TargetDistance;
@@ -335,7 +335,7 @@ public class ZoomCameraEffect : CameraEffect
 				}
 				return true;
 			case ZoomState.ZoomOut:
-				NowDistance -= ZoomOutSpeed * Time.smoothDeltaTime;
+				NowDistance -= ZoomOutSpeed * Time.fixedDeltaTime;
 				if( ( ZoomOutSpeed > 0 && NowDistance < 0 ) ||
 				    ( ZoomOutSpeed < 0 && NowDistance > 0 )){
 					NowDistance = 0;

@@ -1065,5 +1065,31 @@ namespace Griffon.Tests
 			Assert.NotNull(GameObject.Find("/ButtonSpark(Clone)"));
 			Assert.NotNull(GameObject.Find("/StickSpark(Clone)"));
 		}
+
+		[Fact]
+		public void CameraZoomAndShake_KeepTheirTimes_WhenFramesAndPhysicsStepsDiffer()
+		{
+			float frameStep = Time.frameStep;
+			Time.frameStep = 1f / 30f;                  // drawn at 30 fps against 50 physics steps a second
+			try
+			{
+				var camera = new GameObject("Main Camera");
+				camera.transform.parent = new GameObject("CameraRig").transform;
+				var effects = camera.AddComponent<CameraEffectComponent>();
+				EngineLoop.Step();
+
+				effects.ZoomStart(1f, 10f);
+				EngineLoop.Run(15);                     // half of the zoom's second
+				Assert.InRange(camera.transform.localPosition.z, 4.7f, 5.3f);
+
+				effects.StartVibration(VIBRATION_TYPE.FINE);
+				EngineLoop.Run(8);                      // 0.27 s of a 0.3 s shake
+				Assert.NotEqual(0f, camera.transform.localPosition.x);
+			}
+			finally
+			{
+				Time.frameStep = frameStep;
+			}
+		}
 	}
 }
