@@ -122,9 +122,11 @@ public class ControlText
         {
             '\n'
         });
-        // The last split piece is always dropped. For "a\nb\n" it is the empty tail, giving [a,
-        // b]. For "a\nb" with no final newline, "b" is lost. Blank lines in the middle are kept.
-        for (int i = 0; i < array.Length - 1; i++)
+        // The last split piece is dropped only when empty. For "a\nb\n" it is the empty tail,
+        // giving [a, b]; "a\nb" with no final newline gives the same. Blank lines in the middle are
+        // kept.
+        int count = array[array.Length - 1].Length == 0 ? array.Length - 1 : array.Length;
+        for (int i = 0; i < count; i++)
         {
             list.Add(array[i]);
         }
@@ -132,7 +134,7 @@ public class ControlText
     }
 
     /// <summary>
-    /// Same reading rules as ReadStagePathData, including dropping the last split piece.
+    /// Same reading rules as ReadStagePathData, including dropping an empty last split piece.
     /// </summary>
     public static List<string> LoadStageCameraData(string readFileName, AssetBundle assetBundle)
     {
@@ -154,7 +156,8 @@ public class ControlText
         {
             '\n'
         });
-        for (int i = 0; i < array.Length - 1; i++)
+        int count = array[array.Length - 1].Length == 0 ? array.Length - 1 : array.Length;
+        for (int i = 0; i < count; i++)
         {
             list.Add(array[i]);
         }
@@ -162,7 +165,8 @@ public class ControlText
     }
 
     /// <summary>
-    /// Loads through ResourcesManager. The last split piece is dropped, as in the bundle readers.
+    /// Loads through ResourcesManager. An empty last split piece is dropped, as in the bundle
+    /// readers.
     /// </summary>
     public static List<string> ReadActionDataFromExternalResources(string readFileName)
     {
@@ -179,7 +183,8 @@ public class ControlText
         {
             '\n'
         });
-        for (int i = 0; i < array.Length - 1; i++)
+        int count = array[array.Length - 1].Length == 0 ? array.Length - 1 : array.Length;
+        for (int i = 0; i < count; i++)
         {
             list.Add(array[i]);
         }
@@ -204,7 +209,8 @@ public class ControlText
         {
             '\n'
         });
-        for (int i = 0; i < array.Length - 1; i++)
+        int count = array[array.Length - 1].Length == 0 ? array.Length - 1 : array.Length;
+        for (int i = 0; i < count; i++)
         {
             list.Add(array[i]);
         }

@@ -29,6 +29,15 @@ namespace Griffon.Tests
 		}
 
 		[Fact]
+		public void ActionTableKeepsItsLastLineWithoutAFinalNewline()
+		{
+			Resources.Register("Assets/ExternalResources/Action/Continuous_test", new TextAsset("i,1\r\np,10,0,1,0,0,0,0\r\ni,2"));
+			List<ContinuousAction> actions = new ContinuousDataLoader().LoadCSVContinuousActionObject("Action/Continuous_test");
+
+			Assert.Equal(new uint[] { 1, 2 }, actions.ConvertAll(action => action.continuousID));
+		}
+
+		[Fact]
 		public void CharacterBundlesCountAsLoadingUntilTheirLoadEnds()
 		{
 			var manager = ResourcesManager.GetInstance();
