@@ -41,10 +41,10 @@ public class UIItemIconRoot : GriffonBehaviour
 	private void MakeEquipmentItemIcon( System.Action OnResult )
 	{
 		// 重ねられるアイテムがある場合は削除する
+		// Detaching the stack callback stops a stack load in flight from later building that icon
+		// alongside this one.
+		stackItemIconLoadNotification.OnResult = null;
 		if( StackItemIconUI != null ) {
-			// Detaching the stack callback stops a stack load in flight from later recreating that
-			// icon.
-			stackItemIconLoadNotification.OnResult = null;
 			Destroy( StackItemIconUI.gameObject );
 			StackItemIconUI = null;
 		}
@@ -105,8 +105,8 @@ public class UIItemIconRoot : GriffonBehaviour
 	private void MakeStackItemIcon( System.Action OnResult )
 	{
 		// 装備アイコンが作られている場合は消す
+		equipItemIconLoadNotification.OnResult = null;
 		if( ItemIconUI != null ) {
-			equipItemIconLoadNotification.OnResult = null;
 			Destroy( ItemIconUI.gameObject );
 			ItemIconUI = null;
 		}

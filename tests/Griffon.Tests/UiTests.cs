@@ -1091,5 +1091,24 @@ namespace Griffon.Tests
 				Time.frameStep = frameStep;
 			}
 		}
+
+		[Fact]
+		public void ItemIconRoot_ShowsOnlyTheLastKindSet_ThoughTheOtherKindsIconWasStillLoading()
+		{
+			Register("ResourceID/ItemIcon", Prefab<ItemIcon>("ItemIcon"));
+			Register("ResourceID/StackItemIcon", Prefab<UIStackItemIcon>("StackItemIcon"));
+			StartGame(new GriffonDatabase());
+			var equipment = new GameObject("EquipmentRoot").AddComponent<UIItemIconRoot>();
+			var stack = new GameObject("StackRoot").AddComponent<UIItemIconRoot>();
+
+			equipment.SetStackItem(new ItemIconData { icon_id = 7, tex_id = 2, sprite_id = 3 });
+			equipment.SetItem(EquipmentItem.MakeEmptyItemData(1001));
+			stack.SetItem(EquipmentItem.MakeEmptyItemData(1001));
+			stack.SetStackItem(new ItemIconData { icon_id = 7, tex_id = 2, sprite_id = 3 });
+			EngineLoop.Run(3);
+
+			Assert.Equal((1, 0), (equipment.GetComponentsInChildren<ItemIcon>(true).Length, equipment.GetComponentsInChildren<UIStackItemIcon>(true).Length));
+			Assert.Equal((0, 1), (stack.GetComponentsInChildren<ItemIcon>(true).Length, stack.GetComponentsInChildren<UIStackItemIcon>(true).Length));
+		}
 	}
 }
