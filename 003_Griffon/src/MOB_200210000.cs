@@ -155,14 +155,11 @@ public class MOB_200210000 : AIBase
 			m_behaviourTrees[i].InitializeID(0);
 		}
 
-		// Restores the saved state first, because SetAIState resets the node param to 0 before the
-		// saved node ID is read back.
+		// Both saved values are read first, because SetAIState resets the node param to 0.
 		uint state = (uint)GetPrivateParamForShort(ACT_STATE_PRIVATE_PARAM_INDEX, 0);
+		uint nodeId = (uint)GetPrivateParamForShort(ACT_BEHAVIOUR_TREE_PRIVATE_PARAM_INDEX, 0);
 		SetAIState(state);
 
-		// Read after SetAIState has written 0 to this slot, so a saved node ID is only resumed if
-		// that setter leaves it intact.
-		uint nodeId = (uint)GetPrivateParamForShort(ACT_BEHAVIOUR_TREE_PRIVATE_PARAM_INDEX, 0);
 		m_behaviourTrees[m_curAIState].CheckAndSetRunningNode(nodeId);
 	}
 

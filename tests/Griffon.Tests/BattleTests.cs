@@ -250,6 +250,23 @@ namespace Griffon.Tests
 		}
 
 		[Fact]
+		public void FireDragonResumesTheSavedRunningNodeOfItsSavedState()
+		{
+			StartBattle();
+			// The dragon's skills, as its master data rows.
+			foreach (uint skill in new uint[] { 2002100, 2002101, 2002102, 2002103, 2002110, 2002111, 2002120, 2002121, 2002180, 2002181, 2002182, 2002190, 2002191, 2002192, 2002193 })
+				_db.SkillTable[SkillTableHelper.MakeSkillDataKey(skill, 1)] = new SKILL_DATA { id = skill, level = 1, skillActions = new List<SKILL_ACTION_DATA>() };
+			var mob = Mob(2, Vector3.zero);
+			// Saved by an earlier run: the left side state (1), at its wait after the blazing ray (node 7).
+			mob.privateFlag.setPrivateFlagForShort(1, 0, 1);
+			mob.privateFlag.setPrivateFlagForShort(2, 0, 7);
+			_chara.InstallAI(2, "MOB_200210000", new hatevalue_struct[0], false);
+			EngineLoop.Run(1);
+			Assert.Equal(AIACTION.WAIT, mob.AI.m_nowAction);    // not the teleport that opens the state
+			Assert.Equal(1, mob.privateFlag.getPrivateFlagForShort(1, 0));
+		}
+
+		[Fact]
 		public void MoveCommandFromTheOfflineServerMovesTheCharacter()
 		{
 			StartBattle();
