@@ -84,7 +84,8 @@ public class AIAlignAxis : AIActionBase
         }
         
 	    // 行動対象を検索する
-		if( null == AICore.TargetObject)
+		BattleData targetObject = GetTargetObject();
+		if( null == targetObject)
 		{
 			return false;
         }
@@ -96,12 +97,12 @@ public class AIAlignAxis : AIActionBase
         if ( m_alignAxis == ALIGNAXIS.AXIS_Z )
         {
             // 横軸を整列させる
-            goalPosition.z = AICore.TargetObject.CachedTransform.position.z;
+            goalPosition.z = targetObject.CachedTransform.position.z;
         }
         else if ( m_alignAxis == ALIGNAXIS.AXIS_X )
         {
             // 縦軸を整列させる
-            goalPosition.x = AICore.TargetObject.CachedTransform.position.x;
+            goalPosition.x = targetObject.CachedTransform.position.x;
         }
 
         // The direction is stored once. Later frames compare against it to tell when the unit has

@@ -35,7 +35,7 @@ public class AIAway : AIMove
 
 	public bool UpdateAwayMove()
     {
-        BattleData targetBattleData = AICore.TargetObject;
+        BattleData targetBattleData = GetTargetObject();
         if ( null == targetBattleData )
         {
             return false;

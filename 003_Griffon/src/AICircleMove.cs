@@ -57,7 +57,7 @@ public class AICircleMove : AIActionBase
     {
         // Returning false ends the action; this happens with no target or once within 0.5 units of
         // the goal point.
-        BattleData targetObject = AICore.TargetObject;
+        BattleData targetObject = GetTargetObject();
         if( targetObject == null )
         {
             return false;

@@ -94,7 +94,7 @@ public class AIMoveBackwards : AIMoveBase
         if( m_isMoveByTime )
         {
             //対象(AIControlObject)の逆ベクトル方向に移動
-            BattleData targetObject = AICore.TargetObject;
+            BattleData targetObject = GetTargetObject();
             if( targetObject == null )
             {
                 return false;

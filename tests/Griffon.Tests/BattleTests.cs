@@ -250,6 +250,29 @@ namespace Griffon.Tests
 		}
 
 		[Fact]
+		public void AxisAlignAndAwayMovesFollowATargetForcedOnTheAction()
+		{
+			StartBattle();
+			var mob = Mob(2, Vector3.zero);
+			var other = Mob(3, new Vector3(0f, 0f, 4f));         // an ally: never the AI's own target
+			_chara.InstallAI(2, "MOB_MysteriousPerson", new hatevalue_struct[0], false);
+			EngineLoop.Run(1);
+			Assert.Null(mob.AI.TargetObject);
+
+			var align = new AIAlignAxis(AIAlignAxis.ALIGNAXIS.AXIS_Z);
+			align.SetAIBase(mob.AI);
+			align.ForceTarget(other);
+			Assert.True(align.Update());                         // moves toward the forced target's z line
+			Assert.Equal(Vector3.forward, mob.StateCtrl.MoveVector);
+
+			var away = new AIAway(10f, 1f);
+			away.SetAIBase(mob.AI);
+			away.ForceTarget(other);
+			Assert.True(away.Update());
+			Assert.Equal(Vector3.back, mob.StateCtrl.MoveVector);
+		}
+
+		[Fact]
 		public void FireDragonResumesTheSavedRunningNodeOfItsSavedState()
 		{
 			StartBattle();
