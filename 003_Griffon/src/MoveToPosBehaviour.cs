@@ -65,9 +65,9 @@ public class MoveToPosBehaviour : ActionNode
 
     if(null != m_path)
     {
-      // For m_recalculatePathTime seconds after a request, the path is dropped and the node stays
-      // running, so the next tick starts over.
-      if(Time.time - m_lastPathRequestTime <= m_recalculatePathTime)
+      // Once m_recalculatePathTime seconds have passed since the request, the path is dropped and
+      // the node stays running, so the next tick starts over.
+      if(Time.time - m_lastPathRequestTime > m_recalculatePathTime)
       {
         InitAIPath();
         return BehaviourTreeStatus.RUNNING;
