@@ -51,9 +51,9 @@ public class FlashNewsWatcher : MonoBehaviour
 
 	void OnLoginComplete(AccountModel model)
 	{
-		WatchFlashNews();
 		isFirstLogin = true;
 		isWatching = true;
+		WatchFlashNews();
 	}
 
 	//

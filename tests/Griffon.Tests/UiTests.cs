@@ -989,6 +989,26 @@ namespace Griffon.Tests
 		}
 
 		[Fact]
+		public void FlashNews_IsFetchedAndShownAsTheFirstLoginCompletes_NotOnlyAtTheRepeat()
+		{
+			_server.Answers["/v1/common/flashnews"] = (200, "{\"flashnewsInfos\":[{\"headline\":\"Maintenance at noon\"}]}");
+			var news = Prefab<UIFlashNews>("FlashNews");
+			BattleTests.Parts(news, "newsLabel", "frameSprite");
+			Register("WindowIndex/FlashNews", news);
+			StartGame(new GriffonDatabase());
+			var watcher = new GameObject("FlashNewsWatcher").AddComponent<FlashNewsWatcher>();
+			UIFlashNews window = null;
+			RunUntil(() => (window = watcher.GetComponentInChildren<UIFlashNews>(true)) != null);
+
+			AccountModel.Get().OnLogin();                // as the login's end raises OnLoginComplete
+
+			// The repeat comes every 300 s; the budget here is 50 s.
+			RunUntil(() => window.IsOpen());
+			Assert.Equal("Maintenance at noon", window.GetComponentInChildren<UILabel>().text);
+			Assert.Single(_server.Requests, r => r.path == "/v1/common/flashnews");
+		}
+
+		[Fact]
 		public void FirstDownloadPanels_ClickShowsOnlyTheNextPanel_SkippingAnEmptySlot()
 		{
 			var root = new GameObject("FirstDownload");
