@@ -161,6 +161,13 @@ namespace Griffon.Tests
 		}
 
 		[Fact]
+		public void MsgPackRefusesAValueItHasNoFormFor()
+		{
+			// a decimal as BoxerTags boxes it: refused, not left out of the argument array that counted it
+			Assert.Throws<NotSupportedException>(() => MsgPackEncoder.Encode(new[] { BoxerTag<decimal>.Tag.Box(1.5m) }, 1UL));
+		}
+
+		[Fact]
 		public void FrameSplitAcrossReadsIsDispatchedWhole()
 		{
 			int port = FreePort();

@@ -108,6 +108,10 @@ namespace MsgPack
           }
         }
       }
+      else
+      {
+        throw new NotSupportedException();
+      }
     }
 
     public object Unpack(Stream strm)
