@@ -160,8 +160,8 @@ namespace Griffon.Models
                     .GetMemberInfosAsync(request_ids)
                         .OnComplete(t =>
                         {
-                            // A failed fetch never calls OnComplete and leaves the waiting window
-                            // open.
+                            // A failed fetch never calls OnComplete; the network error handler
+                            // closes the waiting window.
                             if (!t.IsCompleted)
                             {
                                 return;
