@@ -56,6 +56,8 @@ public class EVT_STORY_AREA_OPEN : EventScriptStory
 
 		isEventEnd = true;
 
+		trigger.OnResult();
+
 		StoryEnd();
 	}
 }

@@ -54,6 +54,8 @@ public class EVT_STORY_HOME : EventScriptStory
 
 		isEventEnd = true;
 
+		trigger.OnResult();
+
 		StoryEnd();
 	}
 }

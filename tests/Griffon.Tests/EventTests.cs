@@ -156,6 +156,34 @@ namespace Griffon.Tests
 			Assert.IsType<EVT_STORY_AREA_OPEN>(Assert.Single(manager.GetComponents<EventScriptBase>()));
 		}
 
+		// A home story step, ordered, then home: home waits for its drama and the quest's clear, then
+		// goes on.
+		[Theory]
+		[InlineData(STORY_TYPE.STORY_AREA_OPEN)]
+		[InlineData(STORY_TYPE.STORY_HOME)]
+		public void HomeStoryHoldsTheWayHomeUntilItsDramaAndClearAreDone(STORY_TYPE story)
+		{
+			using var server = new NetworkApiTests.ApiServer(3000);
+			server.Answers["/v1/quests/clear_story"] = (200, "{}");
+			var window = UiTests.Prefab<UICharacterDrama>("CharacterDrama");
+			BattleTests.Parts(window, "colliderParent", "leftCharacter", "rightCharacter", "filterSprite", "pleaseTapObject", "productionSkipObject");
+			UiTests.Register("WindowIndex/CharacterDrama", window);
+			var line = new CharacterDramaData { index = 2000, target = CharacterDramaTarget.AnalysisOnly, text = "", tapDelay = 1f };
+			UiTests.StartGame(new GriffonDatabase
+			{
+				QuestTable = new List<QuestTableItem> { new QuestTableItem { questId = new QuestIdentifier(2), is_story = true, storyType = story } },
+				CharacterDramaTable = new Dictionary<int, List<CharacterDramaData>> { { 2, new List<CharacterDramaData> { line } } },
+			});
+			EventTriggerExtensions.Event_Quest_Order(new EventTrigger(new EventQuestParam(new QuestIdentifier(2))));
+			int results = 0;
+
+			// As HomeScene raises it on the way home, and waits for its result.
+			EventTriggerExtensions.Event_Scene_GoToHome(new EventTrigger().SetOnResult(() => results++));
+			Assert.Equal(0, results);
+			Assert.True(EngineLoop.RunUntil(() => { Thread.Sleep(1); return results == 1; }, 300));
+			Assert.Equal("/v1/quests/clear_story", Assert.Single(server.Requests).path);
+		}
+
 		// A camera rig: its component over a child camera of that tag.
 		static T Rig<T>(GameObject root, string cameraTag) where T : Component
 		{
