@@ -148,6 +148,8 @@ public class EVT_STORY_BATTLE : EventScriptStory
 
 		isEventEnd = true;
 
+		trigger.OnResult();
+
 		StoryEnd();
 	}
 }

@@ -262,6 +262,7 @@ public class EVT_STORY_JOB_CHANGE : EventScriptStory
 			}
 			else
 			{
+				trigger.OnResult();
 				StoryEnd();
 			}
 		}

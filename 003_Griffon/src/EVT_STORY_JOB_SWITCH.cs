@@ -146,6 +146,8 @@ public class EVT_STORY_JOB_SWITCH : EventScriptStory
 			isEventEnd = true;
 		}
 
+		trigger.OnResult();
+
 		StoryEnd();
 	}
 }
