@@ -55,8 +55,8 @@ public class BtlTargetHP : BtlHPGauge
         // Duplicates are not filtered; adding the same target twice counts its HP twice.
         m_targetList.Add(battle_data);
         Open();
-        // Running total of maximum HP for the current targets; it is reset to 1 only when the
-        // close animation finishes.
+        // Running total of maximum HP for the current targets; it is reset to 1 when the gauge
+        // opens.
         m_totalHP += battle_data.MaxHp;
     }
 
@@ -68,6 +68,8 @@ public class BtlTargetHP : BtlHPGauge
         }
         m_collectObject.SetActive(true);
         m_isOpen = true;
+        // Each opening starts a fresh total, even while the close animation is still playing.
+        m_totalHP = 1;
 
         // Plays the same clip forward to open; Close plays it in reverse.
         var anim = ActiveAnimation.Play(m_animation, m_animClipName, AnimationOrTween.Direction.Forward, AnimationOrTween.EnableCondition.DoNothing, AnimationOrTween.DisableCondition.DoNotDisable);
@@ -95,7 +97,7 @@ public class BtlTargetHP : BtlHPGauge
         {
             anim.eventReceiver = this.gameObject;
             // The reset waits for the reverse animation, so the gauge stays visible while it
-            // closes. If Play returns null, the total is never reset.
+            // closes.
             anim.onFinished = delegate(ActiveAnimation anim_obj)
             {
                 m_totalHP = 1;

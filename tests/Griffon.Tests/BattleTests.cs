@@ -199,6 +199,32 @@ namespace Griffon.Tests
 			Assert.Equal(300 - 10 - 10, armoured.NowHp);
 		}
 
+		// The target HP gauge as its prefab holds it, its open/close clip 0.5 s long: a target
+		// attached while the gauge closes after the last one went counts alone in the maximum.
+		[Fact]
+		public void TargetGaugeReopenedWhileClosingHoldsOnlyTheNewTargetsMaximumHp()
+		{
+			StartBattle();
+			var first = Mob(2, new Vector3(1f, 0f, 0f));
+			var second = Mob(3, new Vector3(-1f, 0f, 0f));
+			var gauge = UiTests.Prefab<BtlTargetHP>("TargetHP");
+			Parts(gauge, "m_collectObject", "m_animation", "m_gaugeSprite");
+			gauge.m_animClipName = "open";
+			gauge.m_animation.AddClip(new AnimationClip { length = 0.5f }, "open");
+			gauge.gameObject.SetActive(true);
+
+			gauge.AddTarget(first);
+			EngineLoop.Run(30);
+			Assert.Equal(301f, gauge.Max);
+			UnityEngine.Object.Destroy(first.gameObject);       // the target goes: the gauge drains, then closes
+			EngineLoop.Run(3);
+			gauge.AddTarget(second);
+			EngineLoop.Run(30);
+
+			Assert.Equal(301f, gauge.Max);
+			Assert.True(gauge.m_collectObject.activeSelf);
+		}
+
 		[Fact]
 		public void StoneTheServerDropsEndsAndAFullResistanceKeepsItOff()
 		{
