@@ -351,6 +351,24 @@ namespace Griffon.Tests
 			Assert.Null(routes.GetRouteSet(8, false));
 		}
 
+		// A wave's events as the battle scene loads and makes them: a move point pole, whose prefab
+		// only the editor loads, and the move point it stands by.
+		[Fact]
+		public void WaveWithAMovePointPoleStillMakesItsMovePoint()
+		{
+			var stage = new Game.Stage.StageManager();
+			Game.Stage.StageManager.SetInstance(stage);
+			stage.onLoadData = stage.LoadFieldData;
+			Resources.Register("StageCheck/Wave_Event", new TextAsset("# events\nwave,0,0,0,0,0,0,1,1,1,5,0\npole,1,0,2,0,0,0,1,1,1,7,4,0,1,1,1\nmove,3,0,2,0,0,0,1,1,1,3,4,1,1,1\n"));
+			Assert.True(stage.StageEventDataReload("StageEvent", "StageCheck/Wave_Event", false));
+
+			stage.MakeFieldObjects(0);
+			var made = UnityEngine.Object.FindObjectsOfType<StageEventController>().Where(e => e.m_stageEventType != STAGEEVENT_TYPE.WAVE).ToArray();
+			Assert.Equal(new[] { STAGEEVENT_TYPE.MOVEPOINT }, made.Select(e => e.m_stageEventType));
+			Assert.Equal(4, made[0].m_eventParam);   // the stage it leads to
+			Assert.NotNull(made[0].GetComponent<BoxCollider>());
+		}
+
 		// A prefab's or scene object's parts, blank: a child for each serialized field, holding the field's component.
 		internal static void Parts(Component owner, params string[] fields)
 		{

@@ -906,10 +906,12 @@ namespace Game.Stage
 				}
 				else
 				{
-					// Resources.LoadAssetAtPath takes a project asset path, which the editor
-					// provides. The index is formatted to two digits, so 0 becomes "00.prefab".
+					// Resources.LoadAssetAtPath takes a project asset path, which only the editor
+					// provides; elsewhere it gives null and no pole is made. The index is formatted
+					// to two digits, so 0 becomes "00.prefab".
 					string dataPath = POLE_DATA_HEADPATH + string.Format("{0:d2}.prefab", 0);
-					additiveObject = (GameObject)GameObject.Instantiate((GameObject)Resources.LoadAssetAtPath(dataPath, typeof(GameObject)));
+					GameObject polePrefab = (GameObject)Resources.LoadAssetAtPath(dataPath, typeof(GameObject));
+					additiveObject = polePrefab != null ? (GameObject)GameObject.Instantiate(polePrefab) : null;
 					if (additiveObject == null)
 					{
 						return null;
